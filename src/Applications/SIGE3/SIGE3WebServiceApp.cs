@@ -1,0 +1,143 @@
+using QuabeLor.Sige3.Business;
+using System.Data.SqlClient;
+using QuabeLor.Net.Frames;
+using QuabeLor.Net.MicroServer;
+using QuabeLor.Net.Remoting;
+using System.Net.Sockets;
+
+using QuabeLor.Business.Utilizadores;
+using QuabeLor.Business.Departamentos;
+using QuabeLor.Log;
+
+using System.IO;
+using QuabeLor.Business.Caixas;
+using QuabeLor.Business.Zonas;
+using QuabeLor.Business.Veiculos;
+using QuabeLor.Business.Maquinas;
+using QuabeLor.Business.Media;
+using QuabeLor.Business.Controls;
+using QuabeLor.Business.Cards;
+using QuabeLor.Business.Canteen.Acompanhamentos;
+
+using QuabeLor.Hardware;
+using System.Net.NetworkInformation;
+using QuabeLor.Business.Licences;
+using QuabeLor.Business.Config;
+using QuabeLor.IO.Printer;
+using QuabeLor.IO;
+using QuabeLor.Applications.Configs;
+using QuabeLor.Store.Business.RegistoVendas;
+using QuabeLor.Business.Establishment.RefeicoesPreco;
+using QuabeLor.Business.Licences.Remote;
+using QuabeLor.Business.Canteen.Controls;
+using QuabeLor.Business;
+using QuabeLor.ApplicationUpdate;
+using QuabeLor.Data.Sige3;
+using QuabeLor.Business.Sincronizacoes;
+using QuabeLor.Business.Canteen.AlmocoJaRegistado;
+using QuabeLor.Business.Store.ProdutosLancados;
+using QuabeLor.Business.Canteen.ListaCompras;
+using QuabeLor.Business.Financeira.Reconciliacao.Receita;
+
+namespace QuabeLor.Applications.SIGE3
+{
+    /// <summary>
+    /// Web-service host; same connection handling as the Navision app, and it creates no app config
+    /// file of its own.
+    /// </summary>
+    public class SIGE3WebServiceApp : Sige3AppBase, IMioConsole
+    {
+        public static bool Started = false;
+
+        public SIGE3WebServiceApp()
+        {
+        }
+
+        public static void SetConnection()
+        {
+            OnGetConnectionString = new GetConnectionStringDelegate(ODBConnectionString);
+            // Returning false from DataError means database errors are not retried.
+            Database.OnDataBaseError = new RetryDelegate(DataError);
+        }
+
+        private static bool DataError(string Message)
+        {
+            return false;
+        }
+
+        public static DBConnectionStringResponse ODBConnectionString(string name)
+        {
+            var host = Config.GetValueFromAppConfig("DBserver");
+            var database = Config.GetValueFromAppConfig("DBdatabase");
+            var userid = Config.GetValueFromAppConfig("DBUserID");
+            var password = Config.GetValueFromAppConfig("DBPassword");
+            var DBClass = Config.GetValueFromAppConfig("DBClass");
+
+            // Plain passwords are encrypted and saved back once; already encrypted ones are left
+            // as stored.
+            if ((string.IsNullOrEmpty(DBClass) || DBClass != "RGPD") && !QuabeLor.Business.SecurityRGPD.CheckEncript(password, QuabeLor.Applications.MioApplicationBase.Instance.Ppass, "SALT_PLACEHOLDER"))
+            {
+                password = QuabeLor.Business.SecurityRGPD.EncryptData(password, QuabeLor.Applications.MioApplicationBase.Instance.Ppass, "SALT_PLACEHOLDER", "SHA1", 2, 256);
+                Config.SetValueFromAppConfig("DBPassword", password);
+            }
+            // Decrypted on every call, so callers always receive the plain password.
+            password = QuabeLor.Business.SecurityRGPD.DecryptData(password, QuabeLor.Applications.MioApplicationBase.Instance.Ppass, "SALT_PLACEHOLDER", "SHA1", 2, 256);
+            var c = new DBConnectionStringResponse(name, host, database, userid, password);
+            return c;
+        }
+
+        public override DBConnectionStringResponse GetDBConnectionString(string name, bool remoto)
+        {
+            var host = Config.GetValueFromAppConfig("DBserver");
+            var database = Config.GetValueFromAppConfig("DBdatabase");
+            var userid = Config.GetValueFromAppConfig("DBUserID");
+            var password = Config.GetValueFromAppConfig("DBPassword");
+            var DBClass = Config.GetValueFromAppConfig("DBClass");
+            // Remote requests receive the stored value unchanged.
+            if (!remoto)
+            {
+                if ((string.IsNullOrEmpty(DBClass) || DBClass != "RGPD") && !QuabeLor.Business.SecurityRGPD.CheckEncript(password, QuabeLor.Applications.MioApplicationBase.Instance.Ppass, "SALT_PLACEHOLDER"))
+                {
+                    password = QuabeLor.Business.SecurityRGPD.EncryptData(password, QuabeLor.Applications.MioApplicationBase.Instance.Ppass, "SALT_PLACEHOLDER", "SHA1", 2, 256);
+                    // DBClass is not set to "RGPD" here, so CheckEncript decides on each call.
+                    Config.SetValueFromAppConfig("DBPassword", password);
+                }
+                password = QuabeLor.Business.SecurityRGPD.DecryptData(password, QuabeLor.Applications.MioApplicationBase.Instance.Ppass, "SALT_PLACEHOLDER", "SHA1", 2, 256);
+            }
+            var c = new DBConnectionStringResponse(name, host, database, userid, password);
+            return c;
+        }
+
+        public override string Name
+        {
+            get { return "SIGE3WS"; }
+        }
+
+        public override int Aplicacao
+        {
+            get { return 0; }
+        }
+
+        ~SIGE3WebServiceApp()
+        {
+        }
+
+        public override void AfterUpdate()
+        {
+            // Post-update handling keyed by this application's name.
+            base.AfterUpdate("SIGE3WS");
+        }
+        /// <summary>
+        /// False signals the app config test did not pass; CreateAppConfig writes nothing.
+        /// </summary>
+        protected override bool TestAppConfig()
+        {
+            return false;
+        }
+
+        public override void CreateAppConfig(TextWriter file)
+        {
+        }
+
+    }
+}

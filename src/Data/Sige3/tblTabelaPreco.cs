@@ -1,0 +1,141 @@
+using System.Collections.Generic;
+using System;
+using System.Windows.Forms;
+using QuabeLor.Reports;
+using QuabeLor;
+using QuabeLor.Data;
+using QuabeLor.Data.Sige3;
+using QuabeLor.Logging;
+using QuabeLor.Controls;
+using QuabeLor.Interfaces;
+
+namespace QuabeLor.Data.Sige3
+{
+    /// <summary>
+    /// Price table header holding only a name; the base class handles persistence through the lists
+    /// below.
+    /// </summary>
+    [Serializable]
+	public abstract class tblTabelaPreco : DBEntityBase<Sige3Database>
+	{
+		private long _ID = 0;
+		private Deleteds _deleted = Deleteds.Activo;
+		private DateTime _UPD = new DateTime(1800, 1, 1);
+		private long _USR = 0;
+		private long _PC = 0;
+		private string _Nome = "";
+
+		public tblTabelaPreco(Sige3Database Database) : base (Database)
+        {
+        }
+
+		#region Propriedades
+
+		public override long ID
+		{
+			get { return _ID; }
+			set { _ID = value; }
+		}
+
+		public override Deleteds deleted
+		{
+			get { return _deleted; }
+			set { _deleted = value; }
+		}
+
+		public virtual DateTime UPD
+		{
+			get { return _UPD; }
+			set { _UPD = value; }
+		}
+
+		public virtual long USR
+		{
+			get { return _USR; }
+			set { _USR = value; }
+		}
+
+		public virtual long PC
+		{
+			get { return _PC; }
+			set { _PC = value; }
+		}
+
+		public virtual string Nome
+		{
+			get { return _Nome; }
+			set { _Nome = value; }
+		}
+
+		#endregion
+
+		#region Funções de apoio
+
+		/// <summary>
+		/// Order must match the insert procedure; PC and USR come from the database context.
+		/// </summary>
+		protected override void FillParametersInsert(List<object> Parameters)
+		{
+			Parameters.Add((System.Int32)this.deleted);
+			Parameters.Add(this.Nome);
+			Parameters.Add(this.Database.GetPC());
+			Parameters.Add(this.Database.GetUSR());
+		}
+
+		/// <summary>
+		/// Same as insert with ID appended for the update.
+		/// </summary>
+		protected override void FillParametersUpdate(List<object> Parameters)
+		{
+			Parameters.Add((System.Int32)this.deleted);
+			Parameters.Add(this.Nome);
+			Parameters.Add(this.Database.GetPC());
+			Parameters.Add(this.Database.GetUSR());
+			Parameters.Add(this.ID);
+		}
+
+
+		/// <summary>
+		/// Ordinal reads depend on the select procedure's column order.
+		/// </summary>
+		protected override bool InitFromReader(IMioDataReader dr)
+		{
+            _deleted = (Deleteds)dr.GetInt32(0);
+            _ID = dr.GetInt64(1);
+            _Nome = dr.GetString(2);
+            _PC = dr.GetInt64(3);
+            _UPD = dr.GetDateTime(4);
+            _USR = dr.GetInt64(5);
+			return true;
+		}
+
+		/// <summary>
+		/// Must stay aligned with FillTypes.
+		/// </summary>
+		protected override void FillProperties(List<string> propriedades)
+		{
+            propriedades.Add("deleted");
+            propriedades.Add("Nome");
+            propriedades.Add("PC");
+            propriedades.Add("USR");
+		}
+
+		protected override void FillTypes(List<Type> tipos)
+		{
+            tipos.Add(typeof(Int32));
+            tipos.Add(typeof(string));
+            tipos.Add(typeof(long));
+            tipos.Add(typeof(long));
+		}
+
+		#endregion
+    }
+
+	[Serializable]
+	public abstract class tblTabelaPrecoList<T> : DBEntityListBase<T, Sige3Database> where T : tblTabelaPreco
+	{
+		public tblTabelaPrecoList(Sige3Database Database) : base(Database)
+		{ 
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using QuabeLor.Business;
+using QuabeLor.Business.Stocks;
+using QuabeLor.Data.Sige3;
+using QuabeLor.Sige3.Data;
+using QuabeLor.Sige3.Business;
+using QuabeLor.Sige3.Business.Localization.Strings;
+
+namespace QuabeLor.Sige3.Data
+{
+    class Standard
+    {
+        /// <summary>
+        /// Stamps the update time, workstation and operator. A null record is ignored.
+        /// </summary>
+        static internal void FillUpd(IDataUpd rec)
+        {
+            if (rec == null)
+                return;
+
+            rec.UPD = Sige3AppBase.Now;
+            rec.PC = CalteviaApplication.PostoPC.PostoID;
+            rec.USR = Sige3AppBase.Info.Operator.OperadorID;
+        }
+    }
+}
