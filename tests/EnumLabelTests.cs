@@ -1,13 +1,29 @@
+using QuabeLor.Business.Biometria;
+using QuabeLor.Strings;
 using Xunit;
 
 namespace QuabeLor.Tests
 {
-    public class BuildTests
+    public class EnumLabelTests
     {
         [Fact]
-        public void BusinessLayerAssemblyLoads()
+        public void EnumT_GivesTheResourceTextOfAValue()
         {
-            Assert.NotNull(typeof(QuabeLor.Tests.BuildTests).Assembly);
+            Assert.Equal("UsaApenasFingerprint", EnumT.ToString(BiometriaModoTipos.UsaApenasBiometria));
+        }
+
+        [Fact]
+        public void EnumT_GivesSeleccionarForAValueNoCaseLists()
+        {
+            Assert.Equal(MioResources.Seleccionar, EnumT.ToString((BiometriaModoTipos)999));
+            Assert.Equal("Seleccionar", MioResources.Seleccionar);
+        }
+
+        [Fact]
+        public void Resource_KeyUnderscoresReadAsSpaces()
+        {
+            Assert.Equal("Valor do fundo de caixa", MioResources.Valor_do_fundo_de_caixa);
+            Assert.Null(MioResources.GetString("NoSuchKey"));
         }
     }
 }

@@ -1,24 +1,16 @@
 using QuabeLor.Sige3.Business;
 using QuabeLor.Net.Frames;
 using QuabeLor.Net.MicroServer;
-using QuabeLor.IO;
 using System.Windows.Forms;
 using QuabeLor.Business.Utilizadores;
 using System.Net.Mail;
 using System.Timers;
-using QuabeLor.Business.Maquinas;
 using QuabeLor.Business.Cartoes;
-using QuabeLor.Main;
 using QuabeLor.ApplicationUpdate;
 using QuabeLor.Strings;
 using QuabeLor.Copyright;
 using QuabeLor.Hardware;
-using QuabeLor.Multimedia;
 using QuabeLor.Applications.Configs;
-using QuabeLor.Plugins;
-using QuabeLor.Communications.Serials;
-using QuabeLor.Communications;
-using QuabeLor.Communications.Web;
 using QuabeLor.Net;
 using System.Net.Sockets;
 

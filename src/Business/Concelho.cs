@@ -18,7 +18,7 @@ using Data.Sige3;
         /// </summary>
         public Concelho(Sige3Database db) : base(db)
         {
-            deleted = Deleteds.none;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

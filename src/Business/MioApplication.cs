@@ -2,7 +2,6 @@ using System;
 using QuabeLor.Utils;
 
 using QuabeLor.Business.Cartoes;
-using QuabeLor.Business.Documentos.Stocks.Armazens;
 using QuabeLor.Business.Licences;
 
 using QuabeLor.Business.Documentos.Tipos;
@@ -22,16 +21,9 @@ using QuabeLor.BusinessLayer.Config;
 using System.Security.Cryptography;
 using QuabeLor.Sige3.Business;
 using QuabeLor.SIGE;
-using QuabeLor.Business.Documentos.Faturacao;
-using QuabeLor.Business.Documentos.Faturacao.Meios;
 using QuabeLor.Business.Documentos.Recibos;
-using QuabeLor.Business.GestaoRefeitorios;
-using QuabeLor.Business.Documentos.Requisicoes;
-using QuabeLor.Business.Produtos.Acompanhamentos;
 using QuabeLor.Business.NotasFaltas;
-using QuabeLor.Business.Documentos.Stocks;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Refeitorios;
 
 namespace QuabeLor.Business
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using BusinessLayer.QRCode;
 using QuabeLor.Applications;
 using QuabeLor.Business.Licences;
-using QuabeLor.Drawing;
 
 namespace BusinessLayer
 {

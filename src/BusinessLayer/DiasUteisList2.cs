@@ -2,7 +2,6 @@ using System;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Feriados;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Config.DiasUteis;
 using QuabeLor.Business.Ferias;
 
 namespace QuabeLor.BusinessLayer

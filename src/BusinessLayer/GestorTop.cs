@@ -25,7 +25,7 @@ namespace QuabeLor.BusinessLayer
         /// </summary>
         public GestorTop(Sige3Database db) : base(db)
         {
-            this.deleted = Deleteds.none;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;

@@ -21,7 +21,7 @@ namespace QuabeLor.BusinessLayer
             : base(db)
         {
             deleted = Deleteds.NotDeleted;
-            UPD = CalteviaTime.Now;
+            UPD = MioTime.Now;
             USR = 0;
             PC = 0;
         }
@@ -143,7 +143,7 @@ namespace QuabeLor.BusinessLayer
         /// </summary>
         public override string DisplayName
         {
-            get { return Strings.CalteviaResources.Substituicao; }
+            get { return Strings.MioResources.Substituicao; }
         }
 
         /// <summary>
@@ -165,11 +165,11 @@ namespace QuabeLor.BusinessLayer
             switch (error)
             {
                 case Errors.ValorSuperiorAoValorDaConta:
-                    return Strings.CalteviaResources.O_valor_indicado_e_superior_ao_saldo_da_conta;
+                    return Strings.MioResources.O_valor_indicado_e_superior_ao_saldo_da_conta;
                 case Errors.ContaDestinoNull:
-                    return Strings.CalteviaResources.Tem_de_selecionar_uma_conta_destino;
+                    return Strings.MioResources.Tem_de_selecionar_uma_conta_destino;
                 case Errors.ContaOrigemNull:
-                    return Strings.CalteviaResources.Tem_de_selecioinar_uma_conta_origem;
+                    return Strings.MioResources.Tem_de_selecioinar_uma_conta_origem;
                 default:
                     return "";
             }

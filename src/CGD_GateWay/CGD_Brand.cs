@@ -24,7 +24,7 @@ namespace QuabeLor.CGD_GateWay
       AmmountInCentimos = true;
     }
 
-    public CGD_Brand(decimal amount, string nTel, bool ammountInCentimos = true)
+    public CGD_Brand(decimal amount, string nTel = null, bool ammountInCentimos = true)
       : this()
     {
       ammout = amount;

@@ -11,13 +11,10 @@ using System.Data.SqlClient;
 using QuabeLor.Business.Utilizadores.MB;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Documentos;
-using QuabeLor.MDAL;
 using QuabeLor.Strings;
 using QuabeLor.Business.Licences;
 using QuabeLor.Business.NotasFaltas;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Business.Utilities;
-using QuabeLor.Business.Communications;
 
 namespace QuabeLor.PlataformaMB
 {

@@ -1,6 +1,5 @@
 using System;
 using QuabeLor.Business;
-using QuabeLor.Business.Session;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.ServerSIGE;
 using QuabeLor.Business.Refeicoes;

@@ -5,7 +5,6 @@ using System.Data;
 using System.Diagnostics;
 using System.Reflection;
 
-using Core.POS2000.Configuracoes;
 using QuabeLor.WebServices.DataClasses;
 using QuabeLor.Reflection;
 using QuabeLor;
@@ -16,42 +15,19 @@ using QuabeLor.Business;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Applications;
 using QuabeLor.Business.Documentos.Tipos;
-using QuabeLor.Business.Moedas;
 using QuabeLor.Business.Entidades;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Terceiros;
 using QuabeLor.Business.Produtos.Vendas;
-using QuabeLor.Business.Produtos.Stocks;
 using QuabeLor.Business.Produtos;
-using QuabeLor.Business.Impostos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Artigos;
-using QuabeLor.Business.Entidades.Robot;
-using QuabeLor.Business.Informacoes;
 using QuabeLor.Business.Escolas.Config;
 using QuabeLor.Business.Escolas.Alunos;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
-using QuabeLor.Business.Entidades.Clientes;
 using QuabeLor.Types.Enums2;
-using QuabeLor.Business.Pessoas;
-using QuabeLor.WebServices.SCola;
-using QuabeLor.Business.ControloPresencas;
-using QuabeLor.Business.Utilizadores.NarradSync;
-using QuabeLor.Business.Refeitorios;
-using Core.Reflection;
-using QuabeLor.Business.Produtos.Consumos;
-using QuabeLor.Business.Produtos.IVenda;
-using QuabeLor.Applications.AppFrontOffice;
-using Core.POS2000.GestaoIntegrada;
-using Core.POS2000.Administracao;
 using QuabeLor.Business.Escolas.Turmas;
-using Core.POS2000.Comunicacao;
-using Core.POS2000.DocumentosGestao;
-using Core.POS2000.Propriedades;
 using QuabeLor.Types.Enums;
-using SCola.Comunications;
-using SCola.Comunications.Messages;
-using Core.Comunications;
 using QuabeLor.Business.Produtos.Vendas.Refeicoes;
 
 namespace SIGE3WebService
@@ -65,7 +41,7 @@ namespace SIGE3WebService
         public static QuabeLor.Result<long> Copy<T>(T obj, QuabeLor.Func<IDBEntityBase, string> getter) where T: IExternalEntity, IEntityWrapper, IUpdatableEntity  {
                     
             // The external ID is required; without it no existing record can be matched.
-            if (String.IsNullOrEmpty(obj.ExternalID)) throw new Exception(CalteviaResources.TemPreencherCampo + "externalID");
+            if (String.IsNullOrEmpty(obj.ExternalID)) throw new Exception(MioResources.TemPreencherCampo + "externalID");
             IDBEntityBase _item = getter(obj.ExternalID);
             // Values are captured before Entity is replaced, because the properties read through
             // to Entity and would otherwise return the stored values.
@@ -94,7 +70,7 @@ namespace SIGE3WebService
                         pis[i].SetValue(obj, objValues[i], null);
                 }
             }
-            CalteviaApplicationBase.Log(novo.ToString(), EventLogEntryType.Error);
+            MioApplicationBase.Log(novo.ToString(), EventLogEntryType.Error);
             return obj.InsertOrUpdate(novo);
         }
 
@@ -105,7 +81,7 @@ namespace SIGE3WebService
         public static QuabeLor.Result<long> CopyObject<T>(T obj, QuabeLor.Data.IDBEntityBase item) where T : IExternalEntity, IEntityWrapper, IUpdatableEntity
         {
                     
-            if (String.IsNullOrEmpty(obj.ExternalID)) throw new Exception(CalteviaResources.TemPreencherCampo + "externalID");
+            if (String.IsNullOrEmpty(obj.ExternalID)) throw new Exception(MioResources.TemPreencherCampo + "externalID");
             List<object> objValues = new List<object>();
             PropertyInfo[] pis = typeof (T).GetProperties();
             //Guarda os valores do objeto

@@ -3,7 +3,6 @@ namespace SIGE3WebService
     using System;
     using QuabeLor.Sige3.Business;
     using QuabeLor;
-    using QuabeLor.Business.Colaboradores;
     using System.Xml.Serialization;
 
     #region Definiçoes

@@ -62,7 +62,7 @@ namespace SIGEWebService
             {
                 Result<long> novoRes = Insert();
                 if (!novoRes.Ok)
-                    CalteviaApplicationBase.Log("Novo: " + novoRes.Message,
+                    MioApplicationBase.Log("Novo: " + novoRes.Message,
                        System.Diagnostics.EventLogEntryType.Error);
                 return novoRes;
                 
@@ -74,7 +74,7 @@ namespace SIGEWebService
                     return Result<long>.NewOk(Entity.ID);
                 else
                 {
-                    CalteviaApplicationBase.Log("WS Actualizar " + 
+                    MioApplicationBase.Log("WS Actualizar " + 
                         updateRes.GetType().ToString() 
                         + ": " + updateRes.Message, 
                         System.Diagnostics.EventLogEntryType.Error);

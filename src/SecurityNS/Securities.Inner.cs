@@ -21,37 +21,37 @@ namespace SecurityNS
 				///		Utilizadores após hora
 				/// </summary>
 				[Description("Utilizadores após hora")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1210 { get; private set; }
+				public static ProfileAction Relatorio_1210 { get; private set; }
 				
 				/// <summary>
 				///		Eventos por ponto de acesso Movimento
 				/// </summary>
 				[Description("Eventos por ponto de acesso Movimento")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1214 { get; private set; }
+				public static ProfileAction Relatorio_1214 { get; private set; }
 				
 				/// <summary>
 				///		Eventos por ponto de acesso
 				/// </summary>
 				[Description("Eventos por ponto de acesso")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1213 { get; private set; }
+				public static ProfileAction Relatorio_1213 { get; private set; }
 				
 				/// <summary>
 				///		Restrições de acesso por turma
 				/// </summary>
 				[Description("Restrições de acesso por turma")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1212 { get; private set; }
+				public static ProfileAction Relatorio_1212 { get; private set; }
 				
 				/// <summary>
 				///		Assiduidade mensal
 				/// </summary>
 				[Description("Assiduidade mensal")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1202 { get; private set; }
+				public static ProfileAction Relatorio_1202 { get; private set; }
 				
 				/// <summary>
 				///		Registos de assiduidade
 				/// </summary>
 				[Description("Registos de assiduidade")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1201 { get; private set; }
+				public static ProfileAction Relatorio_1201 { get; private set; }
 			}
 			#endregion
 			
@@ -132,222 +132,222 @@ namespace SecurityNS
 				///		Saldo utilizadores
 				/// </summary>
 				[Description("Saldo utilizadores")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1121 { get; private set; }
+				public static ProfileAction Relatorio_1121 { get; private set; }
 				
 				/// <summary>
 				///		Vendas por perfil financeiro (detalhe)
 				/// </summary>
 				[Description("Vendas por perfil financeiro (detalhe)")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1120 { get; private set; }
+				public static ProfileAction Relatorio_1120 { get; private set; }
 				
 				/// <summary>
 				///		Listagem de movimentos de carregamento de cartões
 				/// </summary>
 				[Description("Listagem de movimentos de carregamento de cartões")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1119 { get; private set; }
+				public static ProfileAction Relatorio_1119 { get; private set; }
 				
 				/// <summary>
 				///		Resumo vendas subsidiada por ciclo
 				/// </summary>
 				[Description("Resumo vendas subsidiada por ciclo")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1118 { get; private set; }
+				public static ProfileAction Relatorio_1118 { get; private set; }
 				
 				/// <summary>
 				///		Resumo vendas manuais escolares por ciclo
 				/// </summary>
 				[Description("Resumo vendas manuais escolares por ciclo")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1117 { get; private set; }
+				public static ProfileAction Relatorio_1117 { get; private set; }
 				
 				/// <summary>
 				///		Movimentos por família
 				/// </summary>
 				[Description("Movimentos por família")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1122 { get; private set; }
+				public static ProfileAction Relatorio_1122 { get; private set; }
 				
 				/// <summary>
 				///		Vendas por conta de vendas
 				/// </summary>
 				[Description("Vendas por conta de vendas")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1116 { get; private set; }
+				public static ProfileAction Relatorio_1116 { get; private set; }
 				
 				/// <summary>
 				///		Movimento produtos por posto
 				/// </summary>
 				[Description("Movimento produtos por posto")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1115 { get; private set; }
+				public static ProfileAction Relatorio_1115 { get; private set; }
 				
 				/// <summary>
 				///		Movimento produtos por conta
 				/// </summary>
 				[Description("Movimento produtos por conta")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1114 { get; private set; }
+				public static ProfileAction Relatorio_1114 { get; private set; }
 				
 				/// <summary>
 				///		Resumo vendas manuais escolares por ano
 				/// </summary>
 				[Description("Resumo vendas manuais escolares por ano")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1113 { get; private set; }
+				public static ProfileAction Relatorio_1113 { get; private set; }
 				
 				/// <summary>
 				///		Resumo vendas manuais escolares por escalão
 				/// </summary>
 				[Description("Resumo vendas manuais escolares por escalão")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1112 { get; private set; }
+				public static ProfileAction Relatorio_1112 { get; private set; }
 				
 				/// <summary>
 				///		Resumo vendas subsidiadas por ano
 				/// </summary>
 				[Description("Resumo vendas subsidiadas por ano")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1111 { get; private set; }
+				public static ProfileAction Relatorio_1111 { get; private set; }
 				
 				/// <summary>
 				///		Resumo vendas subsidiadas por escalão
 				/// </summary>
 				[Description("Resumo vendas subsidiadas por escalão")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1110 { get; private set; }
+				public static ProfileAction Relatorio_1110 { get; private set; }
 				
 				/// <summary>
 				///		Listagem documentos conta artigos de apoio (detalhe)
 				/// </summary>
 				[Description("Listagem documentos conta artigos de apoio (detalhe)")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1109 { get; private set; }
+				public static ProfileAction Relatorio_1109 { get; private set; }
 				
 				/// <summary>
 				///		Listagem documentos conta manuais escolares (detalhe)
 				/// </summary>
 				[Description("Listagem documentos conta manuais escolares (detalhe)")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1108 { get; private set; }
+				public static ProfileAction Relatorio_1108 { get; private set; }
 				
 				/// <summary>
 				///		Listagem documentos conta subsidiada (detalhe)
 				/// </summary>
 				[Description("Listagem documentos conta subsidiada (detalhe)")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1107 { get; private set; }
+				public static ProfileAction Relatorio_1107 { get; private set; }
 				
 				/// <summary>
 				///		Conta corrente
 				/// </summary>
 				[Description("Conta corrente")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1104 { get; private set; }
+				public static ProfileAction Relatorio_1104 { get; private set; }
 				
 				/// <summary>
 				///		Listagem documentos conta subsidiada
 				/// </summary>
 				[Description("Listagem documentos conta subsidiada")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1103 { get; private set; }
+				public static ProfileAction Relatorio_1103 { get; private set; }
 				
 				/// <summary>
 				///		Listagem documentos conta normal (detalhe)
 				/// </summary>
 				[Description("Listagem documentos conta normal (detalhe)")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1102 { get; private set; }
+				public static ProfileAction Relatorio_1102 { get; private set; }
 				
 				/// <summary>
 				///		Listagem documentos conta normal
 				/// </summary>
 				[Description("Listagem documentos conta normal")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1101 { get; private set; }
+				public static ProfileAction Relatorio_1101 { get; private set; }
 				
 				/// <summary>
 				///		Listagem documentos conta manuais escolares
 				/// </summary>
 				[Description("Listagem documentos conta manuais escolares")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1106 { get; private set; }
+				public static ProfileAction Relatorio_1106 { get; private set; }
 				
 				/// <summary>
 				///		Listagem documentos conta artigos apoio
 				/// </summary>
 				[Description("Listagem documentos conta artigos apoio")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1105 { get; private set; }
+				public static ProfileAction Relatorio_1105 { get; private set; }
 				
 				/// <summary>
 				///		Artigos de apoio (resumo)
 				/// </summary>
 				[Description("Artigos de apoio (resumo)")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1124 { get; private set; }
+				public static ProfileAction Relatorio_1124 { get; private set; }
 				
 				/// <summary>
 				///		Movimentos por famíla (resumo)
 				/// </summary>
 				[Description("Movimentos por famíla (resumo)")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1123 { get; private set; }
+				public static ProfileAction Relatorio_1123 { get; private set; }
 				
 				/// <summary>
 				///		Artigos de apoio - Custo por turma
 				/// </summary>
 				[Description("Artigos de apoio - Custo por turma")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1130 { get; private set; }
+				public static ProfileAction Relatorio_1130 { get; private set; }
 				
 				/// <summary>
 				///		Resumo conta subsidiada
 				/// </summary>
 				[Description("Resumo conta subsidiada")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1131 { get; private set; }
+				public static ProfileAction Relatorio_1131 { get; private set; }
 				
 				/// <summary>
 				///		Modos de pagamento - por posto
 				/// </summary>
 				[Description("Modos de pagamento - por posto")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1136 { get; private set; }
+				public static ProfileAction Relatorio_1136 { get; private set; }
 				
 				/// <summary>
 				///		Modos de pagamento - por conta
 				/// </summary>
 				[Description("Modos de pagamento - por conta")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1135 { get; private set; }
+				public static ProfileAction Relatorio_1135 { get; private set; }
 				
 				/// <summary>
 				///		Consumos internos
 				/// </summary>
 				[Description("Consumos internos")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_4005 { get; private set; }
+				public static ProfileAction Relatorio_4005 { get; private set; }
 				
 				/// <summary>
 				///		Vendas / Consumos Senhas de Produtos
 				/// </summary>
 				[Description("Vendas / Consumos Senhas de Produtos")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_4004 { get; private set; }
+				public static ProfileAction Relatorio_4004 { get; private set; }
 				
 				/// <summary>
 				///		Vendas Senhas de Produtos
 				/// </summary>
 				[Description("Vendas Senhas de Produtos")]
 				[DefaultValue(false)]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_4003 { get; private set; }
+				public static ProfileAction Relatorio_4003 { get; private set; }
 				
 				/// <summary>
 				///		Comsumo de Senhas de Produtos
 				/// </summary>
 				[Description("Comsumo de Senhas de Produtos")]
 				[DefaultValue(false)]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_4002 { get; private set; }
+				public static ProfileAction Relatorio_4002 { get; private set; }
 				
 				/// <summary>
 				///		Parque -  Horas em divida
 				/// </summary>
 				[Description("Parque -  Horas em divida")]
 				[DefaultValue(false)]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_4001 { get; private set; }
+				public static ProfileAction Relatorio_4001 { get; private set; }
 				
 				/// <summary>
 				///		Cesto de compras - Resumo
 				/// </summary>
 				[Description("Cesto de compras - Resumo")]
 				[DefaultValue(false)]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1134 { get; private set; }
+				public static ProfileAction Relatorio_1134 { get; private set; }
 				
 				/// <summary>
 				///		Cesto de compras
 				/// </summary>
 				[Description("Cesto de compras")]
 				[DefaultValue(false)]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1133 { get; private set; }
+				public static ProfileAction Relatorio_1133 { get; private set; }
 				
 				/// <summary>
 				///		Resumo de caixa
 				/// </summary>
 				[Description("Resumo de caixa")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1132 { get; private set; }
+				public static ProfileAction Relatorio_1132 { get; private set; }
 			}
 			#endregion
 			
@@ -392,73 +392,73 @@ namespace SecurityNS
 				///		Produtos vendidos por utilizador
 				/// </summary>
 				[Description("Produtos vendidos por utilizador")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1304 { get; private set; }
+				public static ProfileAction Relatorio_1304 { get; private set; }
 				
 				/// <summary>
 				///		Produtos subsidiados por aluno
 				/// </summary>
 				[Description("Produtos subsidiados por aluno")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1303 { get; private set; }
+				public static ProfileAction Relatorio_1303 { get; private set; }
 				
 				/// <summary>
 				///		Listagem de produtos por perfil financeiro
 				/// </summary>
 				[Description("Listagem de produtos por perfil financeiro")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1302 { get; private set; }
+				public static ProfileAction Relatorio_1302 { get; private set; }
 				
 				/// <summary>
 				///		Encomendas
 				/// </summary>
 				[Description("Encomendas")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1301 { get; private set; }
+				public static ProfileAction Relatorio_1301 { get; private set; }
 				
 				/// <summary>
 				///		Listagem de produtos
 				/// </summary>
 				[Description("Listagem de produtos")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1312 { get; private set; }
+				public static ProfileAction Relatorio_1312 { get; private set; }
 				
 				/// <summary>
 				///		Tabela de preço
 				/// </summary>
 				[Description("Tabela de preço")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1311 { get; private set; }
+				public static ProfileAction Relatorio_1311 { get; private set; }
 				
 				/// <summary>
 				///		Páginas por POS
 				/// </summary>
 				[Description("Páginas por POS")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1310 { get; private set; }
+				public static ProfileAction Relatorio_1310 { get; private set; }
 				
 				/// <summary>
 				///		Vendas de Produtos
 				/// </summary>
 				[Description("Vendas de Produtos")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1307 { get; private set; }
+				public static ProfileAction Relatorio_1307 { get; private set; }
 				
 				/// <summary>
 				///		Entrada e saída de produtos
 				/// </summary>
 				[Description("Entrada e saída de produtos")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1306 { get; private set; }
+				public static ProfileAction Relatorio_1306 { get; private set; }
 				
 				/// <summary>
 				///		Inventário de produtos
 				/// </summary>
 				[Description("Inventário de produtos")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1305 { get; private set; }
+				public static ProfileAction Relatorio_1305 { get; private set; }
 				
 				/// <summary>
 				///		Lista de prolongamentos
 				/// </summary>
 				[Description("Lista de prolongamentos")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1309 { get; private set; }
+				public static ProfileAction Relatorio_1309 { get; private set; }
 				
 				/// <summary>
 				///		Resumo vendas por grupo
 				/// </summary>
 				[Description("Resumo vendas por grupo")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1308 { get; private set; }
+				public static ProfileAction Relatorio_1308 { get; private set; }
 			}
 			#endregion
 			
@@ -504,91 +504,91 @@ namespace SecurityNS
 				///		Listagem de utilizadores com crédito
 				/// </summary>
 				[Description("Listagem de utilizadores com crédito")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1406 { get; private set; }
+				public static ProfileAction Relatorio_1406 { get; private set; }
 				
 				/// <summary>
 				///		Listagem de utilizadores com limite diário ao consumo
 				/// </summary>
 				[Description("Listagem de utilizadores com limite diário ao consumo")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1405 { get; private set; }
+				public static ProfileAction Relatorio_1405 { get; private set; }
 				
 				/// <summary>
 				///		Listagem de turmas
 				/// </summary>
 				[Description("Listagem de turmas")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1404 { get; private set; }
+				public static ProfileAction Relatorio_1404 { get; private set; }
 				
 				/// <summary>
 				///		Saldo conta normal
 				/// </summary>
 				[Description("Saldo conta normal")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1403 { get; private set; }
+				public static ProfileAction Relatorio_1403 { get; private set; }
 				
 				/// <summary>
 				///		Saldo conta subsidiada
 				/// </summary>
 				[Description("Saldo conta subsidiada")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1402 { get; private set; }
+				public static ProfileAction Relatorio_1402 { get; private set; }
 				
 				/// <summary>
 				///		Saldo conta manuais escolares
 				/// </summary>
 				[Description("Saldo conta manuais escolares")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1401 { get; private set; }
+				public static ProfileAction Relatorio_1401 { get; private set; }
 				
 				/// <summary>
 				///		Lista de Utilizadores sem cartão
 				/// </summary>
 				[Description("Lista de Utilizadores sem cartão")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1411 { get; private set; }
+				public static ProfileAction Relatorio_1411 { get; private set; }
 				
 				/// <summary>
 				///		Lista de Utilizadores por grupo
 				/// </summary>
 				[Description("Lista de Utilizadores por grupo")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1410 { get; private set; }
+				public static ProfileAction Relatorio_1410 { get; private set; }
 				
 				/// <summary>
 				///		Listagem de refeições
 				/// </summary>
 				[Description("Listagem de refeições")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1408 { get; private set; }
+				public static ProfileAction Relatorio_1408 { get; private set; }
 				
 				/// <summary>
 				///		Listagem de alunos subsidiados
 				/// </summary>
 				[Description("Listagem de alunos subsidiados")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1407 { get; private set; }
+				public static ProfileAction Relatorio_1407 { get; private set; }
 				
 				/// <summary>
 				///		Listagem de alunos por escalão
 				/// </summary>
 				[Description("Listagem de alunos por escalão")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1409 { get; private set; }
+				public static ProfileAction Relatorio_1409 { get; private set; }
 				
 				/// <summary>
 				///		Listagem de utilizadores com saldo negativo
 				/// </summary>
 				[Description("Listagem de utilizadores com saldo negativo")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1415 { get; private set; }
+				public static ProfileAction Relatorio_1415 { get; private set; }
 				
 				/// <summary>
 				///		Alunos - contacto
 				/// </summary>
 				[Description("Alunos - contacto")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1414 { get; private set; }
+				public static ProfileAction Relatorio_1414 { get; private set; }
 				
 				/// <summary>
 				///		Alunos - email
 				/// </summary>
 				[Description("Alunos - email")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1413 { get; private set; }
+				public static ProfileAction Relatorio_1413 { get; private set; }
 				
 				/// <summary>
 				///		Alunos
 				/// </summary>
 				[Description("Alunos")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1412 { get; private set; }
+				public static ProfileAction Relatorio_1412 { get; private set; }
 			}
 			#endregion
 			
@@ -622,13 +622,13 @@ namespace SecurityNS
 				///		Cartões substituição atribuídos
 				/// </summary>
 				[Description("Cartões substituição atribuídos")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1502 { get; private set; }
+				public static ProfileAction Relatorio_1502 { get; private set; }
 				
 				/// <summary>
 				///		Cartões livres
 				/// </summary>
 				[Description("Cartões livres")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1501 { get; private set; }
+				public static ProfileAction Relatorio_1501 { get; private set; }
 			}
 			#endregion
 			
@@ -682,116 +682,116 @@ namespace SecurityNS
 				///		Agendamento e consumo por ciclo
 				/// </summary>
 				[Description("Agendamento e consumo por ciclo")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1619 { get; private set; }
+				public static ProfileAction Relatorio_1619 { get; private set; }
 				
 				/// <summary>
 				///		Custo refeição
 				/// </summary>
 				[Description("Custo refeição")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1618 { get; private set; }
+				public static ProfileAction Relatorio_1618 { get; private set; }
 				
 				/// <summary>
 				///		Refeições consumidas por turma
 				/// </summary>
 				[Description("Refeições consumidas por turma")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1617 { get; private set; }
+				public static ProfileAction Relatorio_1617 { get; private set; }
 				
 				/// <summary>
 				///		Mapa de agendamento por ciclo 
 				/// </summary>
 				[Description("Mapa de agendamento por ciclo")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1613 { get; private set; }
+				public static ProfileAction Relatorio_1613 { get; private set; }
 				
 				/// <summary>
 				///		Conta corrente refeições
 				/// </summary>
 				[Description("Conta corrente refeições")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1612 { get; private set; }
+				public static ProfileAction Relatorio_1612 { get; private set; }
 				
 				/// <summary>
 				///		Mapa de marcação de refeições
 				/// </summary>
 				[Description("Mapa de marcação de refeições")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1611 { get; private set; }
+				public static ProfileAction Relatorio_1611 { get; private set; }
 				
 				/// <summary>
 				///		Refeições agendadas e consumidas por aluno 
 				/// </summary>
 				[Description("Refeições agendadas e consumidas por aluno ")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1614 { get; private set; }
+				public static ProfileAction Relatorio_1614 { get; private set; }
 				
 				/// <summary>
 				///		Acesso ao refeitório
 				/// </summary>
 				[Description("Acesso ao refeitório")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1615 { get; private set; }
+				public static ProfileAction Relatorio_1615 { get; private set; }
 				
 				/// <summary>
 				///		Relação de refeições consumidas
 				/// </summary>
 				[Description("Relação de refeições consumidas")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1610 { get; private set; }
+				public static ProfileAction Relatorio_1610 { get; private set; }
 				
 				/// <summary>
 				///		Refeições Semanal 
 				/// </summary>
 				[Description("Refeições Semanal")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1608 { get; private set; }
+				public static ProfileAction Relatorio_1608 { get; private set; }
 				
 				/// <summary>
 				///		Refeições Aluno POCH
 				/// </summary>
 				[Description("Refeições Aluno POCH")]
 				[DefaultValue(false)]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1609 { get; private set; }
+				public static ProfileAction Relatorio_1609 { get; private set; }
 				
 				/// <summary>
 				///		Receitas de refeitório por subsídio
 				/// </summary>
 				[Description("Receitas de refeitório por subsídio")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1616 { get; private set; }
+				public static ProfileAction Relatorio_1616 { get; private set; }
 				
 				/// <summary>
 				///		Refeições agendadas e consumidas por aluno (Dia)
 				/// </summary>
 				[Description("Refeições agendadas e consumidas por aluno (Dia)")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1603 { get; private set; }
+				public static ProfileAction Relatorio_1603 { get; private set; }
 				
 				/// <summary>
 				///		Agendamento e consumo por subsídio
 				/// </summary>
 				[Description("Agendamento e consumo por subsídio")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1605 { get; private set; }
+				public static ProfileAction Relatorio_1605 { get; private set; }
 				
 				/// <summary>
 				///		Agendamento e consumo por ciclo
 				/// </summary>
 				[Description("Agendamento e consumo por ciclo")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1604 { get; private set; }
+				public static ProfileAction Relatorio_1604 { get; private set; }
 				
 				/// <summary>
 				///		Listagem refeições servidas por grupos
 				/// </summary>
 				[Description("Listagem refeições servidas por grupos")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1607 { get; private set; }
+				public static ProfileAction Relatorio_1607 { get; private set; }
 				
 				/// <summary>
 				///		Listagem refeições servidas
 				/// </summary>
 				[Description("Listagem refeições servidas")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1606 { get; private set; }
+				public static ProfileAction Relatorio_1606 { get; private set; }
 				
 				/// <summary>
 				///		Refeições não servidas
 				/// </summary>
 				[Description("Refeições não servidas")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1601 { get; private set; }
+				public static ProfileAction Relatorio_1601 { get; private set; }
 				
 				/// <summary>
 				///		Refeições não servidas turmas
 				/// </summary>
 				[Description("Refeições não servidas turmas")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1602 { get; private set; }
+				public static ProfileAction Relatorio_1602 { get; private set; }
 			}
 			#endregion
 			
@@ -858,127 +858,127 @@ namespace SecurityNS
 				///		Lista de fecho de caixa
 				/// </summary>
 				[Description("Lista de fecho de caixa")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1724 { get; private set; }
+				public static ProfileAction Relatorio_1724 { get; private set; }
 				
 				/// <summary>
 				///		Análise centro de custo (Detalhe de produto)
 				/// </summary>
 				[Description("Análise centro de custo (Detalhe de produto)")]
 				[DefaultValue(false)]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1726 { get; private set; }
+				public static ProfileAction Relatorio_1726 { get; private set; }
 				
 				/// <summary>
 				///		Análise centro de custos
 				/// </summary>
 				[Description("Análise centro de custos")]
 				[DefaultValue(false)]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1725 { get; private set; }
+				public static ProfileAction Relatorio_1725 { get; private set; }
 				
 				/// <summary>
 				///		Resumo de caixa
 				/// </summary>
 				[Description("Resumo de caixa")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1727 { get; private set; }
+				public static ProfileAction Relatorio_1727 { get; private set; }
 				
 				/// <summary>
 				///		Fecho de caixa 
 				/// </summary>
 				[Description("Fecho de caixa")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1706 { get; private set; }
+				public static ProfileAction Relatorio_1706 { get; private set; }
 				
 				/// <summary>
 				///		Resumo de contas razão
 				/// </summary>
 				[Description("Resumo de contas razão")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1705 { get; private set; }
+				public static ProfileAction Relatorio_1705 { get; private set; }
 				
 				/// <summary>
 				///		Resumo de contas
 				/// </summary>
 				[Description("Resumo de contas")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1704 { get; private set; }
+				public static ProfileAction Relatorio_1704 { get; private set; }
 				
 				/// <summary>
 				///		Balancete analítico 
 				/// </summary>
 				[Description("Balancete analítico")]
 				[DefaultValue(false)]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1702 { get; private set; }
+				public static ProfileAction Relatorio_1702 { get; private set; }
 				
 				/// <summary>
 				///		Extrato de conta
 				/// </summary>
 				[Description("Extrato de conta")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1701 { get; private set; }
+				public static ProfileAction Relatorio_1701 { get; private set; }
 				
 				/// <summary>
 				///		Lista de fecho de caixa
 				/// </summary>
 				[Description("Lista de fecho de caixa")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1703 { get; private set; }
+				public static ProfileAction Relatorio_1703 { get; private set; }
 				
 				/// <summary>
 				///		Mapa de IVA (Detalhado)
 				/// </summary>
 				[Description("Mapa de IVA (Detalhado)")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1723 { get; private set; }
+				public static ProfileAction Relatorio_1723 { get; private set; }
 				
 				/// <summary>
 				///		Mapa de Iva
 				/// </summary>
 				[Description("Mapa de Iva")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1722 { get; private set; }
+				public static ProfileAction Relatorio_1722 { get; private set; }
 				
 				/// <summary>
 				///		Tabela de conversão POC para SNC
 				/// </summary>
 				[Description("Tabela de conversão POC para SNC")]
 				[DefaultValue(false)]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1712 { get; private set; }
+				public static ProfileAction Relatorio_1712 { get; private set; }
 				
 				/// <summary>
 				///		Documentos em aberto
 				/// </summary>
 				[Description("Documentos em aberto")]
 				[DefaultValue(false)]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1713 { get; private set; }
+				public static ProfileAction Relatorio_1713 { get; private set; }
 				
 				/// <summary>
 				///		Listagem de documento (Detalhe)
 				/// </summary>
 				[Description("Listagem de documento (Detalhe)")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1719 { get; private set; }
+				public static ProfileAction Relatorio_1719 { get; private set; }
 				
 				/// <summary>
 				///		Ivas por dia com cartão
 				/// </summary>
 				[Description("Ivas por dia com cartão")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1721 { get; private set; }
+				public static ProfileAction Relatorio_1721 { get; private set; }
 				
 				/// <summary>
 				///		Ivas por dia
 				/// </summary>
 				[Description("Ivas por dia")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1720 { get; private set; }
+				public static ProfileAction Relatorio_1720 { get; private set; }
 				
 				/// <summary>
 				///		Listagem de documentos
 				/// </summary>
 				[Description("Listagem de documentos")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1715 { get; private set; }
+				public static ProfileAction Relatorio_1715 { get; private set; }
 				
 				/// <summary>
 				///		Documentos em aberto por modo de pagamento
 				/// </summary>
 				[Description("Documentos em aberto por modo de pagamento")]
 				[DefaultValue(false)]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1714 { get; private set; }
+				public static ProfileAction Relatorio_1714 { get; private set; }
 				
 				/// <summary>
 				///		Resumo de conta por turma
 				/// </summary>
 				[Description("Resumo de conta por turma")]
-				public static QuabeLor.Business.ProfileActions.ProfileAction Relatorio_1718 { get; private set; }
+				public static ProfileAction Relatorio_1718 { get; private set; }
 			}
 			#endregion
 		}

@@ -4,7 +4,6 @@ using QuabeLor.Strings;
 using QuabeLor.Applications;
 using QuabeLor.Business;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Armazens;
 using QuabeLor.Business.Armazems;
 
 

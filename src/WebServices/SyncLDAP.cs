@@ -8,7 +8,6 @@ using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Licences;
 using System.DirectoryServices.Protocols;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Sige3.Quabelor.Sige.Business;
 
 namespace QuabeLor.WebServices
 {

@@ -2,42 +2,20 @@ using QuabeLor.Sige3.Business;
 using System.Data.SqlClient;
 using QuabeLor.Net.Frames;
 using QuabeLor.Net.MicroServer;
-using QuabeLor.Net.Remoting;
 using System.Net.Sockets;
 
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Departamentos;
-using QuabeLor.Log;
 
 using System.IO;
-using QuabeLor.Business.Caixas;
-using QuabeLor.Business.Zonas;
-using QuabeLor.Business.Veiculos;
-using QuabeLor.Business.Maquinas;
-using QuabeLor.Business.Media;
-using QuabeLor.Business.Controls;
-using QuabeLor.Business.Cards;
-using QuabeLor.Business.Canteen.Acompanhamentos;
 
 using QuabeLor.Hardware;
 using System.Net.NetworkInformation;
 using QuabeLor.Business.Licences;
 using QuabeLor.Business.Config;
-using QuabeLor.IO.Printer;
-using QuabeLor.IO;
 using QuabeLor.Applications.Configs;
-using QuabeLor.Store.Business.RegistoVendas;
-using QuabeLor.Business.Establishment.RefeicoesPreco;
-using QuabeLor.Business.Licences.Remote;
-using QuabeLor.Business.Canteen.Controls;
 using QuabeLor.Business;
 using QuabeLor.ApplicationUpdate;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Business.Sincronizacoes;
-using QuabeLor.Business.Canteen.AlmocoJaRegistado;
-using QuabeLor.Business.Store.ProdutosLancados;
-using QuabeLor.Business.Canteen.ListaCompras;
-using QuabeLor.Business.Financeira.Reconciliacao.Receita;
 
 namespace QuabeLor.Applications.SIGE3
 {

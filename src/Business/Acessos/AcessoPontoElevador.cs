@@ -118,14 +118,14 @@ namespace QuabeLor.Business.Acessos
 			// An elevator with zero floors is still saved, but with the deleted flag set before
 			// the base write.
 			if (this.NumeroPisos == 0)
-				this.deleted = QuabeLor.Data.Deleteds.deleted;
+				this.deleted = QuabeLor.Data.Deleteds.Deleted;
 
 			return base.Insert();
 		}
 
 		public override bool Delete()
 		{
-			this.deleted = QuabeLor.Data.Deleteds.deleted;
+			this.deleted = QuabeLor.Data.Deleteds.Deleted;
 			return base.Delete();
 		}
 
@@ -137,7 +137,7 @@ namespace QuabeLor.Business.Acessos
 			// The flag is only set here and never cleared, so later giving the elevator floors
 			// does not undelete it.
 			if (this.NumeroPisos == 0)
-				this.deleted = QuabeLor.Data.Deleteds.deleted;
+				this.deleted = QuabeLor.Data.Deleteds.Deleted;
 
 			return base.Update();
 		}

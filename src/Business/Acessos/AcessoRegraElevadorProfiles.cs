@@ -111,7 +111,7 @@ namespace QuabeLor.Business.Acessos
 		public override bool Delete()
 		{
 			// The flag is set before the base call so the base sees it.
-			this.deleted = QuabeLor.Data.Deleteds.deleted;
+			this.deleted = QuabeLor.Data.Deleteds.Deleted;
 			return base.Delete();
 		}
 

@@ -174,7 +174,7 @@ namespace QuabeLor.Business.Acessos
             }
             catch (Exception ex)
             {
-                CalteviaApplicationBase.Log("AcessoPontoElevadorPiso | CarregarObjetoBD | " + ex.Message);
+                MioApplicationBase.Log("AcessoPontoElevadorPiso | CarregarObjetoBD | " + ex.Message);
                 return false;
             }
         }
@@ -192,7 +192,7 @@ namespace QuabeLor.Business.Acessos
             }
             catch (Exception ex)
             {
-                CalteviaApplicationBase.Log("AcessoPontoElevadorPiso | RegistarBiometria | " + ex.Message);
+                MioApplicationBase.Log("AcessoPontoElevadorPiso | RegistarBiometria | " + ex.Message);
                 return false;
             }
         }

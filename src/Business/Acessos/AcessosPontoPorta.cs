@@ -48,7 +48,7 @@ namespace QuabeLor.Business.Acessos
         {
             switch (error)
             {
-                case Errors.EmptyName: return CalteviaResources.NomeNaoPodeSerVazio;
+                case Errors.EmptyName: return MioResources.NomeNaoPodeSerVazio;
             }
             return "";
         }
@@ -129,7 +129,7 @@ namespace QuabeLor.Business.Acessos
             }
             catch (Exception ex)
             {
-                CalteviaApplicationBase.Log("AcessoPontoPorta | CarregarObjetoBD | " + ex.Message);
+                MioApplicationBase.Log("AcessoPontoPorta | CarregarObjetoBD | " + ex.Message);
                 return false;
             }
         }
@@ -147,7 +147,7 @@ namespace QuabeLor.Business.Acessos
             }
             catch (Exception ex)
             {
-                CalteviaApplicationBase.Log("AcessoPontoPorta | RegistarBiometria | " + ex.Message);
+                MioApplicationBase.Log("AcessoPontoPorta | RegistarBiometria | " + ex.Message);
                 return false;
             }
         }

@@ -3,7 +3,6 @@ using QuabeLor.Business.ControloAcessos;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
-using Medc.GescamModels;
 using QuabeLor.Business.Biometria.ActivitySync;
 using QuabeLor.Utilities;
 using QuabeLor.Strings;

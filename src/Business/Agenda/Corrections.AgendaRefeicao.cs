@@ -2,15 +2,11 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using QuabeLor.Copyright;
-using QuabeLor.GLib.Data;
 using QuabeLor.Strings;
 using QuabeLor.Sige3.Refeicoes;
-using QuabeLor.Generic;
 using System.Collections.Generic;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
-using QuabeLor.Business.Config.CryptoKeys;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Sige3.Security;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Produtos.Categorias;
@@ -20,8 +16,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Interfaces;
 using QuabeLor.Business.Refeicoes;
 using QuabeLor.Business.Feriados;
-using QuabeLor.Business.Components;
-using QuabeLor.Sige3.Utils;
 
 namespace QuabeLor.Business.Agenda
 {
@@ -538,7 +532,7 @@ namespace QuabeLor.Business.Agenda
         {
             // New slots default to not deleted, Multibanco type, and current time for both start
             // and end.
-            deleted = QuabeLor.Data.Deleteds.NoEliminados;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
             HoraLeitura = DateTime.Now;
             HoraLeituraF = DateTime.Now;
             Tipo = AgendaTipos.Multibanco;

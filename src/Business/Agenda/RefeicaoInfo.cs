@@ -3,7 +3,7 @@ using System;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Sige3.Refeicoes;
-using Medc;
+using QuabeLor;
 namespace QuabeLor.Business.Agenda
 {
     /// <summary>

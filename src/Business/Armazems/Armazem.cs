@@ -1,5 +1,5 @@
 using System;
-using Medc.Types;
+using QuabeLor.Types;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Entidades;
 using QuabeLor.Data;
@@ -33,7 +33,7 @@ namespace QuabeLor.Business.Armazems
                 if (semArmazem == null)
                 {
                     semArmazem = new Armazem(Sige3AppBase.Database);
-                    semArmazem.Nome = CalteviaResources.Sem_armazem;
+                    semArmazem.Nome = MioResources.Sem_armazem;
                 }
                 return semArmazem;
             }
@@ -104,11 +104,11 @@ namespace QuabeLor.Business.Armazems
           switch (error)
           {
               case Errors.NomeError:
-                  return CalteviaResources.É_necessário_introduzir_um_nome;
+                  return MioResources.É_necessário_introduzir_um_nome;
               case Errors.Postoref:
-                  return CalteviaResources.Existe_um_posto_neste_armazem;
+                  return MioResources.Existe_um_posto_neste_armazem;
               case Errors.MovimentosError:
-                  return CalteviaResources.O_armazem_ja_tem_movimentos;
+                  return MioResources.O_armazem_ja_tem_movimentos;
           }
           return "";
       }
@@ -186,7 +186,7 @@ namespace QuabeLor.Business.Armazems
         }
         int SortNome(Armazem p1, Armazem p2)
         {
-            return CalteviaCompare.String(p1.Nome, p2.Nome);
+            return MioCompare.String(p1.Nome, p2.Nome);
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace QuabeLor.Business.Armazems
         public static ArmazemList GetAllWithTodos()
         {
             Armazem td = new Armazem(Sige3AppBase.Database);
-            td.Nome = CalteviaResources.Todos;
+            td.Nome = MioResources.Todos;
             ArmazemList  pl = new ArmazemList(Sige3AppBase.Database);
             pl.SelectAll();
             pl.Insert(0, td);

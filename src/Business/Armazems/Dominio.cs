@@ -1,5 +1,5 @@
 using System;
-using Medc.Types;
+using QuabeLor.Types;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
@@ -39,7 +39,7 @@ namespace QuabeLor.Business.Armazems
             switch ((Errors)error)
             {
                 case Business.Armazems.Dominio.Errors.NomeError:
-                    return CalteviaResources.É_necessário_introduzir_um_nome;
+                    return MioResources.É_necessário_introduzir_um_nome;
 
             }
             return "";
@@ -94,7 +94,7 @@ namespace QuabeLor.Business.Armazems
         public static DominioList GetAllWithTodos()
         {
             Dominio td = new Dominio(Sige3AppBase.Database);
-            td.Nome = CalteviaResources.Todos;
+            td.Nome = MioResources.Todos;
             DominioList pl = new DominioList(Sige3AppBase.Database);
             pl.SelectAll();
             pl.Insert(0, td);
@@ -106,12 +106,12 @@ namespace QuabeLor.Business.Armazems
             this.Sort(SortNome);
         }
         /// <summary>
-        /// Uses CalteviaCompare.String rather than the default comparer so names sort consistently
+        /// Uses MioCompare.String rather than the default comparer so names sort consistently
         /// with the rest of the app.
         /// </summary>
         int SortNome(Dominio p1, Dominio p2)
         {
-            return CalteviaCompare.String(p1.Nome, p2.Nome);
+            return MioCompare.String(p1.Nome, p2.Nome);
         }
     }
 }

@@ -1,4 +1,3 @@
-using QuabeLor.Business.Utilizadores.Custom;
 using QuabeLor.Data;
 using QuabeLor.Sige3.Business;
 

@@ -7,7 +7,7 @@ namespace QuabeLor.Business.Autocarros
 	/// <summary>
 	/// Bus capacity record that exposes the stored integer type as the BusLotacaoTipos enum.
 	/// </summary>
-	public class BLotacao : Data.Sige3.BusLotacao, Data.IWebCustomObject, Data.IWebObject
+	public class BLotacao : QuabeLor.Data.Sige3.BusLotacao, QuabeLor.Data.IWebCustomObject, QuabeLor.Data.IWebObject
 	{
 		public BLotacao() : base(Sige3AppBase.Database)
 		{

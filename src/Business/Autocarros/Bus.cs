@@ -1,9 +1,7 @@
 using QuabeLor.Business.Autocarros.Enums;
-using QuabeLor.Business.AVisaoPJ.Results;
 using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Data;
-using QuabeLor.Result;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types;
 using System;

@@ -1,17 +1,10 @@
-using Medc.Param.Client;
-using QuabeLor.Business.Autocarros.Helper;
 using QuabeLor.Business.Custom;
-using QuabeLor.Business.Do.param;
 using QuabeLor.Business.Entidades;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Utilizadores.AleatorioConfig;
 using QuabeLor.Business.Utilizadores.Contas;
-using QuabeLor.Business.Utilizadores.Custom;
-using QuabeLor.Business.Utilizadores.enums;
 using QuabeLor.Business.Utilizadores.Grupos;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Result;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Strings;
 using QuabeLor.Types;
@@ -44,7 +37,7 @@ namespace QuabeLor.Business.Autocarros
         public BusAutocarro(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.False;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;
@@ -79,7 +72,7 @@ namespace QuabeLor.Business.Autocarros
         public override bool Delete()
         {
             if (!CanDelete()) return false;
-            deleted = Deleteds.True;
+            deleted = Deleteds.Deleted;
             DeleteMotoristas();
             return UpdateRow();
         }
@@ -90,7 +83,7 @@ namespace QuabeLor.Business.Autocarros
 
             for (int i = 0; i < list.Count; i++)
             {
-                list[i].deleted = Deleteds.True;
+                list[i].deleted = Deleteds.Deleted;
                 list[i].Update();
             }
         }

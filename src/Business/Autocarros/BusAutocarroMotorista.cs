@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
-using MPrecos = QuabeLor.Data.Sige3.tblPreco;
-using MFact = QuabeLor.Data.Sige3.tblFat;
 
 
 

@@ -3,7 +3,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types;
 using QuabeLor.Strings;
-using QuabeLor.Business.Utilizadores.Custom;
 
 
 namespace QuabeLor.Business.Autocarros
@@ -17,7 +16,7 @@ namespace QuabeLor.Business.Autocarros
         public BusConfiguracao(Sige3Database db) 
             : base(db) 
         {
-            deleted = Deleteds.False;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0; 

@@ -5,13 +5,11 @@ using QuabeLor.Types;
 
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Turmas.Ciclos;
-using QuabeLor.Business.Produtos.Stock;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Stock;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Business.Escolas;
 using QuabeLor.Business.Stock.Armazens;
-using QuabeLor.Business.Utilizadores.Clientes;
 using QuabeLor.Sige3.Business;
 using System.Data.SqlClient;
 
@@ -50,7 +48,7 @@ namespace QuabeLor.Business.Autocarros
         public BusPasse(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.False;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;            

@@ -1,4 +1,4 @@
-using Medc;
+using QuabeLor;
 using System.Linq;
 using QuabeLor.Types;
 using QuabeLor.Data.Sige3;

@@ -8,7 +8,6 @@ using QuabeLor.Strings;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Autocarros.Data;
 using QuabeLor.Business.Utilizadores.Data;
-using QuabeLor.Sige3.Business.ComunControl.DataEntryControls;
 using QuabeLor.Sige3.Autocarros;
 using QuabeLor.Business.Produtos;
 

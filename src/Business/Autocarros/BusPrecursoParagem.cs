@@ -23,7 +23,7 @@ namespace QuabeLor.Business.Autocarros
         {
             // New rows start not deleted, stamped with the current time, with USR and PC set to
             // zero.
-            deleted = Deleteds.False;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;            

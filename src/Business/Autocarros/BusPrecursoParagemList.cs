@@ -106,7 +106,7 @@ namespace QuabeLor.Business.Autocarros
 
             for (int i = 0; i < Count; i++)
             {
-                this[i].deleted = Deleteds.True;
+                this[i].deleted = Deleteds.Deleted;
                 this[i].Update();
                 
             }
@@ -119,7 +119,7 @@ namespace QuabeLor.Business.Autocarros
                 // stop in the list gets Ordem 3.
                 bpl.Ordem = i + 1;
                 bpl.refParagem = busParagemList[i].ID;                
-                bpl.deleted = Deleteds.False;
+                bpl.deleted = Deleteds.NotDeleted;
                 bpl.Update();
 
             }

@@ -2,7 +2,6 @@ using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
 using QuabeLor.Business.Turmas.Ciclos;
-using QuabeLor.Business.Produtos.Stock;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Stock;
 using QuabeLor.Business.Turmas;
@@ -40,7 +39,7 @@ namespace QuabeLor.Business.Autocarros
         public BusProdutoDesconto(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.False;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;            

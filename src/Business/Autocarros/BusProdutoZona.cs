@@ -22,7 +22,7 @@ namespace QuabeLor.Business.Autocarros
         public BusProdutoZona(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.False;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;            

@@ -23,11 +23,11 @@ namespace QuabeLor.Business.Autocarros
         public BusVolta(Sige3Database db)
             : base(db)
         {
-            deleted = QuabeLor.Data.Deleteds.Normal;
-            UPD = CalteviaTime.Now;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
+            UPD = MioTime.Now;
             USR = 0;
             PC = 0;
-            Hora = CalteviaTime.Now;
+            Hora = MioTime.Now;
             refBusAutocarro = 0;
             refBusPrecurso = 0;
             refBusTipoVolta = 0;
@@ -54,7 +54,7 @@ namespace QuabeLor.Business.Autocarros
         {
             get
             {
-                return QuabeLor.CalteviaConv.TimeToStr(Hora);
+                return QuabeLor.MioConv.TimeToStr(Hora);
             }
         }
         public BusAutocarro BusAutocarro
@@ -127,13 +127,13 @@ namespace QuabeLor.Business.Autocarros
             switch (error)
             {
                 case Errors.Designacao:
-                    return CalteviaResources.Tem_de_preencher_a_designaçao;
+                    return MioResources.Tem_de_preencher_a_designaçao;
                 case Errors.BusAutocarro:
-                    return CalteviaResources.Tem_de_escolher_o_Autocarro;
+                    return MioResources.Tem_de_escolher_o_Autocarro;
                 case Errors.BusTipoVolta:
-                    return CalteviaResources.Tem_de_escolher_o_tipo_de_volta;
+                    return MioResources.Tem_de_escolher_o_tipo_de_volta;
                 case Errors.BusPrecurso:
-                    return CalteviaResources.Tem_de_escolher_o_percurso;
+                    return MioResources.Tem_de_escolher_o_percurso;
                 default:
                     return "";
             }

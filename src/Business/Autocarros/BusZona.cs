@@ -11,7 +11,6 @@ using QuabeLor.Strings;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Autocarros.Data;
 using QuabeLor.Business.Utilizadores.Data;
-using QuabeLor.Sige3.Business.ComunControl.DataEntryControls;
 
 namespace QuabeLor.Business.Autocarros
 {

@@ -5,7 +5,6 @@ using QuabeLor.Data.Sige3;
 
 using QuabeLor;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Sige3.Business.ComunControl.DataEntryControls;
 
 using QuabeLor.Business.Autocarros.Data;
 

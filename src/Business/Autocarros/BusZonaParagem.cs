@@ -1,15 +1,11 @@
 using QuabeLor;
 using QuabeLor.Strings;
 using QuabeLor.Data;
-using QuabeLor.Collections;
 using QuabeLor.Business;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Types;
-using QuabeLor.MioDebug;
-using QuabeLor.Security;
-using Medc;
+using QuabeLor;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Configuration.Tasks;
 using QuabeLor.Sige3;
 using QuabeLor.Data.Sige3;
 
@@ -35,7 +31,7 @@ namespace QuabeLor.Business.Autocarros
         public BusZonaParagem(Sige3Database db)
             : base(db)
         {
-            this.deleted = Deleteds.DoNotDelete;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;

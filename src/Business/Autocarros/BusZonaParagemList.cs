@@ -4,15 +4,11 @@ using System.Linq;
 using QuabeLor;
 using QuabeLor.Strings;
 using QuabeLor.Data;
-using QuabeLor.Collections;
 using QuabeLor.Business;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Types;
-using QuabeLor.MioDebug;
-using QuabeLor.Security;
-using Medc;
+using QuabeLor;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Configuration.Tasks;
 using QuabeLor.Sige3;
 using QuabeLor.Data.Sige3;
 
@@ -133,7 +129,7 @@ namespace QuabeLor.Business.Autocarros
                 temp.InsertTemp();
                 temp.refZona = buszona.ID;
                 temp.refParagem = busParagemList[i].ID;
-                temp.deleted = Deleteds.DoNotDelete;
+                temp.deleted = Deleteds.NotDeleted;
                 temp.Update();
             }
         }

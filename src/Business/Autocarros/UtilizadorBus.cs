@@ -1,6 +1,4 @@
-using QuabeLor.Configuration.Tasks;
 using QuabeLor.Data;
-using QuabeLor.Business.Hostesses;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 namespace QuabeLor.Business.Autocarros

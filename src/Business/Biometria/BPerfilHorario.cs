@@ -6,7 +6,6 @@ using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Business.Alerta;
 
 
 namespace QuabeLor.Business.Biometria
@@ -22,7 +21,7 @@ namespace QuabeLor.Business.Biometria
         /// </summary>
         public BPerfilHorario(Sige3Database db) : base(db)
         {
-            deleted = Deleteds.Ativo;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

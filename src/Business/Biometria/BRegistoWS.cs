@@ -6,7 +6,6 @@ using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Business.Alerta;
 
 using QuabeLor.Business.Utilizadores;
 
@@ -20,7 +19,7 @@ namespace QuabeLor.Business.Biometria
     {
         public BRegistoWS(Sige3Database db) : base(db)
         {
-            deleted = Deleteds.Ativo;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

@@ -2,11 +2,8 @@ using System;
 
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Strings;
-using QuabeLor.Business.Biometria.Import;
-using QuabeLor.Business.Biometria.Server;
 using QuabeLor.Types;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Difusao;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Sige3.Business.Services.ControlePonto.Operacoes;
 using QuabeLor.Business.Biometria.enums;
@@ -89,7 +86,7 @@ namespace QuabeLor.Business.Biometria
 
                 // Only a pending record whose df is still in the future blocks the result; pending
                 // records already past df count as done. An empty list returns true.
-                if (itemdb.Transferido == enums.TransferTipos.POR_TRANSFERIR && itemdb.df > DateTime.Now) return false;
+                if (itemdb.Transferido == BioTransferStatus.NaoTransferido && itemdb.df > DateTime.Now) return false;
             }
 
             return true;

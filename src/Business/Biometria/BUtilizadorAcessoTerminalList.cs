@@ -1,10 +1,8 @@
 using System;
 using QuabeLor.Types;
-using QuabeLor.Business.Biometria.Server;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Business.Controle_de_Acessos;
 #if __UNIX__
 #endif
 

@@ -1,5 +1,4 @@
 using QuabeLor.Types;
-using QuabeLor.Business.Biometria.Server;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Utilizadores;
 

@@ -2,8 +2,6 @@ using System;
 
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Strings;
-using QuabeLor.Business.Biometria.Import;
-using QuabeLor.Business.Biometria.Server;
 using QuabeLor.Types;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;

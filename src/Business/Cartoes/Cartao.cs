@@ -53,7 +53,7 @@ namespace QuabeLor.Business.Cartoes
 
         public Cartao(Sige3Database db) : base(db)
         {
-            this.deleted = Deleteds.UNDELETED;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;
@@ -844,7 +844,7 @@ namespace QuabeLor.Business.Cartoes
                 return;
             // History is written only when the owner changes, the card is marked deleted, or the
             // blocked state flips. A row that is not yet in the database gets no history here.
-            if (cartao.refUtilizador == this.refUtilizador && this.deleted == Deleteds.UNDELETED && cartao.IsBloqueado == this.IsBloqueado)
+            if (cartao.refUtilizador == this.refUtilizador && this.deleted == Deleteds.NotDeleted && cartao.IsBloqueado == this.IsBloqueado)
                 return;
 
             // Auto-blocked cards never get history rows, either here or in Insert.
@@ -900,7 +900,7 @@ namespace QuabeLor.Business.Cartoes
                 return Update();
             }
 
-            this.deleted = Deleteds.DELETED;
+            this.deleted = Deleteds.Deleted;
             return base.Delete();
         }
 
@@ -1304,7 +1304,7 @@ namespace QuabeLor.Business.Cartoes
         public bool UpdateOrInsert(string chave)
         {
             // Clearing the deleted flag makes saving a soft-deleted card bring it back.
-            this.deleted = Deleteds.UNDELETED;
+            this.deleted = Deleteds.NotDeleted;
             if (ID == 0)
                 return Insert(chave);
             return Update(chave);

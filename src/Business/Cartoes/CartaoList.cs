@@ -256,7 +256,7 @@ namespace QuabeLor.Business.Cartoes
             Int64 pos = IndexOfCardNumber(cardnumber);
             if (pos != -1)
             {
-                if (this[(int)pos].deleted == Deleteds.deleted && this[(int)pos].refUtilizador == 0 && this[(int)pos].Estado == CartaoEstados.NORMAL)
+                if (this[(int)pos].deleted == Deleteds.Deleted && this[(int)pos].refUtilizador == 0 && this[(int)pos].Estado == CartaoEstados.NORMAL)
                     return true;
                 else
                     return false;

@@ -20,7 +20,7 @@ namespace QuabeLor.Business.Cartoes
         public CartaoTemp(Sige3Database db)
             : base(db)
         {
-            this.deleted = Deleteds.not_deleted;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = QuabeLor.Types.MioTime.Now;
             this.USR = 0;
             this.PC = 0;

@@ -30,7 +30,7 @@ namespace QuabeLor.Business.Cartoes
         /// </summary>
         public CartaoTipo(Sige3Database db) : base(db)
         {
-            this.deleted = Deleteds.Actived;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0L;
             this.PC = 0L;

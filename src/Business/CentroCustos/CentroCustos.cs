@@ -21,7 +21,7 @@ namespace QuabeLor.Business.CentroCustos
         public CentroCusto(Sige3Database db)
             : base(db)
         {
-            this.deleted = QuabeLor.Data.Deleteds.False;
+            this.deleted = QuabeLor.Data.Deleteds.NotDeleted;
             this.UPD = QuabeLor.Types.MioTime.Now;
 
             this.USR = 0;
@@ -129,7 +129,7 @@ namespace QuabeLor.Business.CentroCustos
         public CentroCustoDocumento(Sige3Database db)
             : base(db)
         {
-            this.deleted = QuabeLor.Data.Deleteds.False;
+            this.deleted = QuabeLor.Data.Deleteds.NotDeleted;
             this.UPD = QuabeLor.Types.MioTime.Now;
 
             this.USR = 0;
@@ -400,7 +400,7 @@ namespace QuabeLor.Business.CentroCustos
         public CentroCustoProcessamento(Sige3Database db)
             : base(db)
         {
-            this.deleted = QuabeLor.Data.Deleteds.False;
+            this.deleted = QuabeLor.Data.Deleteds.NotDeleted;
             this.UPD = QuabeLor.Types.MioTime.Now;
 
             this.USR = 0;
@@ -490,7 +490,7 @@ namespace QuabeLor.Business.CentroCustos
         public CentroCustoProcessamentoDocumento(Sige3Database db)
             : base(db)
         {
-            this.deleted = QuabeLor.Data.Deleteds.False;
+            this.deleted = QuabeLor.Data.Deleteds.NotDeleted;
             this.UPD = QuabeLor.Types.MioTime.Now;
 
             this.USR = 0;

@@ -28,7 +28,7 @@ namespace QuabeLor.Business.CentroCustos
         public CentroCustoPorLavandaria(Sige3Database db)
             : base(db)
         {
-            this.deleted = QuabeLor.Data.Deleteds.False;
+            this.deleted = QuabeLor.Data.Deleteds.NotDeleted;
             this.UPD = QuabeLor.Types.MioTime.Now;
 
             this.USR = 0;

@@ -206,7 +206,7 @@ namespace QuabeLor.Business.ChamadaAcompanhantes
         public Chamada(Sige3Database db)
             : base(db)
         {
-            this.deleted = Deleteds.none;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;

@@ -36,7 +36,7 @@ namespace QuabeLor.Business.Chuveiros
             : base(db)
         {
             deleted = QuabeLor.Data.Deleteds.NotDeleted;
-            UPD = QuabeLor.Types.CalteviaTime.Now;
+            UPD = QuabeLor.Types.MioTime.Now;
             USR = 0; PC = 0;
             Descricao = "";
         }
@@ -129,7 +129,7 @@ namespace QuabeLor.Business.Chuveiros
             switch (error)
             {
                 case Errors.NomeNull:
-                    return CalteviaResources.A_descriçao_nao_pode_ser_vazia;
+                    return MioResources.A_descriçao_nao_pode_ser_vazia;
 
                 default:
                     return "";
@@ -227,7 +227,7 @@ namespace QuabeLor.Business.Chuveiros
             {
                 // Switches to the default entity and clears the cached account so Conta is reread
                 // in that entity.
-                Sige3AppBase.MudarEntidade(CalteviaApplication.SIGE.Sistema.Params.EntidadePorDefeito);
+                Sige3AppBase.MudarEntidade(MioApplication.SIGE.Sistema.Params.EntidadePorDefeito);
                 currentUser.Conta = null;
 
                 //Compra o produto
@@ -280,7 +280,7 @@ namespace QuabeLor.Business.Chuveiros
         {
             if (currentUser != null && programas.Count > 0 && programas[0] != null )
             {
-                Sige3AppBase.MudarEntidade(CalteviaApplication.SIGE.Sistema.Params.EntidadePorDefeito);
+                Sige3AppBase.MudarEntidade(MioApplication.SIGE.Sistema.Params.EntidadePorDefeito);
                 // Cleared so the account is reread for the default entity set just above.
                 currentUser.Conta = null;
 

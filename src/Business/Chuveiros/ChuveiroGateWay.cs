@@ -26,7 +26,7 @@ namespace QuabeLor.Business.Chuveiros
             : base(db)
         {
             deleted = QuabeLor.Data.Deleteds.NotDeleted;
-            UPD = QuabeLor.Types.CalteviaTime.Now;
+            UPD = QuabeLor.Types.MioTime.Now;
             USR = 0; PC = 0;
             Descricao = "";
         }
@@ -54,7 +54,7 @@ namespace QuabeLor.Business.Chuveiros
             switch (error)
             {
                 case Errors.NomeNull:
-                    return CalteviaResources.A_descriçao_nao_pode_ser_vazia;
+                    return MioResources.A_descriçao_nao_pode_ser_vazia;
 
                 default:
                     return "";

@@ -63,7 +63,7 @@ namespace QuabeLor.Business.Chuveiros
         {
             // New zones start not deleted, stamped with the current time and with user and PC set
             // to zero.
-            this.deleted = Deleteds.none;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;

@@ -20,7 +20,7 @@ namespace QuabeLor.Business.Chuveiros
             : base(db)
         {
             deleted = QuabeLor.Data.Deleteds.NotDeleted;
-            UPD = QuabeLor.Types.CalteviaTime.Now;
+            UPD = QuabeLor.Types.MioTime.Now;
             USR = 0; PC = 0;
         }
 

@@ -44,7 +44,7 @@ namespace QuabeLor.Business.Config
         {
             get
             {
-                if (refEstablecimento == 0) return CalteviaResources.Todos;
+                if (refEstablecimento == 0) return MioResources.Todos;
                 if (Establecimento == null) return "";
                 return Establecimento.Nome;
             }
@@ -63,7 +63,7 @@ namespace QuabeLor.Business.Config
         {
             get
             {
-                if (refTurmaCiclo == 0) return CalteviaResources.Todos;
+                if (refTurmaCiclo == 0) return MioResources.Todos;
                 if (TurmaCiclo == null) return "";
                 return TurmaCiclo.Nome;
             }
@@ -79,7 +79,7 @@ namespace QuabeLor.Business.Config
             switch ((Errors)error)
             {
                 case Business.Config.CicloEstablecimento.Errors.CAEError:
-                    return CalteviaResources.É_necessário_introduzir_um_cae;
+                    return MioResources.É_necessário_introduzir_um_cae;
             }
             return "";
         }

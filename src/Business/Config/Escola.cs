@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using Medc.Types;
+using QuabeLor.Types;
 using QuabeLor.Business.DebitosDirectos;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
@@ -73,7 +73,7 @@ namespace QuabeLor.Business.Config
         {
             // Exemption only counts when the manager setting to ignore the VAT-exempt block is
             // off.
-            get { return Isento && !CalteviaApplication.SIGE.Gestor.Params.IgnoraBloqueioIsentoIva; }
+            get { return Isento && !MioApplication.SIGE.Gestor.Params.IgnoraBloqueioIsentoIva; }
         }
         public System.Drawing.Bitmap Image
         {
@@ -132,8 +132,8 @@ namespace QuabeLor.Business.Config
         public Errors Error;
 
         public Escola(Sige3Database db) : base(db) {
-            deleted = Deleteds.None;
-            UPD = CalteviaTime.Now;
+            deleted = Deleteds.NotDeleted;
+            UPD = MioTime.Now;
             USR = 0;
             PC = 0;
             Nome = "";

@@ -39,7 +39,7 @@ namespace QuabeLor.Business.Config
             switch (error)
             {
                 case Errors.NomeError:
-                    return CalteviaResources.É_necessário_introduzir_uma_designaçao;
+                    return MioResources.É_necessário_introduzir_uma_designaçao;
             }
             return "";
         }

@@ -60,7 +60,7 @@ namespace QuabeLor.Business.Config
 		/// </summary>
 		public override QuabeLor.Data.Deleteds deleted
 		{
-			get { return QuabeLor.Data.Deleteds.FALSE; }
+			get { return QuabeLor.Data.Deleteds.NotDeleted; }
 			set { _deleted = value; }
 		}
 

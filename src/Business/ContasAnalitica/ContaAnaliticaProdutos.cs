@@ -38,7 +38,7 @@ namespace QuabeLor.Business.ContasAnalitica
             switch (error)
             {
                 case Errors.SemProduto:
-                    return CalteviaResources.SemProdutoSelecionado;
+                    return MioResources.SemProdutoSelecionado;
             }
 			
 			return "";

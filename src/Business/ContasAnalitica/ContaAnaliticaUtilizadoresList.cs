@@ -39,22 +39,22 @@ namespace QuabeLor.Business.ContasAnalitica
             switch(error)
             {
                 case Errors.SemContaAnalitica:
-                    return CalteviaResources.SemContaAnaliticaSelecionada;
+                    return MioResources.SemContaAnaliticaSelecionada;
 
                 case Errors.SemUtilizador:
-                    return CalteviaResources.SemUtilizadorSelecionado;
+                    return MioResources.SemUtilizadorSelecionado;
 
                 case Errors.SemTurma:
-                    return CalteviaResources.SemTurmaSelecionada;
+                    return MioResources.SemTurmaSelecionada;
 
                 case Errors.SemAno:
-                    return CalteviaResources.SemAnoSelecionado;
+                    return MioResources.SemAnoSelecionado;
 
                 case Errors.SemGrupo:
-                    return CalteviaResources.SemGrupoSelecionado;
+                    return MioResources.SemGrupoSelecionado;
 
                 case Errors.SemCiclo:
-                    return CalteviaResources.SemCicloSelecionado;
+                    return MioResources.SemCicloSelecionado;
             }
             // None and any unmapped value give an empty message.
             return "";

@@ -10,11 +10,9 @@ namespace QuabeLor.Business.ControloAcessos
     using QuabeLor.Data.Sige3;
     using QuabeLor.Hardware.COM.Card_Readers;
     using QuabeLor.Sige3.Business;
-    using QuabeLor.Sige3.Business.Tipos;
     using QuabeLor.Types.Enums2;
-    using QuabeLor.Sige3.Business.Geral.Sequenciais;
     using QuabeLor.Business.Produtos.Grupos;
-    using QuabeLor.Strings.CalteviaResources;
+    using QuabeLor.Strings;
     using QuabeLor.Business.Config.RedesEthernet;
 
     /// <summary>
@@ -43,7 +41,7 @@ namespace QuabeLor.Business.ControloAcessos
         public AcessoLocal(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.No;
+            deleted = Deleteds.NotDeleted;
             UPD = DateTime.Now;
             USR = 0;
             PC = 0;
@@ -375,11 +373,11 @@ namespace QuabeLor.Business.ControloAcessos
             switch (error)
             {
                 case Errors.PontosAcessoNotNull:
-                    return CalteviaResources.Tem_pontos_de_acesso_neste_local;
+                    return MioResources.Tem_pontos_de_acesso_neste_local;
                 case Errors.LotacaoNotNull:
-                    return CalteviaResources.Existe_lotacao_de_grupos_especiais_neste_local;
+                    return MioResources.Existe_lotacao_de_grupos_especiais_neste_local;
                 case Errors.NomeNull:
-                    return CalteviaResources.É_necessário_preencher_o_nome;   
+                    return MioResources.É_necessário_preencher_o_nome;   
                 default:
                     return "";
             }
@@ -406,7 +404,7 @@ namespace QuabeLor.Business.ControloAcessos
 
             // Saving a record marked as deleted must also pass the delete rules, so a soft delete
             // cannot bypass them through an update.
-            if (NoError && this.deleted == Deleteds.Yes)
+            if (NoError && this.deleted == Deleteds.Deleted)
             {
                 // CanDelete resets Error before it checks. The Nome check above has already passed
                 // by this point, so nothing is lost.
@@ -466,7 +464,7 @@ namespace QuabeLor.Business.ControloAcessos
 
             for (int i = 0; i < List.Count; i++)
             {
-                List[i].deleted = Deleteds.Yes;
+                List[i].deleted = Deleteds.Deleted;
                 List[i].Update();
             }
         }
@@ -627,7 +625,7 @@ namespace QuabeLor.Business.ControloAcessos
 
         private int SortNome(AcessoLocal p1, AcessoLocal p2)
         {
-            return CalteviaCompare.String(p1.Nome, p2.Nome);
+            return MioCompare.String(p1.Nome, p2.Nome);
         }
         public static AcessoLocalList SelectAll(Sige3Database Sige3Database)
         {
@@ -707,7 +705,7 @@ namespace QuabeLor.Business.ControloAcessos
         public AcessoLocalLotacao(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.No;
+            deleted = Deleteds.NotDeleted;
             UPD = DateTime.Now;
             USR = 0;
             PC = 0; 
@@ -889,9 +887,9 @@ namespace QuabeLor.Business.ControloAcessos
             switch (error)
             {
                 case Errors.ExistsLotacal:
-                    return CalteviaResources.Ja_existe_esta_configuracao;
+                    return MioResources.Ja_existe_esta_configuracao;
                 case Errors.NoLocal:
-                    return CalteviaResources.Escolher_local;
+                    return MioResources.Escolher_local;
             }
             return "";
         }
@@ -1253,7 +1251,7 @@ namespace QuabeLor.Business.ControloAcessos
     /// Occupancy limit for a user group at a location. Deleting it soft-deletes the location links
     /// that point to it.
     /// </summary>
-    public class AcessoLotacaoGrupoUtilizador : tblAcessoLotacaoGrupoUtilizador
+    public partial class AcessoLotacaoGrupoUtilizador : tblAcessoLotacaoGrupoUtilizador
     {
         public Errors Error;
 
@@ -1261,7 +1259,7 @@ namespace QuabeLor.Business.ControloAcessos
         public AcessoLotacaoGrupoUtilizador(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.No;
+            deleted = Deleteds.NotDeleted;
             UPD = DateTime.Now;
             USR = 0;
             PC = 0; 
@@ -1423,7 +1421,7 @@ namespace QuabeLor.Business.ControloAcessos
 
             for (int i = 0; i < List.Count; i++)
             {
-                List[i].deleted = Deleteds.Yes;
+                List[i].deleted = Deleteds.Deleted;
                 List[i].Update();
             }
         }

@@ -7,7 +7,6 @@ using QuabeLor.Business;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Grupos;
 
-using QuabeLor.Business.Lojas;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 

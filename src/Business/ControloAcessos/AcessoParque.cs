@@ -8,13 +8,7 @@ using QuabeLor.Types;
 using QuabeLor.Sige3.Business;
 
 using QuabeLor.Business;
-using QuabeLor.Business.Communications;
-using QuabeLor.Business.Communications.TCLan;
-using QuabeLor.Business.Communications.TCLan.Protocol;
-using QuabeLor.Business.Communications.TCLan.Protocol.AcessoControl;
-using QuabeLor.Business.Config.GeneralParameters;
 using QuabeLor.Business.Interfaces;
-using QuabeLor.Business.Regras;
 using QuabeLor.Business.Utilizadores;
 
 using QuabeLor.Data;
@@ -82,7 +76,7 @@ namespace QuabeLor.Business.ControloAcessos
             get
             {
                 // Shows the entry moment only; the exit time is not part of this text.
-                return CalteviaConv.DateToStr(Entrada) + " " + CalteviaConv.TimeToStr(Entrada);
+                return MioConv.DateToStr(Entrada) + " " + MioConv.TimeToStr(Entrada);
             }
         }
         
@@ -183,7 +177,7 @@ namespace QuabeLor.Business.ControloAcessos
 
             if (io == QuabeLor.Types.Enums2.AccessTypes.In)
             {
-                CalteviaApplicationBase.Log("Entrada manual 25.111 ");
+                MioApplicationBase.Log("Entrada manual 25.111 ");
 
                 AcessoParque newap = new AcessoParque(Sige3AppBase.Database);
 
@@ -199,7 +193,7 @@ namespace QuabeLor.Business.ControloAcessos
                 //
             else
             {
-                CalteviaApplicationBase.Log("Entrada manual 25.112 ");
+                MioApplicationBase.Log("Entrada manual 25.112 ");
 
                 
                 AcessoParqueList apl = new AcessoParqueList(Sige3AppBase.Database);

@@ -77,13 +77,13 @@ namespace QuabeLor.Business.ControloAcessos
                             // An exit time not later than 2000-01-01 counts as "not yet left" and
                             // is set to now, so the stay can be priced up to the current moment.
                             // The change is made on the shared item object, not on a copy.
-                            if(CalteviaCompare.Dates(new DateTime(2000,1,1), this[i].Saida) == -1) this[i].Saida = Sige3AppBase.Now;
+                            if(MioCompare.Dates(new DateTime(2000,1,1), this[i].Saida) == -1) this[i].Saida = Sige3AppBase.Now;
                             paux.Add(this[i]);
                         }
                     }
                     else
                     {
-                        if (CalteviaCompare.Dates(new DateTime(2000, 1, 1), this[i].Saida) == -1) this[i].Saida = Sige3AppBase.Now;
+                        if (MioCompare.Dates(new DateTime(2000, 1, 1), this[i].Saida) == -1) this[i].Saida = Sige3AppBase.Now;
                         paux.Add(this[i]);
                     }
                 }
@@ -103,7 +103,7 @@ namespace QuabeLor.Business.ControloAcessos
             {
                 // caso n tenha saida, fica com a data do pagemento
 
-                if (CalteviaCompare.Dates(new DateTime(2000, 1, 1), this[i].Saida) == -1) this[i].Saida = data;
+                if (MioCompare.Dates(new DateTime(2000, 1, 1), this[i].Saida) == -1) this[i].Saida = data;
 
                 this[i].refDocumentoLinha = line.ID;
                 if (this[i].Update() == false)

@@ -11,7 +11,6 @@ using QuabeLor.Business.Config.RedeSIGE.RedesCan;
 using QuabeLor.Business.Biometria;
 using QuabeLor.Business.Biometria.ActivitySync;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
-using QuabeLor.Business.Regras.Mapeamento;
 using QuabeLor.Business.Acessos;
 using QuabeLor.Applications;
 
@@ -248,15 +247,15 @@ namespace QuabeLor.Business.ControloAcessos
             switch (error)
             {
                 case Errors.NomeNull:
-                    return Strings.CalteviaResources.O_nome_nao_pode_ser_vazio;
+                    return Strings.MioResources.O_nome_nao_pode_ser_vazio;
                 case Errors.TerminaisNotNull:
-                    return Strings.CalteviaResources.Tem_terminais_em_aberto;
+                    return Strings.MioResources.Tem_terminais_em_aberto;
                 case Errors.GruposNotNull:
-                    return Strings.CalteviaResources.Tem_grupos_com_este_ponto_de_acesso;
+                    return Strings.MioResources.Tem_grupos_com_este_ponto_de_acesso;
                 case Errors.ProfilesNotNull:
-                    return Strings.CalteviaResources.Tem_regras_com_este_ponto_de_acesso;
+                    return Strings.MioResources.Tem_regras_com_este_ponto_de_acesso;
                 case Errors.HorarioFuncionamentoNull:
-                    return Strings.CalteviaResources.Tem_de_escolher_um_horario_de_funcionamento;
+                    return Strings.MioResources.Tem_de_escolher_um_horario_de_funcionamento;
             }
             return "";
         }
@@ -443,7 +442,7 @@ namespace QuabeLor.Business.ControloAcessos
             }
             catch (Exception ex)
             {
-                CalteviaApplicationBase.Log("AcessoPonto | CarregarObjetoBD | " + ex.Message);
+                MioApplicationBase.Log("AcessoPonto | CarregarObjetoBD | " + ex.Message);
                 return false;
             }
         }
@@ -459,7 +458,7 @@ namespace QuabeLor.Business.ControloAcessos
             }
             catch (Exception ex)
             {
-                CalteviaApplicationBase.Log("AcessoPonto | RegistarBiometria | " + ex.Message);
+                MioApplicationBase.Log("AcessoPonto | RegistarBiometria | " + ex.Message);
                 return false;
             }
         }

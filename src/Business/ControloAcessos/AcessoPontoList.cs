@@ -6,7 +6,6 @@ using QuabeLor;
 using QuabeLor.Sige3.Business;
 
 using QuabeLor.Business;
-using QuabeLor.Business.Regras;
 using QuabeLor.Business.Config.RedeSIGE.RedesCan;
 using QuabeLor.Business.Config.RedesEthernet;
 

@@ -1,6 +1,5 @@
 using System;
 using QuabeLor.Business.ControloAcessos;
-using QuabeLor.Business.Presencas;
 using QuabeLor.Business.Salas;
 using QuabeLor.Business.Servicos;
 using QuabeLor.Business.Utilizadores;
@@ -10,9 +9,7 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Strings;
 using QuabeLor.Types.Enums;
-using QuabeLor.Business.Turnos;
 using QuabeLor.Business.Biometria.ActivitySync;
-using QuabeLor.Business.Tabelas;
 
 namespace QuabeLor.Business.ControloAcessos
 {
@@ -53,7 +50,7 @@ namespace QuabeLor.Business.ControloAcessos
         public AcessoRegra(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.No;
+            deleted = Deleteds.NotDeleted;
             UPD = System.DateTime.Now;
             USR = 0;
             PC = 0;
@@ -236,10 +233,10 @@ namespace QuabeLor.Business.ControloAcessos
             switch (error)
             {
                 case Errors.NomeVazio:
-                    return CalteviaResources.Tem_de_preencher_o_nome;
+                    return MioResources.Tem_de_preencher_o_nome;
 
                 case Errors.NomeExiste:
-                    return CalteviaResources.O_nome_ja_existe;
+                    return MioResources.O_nome_ja_existe;
             }
             return "";
         }
@@ -308,7 +305,7 @@ namespace QuabeLor.Business.ControloAcessos
         {
             // Marked deleted before the dependent rows are removed so the sync record produced by
             // base.Delete carries the deleted flag.
-            deleted = Deleteds.Yes;
+            deleted = Deleteds.Deleted;
             //Remove Acesso Escola if there is any
             ApagarRegraAcessoEscola(AcessoUtilizadores);
             ApagarRegraAcessoUtilizador(this.Utilizadores);
@@ -383,7 +380,7 @@ namespace QuabeLor.Business.ControloAcessos
             }
             catch (Exception e)
             {
-                QuabeLor.Applications.CalteviaApplicationBase.Log("AcessoRegra | CarregarObjetoBD | " + e.Message);
+                QuabeLor.Applications.MioApplicationBase.Log("AcessoRegra | CarregarObjetoBD | " + e.Message);
                 return false;
             }
         }
@@ -397,7 +394,7 @@ namespace QuabeLor.Business.ControloAcessos
             }
             catch (Exception e)
             {
-                QuabeLor.Applications.CalteviaApplicationBase.Log("AcessoRegra | RegistarBiometria | " + e.Message);
+                QuabeLor.Applications.MioApplicationBase.Log("AcessoRegra | RegistarBiometria | " + e.Message);
                 return false;
             }
         }

@@ -5,7 +5,6 @@ using QuabeLor.Business.Salas;
 using QuabeLor.Business.ControloAcessos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Grupos;
-using QuabeLor.Business.ControloAcessos.AcessoParque;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types.Enums;
 

@@ -5,16 +5,10 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Applications;
 using QuabeLor.Business;
-using QuabeLor.Business.Tarefas;
 using QuabeLor.Business.Salas;
-using QuabeLor.Business.UsrSiges;
-using QuabeLor.Business.Mobys;
-using QuabeLor.Business.Tools;
-using QuabeLor.Business.Campus;
 using QuabeLor.FrameWork;
 using QuabeLor.FrameWork.Enumerations;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.ControloAcessos.PontosAcesso;
 using QuabeLor.Business.Biometria.ActivitySync;
 
 namespace QuabeLor.Business.ControloAcessos
@@ -48,7 +42,7 @@ namespace QuabeLor.Business.ControloAcessos
         public AcessoRegraProfiles(Sige3Database db)
             : base(db)
         {
-            this.deleted = Deleteds.Active;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = DateTime.Now;
             this.USR = 0;
             this.PC = 0;
@@ -419,7 +413,7 @@ namespace QuabeLor.Business.ControloAcessos
             {
                 // A schedule is required only while the entry is active. This lets a soft-deleted
                 // entry be saved with refAcessoRegraTimeProfile = 0.
-                if (this.deleted == Deleteds.Active)
+                if (this.deleted == Deleteds.NotDeleted)
                 {
                     if (this.refAcessoRegraTimeProfile == 0)
                         Error = Errors.HorarioNull;
@@ -830,7 +824,7 @@ namespace QuabeLor.Business.ControloAcessos
             });
             foreach (AcessoRegraProfiles ar in lista)
             {
-                ar.deleted = Deleteds.Active;
+                ar.deleted = Deleteds.NotDeleted;
                 ar.Update(); 
             }
         }

@@ -4,11 +4,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Applications;
 using QuabeLor.Business;
-using QuabeLor.Business.Tarefas;
-using QuabeLor.Business.UsrSiges;
-using QuabeLor.Business.Mobys;
-using QuabeLor.Business.Tools;
-using QuabeLor.Business.Campus;
 using QuabeLor.FrameWork;
 using QuabeLor.FrameWork.Enumerations;
 using QuabeLor.Business.Utilizadores;
@@ -38,7 +33,7 @@ namespace QuabeLor.Business.ControloAcessos
         public AcessoRegraTimeProfile(Sige3Database db)
             : base(db)
         {
-            this.deleted = Deleteds.Active;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = DateTime.Now;
             this.USR = 0;
             this.PC = 0;

@@ -11,13 +11,9 @@ namespace QuabeLor.Business.ControloAcessos
     using QuabeLor.Hardware.COM;
     using QuabeLor.Hardware.COM.Card_Readers.IRIS_Unilite;
     using QuabeLor.Sige3.Business;
-    using QuabeLor.Sige3.Business.Geral.Sequenciais;
-    using QuabeLor.Sige3.Business.Tipos;
     using QuabeLor.Business.Produtos.Grupos;
     using QuabeLor.Types.Enums2;
     using QuabeLor.Business.Produtos;
-    using QuabeLor.Business.Produtos.Marcas;
-    using PedidosClienteNET;
     /// <summary>
     /// Classe que representa os terminais que estão registados no sistema.
     /// Esta classe permite interligar o sistema com OPOSH e Aplicações estrangeiras.
@@ -39,7 +35,7 @@ namespace QuabeLor.Business.ControloAcessos
         {
             // New records start as not deleted, with no user or PC stamp and the current local
             // time as the update time.
-            deleted = Deleteds.No;
+            deleted = Deleteds.NotDeleted;
             UPD = DateTime.Now;
             USR = 0;
             PC = 0;  

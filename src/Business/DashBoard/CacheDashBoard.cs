@@ -6,7 +6,6 @@ using Newtonsoft.Json.Linq;
 using System.Data.SqlClient;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Tools;
-using QuabeLor.Web;
 using QuabeLor.Extensions;
 using QuabeLor.Business.Documentos.Exportacoes;
 using QuabeLor.Business.SIGE3;

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using QuabeLor.Sige3.DAL;
 
 namespace QuabeLor.Business.DashBoard
 {

@@ -21,7 +21,7 @@ namespace QuabeLor.Business.Documentos
         public Banco(Sige3Database db)
 			: base(db)
 		{
-			deleted = Deleteds.Ativo;
+			deleted = Deleteds.NotDeleted;
             Nome = "";
 		}
 

@@ -82,7 +82,7 @@ namespace QuabeLor.Business.Documentos
         /// </summary>
         public static bool RegistarCestoCompra(Utilizadores.Utilizador ut, Produtos.Produto p, DateTime data, Data.Sige3.tblRefeicaoHistorico historico = null)
         {
-            if (CalteviaApplication.SIGE.Refeitorio.Params.ConsumoSemMarcacaoParaFacturacao == false)
+            if (MioApplication.SIGE.Refeitorio.Params.ConsumoSemMarcacaoParaFacturacao == false)
                 return false;
 
             var ete = ut.GetBusiness();
@@ -98,7 +98,7 @@ namespace QuabeLor.Business.Documentos
             // fall back to the product base price including VAT.
             ctp.Valor = pr == null ? p.PrecoBaseComIva : pr.PrecoSemMulta;
             ctp.Quantidade = 1;
-            ctp.Obs = CalteviaResources.Consumo + " - " + CalteviaResources.Refeicao;
+            ctp.Obs = QuabeLor.Strings.MioResources.Consumo + " - " + QuabeLor.Strings.MioResources.Refeicao;
 
             // Linking the meal history lets GetByRefeicaoHistorico find this line later.
             if (historico != null)

@@ -202,8 +202,8 @@ namespace QuabeLor.Business.Documentos
 
         public Documento(Sige3Database db) : base(db)
         {
-            this.deleted = Deleteds.na;
-            this.UPD = CalteviaTime.Now;
+            this.deleted = Deleteds.NotDeleted;
+            this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;
             this.refTipoDocumentoSerie = 0;
@@ -225,7 +225,7 @@ namespace QuabeLor.Business.Documentos
             this.Viatura = "";
             this.ModoEntrega = "";
             this.refCondicaoPagamento = 0;
-            this.DataVencimento = CalteviaTime.Now;
+            this.DataVencimento = MioTime.Now;
             this.ValorEntregue = 0m;
             this.Troco = 0m;
             this.refDocumentoExtorno = 0;
@@ -499,7 +499,7 @@ namespace QuabeLor.Business.Documentos
             {
                 this.refTerceiro = value.TerceiroID;
                 _terceiro = value;
-                if (CalteviaApplication.SIGE.Params.ClientePublico == null || this.refTerceiro != CalteviaApplication.SIGE.Params.ClientePublico.ID)
+                if (MioApplication.SIGE.Params.ClientePublico == null || this.refTerceiro != MioApplication.SIGE.Params.ClientePublico.ID)
                 {
                     this.Nome = value.Nome;
                     this.Morada = value.GetMoradaCompleta();
@@ -507,10 +507,10 @@ namespace QuabeLor.Business.Documentos
                 }
                 if (Validacao.EVazio(this.NIF)) this.NIF = "Consumidor Final";
                 if(value != null)
-                    Logger.Debug("Documento | SetTerceiro |UmDocumentoPorDependente: " + CalteviaApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente.ToString() + " | Cliente: " + value.Codigo + ", " + value.Nome + " | Dependentes: " + value.Dependentes.Count.ToString());
+                    Logger.Debug("Documento | SetTerceiro |UmDocumentoPorDependente: " + MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente.ToString() + " | Cliente: " + value.Codigo + ", " + value.Nome + " | Dependentes: " + value.Dependentes.Count.ToString());
                 else
-                    Logger.Debug("Documento | SetTerceiro |UmDocumentoPorDependente: " + CalteviaApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente.ToString() + " | Cliente: NULL");
-                if (CalteviaApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente && value.Dependentes.Count == 1)
+                    Logger.Debug("Documento | SetTerceiro |UmDocumentoPorDependente: " + MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente.ToString() + " | Cliente: NULL");
+                if (MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente && value.Dependentes.Count == 1)
                 {
                     this.refUtilizador = value.Dependentes[0].UtilizadorID;
                 }
@@ -638,7 +638,7 @@ namespace QuabeLor.Business.Documentos
         {
             get
             {
-                return CalteviaConv.DateToStr(this.Data,"");
+                return MioConv.DateToStr(this.Data,"");
             }
         }
 
@@ -649,7 +649,7 @@ namespace QuabeLor.Business.Documentos
         {
             get
             {
-                return CalteviaConv.TimeToStr(this.Data);
+                return MioConv.TimeToStr(this.Data);
             }
         }
 
@@ -689,20 +689,20 @@ namespace QuabeLor.Business.Documentos
             // Desintegrar, and always opens its own transaction.
             try
             {
-                Sige3App.Database.StartTransaction();
-                PlanoCCList pcs = new PlanoCCList(Sige3App.Database);
+                Sige3AppBase.Database.StartTransaction();
+                PlanoCCList pcs = new PlanoCCList(Sige3AppBase.Database);
                 pcs.SelectByDocumento(this);
                 pcs.ForEach(p => p.Delete());
                 this.Anulado = true;
-                this.DataAnulacao = Sige3App.Now;
+                this.DataAnulacao = Sige3AppBase.Now;
                 Status = DocumentoStatus.Anulado;
                 this.Update();
-                Sige3App.Database.Commit();
+                Sige3AppBase.Database.Commit();
                 return Result.NewOk();
             }
             catch (Exception ex)
             {
-                Sige3App.Database.Rollback();
+                Sige3AppBase.Database.Rollback();
                 return Result.Error(ex);            
             }
         
@@ -1062,21 +1062,21 @@ namespace QuabeLor.Business.Documentos
         {
             //Esta e facturacao em conta corrente, nao e necessario emitir recibos.
             if ((factura.TipoDocumentoTipo == TiposDocumento.FacturaRecibo || factura.TipoDocumentoTipo == TiposDocumento.FaturaReciboExtornado)
-                && CalteviaApplication.SIGE.Params.Contabilidade.VendaADinheiroNaContaCorrente)
+                && MioApplication.SIGE.Params.Contabilidade.VendaADinheiroNaContaCorrente)
             {
                 return InsertAndIntegrateResult.Ok(null);
             }
 
             // Simplified invoices without a client are receipted to the public client.
             if (factura.TipoDocumentoTipo == TiposDocumento.FaturaConsumidorFinal && terceiro == null)
-                terceiro = CalteviaApplication.SIGE.Params.ClientePublico;
+                terceiro = MioApplication.SIGE.Params.ClientePublico;
 
             // The receipt series depends on the date. Without one, an error is returned and no
             // document is made.
-            TipoDocumentoSerie serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.Recibo);
+            TipoDocumentoSerie serie = MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.Recibo);
             if (serie == null)
             {
-                return InsertAndIntegrateResult.ErroInsercao(CalteviaResources.FaltaConfigurarSerie + " " + CalteviaResources.Recibo);
+                return InsertAndIntegrateResult.ErroInsercao(MioResources.FaltaConfigurarSerie + " " + MioResources.Recibo);
             }
 
 
@@ -1877,7 +1877,7 @@ namespace QuabeLor.Business.Documentos
         /// </summary>
         public Result Anular(bool startt)
         {
-            Sige3App.Database.StartTransactionIfStartedByMe(startt);
+            Sige3AppBase.Database.StartTransactionIfStartedByMe(startt);
             try
             {
                 // Accounts are unposted first, so a document that cannot be unposted is never
@@ -1885,7 +1885,7 @@ namespace QuabeLor.Business.Documentos
                 IntegracaoResult resultDelelete =  Desintegrar(false);
                 if (!resultDelelete.IsOk())
                 {
-                    Sige3App.Database.RollbackIfStartedByMe(startt);
+                    Sige3AppBase.Database.RollbackIfStartedByMe(startt);
                     return Result.Error(resultDelelete.GetErrorMsg());
                 }
 
@@ -1894,15 +1894,15 @@ namespace QuabeLor.Business.Documentos
                 this.DataAnulacao = Sige3AppBase.Now;
                 if (!this.Update())
                 {
-                    Sige3App.Database.RollbackIfStartedByMe(startt);
+                    Sige3AppBase.Database.RollbackIfStartedByMe(startt);
                     return Result.Error(this.ErrorMsg());
                 }
 
-                Sige3App.Database.CommitIfStartedByMe(startt);
+                Sige3AppBase.Database.CommitIfStartedByMe(startt);
             }
             catch (Exception ex)
             {
-                Sige3App.Database.RollbackIfStartedByMe(startt);
+                Sige3AppBase.Database.RollbackIfStartedByMe(startt);
                 return QuabeLor.Result.Error(ex);
             }
             
@@ -1922,7 +1922,7 @@ namespace QuabeLor.Business.Documentos
         /// </summary>
         public InsertAndIntegrateResult UpdateAndIntegrate(bool TransStart, Plano caixaOrigem = null)
         {
-            Sige3App.Database.StartTransactionIfStartedByMe(TransStart);
+            Sige3AppBase.Database.StartTransactionIfStartedByMe(TransStart);
             try
             {
                 InsertAndIntegrateResult result;
@@ -1932,7 +1932,7 @@ namespace QuabeLor.Business.Documentos
                     if (!resulDesintegrar.IsOk())
                     {
                         result = InsertAndIntegrateResult.ErroInsercao(resulDesintegrar.ErrorMsg);
-                        Sige3App.Database.RollbackIfStartedByMe(TransStart);
+                        Sige3AppBase.Database.RollbackIfStartedByMe(TransStart);
                         return result;
                     }
                 }
@@ -1948,17 +1948,17 @@ namespace QuabeLor.Business.Documentos
                     IntegracaoResult resulIntegrar = IntegrarComCaixa(false, caixaOrigem);
                     if (resulIntegrar.IsOk())
                     {
-                        Sige3App.Database.CommitIfStartedByMe(TransStart);
+                        Sige3AppBase.Database.CommitIfStartedByMe(TransStart);
                         return InsertAndIntegrateResult.Ok(this);
                     }
                     result = InsertAndIntegrateResult.ErroIntegracao(resulIntegrar);
                 }
-                Sige3App.Database.RollbackIfStartedByMe(TransStart);
+                Sige3AppBase.Database.RollbackIfStartedByMe(TransStart);
                 return result;
             }
             catch (Exception ex)
             {
-                Sige3App.Database.RollbackIfStartedByMe(TransStart);
+                Sige3AppBase.Database.RollbackIfStartedByMe(TransStart);
                 return InsertAndIntegrateResult.ErroInsercao(ex.Message);
             }
         }
@@ -1969,7 +1969,7 @@ namespace QuabeLor.Business.Documentos
         /// </summary>
         public InsertAndIntegrateResult UpdateAndIntegrateExtorno(bool TransStart, Documento docorigem, bool verificaSeEstornado = true)
         {
-            Sige3App.Database.StartTransactionIfStartedByMe(TransStart);
+            Sige3AppBase.Database.StartTransactionIfStartedByMe(TransStart);
             try
             {
                 InsertAndIntegrateResult result;
@@ -1979,7 +1979,7 @@ namespace QuabeLor.Business.Documentos
                     if (!resulDesintegrar.IsOk())
                     {
                         result = InsertAndIntegrateResult.ErroInsercao(resulDesintegrar.ErrorMsg);
-                        Sige3App.Database.RollbackIfStartedByMe(TransStart);
+                        Sige3AppBase.Database.RollbackIfStartedByMe(TransStart);
                         return result;
                     }
                 }
@@ -1995,17 +1995,17 @@ namespace QuabeLor.Business.Documentos
                     IntegracaoResult resulIntegrar = IntegrarExtorno(false, docorigem, verificaSeEstornado);
                     if (resulIntegrar.IsOk())
                     {
-                        Sige3App.Database.CommitIfStartedByMe(TransStart);
+                        Sige3AppBase.Database.CommitIfStartedByMe(TransStart);
                         return InsertAndIntegrateResult.Ok(this);
                     }
                     result = InsertAndIntegrateResult.ErroIntegracao(resulIntegrar);
                 }
-                Sige3App.Database.RollbackIfStartedByMe(TransStart);
+                Sige3AppBase.Database.RollbackIfStartedByMe(TransStart);
                 return result;
             }
             catch (Exception ex)
             {
-                Sige3App.Database.RollbackIfStartedByMe(TransStart);
+                Sige3AppBase.Database.RollbackIfStartedByMe(TransStart);
                 return InsertAndIntegrateResult.ErroInsercao(ex.Message);
             }
         }
@@ -2017,11 +2017,11 @@ namespace QuabeLor.Business.Documentos
         /// </summary>
         public InsertAndIntegrateResult InsertAndIntegratePre(bool TransStart, Documento preparacao)
         {
-            this.FillTerceiro(CalteviaApplication.SIGE.Params.Serie.GetSerie(preparacao.Data, TipoConfiguracaoSerie.Preparacao), preparacao.Data, preparacao.Terceiro);
+            this.FillTerceiro(MioApplication.SIGE.Params.Serie.GetSerie(preparacao.Data, TipoConfiguracaoSerie.Preparacao), preparacao.Data, preparacao.Terceiro);
             // Automatic credit notes use the PrestacaoContaEmPTDebito series instead of the
             // preparation series.
             if (preparacao.TipoDocumentoTipo == TiposDocumento.NotaCreditoAuto)
-                this.Serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(preparacao.Data, TipoConfiguracaoSerie.PrestacaoContaEmPTDebito);
+                this.Serie = MioApplication.SIGE.Params.Serie.GetSerie(preparacao.Data, TipoConfiguracaoSerie.PrestacaoContaEmPTDebito);
             if (this.Serie == null)
                 if (preparacao.TipoDocumentoTipo == TiposDocumento.NotaCreditoAuto)
                     return InsertAndIntegrateResult.ErroInsercao("Falta configurar a série Processamento automático Nota de crédito.");
@@ -2072,12 +2072,12 @@ namespace QuabeLor.Business.Documentos
         /// </summary>
         private InsertAndIntegrateResult DoInsertAndIntegrate(bool TransStart, bool integraStock, QuabeLor.Func<AnaliseSaldoResult, UtilizadorConta> checksaldo = null, Plano caixaOrigem = null)
         {
-            Sige3App.Database.StartTransactionIfStartedByMe(TransStart);
+            Sige3AppBase.Database.StartTransactionIfStartedByMe(TransStart);
             try
             {
                 // When no warehouse is set, the computer's warehouse is used.
                 if (this.refArmazem <= 0)
-                    this.refArmazem = Sige3App.Info.Computer.refArmazem;
+                    this.refArmazem = Sige3AppBase.Info.Computer.refArmazem;
 
 
                 InsertAndIntegrateResult result;
@@ -2094,8 +2094,8 @@ namespace QuabeLor.Business.Documentos
                     // the already numbered document.
                     if (checksaldo != null && !checksaldo(Conta).IsOk())
                     {
-                        Sige3App.Database.RollbackIfStartedByMe(TransStart);
-                        return InsertAndIntegrateResult.ErroInsercao(CalteviaResources.Saldo_insuficiente);
+                        Sige3AppBase.Database.RollbackIfStartedByMe(TransStart);
+                        return InsertAndIntegrateResult.ErroInsercao(MioResources.Saldo_insuficiente);
                     }
 
 
@@ -2117,18 +2117,18 @@ namespace QuabeLor.Business.Documentos
                         // document does.
                         this.CriaSIGADocumento();
                         
-                        Sige3App.Database.CommitIfStartedByMe(TransStart);
+                        Sige3AppBase.Database.CommitIfStartedByMe(TransStart);
                         return InsertAndIntegrateResult.Ok(this);
                     }
                     result = InsertAndIntegrateResult.ErroIntegracao(resulIntegrar);
                 }
-                Sige3App.Database.RollbackIfStartedByMe(TransStart);
+                Sige3AppBase.Database.RollbackIfStartedByMe(TransStart);
                 return result;
             }
             catch (Exception ex)
             {
-                QuabeLor.Applications.CalteviaApplicationBase.Log("DoInsertAndIntegrate: " + ex);
-                Sige3App.Database.RollbackIfStartedByMe(TransStart);
+                QuabeLor.Applications.MioApplicationBase.Log("DoInsertAndIntegrate: " + ex);
+                Sige3AppBase.Database.RollbackIfStartedByMe(TransStart);
                 return InsertAndIntegrateResult.ErroInsercao(ex.Message);
             }
         }
@@ -2160,7 +2160,7 @@ namespace QuabeLor.Business.Documentos
 
         private void ScheduleToSendToSiga()
         {
-            if (!CalteviaApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva)
+            if (!MioApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva)
                 return;
 
             if (ContainsRefeicoes()
@@ -2193,7 +2193,7 @@ namespace QuabeLor.Business.Documentos
 
             if (this.Terceiro != null && this.Terceiro.Conta != null) Saldo = this.Terceiro.Conta.Saldo;
             else if (this.Utilizador != null && this.Utilizador.Conta != null) this.Saldo = this.Utilizador.Conta.Saldo;
-            this.deleted = Deleteds.deleted;
+            this.deleted = Deleteds.Deleted;
 
             if (this.Status == DocumentoStatus.Indefinido)
                 this.Status = DocumentoStatus.Temp;
@@ -2219,17 +2219,17 @@ namespace QuabeLor.Business.Documentos
             long re = 0;
             // The transaction is opened here only when none is already open, so an enclosing
             // transaction keeps control of commit and rollback.
-            Boolean TransActiva = !Sige3App.Database.IsInTransaction;
+            Boolean TransActiva = !Sige3AppBase.Database.IsInTransaction;
             // The date is stamped at insert time unless a caller set Data explicitly, as imports
             // do.
             if(!DataSeted)
-                Data = CalteviaTime.Now;
-            Sige3App.Database.StartTransactionIfStartedByMe(TransActiva);
+                Data = MioTime.Now;
+            Sige3AppBase.Database.StartTransactionIfStartedByMe(TransActiva);
             try
             {
                 //Reencaminha RE e ND para caixa se necessario.
                 if (refUtilizadorConta > 0 && Conta != null &&
-                    CalteviaApplication.SIGE.Params.DocInternoPorTipoConta.Find(p => p == (int)Conta.Tipo) > 0
+                    MioApplication.SIGE.Params.DocInternoPorTipoConta.Find(p => p == (int)Conta.Tipo) > 0
                     && !this.Linhas.Exists(p => p.Tipo == DocumentoLinhaTipos.Linha))
                 {
                     if (refTipoDocumentoSerie > 0 && Serie != null 
@@ -2237,22 +2237,22 @@ namespace QuabeLor.Business.Documentos
                         || Serie.TipoDocumento.Tipo == TiposDocumento.FacturaeOuFacturaRecibo || Serie.TipoDocumento.Tipo == TiposDocumento.Faturae 
                         || Serie.TipoDocumento.Tipo == TiposDocumento.Fatura_eRecibo_e
                         ))
-                        refTipoDocumentoSerie = CalteviaApplication.SIGE.Params.Serie.GetSerie(Data, TipoConfiguracaoSerie.Dotacao).ID;
+                        refTipoDocumentoSerie = MioApplication.SIGE.Params.Serie.GetSerie(Data, TipoConfiguracaoSerie.Dotacao).ID;
                 }
                 // Cash sales with no account go the same way when DocInternoVendasADinheiro is
                 // set. Serie must be non-null at this point, because it is read without a check.
-                if (refUtilizadorConta == 0 && CalteviaApplication.SIGE.Params.DocInternoVendasADinheiro &&
+                if (refUtilizadorConta == 0 && MioApplication.SIGE.Params.DocInternoVendasADinheiro &&
                     !this.Linhas.Exists(p => p.Tipo == DocumentoLinhaTipos.Linha) &&
                     (Serie.TipoDocumento.Tipo == TiposDocumento.FacturaRecibo ||
                     Serie.TipoDocumento.Tipo == TiposDocumento.FactRecibo)
                     )
-                    refTipoDocumentoSerie = CalteviaApplication.SIGE.Params.Serie.GetSerie(Data, TipoConfiguracaoSerie.Dotacao).ID;
+                    refTipoDocumentoSerie = MioApplication.SIGE.Params.Serie.GetSerie(Data, TipoConfiguracaoSerie.Dotacao).ID;
 
                 // Validation runs after the series redirection above, so it checks the series that
                 // will actually be used.
                 if (!CanUpdate())
                 {
-                    Sige3App.Database.RollbackIfStartedByMe(TransActiva);
+                    Sige3AppBase.Database.RollbackIfStartedByMe(TransActiva);
                     return 0;
                 }
                 // Type and reversal flag are refreshed from the series before numbering, because
@@ -2270,7 +2270,7 @@ namespace QuabeLor.Business.Documentos
                 this.PrepareUpdate();
                 if (this.DescricaoAutomatica) this.Descricao = this.GetAutoDescricao();
 
-                this.deleted = Deleteds.na;
+                this.deleted = Deleteds.NotDeleted;
 
                 // An empty NIF is stored as "Consumidor Final", the same fallback used by the
                 // setters.
@@ -2295,7 +2295,7 @@ namespace QuabeLor.Business.Documentos
                 if (!this.Linhas.InsertAll(this).Ok)
                 {
                     GetErroLinnha();
-                    Sige3App.Database.RollbackIfStartedByMe(TransActiva);
+                    Sige3AppBase.Database.RollbackIfStartedByMe(TransActiva);
                     return 0;
                 }
                 ProdutosCesto.SetAllFacturado(this);
@@ -2323,7 +2323,7 @@ namespace QuabeLor.Business.Documentos
                 #region Gestao de caixas EAR e para anulacao pendente de docs resultado de leituras
                 // In barcode "Caixas" mode, documents with products get an incremental delivery
                 // record. CodigoDeBarras reads that record.
-                if (CalteviaApplication.SIGE.POS.Params.FuncionamentoCodigoBarras == FuncionamentoCodigoBarras.Caixas)
+                if (MioApplication.SIGE.POS.Params.FuncionamentoCodigoBarras == FuncionamentoCodigoBarras.Caixas)
                 {
                     if (this.Linhas.TemProdutos())
                         _EntregaIncremental = EntregaIncremental.CreateFromDoc(this);
@@ -2352,11 +2352,11 @@ namespace QuabeLor.Business.Documentos
                     DocumentoEnvio.InsertEnvio(re);
                 }
 
-                Sige3App.Database.CommitIfStartedByMe(TransActiva);
+                Sige3AppBase.Database.CommitIfStartedByMe(TransActiva);
             }
             catch (Exception)
             {
-                Sige3App.Database.RollbackIfStartedByMe(TransActiva);
+                Sige3AppBase.Database.RollbackIfStartedByMe(TransActiva);
                 // The exception is rethrown after rollback, so callers of Insert must handle it.
                 // DoInsertAndIntegrate catches it.
                 throw;
@@ -2455,8 +2455,8 @@ namespace QuabeLor.Business.Documentos
 
             // Without a stored suffix, the text is rebuilt from the type, the "M" marker, the
             // manual series and the number.
-            if (string.IsNullOrEmpty(desc)) return CalteviaResources.Copia_do_documento_original + "-" + GetTipo() + "M " + this.SerieManual + "/" + this.NumeroManual;
-            return CalteviaResources.Copia_do_documento_original + "-" + desc;
+            if (string.IsNullOrEmpty(desc)) return MioResources.Copia_do_documento_original + "-" + GetTipo() + "M " + this.SerieManual + "/" + this.NumeroManual;
+            return MioResources.Copia_do_documento_original + "-" + desc;
         }
 
 
@@ -2545,7 +2545,7 @@ namespace QuabeLor.Business.Documentos
 
             // Lines stored in the database but no longer in Linhas are deleted before the
             // remaining lines are saved.
-            DocumentoLinhaList dblold = new DocumentoLinhaList(Sige3App.Database);
+            DocumentoLinhaList dblold = new DocumentoLinhaList(Sige3AppBase.Database);
             dblold.SelectByDocumento(this);
             foreach (DocumentoLinha dl in dblold)
             {
@@ -2581,7 +2581,7 @@ namespace QuabeLor.Business.Documentos
             if (this.Status == DocumentoStatus.ValorPendente
                 && this.Terceiro != null
                 && this.Terceiro.ProcessaMB
-                && !CalteviaApplication.SIGE.Params.Multibanco.MBGeraReferenciaFactura)
+                && !MioApplication.SIGE.Params.Multibanco.MBGeraReferenciaFactura)
             {
                 if (!DocumentoMultibancoList.InsertOrUpdateReferenciaMB(this))
                     return false;
@@ -2643,14 +2643,14 @@ namespace QuabeLor.Business.Documentos
             // With Total0DocumentoInterno on, a zero-total invoice or trip goes to the Dotacao
             // series, and a credit or trip reversal goes to PrestacaoContaEmPTCredito.
             // NaoUsaEntidadeRefeicoes turns this off.
-            if (CalteviaApplication.SIGE.POS.Params.Total0DocumentoInterno && this.Totais.TotalComIva == 0 && !NaoUsaEntidadeRefeicoes)
+            if (MioApplication.SIGE.POS.Params.Total0DocumentoInterno && this.Totais.TotalComIva == 0 && !NaoUsaEntidadeRefeicoes)
             {
                 if (this.Serie.TipoDocumento.Tipo == TiposDocumento.FacturaConsumidorFinal 
                     || this.Serie.TipoDocumento.Tipo == TiposDocumento.Fatura
                     || this.Serie.TipoDocumento.Tipo == TiposDocumento.Viagem)
-                    this.Serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.Dotacao);
+                    this.Serie = MioApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.Dotacao);
                 else if(this.Serie.TipoDocumento.Tipo == TiposDocumento.NotaCredito|| this.Serie.TipoDocumento.Tipo == TiposDocumento.ViagemExtornado)
-                    this.Serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.PrestacaoContaEmPTCredito);
+                    this.Serie = MioApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.PrestacaoContaEmPTCredito);
                 // Either GetSerie above can return null, so this check is needed before Serie is
                 // read again below.
                 if(this.Serie == null)
@@ -2663,29 +2663,29 @@ namespace QuabeLor.Business.Documentos
 
             // ForceDocumentoInterno sends the document through this block even when the meals
             // parameter is off.
-            if ((CalteviaApplication.SIGE.POS.Params.RefeicoesDocumentoInterno && this.ContainsRefeicoes()) || this.ForceDocumentoInterno)
+            if ((MioApplication.SIGE.POS.Params.RefeicoesDocumentoInterno && this.ContainsRefeicoes()) || this.ForceDocumentoInterno)
             {
-                if (CalteviaApplication.SIGE.POS.Params.RefeicoesDocumentoInterno && this.ContainsRefeicoes() && !this.ForceDocumentoInterno)
+                if (MioApplication.SIGE.POS.Params.RefeicoesDocumentoInterno && this.ContainsRefeicoes() && !this.ForceDocumentoInterno)
                 {
                     // A meals internal document cannot mix meals with other products. This throws
                     // instead of setting Error, so callers see an exception.
                     if (this.ContainsRefeicoes() && this.ContainsLinhasProdutos())
-                        throw new Exception(CalteviaResources.EsteDocumentoInternoNaoPodeConterRefeicoeseProdutos);
+                        throw new Exception(MioResources.EsteDocumentoInternoNaoPodeConterRefeicoeseProdutos);
                 }
 
 
                 if (this.ContainsRefeicoes() && !NaoUsaEntidadeRefeicoes)
                 {
                     if (this.Serie.TipoDocumento.Tipo == TiposDocumento.FacturaConsumidorFinal || this.Serie.TipoDocumento.Tipo == TiposDocumento.Fatura)
-                        this.Serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.Dotacao);
+                        this.Serie = MioApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.Dotacao);
                     else if (this.Serie.TipoDocumento.Tipo == TiposDocumento.NotaCredito)
-                        this.Serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.PrestacaoContaEmPTCredito);
+                        this.Serie = MioApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.PrestacaoContaEmPTCredito);
                 }
             }
 
             // Meals-exclusive mode needs every product line to be a meal, and moves each fiscal
             // type to the matching series of the meals entity.
-            if (CalteviaApplication.SIGE.Sistema.Params.EntidadeRefeicoes != null && CalteviaApplication.SIGE.POS.Params.POSVendaRefeicoesExclusivo && this.ContainsRefeicoes() && !NaoUsaEntidadeRefeicoes)
+            if (MioApplication.SIGE.Sistema.Params.EntidadeRefeicoes != null && MioApplication.SIGE.POS.Params.POSVendaRefeicoesExclusivo && this.ContainsRefeicoes() && !NaoUsaEntidadeRefeicoes)
             {
                 // Lines with no Produto are ignored by ContainsOnlyRefeicoes, so text or
                 // accounting lines do not block this.
@@ -2696,19 +2696,19 @@ namespace QuabeLor.Business.Documentos
                 }
                 switch(this.Serie.TipoDocumento.Tipo){
                     case TiposDocumento.FacturaConsumidorFinal:
-                        this.Serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.InternaTest, CalteviaApplication.SIGE.Sistema.Params.EntidadeRefeicoes);
+                        this.Serie = MioApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.InternaTest, MioApplication.SIGE.Sistema.Params.EntidadeRefeicoes);
                         break;
                     case TiposDocumento.Fatura:
-                        this.Serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.VendaADinheiro, CalteviaApplication.SIGE.Sistema.Params.EntidadeRefeicoes);
+                        this.Serie = MioApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.VendaADinheiro, MioApplication.SIGE.Sistema.Params.EntidadeRefeicoes);
                         break;
                     case TiposDocumento.FaturaInterna:
-                        this.Serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.Dotacao, CalteviaApplication.SIGE.Sistema.Params.EntidadeRefeicoes);
+                        this.Serie = MioApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.Dotacao, MioApplication.SIGE.Sistema.Params.EntidadeRefeicoes);
                         break;
                     case TiposDocumento.NotaCredito:
-                        this.Serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.NotaCredito, CalteviaApplication.SIGE.Sistema.Params.EntidadeRefeicoes);
+                        this.Serie = MioApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.NotaCredito, MioApplication.SIGE.Sistema.Params.EntidadeRefeicoes);
                         break;
                     case TiposDocumento.NotaCreditoInterna:
-                        this.Serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.PrestacaoContaEmPTCredito, CalteviaApplication.SIGE.Sistema.Params.EntidadeRefeicoes);
+                        this.Serie = MioApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.PrestacaoContaEmPTCredito, MioApplication.SIGE.Sistema.Params.EntidadeRefeicoes);
                         break;
                     default:
                         break;
@@ -2716,10 +2716,10 @@ namespace QuabeLor.Business.Documentos
             }
 
             // Social top-up applies only to Recargas documents on Aluno or ContaSiga accounts.
-            if (CalteviaApplication.SIGE.Sistema.Params.CarregamentoSocial && this.Serie.TipoDocumento.Tipo == TiposDocumento.Recargas 
+            if (MioApplication.SIGE.Sistema.Params.CarregamentoSocial && this.Serie.TipoDocumento.Tipo == TiposDocumento.Recargas 
                 && this.Conta != null && (this.Conta.Tipo == ContaTipos.Aluno || this.Conta.Tipo == ContaTipos.ContaSiga))
             {
-                this.Serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.CarregamentoSocial);
+                this.Serie = MioApplication.SIGE.Params.Serie.GetSerie(this.Data, TipoConfiguracaoSerie.CarregamentoSocial);
             }
             // Catches a null returned by any GetSerie above, including the meals-entity and social
             // series.
@@ -2755,14 +2755,14 @@ namespace QuabeLor.Business.Documentos
                 && TipoDocumentoTipo != TiposDocumento.NotaCreditoExtornado
                 )
             {
-                throw new Exception(CalteviaResources.Existem_documentos_com_data_superior+ "|" + this.Data.ToString() + "|" + documentoNumero.LastDate.Date.ToString());
+                throw new Exception(MioResources.Existem_documentos_com_data_superior+ "|" + this.Data.ToString() + "|" + documentoNumero.LastDate.Date.ToString());
             }
             
             // A blank or whitespace-only Sigla is refused, because the invoice number and
             // description are built from it.
             if (string.IsNullOrEmpty(this.Serie.Sigla) || string.IsNullOrEmpty(this.Serie.Sigla.Trim()))
             {
-                throw new Exception(CalteviaResources.SerieInvalidaPreencherSigla);
+                throw new Exception(MioResources.SerieInvalidaPreencherSigla);
             }
 
             // Num must be assigned before InvoiceNo, because InvoiceNoToPrint and NumAsStr read
@@ -2836,8 +2836,8 @@ namespace QuabeLor.Business.Documentos
         /// </summary>
         private void PrepareUpdate()
         {
-            if (this.refOperador == 0) this.Operador = CalteviaApplication.Operador;
-            if (this.refPosto == 0) this.Posto = CalteviaApplication.PostoPC;
+            if (this.refOperador == 0) this.Operador = MioApplication.Operador;
+            if (this.refPosto == 0) this.Posto = MioApplication.PostoPC;
             if (this.TipoDocumentoTipo == TiposDocumento.FacturaConsumidorFinal)
             {
                 this.Morada = "Desconhecido";
@@ -2858,7 +2858,7 @@ namespace QuabeLor.Business.Documentos
             pccs.SelectByDocumento(this);
             foreach (PlanoCC pcc in pccs)
             {
-                pcc.deleted = Deleteds.deleted;
+                pcc.deleted = Deleteds.Deleted;
                 pcc.UpdateRow();
             }
             this.Recibos.DeleteAll();
@@ -2866,7 +2866,7 @@ namespace QuabeLor.Business.Documentos
 
             this.ProdutosCesto.SetAllPorFacturar(this);
 
-            this.deleted = Deleteds.deleted;
+            this.deleted = Deleteds.Deleted;
             
             if (this.ContainsDetalhe) this.EntradaProdutoDetalhe.Delete();
             return this.UpdateRow();
@@ -2882,33 +2882,33 @@ namespace QuabeLor.Business.Documentos
             switch (error)
             {
                 case Errors.DocumentoIntegrado:
-                    return CalteviaResources.DocumentoIntegrado;
+                    return MioResources.DocumentoIntegrado;
                 case Errors.FacturacaoParaTras:
-                    return CalteviaResources.ExistemDocumentosPosteriores;
+                    return MioResources.ExistemDocumentosPosteriores;
                 case Errors.QuntidadesNegativas:
-                    return CalteviaResources.Existem_quantidades_negativas_no_documento;
+                    return MioResources.Existem_quantidades_negativas_no_documento;
                 case Errors.ReciboComDataInferiorAFactura:
-                    return CalteviaResources.O_recibo_tem_de_ter_a_data_superior_a_data_da_fatura;
+                    return MioResources.O_recibo_tem_de_ter_a_data_superior_a_data_da_fatura;
                 case Errors.SerieNull:
-                    return CalteviaResources.Serie_nula;
+                    return MioResources.Serie_nula;
                 case Errors.SerieInvalida:
-                    return CalteviaResources.Serie_invalida_na_entidade;
+                    return MioResources.Serie_invalida_na_entidade;
                 case Errors.TipoDocumentoNull:
-                    return CalteviaResources.Tipo_de_documento_nulo;
+                    return MioResources.Tipo_de_documento_nulo;
                 case Errors.DescontoMaiorDoQueTotal:
-                    return CalteviaResources.O_valor_do_desconto_nao_pode_ser_maior_do_que_o_total_do_documento;
+                    return MioResources.O_valor_do_desconto_nao_pode_ser_maior_do_que_o_total_do_documento;
                 case Errors.SerieFacturaNaoSimplificadaNaoConfigurada:
-                    return CalteviaResources.FaltaConfigurarASerieDeFacturaNaoSimplificada;
+                    return MioResources.FaltaConfigurarASerieDeFacturaNaoSimplificada;
                 case Errors.ValorTotalMaiorDoQuePermitido:
-                    return CalteviaResources.ParaVendasACartaoOValorNaoPodeExeder100;
+                    return MioResources.ParaVendasACartaoOValorNaoPodeExeder100;
                 case Errors.SerieDeDocumentoInternoNaoConfigurada:
-                    return CalteviaResources.FaltaConfigurarSérieDeDocumentoInterno;
+                    return MioResources.FaltaConfigurarSérieDeDocumentoInterno;
                 case Errors.SemLinhasValidas:
-                    return CalteviaResources.Documento_vazio;
+                    return MioResources.Documento_vazio;
                 case Errors.ErroTicket:
-                    return CalteviaResources.Modo_de_pagamento_invalido;
+                    return MioResources.Modo_de_pagamento_invalido;
                 case Errors.PreencherObservacoes:
-                    return CalteviaResources.E_necessario_preencher_observacoes;
+                    return MioResources.E_necessario_preencher_observacoes;
                 case Errors.MotivoCodigoIvaNull:
                     return "Tem de configurar o Motivo para a venda de produtos com Taxa IVA 0.";
                 case Errors.VendaRefeicaoExclusivo:
@@ -3000,7 +3000,7 @@ namespace QuabeLor.Business.Documentos
             if (this.Totais.TotalComIva < 0 && this.TipoDocumentoTipo != TiposDocumento.NotaCredito) this.Error = Errors.QuntidadesNegativas;
             // With ObrigaObsCredito on, a credit note above 500 needs observations. Exactly 500
             // does not.
-            if (CalteviaApplication.SIGE.Params.Contabilidade.ObrigaObsCredito && this.Totais.TotalComIva > 500 && TipoDocumentoTipo == TiposDocumento.NotaCredito && string.IsNullOrEmpty(Obs))
+            if (MioApplication.SIGE.Params.Contabilidade.ObrigaObsCredito && this.Totais.TotalComIva > 500 && TipoDocumentoTipo == TiposDocumento.NotaCredito && string.IsNullOrEmpty(Obs))
                 this.Error = Errors.PreencherObservacoes;
 
             // Each receipt line points at an invoice. The receipt cannot be dated before any of
@@ -3108,8 +3108,8 @@ namespace QuabeLor.Business.Documentos
                 if (d.Quant < 0.0) return true;
                 if (d.DescontoTaxa < 0.0) return true;
                 // Negative prices are allowed only when PermiteValorNegativoProduto is on.
-                if (d.Preco1ComIva < 0 && !CalteviaApplication.SIGE.Facturacao.Params.PermiteValorNegativoProduto) return true;
-                if (d.Preco1SemIva < 0 && !CalteviaApplication.SIGE.Facturacao.Params.PermiteValorNegativoProduto) return true;
+                if (d.Preco1ComIva < 0 && !MioApplication.SIGE.Facturacao.Params.PermiteValorNegativoProduto) return true;
+                if (d.Preco1SemIva < 0 && !MioApplication.SIGE.Facturacao.Params.PermiteValorNegativoProduto) return true;
                 // A discount rate over 100 percent is refused. Exactly 100 is allowed.
                 if (d.DescontoTaxa100 > 100) return true;
                 // A product line with quantity 0 counts as invalid.
@@ -3196,7 +3196,7 @@ namespace QuabeLor.Business.Documentos
 
         public static Documento Transferencia(bool TransStart, Plano contaOrigem, Plano contaDestino, decimal valor)
         {
-            return Transferencia(TransStart, contaOrigem, contaDestino, valor, CalteviaApplication.Operador);
+            return Transferencia(TransStart, contaOrigem, contaDestino, valor, MioApplication.Operador);
         }
 
         public static Documento Transferencia(bool TransStart, Plano contaOrigem, Plano contaDestino, decimal valor, Operador op)
@@ -3227,7 +3227,7 @@ namespace QuabeLor.Business.Documentos
             // the value is 0, or no transfer series is configured.
             if (contaOrigem == null || contaDestino == null || valor == 0 || op == null) return null;
             TipoDocumentoSerie serie =
-                CalteviaApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.TransferenciaInternaContas);
+                MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.TransferenciaInternaContas);
             if (serie == null) return null;
             Documento doc = new Documento(contaOrigem.Database);
             doc.FillOperacoesDiversas(serie, data);
@@ -3258,14 +3258,14 @@ namespace QuabeLor.Business.Documentos
         /// <param name="valor"> Valor positivo que sai da conta de origem e vai para a conta de destino</param>
         public static InsertAndIntegrateResult TransferenciaDesc(bool TransStart, Plano contaOrigem, Plano contaDestino, decimal valor, Operador op, string desc, DateTime data, decimal valordiferenca = 0, Posto posto = null)
         {
-            return TransferenciaDesc(TransStart, contaOrigem, contaDestino, valor, op, desc, data, CalteviaApplication.PostoPC, valordiferenca);
+            return TransferenciaDesc(TransStart, contaOrigem, contaDestino, valor, op, desc, data, MioApplication.PostoPC, valordiferenca);
         }
 
         public static InsertAndIntegrateResult TransferenciaDesc(bool TransStart, Plano contaOrigem, Plano contaDestino, decimal valor, Operador op, string desc, DateTime data, Posto posto, decimal valordiferenca = 0)
         {
             if (contaOrigem == null || contaDestino == null || valor == 0 || op == null) return null;
             TipoDocumentoSerie serie =
-                CalteviaApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.TransferenciaInternaContas);
+                MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.TransferenciaInternaContas);
             if (serie == null) return InsertAndIntegrateResult.ErroInsercao("É necessário configurar a série Transferências de Caixas");
             Documento doc = new Documento(contaOrigem.Database);
             doc.FillOperacoesDiversas(serie, data);
@@ -3647,7 +3647,7 @@ namespace QuabeLor.Business.Documentos
             }
             catch (Exception ex)
             {
-                Sige3App.Database.RollbackIfStartedByMe(true);
+                Sige3AppBase.Database.RollbackIfStartedByMe(true);
                 return InsertAndIntegrateResult.ErroInsercao(ex.Message);
             }
         }
@@ -3683,7 +3683,7 @@ namespace QuabeLor.Business.Documentos
             get
             {
                 if (this._EntregaIncremental != null) return _EntregaIncremental;
-                EntregaIncrementalList eil = new EntregaIncrementalList(Sige3App.Database);
+                EntregaIncrementalList eil = new EntregaIncrementalList(Sige3AppBase.Database);
                 eil.SelectByrefDocumento(this.ID);
                 _EntregaIncremental = eil.FirstOrDefault();
                 return _EntregaIncremental;
@@ -3717,7 +3717,7 @@ namespace QuabeLor.Business.Documentos
         {
             get
             {
-                if (TipoDocumento == null) return CalteviaResources._SN_;
+                if (TipoDocumento == null) return MioResources._SN_;
                 return TipoDocumento.Nome;
             }
         }
@@ -3830,7 +3830,7 @@ namespace QuabeLor.Business.Documentos
         {
             get
             {
-                return CalteviaConv.ToStr(this.ValorAEstornar);
+                return MioConv.ToStr(this.ValorAEstornar);
             }
         }
         /// <summary>
@@ -3966,7 +3966,7 @@ namespace QuabeLor.Business.Documentos
 
         internal decimal _SaldoCaixa = 0;
         public decimal SaldoCaixa { get { return _SaldoCaixa; } }
-        public string SaldoCaixaAsStr { get { return CalteviaConv.ToStr(_SaldoCaixa); } }
+        public string SaldoCaixaAsStr { get { return MioConv.ToStr(_SaldoCaixa); } }
         internal void SetSaldoCaixa(decimal saldocaixa)
         {
             _SaldoCaixa = saldocaixa;
@@ -4141,7 +4141,7 @@ namespace QuabeLor.Business.Documentos
                                 d.Extornar(false, out newd, false);
 
 
-                                if (CalteviaApplication.SIGE.Sistema.Params.UsaAnulacaoEmContaUtilizador)
+                                if (MioApplication.SIGE.Sistema.Params.UsaAnulacaoEmContaUtilizador)
                                 {
                                     InsertAndIntegrateResult resallterminal = ForcaTerceiro(newd, newd.Linhas, d.Terceiro, conta, descricao);
                                     if (!resallterminal.IsOk())
@@ -4155,7 +4155,7 @@ namespace QuabeLor.Business.Documentos
 
 
             // Without UsaAnulacaoEmContaUtilizador, no transfer document is created.
-            if (!CalteviaApplication.SIGE.Sistema.Params.UsaAnulacaoEmContaUtilizador) return InsertAndIntegrateResult.Ok(doc);
+            if (!MioApplication.SIGE.Sistema.Params.UsaAnulacaoEmContaUtilizador) return InsertAndIntegrateResult.Ok(doc);
 
 
             return ForcaTerceiro(doc, lista, terceiro, conta, descricao);
@@ -4201,13 +4201,13 @@ namespace QuabeLor.Business.Documentos
         private InsertAndIntegrateResult ForcaUtilizador(Documento doc, DocumentoLinhaList lista, Business.Terceiros.Terceiro terceiro, ItblUtilizadorConta conta, string descricao)
         {
             Terceiro terceirobase = terceiro;
-            Documento docT = new Documento(Sige3App.Database);
-            docT.GetBusiness().FillUtilizador(CalteviaApplication.SIGE.Params.Serie.GetSerie(Sige3App.Now, TipoConfiguracaoSerie.Dotacao), CalteviaApplicationBase.Now, conta);
+            Documento docT = new Documento(Sige3AppBase.Database);
+            docT.GetBusiness().FillUtilizador(MioApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now, TipoConfiguracaoSerie.Dotacao), MioApplicationBase.Now, conta);
 
             if (Licenca.Regiao == 3)
                 docT.Linhas.AddTexto("Rectificação de " + Descricao);
             else
-                docT.Linhas.AddTexto(CalteviaResources.Referente_a + " " + descricao);
+                docT.Linhas.AddTexto(MioResources.Referente_a + " " + descricao);
             docT.NIF = this.NIF;
             docT.Morada = this.Morada;
             docT.Nome = this.Nome;
@@ -4222,7 +4222,7 @@ namespace QuabeLor.Business.Documentos
             InsertAndIntegrateResult resallterminal = docT.InsertAndIntegrate(false);
             if (!resallterminal.IsOk())
             {
-                CalteviaApplicationBase.Log("ForcaAnulaEmUtilizador 5 " + resallterminal.GetErrorMessage());
+                MioApplicationBase.Log("ForcaAnulaEmUtilizador 5 " + resallterminal.GetErrorMessage());
                 return resallterminal;
             }
 
@@ -4240,12 +4240,12 @@ namespace QuabeLor.Business.Documentos
         {
             Terceiro terceirobase = (terceiro as Terceiro);
             Documento docT = new Documento(Sige3AppBase.Database);
-            docT.GetBusiness().FillTerceiro(CalteviaApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now, TipoConfiguracaoSerie.Dotacao), CalteviaApplicationBase.Now, terceiro);
+            docT.GetBusiness().FillTerceiro(MioApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now, TipoConfiguracaoSerie.Dotacao), MioApplicationBase.Now, terceiro);
 
             if (Licenca.Regiao == 3)
                 docT.Linhas.AddTexto("Rectificação de " + Descricao);
             else
-                docT.Linhas.AddTexto(CalteviaResources.Referente_a + " " + descricao);
+                docT.Linhas.AddTexto(MioResources.Referente_a + " " + descricao);
             docT.NIF = this.NIF;
             docT.Morada = this.Morada;
             docT.Nome = this.Nome;
@@ -4260,7 +4260,7 @@ namespace QuabeLor.Business.Documentos
             InsertAndIntegrateResult resallterminal = docT.InsertAndIntegrate(false);
             if (!resallterminal.IsOk())
             {
-                CalteviaApplicationBase.Log("ForcaAnulaEmUtilizador 5 " + resallterminal.GetErrorMessage());
+                MioApplicationBase.Log("ForcaAnulaEmUtilizador 5 " + resallterminal.GetErrorMessage());
                 return resallterminal;
             }
  

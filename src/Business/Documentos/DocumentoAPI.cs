@@ -94,47 +94,47 @@ namespace QuabeLor.Business.Documentos
                 switch (this.Estado)
                 {
                     case "000":
-                        return CalteviaResources.PedidoEnviadoComSucesso;
+                        return MioResources.PedidoEnviadoComSucesso;
                     case "001":
-                        return CalteviaResources.PedidoEnviadoComSucesso;
+                        return MioResources.PedidoEnviadoComSucesso;
                     case "010":
-                        return CalteviaResources.AliasRegeitadoNaAplicacao;
+                        return MioResources.AliasRegeitadoNaAplicacao;
                     case "020":
-                        return CalteviaResources.OperacaoFinanceiraRecusadaNaAplicacao;
+                        return MioResources.OperacaoFinanceiraRecusadaNaAplicacao;
                     case "100":
-                        return CalteviaResources.ErroInternoDoServico;
+                        return MioResources.ErroInternoDoServico;
                     case "101":
-                        return CalteviaResources.TimeoudeExecucao;
+                        return MioResources.TimeoudeExecucao;
                     case "102":
-                        return CalteviaResources.ErroNaValidacaoDoConteudoDaMensagem;
+                        return MioResources.ErroNaValidacaoDoConteudoDaMensagem;
                     case "103":
-                        return CalteviaResources.POSInvalido;
+                        return MioResources.POSInvalido;
                     case "104":
-                        return CalteviaResources.OperacaoRecusadaProblemaComOServicoDoUtilizador;
+                        return MioResources.OperacaoRecusadaProblemaComOServicoDoUtilizador;
                     case "110":
-                        return CalteviaResources.TipoDeAliasNaoAutorizadoParaoComerciante;
+                        return MioResources.TipoDeAliasNaoAutorizadoParaoComerciante;
                     case "111":
-                        return CalteviaResources.FormatoAliasInvalido;
+                        return MioResources.FormatoAliasInvalido;
                     case "112":
-                        return CalteviaResources.AliasDuplicado;
+                        return MioResources.AliasDuplicado;
                     case "113":
-                        return CalteviaResources.AliasDesconhecido;
+                        return MioResources.AliasDesconhecido;
                     case "120":
-                        return CalteviaResources.IdentificacaoDeOperacaoFinanceiraDuplicada;
+                        return MioResources.IdentificacaoDeOperacaoFinanceiraDuplicada;
                     case "121":
-                        return CalteviaResources.TipoDeOperacaoFinanceiraInvalida;
+                        return MioResources.TipoDeOperacaoFinanceiraInvalida;
                     case "122":
-                        return CalteviaResources.OperacaoRecusada;
+                        return MioResources.OperacaoRecusada;
                     case "123":
-                        return CalteviaResources.OperacaoFinanceiraNaoEncontrada;
+                        return MioResources.OperacaoFinanceiraNaoEncontrada;
                     case "124":
-                        return CalteviaResources.ImpossivelAssociarAlias;
+                        return MioResources.ImpossivelAssociarAlias;
                     case "125":
-                        return CalteviaResources.OperacaoFinanceiraRecusada;
+                        return MioResources.OperacaoFinanceiraRecusada;
                     case "200":
-                        return CalteviaResources.MovimentoCancelado;
+                        return MioResources.MovimentoCancelado;
                     case "300":
-                        return CalteviaResources.MovimentoAprovado;
+                        return MioResources.MovimentoAprovado;
                     case "002":
                         return $"Operação financeira autorizada pelo cliente";
                     case "003":
@@ -235,7 +235,7 @@ namespace QuabeLor.Business.Documentos
                 sibsdata = new DateTime(1800, 1, 1);
             Terceiro terceiro = null;
             if(isTerceiro)
-                terceiro = CalteviaApplication.SIGE.Params.ClientePublico;
+                terceiro = MioApplication.SIGE.Params.ClientePublico;
             var l = new DocumentoAPI(Sige3AppBase.Database);
             l.refUtilizador = userid;
             l.refTerceiro = terceiro != null ? terceiro.ID : 0;
@@ -264,7 +264,7 @@ namespace QuabeLor.Business.Documentos
                 sibsdata = new DateTime(1800, 1, 1);
             Terceiro terceiro = null;
             if (isTerceiro)
-                terceiro = CalteviaApplication.SIGE.Params.ClientePublico;
+                terceiro = MioApplication.SIGE.Params.ClientePublico;
             var l = new DocumentoAPI(Sige3AppBase.Database);
             l.refUtilizador = userid;
             l.refTerceiro = terceiro != null ? terceiro.ID : 0;

@@ -48,7 +48,7 @@ namespace QuabeLor.Business.Documentos
         {
             DocumentoEnvioList list = new DocumentoEnvioList(Sige3AppBase.Database);
             // VD documents are looked up under the FR type; every other type is queried as it is.
-            list.SelectRowPorEnviarTipoData((tipo.Tipo == TiposDoc.VD) ? (int)TiposDoc.FR : (int)tipo.Tipo, di, df, posto.ID);
+            list.SelectRowPorEnviarTipoData((tipo.Tipo == QuabeLor.Types.Enums2.TiposDocumento.VD) ? (int)QuabeLor.Types.Enums2.TiposDocumento.FR : (int)tipo.Tipo, di, df, posto.ID);
             return list;
         }
 
@@ -61,7 +61,7 @@ namespace QuabeLor.Business.Documentos
         public static DocumentoEnvioList GetEnviados(TipoDocumento tipo, DateTime di, DateTime df, Posto posto)
         {
             DocumentoEnvioList list = new DocumentoEnvioList(Sige3AppBase.Database);
-            list.SelectRowEnviadosTipoData((tipo.Tipo == TiposDoc.VD) ? (int)TiposDoc.FR : (int)tipo.Tipo, di, df, posto.ID);
+            list.SelectRowEnviadosTipoData((tipo.Tipo == QuabeLor.Types.Enums2.TiposDocumento.VD) ? (int)QuabeLor.Types.Enums2.TiposDocumento.FR : (int)tipo.Tipo, di, df, posto.ID);
             return list;
         }
 

@@ -37,7 +37,7 @@ namespace QuabeLor.Business.Documentos
     using QuabeLor.Business.Bonificacoes;
     using QuabeLor.Business.ControloAcessos;
     
-    public class DocumentoLinha : QuabeLor.Data.Sige3.tblDocumentoLinha, QuabeLor.Data.Sige3.ItblDocumentoLinha
+    public class DocumentoLinha : QuabeLor.Data.Sige3.tblDocumentoLinha, QuabeLor.Business.Documentos.ItblDocumentoLinha
     {
         #region Campos
 

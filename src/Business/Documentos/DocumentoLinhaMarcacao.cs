@@ -4,7 +4,7 @@ using System.Data;
 using Sige3.Resources;
 using QuabeLor.Data.Sige3;
 
-using Medc;
+using QuabeLor;
 using QuabeLor.Copyright;
 using QuabeLor.Exceptions;
 

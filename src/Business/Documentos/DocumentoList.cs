@@ -1,4 +1,3 @@
-using QuabeLor.Business.MioApplication.SIGE;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.BusinessLayer;
 using QuabeLor.Data.Sige3;
@@ -540,7 +539,7 @@ namespace QuabeLor.Business.Documentos
                 return dl;
             if (uc == null)
                 return dl;
-            dl.SelectRowByUtilizadorNaoExtornadosTipoContaDia(ut.UtilizadorID, (int)uc.Tipo,dia,Params.Documento.ImprimeReciboVendaDinheiro);
+            dl.SelectRowByUtilizadorNaoExtornadosTipoContaDia(ut.UtilizadorID, (int)uc.Tipo,dia,MioApplication.SIGE.Params.Documento.ImprimeReciboVendaDinheiro);
             // The negated condition reads: the account is ContaSubsidiada or ContaLivre, or it is
             // ContaHorasFeriasLetrasCertificacoes. For those account types, both Devolucao kinds
             // are dropped after loading.
@@ -561,7 +560,7 @@ namespace QuabeLor.Business.Documentos
                 return dl;
             if (p == null)
                 return dl;
-            dl.SelectRowByUtilizadorNaoExtornadosTipoContaPostoDia(ut.UtilizadorID, (int)uc.Tipo, p.PostoID,dia, Params.Documento.ImprimeReciboVendaDinheiro);
+            dl.SelectRowByUtilizadorNaoExtornadosTipoContaPostoDia(ut.UtilizadorID, (int)uc.Tipo, p.PostoID,dia, MioApplication.SIGE.Params.Documento.ImprimeReciboVendaDinheiro);
             if (!(uc.Tipo != QuabeLor.Business.Utilizadores.Contas.ContaTipos.ContaSubsidiada &&
                 uc.Tipo != QuabeLor.Business.Utilizadores.Contas.ContaTipos.ContaLivre) ||
                 uc.Tipo == QuabeLor.Business.Utilizadores.Contas.ContaTipos.ContaHorasFeriasLetrasCertificacoes)
@@ -577,7 +576,7 @@ namespace QuabeLor.Business.Documentos
                 return dl;
             if (uc == null)
                 return dl;
-            dl.SelectRowByUtilizadorNaoExtornadosTipoContaDias(ut.UtilizadorID, (int)uc.Tipo,dias, Params.Documento.ImprimeReciboVendaDinheiro);
+            dl.SelectRowByUtilizadorNaoExtornadosTipoContaDias(ut.UtilizadorID, (int)uc.Tipo,dias, MioApplication.SIGE.Params.Documento.ImprimeReciboVendaDinheiro);
             if (!(uc.Tipo != QuabeLor.Business.Utilizadores.Contas.ContaTipos.ContaSubsidiada &&
                 uc.Tipo != QuabeLor.Business.Utilizadores.Contas.ContaTipos.ContaLivre) ||
                 uc.Tipo == QuabeLor.Business.Utilizadores.Contas.ContaTipos.ContaHorasFeriasLetrasCertificacoes)
@@ -587,7 +586,7 @@ namespace QuabeLor.Business.Documentos
             // With the SIGA integration active, FaturaSimplificada and Troco documents on
             // ContaExcepcao accounts are also dropped. Only the int-days overloads apply this
             // extra filter; the single-day overloads do not.
-            if (Params.Integracoes.IntegracaoSIGAActiva)
+            if (MioApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva)
                 dl.RemoveAll(d =>
                     d.Conta.Tipo == QuabeLor.Business.Utilizadores.Contas.ContaTipos.ContaExcepcao &&
                     (d.TipoDocumentoTipo == TiposDocumento.FaturaSimplificada || d.TipoDocumentoTipo == TiposDocumento.Troco));
@@ -602,14 +601,14 @@ namespace QuabeLor.Business.Documentos
                 return dl;
             if (p == null)
                 return dl;
-            dl.SelectRowByUtilizadorNaoExtornadosTipoContaPostoDias(ut.UtilizadorID, (int)uc.Tipo, p.PostoID,dias, Params.Documento.ImprimeReciboVendaDinheiro);
+            dl.SelectRowByUtilizadorNaoExtornadosTipoContaPostoDias(ut.UtilizadorID, (int)uc.Tipo, p.PostoID,dias, MioApplication.SIGE.Params.Documento.ImprimeReciboVendaDinheiro);
             if (!(uc.Tipo != QuabeLor.Business.Utilizadores.Contas.ContaTipos.ContaSubsidiada &&
                 uc.Tipo != QuabeLor.Business.Utilizadores.Contas.ContaTipos.ContaLivre) ||
                 uc.Tipo == QuabeLor.Business.Utilizadores.Contas.ContaTipos.ContaHorasFeriasLetrasCertificacoes)
                 dl.RemoveAll(d =>
                     d.TipoDocumento.Tipo == TiposDocumento.Devolucao1 ||
                     d.TipoDocumento.Tipo == TiposDocumento.Devolucao2);
-            if (Params.Integracoes.IntegracaoSIGAActiva)
+            if (MioApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva)
                 dl.RemoveAll(d => 
                     d.Conta.Tipo == QuabeLor.Business.Utilizadores.Contas.ContaTipos.ContaExcepcao && 
                     (d.TipoDocumentoTipo == TiposDocumento.FaturaSimplificada || d.TipoDocumentoTipo == TiposDocumento.Troco));
@@ -751,9 +750,9 @@ namespace QuabeLor.Business.Documentos
             // One scratch list is reused for every type. Each AddRange copies its current items
             // into lista before the next select reloads it.
             DocumentoList listaParcial = new DocumentoList(db);
-            listaParcial.SelectRowByTipoPostoNaoEstornadosDia((int)TiposDocumento.FaturaReciboDinheiro, posto.ID,dia,!Params.Documento.ImprimeReciboVendaDinheiro);
+            listaParcial.SelectRowByTipoPostoNaoEstornadosDia((int)TiposDocumento.FaturaReciboDinheiro, posto.ID,dia,!MioApplication.SIGE.Params.Documento.ImprimeReciboVendaDinheiro);
             lista.AddRange(listaParcial);
-            listaParcial.SelectRowByTipoPostoNaoEstornadosDia((int)TiposDocumento.FaturaReciboMultibanco, posto.ID, dia, !Params.Documento.ImprimeReciboVendaDinheiro);
+            listaParcial.SelectRowByTipoPostoNaoEstornadosDia((int)TiposDocumento.FaturaReciboMultibanco, posto.ID, dia, !MioApplication.SIGE.Params.Documento.ImprimeReciboVendaDinheiro);
             lista.AddRange(listaParcial);
             listaParcial.SelectRowByTipoPostoNaoEstornadosDia((int)TiposDocumento.Fatura, posto.ID, dia, false);
             lista.AddRange(listaParcial);
@@ -763,7 +762,7 @@ namespace QuabeLor.Business.Documentos
             lista.AddRange(listaParcial);
             listaParcial.SelectRowByTipoPostoNaoEstornadosDia((int)TiposDocumento.VendaMultibanco, posto.ID, dia, true);
             lista.AddRange(listaParcial);
-            if (Params.Documento.ImprimeReciboVendaDinheiro)
+            if (MioApplication.SIGE.Params.Documento.ImprimeReciboVendaDinheiro)
             {
                 // Recibos join the result only when ImprimeReciboVendaDinheiro is set. This
                 // mirrors the receipt-invoice flags above, which are the inverse of the same
@@ -779,14 +778,14 @@ namespace QuabeLor.Business.Documentos
 
         public static DocumentoList SelectVDByPostoNaoExtornadas(Sige3Database db, Posto posto, int dias)
         {
-            DocumentoList lista = SelectByTipoPostoNaoExtornados(db, TiposDocumento.FaturaReciboDinheiro, posto, dias, !Params.Documento.ImprimeReciboVendaDinheiro);
-            DocumentoList lista1= SelectByTipoPostoNaoExtornados(db, TiposDocumento.FaturaReciboMultibanco, posto, dias, !Params.Documento.ImprimeReciboVendaDinheiro);
+            DocumentoList lista = SelectByTipoPostoNaoExtornados(db, TiposDocumento.FaturaReciboDinheiro, posto, dias, !MioApplication.SIGE.Params.Documento.ImprimeReciboVendaDinheiro);
+            DocumentoList lista1= SelectByTipoPostoNaoExtornados(db, TiposDocumento.FaturaReciboMultibanco, posto, dias, !MioApplication.SIGE.Params.Documento.ImprimeReciboVendaDinheiro);
             DocumentoList lista2= SelectByTipoPostoNaoExtornados(db, TiposDocumento.Fatura, posto, dias, false);
             DocumentoList lista3 = SelectByTipoPostoNaoExtornados(db, TiposDocumento.FaturaSimplificada, posto, dias, true);
             DocumentoList lista4 = SelectByTipoPostoNaoExtornados(db, TiposDocumento.VendaaDinheiro, posto, dias, true);
             DocumentoList lista5 = SelectByTipoPostoNaoExtornados(db, TiposDocumento.VendaMultibanco, posto, dias, true);
             DocumentoList lista6 = null;
-            if (Params.Documento.ImprimeReciboVendaDinheiro)
+            if (MioApplication.SIGE.Params.Documento.ImprimeReciboVendaDinheiro)
                 lista6 = SelectByTipoPostoNaoExtornados(db, TiposDocumento.Recibo, posto, dias, false);
             lista.AddRange(lista1);
             lista.AddRange(lista2);
@@ -957,7 +956,7 @@ namespace QuabeLor.Business.Documentos
         public static DocumentoList SelectSemFechoCaixaData(Sige3Database db, QuabeLor.Business.Planos.Plano plano, DateTime d)
         {
             DocumentoList dl = new DocumentoList(db);
-            dl.SelectRowBySemFechoCaixaData(plano.ID, d, !Params.Documento.ImprimeReciboVendaDinheiro);
+            dl.SelectRowBySemFechoCaixaData(plano.ID, d, !MioApplication.SIGE.Params.Documento.ImprimeReciboVendaDinheiro);
             return dl;
         }
 

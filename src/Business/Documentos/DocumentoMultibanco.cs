@@ -7,7 +7,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Types.Enums;
 using QuabeLor.Types.Enums2;
 using QuabeLor.Applications;
-using QuabeLor.Business.CalteviaApplication;
 using QuabeLor.Business.Sistema;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Sige3.Business;
@@ -188,7 +187,7 @@ namespace QuabeLor.Business.Documentos
                 // new reference must cover.
                 decimal valPorPagar = doc.GetPorPagar();
 
-                if (!SIGE.Params.Multibanco.MBGeraReferenciaFacturaSemSaldo && !SIGE.Params.Documento.ImprimeDividaCliente && doc.Terceiro != null)
+                if (!MioApplication.SIGE.Params.Multibanco.MBGeraReferenciaFacturaSemSaldo && !MioApplication.SIGE.Params.Documento.ImprimeDividaCliente && doc.Terceiro != null)
                 {
                     DocumentoList fats = new DocumentoList(Sige3AppBase.Database);
                     fats.SelectAbertosByTerceiroExcludingExtornos(doc.Terceiro);
@@ -196,7 +195,7 @@ namespace QuabeLor.Business.Documentos
                     fats.SortByData();
 
                     // With per-user billing only invoices of the same user may be settled.
-                    if (SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador) fats.RemoveAll(p => p.refUtilizador != doc.refUtilizador);
+                    if (MioApplication.SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador) fats.RemoveAll(p => p.refUtilizador != doc.refUtilizador);
 
                     foreach (Documento d in fats)
                     {
@@ -209,28 +208,28 @@ namespace QuabeLor.Business.Documentos
                         if (valPorPagar < 0)
                         {
                             Sige3AppBase.Database.RollbackIfStartedByMe(true);
-                            CalteviaApplicationBase.Log("Valor a pagar inferior a 0.", System.Diagnostics.EventLogEntryType.Error);
+                            MioApplicationBase.Log("Valor a pagar inferior a 0.", System.Diagnostics.EventLogEntryType.Error);
 
                             return new List<Result>();
                         }
 
                         // With this setting a receipt is written per invoice settled; otherwise
                         // the credit is only netted in memory.
-                        if (SIGE.Params.Multibanco.MBLiquidarSaldoReferencia)
+                        if (MioApplication.SIGE.Params.Multibanco.MBLiquidarSaldoReferencia)
                         {
-                            TipoDocumentoSerie tds = SIGE.Params.Serie.GetSerie(Sige3AppBase.Now, TipoConfiguracaoSerie.RECIBO);
+                            TipoDocumentoSerie tds = MioApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now, TipoConfiguracaoSerie.RECIBO);
 
                             Documento recibo = new Documento(Sige3AppBase.Database);
                             recibo.FillTerceiro(tds, Sige3AppBase.Now, doc.Terceiro);
                             recibo.refUtilizador = doc.refUtilizador;
 
-                            if (doc.Utilizador != null && SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador)
+                            if (doc.Utilizador != null && MioApplication.SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador)
                             {
                                 recibo.NIF = doc.Utilizador.NContribuinte;
                                 recibo.Nome = doc.Utilizador.Nome;
                                 recibo.refUtilizador = doc.Utilizador.ID;
                             }
-                            else if (doc.Utilizador != null && SIGE.Facturacao.Params.UmDocumentoPorDependente)
+                            else if (doc.Utilizador != null && MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente)
                             {
                                 recibo.refUtilizador = doc.Utilizador.ID;
                             }
@@ -263,7 +262,7 @@ namespace QuabeLor.Business.Documentos
                             if (!ret.IsOk())
                             {
                                 Sige3AppBase.Database.RollbackIfStartedByMe(true);
-                                CalteviaApplicationBase.Log("Erro ao inserir documento: " + ret.GetErrorMessage(), System.Diagnostics.EventLogEntryType.Error);
+                                MioApplicationBase.Log("Erro ao inserir documento: " + ret.GetErrorMessage(), System.Diagnostics.EventLogEntryType.Error);
 
                                 return new List<Result>();
                             }
@@ -285,18 +284,18 @@ namespace QuabeLor.Business.Documentos
                 {
                     // Nothing left to charge: receipts are committed and no reference is issued.
                     Sige3AppBase.Database.CommitIfStartedByMe(true);
-                    CalteviaApplicationBase.Log("Valor a pagar igual 0.", System.Diagnostics.EventLogEntryType.Error);
+                    MioApplicationBase.Log("Valor a pagar igual 0.", System.Diagnostics.EventLogEntryType.Error);
 
                     return res;
                 }
 
                 // The amount is rounded to two decimals before it reaches any gateway.
-                var resmb = RegistarFactura(doc, CalteviaConv.Arredondamento(valPorPagar, 2), doc.DataVencimento);
+                var resmb = RegistarFactura(doc, MioConv.Arredondamento(valPorPagar, 2), doc.DataVencimento);
 
                 if (resmb.NotOk)
                 {
                     Sige3AppBase.Database.RollbackIfStartedByMe(true);
-                    CalteviaApplicationBase.Log("Erro ao registar referência: " + resmb.Message, System.Diagnostics.EventLogEntryType.Error);
+                    MioApplicationBase.Log("Erro ao registar referência: " + resmb.Message, System.Diagnostics.EventLogEntryType.Error);
 
                     return new List<Result>();
                 }
@@ -316,14 +315,14 @@ namespace QuabeLor.Business.Documentos
                 }
                 // Second reference for the client's total debt, only when it differs from the
                 // document total.
-                if (SIGE.Params.Documento.ImprimeDividaCliente && doc.Terceiro != null && valDebito > 0 && valDebito != doc.Total)
+                if (MioApplication.SIGE.Params.Documento.ImprimeDividaCliente && doc.Terceiro != null && valDebito > 0 && valDebito != doc.Total)
                 {
-                    var resmb2 = RegistarFactura(doc, CalteviaConv.Arredondamento(valDebito, 2), doc.DataVencimento);
+                    var resmb2 = RegistarFactura(doc, MioConv.Arredondamento(valDebito, 2), doc.DataVencimento);
 
                     if (resmb2.NotOk)
                     {
                         Sige3AppBase.Database.RollbackIfStartedByMe(true);
-                        CalteviaApplicationBase.Log("Erro ao registar referência dívida: " + resmb2.Message, System.Diagnostics.EventLogEntryType.Error);
+                        MioApplicationBase.Log("Erro ao registar referência dívida: " + resmb2.Message, System.Diagnostics.EventLogEntryType.Error);
 
                         return new List<Result>();
                     }
@@ -338,7 +337,7 @@ namespace QuabeLor.Business.Documentos
             catch (Exception e)
             {
                 Sige3AppBase.Database.RollbackIfStartedByMe(true);
-                CalteviaApplicationBase.Log("Erro ao criar referência: " + e.Message, System.Diagnostics.EventLogEntryType.Error);
+                MioApplicationBase.Log("Erro ao criar referência: " + e.Message, System.Diagnostics.EventLogEntryType.Error);
 
                 return new List<Result>();
             }
@@ -356,7 +355,7 @@ namespace QuabeLor.Business.Documentos
 
             DocumentoMultibanco dm = new DocumentoMultibanco(Sige3AppBase.Database);
 
-            switch (Params.PlataformaPagamentos)
+            switch (MioApplication.Params.PlataformaPagamentos)
             {
                 case PlataformaMB.PlataformaPagamentosTipos.ProxyPay:
 
@@ -391,13 +390,13 @@ namespace QuabeLor.Business.Documentos
 
                     if (result == null)
                     {
-                        CalteviaApplicationBase.Log("Erro Request SIBS GATEWAY", System.Diagnostics.EventLogEntryType.Error);
+                        MioApplicationBase.Log("Erro Request SIBS GATEWAY", System.Diagnostics.EventLogEntryType.Error);
                         return Result.Error("Erro Request SIBS GATEWAY");
                     }
 
                     if (!APICarregamentoService.SIBSGateway.SIBS_Gateway.isSuccess(result.result.Code))
                     {
-                        CalteviaApplicationBase.Log("Código inválido: " + result.result.Description, System.Diagnostics.EventLogEntryType.Warning);
+                        MioApplicationBase.Log("Código inválido: " + result.result.Description, System.Diagnostics.EventLogEntryType.Warning);
                         return Result.Error(result.result.Description);
                     }
 
@@ -409,7 +408,7 @@ namespace QuabeLor.Business.Documentos
                     break;
                 case PlataformaMB.PlataformaPagamentosTipos.PTPay:
 
-                    var meowallet = new global::Business.MeoWallet.WalletClient(CalteviaApplication.Params.WalletBaseUrl, CalteviaApplication.Params.WalletApiKey);
+                    var meowallet = new global::Business.MeoWallet.WalletClient(MioApplication.Params.WalletBaseUrl, MioApplication.Params.WalletApiKey);
                     var resPtPay = meowallet.StartReferenceRequest(valor, doc.DocumentoID.ToString(), d, null, null, global::Business.MeoWallet.ISO4217CurrencyCodes.EUR);
                     
                     dm.Entidade = resPtPay.Value.Multibanco.Entity;
@@ -429,16 +428,16 @@ namespace QuabeLor.Business.Documentos
                     int val;
                     // When the client code is the reference seed it must parse as an int; the
                     // early return leaves the inserted row without entity or reference.
-                    if (SIGE.Params.Multibanco.IFThenReferenciaUsaCodigoCliente && (doc.Terceiro == null || !int.TryParse(doc.Terceiro.Codigo, out val)))
+                    if (MioApplication.SIGE.Params.Multibanco.IFThenReferenciaUsaCodigoCliente && (doc.Terceiro == null || !int.TryParse(doc.Terceiro.Codigo, out val)))
                     {
                         return Result.Error("Código de Cliente inválido.");
                     }
 
-                    string refpag = ifmb.Ifmb.GetPaymentRef(Params.IFThenEntidade, Params.IFThenSubEntidade,
-                        SIGE.Params.Multibanco.IFThenReferenciaUsaCodigoCliente ? int.Parse(doc.Terceiro.Codigo) : (int)insertid,
+                    string refpag = ifmb.Ifmb.GetPaymentRef(MioApplication.Params.IFThenEntidade, MioApplication.Params.IFThenSubEntidade,
+                        MioApplication.SIGE.Params.Multibanco.IFThenReferenciaUsaCodigoCliente ? int.Parse(doc.Terceiro.Codigo) : (int)insertid,
                         valor.ToString("0.00"));
 
-                    dm.Entidade = Params.IFThenEntidade;
+                    dm.Entidade = MioApplication.Params.IFThenEntidade;
                     // Spaces are stripped so the stored reference matches lookups by entity and
                     // reference.
                     dm.Referencia = refpag.Trim().Replace(" ", "");

@@ -5,7 +5,6 @@ using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Strings;
-using QuabeLor.Business.CalteviaApplication;
 
 namespace QuabeLor.Business.Documentos
 {
@@ -57,7 +56,7 @@ namespace QuabeLor.Business.Documentos
                 dm = new DocumentoMultibanco(Sige3AppBase.Database);
                 // InsertTemp gives the row an id so the Update below can write it.
                 dm.InsertTemp();
-                dm.deleted = Deleteds.None;
+                dm.deleted = Deleteds.NotDeleted;
             }
             else
                 dm = mblist[0];
@@ -69,7 +68,7 @@ namespace QuabeLor.Business.Documentos
             dm.refDocumento = doc.DocumentoID;
 
             if (dpp.Count > 0 && dpp.GetTotal() > 0)
-                dm.Valor = CalteviaConv.Arredondamento(dpp.GetTotal(), 2);
+                dm.Valor = MioConv.Arredondamento(dpp.GetTotal(), 2);
             else
                 dm.Valor = doc.Total;
 
@@ -103,8 +102,8 @@ namespace QuabeLor.Business.Documentos
                     ef = new MB.WSReferenciaProcessamento();
                     ef.Emitido = false;
 
-                    if (this[i].Documento == null) ef.Erro = CalteviaResources.Documento_nao_existe;
-                    else ef.Erro = CalteviaResources.Terceiro_nao_existe;
+                    if (this[i].Documento == null) ef.Erro = MioResources.Documento_nao_existe;
+                    else ef.Erro = MioResources.Terceiro_nao_existe;
                 }
 
                 r.Add(ef);

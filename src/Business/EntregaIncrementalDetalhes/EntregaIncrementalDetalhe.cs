@@ -8,8 +8,8 @@ using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Interfaces;
 using QuabeLor.Sige3.Business;
-using Sige3POS = CalteviaApplication.SIGE.POS;
-using Sige3Resources = QuabeLor.Strings.CalteviaResources;
+using Sige3POS = MioApplication.SIGE.POS;
+using Sige3Resources = QuabeLor.Strings.MioResources;
 
 namespace QuabeLor.Business.EntregaIncrementalDetalhes
 {
@@ -151,7 +151,7 @@ namespace QuabeLor.Business.EntregaIncrementalDetalhes
             {
                 // Expiry counts from the order document date; e.g. an order dated day 1 with 30
                 // validity days is rejected from day 31. Zero days means no expiry.
-                if ((p.ValidadeDias != 0) && (CalteviaCompare.Dates(EntregaIncremental.Documento.Data.AddDays(p.ValidadeDias), Sige3AppBase.Now) >= 0))
+                if ((p.ValidadeDias != 0) && (MioCompare.Dates(EntregaIncremental.Documento.Data.AddDays(p.ValidadeDias), Sige3AppBase.Now) >= 0))
                 {
                     _mensagemerro = Sige3Resources.O_produto_esta_fora_da_validade;
                     Error = Errors.IntregarError;
@@ -205,7 +205,7 @@ namespace QuabeLor.Business.EntregaIncrementalDetalhes
                 {
                     var stock = new ProdutoIO(base.Database);
                     stock.refProduto = p.ProdutoID;
-                    stock.refArmazem = CalteviaApplication.PostoPC.refArmazem;
+                    stock.refArmazem = MioApplication.PostoPC.refArmazem;
                     stock.refDocumentoLinha = linha.ID;
                     stock.Descricao = Sige3Resources.Entrega_Parcial + ", " + linha.Documento.Descricao;
                     stock.Quant = qtd;

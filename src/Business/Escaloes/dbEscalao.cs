@@ -22,8 +22,8 @@ namespace QuabeLor.Business.Escaloes
         ProdutoEscalaoList _pel;
         public dbEscalao(Sige3Database db) : base(db)
         {
-            base.deleted = Deleteds.no;
-            base.UPD = CalteviaTime.Now;
+            base.deleted = Deleteds.NotDeleted;
+            base.UPD = MioTime.Now;
             base.USR = 0;
             base.PC = 0;
             // Nome starts empty, so CanUpdate rejects a new tier until a name is set.
@@ -87,13 +87,13 @@ namespace QuabeLor.Business.Escaloes
             switch (error)
             {
                 case Errors.NomeNull:
-                    return CalteviaResources.O_nome_nao_pode_ser_vazio;
+                    return MioResources.O_nome_nao_pode_ser_vazio;
                 case Errors.UsersNotNull:
-                    return CalteviaResources.Tem_utilizadores_em_aberto;
+                    return MioResources.Tem_utilizadores_em_aberto;
                 case Errors.ProdutosNotNull:
-                    return CalteviaResources.Tem_produtos_em_aberto;
+                    return MioResources.Tem_produtos_em_aberto;
                 case Errors.Duplicate:
-                    return CalteviaResources.Ja_existe_este_escalao;
+                    return MioResources.Ja_existe_este_escalao;
                 default:
                     return "";
             }
@@ -176,7 +176,7 @@ namespace QuabeLor.Business.Escaloes
         /// </summary>
         internal static dbEscalao GetForcedDefault(Sige3Database db)
         {
-            var id = CalteviaApplication.SIGE.Gestor.Params.EscalaoDefaultID;
+            var id = MioApplication.SIGE.Gestor.Params.EscalaoDefaultID;
             if (id > 0)
                 return dbEscalao.GetByID(db, id);
             var el = EscalaoList.SelectAll(db);

@@ -157,7 +157,7 @@ namespace QuabeLor.Business.Familias
         public QuabeLor.Result InsertWeb()
         {
             this.InsertTemp();
-            this.deleted = Deleteds.valid;
+            this.deleted = Deleteds.NotDeleted;
             UpdateWeb();
             return QuabeLor.Result.NewOk();
         }

@@ -35,7 +35,7 @@ namespace QuabeLor.Business.Feriados
         public int IndexOfData(DateTime data)
         {
             for (int i = 0; i < this.Count; i++)
-                if (QuabeLor.Types.MioCompare.Dates(data, this[i].Data) == 0) return i;
+                if (QuabeLor.MioCompare.Dates(data, this[i].Data) == 0) return i;
             return -1;
         }
 

@@ -1,17 +1,11 @@
 using System;
 using System.Linq;
-using QuabeLor.Data.Bds;
 using QuabeLor.Data;
-using QuabeLor.Forms.Confirmation;
 using QuabeLor.Forms;
 using QuabeLor.Types;
-using QuabeLor.Business.Core;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.ProdutosSaidas;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Commands;
 using QuabeLor.Data.Attributes;
-using QuabeLor.Business.Stocks;
 using QuabeLor.Business.Produtos;
 
 namespace QuabeLor.Business.GestaoEspacos
@@ -34,7 +28,7 @@ namespace QuabeLor.Business.GestaoEspacos
         public GestaoEspacoBase(QuabeLor.Data.Sige3.Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.Nao;
+            deleted = Deleteds.NotDeleted;
             UPD = QuabeLor.Types.MioTime.Now;
             USR = 0;
             PC = 0;

@@ -1,16 +1,10 @@
 using System;
 using System.Linq;
-using QuabeLor.Data.Bds;
 using QuabeLor.Data;
-using QuabeLor.Forms.Confirmation;
 using QuabeLor.Forms;
-using QuabeLor.Business.Core;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Stocks;
-using QuabeLor.Business.ProdutosSaidas;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Commands;
 using QuabeLor.Data.Attributes;
 
 namespace QuabeLor.Business.GestaoEspacos
@@ -44,7 +38,7 @@ namespace QuabeLor.Business.GestaoEspacos
         #region Construtor
         public GestaoEspacoHorario(QuabeLor.Data.Sige3.Sige3Database db) : base(db)
         {
-            deleted = Deleteds.Nao;
+            deleted = Deleteds.NotDeleted;
             UPD = QuabeLor.Types.MioTime.Now;
             USR = 0;
             PC = 0;

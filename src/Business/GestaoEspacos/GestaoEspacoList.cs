@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using QuabeLor.MData;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 
 namespace QuabeLor.Business.GestaoEspacos

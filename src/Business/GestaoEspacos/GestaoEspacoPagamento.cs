@@ -1,4 +1,3 @@
-using QuabeLor.MData;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Sige3.Business;

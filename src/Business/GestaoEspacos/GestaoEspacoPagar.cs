@@ -1,4 +1,3 @@
-using QuabeLor.MData;
 using QuabeLor.Business.Produtos;
 
 namespace QuabeLor.Business.GestaoEspacos

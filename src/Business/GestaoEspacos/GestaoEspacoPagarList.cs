@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using QuabeLor.MData;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Data;
 

@@ -1,4 +1,3 @@
-using QuabeLor.MData;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Data;
 using System.Data;

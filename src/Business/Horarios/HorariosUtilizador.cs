@@ -3,8 +3,6 @@ using QuabeLor.Types;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Biometria;
-using QuabeLor.Business.Bar;
-using QuabeLor.Business.Gestao;
 using QuabeLor.Types.Enums2;
 
 namespace QuabeLor.Business.Horarios

@@ -4,8 +4,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Utilizadores;
 using System.Collections.Generic;
 using QuabeLor.Business.Biometria;
-using QuabeLor.Business.Bar;
-using QuabeLor.Business.Gestao;
 using QuabeLor.Types.Enums2;
 using QuabeLor.Sige3.Business;
 

@@ -2,8 +2,6 @@ using System.Data;
 using System.Linq;
 using QuabeLor.Business.Disciplinas;
 using QuabeLor.Business.Escolas;
-using QuabeLor.Business.Gestao.Exames;
-using QuabeLor.Business.Gestao.Sumarios;
 using QuabeLor.Business.Localizacoes;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Business.Utilizadores;
@@ -19,7 +17,7 @@ namespace QuabeLor.Business.Horarios
     /// <summary>
     /// Links a class (Turma) to a subject (Disciplina).
     /// </summary>
-    public class TurmaDisciplina : tblTurmaDisciplina, IExternalEntity
+    public partial class TurmaDisciplina : tblTurmaDisciplina, IExternalEntity
     {
         private Disciplina _Disciplina;
         public enum Errors
@@ -33,7 +31,7 @@ namespace QuabeLor.Business.Horarios
         /// </summary>
         public TurmaDisciplina(Sige3Database db) : base(db)
         {
-            deleted = Deleteds.nao;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;
@@ -179,7 +177,7 @@ namespace QuabeLor.Business.Horarios
         public UtilizadorDisciplina(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.nao;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

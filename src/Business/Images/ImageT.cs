@@ -29,18 +29,18 @@ namespace QuabeLor.Business.Images
             USR = 0;
             PC = 0;
             Nome = "";
-            Tipo = Enums2.ImageTipos.Unknow;
+            Tipo = QuabeLor.Types.Enums2.ImageTipos.Unknow;
         }
 
         /// <summary>
         /// Loads the file, scales it into 120x140 for a user image or 100x100 otherwise, and
         /// inserts it. Returns the new ID.
         /// </summary>
-        public static long ImportFormFile(string file, Enums2.ImageTipos Tipo)
+        public static long ImportFormFile(string file, QuabeLor.Types.Enums2.ImageTipos Tipo)
         {
             Bitmap bmpstart = new Bitmap(file);
             Size siz;
-            if (Tipo == Enums2.ImageTipos.Utilizador)
+            if (Tipo == QuabeLor.Types.Enums2.ImageTipos.Utilizador)
                 siz = new Size(120, 140);
             else
                 siz = new Size(100, 100);
@@ -163,11 +163,11 @@ namespace QuabeLor.Business.Images
         /// <summary>
         /// Hides the integer Tipo behind the enum; TipoAsInt gives raw access.
         /// </summary>
-        public new Enums2.ImageTipos Tipo
+        public new QuabeLor.Types.Enums2.ImageTipos Tipo
         {
             get
             {
-                return (Enums2.ImageTipos)base.Tipo;
+                return (QuabeLor.Types.Enums2.ImageTipos)base.Tipo;
             }
             set
             {
@@ -316,12 +316,12 @@ namespace QuabeLor.Business.Images
         public ImagemFoto(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.No;            
+            deleted = Deleteds.NotDeleted;            
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;
             Nome = "";
-            Tipo = Enums2.ImageTipos.Unknow;
+            Tipo = QuabeLor.Types.Enums2.ImageTipos.Unknow;
             Foto = new byte[0];
         }
 
@@ -369,11 +369,11 @@ namespace QuabeLor.Business.Images
             }
         }
 
-        public new Enums2.ImageTipos Tipo
+        public new QuabeLor.Types.Enums2.ImageTipos Tipo
         {
             get
             {
-                return (Enums2.ImageTipos)base.Tipo;
+                return (QuabeLor.Types.Enums2.ImageTipos)base.Tipo;
             }
             set
             {
@@ -433,7 +433,7 @@ namespace QuabeLor.Business.Images
         {
             Error = Errors.none;
             if (NoError)
-                if (Tipo == Enums2.ImageTipos.Unknow)
+                if (Tipo == QuabeLor.Types.Enums2.ImageTipos.Unknow)
                     Error = Errors.TipoNull;
             return NoError;
         }
@@ -509,15 +509,15 @@ namespace QuabeLor.Business.Images
         {
             return IndexOf(item) != -1;
         }
-        public void SelectByTipo(Enums2.ImageTipos tipo)
+        public void SelectByTipo(QuabeLor.Types.Enums2.ImageTipos tipo)
         {
             SelectRowByTipo((int)tipo);
         }
-        public void SelectByUtilizadoresTipo(Enums2.ImageTipos tipo, int pagenumber)
+        public void SelectByUtilizadoresTipo(QuabeLor.Types.Enums2.ImageTipos tipo, int pagenumber)
         {
             SelectRowByUtilizadoresTipo((int)tipo, pagenumber);
         }
-        public void SelectUpdatesByTipo(Enums2.ImageTipos tipo, DateTime LastUpdate)
+        public void SelectUpdatesByTipo(QuabeLor.Types.Enums2.ImageTipos tipo, DateTime LastUpdate)
         {
             SelectRowUpdatesByTipo((int)tipo, LastUpdate);
         }

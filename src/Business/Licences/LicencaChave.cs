@@ -23,7 +23,7 @@ namespace QuabeLor.Business.Licences
         public LicencaChave(QuabeLor.Data.Sige3.Sige3Database db)
             : base(db)
         {
-            deleted = QuabeLor.Data.Deleteds.ACTIVE;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
             UPD = Types.MioTime.Now;
             USR = 0;
             PC = 0;
@@ -339,7 +339,7 @@ namespace QuabeLor.Business.Licences
             list.SelectAll();
             foreach (LicencaChave key in list)
             {
-                key.deleted = QuabeLor.Data.Deleteds.DEAD;
+                key.deleted = QuabeLor.Data.Deleteds.Deleted;
                 key.Update();
             }
         }

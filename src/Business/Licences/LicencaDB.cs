@@ -15,7 +15,7 @@ namespace QuabeLor.Business.Licences
         public LicencaDB(QuabeLor.Data.Sige3.Sige3Database db)
             : base(db)
         {
-            deleted = QuabeLor.Data.Deleteds.ACTIVE;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
             UPD = QuabeLor.Types.MioTime.Now;
             USR = 0;
             PC = 0;

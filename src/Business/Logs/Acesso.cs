@@ -30,7 +30,7 @@ namespace QuabeLor.Business.Logs
         public Acesso(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.No;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             Hora = MioTime.Now;
             Data = MioTime.Now;
@@ -236,7 +236,7 @@ namespace QuabeLor.Business.Logs
             Hora = MioTime.Now;
             Data = MioTime.Now;
             CartaoSerial = ut.Cartao.Serial;
-            deleted=Deleteds.No;            
+            deleted=Deleteds.NotDeleted;            
             ValidacaoAcesso=(int)av;
             return Insert();
         }

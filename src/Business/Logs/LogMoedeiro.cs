@@ -20,7 +20,7 @@ namespace QuabeLor.Business.Logs
         {
             // Non-null defaults so that an entry inserted without setting fields stores empty
             // strings and a value of zero.
-            deleted = Deleteds.No;            
+            deleted = Deleteds.NotDeleted;            
             Data = MioTime.Now;
             Posto = "";
             Porta = "";

@@ -20,7 +20,7 @@ namespace QuabeLor.Business.Logs
         {
             // Empty strings and zero value keep an entry that is inserted unset from holding
             // nulls.
-            deleted = Deleteds.No;            
+            deleted = Deleteds.NotDeleted;            
             Data = MioTime.Now;
             Posto = "";
             Porta = "";

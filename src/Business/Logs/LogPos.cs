@@ -19,7 +19,7 @@ namespace QuabeLor.Business.Logs
             : base(db)
         {
             // Empty-string defaults keep an entry that is inserted unset from holding nulls.
-            deleted = Deleteds.No;            
+            deleted = Deleteds.NotDeleted;            
             Data = MioTime.Now;
             Posto = "";
             Operador = "";
@@ -86,7 +86,7 @@ namespace QuabeLor.Business.Logs
         {
             // Writes only when at least one holds: offline mode, database logging switched on, or
             // a WinForms POS application. Otherwise the event is dropped.
-            if (!Sige3AppBase.FuncionaOffline && !MioApplication.Params.ActivaLogParaBD && MioApplication.AplicacaoTipo != Enums2.AplicacaoTipos.POSwinforms)
+            if (!Sige3AppBase.FuncionaOffline && !MioApplication.Params.ActivaLogParaBD && MioApplication.AplicacaoTipo != QuabeLor.Types.Enums2.AplicacaoTipos.POSwinforms)
                 return;
             var log = new LogPos(Sige3AppBase.Database);
             log.Data = Sige3AppBase.Now;

@@ -23,7 +23,7 @@ namespace QuabeLor.Business.Logs
             : base(db)
         {
             // refVending 0 means no machine is set.
-            deleted = Deleteds.No;            
+            deleted = Deleteds.NotDeleted;            
             Data = MioTime.Now;
             refVending = 0;
             Evento = "";

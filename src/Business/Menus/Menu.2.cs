@@ -3,7 +3,6 @@ using System;
 using QuabeLor.Data;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Types;
-using QuabeLor.Settings;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 namespace QuabeLor.Business.Menus
@@ -19,7 +18,7 @@ namespace QuabeLor.Business.Menus
   public Menu(QuabeLor.Data.Sige3.Sige3Database db) : base(db)
   {
     // Defaults:
-    deleted = Deleteds.none;
+    deleted = Deleteds.NotDeleted;
     // New records are stamped with the current time and zero user and workstation until saved.
     UPD = QuabeLor.Types.MioTime.Now;
     USR = 0;

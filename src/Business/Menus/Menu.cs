@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Data;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Documents;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Strings;
 using QuabeLor.Types;

@@ -42,7 +42,7 @@ namespace QuabeLor.Business.Menus
 
 		public MenuAgenda(Sige3Database db) : base(db)
 		{
-			this.deleted = Deleteds.notdeleted;
+			this.deleted = Deleteds.NotDeleted;
 			this.UPD = Types.MioTime.Now;
 			this.USR = 0;
 			this.PC = 0;

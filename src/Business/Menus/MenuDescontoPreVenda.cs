@@ -6,7 +6,6 @@ using System.Data.Common;
 using System.Linq;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Documents;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Strings;
 using QuabeLor.Types;

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Documents;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Strings;
 using QuabeLor.Types;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using QuabeLor.Data;
 using QuabeLor.Types;
-using QuabeLor.Forms.Controls;
 using QuabeLor.Applications;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Multibanco.Enums;
@@ -135,7 +134,7 @@ namespace QuabeLor.Business.Multibanco
 					MBProcessamentoResults r = mbproc.GetRegeicaos(ordered[f]);
 					if (r.IsOK)
 					{
-						mbproc.deleted = Deleteds.Nao;
+						mbproc.deleted = Deleteds.NotDeleted;
 						mbproc.TipoProcessamento = TipoFicheirosMB.AEPR;
 						mbproc.DataFim = Sige3AppBase.Now;
 						mbproc.NomeFicheiro = MBformats.GetNomeFicheiro(ordered[f]);
@@ -187,7 +186,7 @@ namespace QuabeLor.Business.Multibanco
 					MBProcessamentoResults r = mbproc.GetErros(ordered[f]);
 					if (r.IsOK)
 					{
-						mbproc.deleted = Deleteds.Nao;
+						mbproc.deleted = Deleteds.NotDeleted;
 						mbproc.TipoProcessamento = TipoFicheirosMB.AEPE;
 						mbproc.DataFim = Sige3AppBase.Now;
 						mbproc.NomeFicheiro = MBformats.GetNomeFicheiro(ordered[f]);
@@ -243,7 +242,7 @@ namespace QuabeLor.Business.Multibanco
 							MBProcessamentoResults r = mbproc.GetMovimentos(ordered[f]);
 							if (r.IsOK)
 							{
-								mbproc.deleted = Deleteds.Nao;
+								mbproc.deleted = Deleteds.NotDeleted;
 								mbproc.TipoProcessamento = TipoFicheirosMB.MEPS;
 								// Movements are applied only after the file parsed cleanly; a
 								// failure here rolls back the parse records as well.
@@ -311,7 +310,7 @@ namespace QuabeLor.Business.Multibanco
 
 				MBProcessamento proc = new MBProcessamento(Sige3AppBase.Database);
 				proc.InsertTemp();
-				proc.deleted = Deleteds.Nao;
+				proc.deleted = Deleteds.NotDeleted;
 				proc.DataInicio = Sige3AppBase.Now;
 
 				// The header takes the next daily sequence; null means the day's sequence would
@@ -363,7 +362,7 @@ namespace QuabeLor.Business.Multibanco
 			if (r.MBReferencia == null) return null;
 			MBCliente mc = new MBCliente(Sige3AppBase.Database);
 			mc.InsertTemp();
-			mc.deleted = Deleteds.Nao;
+			mc.deleted = Deleteds.NotDeleted;
 			// A deletion request becomes a cancellation line; every other type is sent as an
 			// insertion.
 			if (r.Tipo == ReferenciaProcessamentoTipos.Apagar)
@@ -387,7 +386,7 @@ namespace QuabeLor.Business.Multibanco
 		{
 			MBClienteTrailer trailer = new MBClienteTrailer(Sige3AppBase.Database);
 			trailer.InsertTemp();
-			trailer.deleted = Deleteds.Nao;
+			trailer.deleted = Deleteds.NotDeleted;
 			trailer.refMBProcessamento = processamento.ID;
 			// No detail rows yields a count of 0 rather than failing.
 			if (processamento.MBClientes == null)
@@ -406,7 +405,7 @@ namespace QuabeLor.Business.Multibanco
 		{
 			MBClienteHeader header = new MBClienteHeader(Sige3AppBase.Database);
 			header.InsertTemp();
-			header.deleted = Deleteds.Nao;
+			header.deleted = Deleteds.NotDeleted;
 			header.refMBProcessamento = refprocessamentoid;
 
 			header.IDInstituicaoOrigem = MioApplication.SIGE.Params.Multibanco.IdentificacaoInstituicaoOrigem;

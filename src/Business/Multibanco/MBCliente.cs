@@ -22,7 +22,7 @@ namespace QuabeLor.Business.Multibanco
 			: base(db)
 		{
 			// TipoRegisto "1" marks a detail line; its setter forces "1" whatever is assigned.
-			deleted = Deleteds.Nao;
+			deleted = Deleteds.NotDeleted;
 			UPD = MioTime.Now;
 			USR = 0;
 			PC = 0;

@@ -19,7 +19,7 @@ namespace QuabeLor.Business.Multibanco
 		public MBClienteHeader(Data.Sige3.Sige3Database db)
 			: base(db)
 		{
-			deleted = Deleteds.Nao;
+			deleted = Deleteds.NotDeleted;
 			UPD = MioTime.Now;
 			USR = 0;
 			PC = 0;

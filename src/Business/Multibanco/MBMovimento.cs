@@ -2,7 +2,6 @@ using System.Data;
 
 using QuabeLor;
 using QuabeLor.Types;
-using QuabeLor.Security;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 

@@ -17,7 +17,7 @@ namespace QuabeLor.Business.Multibanco
         public MBMovimentoHeader(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.none;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

@@ -257,11 +257,11 @@ namespace QuabeLor.Business.Multibanco
                 mBReferenciaProcessamento.InsertTemp();
                 // InsertTemp creates the row first, and deleted is then reset so that the
                 // following Update saves it as active.
-                mBReferenciaProcessamento.deleted = QuabeLor.Data.Deleteds.Unchanged;
+                mBReferenciaProcessamento.deleted = QuabeLor.Data.Deleteds.NotDeleted;
             }
             // The queue type follows this reference's deleted flag: an active reference is queued
             // for insertion, any other state for deletion.
-            if (deleted == QuabeLor.Data.Deleteds.Unchanged)
+            if (deleted == QuabeLor.Data.Deleteds.NotDeleted)
                 mBReferenciaProcessamento.Tipo = Enums.ReferenciaProcessamentoTipos.Inserir;
             else
             {

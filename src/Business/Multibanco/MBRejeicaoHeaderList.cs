@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using QuabeLor.Business.Config;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Documents;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Strings;
 using QuabeLor.Types;

@@ -23,7 +23,7 @@ namespace QuabeLor.Business.Multibanco
         {
             // New records start not deleted, stamped with the current time, and with user and PC
             // set to zero.
-            deleted = Deleteds.Not;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

@@ -68,14 +68,14 @@ namespace QuabeLor.Business.MxReaders
                     if (datas[i].UtilizaValidade)
                     {
 
-                        // Drops the period when CalteviaCompare.Dates returns -1 for (start,
+                        // Drops the period when MioCompare.Dates returns -1 for (start,
                         // date); the end check runs only if the start check kept it.
-                        if (QuabeLor.CalteviaCompare.Dates(datas[i].ValidadeInicio, data) == -1)
+                        if (QuabeLor.MioCompare.Dates(datas[i].ValidadeInicio, data) == -1)
                         {
                             datas.RemoveAt(i);
                         }
                         else
-                            if (datas[i].ValidadeFimActiva && QuabeLor.CalteviaCompare.Dates(data, datas[i].ValidadeFim) == -1)
+                            if (datas[i].ValidadeFimActiva && QuabeLor.MioCompare.Dates(data, datas[i].ValidadeFim) == -1)
                             {
                                 datas.RemoveAt(i);
                             }
@@ -99,7 +99,7 @@ namespace QuabeLor.Business.MxReaders
 
             for (int i = 0; i < this.Count; i++) {
                 if (this[i].UtilizaValidade) {
-                    if (QuabeLor.CalteviaCompare.Dates(result, this[i].ValidadeInicio) == -1)
+                    if (QuabeLor.MioCompare.Dates(result, this[i].ValidadeInicio) == -1)
                         result = this[i].ValidadeInicio;
                 }
             }
@@ -121,7 +121,7 @@ namespace QuabeLor.Business.MxReaders
 
             for (int i = 0; i < this.Count; i++) {
                 if (this[i].UtilizaValidade && this[i].ValidadeFimActiva) {
-                    if (QuabeLor.CalteviaCompare.Dates(this[i].ValidadeFim, result) == -1)
+                    if (QuabeLor.MioCompare.Dates(this[i].ValidadeFim, result) == -1)
                         result = this[i].ValidadeFim;
                 }
             }

@@ -20,7 +20,7 @@ namespace QuabeLor.Business.MxReaders
     /// Card reader terminal. Its links to access points, rooms and canteens are loaded lazily and
     /// cached in fields until ClearPointers runs.
     /// </summary>
-    public class MxReader : tblMxReader
+    public partial class MxReader : tblMxReader
     {
         private QuabeLor.Business.ControloAcessos.AcessoPontoList _AcessoPontos;
         private QuabeLor.Business.ControloAcessos.AcessoPonto _AcessoPontoDefault;
@@ -406,13 +406,13 @@ namespace QuabeLor.Business.MxReaders
             {
 
                 case Errors.NomeNull:
-                    return QuabeLor.Strings.CalteviaResources.Tem_de_preencher_o_nome;
+                    return QuabeLor.Strings.MioResources.Tem_de_preencher_o_nome;
                 case Errors.InvalidIp:
-                    return QuabeLor.Strings.CalteviaResources.IPInvalido;
+                    return QuabeLor.Strings.MioResources.IPInvalido;
                 case Errors.LicencaFail:
-                    return QuabeLor.Strings.CalteviaResources.A_licenca_nao_permite_introduzir_terminais;
+                    return QuabeLor.Strings.MioResources.A_licenca_nao_permite_introduzir_terminais;
                 case Errors.IPRepetido:
-                    return QuabeLor.Strings.CalteviaResources.O_endereco_IP_ja_esta_repetido;
+                    return QuabeLor.Strings.MioResources.O_endereco_IP_ja_esta_repetido;
 
                 default: return "";
             }

@@ -5,7 +5,6 @@ using QuabeLor.Types.Enums2;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.ControloAcessos;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Login;
 using QuabeLor.Business.Biometria.enums;
 
 namespace QuabeLor.Business.MxReaders
@@ -27,7 +26,7 @@ namespace QuabeLor.Business.MxReaders
         {
             //Heranca
             this.deleted = 0;
-            this.UPD = QuabeLor.Types.CalteviaTime.Now;
+            this.UPD = QuabeLor.Types.MioTime.Now;
             this.USR = 0;
             this.PC = 0;            
         }

@@ -9,15 +9,9 @@ using QuabeLor.Strings;
 using QuabeLor.Types;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Forms;
-using QuabeLor.Data.Filtro;
 using QuabeLor.Business;
 using QuabeLor.Business.Turmas;
-using QuabeLor.Business.Servico;
-using QuabeLor.Business.Mensagens;
-using QuabeLor.Business.Conta;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Estatisticas;
-using QuabeLor.Business.AprendizagemReconhecimento;
 
 #endregion
 
@@ -40,8 +34,8 @@ namespace QuabeLor.Business.NotasFaltas
         public Ano(QuabeLor.Data.Sige3.Sige3Database db)
             : base(db)
         {
-            deleted = QuabeLor.Data.Deleteds.No;
-            UPD = (System.DateTime)QuabeLor.Types.CalteviaTime.Now;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
+            UPD = (System.DateTime)QuabeLor.Types.MioTime.Now;
             USR = (long)0;
             PC = (long)0;
         }
@@ -73,8 +67,8 @@ namespace QuabeLor.Business.NotasFaltas
         {
             switch (error)
             {
-                case Errors.NomeNull: return QuabeLor.Strings.CalteviaResources.É_necessário_preencher_o_nome;
-                case Errors.TemTurmas: return QuabeLor.Strings.CalteviaResources.O_ano_contem_turmas;
+                case Errors.NomeNull: return QuabeLor.Strings.MioResources.É_necessário_preencher_o_nome;
+                case Errors.TemTurmas: return QuabeLor.Strings.MioResources.O_ano_contem_turmas;
                 default:
                     return "";
             }
@@ -136,7 +130,7 @@ namespace QuabeLor.Business.NotasFaltas
         /// </summary>
         private static int ComparaAnos(Ano a1, Ano a2)
         {
-            return QuabeLor.CalteviaCompare.String(a1.Nome, a2.Nome);
+            return QuabeLor.MioCompare.String(a1.Nome, a2.Nome);
         }
 
         #endregion

@@ -8,18 +8,10 @@ using QuabeLor.Strings;
 using QuabeLor.Types;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Forms;
-using QuabeLor.Data.Filtro;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business;
 using QuabeLor.Business.Turmas;
-using QuabeLor.Business.Servico;
-using QuabeLor.Business.Mensagens;
-using QuabeLor.Business.Conta;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Estatisticas;
-using QuabeLor.Business.AprendizagemReconhecimento;
-using QuabeLor.Business.Diversos;
-using QuabeLor.BusinessLayer.Comuns.Classes.ConfigVersao;
 #endregion
 
 namespace QuabeLor.Business.NotasFaltas
@@ -41,8 +33,8 @@ namespace QuabeLor.Business.NotasFaltas
         public AnoLectivo(QuabeLor.Data.Sige3.Sige3Database db)
             : base(db)
         {
-            deleted = QuabeLor.Data.Deleteds.No;
-            UPD = (System.DateTime)QuabeLor.Types.CalteviaTime.Now;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
+            UPD = (System.DateTime)QuabeLor.Types.MioTime.Now;
             USR = (long)0;
             PC = (long)0;
 
@@ -127,20 +119,20 @@ namespace QuabeLor.Business.NotasFaltas
         {
             switch (error)
             {
-                case Errors.UtilizadoresError: return Strings.CalteviaResources.Ano_lectivo_com_utilizadores;
-                case Errors.ActivoError: return Strings.CalteviaResources.Nao_pode_apagar_ano_lectivo_activo;
-                case Errors.AnoRepetido: return Strings.CalteviaResources.Já_existe_este_ano_configurado;
-                case Errors.NomeNull: return Strings.CalteviaResources.É_necessário_preencher_o_nome;
-                case Errors.ExisteSubreposicao: return Strings.CalteviaResources.Existe_sobreposicao_de_datas;
-                case Errors.DataInicioMaiorDataFim: return Strings.CalteviaResources.DataInicioMaiorDataFim;
-                case Errors.DataInicioRenMaiorDataFim: return Strings.CalteviaResources.A_data_de_renovacao_inicial_e_maior_que_a_final;
-                case Errors.DataInicioInsMaiorDataFim: return Strings.CalteviaResources.A_data_de_inscricao_inicial_e_maior_que_a_final;
+                case Errors.UtilizadoresError: return Strings.MioResources.Ano_lectivo_com_utilizadores;
+                case Errors.ActivoError: return Strings.MioResources.Nao_pode_apagar_ano_lectivo_activo;
+                case Errors.AnoRepetido: return Strings.MioResources.Já_existe_este_ano_configurado;
+                case Errors.NomeNull: return Strings.MioResources.É_necessário_preencher_o_nome;
+                case Errors.ExisteSubreposicao: return Strings.MioResources.Existe_sobreposicao_de_datas;
+                case Errors.DataInicioMaiorDataFim: return Strings.MioResources.DataInicioMaiorDataFim;
+                case Errors.DataInicioRenMaiorDataFim: return Strings.MioResources.A_data_de_renovacao_inicial_e_maior_que_a_final;
+                case Errors.DataInicioInsMaiorDataFim: return Strings.MioResources.A_data_de_inscricao_inicial_e_maior_que_a_final;
                 default: return "";
             }
         }
 
-        public string InicioAsStr { get { return QuabeLor.CalteviaConv.DateToStr(Inicio, ""); } }
-        public string FimAsStr { get { return QuabeLor.CalteviaConv.DateToStr(Fim, ""); } }
+        public string InicioAsStr { get { return QuabeLor.MioConv.DateToStr(Inicio, ""); } }
+        public string FimAsStr { get { return QuabeLor.MioConv.DateToStr(Fim, ""); } }
 
         public override bool NoError
         {
@@ -155,19 +147,19 @@ namespace QuabeLor.Business.NotasFaltas
             Error = Errors.none;
             // A soft delete through Update is blocked for the active year and for a year with
             // enrolled students, the same as CanDelete.
-            if (NoError && deleted == QuabeLor.Data.Deleteds.Yes && Activo) Error = Errors.ActivoError;
-            if (NoError && deleted == QuabeLor.Data.Deleteds.Yes && ExistemUtilizadores()) Error = Errors.UtilizadoresError;
+            if (NoError && deleted == QuabeLor.Data.Deleteds.Deleted && Activo) Error = Errors.ActivoError;
+            if (NoError && deleted == QuabeLor.Data.Deleteds.Deleted && ExistemUtilizadores()) Error = Errors.UtilizadoresError;
             if (NoError && string.IsNullOrEmpty(Nome)) Error = Errors.NomeNull;
             // The Ano number must be unique among the other records.
             if (NoError && ExisteAnoLectivo()) Error = Errors.AnoRepetido;
             // Two ranges overlap when each starts on or before the other ends; touching ends
             // count. For example, 1 Sep–31 Jul overlaps 31 Jul–30 Jun.
             if (NoError && ExisteSubreposicao()) Error = Errors.ExisteSubreposicao;
-            // CalteviaCompare.Dates(Fim, Inicio) > 0 is treated as start after end; the same
+            // MioCompare.Dates(Fim, Inicio) > 0 is treated as start after end; the same
             // convention applies to the next two checks.
-            if (NoError && QuabeLor.CalteviaCompare.Dates(Fim, Inicio) > 0) Error = Errors.DataInicioMaiorDataFim;
-            if (NoError && QuabeLor.CalteviaCompare.Dates(RenovacaoActividadeFim, RenovacaoActividadeInicio) > 0) Error = Errors.DataInicioRenMaiorDataFim;
-            if (NoError && QuabeLor.CalteviaCompare.Dates(IncricaoActividadeFim, IncricaoActividadeInicio) > 0) Error = Errors.DataInicioInsMaiorDataFim;
+            if (NoError && QuabeLor.MioCompare.Dates(Fim, Inicio) > 0) Error = Errors.DataInicioMaiorDataFim;
+            if (NoError && QuabeLor.MioCompare.Dates(RenovacaoActividadeFim, RenovacaoActividadeInicio) > 0) Error = Errors.DataInicioRenMaiorDataFim;
+            if (NoError && QuabeLor.MioCompare.Dates(IncricaoActividadeFim, IncricaoActividadeInicio) > 0) Error = Errors.DataInicioInsMaiorDataFim;
             return NoError;
         }
 
@@ -343,7 +335,7 @@ namespace QuabeLor.Business.NotasFaltas
         internal static void RegistarPorDefeito()
         {
             AnoLectivo al = new AnoLectivo(Sige3AppBase.Database);
-            al.Nome = Strings.CalteviaResources.Geral;
+            al.Nome = Strings.MioResources.Geral;
             al.Inicio = DateTime.Now;
             // The 50-year span keeps any current date inside this default year.
             al.Fim = DateTime.Now.AddYears(50);

@@ -99,9 +99,9 @@ namespace QuabeLor.Business.NotasFaltas
             base.SelectAll();
             for (int i = 0; i < Count; i++)
             {
-                // The comparisons follow CalteviaCompare.Dates(a, b) >= 0 meaning a is on or
+                // The comparisons follow MioCompare.Dates(a, b) >= 0 meaning a is on or
                 // before b.
-                if (CalteviaCompare.Dates(this[i].IncricaoActividadeInicio, data) >= 0 && CalteviaCompare.Dates(data, this[i].IncricaoActividadeFim) >= 0)
+                if (MioCompare.Dates(this[i].IncricaoActividadeInicio, data) >= 0 && MioCompare.Dates(data, this[i].IncricaoActividadeFim) >= 0)
                     return this[i];
             }
             return null;

@@ -8,15 +8,9 @@ using QuabeLor.Strings;
 using QuabeLor.Types;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Forms;
-using QuabeLor.Data.Filtro;
 using QuabeLor.Business;
 using QuabeLor.Business.Turmas;
-using QuabeLor.Business.Servico;
-using QuabeLor.Business.Mensagens;
-using QuabeLor.Business.Conta;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Estatisticas;
-using QuabeLor.Business.AprendizagemReconhecimento;
 
 #endregion
 
@@ -35,8 +29,8 @@ namespace QuabeLor.Business.NotasFaltas
         public NotasPeriodo(QuabeLor.Data.Sige3.Sige3Database db)
             : base(db)
         {
-            deleted = QuabeLor.Data.Deleteds.No;
-            UPD = (System.DateTime)QuabeLor.Types.CalteviaTime.Now;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
+            UPD = (System.DateTime)QuabeLor.Types.MioTime.Now;
             USR = (long)0;
             PC = (long)0;
         }
@@ -122,7 +116,7 @@ namespace QuabeLor.Business.NotasFaltas
         {
             switch (error)
             {
-                case Errors.NomeNull: return QuabeLor.Strings.CalteviaResources.É_necessário_preencher_o_nome;
+                case Errors.NomeNull: return QuabeLor.Strings.MioResources.É_necessário_preencher_o_nome;
                 default:
                     return "";
             }

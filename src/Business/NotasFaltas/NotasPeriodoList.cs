@@ -7,10 +7,7 @@ using QuabeLor.Strings;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Diversos;
-using QuabeLor.Business.UtilizadoresAvaliacoes;
 using QuabeLor.Types.Enums;
-using QuabeLor.Business.AprendizagemReconhecimento;
 using QuabeLor.Business.Utilizadores;
 #endregion
 
@@ -106,7 +103,7 @@ namespace QuabeLor.Business.NotasFaltas
         {
             // Every Modular request maps to the same single period name. Other regimes get one
             // period per number, built as number, suffix and period word.
-            string nome = tipo == TipoRegimes.Modular ? Strings.CalteviaResources.Modulos + " " : numeroDoModulo + Strings.CalteviaResources.Sufixo_numero + " " + Strings.CalteviaResources.Periodo;
+            string nome = tipo == TipoRegimes.Modular ? Strings.MioResources.Modulos + " " : numeroDoModulo + Strings.MioResources.Sufixo_numero + " " + Strings.MioResources.Periodo;
 
             if (lista == null)
             {
@@ -136,11 +133,11 @@ namespace QuabeLor.Business.NotasFaltas
             lpub.SelectAll();
             // The publication profile is matched by the "Perfil <tipo>" name and is reloaded on
             // every call.
-            NotasPerfilPublicacao pubi = lpub.Find(p => p.Nome == Strings.CalteviaResources.Perfil + " " + tipo.ToString());
+            NotasPerfilPublicacao pubi = lpub.Find(p => p.Nome == Strings.MioResources.Perfil + " " + tipo.ToString());
             if (pubi == null)
             {
                 pubi = new NotasPerfilPublicacao(Sige3AppBase.Database);
-                pubi.Nome = Strings.CalteviaResources.Perfil + " " + tipo.ToString();
+                pubi.Nome = Strings.MioResources.Perfil + " " + tipo.ToString();
                 pubi.Insert();
             }
 
@@ -190,11 +187,11 @@ namespace QuabeLor.Business.NotasFaltas
             NotasPerfilPublicacaoList lpub = new NotasPerfilPublicacaoList(Sige3AppBase.Database);
             lpub.SelectAll();
 
-            NotasPerfilPublicacao pubi = lpub.Find(p => p.Nome == Strings.CalteviaResources.Perfil + " " + tipo.ToString());
+            NotasPerfilPublicacao pubi = lpub.Find(p => p.Nome == Strings.MioResources.Perfil + " " + tipo.ToString());
             if (pubi == null)
             {
                 pubi = new NotasPerfilPublicacao(Sige3AppBase.Database);
-                pubi.Nome = Strings.CalteviaResources.Perfil + " " + tipo.ToString();
+                pubi.Nome = Strings.MioResources.Perfil + " " + tipo.ToString();
                 pubi.Insert();
             }
 

@@ -3,7 +3,6 @@ using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Config;
-using QuabeLor.Business.Professores;
 using QuabeLor.Types;
 using QuabeLor.Strings;
 
@@ -96,7 +95,7 @@ namespace QuabeLor.Business.NotasFaltas
             : base(db)
         {
             // New records start as not deleted, stamped now, with user and workstation set to 0.
-            deleted = Deleteds.Não;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

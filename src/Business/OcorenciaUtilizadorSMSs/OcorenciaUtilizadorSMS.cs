@@ -17,7 +17,7 @@ namespace QuabeLor.Business.OcorenciaUtilizadorSMSs
         /// </summary>
         OcorenciaUtilizadorSMS.Errors Error;
         Ocorrencia ocorrencia;
-        SMS sms;
+        SMSs.SMS sms;
 
         public enum Errors
         {
@@ -131,13 +131,13 @@ namespace QuabeLor.Business.OcorenciaUtilizadorSMSs
         /// <summary>
         /// Obtem o SMS atribuido a esta ocorrencia
         /// </summary>
-        SMS s
+        SMSs.SMS s
         {
             // Loaded once from refSMS. A null result is not cached, so the lookup repeats.
             get
             {
                 if (sms != null) return sms;
-                sms = SMS.GetByID(refSMS);
+                sms = SMSs.SMS.GetByID(refSMS);
                 return sms;
             }
         }

@@ -31,9 +31,9 @@ namespace QuabeLor.Business.Ocorrencias
         {
             // New records start with the Existing state, audit fields set to now and zero, and
             // Estado at -1. That -1 means no director pre-decision, so GetEstado reports Novo.
-            this.deleted = Deleteds.Existing;
+            this.deleted = Deleteds.NotDeleted;
 
-            UPD = CalteviaTime.Now;
+            UPD = MioTime.Now;
             USR = 0;
             PC = 0;
             Estado = -1;
@@ -382,13 +382,13 @@ namespace QuabeLor.Business.Ocorrencias
             switch (error)
             {
                 case Errors.NumeroNull:
-                    return Strings.CalteviaResources.É_necessario_preencher_o_numero;
+                    return Strings.MioResources.É_necessario_preencher_o_numero;
                 case Errors.AnoLectivoNull:
-                    return Strings.CalteviaResources.É_necessario_escolher_o_ano_letivo;
+                    return Strings.MioResources.É_necessario_escolher_o_ano_letivo;
                 case Errors.ParticipanteNull:
-                    return Strings.CalteviaResources.É_necessario_escolher_o_participante;
+                    return Strings.MioResources.É_necessario_escolher_o_participante;
                 case Errors.ArguidoNULL:
-                    return Strings.CalteviaResources.É_necessario_escolher_um_arguido;
+                    return Strings.MioResources.É_necessario_escolher_um_arguido;
             }
 
             return "";

@@ -30,9 +30,9 @@ namespace QuabeLor.Business.Ocorrencias
         public OcorrenciaAlerta(Sige3Database db)
             : base(db)
         {
-            this.deleted = Deleteds.Existing;
+            this.deleted = Deleteds.NotDeleted;
 
-            UPD = CalteviaTime.Now;
+            UPD = MioTime.Now;
             USR = 0;
             PC = 0;
         }
@@ -111,7 +111,7 @@ namespace QuabeLor.Business.Ocorrencias
         {
             get
             {
-                return CalteviaConv.DateToStr(DataEstado, "");
+                return MioConv.DateToStr(DataEstado, "");
             }
         }
 
@@ -226,9 +226,9 @@ namespace QuabeLor.Business.Ocorrencias
             // DataEstado, the state is set back to Normal and counting starts again from 1.
             if (oa.Estado == OcorrenciaAlertaEstados.Alerta)
             {
-                // The exit is taken when the first argument to CalteviaCompare.Dates is earlier
+                // The exit is taken when the first argument to MioCompare.Dates is earlier
                 // than the second. The meaning of -1 is not shown here.
-                if (CalteviaCompare.Dates(oa.DataEstado.AddMonths(1), Sige3AppBase.Now) == -1) return;
+                if (MioCompare.Dates(oa.DataEstado.AddMonths(1), Sige3AppBase.Now) == -1) return;
                 oa.Estado = OcorrenciaAlertaEstados.Normal;
                 oa.OcorrenciasInterpoladas = 1;
                 oa.OcorrenciasSeguidas = 1;
@@ -284,7 +284,7 @@ namespace QuabeLor.Business.Ocorrencias
             // A user with no alert record, or in the Normal state, is always valid.
             if (oa == null) return true;
             if (oa.Estado == OcorrenciaAlertaEstados.Normal) return true;
-            if (CalteviaCompare.Dates(oa.DataEstado.AddMonths(1), Sige3AppBase.Now) == -1) return false;
+            if (MioCompare.Dates(oa.DataEstado.AddMonths(1), Sige3AppBase.Now) == -1) return false;
             return true;
         }
     }

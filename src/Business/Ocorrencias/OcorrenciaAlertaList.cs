@@ -123,7 +123,7 @@ namespace QuabeLor.Business.Ocorrencias
                 // InsertTemp runs before the deleted flag is set, so the flag is assigned on the
                 // object after that call.
                 res.InsertTemp();
-                res.deleted = Deleteds.Current;
+                res.deleted = Deleteds.NotDeleted;
                 return res;
             }
             else return lst[0];

@@ -84,7 +84,7 @@ namespace QuabeLor.Business.Ocorrencias
     	public OcorrenciaSemCartao(Sige3Database db) : base(db)
     	{
     		// New records start as current, stamped with the current time and zero user and PC.
-    		this.deleted = Deleteds.Current; this.UPD = MioTime.Now; this.USR = 0; this.PC = 0;
+    		this.deleted = Deleteds.NotDeleted; this.UPD = MioTime.Now; this.USR = 0; this.PC = 0;
     	}
 
     	/// <summary>

@@ -118,7 +118,7 @@ namespace QuabeLor.Business.Ocorrencias
     	/// <param name="db">Database associada</param>
     	public OcorrenciaUtilizador(Sige3Database db) : base(db)
     	{
-    		this.deleted = Deleteds.Current; this.UPD = MioTime.Now; this.USR = 0; this.PC = 0;
+    		this.deleted = Deleteds.NotDeleted; this.UPD = MioTime.Now; this.USR = 0; this.PC = 0;
             // Every new link starts with the decision Em_instrução.
             Decisao = OcorrenciaDecisaoTipos.Em_instrução;
     	}

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using QuabeLor;
-using QuabeLor.Security;
 using QuabeLor.Types;
 using QuabeLor.Strings;
 using QuabeLor.Data;
@@ -242,7 +241,7 @@ namespace QuabeLor.Business.PIHistoricos
             PIHistorico item = GetByID(id);
             if (item == null)
                 return;
-            item.deleted = Deleteds.SIM;
+            item.deleted = Deleteds.Deleted;
             item.Update();
         }
     

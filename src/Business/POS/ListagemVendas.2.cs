@@ -7,7 +7,7 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types;
 using QuabeLor.Business.Produtos.PlanoProfiles;
-using CalteviaApplication;
+using MioApplication;
 
 namespace QuabeLor.Business.POS
 {
@@ -130,7 +130,7 @@ namespace QuabeLor.Business.POS
             long pc = 0;
             // When the parameter restricts the listing to this workstation, every query below is
             // filtered by the current computer's ID. Otherwise pc stays 0.
-            if (CalteviaApplication.SIGE.POS.Params.LsitagemVendasApenasPosto) pc = Sige3AppBase.Info.Computer.ID;
+            if (MioApplication.SIGE.POS.Params.LsitagemVendasApenasPosto) pc = Sige3AppBase.Info.Computer.ID;
 
             // Validation runs before any query, so a missing profile or a reversed range never
             // reaches the database.
@@ -288,18 +288,18 @@ namespace QuabeLor.Business.POS
                 case Results.Ok:
                     return "";
                 case Results.TipoDocumentoNull:
-                    return QuabeLor.Strings.CalteviaResources.TipoDocumentoInvalido;
+                    return QuabeLor.Strings.MioResources.TipoDocumentoInvalido;
                 case Results.PlanosNull:
-                    return QuabeLor.Strings.CalteviaResources.Nao_foi_escolhido_nenhum_perfil_financeiro;
+                    return QuabeLor.Strings.MioResources.Nao_foi_escolhido_nenhum_perfil_financeiro;
                 case Results.DatasInvalidas:
-                    return QuabeLor.Strings.CalteviaResources.DataInicialNaoPodeSerSuperiorDataFinal_;
+                    return QuabeLor.Strings.MioResources.DataInicialNaoPodeSerSuperiorDataFinal_;
                 case Results.DataInitNull:
                 case Results.DataFimNull:
-                    return QuabeLor.Strings.CalteviaResources.Data_inválida;
+                    return QuabeLor.Strings.MioResources.Data_inválida;
                 case Results.ListaNull:
-                    return QuabeLor.Strings.CalteviaResources.Listagem_sem_dados_a_apresentar;
+                    return QuabeLor.Strings.MioResources.Listagem_sem_dados_a_apresentar;
                 case Results.Erro:
-                    return QuabeLor.Strings.CalteviaResources.ErroInterno;
+                    return QuabeLor.Strings.MioResources.ErroInterno;
                 default:
                     return base.ToString();
             }

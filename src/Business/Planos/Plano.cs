@@ -76,7 +76,7 @@ namespace QuabeLor.Business.Planos
             // The constructor calls this every time, but the null check inside means the tags are
             // added only once.
             InitContasBuilder();
-            deleted = Deleteds.not;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;
@@ -714,14 +714,14 @@ namespace QuabeLor.Business.Planos
             // The code is derived from base "11" by PlanoList.
             plano.Codigo = PlanoList.GetCodigoByCodBase(Sige3AppBase.Database,"11");
             plano.Nome = MioResources.Caixa_ + " " + posto.Nome;
-            plano.deleted = Deleteds.not;
+            plano.deleted = Deleteds.NotDeleted;
             plano.Update();
             ConfigParam param = new ConfigParam(Sige3AppBase.Database);
             param.InsertTemp();
             param.Chave = chave;
             param.Posto = posto;
             param.Valor = plano.PlanoID.ToString();
-            param.deleted = Deleteds.not;
+            param.deleted = Deleteds.NotDeleted;
             param.Update("UPDATE_KEY_PLACEHOLDER");
         }
 

@@ -49,7 +49,7 @@ namespace QuabeLor.Business.Planos
         public PlanoCC(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.not;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

@@ -21,7 +21,7 @@ namespace QuabeLor.Business.Pontos
         public PontosProduto(Sige3Database db) : base(db)
         {
 			//Iniciar Campos
-			deleted = Deleteds.NAO;
+			deleted = Deleteds.NotDeleted;
 			UPD = MioTime.Now;
 			USR = 0;
 			PC = 0;

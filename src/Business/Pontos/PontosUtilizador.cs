@@ -26,7 +26,7 @@ namespace QuabeLor.Business.Pontos
         public PontosUtilizador(Sige3Database db) : base(db)
         {
 			//Iniciar Campos
-			deleted = Deleteds.NAO;
+			deleted = Deleteds.NotDeleted;
 			UPD = MioTime.Now;
 			USR = 0;
 			PC = 0;
@@ -192,7 +192,7 @@ namespace QuabeLor.Business.Pontos
             {
                 PontosDocumento pd = new PontosDocumento(Sige3AppBase.Database);
                 pd.InsertTemp();
-                pd.deleted = Deleteds.NAO;
+                pd.deleted = Deleteds.NotDeleted;
                 pd.Pontos = this.Pontos;
                 pd.FactorConvercao = factor;
                 pd.refDocumento = cr.Documento.DocumentoID;
@@ -319,7 +319,7 @@ namespace QuabeLor.Business.Pontos
 
             PontosUtilizador pu = new PontosUtilizador(Database);
             pu.InsertTemp();
-            pu.deleted = Deleteds.NAO;
+            pu.deleted = Deleteds.NotDeleted;
             pu.refUtilizador = ut.UtilizadorID;
             pu.Pontos = pp.Credito;
             pu.Data = Sige3AppBase.Now;

@@ -17,7 +17,7 @@ namespace QuabeLor.Business.PortalInformacao
         public PortalInformacao(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.Not;
+            deleted = Deleteds.NotDeleted;
             UPD = Sige3AppBase.Now;
             USR = 0;
             PC = 0;

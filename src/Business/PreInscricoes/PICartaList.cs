@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using QuabeLor.Sige3.Strings;
 using QuabeLor.Types;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Cryptography;
 
 namespace QuabeLor.Business.PreInscricoes
 {

@@ -32,7 +32,7 @@ namespace QuabeLor.Business.PreInscricoes
         {
             // New records start as not deleted, stamped with the current time, with user and PC
             // set to 0.
-            deleted = Deleteds.No;
+            deleted = Deleteds.NotDeleted;
             UPD = QuabeLor.Types.MioTime.Now;
             USR = 0;
             PC = 0;

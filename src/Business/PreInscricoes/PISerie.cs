@@ -33,7 +33,7 @@ namespace QuabeLor.Business.PreInscricoes
         #region Constructors
         public PISerie(Sige3Database db): base(db)
         {
-            deleted = Deleteds.No;
+            deleted = Deleteds.NotDeleted;
             UPD = QuabeLor.Types.MioTime.Now;
             USR = 0;
             PC = 0;

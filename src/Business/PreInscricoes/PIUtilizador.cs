@@ -11,7 +11,7 @@ namespace QuabeLor.Business.PreInscricoes
     /// The listed property names mark the fields that hold personal data about the applicant and
     /// relatives for the activity log.
     /// </summary>
-    [QuabeLor.ActivityLogs.PersonalInfo(propertyNames: new string[] {"Nome","BI","Naturalidade","Rua","Localidade","CodigoPostal","CodigoPostalExtencao","CodigoPostalDesignacao","Pai","Mae","TelefonePai","TelefoneMae","TelemovelPai","TelemovelMae","LocalidadePai","LocalidadeMae","Freguesia","Concelho","Distrito","MoradaPai","MoradaMae","CodigoPostalPai","CodigoPostalMae","TelTrabalhoPai","TelTrabalhoMae","EmailPai","EmailMae","NomeOutros1","NomeOutros2","NomeOutros3","NomeOutros4","ContactoOutros1","ContactoOutros2","ContactoOutros3","ContactoOutros4","NIF","NIFPai","NIFMae"})]
+    [QuabeLor.ActivityLogs.PersonalInfo(properties: new string[] {"Nome","BI","Naturalidade","Rua","Localidade","CodigoPostal","CodigoPostalExtencao","CodigoPostalDesignacao","Pai","Mae","TelefonePai","TelefoneMae","TelemovelPai","TelemovelMae","LocalidadePai","LocalidadeMae","Freguesia","Concelho","Distrito","MoradaPai","MoradaMae","CodigoPostalPai","CodigoPostalMae","TelTrabalhoPai","TelTrabalhoMae","EmailPai","EmailMae","NomeOutros1","NomeOutros2","NomeOutros3","NomeOutros4","ContactoOutros1","ContactoOutros2","ContactoOutros3","ContactoOutros4","NIF","NIFPai","NIFMae"})]
     public class PIUtilizador: tblPIUtilizador
     {
         AnoLectivo _anolectivo;

@@ -34,7 +34,7 @@ namespace QuabeLor.Business.PreInscricoes
         public PIUtilizadorCartaHistorico(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.valid;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

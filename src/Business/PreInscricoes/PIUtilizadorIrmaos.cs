@@ -4,7 +4,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Utilizadores.Grupos;
 using QuabeLor.Types.Enums2;
-using QuabeLor.Business.Diretores;
 namespace QuabeLor.Business.PreInscricoes
 {
     public class PIUtilizadorIrmaos : tblPIUtilizadorIrmaos

@@ -18,7 +18,7 @@ namespace QuabeLor.Business.PreInscricoes
         {
             // New records start not deleted, stamped with the current time, and with user and PC
             // set to zero.
-            this.deleted = Deleteds.Not;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;

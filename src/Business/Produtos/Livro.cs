@@ -1,5 +1,4 @@
 using QuabeLor.Types.EvalTestes;
-using Calsaren.Sige3.Produtos.Livros;
 using QuabeLor.Business.Produtos.Livros;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Produtos.PlanoProfiles;

@@ -73,7 +73,7 @@ using QuabeLor.Applications.Utilizadores;
 using QuabeLor.Models.Infos;
 
 using QuabeLor.Models.Notificacoes;
-using Medc;
+using QuabeLor;
 using QuabeLor.Business.Compostos;
 using QuabeLor.Models.Extra;
 

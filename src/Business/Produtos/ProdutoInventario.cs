@@ -40,7 +40,7 @@ namespace QuabeLor.Business.Produtos
         {
             get
             {
-                switch ((QuabeLor.Data.Sige3.ProdutoTipos)Tipo)
+                switch ((QuabeLor.Business.Produtos.ProdutoTipos)Tipo)
                 {
                     case ProdutoTipos.Material:
                         return "M";

@@ -25,7 +25,7 @@ namespace QuabeLor.Business.Produtos
         public ProdutoPrecoEstabelecimento(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.Activo;
+            deleted = Deleteds.NotDeleted;
             Preco = decimal.Zero;            
             refEstabelecimento = 0;
             refProduto = 0;

@@ -1,4 +1,3 @@
-using QuabeLor.Business.Documentos.Faturacao;
 using System;
 using System.Linq;
 using System.Reflection;

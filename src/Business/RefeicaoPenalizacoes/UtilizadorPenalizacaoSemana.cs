@@ -235,7 +235,7 @@ namespace QuabeLor.Business.RefeicaoPenalizacoes
         {
             get
             {
-                return Deleteds.Active ;
+                return Deleteds.NotDeleted ;
             }
             set
             {

@@ -6,7 +6,6 @@ using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Data.Sige3.DataSets;
 using QuabeLor.Applications;
-using QuabeLor.Forms.Sige3;
 using QuabeLor.Business.Relatorios;
 using QuabeLor.Types;
 using QuabeLor.Types.Enums;

@@ -7,8 +7,6 @@ using Newtonsoft.Json;
 using QuabeLor;
 using QuabeLor.Business;
 using QuabeLor.Data;
-using QuabeLor.Configuration;
-using QuabeLor.Collections;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 

@@ -2,7 +2,6 @@ namespace QuabeLor.Business.Relatorios
 {
     using System;
     using System.Collections.Generic;
-    using QuabeLor.Connections;
     using QuabeLor.Business.Relatorios.Filters;
     using QuabeLor.Business.Relatorios.Querys;
     using QuabeLor.Data;

@@ -2,7 +2,6 @@ namespace QuabeLor.Business.Relatorios
 {
     using System;
     using System.Data;
-    using QuabeLor.Connections;
     using QuabeLor.Data;
     using QuabeLor.Data.Sige3;
     using QuabeLor.Types;

@@ -1,5 +1,4 @@
 using System;
-using QuabeLor.Connections;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types;

@@ -1,7 +1,6 @@
 namespace QuabeLor.Business.Relatorios
 {
     using System;
-    using QuabeLor.Connections;
     using QuabeLor.Data;
     using QuabeLor.Data.Sige3;
     using QuabeLor.Types;

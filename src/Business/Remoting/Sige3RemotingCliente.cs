@@ -104,8 +104,8 @@ namespace QuabeLor.Business.Remoting
         {
             try
             {
-                IPAddress[] addr = Dns.GetHostAddresses(CalteviaApplication.Params.RemotingConnection);
-                String url = string.Format("tcp://{0}:{1}/Sige3Remoting", addr[0], CalteviaApplication.Params.RemotingPorto.ToString());
+                IPAddress[] addr = Dns.GetHostAddresses(MioApplication.Params.RemotingConnection);
+                String url = string.Format("tcp://{0}:{1}/Sige3Remoting", addr[0], MioApplication.Params.RemotingPorto.ToString());
                 var ligacao = (ISige3Remoting)Activator.GetObject(typeof(ISige3Remoting), url);
                 return ligacao;
             }
@@ -170,7 +170,7 @@ namespace QuabeLor.Business.Remoting
                 try
                 {
                     if (!Ligacao.SetSaldo(contaid, valor))
-                        SetSaldoLocal(contaid, valor, CalteviaResources.Nao_foi_possivel_introduzir_na_BD);
+                        SetSaldoLocal(contaid, valor, MioResources.Nao_foi_possivel_introduzir_na_BD);
 
                     return true;
                 }
@@ -181,7 +181,7 @@ namespace QuabeLor.Business.Remoting
                     return true;
                 }
             }
-            SetSaldoLocal(contaid, valor, CalteviaResources.Nao_existe_ligacao_ao_servidor);
+            SetSaldoLocal(contaid, valor, MioResources.Nao_existe_ligacao_ao_servidor);
             return true;
         }
 

@@ -3,7 +3,6 @@ using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 
 using Mio=QuabeLor.Types;
-using Mws=QuabeLor.Web.Services;
 using Msg=QuabeLor.Strings;
 
 using System.Data.SqlClient;

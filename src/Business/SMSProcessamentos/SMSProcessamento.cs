@@ -1,11 +1,8 @@
 using QuabeLor;
-using QuabeLor.Ako;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business;
 using QuabeLor.Business.Config;
-using QuabeLor.Business.Protocols;
-using QuabeLor.Communications;
 using QuabeLor.Strings;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types.Enums;

@@ -1,9 +1,7 @@
 using System;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Data;
-using QuabeLor.Data.Sige3.DAL;
 using QuabeLor.Extensions;
-using QuabeLor.Xml;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Config.Operadores;

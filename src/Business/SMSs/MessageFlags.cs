@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using QuabeLor.Data.Sige3;
 using System.Data;
 using QuabeLor.Data;
-using QuabeLor.Data.Sige3.DAL;
 using QuabeLor.Extensions;
-using QuabeLor.Xml;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Strings;
 using QuabeLor.Sige3.Business;
@@ -43,19 +41,19 @@ namespace QuabeLor.Business.SMSs
 
         private static void Init()
         {
-            Add(CalteviaResources.Tag_NOME, CalteviaResources.NomeUtilizador, (Utilizador ut) => ut.Nome);
-            Add(CalteviaResources.NOMEENC, CalteviaResources.NomeEncarregadoEducacao, (Utilizador ut) => ut.EncEducacao);
+            Add(MioResources.Tag_NOME, MioResources.NomeUtilizador, (Utilizador ut) => ut.Nome);
+            Add(MioResources.NOMEENC, MioResources.NomeEncarregadoEducacao, (Utilizador ut) => ut.EncEducacao);
             // Falls back to a fixed text when the user has not come in today.
-            Add(CalteviaResources.Tag_HORAENTRADA, CalteviaResources.HoraEntrada + ", " + CalteviaResources.Hoje, (Utilizador ut) => ut.Acessos.JaEntrooHoje ? ut.Acessos.HoraEntrada.ToString("HH:mm:ss") : CalteviaResources.AindanaoEntrouEscola);
-            Add(CalteviaResources.Tag_DATAENTRADA, CalteviaResources.DataEntrada, (Utilizador ut) => ut.Acessos.LastAcesso != null && ut.Acessos.LastAcesso.Data != null ? ut.Acessos.LastAcesso.Data.ToString("dd-MM-yyyy") : CalteviaResources.AindanaoEntrouEscola);
+            Add(MioResources.Tag_HORAENTRADA, MioResources.HoraEntrada + ", " + MioResources.Hoje, (Utilizador ut) => ut.Acessos.JaEntrooHoje ? ut.Acessos.HoraEntrada.ToString("HH:mm:ss") : MioResources.AindanaoEntrouEscola);
+            Add(MioResources.Tag_DATAENTRADA, MioResources.DataEntrada, (Utilizador ut) => ut.Acessos.LastAcesso != null && ut.Acessos.LastAcesso.Data != null ? ut.Acessos.LastAcesso.Data.ToString("dd-MM-yyyy") : MioResources.AindanaoEntrouEscola);
             // Uses the application clock at substitution time, so each message carries the moment
             // it was built.
-            Add(CalteviaResources.Tag_HORAMENSAGEM, CalteviaResources.HoraMensagem, () => Sige3AppBase.Now.ToString("HH:mm:ss"));
-            Add(CalteviaResources.Tag_DATAMESAGEM, CalteviaResources.DataMensagem, () => Sige3AppBase.Now.ToString("dd-MM-yyyy"));
-            Add(CalteviaResources.Tag_TURMA, CalteviaResources.Turma, (Utilizador ut) => ut.Turma != null? ut.Turma.NomeAno : CalteviaResources.SemTurma);
+            Add(MioResources.Tag_HORAMENSAGEM, MioResources.HoraMensagem, () => Sige3AppBase.Now.ToString("HH:mm:ss"));
+            Add(MioResources.Tag_DATAMESAGEM, MioResources.DataMensagem, () => Sige3AppBase.Now.ToString("dd-MM-yyyy"));
+            Add(MioResources.Tag_TURMA, MioResources.Turma, (Utilizador ut) => ut.Turma != null? ut.Turma.NomeAno : MioResources.SemTurma);
             // The operator is read from the application info, not from the op argument of
             // GetMessage.
-            Add(CalteviaResources.Tag_OPERADOR, CalteviaResources.OperadorQueEnviouMensagem, () => { if (Sige3AppBase.Info.Operator == null) return CalteviaResources.OperadorNaoIdentificado; var op = Sige3AppBase.Info.Operator; return (op == null ? CalteviaResources.OperadorNaoIdentificado : op.Nome); });
+            Add(MioResources.Tag_OPERADOR, MioResources.OperadorQueEnviouMensagem, () => { if (Sige3AppBase.Info.Operator == null) return MioResources.OperadorNaoIdentificado; var op = Sige3AppBase.Info.Operator; return (op == null ? MioResources.OperadorNaoIdentificado : op.Nome); });
 
         }
 

@@ -5,7 +5,6 @@ using QuabeLor.Data;
 using QuabeLor.Business.Operadores;
 using QuabeLor.Business.Config.Operadores;
 using QuabeLor.Business.UtilizadoresConjuntos;
-using QuabeLor.Data.Oracle;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Types.Enums;
 

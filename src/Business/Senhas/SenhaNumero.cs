@@ -88,7 +88,7 @@ namespace QuabeLor.Business.Senhas
         public SenhaNumero(Sige3Database db)
             : base(db)
         {
-            this.deleted = Deleteds.Active;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;

@@ -61,7 +61,7 @@ namespace QuabeLor.Business.ServerSIGE
 
 			tok = Frame.Extract(ref frame, '|');
 			if (tok != "1")
-				throw new Exception(QuabeLor.Strings.CalteviaResources.Server_NoteReader_frame_out_of_version);
+				throw new Exception(QuabeLor.Strings.MioResources.Server_NoteReader_frame_out_of_version);
 
 			postoHardwareID = Frame.ToLong(ref frame, '|');
 			value = Frame.ToDecimal(ref frame, '|');
@@ -71,8 +71,8 @@ namespace QuabeLor.Business.ServerSIGE
 		{
 			string r = "";
 			r += value.ToString();
-			r += " " + QuabeLor.Strings.CalteviaResources.State_ + " " + state;
-			r += " " + QuabeLor.Strings.CalteviaResources.Posto + ": " + postoHardwareID.ToString();
+			r += " " + QuabeLor.Strings.MioResources.State_ + " " + state;
+			r += " " + QuabeLor.Strings.MioResources.Posto + ": " + postoHardwareID.ToString();
 			return r;
 		}
 	}

@@ -85,7 +85,7 @@ namespace QuabeLor.Business.ServerSIGE
 		{
 			lock (buffer)
 			{
-				DateTime tuk = CalteviaTime.Now;
+				DateTime tuk = MioTime.Now;
 				buffer += s;
 				while (DetectFrame())
 					;

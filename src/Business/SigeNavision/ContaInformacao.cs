@@ -1,5 +1,4 @@
 using QuabeLor.Data.Sige3;
-using QuabeLor.Data.Oracle;
 using QuabeLor.Business.Config.Operadores;
 
 namespace QuabeLor.Business.SigeNavision

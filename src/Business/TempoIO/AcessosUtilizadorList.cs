@@ -7,8 +7,6 @@ using QuabeLor.Types.Enums2;
 using QuabeLor.Types;
 using QuabeLor.Business;
 using QuabeLor.Applications;
-using QuabeLor.Business.Controles;
-using QuabeLor.Data.Sige;
 
 namespace QuabeLor.Business.TempoIO
 {

@@ -8,8 +8,6 @@ using QuabeLor.Types.Enums2;
 using QuabeLor.Types;
 using QuabeLor.Business;
 using QuabeLor.Applications;
-using QuabeLor.Business.Controles;
-using QuabeLor.Data.Sige;
 using QuabeLor.Business.Utilizadores.Grupos;
 using QuabeLor.Business.Utilizadores;
 using System.Xml.Serialization;
@@ -30,7 +28,7 @@ namespace QuabeLor.Business.TempoIO
             : base(db)
         {
             // New rows start active and stamped now, with user and PC zero.
-            deleted = Deleteds.Active;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

@@ -8,8 +8,6 @@ using QuabeLor.Types.Enums2;
 using QuabeLor.Types;
 using QuabeLor.Business;
 using QuabeLor.Applications;
-using QuabeLor.Business.Controles;
-using QuabeLor.Data.Sige;
 using System.Xml.Serialization;
 
 namespace QuabeLor.Business.TempoIO

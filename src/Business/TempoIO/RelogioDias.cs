@@ -1,6 +1,5 @@
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Ofisis3.DataAccess;
 using QuabeLor.Sige3.Business;
 using System;
 

@@ -1,11 +1,8 @@
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business;
-using QuabeLor.Business.Jobs;
-using QuabeLor.Script;
 using QuabeLor.Strings;
 using QuabeLor.Types;
-using QuabeLor.Trees;
 
 namespace QuabeLor.Business.TempoIO
 {

@@ -10,7 +10,7 @@ namespace QuabeLor.Business.TempoIO
         public RelogioMotivo(QuabeLor.Data.Sige3.Sige3Database db)
             : base(db)
         {
-            deleted = QuabeLor.Data.Deleteds.N;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
             UPD = QuabeLor.Types.MioTime.Now;
             USR = 0;
             PC = 0;

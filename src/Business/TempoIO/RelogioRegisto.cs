@@ -11,10 +11,8 @@ using QuabeLor.Types;
 using QuabeLor.Business;
 using QuabeLor.Applications;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Reporting.WindowsForm;
 using QuabeLor.Business.Utilizadores.Grupos;
 using QuabeLor.Controls;
-using QuabeLor.Ofisis3.DataAccess;
 using System.Data.SqlTypes;
 using QuabeLor.Strings;
 using QuabeLor.Business.ControloAcessos;
@@ -50,7 +48,7 @@ namespace QuabeLor.Business.TempoIO
         {
             // New punches start active and stamped now, with user and PC zero until whoever saves
             // them sets them.
-            deleted = Deleteds.Active;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

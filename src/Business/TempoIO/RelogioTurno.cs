@@ -9,10 +9,8 @@ using QuabeLor.Types;
 using QuabeLor.Business;
 using QuabeLor.Applications;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Reporting.WindowsForm;
 using QuabeLor.Business.Utilizadores.Grupos;
 using QuabeLor.Controls;
-using QuabeLor.Ofisis3.DataAccess;
 using System.Data.SqlTypes;
 using System.Windows.Forms;
 
@@ -39,7 +37,7 @@ namespace QuabeLor.Business.TempoIO
             : base(db)
         {
             // New rows start active and stamped now, with user and PC zero.
-            deleted = Deleteds.Active;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

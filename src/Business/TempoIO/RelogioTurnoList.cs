@@ -9,10 +9,8 @@ using QuabeLor.Types;
 using QuabeLor.Business;
 using QuabeLor.Applications;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Reporting.WindowsForm;
 using QuabeLor.Business.Utilizadores.Grupos;
 using QuabeLor.Controls;
-using QuabeLor.Ofisis3.DataAccess;
 using System.Data.SqlTypes;
 using System.Windows.Forms;
 

@@ -1,6 +1,5 @@
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.ORM;
 using QuabeLor.Strings;
 using QuabeLor.Types;
 using System;

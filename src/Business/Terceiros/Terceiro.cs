@@ -60,7 +60,7 @@ namespace QuabeLor.Business.Terceiros
         
         public Terceiro(QuabeLor.Data.Sige3.Sige3Database db): base(db)
         {
-            this.deleted = QuabeLor.Data.Deleteds.False;
+            this.deleted = QuabeLor.Data.Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;
@@ -494,7 +494,7 @@ namespace QuabeLor.Business.Terceiros
             if (!CanDelete())
                 return false;
 
-            deleted = QuabeLor.Data.Deleteds.True;
+            deleted = QuabeLor.Data.Deleteds.Deleted;
             DeleteDependentes();
             
             return base.UpdateRow();

@@ -31,7 +31,7 @@ namespace QuabeLor.Business.Terceiros
             :
             base(db)
         {
-            deleted = Deleteds.Normal;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

@@ -309,7 +309,7 @@ namespace QuabeLor.Business.Utilizadores {
             this.Nome = "";
             this.NomeCompleto = "";
             this.Pin = "";
-            this.Sexo = Enums2.Sexos.Female;
+            this.Sexo = QuabeLor.Types.Enums2.Sexos.Female;
             this.TelCasa = ";";
             this.Telemovel = ";";
             this.TelEmprego = "";
@@ -322,7 +322,7 @@ namespace QuabeLor.Business.Utilizadores {
             this.refRefeitorio = 0;
             this.DataIncricao = MioTime.Now;//nova regra, nao pode ser null
 
-            this.Sexo = Enums2.Sexos.MaleFemale; // quando nao tem setdados do terminal, usava sempre o bit a 0, obrigando a ter um sexo valido
+            this.Sexo = QuabeLor.Types.Enums2.Sexos.MaleFemale; // quando nao tem setdados do terminal, usava sempre o bit a 0, obrigando a ter um sexo valido
             this._Filiacao = new UtilizadorFiliacao(db);
         }
         #endregion Construtor
@@ -365,7 +365,7 @@ namespace QuabeLor.Business.Utilizadores {
             do
             {
                 l = new ImagemFotoList(db);
-                l.SelectByUtilizadoresTipo(Enums2.ImageTipos.Utilizador, i);
+                l.SelectByUtilizadoresTipo(QuabeLor.Types.Enums2.ImageTipos.Utilizador, i);
                 lock (illock)
                 {
                     il.AddRange(l);
@@ -607,7 +607,7 @@ namespace QuabeLor.Business.Utilizadores {
         /// Overwrites the cached _Regras, so later Regras reads return this list, point rules
         /// included.
         /// </summary>
-        public AcessoRegraList GetForcedRegras(Enums2.AccessTypes io, AcessoPonto ponto)
+        public AcessoRegraList GetForcedRegras(QuabeLor.Types.Enums2.AccessTypes io, AcessoPonto ponto)
         {
             _Regras = new AcessoRegraList(this);
             _Regras.SetRegraEscola(this.UtilizadorAnoLectivo.UsaAcessoEscolar, this.UtilizadorAnoLectivo.refAcessoRegraEscolar);
@@ -706,7 +706,7 @@ namespace QuabeLor.Business.Utilizadores {
             {
                 // Facial terminals rely only on the database check for valid attendance at this
                 // point; group rules are not looked at.
-                if (terminal.Modo == Hardware.CanCardModes.Facial)
+                if (terminal.Modo == QuabeLor.Hardware.CanCardModes.Facial)
                 {
                     if ((int)Database.PropertiesProvider.UtilizadorTerminalAssiduidadeValido(terminal.AcessoPonto.ID, this.ID) > 0)
                     {
@@ -723,8 +723,8 @@ namespace QuabeLor.Business.Utilizadores {
                     // a female-only point and the user is not female, or on any male-only point
                     // when the user is not male.
                     if (!(r.Nivel == QuabeLor.Types.Enums.NivelTipos.Normal &&
-                             terminal.AcessoPonto.Tipo == AcessoPontoTipos.Feminino && this.Sexo != Enums2.Sexos.Female ||
-                             terminal.AcessoPonto.Tipo == AcessoPontoTipos.Masculino && this.Sexo != Enums2.Sexos.Male))
+                             terminal.AcessoPonto.Tipo == AcessoPontoTipos.Feminino && this.Sexo != QuabeLor.Types.Enums2.Sexos.Female ||
+                             terminal.AcessoPonto.Tipo == AcessoPontoTipos.Masculino && this.Sexo != QuabeLor.Types.Enums2.Sexos.Male))
                     {
                         foreach (AcessoRegraProfiles r_FaceP in r.Profiles)
                         {
@@ -1130,7 +1130,7 @@ namespace QuabeLor.Business.Utilizadores {
             else
             {
                 ImagemFotoList l = new ImagemFotoList(Sige3AppBase.Database);
-                l.SelectUpdatesByTipo(Enums2.ImageTipos.Utilizador, LastImageListUpdate);
+                l.SelectUpdatesByTipo(QuabeLor.Types.Enums2.ImageTipos.Utilizador, LastImageListUpdate);
                 // The timestamp moves forward even when nothing changed, so the next query covers
                 // only the time since this call.
                 LastImageListUpdate = Sige3AppBase.Now;
@@ -1259,7 +1259,7 @@ namespace QuabeLor.Business.Utilizadores {
                 return null;
 
             for (int i = 0; i < this.Cartoes.Count; i++)
-                if (this.Cartoes[i].Estado == Enums2.CartaoEstados.Normal)
+                if (this.Cartoes[i].Estado == QuabeLor.Types.Enums2.CartaoEstados.Normal)
                     return this.Cartoes[i];
 
             return null;
@@ -1352,7 +1352,7 @@ namespace QuabeLor.Business.Utilizadores {
                 CartaoList cl = GetCartoes();
                 // Cards without a serial, with one under 8 characters or not in Normal state are
                 // removed from the list.
-                cl.RemoveAll(p => string.IsNullOrEmpty(p.Serial) || p.Serial.Length < 8 || p.Estado != Enums2.CartaoEstados.Normal);
+                cl.RemoveAll(p => string.IsNullOrEmpty(p.Serial) || p.Serial.Length < 8 || p.Estado != QuabeLor.Types.Enums2.CartaoEstados.Normal);
                 return cl;
             }
         }
@@ -1399,7 +1399,7 @@ namespace QuabeLor.Business.Utilizadores {
             CartaoList al = new CartaoList(Sige3AppBase.Database);
             for (int i = 0; i < this.Cartoes.Count; i++)
             {
-                if (this.Cartoes[i].Estado == Enums2.CartaoEstados.Normal)
+                if (this.Cartoes[i].Estado == QuabeLor.Types.Enums2.CartaoEstados.Normal)
                     al.Add(this.Cartoes[i]);
             }
 
@@ -2048,19 +2048,19 @@ namespace QuabeLor.Business.Utilizadores {
 
         #region TipoCartoesSuportados
 
-        public Enums2.Sexos Sexo
+        public QuabeLor.Types.Enums2.Sexos Sexo
         {
             get { return GetSexo(); }
             set { SetSexo(value); }
         }
-        Enums2.Sexos sexo;
+        QuabeLor.Types.Enums2.Sexos sexo;
 
-        Enums2.Sexos GetSexo()
+        QuabeLor.Types.Enums2.Sexos GetSexo()
         {
-            return (Enums2.Sexos)base.Sexo;
+            return (QuabeLor.Types.Enums2.Sexos)base.Sexo;
         }
 
-        void SetSexo(Enums2.Sexos value)
+        void SetSexo(QuabeLor.Types.Enums2.Sexos value)
         {
             this.sexo = value;
             base.Sexo = (int)value;
@@ -2069,7 +2069,7 @@ namespace QuabeLor.Business.Utilizadores {
         public int SexoAsInt
         {
             get { return (int)this.Sexo; }
-            set { this.Sexo = (Enums2.Sexos)value; }
+            set { this.Sexo = (QuabeLor.Types.Enums2.Sexos)value; }
         }
 
         #endregion TipoCartoesSuportados
@@ -2939,48 +2939,48 @@ namespace QuabeLor.Business.Utilizadores {
                 switch (tipo)
                 {
                     case ContaTipos.NormalUtilizador:
-                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaNormalPrefix, 6, nome, Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
+                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaNormalPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
                     case ContaTipos.ContaVisitaEstudo:
-                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaVisitasEstudoPrefix, 6, nome, Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
+                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaVisitasEstudoPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
                     case ContaTipos.Subsidiada:
-                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaSubsidiadaPrefix, 6, nome, Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
+                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaSubsidiadaPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
                     case ContaTipos.Livros:
-                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaLivrosPrefix, 6, nome, Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
+                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaLivrosPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
                     case ContaTipos.SMS:
-                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaSMSPrefix, 6, nome, Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
+                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaSMSPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
                     case ContaTipos.AutoConsumo:
-                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaAutoConsumoPrefix, 6, nome, Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
+                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaAutoConsumoPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
                     case ContaTipos.Suplemento:
-                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaSuplementosPrefix, 6, nome, Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
+                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaSuplementosPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
                     case ContaTipos.SIGA:
-                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaSIGAPrefix, 6, nome, Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
+                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaSIGAPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
                     case ContaTipos.ContaParaFaturacao:
-                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaParaFaturacaoPrefix, 6, nome, Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
+                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaParaFaturacaoPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
 
                     default:
-                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaNormalPrefix, 6, nome, Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
+                        return Plano.InsertNProcesso(Database, MioApplication.SIGE.Params.Contabilidade.ContaNormalPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente, this.ProcessoAsStr);
                 }
             }
             switch (tipo)
             {
                 case ContaTipos.NormalUtilizador:
-                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaNormalPrefix, 6, nome, Enums2.PlanoTipos.Cliente);
+                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaNormalPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente);
                 case ContaTipos.ContaVisitaEstudo:
-                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaVisitasEstudoPrefix, 6, nome, Enums2.PlanoTipos.Cliente);
+                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaVisitasEstudoPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente);
                 case ContaTipos.Subsidiada:
-                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaSubsidiadaPrefix, 6, nome, Enums2.PlanoTipos.Cliente);
+                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaSubsidiadaPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente);
                 case ContaTipos.Livros:
-                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaLivrosPrefix, 6, nome, Enums2.PlanoTipos.Cliente);
+                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaLivrosPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente);
                 case ContaTipos.SMS:
-                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaSMSPrefix, 6, nome, Enums2.PlanoTipos.Cliente);
+                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaSMSPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente);
                 case ContaTipos.AutoConsumo:
-                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaAutoConsumoPrefix, 6, nome, Enums2.PlanoTipos.Cliente);
+                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaAutoConsumoPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente);
                 case ContaTipos.Suplemento:
-                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaSuplementosPrefix, 6, nome, Enums2.PlanoTipos.Cliente);
+                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaSuplementosPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente);
                 case ContaTipos.SIGA:
-                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaSIGAPrefix, 6, nome, Enums2.PlanoTipos.Cliente);
+                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaSIGAPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente);
                 default:
-                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaNormalPrefix, 6, nome, Enums2.PlanoTipos.Cliente);
+                    return Plano.InsertNextPrefix(Database, MioApplication.SIGE.Params.Contabilidade.ContaNormalPrefix, 6, nome, QuabeLor.Types.Enums2.PlanoTipos.Cliente);
             }
         }
         /// <summary>
@@ -3058,7 +3058,7 @@ namespace QuabeLor.Business.Utilizadores {
                 FingerPrint = null;
                 foreach (Cartao c in this.Cartoes)
                 {
-                    c.Estado = Enums2.CartaoEstados.ForaDeUso;
+                    c.Estado = QuabeLor.Types.Enums2.CartaoEstados.ForaDeUso;
                     c.Update();
                 }
             }
@@ -3504,7 +3504,7 @@ namespace QuabeLor.Business.Utilizadores {
                 Plano plan = NewPlanoCC(ContaTipos.NormalUtilizador, this.Nome);
                 if (plan != null)
                 {
-                    plan.Tipo = Enums2.PlanoTipos.Cliente;
+                    plan.Tipo = QuabeLor.Types.Enums2.PlanoTipos.Cliente;
                     plan.TipoConta = QuabeLor.Types.Enums.PlanoContaTipos.Cliente;
                     plan.UpdateOrInsert();
                     result = new UtilizadorConta(Sige3AppBase.Database);
@@ -3840,7 +3840,7 @@ namespace QuabeLor.Business.Utilizadores {
         /// </summary>
         public Business.Utilizadores.Visitantes.VisitanteInsertResult InsertVisitante(string nome, string empresa, string bi, string arquivo, DateTime emissao, string Telefone, string morada, string nif, string localidade, string codigoPostal, string codigoPostalExtensao, string email)
         {
-            UtilizadorGrupoList l = UtilizadorGrupoList.GetByTipo(Database, Enums2.UtilizadorGrupoTipos.Visitantes);
+            UtilizadorGrupoList l = UtilizadorGrupoList.GetByTipo(Database, QuabeLor.Types.Enums2.UtilizadorGrupoTipos.Visitantes);
             if (l.Count == 0)
                 return new Visitantes.VisitanteInsertResult(Visitantes.VisitanteInsertResult.Results.NaoExisteGrupoVisitantes);
             if (!string.IsNullOrEmpty(bi))
@@ -4234,7 +4234,7 @@ namespace QuabeLor.Business.Utilizadores {
         }
         #endregion GetAcessosTerminal.
 
-        internal long ExistePassagemCartaoAcompanhante(DateTime data, long pontoid, Enums2.AccessTypes tipo = Enums2.AccessTypes.PassouSairSemValidar)
+        internal long ExistePassagemCartaoAcompanhante(DateTime data, long pontoid, QuabeLor.Types.Enums2.AccessTypes tipo = QuabeLor.Types.Enums2.AccessTypes.PassouSairSemValidar)
         {
             int timeout = -MioApplication.SIGE.Params.Acessos.TempoAcompanhantes;
             foreach (Business.Acessos.Acompanhados.AcessosAcompanhados a in this.AdultosAutorizados)
@@ -4463,7 +4463,7 @@ namespace QuabeLor.Business.Utilizadores {
                 return true;
             for (int i = 0; i < this.Grupos.Count; i++)
             {
-                if (this.Grupos[i] != null && this.Grupos[i].Tipo == Enums2.UtilizadorGrupoTipos.Visitantes)
+                if (this.Grupos[i] != null && this.Grupos[i].Tipo == QuabeLor.Types.Enums2.UtilizadorGrupoTipos.Visitantes)
                     return true;
             }
             return false;

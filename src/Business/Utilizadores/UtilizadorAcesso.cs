@@ -53,7 +53,7 @@ namespace QuabeLor.Business.Utilizadores
         /// </summary>
         public UtilizadorAcesso(Sige3Database db) : base(db)
         {
-            deleted = Deleteds.Not_Deleted;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

@@ -56,7 +56,7 @@ namespace QuabeLor.Business.Utilizadores
         /// </summary>
         public UtilizadorAcessoInfo(Sige3Database db): base(db)
         {
-            this.deleted = Deleteds.none;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;

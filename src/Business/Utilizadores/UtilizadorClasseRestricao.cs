@@ -54,7 +54,7 @@ namespace QuabeLor.Business.Utilizadores
         public UtilizadorClasseRestricao(Sige3Database db): base(db)
         {
             // New rows start not deleted, stamped with the current time, with user and PC zero.
-            this.deleted = Deleteds.none;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;

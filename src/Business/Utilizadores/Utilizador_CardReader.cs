@@ -27,7 +27,7 @@ namespace QuabeLor.Business.Utilizadores
 
             return card.Utilizador;
         }
-        void OnCardRead(Cartao card, bool manual, Enums2.AccessTypes tipo)
+        void OnCardRead(Cartao card, bool manual, QuabeLor.Types.Enums2.AccessTypes tipo)
         {
             Utilizador ut = GetUtilizador(card);
             // A read whose card has no user is not delivered as a user event.
@@ -85,7 +85,7 @@ namespace QuabeLor.Business.Utilizadores
             return Cartao.CardReader.Manual(cardNumber);
         }
         public delegate void EventError(string Msg);
-        public delegate void EventReaded(Utilizador ut, bool manual, Enums2.AccessTypes tipo);
+        public delegate void EventReaded(Utilizador ut, bool manual, QuabeLor.Types.Enums2.AccessTypes tipo);
         public delegate void EventSerial(string serial);
 
         public delegate void EventHardCard(Sige3Periferico periferico, Card card);

@@ -110,7 +110,7 @@ namespace QuabeLor.Business.Utilizadores
             ut.InsertTemp();
 
             Utilizadores.Grupos.UtilizadorGrupoList ugl = new Grupos.UtilizadorGrupoList(ut.Database);
-            ugl.SelectByTipo(Enums2.UtilizadorGrupoTipos.Seleccionar);
+            ugl.SelectByTipo(QuabeLor.Types.Enums2.UtilizadorGrupoTipos.Seleccionar);
 
             if(ugl.Count > 0)
                 ut.Grupos.AddGrupo(ugl[0]);

@@ -5,7 +5,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Utils;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
 
-using QuabeLor.Business.Documentos.Stocks.Armazens;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Planos;
 using QuabeLor.Business.Escaloes;
@@ -15,7 +14,6 @@ using QuabeLor.Business.Produtos.Refeicoes;
 using Sige3.Resources;
 using System.Linq;
 using QuabeLor.Business.NotasFaltas;
-using QuabeLor.Business.NotasFaltas.Avaliacoes;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Sige3.Data;

@@ -68,9 +68,9 @@ namespace QuabeLor.Business.UtilizadoresConjuntos
             switch (error)
             {
                 case Errors.NothingSelected:
-                    return CalteviaResources.Tem_de_seleccionar_pelo_menos_um_item;
+                    return MioResources.Tem_de_seleccionar_pelo_menos_um_item;
                 case Errors.Duplicado:
-                    return CalteviaResources.Duplicado;
+                    return MioResources.Duplicado;
 
             }
             return "";
@@ -182,17 +182,17 @@ namespace QuabeLor.Business.UtilizadoresConjuntos
                 string returnValue = "";
                 // Empty when nothing is selected or the referenced row cannot be loaded.
                 if (IsAno && Ano != null)
-                    returnValue = CalteviaResources.Ano + ":" + Ano.Nome;
+                    returnValue = MioResources.Ano + ":" + Ano.Nome;
                 if (IsTurma && Turma != null)
-                    returnValue = CalteviaResources.Turma + ":" + Turma.Nome;
+                    returnValue = MioResources.Turma + ":" + Turma.Nome;
                 if (IsUtilizador && Utilizador != null)
-                    returnValue = CalteviaResources.Utilizador + ":" + Utilizador.Nome;
+                    returnValue = MioResources.Utilizador + ":" + Utilizador.Nome;
                 if (IsCiclo && TurmaCiclo != null)
-                    returnValue = CalteviaResources.Ciclo + ":" + TurmaCiclo.Nome;
+                    returnValue = MioResources.Ciclo + ":" + TurmaCiclo.Nome;
                 if(IsGrupo && UtilizadorGrupo != null)
-                    returnValue = CalteviaResources.Grupo + ":" + UtilizadorGrupo.Nome;
+                    returnValue = MioResources.Grupo + ":" + UtilizadorGrupo.Nome;
                 if (IsTipo)
-                    returnValue = CalteviaResources.Tipo + ":" + TipoUtilizador.ToString();
+                    returnValue = MioResources.Tipo + ":" + TipoUtilizador.ToString();
                 return returnValue;
             }
         }

@@ -17,7 +17,7 @@ namespace QuabeLor.Business.VendasSuspensas {
 		/// New rows start active, stamped with the current time, with user and terminal set to 0.
 		/// </summary>
 		public VendaSuspensaLinhaDocumento(Sige3Database db) : base(db) {
-			this.deleted = Deleteds.Active;
+			this.deleted = Deleteds.NotDeleted;
 			this.UPD = MioTime.Now;
 			this.USR = 0L;
 			this.PC = 0L;

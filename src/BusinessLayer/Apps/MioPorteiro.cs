@@ -36,6 +36,7 @@ namespace QuabeLor.BusinessLayer.Apps
         /// Caches the workstation on first use. A null PostoPC is not cached and is read again on
         /// the next call.
         /// </summary>
+        private Posto _posto;
         private Posto GetPosto()
         {
             if (_posto != null) return _posto;

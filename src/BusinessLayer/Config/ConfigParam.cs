@@ -28,6 +28,7 @@ namespace QuabeLor.BusinessLayer.Config
 
         private QuabeLor.Business.Config.Aplicacoes.Aplicacao _aplicacao;
         private string _aplicacaoNome;
+        private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
         private string _postoNome;
         private bool _MultiplosValores;
 

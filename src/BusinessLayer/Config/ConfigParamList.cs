@@ -58,14 +58,14 @@ namespace QuabeLor.BusinessLayer.Config
             get { return this.GetAsInt(); }
         }
         /// <summary>
-        /// Each Valor is converted with CalteviaConv.ToInt, and the list keeps the same order and
+        /// Each Valor is converted with MioConv.ToInt, and the list keeps the same order and
         /// count as the rows.
         /// </summary>
         private List<Int32> GetAsInt()
         {
             List<Int32> items = new List<Int32>();
             for (int i = 0; i < this.Count; i++)
-                items.Add(CalteviaConv.ToInt(this[i].Valor));
+                items.Add(MioConv.ToInt(this[i].Valor));
             return items;
         }
 
@@ -77,7 +77,7 @@ namespace QuabeLor.BusinessLayer.Config
         {
             List<long> items = new List<long>();
             for (int i = 0; i < this.Count; i++)
-                items.Add(CalteviaConv.ToLong(this[i].Valor));
+                items.Add(MioConv.ToLong(this[i].Valor));
             return items;
         }
 
@@ -103,7 +103,7 @@ namespace QuabeLor.BusinessLayer.Config
             // This runs backwards so that RemoveAt does not shift the rows that are still to be
             // checked.
             for (int i = this.Count - 1; i >= 0; i--)
-                if (0 != CalteviaCompare.String(chave, this[i].Chave))
+                if (0 != MioCompare.String(chave, this[i].Chave))
                     this.RemoveAt(i);
         }
 
@@ -114,7 +114,7 @@ namespace QuabeLor.BusinessLayer.Config
             int iPosicao = -1;
             for (int i = 0; i < this.Count && iPosicao == -1; i++)
                 if (this[i].refPosto == 0 && this[i].refApp == 0)
-                    if (0 == CalteviaCompare.String(chave, this[i].Chave))
+                    if (0 == MioCompare.String(chave, this[i].Chave))
                         iPosicao = i;
             return iPosicao;
         }
@@ -132,8 +132,8 @@ namespace QuabeLor.BusinessLayer.Config
             int iPosicao = -1;
             for (int i = 0; i < this.Count && iPosicao == -1; i++)
                 if (posto.PostoID == this[i].refPosto && this[i].refApp == 0)
-                    if (0 == CalteviaCompare.String(chave, this[i].Chave))
-                        if (0 == CalteviaCompare.String(value, this[i].Valor))
+                    if (0 == MioCompare.String(chave, this[i].Chave))
+                        if (0 == MioCompare.String(value, this[i].Valor))
                             iPosicao = i;
             return iPosicao;
         }
@@ -146,7 +146,7 @@ namespace QuabeLor.BusinessLayer.Config
             int iPosicao = -1;
             for (int i = 0; i < this.Count && iPosicao == -1; i++)
                 if (posto.PostoID == this[i].refPosto && this[i].refApp == 0)
-                    if (0 == CalteviaCompare.String(chave, this[i].Chave))
+                    if (0 == MioCompare.String(chave, this[i].Chave))
                         iPosicao = i;
             return iPosicao;
         }
@@ -159,7 +159,7 @@ namespace QuabeLor.BusinessLayer.Config
             int iPosicao = -1;
             for (int i = 0; i < this.Count && iPosicao == -1; i++)
                 if (app.AplicacaoID == this[i].refApp && this[i].refPosto == 0)
-                    if (0 == CalteviaCompare.String(chave, this[i].Chave))
+                    if (0 == MioCompare.String(chave, this[i].Chave))
                         iPosicao = i;
             return iPosicao;
         }
@@ -178,8 +178,8 @@ namespace QuabeLor.BusinessLayer.Config
             int iPosicao = -1;
             for (int i = 0; i < this.Count && iPosicao == -1; i++)
                 if (posto.PostoID == this[i].refPosto && app.AplicacaoID == this[i].refApp)
-                    if (0 == CalteviaCompare.String(chave, this[i].Chave))
-                        if (0 == CalteviaCompare.String(value, this[i].Valor))
+                    if (0 == MioCompare.String(chave, this[i].Chave))
+                        if (0 == MioCompare.String(value, this[i].Valor))
                             iPosicao = i;
             return iPosicao;
         }
@@ -194,7 +194,7 @@ namespace QuabeLor.BusinessLayer.Config
             int iPosicao = -1;
             for (int i = 0; i < this.Count && iPosicao == -1; i++)
                 if (posto.PostoID == this[i].refPosto && app.AplicacaoID == this[i].refApp)
-                    if (0 == CalteviaCompare.String(chave, this[i].Chave))
+                    if (0 == MioCompare.String(chave, this[i].Chave))
                         iPosicao = i;
             return iPosicao;
         }
@@ -232,7 +232,7 @@ namespace QuabeLor.BusinessLayer.Config
             for (int i = 0; i < this.Count; i++)
             {
                 // Here the key uses ordinal equality, unlike the other lookups in this class,
-                // which go through CalteviaCompare.String.
+                // which go through MioCompare.String.
                 if (chave == this[i].Chave)
                 {
                     if (position < 1 && this[i].refApp == 0 && this[i].refPosto == 0)
@@ -285,8 +285,8 @@ namespace QuabeLor.BusinessLayer.Config
             int iPosicao = -1;
             for (int i = 0; i < this.Count && iPosicao == -1; i++)
                 if (app.AplicacaoID == this[i].refApp && this[i].refPosto == 0)
-                    if (0 == CalteviaCompare.String(chave, this[i].Chave))
-                        if (0 == CalteviaCompare.String(value, this[i].Valor))
+                    if (0 == MioCompare.String(chave, this[i].Chave))
+                        if (0 == MioCompare.String(value, this[i].Valor))
                             iPosicao = i;
             return iPosicao;
         }
@@ -296,8 +296,8 @@ namespace QuabeLor.BusinessLayer.Config
             int iPosicao = -1;
             for (int i = 0; i < this.Count && iPosicao == -1; i++)
                 if (this[i].refPosto == 0 && this[i].refApp == 0)
-                    if (0 == CalteviaCompare.String(chave, this[i].Chave))
-                        if (0 == CalteviaCompare.String(value, this[i].Valor))
+                    if (0 == MioCompare.String(chave, this[i].Chave))
+                        if (0 == MioCompare.String(value, this[i].Valor))
                             iPosicao = i;
             return iPosicao;
         }
@@ -337,7 +337,7 @@ namespace QuabeLor.BusinessLayer.Config
             items.SelectByChave(chave);
             // apagar as que não são do posto
             items.RemoveAll(p => p.refPosto != postoID && p.refPosto != 0);
-            items.RemoveAll(p => p.refApp != CalteviaApplication.Aplicacao.ID && p.refApp != 0);
+            items.RemoveAll(p => p.refApp != MioApplication.Aplicacao.ID && p.refApp != 0);
             return items.FirstOrDefault();
         }
 

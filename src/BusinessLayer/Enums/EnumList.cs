@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Processamentos;
 using QuabeLor.Business.Documentos.FechosCaixa;
-using QuabeLor.Business.Datasets;
 using QuabeLor.Business.Hardware;
 using QuabeLor.Business.Refeicoes;
 using QuabeLor.Business.Relatorios.Enums;
-using QuabeLor.Business.Relatorios.RelatoriosPaginaCela;
 using QuabeLor.Business.Requisicoes;
 using QuabeLor.Business.SIGE3.Gestor;
 using QuabeLor.Hardware;
@@ -15,32 +13,21 @@ using QuabeLor.SIGE.Config.Params;
 using QuabeLor.Types.Enums;
 using QuabeLor.Types.Enums2;
 using QuabeLor.Strings;
-using QuabeLor.Business.BusinessCore.VisaoPlaneamento.Enums;
 using QuabeLor.Business.Contabilidade.Processamento.Config;
-using QuabeLor.Business.Datasets.Exemplos;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Produtos.Retencoes;
-using QuabeLor.Business.Skalgo;
 using QuabeLor.Business.Taxes.IVA;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Suspensoes;
-using QuabeLor.Business.Utilizadores.Alertas;
 using QuabeLor.Business.Utilizadores.Avencas;
 using QuabeLor.Business.Config.Aplicacoes.Operadores;
 using QuabeLor.Business.Utilizadores.Contas;
-using QuabeLor.Business.Utilizadores.PermissoesEspeciais;
-using QuabeLor.Business.Config.RedeSIGE.Postos.CopierCanCardMatch;
 using QuabeLor.Business.Autocarros.Enums;
 using QuabeLor.Business.Autocarros;
 using QuabeLor.Business.Biometria;
 using QuabeLor.Business.Cartoes;
 using QuabeLor.Business.Config.RedeSIGE.Postos.Visualizacao;
 using QuabeLor.Business.Cartoes.Pedidos;
-using QuabeLor.Business.Proc;
-using QuabeLor.Business.Config.RedeSIGE.Modos;
-using QuabeLor.Business.Presencas;
-using QuabeLor.Business.Mensagens;
-using QuabeLor.Business.Presencas.Alertas;
 using QuabeLor.Business.Produtos.Grupos;
 using QuabeLor.Business.Produtos.Restricoes;
 using QuabeLor.Business.Relatorios.Enums;
@@ -48,39 +35,18 @@ using System.DirectoryServices;
 using QuabeLor.Business.Horarios;
 using QuabeLor.Business.Menus;
 using QuabeLor.Business.Tr2000;
-using QuabeLor.Business.Ementas;
-using QuabeLor.Business.Skalgo.Tabelas;
 using QuabeLor.Business.Vectores;
-using QuabeLor.Business.Vendas;
-using QuabeLor.Business.BusinessCore.VisaoPlaneamento;
-using QuabeLor.Business.Prospecto.Questionarios;
-using QuabeLor.Business.Hardware.BalancaModos;
 using QuabeLor.SIGE;
 using QuabeLor.SIGE.POS;
-using QuabeLor.SIGE.POS.Datasets;
 using QuabeLor.Business.Multibanco.Enums;
-using QuabeLor.DebitosDirectos.Data.DDBusiness;
+using static QuabeLor.DebitosDirectos.Data.DDBusiness;
 using QuabeLor.Business.SMS;
 using QuabeLor.Business.Requisicoes;
-using QuabeLor.Business.ATM.SMS;
-using QuabeLor.Business.EASyPayADN;
-using QuabeLor.Business.Cbs.Data;
-using QuabeLor.SIGE.Caixa;
-using QuabeLor.Business.SkalgoWeb;
-using QuabeLor.Business.Layouts;
-using QuabeLor.Business.Layouts.Datasets;
 using QuabeLor.Business.Web;
 using QuabeLor.PlataformaMB;
 using QuabeLor.Business.PortalInformacao;
-using QuabeLor.Business.CVE;
-using QuabeLor.Business.CVE.Impostos;
-using QuabeLor.Business.CVE.IVA;
 using Regional = QuabeLor.Regional;
-using QuabeLor.Business.CVE.Payload;
 using AutenticacaoADCampoParaPesquisarNoSige = QuabeLor.Types.Enums.AutenticacaoADCampoParaPesquisarNoSige;
-using QuabeLor.Business.App;
-using QuabeLor.Business.CVE2;
-using XMLResult = QuabeLor.Business.CVE.XMLResult;
 
 namespace QuabeLor.BusinessLayer.Enums
 {
@@ -92,7 +58,7 @@ namespace QuabeLor.BusinessLayer.Enums
     /// </summary>
     public static List<object> UserLevel
     {
-      get { return GetList(typeof(UserLevel)); }
+      get { return GetList(typeof(BSUser.UserLevel)); }
     }
     public static List<object> GridUtilizadorTipos
     {
@@ -530,7 +496,7 @@ namespace QuabeLor.BusinessLayer.Enums
 
     public static List<object> TerminalTipos
     {
-      get { return GetList(typeof(TerminalTipos)); }
+      get { return GetList(typeof(QuabeLor.Business.Acessos.TerminalTipos)); }
     }
 
     public static List<object> CanCardTipos

@@ -8,7 +8,6 @@ using System.IO.Compression;
 using System.Windows.Forms;
 using QuabeLor.Forms.Containers;
 using QuabeLor.Forms.Common;
-using QuabeLor.IO;
 using QuabeLor.Forms.Data;
 using QuabeLor.Strings;
 

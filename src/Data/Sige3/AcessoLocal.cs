@@ -5,9 +5,6 @@ using QuabeLor;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using System.Data;
-using QuabeLor.Sige;
-using QuabeLor.Sige.Medical;
-using QuabeLor.Configuration;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -221,7 +218,7 @@ namespace QuabeLor.Data.Sige3
 		/// Columns are read by ordinal, so the select procedures must return columns in this order:
 		/// ID sits at 4 and UPD, USR at 16 and 17, unlike the parameter order.
 		/// </summary>
-		protected override bool InitFromReader(ICalteviaDataReader dr)
+		protected override bool InitFromReader(IMioDataReader dr)
 		{
 			_AntiPassBack = dr.GetBoolean(0);
 			_ControlaLotacao = dr.GetBoolean(1);

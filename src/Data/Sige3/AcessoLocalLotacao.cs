@@ -5,9 +5,6 @@ using QuabeLor;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using System.Data;
-using QuabeLor.Sige;
-using QuabeLor.Sige.Medical;
-using QuabeLor.Configuration;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -107,7 +104,7 @@ namespace QuabeLor.Data.Sige3
 		/// Ordinal reads: deleted 0, ID 1, PC 2, refAcessoLocal 3, refAcessoLotacao 4, UPD 5, USR
 		/// 6; the select procedures must keep this column order.
 		/// </summary>
-		protected override bool InitFromReader(ICalteviaDataReader dr)
+		protected override bool InitFromReader(IMioDataReader dr)
 		{
 			_deleted = (Deleteds)dr.GetInt32(0);
 			_ID = dr.GetInt64(1);

@@ -5,9 +5,6 @@ using QuabeLor;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using System.Data;
-using QuabeLor.Sige;
-using QuabeLor.Sige.Medical;
-using QuabeLor.Configuration;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -117,7 +114,7 @@ namespace QuabeLor.Data.Sige3
 		/// Column order here differs from the field declaration order; ID is column 2 and UPD
 		/// column 6, so the select procedures must return exactly this layout.
 		/// </summary>
-		protected override bool InitFromReader(ICalteviaDataReader dr)
+		protected override bool InitFromReader(IMioDataReader dr)
 		{
 			_ContaLotacao = dr.GetBoolean(0);
 			_deleted = (Deleteds)dr.GetInt32(1);

@@ -5,9 +5,6 @@ using QuabeLor;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using System.Data;
-using QuabeLor.Sige;
-using QuabeLor.Sige.Medical;
-using QuabeLor.Configuration;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -105,7 +102,7 @@ namespace QuabeLor.Data.Sige3
 		/// <summary>
 		/// Ordinal reads: ID 0, deleted 1, Nome 2, PC 3, UPD 4, USR 5.
 		/// </summary>
-		protected override bool InitFromReader(ICalteviaDataReader dr)
+		protected override bool InitFromReader(IMioDataReader dr)
 		{
 			_ID = dr.GetInt64(0);
 			_deleted = (Deleteds)dr.GetInt32(1);

@@ -5,9 +5,6 @@ using QuabeLor;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using System.Data;
-using QuabeLor.Sige;
-using QuabeLor.Sige.Medical;
-using QuabeLor.Configuration;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -116,7 +113,7 @@ namespace QuabeLor.Data.Sige3
 		/// Ordinal reads: ID 0, deleted 1, PC 2, refAcessoPonto 3, refAcessoPontoGrupo 4, UPD 5,
 		/// USR 6.
 		/// </summary>
-		protected override bool InitFromReader(ICalteviaDataReader dr)
+		protected override bool InitFromReader(IMioDataReader dr)
 		{
 			_ID = dr.GetInt64(0);
 			_deleted = (Deleteds)dr.GetInt32(1);

@@ -15,7 +15,7 @@ namespace QuabeLor.Data.Sige3
     public abstract class BioUtilizador : DBEntityBase<Sige3Database>
     {
         private Int64 _ID = 0;
-        private Deleteds _deleted = Deleteds.Active;
+        private Deleteds _deleted = Deleteds.NotDeleted;
         /// <summary>
         /// The year-1800 value marks a record not yet read from a row. UPD is never sent on save,
         /// only loaded.

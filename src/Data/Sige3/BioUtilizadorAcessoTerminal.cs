@@ -14,7 +14,7 @@ namespace QuabeLor.Data.Sige3
         private Int64 _refTerminalID = 0;
         private Int64 _refUtilizadorID = 0;
         private Int64 _refPerfilAcessoID = 0;
-        private Deleteds _deleted = Deleteds.Active;
+        private Deleteds _deleted = Deleteds.NotDeleted;
         /// <summary>
         /// The year-1800 value stays until a row is loaded. UPD is read but never sent.
         /// </summary>

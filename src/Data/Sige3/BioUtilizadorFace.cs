@@ -14,7 +14,7 @@ namespace QuabeLor.Data.Sige3
     public abstract class BioUtilizadorFace : DBEntityBase<Sige3Database>
     {
         private Int64 _ID = 0;
-        private Deleteds _deleted = Deleteds.Active;
+        private Deleteds _deleted = Deleteds.NotDeleted;
         /// <summary>
         /// The year-1800 value marks an unloaded record. UPD is only read, never sent.
         /// </summary>

@@ -20,7 +20,7 @@ namespace QuabeLor.Data.Sige3
         private DateTime _UPD = new DateTime(1800, 1, 1);
         private Int64 _PC = 0;
         private Int64 _USR = 0;
-        private Deleteds _deleted = Deleteds.Active;
+        private Deleteds _deleted = Deleteds.NotDeleted;
         private Int64 _refUtilizador = 0;
         /// <summary>
         /// Starts empty rather than null, so an unsaved message sends an empty string.

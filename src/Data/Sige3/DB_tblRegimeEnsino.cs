@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Text;
 using QuabeLor.Data;
-using Medc;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -19,7 +18,7 @@ namespace QuabeLor.Data.Sige3
         /// receives it.
         /// </summary>
         private Int64 _ID = 0;
-		private Deleteds _deleted = Deleteds.NoDeleted;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private DateTime _UPD = new DateTime(1800, 1, 1);
 		private Int64 _USR =  0;
 		private Int64 _PC =  0;

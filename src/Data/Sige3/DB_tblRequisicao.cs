@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Text;
 using QuabeLor.Data;
-using Medc;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -20,7 +19,7 @@ namespace QuabeLor.Data.Sige3
         /// </summary>
         private Int64 _ID = 0;
 		private String _Nome = "";
-		private Deleteds _deleted = Deleteds.NoDeleted;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private DateTime _UPD = new DateTime(1800, 1, 1);
 		private Int64 _USR =  0;
 		private Int64 _PC =  0;

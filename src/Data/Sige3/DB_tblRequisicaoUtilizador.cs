@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using QuabeLor.Data;
-using Medc;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -18,7 +17,7 @@ namespace QuabeLor.Data.Sige3
         /// sent through GetValidDateTime; UPD is never sent.
         /// </summary>
         private Int64 _ID = 0;
-		private Deleteds _deleted = Deleteds.NoDeleted;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private DateTime _UPD = new DateTime(1800, 1, 1);
 		private Int64 _USR =  0;
 		private Int64 _PC =  0;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using QuabeLor.Data;
-using Medc;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -20,7 +19,7 @@ namespace QuabeLor.Data.Sige3
         private Int64 _ID = 0;
 		private Int64 _PC =  0;
 		private DateTime _UPD = new DateTime(1800, 1, 1);
-		private Deleteds _deleted = Deleteds.NoDeleted;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private Int64 _refAplicacao =  0;
 		private Int64 _refPosto =  0;
 		private Int64 _refUtilizadorGrupo =  0;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using QuabeLor.Database;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -12,7 +11,7 @@ namespace QuabeLor.Data.Sige3
 	{
 		#region Member Variables
 		private Int64 _ID = 0;
-		private Deleteds _deleted = Deleteds.No;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		/// <summary>
 		/// 1800-01-01 is the value of an unloaded row. UPD is only read back and is never sent on
 		/// insert or update.
@@ -110,7 +109,7 @@ namespace QuabeLor.Data.Sige3
 			Parameters.Add(ID);
 		}
 
-		protected override bool InitFromReader(ICalteviaDataReader dr) 
+		protected override bool InitFromReader(IMioDataReader dr) 
 		{ 
 			// Reader ordinals use the same alphabetical order but also include ID and UPD, so they
 			// are shifted against the parameter lists. Preco is parameter 2 but column 3.
@@ -222,7 +221,7 @@ namespace QuabeLor.Data.Sige3
 		/// alphabetical order in FillProperties. Each index must match the result set of the stored
 		/// procedure.
 		/// </summary>
-		protected override bool InitFromReader(ICalteviaDataReader dr) 
+		protected override bool InitFromReader(IMioDataReader dr) 
 		{ 
 			_refProduto = (Int64)dr.GetInt64(0);
 			_refArmazem = (Int64)dr.GetInt64(1);
@@ -273,7 +272,7 @@ namespace QuabeLor.Data.Sige3
 	{
 		#region Member Variables
 		private Int64 _ID = 0;
-		private Deleteds _deleted = Deleteds.No;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private DateTime _UPD = new DateTime(1800,1,1);
 		private Int64 _USR = 0;
 		private Int64 _PC = 0;
@@ -352,7 +351,7 @@ namespace QuabeLor.Data.Sige3
 			Parameters.Add(ID);
 		}
 
-		protected override bool InitFromReader(ICalteviaDataReader dr) 
+		protected override bool InitFromReader(IMioDataReader dr) 
 		{ 
 			_deleted = (Deleteds)dr.GetInt32(0);
 			_ID = (Int64)dr.GetInt64(1);
@@ -409,7 +408,7 @@ namespace QuabeLor.Data.Sige3
 	{
 		#region Member Variables
 		private Int64 _ID = 0;
-		private Deleteds _deleted = Deleteds.No;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private DateTime _UPD = new DateTime(1800,1,1);
 		private Int64 _USR = 0;
 		private Int64 _PC = 0;
@@ -562,7 +561,7 @@ namespace QuabeLor.Data.Sige3
 			Parameters.Add(ID);
 		}
 
-		protected override bool InitFromReader(ICalteviaDataReader dr) 
+		protected override bool InitFromReader(IMioDataReader dr) 
 		{ 
 			// Data is column 0 and ID column 2 because ID sorts after Data and deleted. Keep these
 			// ordinals in step with the select list of the procedure.
@@ -673,7 +672,7 @@ namespace QuabeLor.Data.Sige3
 		private int _RefeicoesMarcadas = 0;
 		private int _RefeicoesConsumidas = 0;
 		private Int64 _ID = 0;
-		private Deleteds _deleted = Deleteds.No;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private int _RefeicoesAnuladas = 0;
 		private string _Restricoes = "";
 		private DateTime _UPD = new DateTime(1800,1,1);
@@ -915,7 +914,7 @@ namespace QuabeLor.Data.Sige3
 		/// The reader has 24 columns against 22 parameters, because ID (3) and UPD (21) sit at
 		/// their alphabetical positions.
 		/// </summary>
-		protected override bool InitFromReader(ICalteviaDataReader dr) 
+		protected override bool InitFromReader(IMioDataReader dr) 
 		{ 
 			_CustoRefeicao = dr.GetDecimal(0);
 			_DataRefeicao = dr.GetDateTime(1);

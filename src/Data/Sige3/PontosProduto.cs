@@ -12,7 +12,7 @@ namespace QuabeLor.Data.Sige3{
 	/// </summary>
 	[Serializable()] public abstract class tblPontosProduto:DBEntityBase<QuabeLor.Data.Sige3.Sige3Database>{
 		private Int64 _ID=0;
-		private QuabeLor.Data.Sige3.Deleteds _deleted=0;
+		private QuabeLor.Data.Deleteds _deleted=0;
 		/// <summary>
 		/// A new record carries this placeholder date until a read from the database overwrites it.
 		/// </summary>
@@ -23,7 +23,7 @@ namespace QuabeLor.Data.Sige3{
 		private int _Credito=0;
 		public tblPontosProduto(QuabeLor.Data.Sige3.Sige3Database Database):base(Database){}
 		public override Int64 ID{get{return _ID;}set{_ID=value;}}
-		public override QuabeLor.Data.Sige3.Deleteds deleted{get{return _deleted;}set{_deleted=value;}}
+		public override QuabeLor.Data.Deleteds deleted{get{return _deleted;}set{_deleted=value;}}
 		public virtual DateTime UPD{get{return _UPD;}set{_UPD=value;}}
 		public virtual Int64 USR{get{return _USR;}set{_USR=value;}}
 		public virtual Int64 PC{get{return _PC;}set{_PC=value;}}
@@ -55,7 +55,7 @@ namespace QuabeLor.Data.Sige3{
 		/// </summary>
 		protected override bool InitFromReader(QuabeLor.Data.IMioDataReader dr){
 			_Credito=dr.GetInt32(0);
-			_deleted=(QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(1);
+			_deleted=(QuabeLor.Data.Deleteds)dr.GetInt32(1);
 			_ID=dr.GetInt64(2);
 			_PC=dr.GetInt64(3);
 			_refProduto=dr.GetInt64(4);

@@ -11,7 +11,7 @@ namespace QuabeLor.Data.Sige3{
 	/// </summary>
 	[Serializable()] public abstract class tblPortalChaveLocalizacao:DBEntityBase<QuabeLor.Data.Sige3.Sige3Database>{
 		private Int64 _ID=0;
-		private QuabeLor.Data.Sige3.Deleteds _deleted=0;
+		private QuabeLor.Data.Deleteds _deleted=0;
 		private DateTime _UPD= new DateTime(1800,1,1);
 		private Int64 _USR=0;
 		private Int64 _PC=0;
@@ -19,7 +19,7 @@ namespace QuabeLor.Data.Sige3{
 		private string _Designacao="";
 		public tblPortalChaveLocalizacao(QuabeLor.Data.Sige3.Sige3Database Database):base(Database){}
 		public override Int64 ID{get{return _ID;}set{_ID=value;}}
-		public override QuabeLor.Data.Sige3.Deleteds deleted{get{return _deleted;}set{_deleted=value;}}
+		public override QuabeLor.Data.Deleteds deleted{get{return _deleted;}set{_deleted=value;}}
 		public virtual DateTime UPD{get{return _UPD;}set{_UPD=value;}}
 		public virtual Int64 USR{get{return _USR;}set{_USR=value;}}
 		public virtual Int64 PC{get{return _PC;}set{_PC=value;}}
@@ -50,7 +50,7 @@ namespace QuabeLor.Data.Sige3{
 		/// returned.
 		/// </summary>
 		protected override bool InitFromReader(QuabeLor.Data.IMioDataReader dr){
-			_deleted=(QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(0);
+			_deleted=(QuabeLor.Data.Deleteds)dr.GetInt32(0);
 			_Designacao=dr.GetString(1);
 			_Estilo=dr.GetInt32(2);
 			_ID=dr.GetInt64(3);

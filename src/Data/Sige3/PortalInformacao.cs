@@ -10,7 +10,7 @@ namespace QuabeLor.Data.Sige3{
 	/// InicioApresentacao to FimApresentacao.
 	/// </summary>
 	[Serializable()] public abstract class tblPortalInformacao:DBEntityBase<QuabeLor.Data.Sige3.Sige3Database>{
-		private QuabeLor.Data.Sige3.Deleteds _deleted=0;
+		private QuabeLor.Data.Deleteds _deleted=0;
 		private Int64 _ID=0;
 		private Int64 _refPortalChaveLocalizacao=0;
 		private string _Titulo="";
@@ -32,7 +32,7 @@ namespace QuabeLor.Data.Sige3{
 		private Int64 _USR=0;
 		private Int64 _PC=0;
 		public tblPortalInformacao(QuabeLor.Data.Sige3.Sige3Database Database):base(Database){}
-		public override QuabeLor.Data.Sige3.Deleteds deleted{get{return _deleted;}set{_deleted=value;}}
+		public override QuabeLor.Data.Deleteds deleted{get{return _deleted;}set{_deleted=value;}}
 		public override Int64 ID{get{return _ID;}set{_ID=value;}}
 		public virtual Int64 refPortalChaveLocalizacao{get{return _refPortalChaveLocalizacao;}set{_refPortalChaveLocalizacao=value;}}
 		public virtual string Titulo{get{return _Titulo;}set{_Titulo=value;}}
@@ -86,7 +86,7 @@ namespace QuabeLor.Data.Sige3{
 		/// read at its alphabetical position.
 		/// </summary>
 		protected override bool InitFromReader(QuabeLor.Data.IMioDataReader dr){
-			_deleted=(QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(0);
+			_deleted=(QuabeLor.Data.Deleteds)dr.GetInt32(0);
 			_FimApresentacao=dr.GetDateTime(1);
 			_FormatacaoAutomatica=dr.GetBoolean(2);
 			_ID=dr.GetInt64(3);

@@ -3,7 +3,6 @@ namespace QuabeLor.Data.Sige3
     using System;
     using System.Collections.Generic;
     using System.Text;
-    using QuabeLor.Communications;
     using System.Data.SqlClient;
     using System.Data;
     

@@ -11,7 +11,7 @@ namespace QuabeLor.Data.Sige3{
 	/// </summary>
 	[Serializable()] public abstract class tblProcessamento:DBEntityBase<QuabeLor.Data.Sige3.Sige3Database>{
 		private Int64 _ID=0;
-		private QuabeLor.Data.Sige3.Deleteds _deleted=0;
+		private QuabeLor.Data.Deleteds _deleted=0;
 		private bool _Completo=false;
 		private DateTime _Inicio= new DateTime(1800,1,1);
 		private DateTime _Fim= new DateTime(1800,1,1);
@@ -26,7 +26,7 @@ namespace QuabeLor.Data.Sige3{
 		/// Not virtual, and it shares the _ID field, so setting either property changes both.
 		/// </summary>
 		public Int64 ProcessamentoID{get{return _ID;}set{_ID=value;}}
-		public override QuabeLor.Data.Sige3.Deleteds deleted{get{return _deleted;}set{_deleted=value;}}
+		public override QuabeLor.Data.Deleteds deleted{get{return _deleted;}set{_deleted=value;}}
 		public virtual bool Completo{get{return _Completo;}set{_Completo=value;}}
 		public virtual DateTime Inicio{get{return _Inicio;}set{_Inicio=value;}}
 		public virtual DateTime Fim{get{return _Fim;}set{_Fim=value;}}
@@ -68,7 +68,7 @@ namespace QuabeLor.Data.Sige3{
 		protected override bool InitFromReader(QuabeLor.Data.IMioDataReader dr){
 			_Completo=dr.GetBoolean(0);
 			_Data=dr.GetDateTime(1);
-			_deleted=(QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(2);
+			_deleted=(QuabeLor.Data.Deleteds)dr.GetInt32(2);
 			_Descricao=dr.GetString(3);
 			_Fim=dr.GetDateTime(4);
 			_Inicio=dr.GetDateTime(5);
@@ -108,7 +108,7 @@ namespace QuabeLor.Data.Sige3{
 	/// </summary>
 	[Serializable()] public abstract class tblProcessamentoDocumento:DBEntityBase<QuabeLor.Data.Sige3.Sige3Database>{
 		private Int64 _ID=0;
-		private QuabeLor.Data.Sige3.Deleteds _deleted=0;
+		private QuabeLor.Data.Deleteds _deleted=0;
 		private DateTime _UPD= new DateTime(1800,1,1);
 		private Int64 _USR=0;
 		private Int64 _PC=0;
@@ -124,7 +124,7 @@ namespace QuabeLor.Data.Sige3{
 		/// A second name for ID backed by the same field, like ProcessamentoID.
 		/// </summary>
 		public Int64 ProcessamentoDocumentoID{get{return _ID;}set{_ID=value;}}
-		public override QuabeLor.Data.Sige3.Deleteds deleted{get{return _deleted;}set{_deleted=value;}}
+		public override QuabeLor.Data.Deleteds deleted{get{return _deleted;}set{_deleted=value;}}
 		public virtual DateTime UPD{get{return _UPD;}set{_UPD=value;}}
 		public virtual Int64 USR{get{return _USR;}set{_USR=value;}}
 		public virtual Int64 PC{get{return _PC;}set{_PC=value;}}
@@ -167,7 +167,7 @@ namespace QuabeLor.Data.Sige3{
 		/// read but never saved.
 		/// </summary>
 		protected override bool InitFromReader(QuabeLor.Data.IMioDataReader dr){
-			_deleted=(QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(0);
+			_deleted=(QuabeLor.Data.Deleteds)dr.GetInt32(0);
 			_ErrorMessage=dr.GetString(1);
 			_PC=dr.GetInt64(2);
 			_Processado=dr.GetBoolean(3);

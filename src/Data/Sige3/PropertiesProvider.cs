@@ -3,7 +3,6 @@ using System.Net.Mail;
 using System.Data.OleDb;
 using NLog;
 
-using QuabeLor.Management;
 
 namespace QuabeLor.Data.Sige3
 {

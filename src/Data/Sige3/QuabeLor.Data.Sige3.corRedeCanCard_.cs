@@ -10,7 +10,7 @@ namespace QuabeLor.Data.Sige3 {
 	public abstract class corRedeCanCard: DBEntityBase<Sige3Database> {
 		
 		private Int64 _ID= 0;
-		private Deleteds _deleted= QuabeLor.Data.Sige3.Deleteds.False;
+		private Deleteds _deleted= QuabeLor.Data.Deleteds.NotDeleted;
 		/// <summary>
 		/// 1800-01-01 marks a date never loaded from a row; it stays until InitFromReader runs.
 		/// </summary>
@@ -147,7 +147,7 @@ namespace QuabeLor.Data.Sige3 {
 		protected override bool InitFromReader(IMioDataReader dr){
 			_AcessosMultiplos= dr.GetBoolean(0);
 			_CardID= dr.GetInt32(1);
-			_deleted= (QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(2);
+			_deleted= (QuabeLor.Data.Deleteds)dr.GetInt32(2);
 			_ID= dr.GetInt64(3);
 			_LerNCartao= dr.GetInt32(4);
 			_Modelo= dr.GetInt32(5);

@@ -9,7 +9,7 @@ namespace QuabeLor.Data.Sige3 {
 	public abstract class corRedeEthernet: DBEntityBase<Sige3Database> {
 		
 		private Int64 _ID= 0;
-		private Deleteds _deleted= QuabeLor.Data.Sige3.Deleteds.False;
+		private Deleteds _deleted= QuabeLor.Data.Deleteds.NotDeleted;
 		private DateTime _UPD= new DateTime(1800,1,1);
 		private Int64 _PC= 0;
 		private Int64 _USR= 0;
@@ -135,7 +135,7 @@ namespace QuabeLor.Data.Sige3 {
 		/// </summary>
 		protected override bool InitFromReader(IMioDataReader dr){
 			_AcessosMultiplos= dr.GetBoolean(0);
-			_deleted= (QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(1);
+			_deleted= (QuabeLor.Data.Deleteds)dr.GetInt32(1);
 			_ID= dr.GetInt64(2);
 			_IP= dr.GetString(3);
 			_LerNCartao= dr.GetInt32(4);

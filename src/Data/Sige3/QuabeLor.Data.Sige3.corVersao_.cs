@@ -20,7 +20,7 @@ namespace QuabeLor.Data.Sige3 {
 		private DateTime _UPD= new DateTime(1800,1,1);
 		private Int64 _USR= 0;
 		private Int64 _PC= 0;
-		private Deleteds _deleted= QuabeLor.Data.Sige3.Deleteds.False;
+		private Deleteds _deleted= QuabeLor.Data.Deleteds.NotDeleted;
 		
 		public corVersao(Sige3Database Database): base(Database){}
 
@@ -111,7 +111,7 @@ namespace QuabeLor.Data.Sige3 {
 		/// </summary>
 		protected override bool InitFromReader(IMioDataReader dr){
 			_Data= dr.GetDateTime(0);
-			_deleted= (QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(1);
+			_deleted= (QuabeLor.Data.Deleteds)dr.GetInt32(1);
 			_EmActualizacao= dr.GetBoolean(2);
 			_PC= dr.GetInt64(3);
 			_Revisao= dr.GetString(4);

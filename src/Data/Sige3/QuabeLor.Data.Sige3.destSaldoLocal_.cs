@@ -9,7 +9,7 @@ namespace QuabeLor.Data.Sige3 {
 	public abstract class destSaldoLocal: DBEntityBase<Sige3Database> {
 		
 		private Int64 _ID= 0;
-		private Deleteds _deleted= QuabeLor.Data.Sige3.Deleteds.False;
+		private Deleteds _deleted= QuabeLor.Data.Deleteds.NotDeleted;
 		private DateTime _UPD= new DateTime(1800,1,1);
 		private Int64 _USR= 0;
 		private Int64 _PC= 0;
@@ -95,7 +95,7 @@ namespace QuabeLor.Data.Sige3 {
 		/// motivo is read with GetString; a null column depends on how IMioDataReader handles it.
 		/// </summary>
 		protected override bool InitFromReader(IMioDataReader dr){
-			_deleted= (QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(0);
+			_deleted= (QuabeLor.Data.Deleteds)dr.GetInt32(0);
 			_ID= dr.GetInt64(1);
 			_motivo= dr.GetString(2);
 			_PC= dr.GetInt64(3);

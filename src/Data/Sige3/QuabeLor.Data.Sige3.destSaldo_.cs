@@ -9,7 +9,7 @@ namespace QuabeLor.Data.Sige3 {
 	public abstract class destSaldo: DBEntityBase<Sige3Database> {
 		
 		private Int64 _ID= 0;
-		private Deleteds _deleted= QuabeLor.Data.Sige3.Deleteds.False;
+		private Deleteds _deleted= QuabeLor.Data.Deleteds.NotDeleted;
 		private DateTime _UPD= new DateTime(1800,1,1);
 		private Int64 _PC= 0;
 		private Int64 _USR= 0;
@@ -88,7 +88,7 @@ namespace QuabeLor.Data.Sige3 {
 		/// Indexes are alphabetical over all columns, so saldo is read at 4.
 		/// </summary>
 		protected override bool InitFromReader(IMioDataReader dr){
-			_deleted= (QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(0);
+			_deleted= (QuabeLor.Data.Deleteds)dr.GetInt32(0);
 			_ID= dr.GetInt64(1);
 			_PC= dr.GetInt64(2);
 			_refPlano= dr.GetInt64(3);

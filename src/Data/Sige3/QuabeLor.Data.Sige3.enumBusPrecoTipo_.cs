@@ -13,7 +13,7 @@ namespace QuabeLor.Data.Sige3 {
 		private Int64 _PC= 0;
 		private Int64 _USR= 0;
 		private DateTime _UPD= new DateTime(1800,1,1);
-		private Deleteds _deleted= QuabeLor.Data.Sige3.Deleteds.False;
+		private Deleteds _deleted= QuabeLor.Data.Deleteds.NotDeleted;
 		
 		public enumBusPrecoTipo(Sige3Database Database): base(Database){}
 
@@ -76,7 +76,7 @@ namespace QuabeLor.Data.Sige3 {
 		/// Indexes follow alphabetical column order, so UPD sits at 4.
 		/// </summary>
 		protected override bool InitFromReader(IMioDataReader dr){
-			_deleted= (QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(0);
+			_deleted= (QuabeLor.Data.Deleteds)dr.GetInt32(0);
 			_ID= dr.GetInt64(1);
 			_Nome= dr.GetString(2);
 			_PC= dr.GetInt64(3);

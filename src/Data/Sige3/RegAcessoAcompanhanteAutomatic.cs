@@ -2,7 +2,6 @@ namespace QuabeLor.Data.Sige3
 {
     using System;
     using System.Collections.Generic;
-    using QuabeLor.Communications;
     using System.Data.SqlClient;
     using System.Data;
     
@@ -13,7 +12,7 @@ namespace QuabeLor.Data.Sige3
     public abstract class regAcessoAcompanhante : DBEntityBase<Sige3Database>
     {
 		private long _ID = 0;
-		private Deleteds _deleted = Deleteds.No;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private long _PC = 0;
 		private System.DateTime _UPD = new System.DateTime(1800, 1, 1);
 		private long _USR = 0;

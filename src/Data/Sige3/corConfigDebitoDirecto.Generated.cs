@@ -19,7 +19,7 @@ namespace QuabeLor.Data.Sige3
 		#region Fields
 
 		long _ID = 0;
-		Deleteds _deleted = Deleteds.Activo;
+		Deleteds _deleted = Deleteds.NotDeleted;
 		/// <summary>
 		/// Sentinel date for a record never read from the database; InitFromReader overwrites it
 		/// from column 16.

@@ -19,7 +19,7 @@ namespace QuabeLor.Data.Sige3
 		#region Fields
 
 		long _ID = 0;
-		Deleteds _deleted = Deleteds.Activo;
+		Deleteds _deleted = Deleteds.NotDeleted;
 		DateTime _UPD = DateTime.Parse("1800-01-01");
 		long _USR = 0;
 		long _PC = 0;

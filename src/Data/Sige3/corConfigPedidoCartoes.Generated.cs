@@ -18,7 +18,7 @@ namespace QuabeLor.Data.Sige3
 		#region Fields
 
 		long _ID = 0;
-		Deleteds _deleted = Deleteds.Activo;
+		Deleteds _deleted = Deleteds.NotDeleted;
 		long _PC = 0;
 		DateTime _UPD = DateTime.Parse("1800-01-01");
 		long _USR = 0;

@@ -5,8 +5,6 @@ using System.Web;
 
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Data.Sige3.Sige3Copyright;
-using QuabeLor.Data.Sige3.Sige3Copyright.Download.WS;
 
 namespace QuabeLor.Data.Sige3
 {

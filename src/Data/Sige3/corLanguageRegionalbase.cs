@@ -34,7 +34,7 @@ namespace QuabeLor.Data.Sige3
     {
 
         private System.Int64 _ID = 0;
-        private QuabeLor.Deleteds _deleted = QuabeLor.Deleteds.OK;
+        private QuabeLor.Data.Deleteds _deleted = QuabeLor.Data.Deleteds.NotDeleted;
         /// <summary>
         /// 1800-01-01 marks a record that was never read from the store. Inserts and updates never
         /// send this field, so only InitFromReader sets it from stored data.
@@ -96,7 +96,7 @@ namespace QuabeLor.Data.Sige3
 
 
 
-        public override QuabeLor.Deleteds deleted
+        public override QuabeLor.Data.Deleteds deleted
         {
             get { return _deleted; }
             set { _deleted = value; }
@@ -577,7 +577,7 @@ namespace QuabeLor.Data.Sige3
             _DecimalSymbol = dr.GetString(22);
             // A stored integer that has no Deleteds member is still cast without error and yields
             // an undefined enum value.
-            _deleted = (QuabeLor.Deleteds)dr.GetInt32(23);
+            _deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(23);
             _GroupSymbol = dr.GetString(24);
             _ID = dr.GetInt64(25);
             _MoneyDecimal = dr.GetInt32(26);

@@ -28,7 +28,7 @@ namespace QuabeLor.Data.Sige3
     {
 
         private System.Int64 _ID = 0;
-        private QuabeLor.Deleteds _deleted = QuabeLor.Deleteds.OK;
+        private QuabeLor.Data.Deleteds _deleted = QuabeLor.Data.Deleteds.NotDeleted;
         private System.DateTime _UPD = new System.DateTime(1800, 1, 1);
         private System.Int64 _USR = 0;
         private System.Int64 _PC = 0;
@@ -57,7 +57,7 @@ namespace QuabeLor.Data.Sige3
 
 
 
-        public override QuabeLor.Deleteds deleted
+        public override QuabeLor.Data.Deleteds deleted
         {
             get { return _deleted; }
             set { _deleted = value; }
@@ -175,7 +175,7 @@ namespace QuabeLor.Data.Sige3
         protected override bool InitFromReader(IMioDataReader dr)
         {
             _Confirmada = dr.GetInt32(0);
-            _deleted = (QuabeLor.Deleteds)dr.GetInt32(1);
+            _deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(1);
             _ID = dr.GetInt64(2);
             _PC = dr.GetInt64(3);
             _refLanguage = dr.GetInt64(4);

@@ -26,7 +26,7 @@ namespace QuabeLor.Data.Sige3
     {
 
         private System.Int64 _ID = 0;
-        private QuabeLor.Deleteds _deleted = QuabeLor.Deleteds.OK;
+        private QuabeLor.Data.Deleteds _deleted = QuabeLor.Data.Deleteds.NotDeleted;
         private System.DateTime _UPD = new System.DateTime(1800, 1, 1);
         private System.Int64 _USR = 0;
         private System.Int64 _PC = 0;
@@ -50,7 +50,7 @@ namespace QuabeLor.Data.Sige3
 
 
 
-        public override QuabeLor.Deleteds deleted
+        public override QuabeLor.Data.Deleteds deleted
         {
             get { return _deleted; }
             set { _deleted = value; }
@@ -156,7 +156,7 @@ namespace QuabeLor.Data.Sige3
         {
             _Activacao = dr.GetString(0);
             _Actualizacao = dr.GetString(1);
-            _deleted = (QuabeLor.Deleteds)dr.GetInt32(2);
+            _deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(2);
             _ID = dr.GetInt64(3);
             _PC = dr.GetInt64(4);
             _UPD = dr.GetDateTime(5);

@@ -255,7 +255,7 @@ namespace QuabeLor.Data.Sige3
 			_ID = dr.GetInt64(2);
 			// deleted is read as an int and cast to Deleteds, so the column must hold a value the
 			// enum defines.
-			_deleted = (QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(3);
+			_deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(3);
 			_PC = dr.GetInt64(4);
 			_refAplicacao = dr.GetInt64(5);
 			_refPosto = dr.GetInt64(6);

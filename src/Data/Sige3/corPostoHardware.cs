@@ -329,7 +329,7 @@ namespace QuabeLor.Data.Sige3
 			// refAcessoPonto, so changing the select procedure's column list means changing these
 			// indexes.
 			_CodigoAtivacao = dr.GetString(0);
-			_deleted = (QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(1);
+			_deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(1);
 			_InOut = dr.GetInt32(2);
 			// The two BIT columns are read as booleans and are sent back as bool in the same
 			// relative positions.

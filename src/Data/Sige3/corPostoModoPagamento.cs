@@ -28,7 +28,7 @@ namespace QuabeLor.Data.Sige3
 		#region Campos
 
 		private long _ID = 0L;
-		private Deleteds _deleted = Deleteds.Nao;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		/// <summary>
 		/// 1800-01-01 marks a row not yet read. UPD is only ever filled from the reader and is
 		/// never sent on insert or update.

@@ -201,7 +201,7 @@ namespace QuabeLor.Data.Sige3
 		{
 			// Column order: deleted, PC, ID, refPosto, refPostoHardware, UPD, USR. The select must
 			// return them in this sequence.
-			_deleted = (QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(0);
+			_deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(0);
 			_PC = dr.GetInt64(1);
 			_ID = dr.GetInt64(2);
 			_refPosto = dr.GetInt64(3);

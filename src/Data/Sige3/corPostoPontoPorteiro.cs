@@ -185,7 +185,7 @@ namespace QuabeLor.Data.Sige3
 		{
 			// Column order: deleted, ID, PC, refAcessoPonto, refPosto, UPD, USR. Here ID is at 1,
 			// before PC.
-			_deleted = (QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(0);
+			_deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(0);
 			_ID = dr.GetInt64(1);
 			_PC = dr.GetInt64(2);
 			_refAcessoPonto = dr.GetInt64(3);

@@ -28,7 +28,7 @@ namespace QuabeLor.Data.Sige3
 		private long _ID = 0L;
 		private long _refPosto = 0L;
 		private long _refPontoAcesso = 0L;
-		private Deleteds _deleted = Deleteds.Nao;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private DateTime _UPD = new DateTime(1800, 01, 01);
 		private long _USR = 0L;
 		private long _PC = 0L;

@@ -224,7 +224,7 @@ namespace QuabeLor.Data.Sige3
 			// Column order: Date, deleted, FileName, PC, ID, UPD, USR, Version. The select must
 			// keep it.
 			_Date = dr.GetDateTime(0);
-			_deleted = (QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(1);
+			_deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(1);
 			_FileName = dr.GetString(2);
 			_PC = dr.GetInt64(3);
 			_ID = dr.GetInt64(4);

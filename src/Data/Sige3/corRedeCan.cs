@@ -324,7 +324,7 @@ namespace QuabeLor.Data.Sige3
 		{
 			// Reader order is alphabetical except that ID sits at 6, between PC and refPosto; a
 			// change in the select's column order would shift every value read after it.
-			_deleted = (QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(0);
+			_deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(0);
 			_EthernetIP = dr.GetString(1);
 			_EthernetPort = dr.GetInt32(2);
 			_NetID = dr.GetInt32(3);

@@ -3,7 +3,6 @@ namespace QuabeLor.Data.Sige3
     using System;
     using System.Collections.Generic;
     using System.Text;
-    using QuabeLor.Communications;
     using System.Data.SqlClient;
     using System.Data;
     
@@ -21,7 +20,7 @@ namespace QuabeLor.Data.Sige3
 		private System.DateTime _UPD = new System.DateTime(1800, 1, 1);
 		private long _PC = 0;
 		private long _USR = 0;
-		private Deleteds _deleted = Deleteds.No;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private long _refLavandaria = 0;
 		private string _Evento = "";
 		private System.DateTime _Data = new System.DateTime(1800, 1, 1);

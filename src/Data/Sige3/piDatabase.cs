@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using QuabeLor.Interfaces;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -113,7 +112,7 @@ public abstract class tblPICartaAno : DBEntityBase<Sige3Database>
     /// 7 columns (0 to 6). Adding a column earlier in the alphabet shifts every later index by one.
     /// This method always reports success.
     /// </summary>
-    protected override bool InitFromReader(ICalteviaDataReader dr)
+    protected override bool InitFromReader(IMioDataReader dr)
     {
         _deleted = (Deleteds)dr.GetInt32(0);
         _ID= dr.GetInt64(1);
@@ -166,7 +165,6 @@ namespace QuabeLor.Data.Sige3
 
     using QuabeLor.Data;
     using QuabeLor.Data.Sige3;
-    using QuabeLor.Interfaces;
 
 /// <summary>
 /// The type is abstract, so lists come from a derived type fixing T. Each Select call passes its
@@ -343,7 +341,7 @@ namespace QuabeLor.Data.Sige3
         /// This read expects 11 columns. ID sits at index 4 and UPD at index 9, because both are
         /// placed alphabetically among the text columns.
         /// </summary>
-        protected override bool InitFromReader(ICalteviaDataReader dr)
+        protected override bool InitFromReader(IMioDataReader dr)
         {
             _Assinatura = dr.GetString(0);
             _Assunto = dr.GetString(1);
@@ -403,7 +401,6 @@ namespace QuabeLor.Data.Sige3
 
     using QuabeLor.Data;
     using QuabeLor.Data.Sige3;
-    using QuabeLor.Interfaces;
 
 /// <summary>
 /// No extra select methods are defined. Loading uses only what DBEntityListBase provides.
@@ -551,7 +548,7 @@ namespace QuabeLor.Data.Sige3
         /// <summary>
         /// This read expects 10 columns, with Data at index 0, ID at 3 and UPD at 8.
         /// </summary>
-        protected override bool InitFromReader(ICalteviaDataReader dr)
+        protected override bool InitFromReader(IMioDataReader dr)
         {
             _Data = dr.GetDateTime(0);
             _deleted = (Deleteds)dr.GetInt32(1);
@@ -608,7 +605,6 @@ namespace QuabeLor.Data.Sige3
 
     using QuabeLor.Data;
     using QuabeLor.Data.Sige3;
-    using QuabeLor.Interfaces;
 
 /// <summary>
 /// Each select takes one foreign key and loads every row the procedure returns for it.
@@ -814,7 +810,7 @@ namespace QuabeLor.Data.Sige3
         /// This read expects 14 columns. ID is at index 3 between deleted and Num, and UPD at 12
         /// just before USR.
         /// </summary>
-        protected override bool InitFromReader(ICalteviaDataReader dr)
+        protected override bool InitFromReader(IMioDataReader dr)
         {
             _DataInscricao = dr.GetDateTime(0);
             _DataValidade = dr.GetDateTime(1);
@@ -883,7 +879,6 @@ namespace QuabeLor.Data.Sige3
 
     using QuabeLor.Data;
     using QuabeLor.Data.Sige3;
-    using QuabeLor.Interfaces;
 
 /// <summary>
 /// Methods named SelectRow... call clist procedures. Their argument order below is fixed by the
@@ -1080,7 +1075,7 @@ namespace QuabeLor.Data.Sige3
         /// <summary>
         /// This read expects 7 columns, with Estado at index 1 and ID at 2.
         /// </summary>
-        protected override bool InitFromReader(ICalteviaDataReader dr)
+        protected override bool InitFromReader(IMioDataReader dr)
         {
             _deleted = (Deleteds)dr.GetInt32(0);
             _Estado = dr.GetInt32(1);
@@ -1124,7 +1119,6 @@ namespace QuabeLor.Data.Sige3
 
     using QuabeLor.Data;
     using QuabeLor.Data.Sige3;
-    using QuabeLor.Interfaces;
 
 /// <summary>
 /// There is only one lookup, by registration.
@@ -1255,7 +1249,7 @@ namespace QuabeLor.Data.Sige3
         /// <summary>
         /// This read expects 7 columns, with numero at index 2 and the year at index 4.
         /// </summary>
-        protected override bool InitFromReader(ICalteviaDataReader dr)
+        protected override bool InitFromReader(IMioDataReader dr)
         {
             _deleted = (Deleteds)dr.GetInt32(0);
             _ID= dr.GetInt64(1);
@@ -1299,7 +1293,6 @@ namespace QuabeLor.Data.Sige3
 
     using QuabeLor.Data;
     using QuabeLor.Data.Sige3;
-    using QuabeLor.Interfaces;
 
 /// <summary>
 /// No select methods are defined. Loading relies on the base list.
@@ -1425,7 +1418,7 @@ namespace QuabeLor.Data.Sige3
         /// <summary>
         /// This read expects 8 columns, with ID at index 2 and UPD at 6.
         /// </summary>
-        protected override bool InitFromReader(ICalteviaDataReader dr)
+        protected override bool InitFromReader(IMioDataReader dr)
         {
             _DataProcessamento = dr.GetDateTime(0);
             _deleted = (Deleteds)dr.GetInt32(1);

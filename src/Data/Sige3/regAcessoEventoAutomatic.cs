@@ -3,7 +3,6 @@ namespace QuabeLor.Data.Sige3
     using System;
     using System.Collections.Generic;
     using System.Text;
-    using QuabeLor.Communications;
     using System.Data.SqlClient;
     using System.Data;
     
@@ -15,7 +14,7 @@ namespace QuabeLor.Data.Sige3
     public abstract class regAcessoEvento : DBEntityBase<Sige3Database>
     {
 		private long _ID = 0;
-		private Deleteds _deleted = Deleteds.No;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private long _PC = 0;
 		private System.DateTime _UPD = new System.DateTime(1800, 1, 1);
 		private long _USR = 0;

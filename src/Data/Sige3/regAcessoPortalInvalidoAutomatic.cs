@@ -3,7 +3,6 @@ namespace QuabeLor.Data.Sige3
     using System;
     using System.Collections.Generic;
     using System.Text;
-    using QuabeLor.Communications;
     using System.Data.SqlClient;
     using System.Data;
     
@@ -18,7 +17,7 @@ namespace QuabeLor.Data.Sige3
 		private System.DateTime _UPD = new System.DateTime(1800, 1, 1);
 		private long _PC = 0;
 		private long _USR = 0;
-		private Deleteds _deleted = Deleteds.No;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private string _IP = "";
 		private string _CardNumber = "";
 		private string _Password = "";

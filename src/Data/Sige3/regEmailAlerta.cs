@@ -112,7 +112,7 @@ public abstract class regEmailAlerta : DBEntityBase<Sige3Database>
 	Int64 _USR	= 0	;
 	Int64 _PC	= 0	;
 	
-	Deleteds _deleted	= Deleteds.None;
+	Deleteds _deleted	= Deleteds.NotDeleted;
 	String _Email	= ""	;
 	/// <summary>
 	/// 1800-01-01 marks a date that was never loaded. The value goes through GetValidDateTime

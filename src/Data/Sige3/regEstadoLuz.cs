@@ -111,7 +111,7 @@ public abstract class regEstadoLuz : DBEntityBase<Sige3Database>
 	Int64 _PC	= 0	;
 	Int64 _USR	= 0	;
 	
-	Deleteds _deleted	= Deleteds.None;
+	Deleteds _deleted	= Deleteds.NotDeleted;
 	DateTime _Data	= new DateTime(1800,01,01, 0,0,0);
 	Int64 _refSala	= 0	;
 	Int32 _Estado	= 0	;

@@ -112,7 +112,7 @@ public abstract class rptAssinatura : DBEntityBase<Sige3Database>
 	Int64 _USR	= 0	;
 	Int64 _PC	= 0	;
 	
-	Deleteds _deleted	= Deleteds.None;
+	Deleteds _deleted	= Deleteds.NotDeleted;
 	String _Titulo	= ""	;
 	Int32 _Chave	= 0	;
 	String _Nome	= ""	;

@@ -111,7 +111,7 @@ public abstract class rptAssinaturaRelatorio : DBEntityBase<Sige3Database>
 	Int64 _USR	= 0	;
 	Int64 _PC	= 0	;
 	
-	Deleteds _deleted	= Deleteds.None;
+	Deleteds _deleted	= Deleteds.NotDeleted;
 	Int64 _refAssinatura	= 0	;
 	Int64 _refRelatorio	= 0	;
 	Int32 _Posicao	= 0	;

@@ -20,7 +20,7 @@ namespace QuabeLor.Data.Sige3
 		{
 		#region Entity Structure	
 			private long _ID = 0;
-			private Deleteds _deleted = Deleteds.No;
+			private Deleteds _deleted = Deleteds.NotDeleted;
 			/// <summary>
 			/// UPD stays at 1 Jan 1800 until a row is read back. No save ever sends it.
 			/// </summary>

@@ -18,7 +18,7 @@ namespace QuabeLor.Data.Sige3
 		{
 		#region Entity Structure	
 			private long _ID = 0;
-			private Deleteds _deleted = Deleteds.No;
+			private Deleteds _deleted = Deleteds.NotDeleted;
 			/// <summary>
 			/// This default stays until InitFromReader fills it, because saves never send UPD.
 			/// </summary>

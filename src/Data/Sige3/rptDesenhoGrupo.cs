@@ -27,7 +27,7 @@ namespace QuabeLor.Data.Sige3
 			private long _PC = 0;
 			private long _refGrupoID = 0;
 			private long _refDesenhoID = 0;
-			private Deleteds _deleted = Deleteds.No;
+			private Deleteds _deleted = Deleteds.NotDeleted;
 			
 			#region Construtores
 			public rptDesenhoGrupo(Sige3Database Database) : base(Database)

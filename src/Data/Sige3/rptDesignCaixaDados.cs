@@ -5,7 +5,6 @@ namespace QuabeLor.Data.Sige3
 	using System.Data.SqlClient;
 	using System.Collections.Generic;
 	
-	using QuabeLor.Data.Entity; // parent class
 	using QuabeLor; // for Deleteds enum
 	
 	
@@ -16,7 +15,7 @@ namespace QuabeLor.Data.Sige3
 	public abstract class rptDesignCaixaDados : DBEntityBase<Sige3Database>
 	{
 		private long		_ID = 0;
-		private Deleteds	_deleted = Deleteds.NoDeleted;
+		private Deleteds	_deleted = Deleteds.NotDeleted;
 		/// <summary>
 		/// UPD holds this fixed early default until a row is read, and it is never sent on insert
 		/// or update.
@@ -162,7 +161,7 @@ namespace QuabeLor.Data.Sige3
 		protected override bool InitFromReader(IMioDataReader dr)
 		{
 			_Altura = dr.GetInt32(0);
-			_deleted = (QuabeLor.Deleteds)dr.GetInt32(1);
+			_deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(1);
 			_Designacao = dr.GetString(2);
 			_ID = dr.GetInt64(3);
 			_MostraDesignacao = dr.GetBoolean(4);

@@ -3,7 +3,6 @@ namespace QuabeLor.Data.Sige3
 	using System;
 	using System.Data.SqlClient;
 	
-	using QuabeLor.Data.Entity; // parent class
 	using QuabeLor; // for Deleteds enum
 		
 	/// <summary>

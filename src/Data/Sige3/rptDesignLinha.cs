@@ -5,7 +5,6 @@ namespace QuabeLor.Data.Sige3
 	using System.Data.SqlClient;
 	using System.Collections.Generic;
 	
-	using QuabeLor.Data.Entity; // parent class
 	using QuabeLor; // for Deleteds enum
 	
 	
@@ -16,7 +15,7 @@ namespace QuabeLor.Data.Sige3
 	public abstract class rptDesignLinha : DBEntityBase<Sige3Database>
 	{
 		private long		_ID = 0;
-		private Deleteds	_deleted = Deleteds.NoDeleted;
+		private Deleteds	_deleted = Deleteds.NotDeleted;
 		private DateTime	_UPD = new DateTime(1800,1,1);
 		private long		_USR = 0;
 		private long		_PC = 0;
@@ -118,7 +117,7 @@ namespace QuabeLor.Data.Sige3
 		/// </summary>
 		protected override bool InitFromReader(IMioDataReader dr)
 		{
-			_deleted = (QuabeLor.Deleteds)dr.GetInt32(0);
+			_deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(0);
 			_Grossura = dr.GetInt32(1);
 			_ID = dr.GetInt64(2);
 			_PC = dr.GetInt64(3);

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Data.SqlClient;
-using QuabeLor.Data.Extensions;
-using QuabeLor.Configuration;
 using QuabeLor.Data;
 
 namespace QuabeLor.Data.Sige3

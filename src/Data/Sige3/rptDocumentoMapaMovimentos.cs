@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using QuabeLor.Data.Extensions;
-using QuabeLor.Configuration;
 using QuabeLor.Data;
 
 namespace QuabeLor.Data.Sige3

@@ -141,7 +141,7 @@ public abstract class rptFormatacao : DBEntityBase<Sige3Database>
 	
 	Int64 _ID	= 0	;
 	
-	Deleteds _deleted	= Deleteds.None;
+	Deleteds _deleted	= Deleteds.NotDeleted;
 	DateTime _UPD	= new DateTime(1800,01,01, 0,0,0);
 	Int64 _USR	= 0	;
 	Int64 _PC	= 0	;

@@ -16,7 +16,7 @@ namespace QuabeLor.Data.Sige3
         #region Fields
 
         private Int64 _ID = 0;
-        private QuabeLor.Data.Deleteds _deleted = Deleteds.NoDeleted;
+        private QuabeLor.Data.Deleteds _deleted = Deleteds.NotDeleted;
         /// <summary>
         /// UPD keeps this placeholder until InitFromReader fills it. No save method sends UPD, so
         /// it only ever comes from the database.

@@ -19,7 +19,7 @@ namespace QuabeLor.Data.Sige3
         private Int64 _ID = 0;
         private String _QuerySQL = "";
         private Int32 _VersaoQuery = 0;
-        private QuabeLor.Data.Deleteds _deleted = Deleteds.NoDeleted;
+        private QuabeLor.Data.Deleteds _deleted = Deleteds.NotDeleted;
         private System.DateTime _UPD = new DateTime(1800, 1, 1);
         private Int64 _USR = 0;
         private Int64 _PC = 0;

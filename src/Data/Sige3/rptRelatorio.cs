@@ -27,7 +27,7 @@ namespace QuabeLor.Data.Sige3
         private Int32 _NumeroRelatorio = 0;
         private Int32 _VersaoRelatorio = 0;
         private Int32 _TipoRelatorio = 0;
-        private QuabeLor.Data.Deleteds _deleted = Deleteds.NoDeleted;
+        private QuabeLor.Data.Deleteds _deleted = Deleteds.NotDeleted;
         /// <summary>
         /// Placeholder until a row is read. UPD is not part of either save list.
         /// </summary>

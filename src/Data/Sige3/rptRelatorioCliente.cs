@@ -17,7 +17,7 @@ namespace QuabeLor.Data.Sige3
         #region Fields
 
         private Int64 _ID = 0;
-        private QuabeLor.Data.Deleteds _deleted = Deleteds.NoDeleted;
+        private QuabeLor.Data.Deleteds _deleted = Deleteds.NotDeleted;
         private System.DateTime _UPD = new DateTime(1800, 1, 1);
         private Int64 _PC = 0;
         private Int64 _USR = 0;

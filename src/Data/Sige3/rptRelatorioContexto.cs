@@ -122,7 +122,7 @@ public abstract class rptRelatorioContexto : DBEntityBase<Sige3Database>
 	Int64 _PC	= 0	;
 	Int64 _USR	= 0	;
 	
-	Deleteds _deleted	= Deleteds.None;
+	Deleteds _deleted	= Deleteds.NotDeleted;
 	Int64 _refRelatorioLocal	= 0	;
 	Int64 _refRelatorio	= 0	;
 	Int64 _refFiltro	= 0	;

@@ -73,7 +73,7 @@ namespace QuabeLor.Data.Sige3
             }
         }
 
-        private Deleteds _deleted = Deleteds.active;
+        private Deleteds _deleted = Deleteds.NotDeleted;
         public override Deleteds deleted
         {
             get

@@ -5,9 +5,6 @@ using QuabeLor;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using System.Data;
-using QuabeLor.Sige;
-using QuabeLor.Sige.Medical;
-using QuabeLor.Configuration;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -134,7 +131,7 @@ namespace QuabeLor.Data.Sige3
 		/// ID is column 0 here, unlike the earlier entities; the select procedures must return this
 		/// exact column order.
 		/// </summary>
-		protected override bool InitFromReader(ICalteviaDataReader dr)
+		protected override bool InitFromReader(IMioDataReader dr)
 		{
 			_ID = dr.GetInt64(0);
 			_deleted = (Deleteds)dr.GetInt32(1);

@@ -31,7 +31,7 @@ namespace QuabeLor.Data.Sige3
             set { _ID = value; }
         }
 
-        private Deleteds _deleted = Deleteds.active;
+        private Deleteds _deleted = Deleteds.NotDeleted;
         public override Deleteds deleted
         {
             get { return _deleted; }

@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using QuabeLor.Copyright;
 using QuabeLor.Data;
-using QuabeLor.Data.Filter;
-using QuabeLor.Data.Attributes;
 using System.Runtime.CompilerServices;
-using QuabeLor.Communications.Bio;
 
 
 namespace QuabeLor.Data.Sige3
@@ -16,7 +13,7 @@ namespace QuabeLor.Data.Sige3
     public abstract class tblAcessoRegraElevadorProfiles : DBEntityBase<Sige3Database>
     {
         private long _ID = 0;
-        private Deleteds _deleted = Deleteds.nao;
+        private Deleteds _deleted = Deleteds.NotDeleted;
         private DateTime _UPD = new DateTime(1800, 1, 1);
         private long _USR  = 0;
         private long _PC  = 0;

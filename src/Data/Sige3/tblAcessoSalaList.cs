@@ -1,7 +1,6 @@
 namespace QuabeLor.Data.Sige3 
 {
 	using System;
-	using QuabeLor.Database;
 	using QuabeLor.Strings;
 	
 	/// <summary>

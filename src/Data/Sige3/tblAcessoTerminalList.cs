@@ -1,6 +1,5 @@
 using System;
 using QuabeLor.Data;
-using QuabeLor.Support;
 #region usings
 
 

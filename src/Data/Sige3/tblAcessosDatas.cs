@@ -2,7 +2,6 @@ namespace QuabeLor.Data.Sige3
 {
 	using System;
 	using System.Data;
-	using QuabeLor.Database;
 	using System.Collections.Generic;
 	using QuabeLor.Strings;
 	

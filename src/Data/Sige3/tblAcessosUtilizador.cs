@@ -2,7 +2,6 @@ namespace QuabeLor.Data.Sige3
 {
 	using System;
 	using System.Data;
-	using QuabeLor.Database;
 	using System.Collections.Generic;
 	using QuabeLor.Strings;
 	
@@ -16,7 +15,7 @@ namespace QuabeLor.Data.Sige3
 		private long _refAcessoPonto = 0;
 		private long _refUtilizador = 0;
 		private long _ID = 0;
-		private Deleteds _deleted = Deleteds.Active;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private DateTime _UPD = new DateTime(1800,1,1);
 		private long _USR = 0;
 		private long _PC = 0;

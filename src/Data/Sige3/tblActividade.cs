@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeLor.Data;
-using QuabeLor.Support;
 #region usings
 
 

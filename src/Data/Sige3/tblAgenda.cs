@@ -24,7 +24,7 @@ namespace QuabeLor.Data.Sige3
         /// a value for each not-null column.
         /// </summary>
         private long _ID = 0;
-        private Deleteds _deleted = Deleteds.False; 
+        private Deleteds _deleted = Deleteds.NotDeleted; 
         /// <summary>
         /// Dates default to 1 January 1800 instead of DateTime.MinValue; that default is still
         /// passed through GetValidDateTime before it is sent.

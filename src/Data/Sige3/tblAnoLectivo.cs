@@ -28,7 +28,7 @@ namespace QuabeLor.Data.Sige3
         private global::System.DateTime _UPD = new global::System.DateTime(1800,1,1);
         private long _PC = 0;
         private long _USR = 0;
-        private Deleteds _deleted = Deleteds.False; 
+        private Deleteds _deleted = Deleteds.NotDeleted; 
         private string _Nome = "";
         private int _Ano = 0;
         private bool _Activo = false;

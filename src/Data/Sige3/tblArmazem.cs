@@ -25,7 +25,7 @@ namespace QuabeLor.Data.Sige3
         /// </summary>
         private long _ID = 0;
         private string _Nome = "";
-        private Deleteds _deleted = Deleteds.False; 
+        private Deleteds _deleted = Deleteds.NotDeleted; 
         private global::System.DateTime _UPD = new global::System.DateTime(1800,1,1);
         private long _USR = 0;
         private long _PC = 0;

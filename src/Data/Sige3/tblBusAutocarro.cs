@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 
-using MIOLib.MIOUtils;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -19,7 +18,7 @@ namespace QuabeLor.Data.Sige3
         /// An ID of zero is the value a new record has before it is first saved.
         /// </summary>
         private long _ID = 0;
-		private Deleteds _deleted = Deleteds.Nenhum;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		/// <summary>
 		/// 1800-01-01 is the "no date" default. Dates read back may show it for rows stored without
 		/// one.

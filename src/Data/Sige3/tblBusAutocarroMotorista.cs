@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 
-using MIOLib.MIOUtils;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -18,7 +17,7 @@ namespace QuabeLor.Data.Sige3
         /// Links one bus to one user. Both keys default to zero until assigned.
         /// </summary>
         private long _ID = 0;
-		private Deleteds _deleted = Deleteds.Nenhum;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private DateTime _UPD = new DateTime(1800,1,1);
 		private long _USR = 0;
 		private long _PC = 0;

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 
-using MioUtils;
 
 namespace QuabeLor.Data.Sige3
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 
-using MIOLib.MIOUtils;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -20,7 +19,7 @@ namespace QuabeLor.Data.Sige3
         /// as 0,0.
         /// </summary>
         private long _ID = 0;
-		private Deleteds _deleted = Deleteds.Nenhum;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private DateTime _UPD = new DateTime(1800,1,1);
 		private long _USR = 0;
 		private long _PC = 0;

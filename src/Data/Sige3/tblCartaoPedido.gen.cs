@@ -12,7 +12,7 @@ namespace QuabeLor.Data.Sige3
     [System.Serializable()]
     public abstract class tblCartaoPedido : DBEntityBase<Sige3Database>
     {
-        private Deleteds _deleted = Deleteds.UTILIZAR_VALORES;
+        private Deleteds _deleted = Deleteds.NotDeleted;
         private long _ID = 0;
         private string _Descricao = "";
         private DateTime _Data = new DateTime(1800,1,1);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 
 using QuabeLor;
-using QuabeLor.TypeConverters;
 
 namespace QuabeLor.Data.Sige3
 {

@@ -11,7 +11,7 @@ namespace QuabeLor.Data.Sige3
     public abstract class tblCentroCustoProcessamento : DBEntityBase<Sige3Database>
     {
         private long _ID = 0L;
-        private Deleteds _deleted = Deleteds.NAO_APAGADOS;
+        private Deleteds _deleted = Deleteds.NotDeleted;
         /// <summary>
         /// 0x708 is the year 1800, so unset dates start as 1 January 1800 rather than
         /// DateTime.MinValue.

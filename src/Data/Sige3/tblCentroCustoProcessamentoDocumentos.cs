@@ -10,7 +10,7 @@ namespace QuabeLor.Data.Sige3
     public abstract class tblCentroCustoProcessamentoDocumentos : DBEntityBase<Sige3Database>
     {
         private long _ID = 0L;
-        private Deleteds _deleted = Deleteds.NAO_APAGADOS;
+        private Deleteds _deleted = Deleteds.NotDeleted;
         private DateTime _UPD = new DateTime(0x708, 1, 1);
         private long _USR = 0L;
         private long _PC = 0L;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using QuabeLor.DB;
 
 namespace QuabeLor.Data.Sige3
 {

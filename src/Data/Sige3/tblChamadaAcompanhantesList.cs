@@ -1,5 +1,4 @@
 using System;
-using QuabeLor.DB;
 
 namespace QuabeLor.Data.Sige3
 {

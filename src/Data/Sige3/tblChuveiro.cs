@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using QuabeLor.DB;
 
 namespace QuabeLor.Data.Sige3
 {

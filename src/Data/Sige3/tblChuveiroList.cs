@@ -6,7 +6,6 @@ namespace QuabeLor.Data.Sige3
 
 	using System;
 	using Newtonsoft.Json;
-	using QuabeLor.NLog;
 
 
 	/// <summary>

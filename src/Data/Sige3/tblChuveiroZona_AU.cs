@@ -8,7 +8,6 @@ namespace QuabeLor.Data.Sige3
 	using System.Collections.Generic;
 	using System.Data;
 	using Newtonsoft.Json;
-	using QuabeLor.NLog;
 
 
 	/// <summary>

@@ -11,7 +11,7 @@ namespace QuabeLor.Data.Sige3
     {
         private long _ID = 0L;
         private bool _Antigos = false;
-        private Deleteds _deleted = Deleteds.NAO_APAGADOS;
+        private Deleteds _deleted = Deleteds.NotDeleted;
         /// <summary>
         /// String fields start as "" rather than null, so a new record is sent with empty strings.
         /// </summary>

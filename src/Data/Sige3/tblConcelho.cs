@@ -9,7 +9,7 @@ namespace QuabeLor.Data.Sige3
     [Serializable]
     public abstract class tblConcelho : DBEntityBase<Sige3Database>
     {
-        private Deleteds _deleted = Deleteds.NAO_APAGADOS;
+        private Deleteds _deleted = Deleteds.NotDeleted;
         private long _ID = 0L;
         private long _refDistrito = 0L;
         private string _Descricao = "";

@@ -20,7 +20,7 @@ public abstract class tblConfigEmailAlerta : DBEntityBase<Sige3Database>
    private DateTime _UPD = new DateTime(1800,1,1);
    private Int64 _USR = 0;
    private Int64 _PC = 0;
-   private Deleteds _deleted = Deleteds.No;
+   private Deleteds _deleted = Deleteds.NotDeleted;
    private String _Email = "";
    private Int32 _Tempo = 0;
    private Int32 _Tipo = 0;

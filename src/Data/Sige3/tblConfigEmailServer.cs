@@ -16,7 +16,7 @@ public abstract class tblConfigEmailServer : DBEntityBase<Sige3Database>
    private DateTime _UPD = new DateTime(1800,1,1);
    private Int64 _PC = 0;
    private Int64 _USR = 0;
-   private Deleteds _deleted = Deleteds.No;
+   private Deleteds _deleted = Deleteds.NotDeleted;
    private String _SMTP = "";
    private String _DE = "";
    private String _Utilizador = "";

@@ -11,7 +11,7 @@ namespace QuabeLor.Data.Sige3
 public abstract class tblContaAnaliticaPosto : DBEntityBase<Sige3Database>
 {
    private Int64 _ID = 0;
-   private Deleteds _deleted = Deleteds.No;
+   private Deleteds _deleted = Deleteds.NotDeleted;
    private DateTime _UPD = new DateTime(1800,1,1);
    private Int64 _USR = 0;
    private Int64 _PC = 0;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeLor.Data;
-using QuabeLor.Data.BC;
-using QuabeLor.Data.Base;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -16,7 +14,7 @@ namespace QuabeLor.Data.Sige3
     {
 		#region Private
 		private long _ID = 0;
-		Deleteds _deleted = Deleteds.não;
+		Deleteds _deleted = Deleteds.NotDeleted;
 		/// <summary>
 		/// Placeholder date for a row not yet read; the insert and update parameter lists never
 		/// send UPD, so this value is not written back from here.

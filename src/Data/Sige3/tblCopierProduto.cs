@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeLor.Strings;
-using QuabeLor.Data.Base;
-using QuabeLor.Data.BC;
 using System.Data;
 
 
@@ -17,7 +15,7 @@ namespace QuabeLor.Data.Sige3
 	{
 		#region Private
 		private long _ID = 0;
-		Deleteds _deleted = Deleteds.não;
+		Deleteds _deleted = Deleteds.NotDeleted;
 		private DateTime _UPD = new DateTime(1800, 1, 1);
 		private long _USR = 0;
 		private long _PC = 0;

@@ -15,7 +15,7 @@ namespace QuabeLor.Data.Sige3
 	{
 		private System.Int64 _ID=0;
 
-		private Deleteds _deleted=Deleteds.Active;
+		private Deleteds _deleted=Deleteds.NotDeleted;
 
 		/// <summary>
 		/// A placeholder date in 1800 marks an unset timestamp, because DateTime cannot be null.

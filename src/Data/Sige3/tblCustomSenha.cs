@@ -16,7 +16,7 @@ namespace QuabeLor.Data.Sige3
 	{
 		private System.Int64 _ID=0;
 
-		private Deleteds _deleted=Deleteds.Active;
+		private Deleteds _deleted=Deleteds.NotDeleted;
 
 		private DateTime _UPD=new DateTime(1800,01,01);
 

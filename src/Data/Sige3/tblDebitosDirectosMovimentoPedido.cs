@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeLor.Data;
-using QuabeLor.Data.BC;
-using QuabeLor.Data.Base;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -15,7 +13,7 @@ namespace QuabeLor.Data.Sige3
     {
 		#region Private
 		private long _ID = 0;
-		Deleteds _deleted = Deleteds.não;
+		Deleteds _deleted = Deleteds.NotDeleted;
 		private DateTime _UPD = new DateTime(1800, 1, 1);
 		private long _USR = 0;
 		private long _PC = 0;

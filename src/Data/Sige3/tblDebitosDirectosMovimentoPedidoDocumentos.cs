@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeLor.Data;
-using QuabeLor.Data.BC;
-using QuabeLor.Data.Base;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -17,7 +15,7 @@ namespace QuabeLor.Data.Sige3
 		private DateTime _UPD = new DateTime(1800, 1, 1);
 		private long _PC = 0;
 		private long _USR = 0;
-		Deleteds _deleted = Deleteds.não;
+		Deleteds _deleted = Deleteds.NotDeleted;
 		private long _refDDMovimentoPedido = 0;
 		private long _refdocumento = 0;
 		

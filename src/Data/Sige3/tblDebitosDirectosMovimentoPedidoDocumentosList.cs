@@ -1,7 +1,5 @@
 using System;
 using QuabeLor.Data;
-using QuabeLor.Data.BC;
-using QuabeLor.Data.Base;
 
 namespace QuabeLor.Data.Sige3
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using QuabeLor.Data;
-using QuabeLor.Data.BC;
-using QuabeLor.Data.Base;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -19,7 +17,7 @@ namespace QuabeLor.Data.Sige3
 		private DateTime _UPD = new DateTime(1800, 1, 1);
 		private long _USR = 0;
 		private long _PC = 0;
-		Deleteds _deleted = Deleteds.não;
+		Deleteds _deleted = Deleteds.NotDeleted;
 		private string _Refer = "";
 		private string _TipoReg = "";
 		private string _TipoOpe = "";

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeLor.Data;
-using QuabeLor.Data.BC;
-using QuabeLor.Data.Base;
 
 
 

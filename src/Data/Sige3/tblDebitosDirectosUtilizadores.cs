@@ -6,8 +6,6 @@ using System.Text;
 using System.Data;
 using System.Data.Common;
 using QuabeLor.Data;
-using QuabeLor.Data.Internal;
-using QuabeLor.Data.Information;
 
 using QuabeLor.Strings;
 
@@ -36,7 +34,7 @@ namespace QuabeLor.Data.Sige3
 			set { _ID = value;} 
 		}
 		
-		private Deleteds _deleted = Deleteds.ActivoNormal;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		public override Deleteds deleted
 		{ 
 			get

@@ -130,7 +130,7 @@ namespace QuabeLor.Data.Sige3
         /// Columns are read by ordinal in alphabetical order, including ID and UPD. A reordered
         /// result set loads the wrong fields or fails on type.
         /// </summary>
-        protected override bool InitFromReader(QuabeLor.IMioDataReader dr)
+        protected override bool InitFromReader(QuabeLor.Data.IMioDataReader dr)
         {
             // The cast accepts any int, even one outside the values Deleteds defines.
             _deleted = (Deleteds)dr.GetInt32(0);

@@ -5,8 +5,6 @@ using System;
 using System.Data.Common;
 
 using QuabeLor.Data;
-using QuabeLor.Data.Internal;
-using QuabeLor.Data.Information;
 
 #endregion
 namespace QuabeLor.Data.Sige3

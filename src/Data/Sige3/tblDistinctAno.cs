@@ -6,8 +6,6 @@ using System.Text;
 using System.Data;
 using System.Data.Common;
 using QuabeLor.Data;
-using QuabeLor.Data.Internal;
-using QuabeLor.Data.Information;
 
 using QuabeLor.Strings;
 

@@ -282,7 +282,7 @@ namespace QuabeLor.Data.Sige3
         /// Ordinals follow the alphabetical column names, which puts ID at 7 and UPD at 18. Every
         /// later index shifts if a column is inserted before them.
         /// </summary>
-        protected override bool InitFromReader(QuabeLor.IMioDataReader dr)
+        protected override bool InitFromReader(QuabeLor.Data.IMioDataReader dr)
         {
 			_Chanel = dr.GetString(0);
             _Data = dr.GetDateTime(1);

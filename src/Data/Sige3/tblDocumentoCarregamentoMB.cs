@@ -126,7 +126,7 @@ namespace QuabeLor.Data.Sige3
         /// <summary>
         /// Ordinals put ID at 1 and UPD at 6. The rest follow the write order.
         /// </summary>
-        protected override bool InitFromReader(QuabeLor.IMioDataReader dr)
+        protected override bool InitFromReader(QuabeLor.Data.IMioDataReader dr)
         {
             _deleted = (Deleteds)dr.GetInt32(0);
 			_ID = dr.GetInt64(1);

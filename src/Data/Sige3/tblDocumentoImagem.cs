@@ -27,7 +27,7 @@ namespace QuabeLor.Data.Sige3
       private Int64 _USR = 0 ;
       private byte[] _Imagem = null ;
       private string _Texto = "" ;
-      private Deleteds _deleted = Deleteds.NoDeleted ;
+      private Deleteds _deleted = Deleteds.NotDeleted ;
     #endregion
 
       #region Public properties

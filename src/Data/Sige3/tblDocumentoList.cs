@@ -1,7 +1,5 @@
 using System;
 using QuabeLor.Data;
-using QuabeLor.Configuration;
-using QuabeLor.Communications;
 using QuabeLor.Data.Sige3;
 
 namespace QuabeLor.Data.Sige3

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using QuabeLor.Data;
-using QuabeLor.Configuration;
-using QuabeLor.Communications;
 using QuabeLor.Data.Sige3;
 
 namespace QuabeLor.Data.Sige3
@@ -19,7 +17,7 @@ namespace QuabeLor.Data.Sige3
 		/// strings. 1800-01-01 is the unset value for every DateTime field in these classes.
 		/// </summary>
 		private long _ID = 0;
-		private Deleteds _deleted = Deleteds.Active;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		/// <summary>
 		/// UPD is set only by InitFromReader. Neither parameter list sends it.
 		/// </summary>

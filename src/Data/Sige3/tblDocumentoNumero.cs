@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using QuabeLor.Data;
-using QuabeLor.Configuration;
-using QuabeLor.Communications;
 using QuabeLor.Data.Sige3;
 
 namespace QuabeLor.Data.Sige3
@@ -19,7 +17,7 @@ namespace QuabeLor.Data.Sige3
 		/// an empty LastHash and LastDate 1800-01-01.
 		/// </summary>
 		private long _ID = 0;
-		private Deleteds _deleted = Deleteds.Active;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private DateTime _UPD = new DateTime(1800, 01, 01);
 		/// <summary>
 		/// _USR and _PC are filled from the reader only. Saves send GetUSR() and GetPC() from the

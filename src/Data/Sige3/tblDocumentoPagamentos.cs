@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using QuabeLor.Data;
-using QuabeLor.Collections.Generic;
 
 namespace QuabeLor.Data.Sige3
 {

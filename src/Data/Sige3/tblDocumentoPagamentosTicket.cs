@@ -22,7 +22,7 @@ namespace QuabeLor.Data.Sige3
     #region Private members
 
       private Int64 _ID = 0 ;
-      private Deleteds _deleted = Deleteds.NoDeleted ;
+      private Deleteds _deleted = Deleteds.NotDeleted ;
       private DateTime _UPD = new DateTime( 1800,1,1);
       private Int64 _USR = 0 ;
       private Int64 _PC = 0 ;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using QuabeLor.Data;
-using QuabeLor.Collections.Generic;
 
 namespace QuabeLor.Data.Sige3
 {

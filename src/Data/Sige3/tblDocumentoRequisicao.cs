@@ -25,7 +25,7 @@ namespace QuabeLor.Data.Sige3
       private DateTime _UPD = new DateTime( 1800,1,1);
       private Int64 _USR = 0 ;
       private Int64 _PC = 0 ;
-      private Deleteds _deleted = Deleteds.NoDeleted ;
+      private Deleteds _deleted = Deleteds.NotDeleted ;
       private Int64 _refDocumentoRequisicao = 0 ;
       private Int64 _refDocumentoEntrada = 0 ;
       private Boolean _Fechada = false ;

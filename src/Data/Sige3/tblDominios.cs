@@ -28,7 +28,7 @@ namespace QuabeLor.Data.Sige3
       private string _Username = "" ;
       private string _Pass = "" ;
       private DateTime _UPD = new DateTime( 1800,1,1);
-      private Deleteds _deleted = Deleteds.NoDeleted ;
+      private Deleteds _deleted = Deleteds.NotDeleted ;
       private Int64 _USR = 0 ;
       private Int64 _PC = 0 ;
       private Int64 _refUtilizadorGrupo = 0 ;

@@ -259,7 +259,7 @@ namespace QuabeLor.Data.Sige3
         /// ID and UPD, which the insert list leaves out. A column added or moved shifts every index
         /// after it. This always returns true.
         /// </summary>
-        protected override bool InitFromReader(ICalteviaDataReader dr)
+        protected override bool InitFromReader(IMioDataReader dr)
         {
             _Data = dr.GetDateTime(0);
             // deleted is stored as a plain integer and cast back to the enum without any range

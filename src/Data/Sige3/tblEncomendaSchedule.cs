@@ -17,7 +17,7 @@ namespace QuabeLor.Data.Sige3
 		/// Visible and the 1800-01-01 dates below.
 		/// </summary>
 		private Int64 _ID = 0;
-		private Deleteds _deleted = Deleteds.Visible;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private DateTime _UPD = new DateTime(1800,1,1);
 		private Int64 _PC = 0;
 		private Int64 _USR = 0;

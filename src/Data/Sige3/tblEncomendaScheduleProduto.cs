@@ -11,7 +11,7 @@ namespace QuabeLor.Data.Sige3{
 		/// 1800-01-01.
 		/// </summary>
 		private Int64 _ID=0;
-		private Deleteds _deleted=Deleteds.Visible;
+		private Deleteds _deleted=Deleteds.NotDeleted;
 		private DateTime _UPD=new DateTime(1800,1,1);
 		private Int64 _USR=0;
 		private Int64 _PC=0;

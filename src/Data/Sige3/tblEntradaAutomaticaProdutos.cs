@@ -13,7 +13,7 @@ namespace QuabeLor.Data.Sige3{
 		private DateTime _UPD=new DateTime(1800,1,1);
 		private Int64 _PC=0;
 		private Int64 _USR=0;
-		private Deleteds _deleted=Deleteds.Visible;
+		private Deleteds _deleted=Deleteds.NotDeleted;
 		private Int64 _refEntradaAutomatica=0;
 		private Int64 _refProduto=0;
 		/// <summary>

@@ -19,7 +19,7 @@ namespace QuabeLor.Data.Sige3
 
 		private long _PC = 0;
 
-		private Deleteds _deleted = Deleteds.Activo;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 
 		private DateTime _Data = new DateTime(1800, 1, 1);
 
@@ -103,7 +103,7 @@ namespace QuabeLor.Data.Sige3
 		/// refEntradaAutomatica, UPD, USR in that order. A null in any column fails the typed
 		/// getter.
 		/// </summary>
-		protected override Boolean InitFromReader(ICalteviaDataReader dr)
+		protected override Boolean InitFromReader(IMioDataReader dr)
 		{
 			_Data = dr.GetDateTime(0);
 			_deleted = (Deleteds) dr.GetInt32(1);

@@ -12,7 +12,7 @@ namespace QuabeLor.Data.Sige3
 	{
 		private long _ID = 0;
 
-		private Deleteds _deleted = Deleteds.Activo;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 
 		private DateTime _UPD = new DateTime(1800, 1, 1);
 
@@ -122,7 +122,7 @@ namespace QuabeLor.Data.Sige3
 		/// Reads by ordinal, so the select must return columns alphabetically: deleted, ID,
 		/// NumDocumento, NumRequisicao, PC, refDocumento, refTipoDocumento, UPD, USR.
 		/// </summary>
-		protected override Boolean InitFromReader(ICalteviaDataReader dr)
+		protected override Boolean InitFromReader(IMioDataReader dr)
 		{
 			_deleted = (Deleteds) dr.GetInt32(0);
 			_ID = (long)dr.GetInt64(1);

@@ -12,7 +12,7 @@ namespace QuabeLor.Data.Sige3
 	{
 		private long _ID = 0;
 
-		private Deleteds _deleted = Deleteds.Activo;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 
 		private DateTime _UPD = new DateTime(1800, 1, 1);
 
@@ -100,7 +100,7 @@ namespace QuabeLor.Data.Sige3
 		/// Ordinals assume columns deleted, ID, Nome, PC, Tipo, UPD, USR; Tipo is read as Int32, so
 		/// the column must be a 32-bit integer.
 		/// </summary>
-		protected override Boolean InitFromReader(ICalteviaDataReader dr)
+		protected override Boolean InitFromReader(IMioDataReader dr)
 		{
 			_deleted = (Deleteds) dr.GetInt32(0);
 			_ID = (long)dr.GetInt64(1);

@@ -12,7 +12,7 @@ namespace QuabeLor.Data.Sige3
 	{
 		private long _ID = 0;
 
-		private Deleteds _deleted = Deleteds.Activo;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 
 		private DateTime _UPD = new DateTime(1800, 1, 1);
 
@@ -99,7 +99,7 @@ namespace QuabeLor.Data.Sige3
 		/// <summary>
 		/// Columns by ordinal: Data, deleted, ID, PC, refDocumento, UPD, USR.
 		/// </summary>
-		protected override Boolean InitFromReader(ICalteviaDataReader dr)
+		protected override Boolean InitFromReader(IMioDataReader dr)
 		{
 			_Data = dr.GetDateTime(0);
 			_deleted = (Deleteds) dr.GetInt32(1);

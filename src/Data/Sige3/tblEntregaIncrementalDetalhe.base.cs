@@ -13,7 +13,7 @@ namespace QuabeLor.Data.Sige3
 	{
 		private long _ID = 0;
 
-		private Deleteds _deleted = Deleteds.Activo;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 
 		private DateTime _UPD = new DateTime(1800, 1, 1);
 
@@ -156,7 +156,7 @@ namespace QuabeLor.Data.Sige3
 		/// Twelve columns by ordinal, alphabetical from Data at 0 to USR at 11; Quantidade and Tipo
 		/// at 4 and 9 are read as Int32.
 		/// </summary>
-		protected override Boolean InitFromReader(ICalteviaDataReader dr)
+		protected override Boolean InitFromReader(IMioDataReader dr)
 		{
 			_Data = dr.GetDateTime(0);
 			_deleted = (Deleteds) dr.GetInt32(1);

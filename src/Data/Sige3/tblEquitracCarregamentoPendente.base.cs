@@ -12,7 +12,7 @@ namespace QuabeLor.Data.Sige3
 	{
 		private long _ID = 0;
 
-		private Deleteds _deleted = Deleteds.Activo;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 
 		private DateTime _UPD = new DateTime(1800, 1, 1);
 
@@ -110,7 +110,7 @@ namespace QuabeLor.Data.Sige3
 		/// Columns by ordinal: deleted, ID, PC, Processado, refDocumento, refSector, UPD, USR;
 		/// Processado must be a bit column for GetBoolean.
 		/// </summary>
-		protected override Boolean InitFromReader(ICalteviaDataReader dr)
+		protected override Boolean InitFromReader(IMioDataReader dr)
 		{
 			_deleted = (Deleteds) dr.GetInt32(0);
 			_ID = (long)dr.GetInt64(1);

@@ -12,7 +12,7 @@ namespace QuabeLor.Data.Sige3
 	{
 		private long _ID = 0;
 
-		private Deleteds _deleted = Deleteds.Activo;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 
 		private string _Nome = "";
 
@@ -130,7 +130,7 @@ namespace QuabeLor.Data.Sige3
 		/// Ordinals assume deleted, E360ID, ID, ExternalID, Nome, PC, SIGAID, UPD, USR; ID sits at
 		/// 2, between E360ID and ExternalID.
 		/// </summary>
-		protected override Boolean InitFromReader(ICalteviaDataReader dr)
+		protected override Boolean InitFromReader(IMioDataReader dr)
 		{
 			_deleted = (Deleteds) dr.GetInt32(0);
 			_E360ID = dr.GetString(1);

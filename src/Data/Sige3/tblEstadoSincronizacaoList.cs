@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using Medc;
 using QuabeLor.Data;
 using QuabeLor.Strings;
 

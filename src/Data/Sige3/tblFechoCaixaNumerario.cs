@@ -19,7 +19,7 @@ namespace QuabeLor.Data.Sige3
     private long _ID = 0;
     public override long ID { get { return _ID; } set { _ID = value; } }
 
-    private Deleteds _deleted = Deleteds.Visible;
+    private Deleteds _deleted = Deleteds.NotDeleted;
     public override Deleteds deleted { get { return _deleted; } set { _deleted = value; } }
 
     /// <summary>

@@ -27,7 +27,7 @@ namespace QuabeLor.Data.Sige3
     private long _PC = 0;
     public virtual long PC { get { return _PC; } set { _PC = value; } }
 
-    private Deleteds _deleted = Deleteds.Visible;
+    private Deleteds _deleted = Deleteds.NotDeleted;
     public override Deleteds deleted { get { return _deleted; } set { _deleted = value; } }
 
     private string _Nome = "";

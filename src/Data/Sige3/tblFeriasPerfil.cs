@@ -22,7 +22,7 @@ namespace QuabeLor.Data.Sige3
     /// </summary>
     public long FeriasPerfilID { get { return _ID; } set { _ID = value; } }
 
-    private Deleteds _deleted = Deleteds.Visible;
+    private Deleteds _deleted = Deleteds.NotDeleted;
     public override Deleteds deleted { get { return _deleted; } set { _deleted = value; } }
 
     private DateTime _UPD = new DateTime(1800, 1, 1);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using IxriTor.ApplicationBlocks.DataAccess;
 using QuabeLor.Data.Sige3;
 
 
@@ -29,7 +28,7 @@ public abstract class tblHorario : DBEntityBase<QuabeLor.Data.Sige3.Sige3Databas
 	/// ID and HorarioEscolarID share this one field, so setting either changes both.
 	/// </summary>
 	private long _ID = 0;
-	private Deleteds _deleted = (QuabeLor.Data.Sige3.Deleteds)0;
+	private Deleteds _deleted = (QuabeLor.Data.Deleteds)0;
 	/// <summary>
 	/// UPD is read from the row but never sent on insert or update. Its value in memory only
 	/// changes through the setter or InitFromReader.

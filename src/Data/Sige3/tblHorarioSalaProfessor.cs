@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using IxriTor.ApplicationBlocks.DataAccess;
 using QuabeLor.Data.Sige3;
 
 
@@ -28,7 +27,7 @@ public abstract class tblHorarioSalaProfessor : DBEntityBase<QuabeLor.Data.Sige3
 	/// ID and HorarioProfessorID share this field.
 	/// </summary>
 	private long _ID = 0;
-	private Deleteds _deleted = (QuabeLor.Data.Sige3.Deleteds)0;
+	private Deleteds _deleted = (QuabeLor.Data.Deleteds)0;
 	/// <summary>
 	/// UPD is only read, never written by this class.
 	/// </summary>

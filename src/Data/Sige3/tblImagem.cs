@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using IxriTor.ApplicationBlocks.DataAccess;
 using QuabeLor.Data.Sige3;
 
 
@@ -28,7 +27,7 @@ public abstract class tblImagem : DBEntityBase<QuabeLor.Data.Sige3.Sige3Database
 	/// ID and ImagemID share this field.
 	/// </summary>
 	private long _ID = 0;
-	private Deleteds _deleted = (QuabeLor.Data.Sige3.Deleteds)0;
+	private Deleteds _deleted = (QuabeLor.Data.Deleteds)0;
 	private DateTime  _UPD = new DateTime(1800,1,1);
 	private long _USR = 0;
 	private long _PC = 0;

@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using IxriTor.ApplicationBlocks.DataAccess;
 using QuabeLor.Data.Sige3;
 
 namespace QuabeLor.Data.Sige3

@@ -3,7 +3,6 @@ using QuabeLor.Data;
 using System.Collections.Generic;
 
 using QuabeLor.Data.Sige3;
-using Sige3.Properties;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -34,7 +33,7 @@ namespace QuabeLor.Data.Sige3
     #endregion
 
     #region REGION - deleted
-    private Deleteds _deleted = Deleteds.DontDelete;
+    private Deleteds _deleted = Deleteds.NotDeleted;
     public override Deleteds deleted
     {
       get

@@ -2,7 +2,6 @@ using System;
 using QuabeLor.Data;
 
 using QuabeLor.Data.Sige3;
-using Sige3.Properties;
 
 namespace QuabeLor.Data.Sige3
 {

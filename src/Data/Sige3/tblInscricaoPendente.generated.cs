@@ -3,7 +3,6 @@ using QuabeLor.Data;
 using System.Collections.Generic;
 
 using QuabeLor.Data.Sige3;
-using Sige3.Properties;
 
 namespace QuabeLor.Data.Sige3
 {

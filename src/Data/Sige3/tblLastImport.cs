@@ -5,11 +5,8 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using QuabeLor.Data;
-using QuabeLor.Data.SQL;
 using System.Data.OracleClient;
 using System.Web;
-using QuabeLor.Data.OleDB;
-using MSXML2;
 using System.Xml.Xsl;
 
 
@@ -26,7 +23,7 @@ namespace QuabeLor.Data.Sige3
     public abstract class tblLastImport : DBEntityBase<Sige3Database>
     {
 		private Int64 _ID = 0;
-		private Deleteds _deleted = Deleteds.False;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		/// <summary>
 		/// The default of 1 January 1800 marks a date that has not been set. Insert and update pass
 		/// dates through GetValidDateTime before binding them.

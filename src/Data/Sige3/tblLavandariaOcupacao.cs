@@ -5,11 +5,8 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using QuabeLor.Data;
-using QuabeLor.Data.SQL;
 using System.Data.OracleClient;
 using System.Web;
-using QuabeLor.Data.OleDB;
-using MSXML2;
 using System.Xml.Xsl;
 
 
@@ -26,7 +23,7 @@ namespace QuabeLor.Data.Sige3
     public abstract class tblLavandariaOcupacao : DBEntityBase<Sige3Database>
     {
 		private Int64 _ID = 0;
-		private Deleteds _deleted = Deleteds.False;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private DateTime _UPD = new DateTime(1800,1,1);
 		private Int64 _PC = 0;
 		private Int64 _USR = 0;

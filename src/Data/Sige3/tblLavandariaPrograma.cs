@@ -6,11 +6,8 @@ using System.Collections.Generic;
 
 using System.Text;
 using QuabeLor.Data;
-using QuabeLor.Data.SQL;
 using System.Data.OracleClient;
 using System.Web;
-using QuabeLor.Data.OleDB;
-using MSXML2;
 using System.Xml.Xsl;
 
 
@@ -29,7 +26,7 @@ namespace QuabeLor.Data.Sige3
 		private DateTime _UPD = new DateTime(1800,1,1);
 		private Int64 _USR = 0;
 		private Int64 _PC = 0;
-		private Deleteds _deleted = Deleteds.False;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private string _Nome = "";
 		private Int64 _refProduto = 0;
 		private Int32 _Numero = 0;

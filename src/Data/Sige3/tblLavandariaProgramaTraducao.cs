@@ -6,11 +6,8 @@ using System.Collections.Generic;
 
 using System.Text;
 using QuabeLor.Data;
-using QuabeLor.Data.SQL;
 using System.Data.OracleClient;
 using System.Web;
-using QuabeLor.Data.OleDB;
-using MSXML2;
 using System.Xml.Xsl;
 
 
@@ -26,7 +23,7 @@ namespace QuabeLor.Data.Sige3
     public abstract class tblLavandariaProgramaTraducao : DBEntityBase<Sige3Database>
     {
 		private Int64 _ID = 0;
-		private Deleteds _deleted = Deleteds.False;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private string _Traducao = "";
 		private Int64 _refLinguagem = 0;
 		/// <summary>

@@ -9,12 +9,12 @@ namespace QuabeLor.Data.Sige3 {
 	public abstract class tblMBErroHeader : DBEntityBase<Sige3Database> {
 
 		private long _ID = 0;
-		private Deleteds _deleted = Deleteds.Active;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		/// <summary>
 		/// Fields start at a 1800-01-01 placeholder date rather than DateTime.MinValue, so an
 		/// unloaded entity still carries a date the conversion helper can parse.
 		/// </summary>
-		private System.DateTime _UPD = CALTEVIAConvert.ToDateTime("1800-1-1");
+		private System.DateTime _UPD = MioConv.ToDateTime("1800-1-1");
 		private long _USR = 0;
 		private long _PC = 0;
 		private string _TipoRegisto = "";
@@ -22,7 +22,7 @@ namespace QuabeLor.Data.Sige3 {
 		private int _IDInstituicaoOrigem = 0;
 		private int _IDInstituicaoDestino = 0;
 		private int _FicheiroSequencia = 0;
-		private System.DateTime _FicheiroData = CALTEVIAConvert.ToDateTime("1800-1-1");
+		private System.DateTime _FicheiroData = MioConv.ToDateTime("1800-1-1");
 		private string _IDFicheiro = "";
 		private string _IDUltimoFicheiro = "";
 		private int _Entidade = 0;
@@ -107,7 +107,7 @@ namespace QuabeLor.Data.Sige3 {
 		/// Column ordinals assume the select procedures return columns alphabetically, including ID
 		/// and UPD that are never sent as parameters.
 		/// </summary>
-		protected override bool InitFromReader(ICalteviaDataReader dr) {
+		protected override bool InitFromReader(IMioDataReader dr) {
 			_DataProcessamentoOriginal = dr.GetString(0);
 			_deleted = (Deleteds)dr.GetInt32(1);
 			_Entidade = dr.GetInt32(2);

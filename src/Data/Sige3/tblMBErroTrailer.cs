@@ -8,8 +8,8 @@ namespace QuabeLor.Data.Sige3 {
 	public abstract class tblMBErroTrailer : DBEntityBase<Sige3Database> {
 
 		private long _ID = 0;
-		private Deleteds _deleted = Deleteds.Active;
-		private System.DateTime _UPD = CALTEVIAConvert.ToDateTime("1800-1-1");
+		private Deleteds _deleted = Deleteds.NotDeleted;
+		private System.DateTime _UPD = MioConv.ToDateTime("1800-1-1");
 		private long _USR = 0;
 		private long _PC = 0;
 		private string _TipoRegisto = "";
@@ -60,7 +60,7 @@ namespace QuabeLor.Data.Sige3 {
 		/// Ordinals 0 to 7 expect ID at 1 and UPD at 6, following the alphabetical column order of
 		/// the select procedures.
 		/// </summary>
-		protected override bool InitFromReader(ICalteviaDataReader dr) {
+		protected override bool InitFromReader(IMioDataReader dr) {
 			_deleted = (Deleteds)dr.GetInt32(0);
 			_ID = dr.GetInt64(1);
 			_NumeroRegistos = dr.GetInt32(2);

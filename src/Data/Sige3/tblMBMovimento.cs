@@ -8,7 +8,7 @@ namespace QuabeLor.Data.Sige3 {
 	[System.Serializable]
 	public abstract class tblMBMovimento : DBEntityBase<Sige3Database> {
 
-		private Deleteds _deleted = Deleteds.Active;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private long _ID = 0;
 		private string _TipoRegisto = "";
 		private int _CodigoProcessamento = 0;
@@ -18,7 +18,7 @@ namespace QuabeLor.Data.Sige3 {
 		/// The 1800-01-01 default is sent through GetValidDateTime on save, so an unset transaction
 		/// date still passes as a valid date.
 		/// </summary>
-		private System.DateTime _DataTransaccaoCliente = CALTEVIAConvert.ToDateTime("1800-1-1");
+		private System.DateTime _DataTransaccaoCliente = MioConv.ToDateTime("1800-1-1");
 		private decimal _MontantePago = 0;
 		private decimal _Tarifa = 0;
 		private string _TipoTerminal = "";
@@ -30,7 +30,7 @@ namespace QuabeLor.Data.Sige3 {
 		private int _CodigoResposta = 0;
 		private string _NumeroIdentificacao = "";
 		private long _refMBProcessamento = 0;
-		private System.DateTime _UPD = CALTEVIAConvert.ToDateTime("1800-1-1");
+		private System.DateTime _UPD = MioConv.ToDateTime("1800-1-1");
 		private long _USR = 0;
 		private long _PC = 0;
 		private string _ExternalID = "";
@@ -128,7 +128,7 @@ namespace QuabeLor.Data.Sige3 {
 		/// Reads twenty-three columns; ID at 5 and UPD at 21 sit among the alphabetical columns, so
 		/// a reordered select result would misassign every later field.
 		/// </summary>
-		protected override bool InitFromReader(ICalteviaDataReader dr) {
+		protected override bool InitFromReader(IMioDataReader dr) {
 			_CodigoProcessamento = dr.GetInt32(0);
 			_CodigoResposta = dr.GetInt32(1);
 			_DataTransaccaoCliente = dr.GetDateTime(2);

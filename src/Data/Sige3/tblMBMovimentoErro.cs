@@ -8,10 +8,10 @@ namespace QuabeLor.Data.Sige3 {
 	public abstract class tblMBMovimentoErro : DBEntityBase<Sige3Database> {
 
 		private long _ID = 0;
-		private Deleteds _deleted = Deleteds.Active;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private long _USR = 0;
 		private long _PC = 0;
-		private System.DateTime _UPD = CALTEVIAConvert.ToDateTime("1800-1-1");
+		private System.DateTime _UPD = MioConv.ToDateTime("1800-1-1");
 		private long _refMBMovimentoID = 0;
 		private int _Tipo = 0;
 		private string _Obs = "";
@@ -60,7 +60,7 @@ namespace QuabeLor.Data.Sige3 {
 		/// <summary>
 		/// Ordinals follow alphabetical columns, with ID at 1 and UPD at 6.
 		/// </summary>
-		protected override bool InitFromReader(ICalteviaDataReader dr) {
+		protected override bool InitFromReader(IMioDataReader dr) {
 			_deleted = (Deleteds)dr.GetInt32(0);
 			_ID = dr.GetInt64(1);
 			_Obs = dr.GetString(2);

@@ -5,7 +5,6 @@
 using System;
 using QuabeLor.Data;
 using System.Collections.Generic;
-using QuabeLor.Localization;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -20,7 +19,7 @@ namespace QuabeLor.Data.Sige3
         protected Int64 _ID = 0;
         public override Int64 ID { get { return _ID; } set { _ID = value; } }
 
-        protected Deleteds _deleted = Deleteds.Ok;
+        protected Deleteds _deleted = Deleteds.NotDeleted;
         public override Deleteds deleted { get { return _deleted; } set { _deleted = value; } }
         #endregion // inherited
 

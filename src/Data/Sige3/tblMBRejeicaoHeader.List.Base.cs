@@ -4,7 +4,6 @@
 
 using System;
 using QuabeLor.Data;
-using QuabeLor.Localization;
 
 namespace QuabeLor.Data.Sige3
 {

@@ -9,7 +9,7 @@ namespace QuabeLor.Data.Sige3 {
 
 	private long _MovimentoID = 0;
 	private long _ID = 0;
-	private Deleteds _deleted = Deleteds.NaoDeletado;
+	private Deleteds _deleted = Deleteds.NotDeleted;
 	/// <summary>
 	/// The UPD field starts at 1800-01-01 until a row is read; it is never sent on insert or
 	/// update.

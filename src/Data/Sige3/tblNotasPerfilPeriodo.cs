@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using QuabeLor.Data;
 using QuabeLor.Attributes;
-using QuabeLor.Collections;
 
 namespace QuabeLor.Data.Sige3
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data.Common;
 using QuabeLor.Data;
-using QuabeLor.Collections;
 
 namespace QuabeLor.Data.Sige3
 {

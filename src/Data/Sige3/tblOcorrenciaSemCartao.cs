@@ -15,7 +15,7 @@ namespace QuabeLor.Data.Sige3
     {
 		#region [ Private Members ]
 		private Int64		_ID                            = 0;
-		private Deleteds 	_deleted  	                   = Deleteds.Active;
+		private Deleteds 	_deleted  	                   = Deleteds.NotDeleted;
 		/// <summary>
 		/// The 1800-01-01 default marks a date that was never set. It goes through GetValidDateTime
 		/// before any insert or update.

@@ -17,7 +17,7 @@ namespace QuabeLor.Data.Sige3
 		private Int64		_PC                            = 0;
 		private DateTime 	_UPD                           = new DateTime(1800,1,1);
 		private Int64		_USR                           = 0;
-		private Deleteds 	_deleted  	                   = Deleteds.Active;
+		private Deleteds 	_deleted  	                   = Deleteds.NotDeleted;
 		private Int64		_refOcorrenciaUtilizador       = 0;
 		private Int64		_refSMS                        = 0;
 		#endregion

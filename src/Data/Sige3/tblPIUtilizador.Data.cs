@@ -29,7 +29,7 @@ namespace QuabeLor.Data.Sige3
         /// <remarks>
         /// Deleted status
         /// </remarks>
-        private QuabeLor.Data.Deleteds _deleted = QuabeLor.Data.Deleteds.Active;
+        private QuabeLor.Data.Deleteds _deleted = QuabeLor.Data.Deleteds.NotDeleted;
         
         /// <remarks>
         /// Date/Time of creation/update

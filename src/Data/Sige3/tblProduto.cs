@@ -19,7 +19,7 @@ namespace QuabeLor.Data.Sige3
 		// PLEASE DO NOT EDIT THIS CODE.. it is auto-generated
 		private bool _Activo	= false;
 		private long _ID = 0;
-		private QuabeLor.Data.Sige3.Deleteds _deleted = ((QuabeLor.Data.Sige3.Deleteds)0);
+		private QuabeLor.Data.Deleteds _deleted = ((QuabeLor.Data.Deleteds)0);
 		private DateTime _UPD	= new DateTime(1800,01,01);
 		private long _USR = 0;
 		private long _PC = 0;
@@ -762,7 +762,7 @@ namespace QuabeLor.Data.Sige3
 			_Cor = dr.GetInt32(6);
 			_CustoTipo = dr.GetInt32(7);
 			_DataUltimaEntrada = dr.GetDateTime(8);
-			_deleted = (QuabeLor.Data.Sige3.Deleteds)dr.GetInt32(9);
+			_deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(9);
 			_Descricao = dr.GetString(10);
 			_DescricaoCompleta = dr.GetString(11);
 			_EAN = dr.GetString(12);

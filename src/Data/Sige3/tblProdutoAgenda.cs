@@ -18,7 +18,7 @@ namespace QuabeLor.Data.Sige3
 		private DateTime 	_UPD                           = new DateTime(1800,1,1);
 		private Int64		_USR                           = 0;
 		private Int64		_PC                            = 0;
-		private Deleteds 	_deleted  	                   = Deleteds.Active;
+		private Deleteds 	_deleted  	                   = Deleteds.NotDeleted;
 		private Int32		_Tipo                          = 0;
 		/// <summary>
 		/// DataInicio and DataFim default to 1800-01-01 until they are set. Nothing here checks

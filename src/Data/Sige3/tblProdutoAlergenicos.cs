@@ -43,7 +43,7 @@ namespace QuabeLor.Data.Sige3
 		/// NotSet is the default until a load or caller sets it. It is saved as its int value
 		/// through the (int)deleted cast.
 		/// </summary>
-		private Deleteds _deleted = Deleteds.NotSet;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 
 		public tblProdutoAlergenicos(Sige3Database Database) : base(Database)
 		{

@@ -19,7 +19,7 @@ namespace QuabeLor.Data.Sige3
 		/// </summary>
 		private DateTime _DataInicio = new DateTime(1800, 1, 1);
 		private DateTime _DataFim = new DateTime(1800, 1, 1);
-      private Deleteds _deleted = Deleteds.NotSet;
+      private Deleteds _deleted = Deleteds.NotDeleted;
 		private DateTime _UPD = new DateTime(1800, 1, 1);
 		private long _USR = 0;
 		private long _PC = 0;

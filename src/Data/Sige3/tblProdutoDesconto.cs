@@ -13,7 +13,7 @@ namespace QuabeLor.Data.Sige3
 	{
 			
 		private long _ID = 0;
-		private Deleteds _deleted = Deleteds.NotSet;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private DateTime _UPD = new DateTime(1800, 1, 1);
 		private long _USR = 0;
 		private long _PC = 0;

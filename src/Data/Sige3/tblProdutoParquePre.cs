@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using QuabeLor.DAL;
 
 namespace QuabeLor.Data.Sige3
 {

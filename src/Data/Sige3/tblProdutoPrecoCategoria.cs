@@ -16,7 +16,7 @@ namespace QuabeLor.Data.Sige3
 		private DateTime _UPD = new DateTime(1800, 1, 1);
 		private long _USR = 0;
 		private long _PC = 0;
-		private Deleteds _deleted = Deleteds.NotSet;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private long _refProduto = 0;
 		private long _refUtilizadorClasse = 0;
 		/// <summary>

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using QuabeLor.Meta;
-using QuabeLor.Configuration;
 using QuabeLor.Data;
 using System.Data;
 using System.Xml.Serialization;
-using QuabeLor.FoundationNS.Exceptions;
 using System.Runtime.Serialization.Formatters.Binary;
 using QuabeLor.Strings;
 
@@ -28,7 +25,7 @@ namespace QuabeLor.Data.Sige3
         /// <summary>
         /// New instances start as Activo until set otherwise or loaded from a row.
         /// </summary>
-        private QuabeLor.Foundation.Deleteds _deleted = QuabeLor.Foundation.Deleteds.Activo;
+        private QuabeLor.Data.Deleteds _deleted = QuabeLor.Data.Deleteds.NotDeleted;
         /// <summary>
         /// 1800-01-01 is the placeholder until a row is read. Saving never sends UPD, so it only
         /// reflects what the reader loaded.
@@ -78,7 +75,7 @@ namespace QuabeLor.Data.Sige3
             }
         }
 
-        public override QuabeLor.Foundation.Deleteds deleted
+        public override QuabeLor.Data.Deleteds deleted
         {
             get
             {
@@ -323,7 +320,7 @@ namespace QuabeLor.Data.Sige3
         {
 			// The stored integer is cast straight to Deleteds. Any value outside the enum is kept
 			// as a raw number without error.
-			this._deleted = (QuabeLor.Foundation.Deleteds)dr.GetInt32(0);
+			this._deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(0);
 			this._ID = dr.GetInt64(1);
 			this._IsPermissao = dr.GetBoolean(2);
 			this._PC = dr.GetInt64(3);

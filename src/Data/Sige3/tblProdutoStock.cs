@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using QuabeLor.Meta;
-using QuabeLor.Configuration;
 using QuabeLor.Data;
 using System.Data;
 using System.Xml.Serialization;
-using QuabeLor.FoundationNS.Exceptions;
 using System.Runtime.Serialization.Formatters.Binary;
 using QuabeLor.Strings;
 

@@ -1,7 +1,4 @@
 using System;
-using QuabeLor.Meta;
-using QuabeLor.Configuration;
-using QuabeLor.FoundationNS.Exceptions;
 using QuabeLor.Data;
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;

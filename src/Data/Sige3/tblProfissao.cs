@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using QuabeLor.Meta;
-using QuabeLor.Configuration;
 using QuabeLor.Data;
 using System.Data;
 using System.Xml.Serialization;
-using QuabeLor.FoundationNS.Exceptions;
 using System.Runtime.Serialization.Formatters.Binary;
 using QuabeLor.Strings;
 
@@ -20,7 +17,7 @@ namespace QuabeLor.Data.Sige3
     {
         #region Private Variables
         private System.Int64 _ID = (System.Int64)0;
-        private QuabeLor.Foundation.Deleteds _deleted = QuabeLor.Foundation.Deleteds.Activo;
+        private QuabeLor.Data.Deleteds _deleted = QuabeLor.Data.Deleteds.NotDeleted;
         /// <summary>
         /// Strings default to empty rather than null, so unsaved records send empty text.
         /// </summary>
@@ -67,7 +64,7 @@ namespace QuabeLor.Data.Sige3
             }
         }
 
-        public override QuabeLor.Foundation.Deleteds deleted
+        public override QuabeLor.Data.Deleteds deleted
         {
             get
             {
@@ -176,7 +173,7 @@ namespace QuabeLor.Data.Sige3
         /// </summary>
         protected override bool InitFromReader(IMioDataReader dr)
         {
-			this._deleted = (QuabeLor.Foundation.Deleteds)dr.GetInt32(0);
+			this._deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(0);
 			this._Descricao = dr.GetString(1);
 			this._ID_Prof_2 = dr.GetString(2);
 			this._PC = dr.GetInt64(3);

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using QuabeLor.Meta;
-using QuabeLor.Configuration;
 using QuabeLor.Data;
 using System.Data;
 using System.Xml.Serialization;
-using QuabeLor.FoundationNS.Exceptions;
 using System.Runtime.Serialization.Formatters.Binary;
 using QuabeLor.Strings;
 
@@ -23,7 +20,7 @@ namespace QuabeLor.Data.Sige3
     {
         #region Private Variables
         private System.Int64 _ID = (System.Int64)0;
-        private QuabeLor.Foundation.Deleteds _deleted = QuabeLor.Foundation.Deleteds.Activo;
+        private QuabeLor.Data.Deleteds _deleted = QuabeLor.Data.Deleteds.NotDeleted;
         private System.Boolean _Ativo = false;
         private System.DateTime _UPD = new System.DateTime(1800, 1, 1);
         private System.Int64 _USR = (System.Int64)0;
@@ -103,7 +100,7 @@ namespace QuabeLor.Data.Sige3
             }
         }
 
-        public override QuabeLor.Foundation.Deleteds deleted
+        public override QuabeLor.Data.Deleteds deleted
         {
             get
             {
@@ -683,7 +680,7 @@ namespace QuabeLor.Data.Sige3
         protected override bool InitFromReader(IMioDataReader dr)
         {
 			this._Ativo = dr.GetBoolean(0);
-			this._deleted = (QuabeLor.Foundation.Deleteds)dr.GetInt32(1);
+			this._deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(1);
 			this._Dom = dr.GetBoolean(2);
 			// GetString is used on dish and ID text columns. How a database null is handled
 			// depends on the reader.

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using QuabeLor.Meta;
-using QuabeLor.Configuration;
 using QuabeLor.Data;
 using System.Data;
 using System.Xml.Serialization;
-using QuabeLor.FoundationNS.Exceptions;
 using System.Runtime.Serialization.Formatters.Binary;
 using QuabeLor.Strings;
 
@@ -23,7 +20,7 @@ namespace QuabeLor.Data.Sige3
         /// <summary>
         /// This field backs the deleted property. It starts as Activo.
         /// </summary>
-        private QuabeLor.Foundation.Deleteds _Deleted = QuabeLor.Foundation.Deleteds.Activo;
+        private QuabeLor.Data.Deleteds _Deleted = QuabeLor.Data.Deleteds.NotDeleted;
         private System.DateTime _UPD = new System.DateTime(1800, 1, 1);
         private System.Int64 _USR = (System.Int64)0;
         private System.Int64 _PC = (System.Int64)0;
@@ -58,7 +55,7 @@ namespace QuabeLor.Data.Sige3
             }
         }
 
-        public override QuabeLor.Foundation.Deleteds deleted
+        public override QuabeLor.Data.Deleteds deleted
         {
             get
             {
@@ -196,7 +193,7 @@ namespace QuabeLor.Data.Sige3
         protected override bool InitFromReader(IMioDataReader dr)
         {
 			this._Activo = dr.GetBoolean(0);
-			this._Deleted = (QuabeLor.Foundation.Deleteds)dr.GetInt32(1);
+			this._Deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(1);
 			this._ID = dr.GetInt64(2);
 			this._PC = dr.GetInt64(3);
 			this._refEscalao = dr.GetInt64(4);

@@ -1,6 +1,4 @@
 using System;
-using MicroOrm.Dnm.DataBase;
-using MicroOrm.Dnm.DataBase.Collections;
 
 namespace QuabeLor.Data.Sige3
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using QuabeLor;
-using QuabeLor.Collections;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 

@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using System.Data.Common;
 using QuabeLor;
-using QuabeLor.Collections;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data.Common;
 using QuabeLor;
-using QuabeLor.Collections;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 

@@ -1,4 +1,3 @@
-using QuabeLor.DbCache;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -19,7 +18,7 @@ namespace QuabeLor.Data.Sige3
 
         #region Variables
         private long _ID = 0;
-        private Deleteds _deleted = Deleteds.Activo;
+        private Deleteds _deleted = Deleteds.NotDeleted;
         private DateTime _UPD = new DateTime(1800, 1, 1);
         private long _USR = 0;
         private long _PC = 0;

@@ -1,4 +1,3 @@
-using QuabeLor.DbCache;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,4 +1,3 @@
-using QuabeLor.DbCache;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -22,7 +21,7 @@ namespace QuabeLor.Data.Sige3
         private DateTime _UPD = new DateTime(1800, 1, 1);
         private long _USR = 0;
         private long _PC = 0;
-        private Deleteds _deleted = Deleteds.Activo;
+        private Deleteds _deleted = Deleteds.NotDeleted;
         private long _refutilizador = 0;
         private long _refPeriodo = 0;
         private long _refrefeitorio = 0;

@@ -1,4 +1,3 @@
-using QuabeLor.DbCache;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -31,7 +30,7 @@ namespace QuabeLor.Data.Sige3
         private DateTime _UPD = new DateTime(1800, 1, 1);
         private long _USR = 0;
         private long _PC = 0;
-        private Deleteds _deleted = Deleteds.Activo;
+        private Deleteds _deleted = Deleteds.NotDeleted;
 		#endregion
 
         #region Getters & Setters

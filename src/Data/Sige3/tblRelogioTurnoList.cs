@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 
 using QuabeLor.Data;
-using QuabeLor.Data.Sige3.ObjectFactories;
 
 namespace QuabeLor.Data.Sige3
 {

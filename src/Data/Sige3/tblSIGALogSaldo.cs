@@ -1,13 +1,9 @@
 using System.Collections.Generic;
 using System;
 using System.Windows.Forms;
-using QuabeLor.Reports;
 using QuabeLor;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Logging;
-using QuabeLor.Controls;
-using QuabeLor.Interfaces;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -21,7 +17,7 @@ namespace QuabeLor.Data.Sige3
 		private DateTime _Data = new DateTime(1800, 1, 1);
 		private decimal _Saldo = 0;
 		private long _ID = 0;
-		private Deleteds _deleted = Deleteds.Activo;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private long _USR = 0;
 		private long _PC = 0;
 		private DateTime _UPD = new DateTime(1800, 1, 1);

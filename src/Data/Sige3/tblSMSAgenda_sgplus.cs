@@ -16,7 +16,7 @@ namespace QuabeLor.Data.Sige3 {
 		/// Hides the base field with "new"; the overridden deleted property below reads and writes
 		/// this copy, not the base one.
 		/// </summary>
-		new Deleteds _deleted = Deleteds.Active;
+		new Deleteds _deleted = Deleteds.NotDeleted;
 
 		///<summary>
 		///The DateTime indicating the most

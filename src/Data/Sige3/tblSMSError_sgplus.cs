@@ -11,7 +11,7 @@ namespace QuabeLor.Data.Sige3 {
 
 		long _ID = 0;
 
-		new Deleteds _deleted = Deleteds.Active;
+		new Deleteds _deleted = Deleteds.NotDeleted;
 
 		///<summary>
 		///The DateTime indicating the most

@@ -10,7 +10,6 @@ using System.Data;
 using System.Data.SqlClient;
 
 using QuabeLor.Data;
-using QuabeLor.Data.Sige3.ObjectFactories;
 
 namespace QuabeLor.Data.Sige3
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
-using QuabeLor.DAL;
-using QuabeLor.Misc;
 using QuabeLor;
 namespace QuabeLor.Data.Sige3 
 {

@@ -1,13 +1,9 @@
 using System.Collections.Generic;
 using System;
 using System.Windows.Forms;
-using QuabeLor.Reports;
 using QuabeLor;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Logging;
-using QuabeLor.Controls;
-using QuabeLor.Interfaces;
 
 namespace QuabeLor.Data.Sige3
 {
@@ -26,7 +22,7 @@ namespace QuabeLor.Data.Sige3
 		private DateTime _UPD = new DateTime(1800, 1, 1);
 		private long _USR = 0;
 		private long _PC = 0;
-		private Deleteds _deleted = Deleteds.Activo;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		private long _refPlano = 0;
 		private string _Nome = "";
 		private Int32 _Tipo = 0;

@@ -61,7 +61,7 @@ namespace QuabeLor.Data.Sige3 {
 		/// <summary>
 		/// Hides the base deleted field; the override below uses this copy, which starts as Active.
 		/// </summary>
-		new Deleteds _deleted = Deleteds.Active;
+		new Deleteds _deleted = Deleteds.NotDeleted;
 
 		///<summary>
 		///The Decimal representing TotalOrigem column

@@ -1,7 +1,6 @@
 using System;
 using QuabeLor;
 using Sige = QuabeLor.Data;
-using QuabeLor.FWAdvanced;
 
 namespace QuabeLor.Data.Sige3
 {

@@ -5,7 +5,6 @@ using QuabeLor;
 
 using Sige = QuabeLor.Data;
 
-using QuabeLor.FWAdvanced;
 
 namespace QuabeLor.Data.Sige3
 {

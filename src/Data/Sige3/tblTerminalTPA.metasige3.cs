@@ -1,5 +1,4 @@
 using QuabeLor.Data;
-using QuabeLor.Security;
 using QuabeLor.Strings;
 using System;
 using System.Collections.Generic;

@@ -14,7 +14,7 @@ public abstract class tblTipoDocumento :  DBEntityBase<Sige3Database>
     /// Zero means the record has not been loaded from or stored in the database.
     /// </summary>
     private Int64 _ID = 0;
-    private QuabeLor.Deleteds _deleted = QuabeLor.Deleteds.NotDeleted;
+    private QuabeLor.Data.Deleteds _deleted = QuabeLor.Data.Deleteds.NotDeleted;
     /// <summary>
     /// Placeholder date used until a row is loaded, which then replaces it with the stored UPD.
     /// </summary>
@@ -57,7 +57,7 @@ public abstract class tblTipoDocumento :  DBEntityBase<Sige3Database>
             _ID = value;
         }
     }
-    public override QuabeLor.Deleteds deleted
+    public override QuabeLor.Data.Deleteds deleted
     {
         get
         {
@@ -213,7 +213,7 @@ public abstract class tblTipoDocumento :  DBEntityBase<Sige3Database>
     protected override Boolean InitFromReader(IMioDataReader dr)
     {
         _Codigo = dr.GetString(0);
-        _deleted = (QuabeLor.Deleteds)dr.GetInt32(1);
+        _deleted = (QuabeLor.Data.Deleteds)dr.GetInt32(1);
         _Nome = dr.GetString(2);
         _NumeroCopiasDefeito = dr.GetInt32(3);
         _PC = dr.GetInt64(4);

@@ -16,36 +16,17 @@ using System.Runtime.CompilerServices;
 
 using QuabeLor;
 using QuabeLor.Data;
-using QuabeLor.Encryption;
-using QuabeLor.Wrapper;
-using QuabeLor.Reports;
-using QuabeLor.Classes;
-using QuabeLor.Graph;
-using QuabeLor.Threading;
-using QuabeLor.Windows.Forms;
-using QuabeLor.Xml;
 
 using System.Data.Odbc;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections.Concurrent;
-using QuabeLor.Collections;
 using System.Net.Http;
-using QuabeLor.Communications;
 using NLog;
-using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Core;
-using QuabeLor.Controls;
 using System.Diagnostics.Contracts;
-using QuabeLor.Data.External;
 using System.Security;
-using QuabeLor.Custom.International;
 using QuabeLor.Copyright;
-using QuabeLor.Collections.Generic;
-using QuabeLor.Application.Interface;
-using QuabeLor.Profiling;
 using QuabeLor.Forms;
-using BusinessLayer.Properties;
 using System.Web.SessionState;
 using System.Security.Principal;
 using System.Web.Configuration;
@@ -71,7 +52,7 @@ namespace QuabeLor.Data.Sige3
         /// <summary>
         /// A new instance starts as INSERTED. InitFromReader overwrites this with the stored value.
         /// </summary>
-        Deleteds _deleted = Deleteds.INSERTED;
+        Deleteds _deleted = Deleteds.NotDeleted;
         bool _UtilizadorRegistadoSIGEPT = false;
         bool _EncarregadoRegistadoSIGEPT = false;
         bool _RefeicoesMultiplas = false;

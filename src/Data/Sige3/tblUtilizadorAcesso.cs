@@ -15,7 +15,7 @@ namespace QuabeLor.Data.Sige3
         /// casts column 2 back to Deleteds, so the numeric values of Deleteds must stay as they
         /// are.
         /// </summary>
-        private QuabeLor.Data.Sige3.Deleteds _deleted = QuabeLor.Data.Sige3.Deleteds.Active;
+        private QuabeLor.Data.Deleteds _deleted = QuabeLor.Data.Deleteds.NotDeleted;
         /// <summary>
         /// 1800-01-01 is what every date here holds until it is set or read. Data and Hora go
         /// through GetValidDateTime before they are sent. UPD is never sent at all.
@@ -83,7 +83,7 @@ namespace QuabeLor.Data.Sige3
         /// <summary>
         /// Indica se o registo está eliminado ou porgramado para eliminar
         /// </summary>
-        public override QuabeLor.Data.Sige3.Deleteds deleted
+        public override QuabeLor.Data.Deleteds deleted
         {
             get { return _deleted; }
             set { _deleted = value; }
@@ -296,7 +296,7 @@ namespace QuabeLor.Data.Sige3
         /// Função que preenche as variáveis internas do registo com os valores de um leitor ou 
         /// funções onde entram parâmetros de código de uma tabela
         /// </summary>
-        protected override bool InitFromReader(QuabeLor.Data.Sige3.IMioDataReader dr)
+        protected override bool InitFromReader(QuabeLor.Data.IMioDataReader dr)
         {
             // Columns are read by ordinal, so the procedure must return them in exactly this
             // order. This is not the FillProperties order: UPD, which is never sent, sits at

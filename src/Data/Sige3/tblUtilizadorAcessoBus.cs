@@ -88,7 +88,7 @@ namespace QuabeLor.Data.Sige3
         /// Função que preenche as variáveis internas do registo com os valores de um leitor ou 
         /// funções onde entram parâmetros de código de uma tabela
         /// </summary>
-        protected override bool InitFromReader(QuabeLor.Data.Sige3.IMioDataReader dr)
+        protected override bool InitFromReader(QuabeLor.Data.IMioDataReader dr)
         {
             // The reader ordinals differ from the FillProperties order. For example, InOut is read
             // from column 4 here but is the second entry there. A change in the returned column

@@ -14,7 +14,7 @@ namespace QuabeLor.Data.Sige3
         /// Insert and update send this as (int)deleted, and InitFromReader casts column 0 back, so
         /// the Deleteds values must stay stable.
         /// </summary>
-        private QuabeLor.Data.Sige3.Deleteds _deleted = QuabeLor.Data.Sige3.Deleteds.Active;
+        private QuabeLor.Data.Deleteds _deleted = QuabeLor.Data.Deleteds.NotDeleted;
         private DateTime _UPD = new DateTime(1800, 1, 1);
         private long _USR = 0;
         /// <summary>
@@ -60,7 +60,7 @@ namespace QuabeLor.Data.Sige3
         /// <summary>
         /// Indica se o registo está eliminado ou porgramado para eliminar
         /// </summary>
-        public override QuabeLor.Data.Sige3.Deleteds deleted
+        public override QuabeLor.Data.Deleteds deleted
         {
             get { return _deleted; }
             set { _deleted = value; }
@@ -155,7 +155,7 @@ namespace QuabeLor.Data.Sige3
         /// Função que preenche as variáveis internas do registo com os valores de um leitor ou 
         /// funções onde entram parâmetros de código de uma tabela
         /// </summary>
-        protected override bool InitFromReader(QuabeLor.Data.Sige3.IMioDataReader dr)
+        protected override bool InitFromReader(QuabeLor.Data.IMioDataReader dr)
         {
             // Columns are read by ordinal. UPD sits at column 5, between refUtilizador and USR,
             // though it is not in FillProperties, and ID comes last at 7.

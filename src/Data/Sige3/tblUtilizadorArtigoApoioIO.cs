@@ -9,7 +9,7 @@ namespace QuabeLor.Data.Sige3
     {
 
         private Int64 _ID = 0;
-        private QuabeLor.Data.Sige3.Deleteds _deleted = Deleteds.N;
+        private QuabeLor.Data.Deleteds _deleted = Deleteds.NotDeleted;
         /// <summary>
         /// The two DateTime fields start at 1800-01-01 rather than DateTime.MinValue.
         /// </summary>

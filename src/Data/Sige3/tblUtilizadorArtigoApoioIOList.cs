@@ -2,9 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 
-using QuabeLor.Foundation;
 using QuabeLor.Data;
-using QuabeLor.Data.Types;
 
 namespace QuabeLor.Data.Sige3
 {

@@ -1,5 +1,4 @@
 using System;
-using MioData;
 using BusinessLayer;
 using System.Data.SqlClient;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;
-using MioData;
 using BusinessLayer;
 
 namespace QuabeLor.Data.Sige3

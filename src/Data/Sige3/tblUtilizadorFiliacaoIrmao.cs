@@ -3,7 +3,6 @@ namespace QuabeLor.Data.Sige3
 	using System;
 	using System.Collections.Generic;
 	using System.Data.SqlClient;
-	using Interfaces;
 
 	/// <summary>
 	/// DataClass for .Net Table tblUtilizadorFiliacaoIrmao

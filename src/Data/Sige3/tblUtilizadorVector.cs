@@ -11,7 +11,7 @@ namespace QuabeLor.Data.Sige3
 	public abstract class tblUtilizadorVector : DBEntityBase<Sige3Database>
 	{
 		private long _ID = 0;
-		private Deleteds _deleted = Deleteds.Insert;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		/// <summary>
 		/// Placeholder timestamp for a record not yet loaded; InitFromReader overwrites it from
 		/// column 5.

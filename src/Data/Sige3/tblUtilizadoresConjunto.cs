@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using MioData;
 using BusinessLayer;
 
 namespace QuabeLor.Data.Sige3

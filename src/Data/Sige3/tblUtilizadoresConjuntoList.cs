@@ -1,5 +1,4 @@
 using System;
-using MioData;
 using BusinessLayer;
 
 namespace QuabeLor.Data.Sige3

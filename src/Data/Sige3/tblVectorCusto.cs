@@ -11,7 +11,7 @@ namespace QuabeLor.Data.Sige3
 	public abstract class tblVectorCusto : DBEntityBase<Sige3Database>
 	{
 		private long _ID = 0;
-		private Deleteds _deleted = Deleteds.Insert;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		/// <summary>
 		/// Placeholder timestamp until a row is read; UPD is never sent on insert or update.
 		/// </summary>

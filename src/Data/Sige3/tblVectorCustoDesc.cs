@@ -12,7 +12,7 @@ namespace QuabeLor.Data.Sige3
 	public abstract class tblVectorCustoDesc : DBEntityBase<Sige3Database>
 	{
 		private long _ID = 0;
-		private Deleteds _deleted = Deleteds.Insert;
+		private Deleteds _deleted = Deleteds.NotDeleted;
 		/// <summary>
 		/// Placeholder timestamp until a row is read.
 		/// </summary>

@@ -17,7 +17,7 @@ namespace QuabeLor.Data.Sige3
         /// sends this value as the last parameter.
         /// </summary>
         private long _ID = 0;
-        private Deleteds _deleted = Deleteds.Value_0;
+        private Deleteds _deleted = Deleteds.NotDeleted;
         /// <summary>
         /// UPD is never sent on insert or update. It keeps this placeholder until InitFromReader
         /// fills it from column 13.

@@ -16,7 +16,7 @@ namespace QuabeLor.Data.Sige3
         /// A zero ID marks a link row that has not been stored yet.
         /// </summary>
         private long _ID = 0;
-        private Deleteds _deleted = Deleteds.Value_0;
+        private Deleteds _deleted = Deleteds.NotDeleted;
         /// <summary>
         /// UPD is never sent in parameters. It changes only when InitFromReader reads column 6.
         /// </summary>

@@ -23,7 +23,7 @@ namespace QuabeLor.Data.Sige3
         /// UPD is never written. Only column 3 of a loaded row sets it.
         /// </summary>
         private DateTime _UPD = new DateTime(1800, 1, 1);
-        private Deleteds _deleted = Deleteds.Value_0;
+        private Deleteds _deleted = Deleteds.NotDeleted;
 
         #endregion
 

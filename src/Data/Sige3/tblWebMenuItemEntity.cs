@@ -27,7 +27,7 @@ namespace QuabeLor.Data.Sige3
         /// UPD is never written. It is set only from column 4 of a loaded row.
         /// </summary>
         private DateTime _UPD = new DateTime(1800, 1, 1);
-        private Deleteds _deleted = Deleteds.Value_0;
+        private Deleteds _deleted = Deleteds.NotDeleted;
 
         #endregion
 

@@ -30,7 +30,7 @@ namespace QuabeLor.Data.Sige3
         /// UPD is set only from column 4 when a row is read.
         /// </summary>
         private DateTime _UPD = new DateTime(1800, 1, 1);
-        private Deleteds _deleted = Deleteds.Value_0;
+        private Deleteds _deleted = Deleteds.NotDeleted;
 
         #endregion
 

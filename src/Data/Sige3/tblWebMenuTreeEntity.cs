@@ -26,7 +26,7 @@ namespace QuabeLor.Data.Sige3
         private DateTime _UPD = new DateTime(1800, 1, 1);
         private long _USR = 0;
         private long _PC = 0;
-        private Deleteds _deleted = Deleteds.Value_0;
+        private Deleteds _deleted = Deleteds.NotDeleted;
 
         #endregion
 

@@ -2,6 +2,7 @@ using System;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
+using QuabeLor.Business.Multibanco;
 
 namespace QuabeLor.DebitosDirectos.Data
 {
@@ -22,7 +23,7 @@ namespace QuabeLor.DebitosDirectos.Data
         public DDMovimentoPedido(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.none;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

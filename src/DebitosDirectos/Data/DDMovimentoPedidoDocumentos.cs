@@ -18,7 +18,7 @@ namespace QuabeLor.DebitosDirectos.Data
 		/// </summary>
 		public DDMovimentoPedidoDocumentos(Sige3Database db) : base(db)
 		{			
-			this.deleted = QuabeLor.Data.Deleteds.none;
+			this.deleted = QuabeLor.Data.Deleteds.NotDeleted;
 			this.UPD = MioTime.Now;
 			this.USR = 0;
 			this.PC = 0;

@@ -8,7 +8,8 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
 using QuabeLor.Resources.Sige3;
 using Sige3.Resources;
-using Medc;
+using QuabeLor;
+using QuabeLor.Business.Multibanco;
 
 namespace QuabeLor.DebitosDirectos.Data
 {

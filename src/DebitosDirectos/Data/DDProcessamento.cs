@@ -28,7 +28,7 @@ namespace QuabeLor.DebitosDirectos.Data
         public DDProcessamento(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.NonDeleted;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;
@@ -199,7 +199,7 @@ namespace QuabeLor.DebitosDirectos.Data
             {
                 processamento.Data = Sige3AppBase.Now;
                 processamento.Nome = (MioConv.MonthToStr(Sige3AppBase.Now.Month) + " - " + tipo.ToString());
-                processamento.Tipo = (byte)DDBusiness.TipoProcessamento.Criacao;
+                processamento.Tipo = (byte)DDBusiness.TipoProcessamento.Envio;
                 // The run must be inserted first because its ID goes into the header, every
                 // request and the footer.
                 if (processamento.Insert() <= 0)
@@ -260,7 +260,7 @@ namespace QuabeLor.DebitosDirectos.Data
                     // a 20-character company reference.
                     mp.RefEmpresa = clientes[i].ADC.Trim().PadLeft(11, '0') + "".PadLeft(9, '0');
                     mp.RefTransferencia = mp.ID.ToString().PadLeft(15, '0');
-                    mp.deleted = Deleteds.NonDeleted;
+                    mp.deleted = Deleteds.NotDeleted;
 
                     if (mp.Update() == false)
                     {
@@ -363,7 +363,7 @@ namespace QuabeLor.DebitosDirectos.Data
                 processamento = new DDProcessamento(Sige3AppBase.Database);
                 processamento.Data = Sige3AppBase.Now;
                 processamento.Nome = (MioConv.RemoveCaracteres(MioConv.MonthToStr(Sige3AppBase.Now.Month)) + " - " + tipo.ToString());
-                processamento.Tipo = (byte)DDBusiness.TipoProcessamento.Criacao;
+                processamento.Tipo = (byte)DDBusiness.TipoProcessamento.Envio;
                 if (processamento.Insert() <= 0)
                 {
                     Sige3AppBase.Database.RollbackIfStartedByMe(true);

@@ -16,7 +16,7 @@ namespace QuabeLor.DebitosDirectos.Data
         public DDUtilizador(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.NonDeleted;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

@@ -1,6 +1,5 @@
 using QuabeLor.Business.Config.RedeSIGE.Postos;
-using Core.Comunications;
-using CalteviaTcp;
+using MioTcp;
 using System.Timers;
 using QuabeLor.Business.Logs;
 using QuabeLor.Applications;
@@ -35,7 +34,7 @@ namespace Refeitório.SigeServer
       // A repeated Open reuses the existing client and only retries Connect.
       if (_crc == null)
       {
-        string id_serverSIGE = QuabeLor.Business.CalteviaApplication.SIGE.ServerSIGE.Params.IP;
+        string id_serverSIGE = QuabeLor.Business.MioApplication.SIGE.ServerSIGE.Params.IP;
         // With no server IP, _crc stays null, Send returns false and no retry starts.
         if (string.IsNullOrEmpty(id_serverSIGE))
             return;
@@ -44,10 +43,10 @@ namespace Refeitório.SigeServer
         if (id_serverSIGE == "127.0.0.1")
             id_serverSIGE = GetMachineNameByIp("127.0.0.1");
 
-        int porto = QuabeLor.Business.CalteviaApplication.Params.PortoClientes;
-        CalteviaApplicationBase.Log(id_serverSIGE + "|" + porto);
+        int porto = QuabeLor.Business.MioApplication.Params.PortoClientes;
+        MioApplicationBase.Log(id_serverSIGE + "|" + porto);
 
-        _crc = new ConnectionRouterClient(CalteviaApplicationBase.Info.Computer.IP, id_serverSIGE, porto);
+        _crc = new ConnectionRouterClient(MioApplicationBase.Info.Computer.IP, id_serverSIGE, porto);
         _crc.OnFrameRecived = new FrameRecived(FrameRecebida);
         _crc.OnLog += new QuabeLor.Sub<string>(_crc_OnLog);
       }
@@ -56,17 +55,17 @@ namespace Refeitório.SigeServer
       {
         // Starts the 5000 ms retry loop.
         Reconnect.Enabled = true;
-        CalteviaApplicationBase.Log("Falha na ligação");
+        MioApplicationBase.Log("Falha na ligação");
       }
       else
-        CalteviaApplicationBase.Log("Ligação ok");
+        MioApplicationBase.Log("Ligação ok");
 
     }
 
     void _crc_OnLog(string t1)
     {
-      CalteviaApplicationBase.Log("Router log: " + t1);
-      if (QuabeLor.Business.CalteviaApplication.Params.LogToDBVending)
+      MioApplicationBase.Log("Router log: " + t1);
+      if (QuabeLor.Business.MioApplication.Params.LogToDBVending)
         LogVending.Add(null, t1);
     }
 
@@ -101,7 +100,7 @@ namespace Refeitório.SigeServer
       if (_crc == null)
         return;
 
-      CalteviaApplicationBase.Log("Router trama: " + j.Frame);
+      MioApplicationBase.Log("Router trama: " + j.Frame);
 
       // Responses are only logged. Only unsolicited frames reach OnFrame.
       if (!j.IsReponse)

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QuabeLor.Business.community.Cronologia;
 using QuabeLor.Business.Config.Operadores;
 using QuabeLor.Business.SIGE3.Gestor;
 using QuabeLor.BusinessLayer.Config;
 using QuabeLor.SIGE.Caixa.v3;
-using QuabeLor.SIGE.Reservas;
 
 namespace QuabeLor.SIGE.Porteiro
 {

@@ -14,7 +14,7 @@ using System.Reflection;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.ServerSIGE.Classes;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Business.ServerSIGE.FrameSystem;
+using static QuabeLor.Business.ServerSIGE.FrameSystem;
 
 namespace QuabeLor.SIGE3.Application
 {
@@ -222,7 +222,7 @@ namespace QuabeLor.SIGE3.Application
         {
             switch (error)
             {
-                case QuabeLor.SIGE3.Application.SIGEServer.SIGEServer.Errors.OpenError:
+                case QuabeLor.SIGE3.Application.SIGEServer.SIGEServer.Errors.OpenFail:
                     // If the retry handler returns true, the application is closed.
                     bool cont = RaiseOnRetry(RetryType.ConnectSIGESERVER);
                     if (cont)

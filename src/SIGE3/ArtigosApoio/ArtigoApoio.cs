@@ -32,7 +32,7 @@ namespace QuabeLor.Sige3.ArtigosApoio
         {
             // Default state: no deletion flag, dates set to now, no end date, the whole validity
             // as the period, and no weekdays selected.
-            deleted = (Deleteds)0;
+            deleted = (QuabeLor.Data.Deleteds)0;
             UPD = QuabeLor.Types.MioTime.Now;
             USR = 0L;
             PC = 0L;
@@ -382,7 +382,7 @@ namespace QuabeLor.Sige3.ArtigosApoio
             Error = ArtigoApoio.Errors.none;
             return NoError;
         }
-        public override IDBEntityListBase GetListInstance()
+        public override QuabeLor.Data.IDBEntityListBase GetListInstance()
         {
             return new ArtigoApoioList(Database);
         }

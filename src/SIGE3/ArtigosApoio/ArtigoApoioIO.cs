@@ -14,7 +14,7 @@ namespace QuabeLor.Sige3.ArtigosApoio
         public ArtigoApoioIO(Sige3Database db)
             : base(db)
         {
-            deleted = (Deleteds)0;
+            deleted = (QuabeLor.Data.Deleteds)0;
             UPD = QuabeLor.Types.MioTime.Now;
             USR = 0L;
             PC = 0L;
@@ -97,7 +97,7 @@ namespace QuabeLor.Sige3.ArtigosApoio
                 au.Preco = line.Produto.PrecoBase;
             au.Insert();
         }
-        public override IDBEntityListBase GetListInstance()
+        public override QuabeLor.Data.IDBEntityListBase GetListInstance()
         {
             return new ArtigoApoioIOList(Database);
         }

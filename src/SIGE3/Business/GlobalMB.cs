@@ -1,9 +1,7 @@
 using QuabeLor.MB;
 
 using QuabeLor.Business.Licences;
-using QuabeLor.MB.Webserver;
 using QuabeLor.Applications;
-using Sige3.Business;
 using QuabeLor.Business.Multibanco;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Terceiros;

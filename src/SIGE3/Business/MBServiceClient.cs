@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeLor.Business.Multibanco;
-using QuabeLor.Business.MicroMB.Settings;
-using QuabeLor.Business.Documentos.WSClient;
-using QuabeLor.Business.MicroErrors;
 using QuabeLor.Business.Documentos;
 using System.Net;
 using QuabeLor.Business.Licences;
@@ -11,7 +8,6 @@ using QuabeLor.Business.Utilizadores;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Terceiros;
 using QuabeLor.Business.Utilizadores.MB;
-using Sige3.Business;
 
 
 namespace QuabeLor.Sige3.Business

@@ -17,7 +17,6 @@ namespace QuabeLor.Sige3.Business
     using QuabeLor.Business.ControloAcessos;
     using QuabeLor.Business.Documentos;
     using QuabeLor.Business.Entidades;
-    using QuabeLor.Business.Escola;
     using QuabeLor.Business.Hardware.Money;
     using QuabeLor.Business.Hardware.Perifericos;
     using QuabeLor.Business.Licences;
@@ -29,19 +28,11 @@ namespace QuabeLor.Sige3.Business
     using QuabeLor.Data.Sige3;
     using QuabeLor.Debugs;
     using QuabeLor.Forms;
-    using QuabeLor.Forms.Splash;
     using QuabeLor.Hardware;
     using QuabeLor.Net;
-    using QuabeLor.Net.Connections;
     using QuabeLor.Net.Frames;
-    using QuabeLor.SIGE3.ServerConfig;
     using QuabeLor.Sige3.Aplicacoes;
     using QuabeLor.Sige3.Business.Aplicacoes;
-    using QuabeLor.Sige3.Business.BusinessLayer.Config;
-    using QuabeLor.Sige3.Business.Entidades;
-    using QuabeLor.Sige3.Business.Escola;
-    using QuabeLor.Sige3.Business.Escola.Hardware;
-    using QuabeLor.Sige3.Business.Notas;
     using QuabeLor.Strings;
     using QuabeLor.Types.Enums;
     using QuabeLor.Types.Enums2;
@@ -879,7 +870,7 @@ namespace QuabeLor.Sige3.Business
                 Utilizador ut = null;
                 FPIList fps = new FPIList();
                 Periferico per = (Periferico)sender;
-                if (per != null && (per.Tipo == PerifericoTipos.LeitorBiometrico || (per.Tipo == PerifericoTipos.LeitorSerialBiometrico) || (per.Tipo == PerifericoTipos.LeitorBiometricoCartao)))
+                if (per != null && (per.Tipo == HardwareTipos.LeitorBiometrico || (per.Tipo == HardwareTipos.LeitorSerialBiometrico) || (per.Tipo == HardwareTipos.LeitorBiometricoCartao)))
                 {
                     for (int i = 0; i < FPIS.Count; i++)
                     {
@@ -902,7 +893,7 @@ namespace QuabeLor.Sige3.Business
                             break;
                     }
                 }
-                else if ((per != null) && (per.Tipo == PerifericoTipos.LeitorBIProgramaveis))
+                else if ((per != null) && (per.Tipo == HardwareTipos.LeitorBIProgramaveis))
                 {
 
                     cardbase = ((Card)card);

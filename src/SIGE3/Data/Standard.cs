@@ -1,9 +1,7 @@
 using QuabeLor.Business;
-using QuabeLor.Business.Stocks;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Data;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Sige3.Business.Localization.Strings;
 
 namespace QuabeLor.Sige3.Data
 {
@@ -18,7 +16,7 @@ namespace QuabeLor.Sige3.Data
                 return;
 
             rec.UPD = Sige3AppBase.Now;
-            rec.PC = CalteviaApplication.PostoPC.PostoID;
+            rec.PC = MioApplication.PostoPC.PostoID;
             rec.USR = Sige3AppBase.Info.Operator.OperadorID;
         }
     }

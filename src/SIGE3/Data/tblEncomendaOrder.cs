@@ -95,7 +95,7 @@ namespace QuabeLor.Sige3.Data
             this.refDocumentoLinha = documentoLinhaID;
             this.UPD = Sige3AppBase.Now;
             this.USR = Sige3AppBase.Info.Operator.OperadorID;
-            this.PC = CalteviaApplication.PostoPC.PostoID;
+            this.PC = MioApplication.PostoPC.PostoID;
         }
 
         #region Overrides

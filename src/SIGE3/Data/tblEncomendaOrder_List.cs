@@ -1,7 +1,6 @@
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Faturacoes.Integracao.Interno;
 
 namespace QuabeLor.Sige3.Data
 {

@@ -47,10 +47,10 @@ namespace QuabeLor.Sige3.Documentos
         public override void SetUtilizador(Business.ItblUtilizador ut)
         {
             base.SetUtilizador(ut);
-            Logger.Debug("DocumentoBusiness | SetUtilizador |UmDocumentoPorDependente: " + CalteviaApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente.ToString() + 
+            Logger.Debug("DocumentoBusiness | SetUtilizador |UmDocumentoPorDependente: " + MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente.ToString() + 
                 " | Cliente: " + (_parent.Terceiro != null ? _parent.Terceiro.Codigo + ", " + _parent.Terceiro.Nome + " | Dependentes: " + _parent.Terceiro.Dependentes.Count.ToString() : "NULL"));
             
-            if (CalteviaApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente &&
+            if (MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente &&
                 _parent.Terceiro != null && _parent.Terceiro.Dependentes.Count == 1)
             {
                 _parent.refUtilizador = _parent.Terceiro.Dependentes[0].UtilizadorID;
@@ -63,7 +63,7 @@ namespace QuabeLor.Sige3.Documentos
         /// </summary>
         public override void SetUtilizadorClasse(Business.ItblUtilizador ut)
         {
-            if (CalteviaApplication.SIGE.Params.PrecoPorClasseUtilizador)
+            if (MioApplication.SIGE.Params.PrecoPorClasseUtilizador)
                 _parent.refUtilizadorClasse = ut.refUtilizadorClasse;
         }
     }

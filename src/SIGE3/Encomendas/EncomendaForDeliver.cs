@@ -79,7 +79,7 @@ namespace QuabeLor.Sige3.Encomendas
             else
                 nunitario = _preco;
             doc.Linhas.AddNormalEntrega(_Encomenda, _quant, nunitario);
-            doc.Linhas.AddAdiantamento(Strings.CalteviaResources.ValorEntregue, _pago);
+            doc.Linhas.AddAdiantamento(Strings.MioResources.ValorEntregue, _pago);
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace QuabeLor.Sige3.Encomendas
                         // normal price, so it gets its own mixed unit price.
                         nunitario = new QuabeLor.Business.Produtos.PrecoProduto(
                             dlist.GetPrecoUnitario(
-                                 _Encomenda.Produto, CalteviaConv.Arredondamento(_preco.Valor2 - minvlr), 1F, ref totalcomdesconto
+                                 _Encomenda.Produto, MioConv.Arredondamento(_preco.Valor2 - minvlr), 1F, ref totalcomdesconto
                                 ),
                             dlist.GetPrecoUnitario( _Encomenda.Produto,
                                 minvlr, 1F,
@@ -164,7 +164,7 @@ namespace QuabeLor.Sige3.Encomendas
                     // single line of quantity 1 with a mixed price.
                     nunitario = new QuabeLor.Business.Produtos.PrecoProduto(
                         dlist.GetPrecoUnitario(
-                                _Encomenda.Produto, CalteviaConv.Arredondamento(totalsemdesconto), 1F, ref totalcomdesconto
+                                _Encomenda.Produto, MioConv.Arredondamento(totalsemdesconto), 1F, ref totalcomdesconto
                         ),
                         dlist.GetPrecoUnitario(
                                 _Encomenda.Produto, descvalue, 1F, ref totalcomdesconto
@@ -184,7 +184,7 @@ namespace QuabeLor.Sige3.Encomendas
             saldores.RemoveValues(descvalue, totalsemdesconto);
 
             // The amount already paid is always added as an advance after the delivery lines.
-            doc.Linhas.AddAdiantamento(Strings.CalteviaResources.ValorEntregue, _pago);
+            doc.Linhas.AddAdiantamento(Strings.MioResources.ValorEntregue, _pago);
 
 
         }

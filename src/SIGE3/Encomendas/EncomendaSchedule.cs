@@ -22,7 +22,7 @@ namespace QuabeLor.Sige3.Encomendas
             : base(db)
         {
             deleted = default(QuabeLor.Data.Deleteds);
-            UPD = QuabeLor.Types.CalteviaTime.Now;
+            UPD = QuabeLor.Types.MioTime.Now;
             USR = 0;
             PC = 0;
         }
@@ -56,9 +56,9 @@ namespace QuabeLor.Sige3.Encomendas
             switch (error)
             {
                 case Errors.NomeNull:
-                    return Strings.CalteviaResources.É_necessário_preencher_o_nome;
+                    return Strings.MioResources.É_necessário_preencher_o_nome;
                 case Errors.DataInicioMaiorDataFim:
-                    return Strings.CalteviaResources.DataInicioMaiorDataFim;
+                    return Strings.MioResources.DataInicioMaiorDataFim;
             }
             return "";
         }
@@ -76,8 +76,8 @@ namespace QuabeLor.Sige3.Encomendas
             Error = Errors.none;
             if (NoError && String.IsNullOrEmpty(Nome)) Error = Errors.NomeNull;
             // The update is allowed only when Fim compares as -1 against Inicio under
-            // CalteviaCompare.Dates; anything else is reported as DataInicioMaiorDataFim.
-            if (NoError && CalteviaCompare.Dates(Fim, Inicio) != -1) Error = Errors.DataInicioMaiorDataFim;
+            // MioCompare.Dates; anything else is reported as DataInicioMaiorDataFim.
+            if (NoError && MioCompare.Dates(Fim, Inicio) != -1) Error = Errors.DataInicioMaiorDataFim;
             return NoError;
         }
 
@@ -105,8 +105,8 @@ namespace QuabeLor.Sige3.Encomendas
             get { return Nome; }
         }
 
-        public string InicioAsStr { get { return (this == null) ? "" : CalteviaConv.DateToStr(Inicio, ""); } }
-        public string FimAsStr { get { return (this == null) ? "" : CalteviaConv.DateToStr(Fim, ""); } }
+        public string InicioAsStr { get { return (this == null) ? "" : MioConv.DateToStr(Inicio, ""); } }
+        public string FimAsStr { get { return (this == null) ? "" : MioConv.DateToStr(Fim, ""); } }
 
     }
 }

@@ -25,7 +25,7 @@ namespace QuabeLor.Sige3.Encomendas
             : base(db)
         {
             deleted = default(QuabeLor.Data.Deleteds);
-            UPD = QuabeLor.Types.CalteviaTime.Now;
+            UPD = QuabeLor.Types.MioTime.Now;
             USR = 0;
             PC = 0;
         }
@@ -87,7 +87,7 @@ namespace QuabeLor.Sige3.Encomendas
         /// <summary>
         /// Empty when the tier does not exist, even if a price is stored.
         /// </summary>
-        public String PrecoAsStr { get { return (Escalao == null) ? "" : CalteviaConv.MoneyToStr(Preco); } }
+        public String PrecoAsStr { get { return (Escalao == null) ? "" : MioConv.MoneyToStr(Preco); } }
 
         public override long refEscalao
         {
@@ -124,9 +124,9 @@ namespace QuabeLor.Sige3.Encomendas
             switch (error)
             {
                 case Errors.EscalaoNull:
-                    return Strings.CalteviaResources.ENecessarioEscolherUmEscalao;
+                    return Strings.MioResources.ENecessarioEscolherUmEscalao;
                 case Errors.EscalaoRepetido:
-                    return Strings.CalteviaResources.EsteEscalaoJaEncontraConfigurado;
+                    return Strings.MioResources.EsteEscalaoJaEncontraConfigurado;
             }
             return "";
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using QuabeLor.TypeDefs;
 using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.Sige3.Encomendas

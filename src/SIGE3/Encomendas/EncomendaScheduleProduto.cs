@@ -26,7 +26,7 @@ namespace QuabeLor.Sige3.Encomendas
             : base(db)
         {
             deleted = default(QuabeLor.Data.Deleteds);
-            UPD = QuabeLor.Types.CalteviaTime.Now;
+            UPD = QuabeLor.Types.MioTime.Now;
             USR = 0;
             PC = 0;
         }
@@ -125,7 +125,7 @@ namespace QuabeLor.Sige3.Encomendas
             switch (error)
             {
                 case Errors.ProdutoNull:
-                    return Strings.CalteviaResources.ENecessarioEscolherUmProduto;
+                    return Strings.MioResources.ENecessarioEscolherUmProduto;
             }
             return "";
         }

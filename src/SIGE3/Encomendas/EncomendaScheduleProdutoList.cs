@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeLor;
-using QuabeLor.TypeDefs;
 using QuabeLor.Data;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Sige3.Business;

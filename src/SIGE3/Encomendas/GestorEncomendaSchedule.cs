@@ -8,7 +8,6 @@ using QuabeLor.Business.Pos;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Types.Enums;
-using QuabeLor.Business.Saldos;
 
 namespace QuabeLor.Sige3.Encomendas
 {

@@ -8,7 +8,6 @@ using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Types.Enums;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Pos;
-using QuabeLor.Business.MioApplication;
 
 namespace QuabeLor.Sige3.Encomendas
 {

@@ -4,20 +4,16 @@ using QuabeLor.Business;
 using QuabeLor.Business.Autocarros;
 using QuabeLor.Business.Cartoes;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Documentos.Correccoes;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Escaloes;
-using QuabeLor.Business.Faturacoes;
 using QuabeLor.Business.Leituras;
 using QuabeLor.Business.Materiais;
 using QuabeLor.Business.Planos;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Refeicoes;
-using QuabeLor.Business.Stocks;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Contas;
-using QuabeLor.Business.Utilizadores.Pos;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Sige3.Data;
 using QuabeLor.Types;
@@ -60,10 +56,10 @@ namespace QuabeLor.Sige3.Gestor
         public static ActionResult<Documento> Carregar(bool TransStart, UtilizadorConta conta, decimal valor, DocumentoPagamentoList pagamentos)
         {
             if (valor <= 0)
-                return ActionResult.New<Documento>(null, QuabeLor.Strings.CalteviaResources.OValorNaoEValido, false);
+                return ActionResult.New<Documento>(null, QuabeLor.Strings.MioResources.OValorNaoEValido, false);
 
             if (conta == null)
-                return ActionResult.New<Documento>(null, QuabeLor.Strings.CalteviaResources.ContaNull, false);
+                return ActionResult.New<Documento>(null, QuabeLor.Strings.MioResources.ContaNull, false);
 
             return conta.Carregamento(TransStart, valor, pagamentos);
 

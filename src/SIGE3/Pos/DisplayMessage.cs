@@ -95,10 +95,10 @@ namespace QuabeLor.Sige3.Pos {
         /// keep showing Total2.
         /// </summary>
         private String ProdutoGetTotal() {
-            if (_conta == null) return _Parent.strLR(Strings.CalteviaResources.Sub_Total_, _session.Total1AsStr);
-            if (_conta.Tipo != QuabeLor.Business.Utilizadores.Contas.ContaTipos.Cliente && _conta.Tipo != QuabeLor.Business.Utilizadores.Contas.ContaTipos.contaOutraEntidade && _conta.Tipo != QuabeLor.Business.Utilizadores.Contas.ContaTipos.Tabela) return _Parent.strLR(Strings.CalteviaResources.Sub_Total_, _session.Total1AsStr);
-            if (!prodPreco2) return _Parent.strLR(Strings.CalteviaResources.TotalSub_, _session.Total2AsStr);
-            return _Parent.strLR(Strings.CalteviaResources.Total, _session.Total1AsStr);
+            if (_conta == null) return _Parent.strLR(Strings.MioResources.Sub_Total_, _session.Total1AsStr);
+            if (_conta.Tipo != QuabeLor.Business.Utilizadores.Contas.ContaTipos.Cliente && _conta.Tipo != QuabeLor.Business.Utilizadores.Contas.ContaTipos.contaOutraEntidade && _conta.Tipo != QuabeLor.Business.Utilizadores.Contas.ContaTipos.Tabela) return _Parent.strLR(Strings.MioResources.Sub_Total_, _session.Total1AsStr);
+            if (!prodPreco2) return _Parent.strLR(Strings.MioResources.TotalSub_, _session.Total2AsStr);
+            return _Parent.strLR(Strings.MioResources.Total, _session.Total1AsStr);
         }
         private String ProdutPreco {
             get {

@@ -16,7 +16,7 @@ namespace QuabeLor.Sige3.Pos {
         
         public DisplayMessages(PosDisplay2 Parent) {
             _Parent = Parent;
-            _parametrodefault = QuabeLor.Business.CalteviaApplication.Params.MensagemDisplayDefault;
+            _parametrodefault = QuabeLor.Business.MioApplication.Params.MensagemDisplayDefault;
         }
         private void Add(Tipos tipo, String s1, String s2, int timeout) {
             Add1(new DisplayMessage(_Parent, tipo, this, s1, s2, timeout));
@@ -61,8 +61,8 @@ namespace QuabeLor.Sige3.Pos {
             switch (toogleIndex) {
                 case 1:
                     DateTime dt = QuabeLor.Sige3.Business.Sige3AppBase.Now;
-                    String sd = QuabeLor.CalteviaConv.DateToStr(dt);
-                    String sh = QuabeLor.CalteviaConv.TimeToStr(dt, "hm");
+                    String sd = QuabeLor.MioConv.DateToStr(dt);
+                    String sh = QuabeLor.MioConv.TimeToStr(dt, "hm");
                     return new DisplayMessage(_Parent, Tipos.Toogle, this, Licenca.Nome, _Parent.strLR(sd, sh), 5);
                 default:
                     toogleIndex = 0;

@@ -176,9 +176,9 @@ namespace QuabeLor.Sige3.Pos {
             // Rolls the quantity back when the account balance can't cover it. When the balance is
             // checked at the end of the purchase instead, or skipChecks is set, the new quantity
             // stays.
-            if (!skipChecks && _session.Conta != null && !_session.TemSaldoSuficiente() && !CalteviaApplication.SIGE.POS.Params.VerificaSaldoFimCompra) {
+            if (!skipChecks && _session.Conta != null && !_session.TemSaldoSuficiente() && !MioApplication.SIGE.POS.Params.VerificaSaldoFimCompra) {
                 this[index].SetQuant(old);
-                MsgBox.ShowInfo(CalteviaResources.Saldo_insuficiente);
+                MsgBox.ShowInfo(MioResources.Saldo_insuficiente);
             }
         }
         
@@ -203,7 +203,7 @@ namespace QuabeLor.Sige3.Pos {
             for (int i = 0; i < Count; i++)
                 if (this[i].PosRefeicao != null
                     && this[i].PosRefeicao.Periodo.ID == periodo.ProdPeriodoID
-                    && CalteviaCompare.Dates(this[i].PosRefeicao.Data, data) == 0) {
+                    && MioCompare.Dates(this[i].PosRefeicao.Data, data) == 0) {
                     return i;
 
                 }
@@ -246,7 +246,7 @@ namespace QuabeLor.Sige3.Pos {
         internal PrecoProdutoRefeicoesANegativo GetTotalProdutoExcuindoNRefeicoesANegativo() {
             // With the integration off or a limit of zero, every line is charged and the result
             // carries the plain total.
-            if (!CalteviaApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva || CalteviaApplication.SIGE.Params.Integracoes.SIGANumeroRefeicoesANegativo == 0) return new PrecoProdutoRefeicoesANegativo ( GetTotalProduto() );
+            if (!MioApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva || MioApplication.SIGE.Params.Integracoes.SIGANumeroRefeicoesANegativo == 0) return new PrecoProdutoRefeicoesANegativo ( GetTotalProduto() );
             // Without a session user there is no count of meals already taken, so nothing is
             // excluded.
             if (_session == null || _session.Utilizador == null) return new PrecoProdutoRefeicoesANegativo(GetTotalProduto());
@@ -254,7 +254,7 @@ namespace QuabeLor.Sige3.Pos {
             // N is how many more meals may still go to a negative balance. For example, a limit of
             // 5 with 2 already used gives N = 3. If N is zero or below, nothing is left to exclude
             // and the plain total is returned.
-            var N = CalteviaApplication.SIGE.Params.Integracoes.SIGANumeroRefeicoesANegativo - _session.Utilizador.SIGA.NumeroRefeicoesANegativo;
+            var N = MioApplication.SIGE.Params.Integracoes.SIGANumeroRefeicoesANegativo - _session.Utilizador.SIGA.NumeroRefeicoesANegativo;
             if (N <= 0) return new PrecoProdutoRefeicoesANegativo(GetTotalProduto());
             PrecoProduto rr = PrecoProduto.Zero();
 

@@ -17,7 +17,7 @@ using QuabeLor.Sige3.Utilizadores;
 using System;
 namespace QuabeLor.Sige3.Pos {
     public static class Pos {
-        public static DocumentoList GetDocumentosParaAnular(Utilizador ut, UtilizadorConta conta) { return GetDocumentosParaAnular(ut, conta, CalteviaApplication.SIGE.POS.Params.ExtornarSoDoPosto); }
+        public static DocumentoList GetDocumentosParaAnular(Utilizador ut, UtilizadorConta conta) { return GetDocumentosParaAnular(ut, conta, MioApplication.SIGE.POS.Params.ExtornarSoDoPosto); }
         /// <summary>
         /// A null user gets an empty list. ExtornarDias limits how far back sales can be voided,
         /// and soposto limits them to this terminal.
@@ -25,8 +25,8 @@ namespace QuabeLor.Sige3.Pos {
         public static DocumentoList GetDocumentosParaAnular(Utilizador ut, UtilizadorConta conta, bool soposto) {
             if (ut == null) return new DocumentoList(QuabeLor.Sige3.Business.Sige3AppBase.Database);
             DocumentoList dl;
-            if (soposto) dl = DocumentoList.SelectByUtilizadorNaoExtornadosContaPosto(ut.Database, ut, conta, CalteviaApplication.SIGE.POS.Params.ExtornarDias, CalteviaApplication.PostoPC);
-            else dl = DocumentoList.SelectByUtilizadorNaoExtornadosConta(ut.Database, ut, conta, CalteviaApplication.SIGE.POS.Params.ExtornarDias);
+            if (soposto) dl = DocumentoList.SelectByUtilizadorNaoExtornadosContaPosto(ut.Database, ut, conta, MioApplication.SIGE.POS.Params.ExtornarDias, MioApplication.PostoPC);
+            else dl = DocumentoList.SelectByUtilizadorNaoExtornadosConta(ut.Database, ut, conta, MioApplication.SIGE.POS.Params.ExtornarDias);
             return dl;
         }
         public static RefeicaoConsumoResult Consumir(Utilizador ut, RefeitorioList refeitorios, Periodo periodo, QuabeLor.Business.ItblProduto produto, QuabeLor.Business.Produtos.Refeicoes.Refeicao rm) {
@@ -43,7 +43,7 @@ namespace QuabeLor.Sige3.Pos {
             ProdTurno oProdTurno = ProdTurno.GetByDate(data);
             // The shift window is checked only for known users. Anonymous consumption with a meal
             // skips it.
-            if (CalteviaApplication.SIGE.Refeitorio.Params.TempoMinimoAcessoTurno &&
+            if (MioApplication.SIGE.Refeitorio.Params.TempoMinimoAcessoTurno &&
                 ut != null) {
                 Horario horario = new Horario(ut, data);
                 AgendaTurno agendaTurno = AgendaTurnoList.GetByTempoAlmoco(horario.TempoHoraAlmoco, data, ut);
@@ -84,7 +84,7 @@ namespace QuabeLor.Sige3.Pos {
         /// </summary>
         private static bool ValidaEntradaUtilizador(Utilizador ut) {
             if (ut == null) return false;
-            if (CalteviaApplication.SIGE.POS.Params.VerificaAcesso) {
+            if (MioApplication.SIGE.POS.Params.VerificaAcesso) {
                 if (VerificaAcesso(ut)) return false;
                 else return true;
             } else return true;
@@ -95,7 +95,7 @@ namespace QuabeLor.Sige3.Pos {
         /// </summary>
         private static bool VerificaAcesso(Utilizador ut) {
             RestricaoAcessoAplicacaoList rl = new RestricaoAcessoAplicacaoList(QuabeLor.Sige3.Business.Sige3AppBase.Database);
-            rl.SelectByAplicacaoPosto(CalteviaApplication.Aplicacao.AplicacaoID, CalteviaApplication.PostoPC.PostoID);
+            rl.SelectByAplicacaoPosto(MioApplication.Aplicacao.AplicacaoID, MioApplication.PostoPC.PostoID);
             if (ut == null) return false;
             if (rl.Count == 0) return false;
             if (ut.Grupos == null) return false;

@@ -14,14 +14,14 @@ namespace QuabeLor.Sige3.Pos {
         public DateTime Data { get { return _data; } }
     }
     /// <summary>
-    /// Dates are compared with CalteviaCompare.Dates.
+    /// Dates are compared with MioCompare.Dates.
     /// </summary>
     public class PosAgendaDatasList : List<PosAgendaDatas> {
         internal int IndexOfDataRefeicao(DateTime data, AgendaRefeicao r) {
             for (int i = 0; i < Count; i++) {
                 // A match needs the same date and the same rule. Entries without a schedule never
                 // match.
-                if (CalteviaCompare.Dates(this[i].Data, data) == 0) {
+                if (MioCompare.Dates(this[i].Data, data) == 0) {
                     if (VerificaAgendaRefeicao(this[i], r)) return i;
                 }
             }
@@ -38,7 +38,7 @@ namespace QuabeLor.Sige3.Pos {
         /// </summary>
         public int IndexOfData(DateTime data) {
             for (int i = 0; i < Count; i++) {
-                if (CalteviaCompare.Dates(this[i].Data, data) == 0) return i;
+                if (MioCompare.Dates(this[i].Data, data) == 0) return i;
             }
             return -1;
         }
@@ -46,7 +46,7 @@ namespace QuabeLor.Sige3.Pos {
         internal RefeicaoRegra GetRegraData(DateTime dt, RefeicaoAgenda _agenda) {
             if (_agenda == null) return null;
             for (int i = 0; i < Count; i++) {
-                if (CalteviaCompare.Dates(this[i].Data, dt) == 0) {
+                if (MioCompare.Dates(this[i].Data, dt) == 0) {
                     // If the first entry on that date has no schedule, the search stops with null,
                     // even if a later entry would match.
                     if (this[i].AgendaRefeicao == null) return null;

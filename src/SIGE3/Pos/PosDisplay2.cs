@@ -4,7 +4,6 @@ using QuabeLor.Strings;
 using System.Threading;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Contas;
-using QuabeLor.Business.MioApplication;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.SIGAUtilizadores;
 

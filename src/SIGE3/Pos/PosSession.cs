@@ -63,7 +63,7 @@ namespace QuabeLor.Sige3.Pos
         public PosSession(PosSession.Modes mode, VendaSuspensa vs) { this.mode = mode; _vs = vs; base.DataLocal = Sige3AppBase.Now; }
         public PosSession(PosSession.Modes mode, UtilizadorConta conta)
         {
-            QuabeLor.Applications.CalteviaApplicationBase.Log("PosSession..ctor | contaID: " + (conta?.ContaUtilizadorID.ToString() ?? "NULL") + ", entidadeID: " + (Sige3AppBase.Database.EntidadeActual?.ID.ToString() ?? "NULL"));
+            QuabeLor.Applications.MioApplicationBase.Log("PosSession..ctor | contaID: " + (conta?.ContaUtilizadorID.ToString() ?? "NULL") + ", entidadeID: " + (Sige3AppBase.Database.EntidadeActual?.ID.ToString() ?? "NULL"));
             this.mode = mode; _conta = conta; base.DataLocal = Sige3AppBase.Now;
             // In kiosk modes the current operator is switched in, and the default operator is
             // restored when kiosk access is not granted.
@@ -71,7 +71,7 @@ namespace QuabeLor.Sige3.Pos
                 if (Utilizador.IsOperador())
                 {
                     SecurityNS.Securities.AlterarOperador(Utilizador.Operador);
-                    if (!((QuabeLor.Applications.CalteviaApplicationBase)Sige3AppBase.Instance).CheckSecurity(QuabeLor.Types.Enums.ActionType.ControloAcessoEspecifico, AppKiosk.ActionName).Ok)
+                    if (!((QuabeLor.Applications.MioApplicationBase)Sige3AppBase.Instance).CheckSecurity(QuabeLor.Types.Enums.ActionType.ControloAcessoEspecifico, AppKiosk.ActionName).Ok)
                         Securities.VoltarAOperadorPorDefeito(); 
                 }
             
@@ -156,7 +156,7 @@ namespace QuabeLor.Sige3.Pos
         {
             // Negative-meal exclusion applies only with SIGA integration and a non-zero count.
             // Otherwise this is the full total.
-            get { return CalteviaApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva && CalteviaApplication.SIGE.Params.Integracoes.SIGANumeroRefeicoesANegativo != 0 ? list.GetTotalProdutoExcuindoNRefeicoesANegativo() : new PrecoProdutoRefeicoesANegativo(Total); }
+            get { return MioApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva && MioApplication.SIGE.Params.Integracoes.SIGANumeroRefeicoesANegativo != 0 ? list.GetTotalProdutoExcuindoNRefeicoesANegativo() : new PrecoProdutoRefeicoesANegativo(Total); }
         }
 
         /// <summary>
@@ -167,10 +167,10 @@ namespace QuabeLor.Sige3.Pos
         /// <summary>
         /// Sum of the normal and subsidised columns, both with VAT.
         /// </summary>
-        public string TotalAsStr { get { return CalteviaConv.ToStr(Total.ValorComIva + Total.Valor2ComIva); } }
+        public string TotalAsStr { get { return MioConv.ToStr(Total.ValorComIva + Total.Valor2ComIva); } }
         
-        public string Total1AsStr { get { return CalteviaConv.ToStr(Total.ValorComIva); } }
-        public string Total2AsStr { get { return CalteviaConv.ToStr(Total.Valor2ComIva); } }
+        public string Total1AsStr { get { return MioConv.ToStr(Total.ValorComIva); } }
+        public string Total2AsStr { get { return MioConv.ToStr(Total.Valor2ComIva); } }
 
         /// <summary>
         /// Total do carregamento pendente
@@ -229,7 +229,7 @@ namespace QuabeLor.Sige3.Pos
                 {
                     d.refDocumento = res.Doc.DocumentoID;
 
-                    if (!(CalteviaApplication.SIGE.Params.Multibanco.APIPagamentoTipos == APIPagamentoTipos.SPG))    
+                    if (!(MioApplication.SIGE.Params.Multibanco.APIPagamentoTipos == APIPagamentoTipos.SPG))    
                        d.Estado = "004";
                     
                     d.DataEstado = Sige3AppBase.Now;
@@ -252,7 +252,7 @@ namespace QuabeLor.Sige3.Pos
 
             // The voucher is an operation receipt with one cash-delivery line for the pending load
             // amount.
-            TipoDocumentoSerie serie_juma = CalteviaApplication.SIGE.Params.Serie.GetSerie(dataLocal, QuabeLor.Types.Enums.TipoConfiguracaoSerie.ComprovativoOperacao);
+            TipoDocumentoSerie serie_juma = MioApplication.SIGE.Params.Serie.GetSerie(dataLocal, QuabeLor.Types.Enums.TipoConfiguracaoSerie.ComprovativoOperacao);
             
             
             Sige3AppBase.Database.StartTransactionIfStartedByMe(TransStart);
@@ -280,14 +280,14 @@ namespace QuabeLor.Sige3.Pos
                     doc1.FillUtilizador(serie_juma, dataLocal, Utilizador);
                 else if (t != null) 
                     doc1.FillTerceiro(serie_juma, dataLocal, t);
-                else doc1.FillTerceiro(serie_juma, dataLocal, CalteviaApplication.SIGE.Params.ClientePublico);
+                else doc1.FillTerceiro(serie_juma, dataLocal, MioApplication.SIGE.Params.ClientePublico);
 
-                doc1.Linhas.AddValor(CalteviaResources.EntregaNumerario, TotalCarregamentoPendente);
+                doc1.Linhas.AddValor(MioResources.EntregaNumerario, TotalCarregamentoPendente);
 
                 InsertAndIntegrateResult res;
                 // In barcode mode without stock, with consumption discounting, the document is
                 // posted without moving stock.
-                if (CalteviaApplication.SIGE.POS.Params.FuncionamentoCodigoBarras == QuabeLor.Types.Enums.FuncionamentoCodigoBarras.SemStock && CalteviaApplication.SIGE.POS.Params.DescontaStockComsumo)
+                if (MioApplication.SIGE.POS.Params.FuncionamentoCodigoBarras == QuabeLor.Types.Enums.FuncionamentoCodigoBarras.SemStock && MioApplication.SIGE.POS.Params.DescontaStockComsumo)
                 {
                     res = doc1.InsertAndIntegrateSemIntegrarStock(false);
                 }
@@ -349,16 +349,16 @@ namespace QuabeLor.Sige3.Pos
 
 
             TipoDocumentoSerie serie_Normal = null;
-            if (CalteviaApplication.SIGE.POS.Params.VendaDirectaDocumentoInterno)
+            if (MioApplication.SIGE.POS.Params.VendaDirectaDocumentoInterno)
             {
-                serie_Normal = CalteviaApplication.SIGE.Params.Serie.GetSerie(dataLocal, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop);
+                serie_Normal = MioApplication.SIGE.Params.Serie.GetSerie(dataLocal, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop);
             }
             else
             {
-                serie_Normal = CalteviaApplication.SIGE.Params.Serie.GetSerie(dataLocal, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSVendaDesktop);
+                serie_Normal = MioApplication.SIGE.Params.Serie.GetSerie(dataLocal, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSVendaDesktop);
             }
 
-            TipoDocumentoSerie serie_juma = CalteviaApplication.SIGE.Params.Serie.GetSerie(dataLocal, QuabeLor.Types.Enums.TipoConfiguracaoSerie.ComprovativoOperacao);
+            TipoDocumentoSerie serie_juma = MioApplication.SIGE.Params.Serie.GetSerie(dataLocal, QuabeLor.Types.Enums.TipoConfiguracaoSerie.ComprovativoOperacao);
             Documento doc2 = null;
 
             Sige3AppBase.Database.StartTransactionIfStartedByMe(TransStart);
@@ -386,7 +386,7 @@ namespace QuabeLor.Sige3.Pos
                 if (Utilizador!=null)
                     doc1.FillUtilizador(serie_Normal, dataLocal, Utilizador);
                 else if (t != null) doc1.FillTerceiro(serie_Normal, dataLocal, t);
-                else doc1.FillTerceiro(serie_Normal, dataLocal, CalteviaApplication.SIGE.Params.ClientePublico);
+                else doc1.FillTerceiro(serie_Normal, dataLocal, MioApplication.SIGE.Params.ClientePublico);
 
                 if (DocumentoPagamento != null) doc1.Pagamentos.Add(DocumentoPagamento);
 
@@ -398,11 +398,11 @@ namespace QuabeLor.Sige3.Pos
                     return PosSessionResult.SemStockProduto();
                 }
 
-                if ((doc1.TipoDocumentoTipo == TiposDocumento.FaturaRecibo || doc1.TipoDocumentoTipo == TiposDocumento.Fatura || doc1.TipoDocumentoTipo == TiposDocumento.ReciboVendaADinheiro || doc1.TipoDocumentoTipo == TiposDocumento.TalaoVendaADinheiro || doc1.TipoDocumentoTipo == TiposDocumento.FaturaReciboGalvaZa || doc1.TipoDocumentoTipo == TiposDocumento.RecaFasoFaoGalvaZa || doc1.TipoDocumentoTipo == TiposDocumento.ReciboDesconto) && !CalteviaApplication.SIGE.Params.Documento.ImprimeReciboVendaDinheiro && IsVendaSemCartao)
+                if ((doc1.TipoDocumentoTipo == TiposDocumento.FaturaRecibo || doc1.TipoDocumentoTipo == TiposDocumento.Fatura || doc1.TipoDocumentoTipo == TiposDocumento.ReciboVendaADinheiro || doc1.TipoDocumentoTipo == TiposDocumento.TalaoVendaADinheiro || doc1.TipoDocumentoTipo == TiposDocumento.FaturaReciboGalvaZa || doc1.TipoDocumentoTipo == TiposDocumento.RecaFasoFaoGalvaZa || doc1.TipoDocumentoTipo == TiposDocumento.ReciboDesconto) && !MioApplication.SIGE.Params.Documento.ImprimeReciboVendaDinheiro && IsVendaSemCartao)
                     doc1.IsFacturaRecibo = true;
 
                 InsertAndIntegrateResult res;
-                if (CalteviaApplication.SIGE.POS.Params.FuncionamentoCodigoBarras == QuabeLor.Types.Enums.FuncionamentoCodigoBarras.SemStock && CalteviaApplication.SIGE.POS.Params.DescontaStockComsumo)
+                if (MioApplication.SIGE.POS.Params.FuncionamentoCodigoBarras == QuabeLor.Types.Enums.FuncionamentoCodigoBarras.SemStock && MioApplication.SIGE.POS.Params.DescontaStockComsumo)
                 {
                     res = doc1.InsertAndIntegrateSemIntegrarStock(false);
                 }
@@ -424,9 +424,9 @@ namespace QuabeLor.Sige3.Pos
                 {
                     makeVale = false;
                     doc2 = new Documento(Sige3AppBase.Database);
-                    doc2.FillTerceiro(serie_juma, Sige3AppBase.Now, CalteviaApplication.SIGE.Params.ClientePublico);
+                    doc2.FillTerceiro(serie_juma, Sige3AppBase.Now, MioApplication.SIGE.Params.ClientePublico);
 
-                    doc2.Linhas.AddValor(CalteviaResources.EntregaNumerario, TotalCarregamentoPendente);
+                    doc2.Linhas.AddValor(MioResources.EntregaNumerario, TotalCarregamentoPendente);
 
                     doc2.Linhas.AddValor(doc1.Descricao, -Total.TotalComIVa);
 
@@ -475,12 +475,12 @@ namespace QuabeLor.Sige3.Pos
                     // gives lines 25 and -5, then the sale line.
                     if (MoneySession != null && MoneySession.GetTotalsemTroco() - TotalCarregamentoPendente != 0)
                     {
-                        doc2.Linhas.AddValor(CalteviaResources.EntregaNumerario, MoneySession.GetTotalsemTroco());
-                        doc2.Linhas.AddValor(CalteviaResources.Troco, -(MoneySession.GetTotalsemTroco() - TotalCarregamentoPendente));
+                        doc2.Linhas.AddValor(MioResources.EntregaNumerario, MoneySession.GetTotalsemTroco());
+                        doc2.Linhas.AddValor(MioResources.Troco, -(MoneySession.GetTotalsemTroco() - TotalCarregamentoPendente));
                     }
                     else
                     {
-                        doc2.Linhas.AddValor(CalteviaResources.EntregaNumerario, TotalCarregamentoPendente);
+                        doc2.Linhas.AddValor(MioResources.EntregaNumerario, TotalCarregamentoPendente);
                     }
                     doc2.Linhas.AddValor(doc1.Descricao, -Total.TotalComIVa);
                     // This voucher is inserted but not integrated. A returned id of 0 means the
@@ -569,7 +569,7 @@ namespace QuabeLor.Sige3.Pos
                 if (EntregaIncremental.Documento == null)
                 {
                     Sige3AppBase.Database.RollbackIfStartedByMe(true);
-                    return retorno = PosSessionResult.Doc_Error(CalteviaResources.Erro);
+                    return retorno = PosSessionResult.Doc_Error(MioResources.Erro);
                 }
                 TipoDocumentoSerie serie;
 
@@ -577,11 +577,11 @@ namespace QuabeLor.Sige3.Pos
                 // series. All others go on the internal delivery series.
                 if (EntregaIncremental.Documento.TipoDocumentoTipo == TiposDocumento.ReciboDesconto)
                 {
-                    serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now,
+                    serie = MioApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now,
                         QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaFatura);
                 }
                 else
-                    serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now,
+                    serie = MioApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now,
                         QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop);
 
                 if (serie == null)
@@ -599,7 +599,7 @@ namespace QuabeLor.Sige3.Pos
 
                 // The public customer object is modified in place with the order's or the third
                 // party's identity before it is used to fill the document.
-                c = CalteviaApplication.SIGE.Params.ClientePublico;
+                c = MioApplication.SIGE.Params.ClientePublico;
                 if (t != null)
                 {
                     c.Nome = t.Nome;
@@ -614,7 +614,7 @@ namespace QuabeLor.Sige3.Pos
                 }
 
                 doc.FillTerceiro(serie, Sige3AppBase.Now, c);
-                doc.Linhas.AddTexto(CalteviaResources.Senha + " Nº " + EntregaIncremental.ID.ToString());
+                doc.Linhas.AddTexto(MioResources.Senha + " Nº " + EntregaIncremental.ID.ToString());
 
                 // The order's remaining balance must cover the normal-priced part of the basket.
                 var resSaldo = AnaliseSaldo(EntregaIncremental.GetSaldo());
@@ -690,7 +690,7 @@ namespace QuabeLor.Sige3.Pos
                 if (Senha.Processamento == null)
                 {
                     Sige3AppBase.Database.RollbackIfStartedByMe(true);
-                    return PosSessionResult.Doc_Error(CalteviaResources.Erro);
+                    return PosSessionResult.Doc_Error(MioResources.Erro);
                 }
 
                 TipoDocumentoSerie serie;
@@ -698,10 +698,10 @@ namespace QuabeLor.Sige3.Pos
                 // Other tickets produce internal documents for the public customer.
                 if (Senha.Processamento.Tipo == SenhaTipos.PAE)
                 {
-                    serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaFatura);
+                    serie = MioApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaFatura);
                 }
                 else
-                    serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop);
+                    serie = MioApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop);
 
                 if (serie == null)
                 {
@@ -713,7 +713,7 @@ namespace QuabeLor.Sige3.Pos
                 if (CentroCusto != null)
                     doc.refCentroCusto = CentroCusto.ID;
 
-                c = CalteviaApplication.SIGE.Params.ClientePublico;
+                c = MioApplication.SIGE.Params.ClientePublico;
                 if (Senha.Processamento.Tipo == SenhaTipos.PAE)
                 {
                     doc.ForceDocumentoInterno = false; //Tem de sair Fatura ou Fatura Recibo
@@ -729,7 +729,7 @@ namespace QuabeLor.Sige3.Pos
                     doc.ForceDocumentoInterno = true;
 
                 doc.FillTerceiro(serie, Sige3AppBase.Now, c);
-                doc.Linhas.AddTexto(CalteviaResources.Senha + " Nº " + Senha.SerieNum);
+                doc.Linhas.AddTexto(MioResources.Senha + " Nº " + Senha.SerieNum);
 
                 var resSaldo = this.AnaliseSaldo(Senha.Valor);
                 if (!resSaldo.IsOk())
@@ -742,7 +742,7 @@ namespace QuabeLor.Sige3.Pos
                 // When the ticket value exceeds the basket, an adjustment product line for the
                 // difference is added. Example: ticket 5.00 and basket 4.20 gives 0.80.
                 if (Senha.Valor > doc.Totais.TotalComIva)
-                    doc.Linhas.AddNormal(CalteviaApplication.SIGE.POS.Params.ProdutoAcertoSenhas, 1, new PrecoProduto(Senha.Valor - doc.Totais.TotalComIva, 0));
+                    doc.Linhas.AddNormal(MioApplication.SIGE.POS.Params.ProdutoAcertoSenhas, 1, new PrecoProduto(Senha.Valor - doc.Totais.TotalComIva, 0));
 
 
                 if (!resp.IsOk())
@@ -832,10 +832,10 @@ namespace QuabeLor.Sige3.Pos
 
             }
             if (TakeawayPeriodo == null)
-                return PosSessionResult.Doc_Error(CalteviaResources.ENecessarioEscolherPeriodo);
+                return PosSessionResult.Doc_Error(MioResources.ENecessarioEscolherPeriodo);
 
             if (TakeawayPostos == null)
-                return PosSessionResult.Doc_Error(CalteviaResources.ENecessarioEscolherPosto);
+                return PosSessionResult.Doc_Error(MioResources.ENecessarioEscolherPosto);
 
             PosSessionResult retorno = TakeawayEncomendas.Encomendar(plistA, plistBag, plistAcomp, Utilizador, HoraEncomenda, TakeawayPostos.ID, TakeawayPeriodo.ID, verificasaldo);
             return retorno;
@@ -847,7 +847,7 @@ namespace QuabeLor.Sige3.Pos
             //Como o terceiro nao e sobreposto, entao vai buscar o Params.ClientePublico()
             
             if (t == null)
-                t = CalteviaApplication.SIGE.Params.ClientePublico;
+                t = MioApplication.SIGE.Params.ClientePublico;
 
            
 
@@ -859,14 +859,14 @@ namespace QuabeLor.Sige3.Pos
             if (DocumentoInterno && !TalaoDespesa)
             {
                 if (TalaoDespesa) //Mesmo que a série seja DocumentoInterno, no caso de Talão de despesa vai buscar o seriTalaoDespesa 
-                    s = CalteviaApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.TalaoDespesa);
-                else s = CalteviaApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop);
+                    s = MioApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.TalaoDespesa);
+                else s = MioApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop);
                     conta = null;
                     IsVendaSemCartao = false;
             }
             else if (DocumentoInterno && TalaoDespesa)
             {
-                s = CalteviaApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.TalaoDespesa);
+                s = MioApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.TalaoDespesa);
                 conta = null;
                 IsVendaSemCartao = false;
             }
@@ -875,16 +875,16 @@ namespace QuabeLor.Sige3.Pos
                 // ForcaFactura replaces the configured series with its non-simplified counterpart,
                 // so a full invoice is issued.
                 if (this.ForcaFactura)
-                    s = CalteviaApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.KioskComDescontoDesktop).SerieNaoSimplificada;
+                    s = MioApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.KioskComDescontoDesktop).SerieNaoSimplificada;
                 else
-                    s = CalteviaApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.KioskComDescontoDesktop);
+                    s = MioApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.KioskComDescontoDesktop);
             }
             else
             {
                 if (this.ForcaFactura)
-                    s = CalteviaApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSVendaDesktop).SerieNaoSimplificada;
+                    s = MioApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSVendaDesktop).SerieNaoSimplificada;
                 else
-                    s = CalteviaApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSVendaDesktop);
+                    s = MioApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSVendaDesktop);
             }
             return ConfirmCreateDoc(true, s, t, conta, data_local);
         }
@@ -901,26 +901,26 @@ namespace QuabeLor.Sige3.Pos
             return ConfirmCreateDoc(
                 true,
                 DocumentoInterno && !TalaoDespesa ?
-                    CalteviaApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop) :
+                    MioApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop) :
                     DocumentoInterno && TalaoDespesa ?
-                    CalteviaApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.TalaoDespesa) :
+                    MioApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.TalaoDespesa) :
                     ForcaFactura ?
-                        CalteviaApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.KioskComDescontoDesktop).SerieNaoSimplificada
-                        : CalteviaApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.KioskComDescontoDesktop),
+                        MioApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.KioskComDescontoDesktop).SerieNaoSimplificada
+                        : MioApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.KioskComDescontoDesktop),
                 Conta, data_local);
         }
         private PosSessionResult ConfirmPOSVD()
         {
             IsVendaSemCartao = true;
             Terceiro c = new Terceiro(Sige3AppBase.Database);
-            c = CalteviaApplication.SIGE.Params.ClientePublico;
+            c = MioApplication.SIGE.Params.ClientePublico;
 
             if (c == null)
                 return PosSessionResult.TerceiroNull();
 
             // The sale's customer data overrides the public customer unless the configuration says
             // to use the final customer.
-            if (t != null && !CalteviaApplication.SIGE.POS.Params.VDUsaClienteFinal)
+            if (t != null && !MioApplication.SIGE.POS.Params.VDUsaClienteFinal)
             {
                 c.Nome = t.Nome;
                 c.NIF = t.NIF;
@@ -935,12 +935,12 @@ namespace QuabeLor.Sige3.Pos
                 (
                 true,
                 ForcaFactura ?
-                    CalteviaApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSVendaDesktop).SerieNaoSimplificada
+                    MioApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSVendaDesktop).SerieNaoSimplificada
                 : DocumentoInterno && !TalaoDespesa ?
-                    CalteviaApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop) :
+                    MioApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop) :
                 DocumentoInterno && TalaoDespesa ?
-                    CalteviaApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.TalaoDespesa) :                                             
-                    CalteviaApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSVendaDesktop),
+                    MioApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.TalaoDespesa) :                                             
+                    MioApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSVendaDesktop),
                 c,
                 null,
                 data_local
@@ -962,9 +962,9 @@ namespace QuabeLor.Sige3.Pos
                 return TransferirStock(data); 
             }
             else if (this.TipoIO == QuabeLor.BusinessLayer.IOs.ProdutoIOTipo.RegularizacaoEntrada)
-                return ConfirmCreateDoc(true, CalteviaApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntrada), data);
+                return ConfirmCreateDoc(true, MioApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntrada), data);
             else if (this.TipoIO == QuabeLor.BusinessLayer.IOs.ProdutoIOTipo.RegularizacaoSaida)
-                return ConfirmCreateDoc(true, CalteviaApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSSaida), data);
+                return ConfirmCreateDoc(true, MioApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSSaida), data);
             return PosSessionResult.POSMode_desconhecido();
         }
 
@@ -973,11 +973,11 @@ namespace QuabeLor.Sige3.Pos
         private PosSessionResult TransferirStock(DateTime data)
         {
             //obter as séries para os documentos internos
-            TipoDocumentoSerie serieEntradaStock = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntrada);
+            TipoDocumentoSerie serieEntradaStock = MioApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntrada);
             if (serieEntradaStock == null)
                 return PosSessionResult.SerieNull();
 
-            TipoDocumentoSerie serieSaidaStock = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSSaida);
+            TipoDocumentoSerie serieSaidaStock = MioApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSSaida);
             if (serieSaidaStock == null)
                 return PosSessionResult.SerieNull();
 
@@ -992,12 +992,12 @@ namespace QuabeLor.Sige3.Pos
             if (ArmazemOrigem != null)
             {
                 ArmazemEntrada = this.ArmazemOrigem;
-                ArmazemSaida = CalteviaApplication.PostoPC.Armazem;
+                ArmazemSaida = MioApplication.PostoPC.Armazem;
             }
 
             if (ArmazemDestino != null)
             {
-                ArmazemEntrada = CalteviaApplication.PostoPC.Armazem;
+                ArmazemEntrada = MioApplication.PostoPC.Armazem;
                 ArmazemSaida = this.ArmazemDestino;
             }
 
@@ -1059,11 +1059,11 @@ namespace QuabeLor.Sige3.Pos
         private PosSessionResult ConfirmKiosk()
         {
             DateTime data = GetPOSDate();
-            return ConfirmCreateDoc(true, CalteviaApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.KioskComDescontoDesktop), Conta, data);
+            return ConfirmCreateDoc(true, MioApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.KioskComDescontoDesktop), Conta, data);
         }
         private PosSessionResult ConfirmKioskVD()
         {
-            return PosSessionResult.Error(new Exception(CalteviaResources.TheMethodOrOperationIsNotImplemented));
+            return PosSessionResult.Error(new Exception(MioResources.TheMethodOrOperationIsNotImplemented));
         }
         public bool IsVendaSemCartao { get; set; }
 
@@ -1075,8 +1075,8 @@ namespace QuabeLor.Sige3.Pos
                 return ConfirmTakeaway(false);
             
             return ConfirmCreateDoc(true, 
-                ForcaFactura ?  CalteviaApplication.SIGE.Params.Serie.GetSerie(data2, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSVendaDesktop).SerieNaoSimplificada 
-                :CalteviaApplication.SIGE.Params.Serie.GetSerie(data2, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSVendaDesktop), Conta, data2);
+                ForcaFactura ?  MioApplication.SIGE.Params.Serie.GetSerie(data2, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSVendaDesktop).SerieNaoSimplificada 
+                :MioApplication.SIGE.Params.Serie.GetSerie(data2, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSVendaDesktop), Conta, data2);
         }
         private PosSessionResult ConfirmCreateDoc(bool TransStart, TipoDocumentoSerie serie, DateTime data)
         {
@@ -1092,14 +1092,14 @@ namespace QuabeLor.Sige3.Pos
 
             if (conta.Tipo == ContaTipos.Comum)
             {
-                if (conta.Utilizador.Tipo == UtilizadorTipos.aluno && CalteviaApplication.SIGE.Params.Multibanco.AutorizacaoDeCredito)
-                    serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop);
+                if (conta.Utilizador.Tipo == UtilizadorTipos.aluno && MioApplication.SIGE.Params.Multibanco.AutorizacaoDeCredito)
+                    serie = MioApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop);
             }
             else if (conta.Tipo == ContaTipos.Familia)
-                serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSVendaADebito);
+                serie = MioApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSVendaADebito);
 
             else if (conta.Tipo == ContaTipos.Dependente)
-                serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop);
+                serie = MioApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop);
             
 
             return ConfirmCreateDoc(TransStart, serie, (Terceiro)null, conta, data);
@@ -1111,14 +1111,14 @@ namespace QuabeLor.Sige3.Pos
             // When SIGA selling is active and the common account's user has a wallet with a
             // positive stored balance, the sale is switched to the user's VDSIGA account before
             // anything is written. The same test is repeated inside the transaction.
-            if (CalteviaApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva 
-                && CalteviaApplication.SIGE.Params.Integracoes.VendeProdutosPelaContaSIGA 
+            if (MioApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva 
+                && MioApplication.SIGE.Params.Integracoes.VendeProdutosPelaContaSIGA 
                 && !IsVendaSemCartao 
                 && conta != null 
                 && conta.Tipo == ContaTipos.Comum 
                 && conta.Utilizador != null
                 && conta.Utilizador.SIGA != null 
-                && CalteviaConv.StrToInt(conta.Utilizador.SIGA.IDSiga) != 0
+                && MioConv.StrToInt(conta.Utilizador.SIGA.IDSiga) != 0
                 && conta.Utilizador.SIGA.TemWallet 
                 && Total.Total + conta.Plano.Saldo > 0 
                 && QuabeLor.Business.SIGAUtilizadores.SIGAUtilizador.SaldoGuardado(conta.Utilizador)>0)
@@ -1130,9 +1130,9 @@ namespace QuabeLor.Sige3.Pos
             // Students sold to for invoicing always get the internal delivery series and their
             // Fatura account. The call ensures that account exists, and that account type always
             // passes AnaliseSaldo.
-            if (CalteviaApplication.SIGE.POS.Params.VendaAlunosParaFaturacao &&  conta?.Utilizador?.Tipo == UtilizadorTipos.aluno)
+            if (MioApplication.SIGE.POS.Params.VendaAlunosParaFaturacao &&  conta?.Utilizador?.Tipo == UtilizadorTipos.aluno)
             {
-                serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop);
+                serie = MioApplication.SIGE.Params.Serie.GetSerie(data, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop);
                 conta = conta.Utilizador.EnsureContaBySectorTipo(ContaTipos.Fatura);
             }
 
@@ -1204,7 +1204,7 @@ namespace QuabeLor.Sige3.Pos
                     // The SIGA switch is checked again here. setSessionConta changes the session
                     // account only when one was already set, and the document is refilled so it is
                     // charged to VDSIGA.
-                    if (CalteviaApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva && CalteviaApplication.SIGE.Params.Integracoes.VendeProdutosPelaContaSIGA && conta.Tipo == ContaTipos.Comum && conta.Utilizador != null && conta.Utilizador.SIGA != null && CalteviaConv.StrToInt(conta.Utilizador.SIGA.IDSiga) != 0 && conta.Utilizador.SIGA.TemWallet && this.Total.Total + conta.Plano.Saldo > 0  && QuabeLor.Business.SIGAUtilizadores.SIGAUtilizador.SaldoGuardado(conta.Utilizador) > 0)
+                    if (MioApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva && MioApplication.SIGE.Params.Integracoes.VendeProdutosPelaContaSIGA && conta.Tipo == ContaTipos.Comum && conta.Utilizador != null && conta.Utilizador.SIGA != null && MioConv.StrToInt(conta.Utilizador.SIGA.IDSiga) != 0 && conta.Utilizador.SIGA.TemWallet && this.Total.Total + conta.Plano.Saldo > 0  && QuabeLor.Business.SIGAUtilizadores.SIGAUtilizador.SaldoGuardado(conta.Utilizador) > 0)
                     {
                         //Evitar que a conta fique negativa
                         conta = Utilizador.GetConta(ContaTipos.VDSIGA);
@@ -1260,10 +1260,10 @@ namespace QuabeLor.Sige3.Pos
                         if (Caucao != null && (doc.TipoDocumentoTipo == TiposDocumento.FaturaRecibo || doc.TipoDocumentoTipo == TiposDocumento.Fatura || doc.TipoDocumentoTipo == TiposDocumento.DocumentoInterno))
                         {
                             Documento orgCaucao = Documento.GetByID(Sige3AppBase.Database, Caucao.refDocumento);
-                            doc.Linhas.AddTexto(string.Format(CalteviaResources.RetornoCaucao, Caucao.Descricao, Caucao.ValorEntregue));
+                            doc.Linhas.AddTexto(string.Format(MioResources.RetornoCaucao, Caucao.Descricao, Caucao.ValorEntregue));
                             Documento docAnuCaucao = new Documento(Sige3AppBase.Database);
                             docAnuCaucao.IsCaucao = true;
-                            TipoDocumentoSerie serieAnuCaucao = CalteviaApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now, QuabeLor.Types.Enums.TipoConfiguracaoSerie.OutrosLancamentos);
+                            TipoDocumentoSerie serieAnuCaucao = MioApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now, QuabeLor.Types.Enums.TipoConfiguracaoSerie.OutrosLancamentos);
 
                             if (serieAnuCaucao == null)
                             {
@@ -1298,7 +1298,7 @@ namespace QuabeLor.Sige3.Pos
 
                 // With these document types, a cashless sale becomes an invoice-receipt when
                 // cash-sale receipts are not printed separately.
-                if ((doc.TipoDocumentoTipo == TiposDocumento.FaturaRecibo || doc.TipoDocumentoTipo == TiposDocumento.Fatura || doc.TipoDocumentoTipo == TiposDocumento.ReciboVendaADinheiro || doc.TipoDocumentoTipo == TiposDocumento.TalaoVendaADinheiro || doc.TipoDocumentoTipo == TiposDocumento.ReciboDesconto || doc.TipoDocumentoTipo == TiposDocumento.FaturaReciboGalvaZa || doc.TipoDocumentoTipo == TiposDocumento.RecaFasoFaoGalvaZa) && !CalteviaApplication.SIGE.Params.Documento.ImprimeReciboVendaDinheiro && this.IsVendaSemCartao)
+                if ((doc.TipoDocumentoTipo == TiposDocumento.FaturaRecibo || doc.TipoDocumentoTipo == TiposDocumento.Fatura || doc.TipoDocumentoTipo == TiposDocumento.ReciboVendaADinheiro || doc.TipoDocumentoTipo == TiposDocumento.TalaoVendaADinheiro || doc.TipoDocumentoTipo == TiposDocumento.ReciboDesconto || doc.TipoDocumentoTipo == TiposDocumento.FaturaReciboGalvaZa || doc.TipoDocumentoTipo == TiposDocumento.RecaFasoFaoGalvaZa) && !MioApplication.SIGE.Params.Documento.ImprimeReciboVendaDinheiro && this.IsVendaSemCartao)
                     doc.IsFacturaRecibo = true;
                                 
                 InsertAndIntegrateResult res2 = null;
@@ -1336,7 +1336,7 @@ namespace QuabeLor.Sige3.Pos
 
                 // Kiosk sales skip stock integration when consumption stock discounting is
                 // configured.
-                if (CalteviaApplication.SIGE.POS.Params.DescontaStockComsumo && IsKiosk())
+                if (MioApplication.SIGE.POS.Params.DescontaStockComsumo && IsKiosk())
                     res2 = doc.InsertAndIntegrateSemIntegrarStock(false, getConta);
                 else
                     res2 = doc.InsertAndIntegrate(false, getConta);
@@ -1402,7 +1402,7 @@ namespace QuabeLor.Sige3.Pos
         {
             // Balance check for a fixed amount, used for tickets and incremental deliveries. Only
             // the normal-priced part is compared, so the subsidised part is ignored.
-            if (Total.Valor + Total.Valor2 == decimal.Zero && CalteviaApplication.SIGE.POS.Params.VendeComSaldoNegativo)
+            if (Total.Valor + Total.Valor2 == decimal.Zero && MioApplication.SIGE.POS.Params.VendeComSaldoNegativo)
                 return AnaliseSaldoResult.Ok();
 
             if (Total.Valor > valor)
@@ -1425,7 +1425,7 @@ namespace QuabeLor.Sige3.Pos
 
             // A zero-total basket is accepted regardless of account type when negative balances
             // are allowed.
-            if (Total.Valor + Total.Valor2 == decimal.Zero && CalteviaApplication.SIGE.POS.Params.VendeComSaldoNegativo)
+            if (Total.Valor + Total.Valor2 == decimal.Zero && MioApplication.SIGE.POS.Params.VendeComSaldoNegativo)
                 return AnaliseSaldoResult.Ok();
 
             
@@ -1439,11 +1439,11 @@ namespace QuabeLor.Sige3.Pos
                     // With an active SIGA wallet, the sale is accepted straight away when the
                     // stored SIGA balance covers Valor. Otherwise the normal account checks below
                     // still apply.
-                    if (CalteviaApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva && 
-                        CalteviaApplication.SIGE.Params.Integracoes.VendeProdutosPelaContaSIGA &&
+                    if (MioApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva && 
+                        MioApplication.SIGE.Params.Integracoes.VendeProdutosPelaContaSIGA &&
                          Utilizador.SIGA != null && 
                         Utilizador.SIGA.ID!=0 &&
-                        CalteviaConv.StrToInt(Utilizador.SIGA.IDSiga) != 0 &&
+                        MioConv.StrToInt(Utilizador.SIGA.IDSiga) != 0 &&
                         Utilizador.SIGA.TemWallet)
                     {
                         decimal saldoCN1 = SIGAUtilizador.SaldoGuardado(Utilizador);
@@ -1468,7 +1468,7 @@ namespace QuabeLor.Sige3.Pos
                     // A zero-value basket (both price columns zero) passes when the balance is not
                     // negative, or when negative balances are allowed.
                     if (this.Total.Valor + this.Total.Valor2 == decimal.Zero)
-                        if (saldo >= 0 || CalteviaApplication.SIGE.POS.Params.VendeComSaldoNegativo)
+                        if (saldo >= 0 || MioApplication.SIGE.POS.Params.VendeComSaldoNegativo)
                             return AnaliseSaldoResult.Ok();
 
                     // The balance must cover the filtered total minus any deposit (Caucao) being
@@ -1487,7 +1487,7 @@ namespace QuabeLor.Sige3.Pos
                     // guarded by RefeicoesANegativoDescontadas. Without the flag, every balance
                     // check (this method is also called from the document insert) would write it
                     // again.
-                    if (CalteviaApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva && !this.RefeicoesANegativoDescontadas)
+                    if (MioApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva && !this.RefeicoesANegativoDescontadas)
                     {
                         Utilizador.SIGA.NumeroRefeicoesANegativo = totalFiltrado.Numero;
                         Utilizador.SIGA.UpdateOrInsert();
@@ -1665,10 +1665,10 @@ namespace QuabeLor.Sige3.Pos
 
         public DateTime GetPOSDate()
         {
-            DateTime data = CalteviaTime.Now;
+            DateTime data = MioTime.Now;
 
             // Uses the local clock only when configured. Otherwise server time.
-            if (!CalteviaApplication.SIGE.POS.Params.DataLocal) //Data do server
+            if (!MioApplication.SIGE.POS.Params.DataLocal) //Data do server
                 data = Sige3AppBase.Now;
 
             return data;
@@ -1724,14 +1724,14 @@ namespace QuabeLor.Sige3.Pos
         /// </summary>
         public bool PodeAdicionarProduto()
         {
-            if (!CalteviaApplication.SIGE.POS.Params.POSVendaRefeicoesExclusivo)
+            if (!MioApplication.SIGE.POS.Params.POSVendaRefeicoesExclusivo)
                 return true;
             bool podeAdicionar = !list.ExistsRefeicao();
             if (podeAdicionar)
             {
                 // With meals as internal documents, a basket that already holds a meal accepts no
                 // general products.
-                if (CalteviaApplication.SIGE.POS.Params.RefeicoesDocumentoInterno)
+                if (MioApplication.SIGE.POS.Params.RefeicoesDocumentoInterno)
                 {
                     foreach (var item in Lines)
                     {
@@ -1740,12 +1740,12 @@ namespace QuabeLor.Sige3.Pos
                     }
                 }
 
-                if (!CalteviaApplication.SIGE.POS.Params.POSVendaPassesExclusivo)
+                if (!MioApplication.SIGE.POS.Params.POSVendaPassesExclusivo)
                     return true;
                 podeAdicionar = !list.ExistsPasses();
                 if (podeAdicionar)
                 {
-                    if (!CalteviaApplication.SIGE.POS.Params.POSVendaParqueExclusivo)
+                    if (!MioApplication.SIGE.POS.Params.POSVendaParqueExclusivo)
                         return true;
                     return !list.ExistsParque();
                 }
@@ -1755,7 +1755,7 @@ namespace QuabeLor.Sige3.Pos
 
         public bool PodeAdicionarRefeicao()
         {
-            if (CalteviaApplication.SIGE.POS.Params.RefeicoesDocumentoInterno)
+            if (MioApplication.SIGE.POS.Params.RefeicoesDocumentoInterno)
             {
                 foreach (var item in Lines)
                 {
@@ -1764,7 +1764,7 @@ namespace QuabeLor.Sige3.Pos
                 }
             }
 
-            if (!CalteviaApplication.SIGE.POS.Params.POSVendaRefeicoesExclusivo)
+            if (!MioApplication.SIGE.POS.Params.POSVendaRefeicoesExclusivo)
                 return true;
             return !list.ExistsProduto() && !list.ExistsPasses() && !list.ExistsParque();
            
@@ -1773,13 +1773,13 @@ namespace QuabeLor.Sige3.Pos
         }
         public bool PodeAdicionarParque()
         {
-            if (!CalteviaApplication.SIGE.POS.Params.POSVendaParqueExclusivo)
+            if (!MioApplication.SIGE.POS.Params.POSVendaParqueExclusivo)
                 return true;
             return !list.ExistsProduto() && !list.ExistsPasses() && !list.ExistsRefeicao();
         }
         public bool PodeAdicionarPasses()
         {
-            if (!CalteviaApplication.SIGE.POS.Params.POSVendaPassesExclusivo)
+            if (!MioApplication.SIGE.POS.Params.POSVendaPassesExclusivo)
                 return true;
             return !list.ExistsProduto() && !list.ExistsRefeicao() && !list.ExistsParque();
         }
@@ -1810,7 +1810,7 @@ namespace QuabeLor.Sige3.Pos
 
             DateTime dataLocal = GetPOSDate();
 
-            TipoDocumentoSerie serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(dataLocal, QuabeLor.Types.Enums.TipoConfiguracaoSerie.SubsidioToNormal);
+            TipoDocumentoSerie serie = MioApplication.SIGE.Params.Serie.GetSerie(dataLocal, QuabeLor.Types.Enums.TipoConfiguracaoSerie.SubsidioToNormal);
             Documento doc = new Documento(Conta.Database);
             doc.FillOperacoesDiversas(serie, dataLocal);
 
@@ -2218,9 +2218,9 @@ namespace QuabeLor.Sige3.Pos
             DateTime data_local = GetPOSDate();
 
             if (this.t == null)
-                this.t = CalteviaApplication.SIGE.Params.ClientePublico;
+                this.t = MioApplication.SIGE.Params.ClientePublico;
                         
-            TipoDocumentoSerie serie = CalteviaApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop);
+            TipoDocumentoSerie serie = MioApplication.SIGE.Params.Serie.GetSerie(data_local, QuabeLor.Types.Enums.TipoConfiguracaoSerie.POSEntregaDesktop);
 
             if (serie == null)
             {
@@ -2228,8 +2228,8 @@ namespace QuabeLor.Sige3.Pos
             }
 
             Documento doc = new Documento(Sige3AppBase.Database);
-            doc.NomeDocumento = CalteviaResources.Consulta;
-            doc.refPosto = CalteviaApplication.PostoID;
+            doc.NomeDocumento = MioResources.Consulta;
+            doc.refPosto = MioApplication.PostoID;
 
             if (CentroCusto != null)
                 doc.refCentroCusto = CentroCusto.ID;

@@ -75,7 +75,7 @@ namespace QuabeLor.Sige3.Pos
             QuabeLor.Business.Produtos.PrecoRefeicao precoRefeicao = this.MenuAgenda.Menu.Produto.GetBusiness().GetPrecoRefeicaoWithMulta(this._session.Utilizador.GetEscalaoRefeicao(this.MenuAgenda.Data));
             // The discount is applied only when the menu can still be sold in pre-sale for this
             // session and a discount row exists.
-            if (this.MenuAgenda.PodeVenderPreVenda((ISellSession)this._session, 0L) && descontoPreVenda != null)
+            if (this.MenuAgenda.PodeVenderPreVenda(this._session, 0L) && descontoPreVenda != null)
             {
                 // Type 1 takes a fixed amount off the total and keeps the fine flag and amount,
                 // e.g. 3.50 - 0.50 = 3.00.
@@ -158,7 +158,7 @@ namespace QuabeLor.Sige3.Pos
         internal void Init(QuabeLor.Business.Produtos.Produto produto)
         {
             this.Tipo = IPosSessionLineTipos.Produtos;
-            this._produto = (IProdutoBase)produto;
+            this._produto = (ItblProdutoBase)produto;
         }
 
         internal void Init(ProdutoRefeicao refeicao)
@@ -193,7 +193,7 @@ namespace QuabeLor.Sige3.Pos
             }
             set
             {
-                this._produto = (IProdutoBase)value;
+                this._produto = (ItblProdutoBase)value;
             }
         }
 
@@ -424,7 +424,7 @@ namespace QuabeLor.Sige3.Pos
         /// </summary>
         public void IncQuant(QuabeLor.Business.Produtos.Produto produto)
         {
-            this._produto = (IProdutoBase)produto;
+            this._produto = (ItblProdutoBase)produto;
             this._quant = this._quant + 1.0;
         }
 

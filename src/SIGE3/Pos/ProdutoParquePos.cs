@@ -57,7 +57,7 @@ namespace QuabeLor.Sige3.Pos
         {
             if (_produto != null)
             {
-                return _produto.Descricao + " " + Medc.CalteviaConv.MonthToStr(_produto.MesPosPago.Month) + "/" + _produto.MesPosPago.Year.ToString();
+                return _produto.Descricao + " " + QuabeLor.MioConv.MonthToStr(_produto.MesPosPago.Month) + "/" + _produto.MesPosPago.Year.ToString();
             }
             else return "";
         }

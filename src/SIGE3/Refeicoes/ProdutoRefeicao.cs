@@ -7,33 +7,21 @@ using System.Diagnostics;
 
 using QuabeLor;
 using QuabeLor.Data;
-using QuabeLor.Data.Database;
 using QuabeLor.Applications;
 using QuabeLor.Business;
 
-using QuabeLor.Business.Padroes;
-using QuabeLor.Business.IO;
-using QuabeLor.Business.TiposFuncionamentos;
 using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.Business.Documentos.Tipos;
-using QuabeLor.Business.StocksTemp;
 
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Refeicoes;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Produtos.Refeicoes;
-using QuabeLor.Business.VendasLocais;
-using QuabeLor.Business.Licences.Servicos;
-using QuabeLor.Business.Vouchers;
-using QuabeLor.Business.Especializacoes;
 using QuabeLor.Sige3.Utilizadores;
 using QuabeLor.Business.Licences;
-using QuabeLor.Business.STK;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Sige3.Pos;
 using QuabeLor.Business.Pos;
-using QuabeLor.Business.TiposL;
-using QuabeLor.Business.Agendamentos;
 using QuabeLor.Business.Utilizadores.Refeicoes;
 using QuabeLor.Business.Menus;
 using QuabeLor.Business.Subsidios;

@@ -11,7 +11,6 @@ using QuabeLor.Types.Enums;
 using QuabeLor.Strings;
 using QuabeLor.Extensions;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Sige3.Business.TipoProdutos;
 using QuabeLor.Business.Refeicoes;
 using QuabeLor.Sige3.Escaloes;
 using QuabeLor.Business.Produtos;
@@ -47,7 +46,7 @@ namespace QuabeLor.Sige3.Refeicoes
             : base(db)
         {
             this.deleted = QuabeLor.Data.Deleteds.NotDeleted;
-            this.UPD = CalteviaTime.Now;
+            this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;
         }
@@ -142,13 +141,13 @@ namespace QuabeLor.Sige3.Refeicoes
             switch (error)
             {
                 case Errors.NomeNull:
-                    return CalteviaResources.É_necessário_preencher_o_nome;
+                    return MioResources.É_necessário_preencher_o_nome;
                 case Errors.CancelamentoMarcacaoDiasInvalido:
-                    return CalteviaResources.CancelamentoRefeicoes_NumDiasInvalido;
+                    return MioResources.CancelamentoRefeicoes_NumDiasInvalido;
                 case Errors.ComMultasDiasInvalido:
-                    return CalteviaResources.PeriodoComMulta_NumeroDiasInvalido;
+                    return MioResources.PeriodoComMulta_NumeroDiasInvalido;
                 case Errors.SemMultasDiasInvalido:
-                    return CalteviaResources.PeriodoSemMulta_NumeroDiasInvalido;
+                    return MioResources.PeriodoSemMulta_NumeroDiasInvalido;
 
                 default:
                     return "";
@@ -225,7 +224,7 @@ namespace QuabeLor.Sige3.Refeicoes
         /// </summary>
         public bool DivideRefeitoriosLimiteMulta
         {
-            get { return QuabeLor.Business.CalteviaApplication.SIGE.POS.Params.DivideRefeitoriosLimiteMulta; }
+            get { return QuabeLor.Business.MioApplication.SIGE.POS.Params.DivideRefeitoriosLimiteMulta; }
         }
 
         /// <summary>

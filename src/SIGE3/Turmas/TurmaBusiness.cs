@@ -9,11 +9,8 @@ using MioData = QuabeLor.Business;
 namespace QuabeLor.Sige3.Turmas
 {
     using QuabeLor.Business.Entidades;
-    using QuabeLor.Business.Nacionalidades;
     using QuabeLor.Business.Planos;
     using QuabeLor.Business.Turmas.Data;
-    using QuabeLor.Business.Turmas.Disciplinas;
-    using QuabeLor.Sige3.Turmas.Data;
 
 
     public class TurmaBusiness : QuabeLor.Business.Turmas.TurmaBusinessBase

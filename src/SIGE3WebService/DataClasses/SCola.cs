@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Core.POS2000.Configuracoes;
 using QuabeLor.WebServices.DataClasses;
 using QuabeLor.Reflection;
 using QuabeLor;
@@ -13,42 +12,19 @@ using QuabeLor.Business;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Applications;
 using QuabeLor.Business.Documentos.Tipos;
-using QuabeLor.Business.Moedas;
 using QuabeLor.Business.Entidades;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Terceiros;
 using QuabeLor.Business.Produtos.Vendas;
-using QuabeLor.Business.Produtos.Stocks;
 using QuabeLor.Business.Produtos;
-using QuabeLor.Business.Impostos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Artigos;
-using QuabeLor.Business.Entidades.Robot;
-using QuabeLor.Business.Informacoes;
 using QuabeLor.Business.Escolas.Config;
 using QuabeLor.Business.Escolas.Alunos;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
-using QuabeLor.Business.Entidades.Clientes;
 using QuabeLor.Types.Enums2;
-using QuabeLor.Business.Pessoas;
-using QuabeLor.WebServices.SCola;
-using QuabeLor.Business.ControloPresencas;
-using QuabeLor.Business.Utilizadores.NarradSync;
-using QuabeLor.Business.Refeitorios;
-using Core.Reflection;
-using QuabeLor.Business.Produtos.Consumos;
-using QuabeLor.Business.Produtos.IVenda;
-using QuabeLor.Applications.AppFrontOffice;
-using Core.POS2000.GestaoIntegrada;
-using Core.POS2000.Administracao;
 using QuabeLor.Business.Escolas.Turmas;
-using Core.POS2000.Comunicacao;
-using Core.POS2000.DocumentosGestao;
-using Core.POS2000.Propriedades;
 using QuabeLor.Types.Enums;
-using SCola.Comunications;
-using SCola.Comunications.Messages;
-using Core.Comunications;
 using QuabeLor.Business.Produtos.Vendas.Refeicoes;
 using System.Data;
 
@@ -110,8 +86,8 @@ namespace SIGE3WebService.DataClasses
         /// </summary>
         public QuabeLor.Result Save(WSLocal local)
         {
-            if (QuabeLor.Business.CalteviaApplication.SIGE.Params.Integracoes.PostoTerminaisBiometricos == 0)
-                return QuabeLor.Result.Error(QuabeLor.Strings.CalteviaResources.ENecessarioConfigurarPostoServidor);
+            if (QuabeLor.Business.MioApplication.SIGE.Params.Integracoes.PostoTerminaisBiometricos == 0)
+                return QuabeLor.Result.Error(QuabeLor.Strings.MioResources.ENecessarioConfigurarPostoServidor);
             // Reuses an existing access point with the same name in this location, keeping its ID
             // and time profile so a resave updates instead of duplicating.
             QuabeLor.Business.ControloAcessos.AcessoPonto pt = QuabeLor.Business.ControloAcessos.AcessoPonto.GetByName(Nome, local.ID);
@@ -133,7 +109,7 @@ namespace SIGE3WebService.DataClasses
             bt.IP = IP;
             // Every terminal is registered on the fixed port 1471.
             bt.Porto = 1471;
-            bt.refPosto = QuabeLor.Business.CalteviaApplication.SIGE.Params.Integracoes.PostoTerminaisBiometricos;
+            bt.refPosto = QuabeLor.Business.MioApplication.SIGE.Params.Integracoes.PostoTerminaisBiometricos;
             if(bt.UpdateOrInsert() == 0)
             {
                 return QuabeLor.Result.Error(bt.ErrorMsg());
@@ -198,13 +174,13 @@ namespace SIGE3WebService.DataClasses
             if (Entity == null) return false;
             QuabeLor.Business.Config.RedeSIGE.Postos.Posto posto1 = Entity.GetPostoEnvio();
             int port;
-            port = QuabeLor.Business.CalteviaApplication.Params.PortoClientes;
+            port = QuabeLor.Business.MioApplication.Params.PortoClientes;
             if (posto1 != null && posto1.Establecimento != null)
             {
-                CalteviaTcp.ConnectionRouterClient com = new CalteviaTcp.ConnectionRouterClient(QuabeLor.Applications.CalteviaApplicationBase.Info.Computer.IP, posto1.Establecimento.ServerName, port);
+                MioTcp.ConnectionRouterClient com = new MioTcp.ConnectionRouterClient(QuabeLor.Applications.MioApplicationBase.Info.Computer.IP, posto1.Establecimento.ServerName, port);
                 if (!com.Connect()) return false;
                 // Frame payload is "X" + access point ID + "|1"; for ID 12 it is "X12|1".
-                CalteviaTcp.ConnectionFrame frame = new CalteviaTcp.ConnectionFrame(posto1.IP, "X" + Entity.ID + "|1");
+                MioTcp.ConnectionFrame frame = new MioTcp.ConnectionFrame(posto1.IP, "X" + Entity.ID + "|1");
                 bool result = com.Send(frame);
                 com.Disconnect();
                 if (result)

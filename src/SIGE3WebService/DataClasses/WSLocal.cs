@@ -112,7 +112,7 @@ namespace SIGE3WebService.DataClasses
                     // Terminals are cleared before the point is flagged and saved, so no terminal
                     // stays attached to a deleted point.
                     p.ClearTerminais();
-                    p.deleted = QuabeLor.Data.Deleteds.Eliminado;
+                    p.deleted = QuabeLor.Data.Deleteds.Deleted;
                     p.Update();
                 }
             }

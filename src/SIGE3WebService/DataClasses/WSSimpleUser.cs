@@ -1,7 +1,6 @@
 using QuabeLor;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Sige3.Business.Cache;
 using SIGEWebService;
 using SIGEWebService.DataClasses;
 using System;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using QuabeLor.Business.Acessos;
-using QuabeLor.Business.Locais;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Sige3.Business;

@@ -2,8 +2,6 @@ namespace SIGEWebService.DataClasses
 {
     using Business;
     using QuabeLor;
-    using QuabeLor.Business.Colaboradores;
-    using QuabeLor.Business.Config.Empresas;
     using QuabeLor.Business.Config.RedeSIGE.Postos;
     using QuabeLor.Business.Operadores;
     using QuabeLor.Business.RegimeEnsinos;

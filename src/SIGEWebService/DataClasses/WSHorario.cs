@@ -98,8 +98,8 @@ namespace SIGEWebService.DataClasses
         /// </summary>
         public bool Apagado
         {
-            get { return (Entity.deleted == QuabeLor.Data.Deleteds.Apagado); }
-            set { Entity.deleted = value ? QuabeLor.Data.Deleteds.Apagado : QuabeLor.Data.Deleteds.NaoApagado; }
+            get { return (Entity.deleted == QuabeLor.Data.Deleteds.Deleted); }
+            set { Entity.deleted = value ? QuabeLor.Data.Deleteds.Deleted : QuabeLor.Data.Deleteds.NotDeleted; }
         }
     }
 }

@@ -4,8 +4,6 @@ using System.Data;
 using System.Linq;
 using QuabeLor;
 using QuabeLor.Applications;
-using QuabeLor.Business.Autorizacoes;
-using QuabeLor.Business.Consts;
 using QuabeLor.Business.Disciplinas;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Utilizadores.Horarios;
@@ -14,7 +12,6 @@ using QuabeLor.Business.Turmas;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.Extensions;
-using QuabeLor.Interfaces;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types.Enums2;
 using QuabeLor.WebServices.DataClasses;
@@ -24,10 +21,8 @@ using QuabeLor.Business.Planos;
 using QuabeLor.Types.Enums;
 using QuabeLor.Strings;
 using QuabeLor.Business;
-using QuabeLor.Business.Utilizadores.Turmas;
 using QuabeLor.Business.Cartoes;
 using QuabeLor.Business.Cursos;
-using QuabeLor.Business.Utilizadores.Aptidoes;
 using QuabeLor.Business.Produtos;
 
 namespace SIGEWebService.DataClasses {

@@ -6,7 +6,6 @@ using QuabeLor.Business.Turmas;
 using QuabeLor.WebServices.DataClasses;
 using QuabeLor.Business.Utilizadores.Acessos;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.MioApplication;
 
 namespace QuabeLor.WebServices.DataClasses
 {

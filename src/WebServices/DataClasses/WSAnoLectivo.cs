@@ -1,20 +1,14 @@
 using System;
-using QuabeLor.Business.MioApplication;
 using QuabeLor.Business.Alunos;
-using QuabeLor.Business.Avaliacoes;
 using QuabeLor.Business.Disciplinas;
 using QuabeLor.Business.Disciplinas.Grupos;
 using QuabeLor.Business.Faltas;
-using QuabeLor.Business.Font;
-using QuabeLor.Business.Global;
 using QuabeLor.Business.Horario;
 using QuabeLor.Business.Logs;
 using QuabeLor.Business.NotasFaltas;
-using QuabeLor.Business.Professores;
 using QuabeLor.Business.Promocao;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Data.NotasFaltas;
 using QuabeLor.Applications;
 
 namespace QuabeLor.WebServices.DataClasses

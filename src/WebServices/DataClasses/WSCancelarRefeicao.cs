@@ -6,16 +6,10 @@ using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Refeicoes;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.MaisCaf3.Config;
 using QuabeLor.Strings;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Sige3.DataAccess;
 using QuabeLor.Sige3.Refeicoes;
-using QuabeLor.Sige3.Utilities;
 using QuabeLor.Types.Enums;
-using QuabeLor.WebService.Result;
-using QuabeLor.WebServices.BusinessCaschier;
-using QuabeLor.WebServices.CashierClasses;
 
 namespace QuabeLor.WebServices.DataClasses
 {

@@ -4,21 +4,14 @@ using QuabeLor.Business;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Tipos;
-using QuabeLor.Business.Documentos.Utilities;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Refeicoes;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.MaisCaf3.Config;
 using QuabeLor.Strings;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Sige3.Refeicoes;
-using QuabeLor.Sige3.Utilities;
 using QuabeLor.Types.Enums;
-using QuabeLor.WebParam;
-using QuabeLor.WebService.Result;
-using QuabeLor.WebServices.BusinessCaschier;
-using QuabeLor.WebServices.CashierClasses;
 using Refeicao=QuabeLor.Business.Produtos.Refeicoes.Refeicao;
 
 namespace QuabeLor.WebServices.DataClasses

@@ -1,7 +1,6 @@
 using System;
 using QuabeLor.Business.Planos;
 using QuabeLor.Sige3.Business;
-using QuabeLor.WebServices.Processes;
 using SIGEWebService;
 using SIGEWebService.DataClasses;
 

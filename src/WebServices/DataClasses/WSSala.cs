@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeLor.Business.Salas;
-using QuabeLor.Sige3.Business.External;
 
 namespace QuabeLor.WebServices.DataClasses
 {

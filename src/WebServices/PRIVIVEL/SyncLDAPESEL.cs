@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using QuabeLor.Business.Utilizadores;
 using System.Diagnostics;
 using System.DirectoryServices;
-using QuabeLor.Business.MioApplication;
 using QuabeLor.BusinessLayer.Config;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Utilizadores.Grupos;

@@ -6,7 +6,6 @@ using QuabeLor.Business;
 using QuabeLor.Business.Config;
 using QuabeLor.Business.Licences;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Armazens;
 using Newtonsoft.Json;
 
 

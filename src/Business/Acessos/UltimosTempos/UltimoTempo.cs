@@ -8,7 +8,6 @@ using QuabeLor.Types;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.AppFormats;
 using QuabeLor.Business.Turmas;
 
 namespace QuabeLor.Business.Acessos.UltimosTempos
@@ -16,7 +15,7 @@ namespace QuabeLor.Business.Acessos.UltimosTempos
     /// <summary>
     /// Timetable period for a class and teacher, with start and end times checked before saving.
     /// </summary>
-    public class UltimoTempo : tblUltimoTempo
+    public partial class UltimoTempo : tblUltimoTempo
     {
         #region Variaveis e construtores
 

@@ -5,7 +5,6 @@ using QuabeLor.Business.Acessos;
 using QuabeLor.Business.TempoIO;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Grupos;
-using QuabeLor.Result;
 using QuabeLor.Sige3.Data;
 using System;
 using System.Collections.Generic;

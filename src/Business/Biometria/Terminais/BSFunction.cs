@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using QuabeLor.Business.Biometria.Terminais;
 using BioError = QuabeLor.Business.Biometria.Terminais.BioError;
-using BStationStruct = QuabeLor.Business.Biometria.Terminais.BStationStruct;
+using BStationStruct = QuabeLor.Business.Biometria.BStationStruct;
 
 namespace QuabeLor.Business.Biometria.Terminais
 {

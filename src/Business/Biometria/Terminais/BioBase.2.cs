@@ -1,16 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
-using FingerPrintInt;
 using System.Diagnostics;
-using QuabeLor.Business.Biometria.view;
 using QuabeLor.Business.Biometria.enums;
 using System.Threading;
 using QuabeLor;
 using QuabeLor.Data;
 using QuabeLor.Forms;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Data.Collections;
 
 namespace QuabeLor.Business.Biometria.Terminais
 {

@@ -4,24 +4,16 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using QuabeLor.Business.Biometria.enums; 
 
-using QuabeLor.Communications.Sockets;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Cartoes;
 using QuabeLor.Business.Config;
-using QuabeLor.Business.ControloAcessos.Input;
 using QuabeLor.Business.Logs;
 using QuabeLor.Business.ControloAcessos.Results;
 using System.Net.Sockets;
 using QuabeLor.Data;
-using QuabeLor.TimeServices;
-using QuabeLor.Business.Image;
-using QuabeLor.Business.Image.Signature;
 using NLog;
-using QuabeLor.Business.Biometria.Input;
 using System.Data.SqlClient;
-using QuabeLor.Business.Biometria.Terminais.v1;
-using QuabeLor.Sige3.Database2;
 using System.Drawing.Imaging;
 using QuabeLor.Strings;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
@@ -33,7 +25,6 @@ namespace QuabeLor.Business.Biometria.Terminais
 {
     public partial class BioBase
     {
-        public delegate void EventAccessRefeitorio(QuabeLor.Business.Cartoes.Cartao cartao, QuabeLor.Business.Config.RedeSIGE.Refeitorios.RefeitorioList refeitorios, QuabeLor.Types.Enums2.TipoVerificacoes tipoverificacoes);
         public event EventAccessRefeitorio onAccessRefeitorio
         {
             add { _onAccessRefeitorio += value; }
@@ -43,14 +34,13 @@ namespace QuabeLor.Business.Biometria.Terminais
         /// This always returns false, whether or not any handler is attached, so the result says
         /// nothing about delivery.
         /// </summary>
-        protected bool RaiseAccessRefeitorio(Cartao cartao, RefeitorioList refeitorios, Enums2.TipoVerificacoes tipoverificacoes)
+        protected bool RaiseAccessRefeitorio(Cartao cartao, RefeitorioList refeitorios, QuabeLor.Types.Enums2.TipoVerificacoes tipoverificacoes)
         {
             if (_onAccessRefeitorio != null) _onAccessRefeitorio(cartao, refeitorios,tipoverificacoes);
             return false;
         }
 
     
-        public delegate void EventAccess(AccessResults ua);
         public event EventAccess onAccess
         {
             add { _onAccess += value; }
@@ -101,8 +91,8 @@ namespace QuabeLor.Business.Biometria.Terminais
                             if (!GravaEvento((EVENT)log.eventType)) continue;
                             {
                                 long id_user = 0;
-                                this.Debug("BiometriaUsaVariosCartoes: " + CalteviaApplication.Params.BiometriaUsaVariosCartoes.ToString(), EventLogEntryType.Information);
-                                this.Debug("BiometriaUsaProcesso: " + CalteviaApplication.Params.BiometriaUsaProcesso.ToString(), EventLogEntryType.Information);
+                                this.Debug("BiometriaUsaVariosCartoes: " + MioApplication.Params.BiometriaUsaVariosCartoes.ToString(), EventLogEntryType.Information);
+                                this.Debug("BiometriaUsaProcesso: " + MioApplication.Params.BiometriaUsaProcesso.ToString(), EventLogEntryType.Information);
 
                                 // Terminal user IDs map to system users in three ways. Card mode
                                 // looks up the card and uses its owner. Staff-number mode looks up
@@ -110,7 +100,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                                 // terminal ID is the user ID. A sync type of 0 falls back to the
                                 // global parameters.
                                 if ((terminal.TipoSincronizacao == SincronizacaoTipos.CartaoID ||
-                                    ((int)terminal.TipoSincronizacao == 0 && CalteviaApplication.Params.BiometriaUsaVariosCartoes)) &&
+                                    ((int)terminal.TipoSincronizacao == 0 && MioApplication.Params.BiometriaUsaVariosCartoes)) &&
                                     (log.userID > 0))
                                 {
                                     Cartao cartao = Cartao.GetByID(log.userID);
@@ -119,7 +109,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                                 }
                                 else
                             if ((terminal.TipoSincronizacao == SincronizacaoTipos.Processo ||
-                                ((int)terminal.TipoSincronizacao == 0 && CalteviaApplication.Params.BiometriaUsaProcesso)) &&
+                                ((int)terminal.TipoSincronizacao == 0 && MioApplication.Params.BiometriaUsaProcesso)) &&
                                 (log.userID > 0))
                                 {
                                     QuabeLor.Business.Utilizadores.Utilizador utilizador = QuabeLor.Business.Utilizadores.Utilizador.GetByProcessoTipo(log.userID, 0);
@@ -178,7 +168,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                                     return false;
                                 }
 
-                                if (CalteviaApplication.Params.RecebeFPITerminal && CheckRegistoValido(bioLogAcesso))
+                                if (MioApplication.Params.RecebeFPITerminal && CheckRegistoValido(bioLogAcesso))
                                 {
                                     // verificar se existe uma fp deste utilizador e deste terminal
                                     if (bioLogAcesso.Utilizador != null)
@@ -292,11 +282,11 @@ namespace QuabeLor.Business.Biometria.Terminais
                             if (!GravaEvento((EVENT)log.eventType)) continue;
                             {
                                 long id_user = 0;
-                                this.Debug("BiometriaUsaVariosCartoes: " + CalteviaApplication.Params.BiometriaUsaVariosCartoes.ToString(), EventLogEntryType.Information);
-                                this.Debug("BiometriaUsaProcesso: " + CalteviaApplication.Params.BiometriaUsaProcesso.ToString(), EventLogEntryType.Information);
+                                this.Debug("BiometriaUsaVariosCartoes: " + MioApplication.Params.BiometriaUsaVariosCartoes.ToString(), EventLogEntryType.Information);
+                                this.Debug("BiometriaUsaProcesso: " + MioApplication.Params.BiometriaUsaProcesso.ToString(), EventLogEntryType.Information);
 
                                 if ((terminal.TipoSincronizacao == SincronizacaoTipos.CartaoID ||
-                                    ((int)terminal.TipoSincronizacao == 0 && CalteviaApplication.Params.BiometriaUsaVariosCartoes)) &&
+                                    ((int)terminal.TipoSincronizacao == 0 && MioApplication.Params.BiometriaUsaVariosCartoes)) &&
                                     (log.userID > 0))
                                 {
                                     Cartao cartao = Cartao.GetByID(log.userID);
@@ -305,7 +295,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                                 }
                                 else
                             if ((terminal.TipoSincronizacao == SincronizacaoTipos.Processo ||
-                                ((int)terminal.TipoSincronizacao == 0 && CalteviaApplication.Params.BiometriaUsaProcesso)) &&
+                                ((int)terminal.TipoSincronizacao == 0 && MioApplication.Params.BiometriaUsaProcesso)) &&
                                 (log.userID > 0))
                                 {
                                     QuabeLor.Business.Utilizadores.Utilizador utilizador = QuabeLor.Business.Utilizadores.Utilizador.GetByProcessoTipo(log.userID, 0);
@@ -593,11 +583,11 @@ namespace QuabeLor.Business.Biometria.Terminais
                     {
                         dt = SupremaUtil.ConvertFromUnixTimestamp(logs[i].dateTime);
                         long id_user = 0;
-                        this.Debug("BiometriaUsaVariosCartoes: " + CalteviaApplication.Params.BiometriaUsaVariosCartoes.ToString(), EventLogEntryType.Information);
-                        this.Debug("BiometriaUsaProcesso: " + CalteviaApplication.Params.BiometriaUsaProcesso.ToString(), EventLogEntryType.Information);
+                        this.Debug("BiometriaUsaVariosCartoes: " + MioApplication.Params.BiometriaUsaVariosCartoes.ToString(), EventLogEntryType.Information);
+                        this.Debug("BiometriaUsaProcesso: " + MioApplication.Params.BiometriaUsaProcesso.ToString(), EventLogEntryType.Information);
 
                         if ((terminal.TipoSincronizacao == SincronizacaoTipos.CartaoID ||
-                            ((int)terminal.TipoSincronizacao == 0 && CalteviaApplication.Params.BiometriaUsaVariosCartoes)) &&
+                            ((int)terminal.TipoSincronizacao == 0 && MioApplication.Params.BiometriaUsaVariosCartoes)) &&
                             (SupremaUtil.GetFromByte(logs[i].userID) > 0))
                         {
                             Cartao cartao = Cartao.GetByID(SupremaUtil.GetFromByte(logs[i].userID));
@@ -606,7 +596,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                         }
                         else
                     if ((terminal.TipoSincronizacao == SincronizacaoTipos.Processo ||
-                        ((int)terminal.TipoSincronizacao == 0 && CalteviaApplication.Params.BiometriaUsaProcesso)) &&
+                        ((int)terminal.TipoSincronizacao == 0 && MioApplication.Params.BiometriaUsaProcesso)) &&
                         (SupremaUtil.GetFromByte(logs[i].userID) > 0))
                         {
                             QuabeLor.Business.Utilizadores.Utilizador utilizador = QuabeLor.Business.Utilizadores.Utilizador.GetByProcessoTipo(SupremaUtil.GetFromByte(logs[i].userID), 0);
@@ -661,7 +651,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                         // Whether the terminal sent a fingerprint is checked only for enrolment or
                         // update events from users who resolved. A missing or older fingerprint
                         // record only logs a warning here.
-                        if (CalteviaApplication.Params.RecebeFPITerminal && CheckRegistoValido(bioLogAcesso))
+                        if (MioApplication.Params.RecebeFPITerminal && CheckRegistoValido(bioLogAcesso))
                         {
                             // verificar se existe uma fp deste utilizador e deste terminal
                             if (bioLogAcesso.Utilizador != null)

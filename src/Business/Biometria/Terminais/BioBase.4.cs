@@ -1,6 +1,4 @@
 using System;
-using cCoverMedia;
-using gFinger;
 using System.Diagnostics;
 
 using QuabeLor.Business.Biometria;
@@ -9,11 +7,8 @@ using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.ControloAcessos;
 using QuabeLor.Business.Terminais;
-using QuabeLor.Business.Estados;
-using MioApplication;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
 using QuabeLor.Types.Enums2;
-using QuabeLor.Business.Residencia.Equipamentos;
 using QuabeLor.Business.Licences;
 using QuabeLor.Business.Biometria.enums;
 using QuabeLor.Business.TempoIO;
@@ -21,12 +16,7 @@ using QuabeLor.Hardware;
 using System.Xml.Serialization;
 
 //BIO
-using BS2AdapLib;
-using BS2Lib;
-using BS2SDKLib;
 using QuabeLor.Strings;
-using QuabeLor.Business.Biometria.utils.Interfaces;
-using QuabeLor.Business.Biometria.utils;
 using QuabeLor.Business.Terminais.Utils;
 
 namespace QuabeLor.Business.Biometria.Terminais

@@ -6,8 +6,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Timers;
 using System.Windows.Forms;
-using QuabeLor.Business.Acesso;
-using QuabeLor.Business.Biometria.Device;
 using QuabeLor.Business.Biometria.enums;
 using QuabeLor.Business.Sistema;
 using Newtonsoft.Json;

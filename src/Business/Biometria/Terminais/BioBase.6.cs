@@ -1,15 +1,10 @@
-using BioError;
-using BioStruct;
+using static QuabeLor.Business.Biometria.Terminais.BioError;
+using static QuabeLor.Business.Biometria.Terminais.BioStruct;
 using QuabeLor.Business.Biometria.enums;
-using QuabeLor.Business.biometria.structs;
-using QuabeLor.Business.Biometria.Util;
-using QuabeLor.Business.Utils;
 using Sige3.Resources.Traducao;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using SupremaStructs;
-using SicarizerModels;
 
 
 
@@ -247,15 +242,15 @@ namespace QuabeLor.Business.Biometria.Terminais
                         // The first call opens the range read. Every later call continues from
                         // where the device stopped, so the order of the two calls must stay as it
                         // is.
-                        _ret = BioBase.BSFunction.BS_ReadLog(this._handle, dtnow_plus_day, dthoje, ref ret_cn, plogRecordsTMP);
+                        _ret = BSFunction.BS_ReadLog(this._handle, dtnow_plus_day, dthoje, ref ret_cn, plogRecordsTMP);
                     }
                     else
                     {
-                        _ret = BioBase.BSFunction.BS_ReadNextLog(this._handle, dtnow_plus_day, dthoje, ref ret_cn, plogRecordsTMP);
+                        _ret = BSFunction.BS_ReadNextLog(this._handle, dtnow_plus_day, dthoje, ref ret_cn, plogRecordsTMP);
                     }
                     // Any non-OK code ends the read. The buffer is freed and null is returned, so
                     // records already read in this call are dropped.
-                    if (_ret != BS_RET_CODE.BS_ERR_OK)
+                    if (_ret != BS_RET_CODE.BS_SUCCESS)
                     {
                         Marshal.FreeHGlobal(plogRecords);
                         VerificaProblemaRede(_ret, "ReadLog");
@@ -322,13 +317,13 @@ namespace QuabeLor.Business.Biometria.Terminais
                     IntPtr plogRecordsTMP = new IntPtr(plogRecords.ToInt32() + (cnt * Marshal.SizeOf(typeof(BStationStruct.BSLogRecordEx))));
                     if (cnt == 0) //stfirst
                     {
-                        _ret = BioBase.BSFunction.BS_ReadLogEx(this._handle, dtnow_plus_day, dthoje, ref ret_cn, plogRecordsTMP);
+                        _ret = BSFunction.BS_ReadLogEx(this._handle, dtnow_plus_day, dthoje, ref ret_cn, plogRecordsTMP);
                     }
                     else
                     {
-                        _ret = BioBase.BSFunction.BS_ReadNextLogEx(this._handle, dtnow_plus_day, dthoje, ref ret_cn, plogRecordsTMP);
+                        _ret = BSFunction.BS_ReadNextLogEx(this._handle, dtnow_plus_day, dthoje, ref ret_cn, plogRecordsTMP);
                     }
-                    if (_ret != BS_RET_CODE.BS_ERR_OK)
+                    if (_ret != BS_RET_CODE.BS_SUCCESS)
                     {
                         Marshal.FreeHGlobal(plogRecords);
                         // The name "ReadLog" is reported to VerificaProblemaRede here as well as
@@ -376,8 +371,8 @@ namespace QuabeLor.Business.Biometria.Terminais
                 // The pointer is rebuilt from ToInt32, so it is truncated to 32 bits. This only
                 // holds in a 32-bit process.
                 IntPtr pLogTmp = new IntPtr(plogRecords.ToInt32());
-                ret = BioBase.BSFunction.BS_ReadLogCache(this._handle, ref logCount, pLogTmp);
-                if (ret != BS_RET_CODE.BS_ERR_OK)
+                ret = BSFunction.BS_ReadLogCache(this._handle, ref logCount, pLogTmp);
+                if (ret != BS_RET_CODE.BS_SUCCESS)
                 {
                     Marshal.FreeHGlobal(plogRecords);
                     VerificaProblemaRede(ret, "ReadLogCache");
@@ -415,8 +410,8 @@ namespace QuabeLor.Business.Biometria.Terminais
                 IntPtr plogRecords = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(BStationStruct.BSLogRecordEx)) * 128);
                 int logCount = 0;
                 IntPtr pLogTmp = new IntPtr(plogRecords.ToInt32());
-                ret = BioBase.BSFunction.BS_ReadLogCacheEx(this._handle, ref logCount, pLogTmp);
-                if (ret != BS_RET_CODE.BS_ERR_OK)
+                ret = BSFunction.BS_ReadLogCacheEx(this._handle, ref logCount, pLogTmp);
+                if (ret != BS_RET_CODE.BS_SUCCESS)
                 {
                     Marshal.FreeHGlobal(plogRecords);
                     VerificaProblemaRede(ret, "ReadLogCache");
@@ -479,7 +474,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                     {
                         ret = BSFunction.BS_ReadNextLog(_handle, dtnow_plus_day, dthoje, ref ret_cn, plogRecordsTMP);
                     }
-                    if (ret != BS_RET_CODE.BS_ERR_OK)
+                    if (ret != BS_RET_CODE.BS_SUCCESS)
                     {
                         Marshal.FreeHGlobal(plogRecords);
                         VerificaProblemaRede(ret, "ReadLog");
@@ -521,7 +516,7 @@ namespace QuabeLor.Business.Biometria.Terminais
             }//Fim do lock
             // On failure the count reported is 0. Callers that size buffers from Dados then
             // allocate zero bytes.
-            if (ret != BS_RET_CODE.BS_ERR_OK)
+            if (ret != BS_RET_CODE.BS_SUCCESS)
             {
                 //ocorreu uma excepção na ligação com leitora
                 VerificaProblemaRede(ret, "GetLogCount");
@@ -582,7 +577,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                         {
                             IntPtr pScanbuf = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(BEntryStruct.SimpleArray)));
                             IntPtr pCur = pScanbuf;
-                            ret = BioBase.BSFunction.BS_ScanTemplate(this._handle, pScanbuf);//obter os templates
+                            ret = BSFunction.BS_ScanTemplate(this._handle, pScanbuf);//obter os templates
                             // NOT_FOUND from the V1 scan is still treated as success, and the
                             // buffer contents are returned as a template.
                             if ((int)(BS_RET_CODE)ret < 0 && (BS_RET_CODE)ret != BS_RET_CODE.BS_ERR_NOT_FOUND)
@@ -654,7 +649,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                             // gives 1483228800.
                             TimeSpan tdataTime = (datahora.Subtract(new DateTime(1970, 1, 1)));
                             int time_t = (int)tdataTime.TotalSeconds;
-                            ret = BioBase.BSFunction.BS_SetTime(this._handle, time_t);
+                            ret = BSFunction.BS_SetTime(this._handle, time_t);
                             //funcao que chama a biblioteca dos sdk da suprema
                             if ((int)(BS_RET_CODE)ret < 0)
                             {
@@ -755,7 +750,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                 // This does not check CanExecuteMethod and does not take lockdevice, unlike the
                 // other device calls here.
                 BS_RET_CODE ret = BSFunction.BS_DeleteUser(_handle, ID);
-                if (ret != BS_RET_CODE.BS_ERR_OK)
+                if (ret != BS_RET_CODE.BS_SUCCESS)
                     return new ResultBIO<bool>(false, ret);
                 return new ResultBIO<bool>(true, ret);
             }
@@ -783,7 +778,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                     return new ResultBIO<bool>(true, "Não é para apagar utilizadores...", false);
                 // This uses the V1 handle whatever _tipo is, and no lock is taken.
                 BS_RET_CODE ret = BSFunction.BS_DeleteAllUser(_handle);
-                if (ret != BS_RET_CODE.BS_ERR_OK)
+                if (ret != BS_RET_CODE.BS_SUCCESS)
                     return new ResultBIO<bool>(false, ret);
                 return new ResultBIO<bool>(true, ret);
             }

@@ -1,11 +1,4 @@
 using QuabeLor.Business.Biometria.enums;
-using QuabeLor.Logging;
-using QuabeLor.Business.Logging.Debug;
-using QuabeLor.Business.Orb.Biometria;
-using QuabeLor.Config;
-using QuabeLor.Controllers;
-using QuabeLor.DB;
-using QuabeLor.Business.Logging.Monitor;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -13,7 +6,8 @@ using System.Diagnostics;
 using System.Linq;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
-using static QuabeLor.Business.Biometria.BioError;
+using static QuabeLor.Business.Biometria.Terminais.BioError;
+using static QuabeLor.Business.Biometria.BSUser;
 using QuabeLor.Business.Cartoes;
 
 namespace QuabeLor.Business.Biometria.Terminais
@@ -244,7 +238,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                 var fingerTemplates = new BEntryStruct.ArrayTemplateData(ut.FingerPrint);
 
 
-                return this.EnrollUserBEPlus(new UserV1(userhdr, fingerTemplates, CalteviaConv.RemoveCaracteres(ut.Nome), ut.BioPin), terminal, ut);
+                return this.EnrollUserBEPlus(new UserV1(userhdr, fingerTemplates, MioConv.RemoveCaracteres(ut.Nome), ut.BioPin), terminal, ut);
             }
             catch (Exception E)
             {
@@ -473,22 +467,22 @@ namespace QuabeLor.Business.Biometria.Terminais
                             }
                             else
                             {
-                                var input2 = new BLogAcesso(Sige3.Business.Sige3AppBase.Database) { deleted = Data.Deleteds.Ativo };
-                                Debug("BiometriaUsaVariosCartoes: " + CalteviaApplication.Params.BiometriaUsaVariosCartoes.ToString(), EventLogEntryType.Information);
-                                Debug("BiometriaUsaProcesso: " + CalteviaApplication.Params.BiometriaUsaProcesso.ToString(), EventLogEntryType.Information);
+                                var input2 = new BLogAcesso(Sige3.Business.Sige3AppBase.Database) { deleted = Data.Deleteds.NotDeleted };
+                                Debug("BiometriaUsaVariosCartoes: " + MioApplication.Params.BiometriaUsaVariosCartoes.ToString(), EventLogEntryType.Information);
+                                Debug("BiometriaUsaProcesso: " + MioApplication.Params.BiometriaUsaProcesso.ToString(), EventLogEntryType.Information);
 
                                 // How the terminal's userID is matched to a person depends on the
                                 // terminal's TipoSincronizacao. With Default, the global
                                 // parameters decide instead. Card-ID matching takes precedence
                                 // over process matching, and both are used only when the decoded
                                 // userID is positive.
-                                if (((terminal.TipoSincronizacao == enums.SincronizacaoTipos.CartaoID) || (terminal.TipoSincronizacao == enums.SincronizacaoTipos.Default && CalteviaApplication.Params.BiometriaUsaVariosCartoes)) && SupremaUtil.GetFromByte(logsv2[i].userID) > 0)
+                                if (((terminal.TipoSincronizacao == enums.SincronizacaoTipos.CartaoID) || (terminal.TipoSincronizacao == enums.SincronizacaoTipos.Default && MioApplication.Params.BiometriaUsaVariosCartoes)) && SupremaUtil.GetFromByte(logsv2[i].userID) > 0)
                                 {
                                     Cartao c = Cartao.GetByID(SupremaUtil.GetFromByte(logsv2[i].userID));
                                     if (c != null && c.Utilizador != null)
                                         input2.refUtilizadorID = c.Utilizador.UtilizadorID;
                                 }
-                                else if (((terminal.TipoSincronizacao == enums.SincronizacaoTipos.Processo) || (terminal.TipoSincronizacao == enums.SincronizacaoTipos.Default && CalteviaApplication.Params.BiometriaUsaProcesso)) && SupremaUtil.GetFromByte(logsv2[i].userID) > 0)
+                                else if (((terminal.TipoSincronizacao == enums.SincronizacaoTipos.Processo) || (terminal.TipoSincronizacao == enums.SincronizacaoTipos.Default && MioApplication.Params.BiometriaUsaProcesso)) && SupremaUtil.GetFromByte(logsv2[i].userID) > 0)
                                 {
                                     // A process number is looked up first among current users. If
                                     // none matches, the process history is searched.
@@ -539,7 +533,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                                 // This only logs a warning. It fires when the user has no
                                 // fingerprint record for this terminal, or only one older than the
                                 // access.
-                                if (CalteviaApplication.Params.RecebeFPITerminal && CheckRegistoValido(input2))
+                                if (MioApplication.Params.RecebeFPITerminal && CheckRegistoValido(input2))
                                 {
                                     if (input2.Utilizador != null)
                                     {

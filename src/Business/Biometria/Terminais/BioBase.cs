@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using QuabeLor.Business.Biometria.enums;
-using QuabeLor.Business.Biometria.Validate;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.FileSystem;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Strings;
 using NLog;
@@ -511,7 +509,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                     {
                         if (SupremaUtil.UserGetID(user) > 0)
                         {
-                            QuabeLor.Business.Utilizadores.Utilizador utilizador = QuabeLor.Business.Utilizadores.Utilizador.GetByProcessoTipo(SupremaUtil.UserGetID(user));
+                            QuabeLor.Business.Utilizadores.Utilizador utilizador = QuabeLor.Business.Utilizadores.Utilizador.GetByProcessoTipo(SupremaUtil.UserGetID(user), 0);
                             if (utilizador != null)
                                 SID = utilizador.UtilizadorID;  
                         }
@@ -668,7 +666,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                 utilizadorTerminalInfo.NumCaras = utilizadorTerminal.NumCaras;
                 utilizadorTerminalInfo.Regras = utilizadorTerminal.Regras;
 
-                utilizadorTerminalInfo.IDTerminal = Biometria.BiometriaUtils.GetUserIDs(utilizador);
+                utilizadorTerminalInfo.IDTerminal = BiometriaUtils.GetUserIDs(utilizador);
             
                 utilizadorTerminalInfo.Enviado = 1;
                 utilizadorTerminalInfo.Obs = result;
@@ -712,7 +710,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                 userInfo.NumCaras = 0;
                 userInfo.Regras = "";
 
-                userInfo.IDTerminal = Biometria.BiometriaUtils.GetUserIDs(userInfo.Utilizador);
+                userInfo.IDTerminal = BiometriaUtils.GetUserIDs(userInfo.Utilizador);
 
                 // Enviado 5 marks "not sent", the same code RegistarTerminalInfoNotEnviado uses
                 // for terminals; RegistarInfoEnviado uses 1.

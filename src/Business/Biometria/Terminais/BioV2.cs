@@ -419,7 +419,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                 if (Convert.ToBoolean(DeviceInfo.userNameSupported))
                 {
                     Array.Clear(userBlobs[0].name, 0, 192);
-                    byte[] nameBytes = System.Text.Encoding.UTF8.GetBytes(CalteviaConv.RemoveCaracteres(ut.Nome));
+                    byte[] nameBytes = System.Text.Encoding.UTF8.GetBytes(MioConv.RemoveCaracteres(ut.Nome));
                     Array.Copy(nameBytes, userBlobs[0].name, nameBytes.Length);
                 }
 
@@ -454,7 +454,7 @@ namespace QuabeLor.Business.Biometria.Terminais
 
                             // With the 125 reader parameter set, the stored serial is read as a
                             // hex string. Otherwise BioUtil converts it.
-                            if (CalteviaApplication.Params.BiometriaLeitor125)
+                            if (MioApplication.Params.BiometriaLeitor125)
                                 serial = ulong.Parse(cartoes[i].Serial, System.Globalization.NumberStyles.HexNumber);
                             else
                                 serial = BioUtil.SerialToLong(cartoes[i].Serial);
@@ -1035,7 +1035,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                         if (tdeleted != null)
                         {
                            access_id = tdeleted.refTerminalID;
-                            tdeleted.deleted = Deleteds.NO;
+                            tdeleted.deleted = Deleteds.NotDeleted;
                             tdeleted.refAcessoRegraProfiles = ar.ID;
                             tdeleted.Update();
                         }
@@ -1071,13 +1071,13 @@ namespace QuabeLor.Business.Biometria.Terminais
                         return new ResultBIO<bool>(false, result);
 
                     IntPtr currentDoorIDPtr = doorsptr;
-                    int size = Marshal.SizeOf(typeof(BS2Door));
+                    int doorSize = Marshal.SizeOf(typeof(BS2Door));
                     if (numOfDoor != 0)
                     {
                         for (int i = 0; i < (long)(ulong)numOfDoor; i++)
                         {
                             doorid = ((BS2Door)Marshal.PtrToStructure(currentDoorIDPtr, typeof(BS2Door))).doorID;
-                            currentDoorIDPtr = (IntPtr)((long)currentDoorIDPtr + size);
+                            currentDoorIDPtr = (IntPtr)((long)currentDoorIDPtr + doorSize);
                         }
                         SupremaAPI.BS2_ReleaseObject(doorsptr);
                     }
@@ -1547,7 +1547,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                         if (tdeleted != null)
                         {
                             access_id = tdeleted.refTerminalID;
-                            tdeleted.deleted = Deleteds.NO;
+                            tdeleted.deleted = Deleteds.NotDeleted;
                             tdeleted.refAcessoRegraElevadorProfiles = ar.ID;
                             tdeleted.Update();
                         }

@@ -4,7 +4,6 @@ using QuabeLor.Hardware;
 using QuabeLor.Sige3.Business;
 using System.Collections.Generic;
 using System;
-using mioUtils;
 using QuabeLor.Business.Cartoes;
 using QuabeLor.Business.Hardware;
 

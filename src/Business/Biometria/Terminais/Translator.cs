@@ -1,8 +1,3 @@
-using QuabeLor.Biometria;
-using QuabeLor.Business.BS2;
-using QuabeLor.Business.Entidades.Biometria.Events;
-using QuabeLor.Business.Entidades.Biometria.Scheduler;
-using QuabeLor.Util;
 using System;
 
 namespace QuabeLor.Business.Biometria.Terminais

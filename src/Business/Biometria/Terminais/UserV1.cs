@@ -1,4 +1,3 @@
-using BioEntry;
 using System;
 
 namespace QuabeLor.Business.Biometria.Terminais

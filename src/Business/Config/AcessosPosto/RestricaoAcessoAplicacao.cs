@@ -39,7 +39,7 @@ namespace QuabeLor.Business.Config.AcessosPosto
         public RestricaoAcessoAplicacao(Sige3Database db)
             : base(db)
         {
-            this.deleted = Deleteds.Actived;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;

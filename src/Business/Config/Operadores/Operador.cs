@@ -238,7 +238,7 @@ namespace QuabeLor.Business.Config.Operadores
 		public Operador(QuabeLor.Data.Sige3.Sige3Database db)
 		:base(db)
 		{
-			deleted = Deleteds.FALSE;
+			deleted = Deleteds.NotDeleted;
 			UPD = MioTime.Now;
 			USR = 0;
 			PC = 0;

@@ -290,7 +290,7 @@ namespace QuabeLor.Business.Config.RedesEthernet
         public RedeEthernet(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.Actived;
+            deleted = Deleteds.NotDeleted;
             this.UPD = DateTime.Now;
             this.USR = 0;
             this.PC = 0;
@@ -411,7 +411,7 @@ namespace QuabeLor.Business.Config.RedesEthernet
             list.SelectRowByRedeEthernet(this.ID);
             for (int i = 0; i < list.Count; i++)
             {
-                list[i].deleted = Deleteds.NotActived;
+                list[i].deleted = Deleteds.Deleted;
                 list[i].Update();
             }
         }

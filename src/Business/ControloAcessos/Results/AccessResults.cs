@@ -5,14 +5,12 @@ using QuabeLor;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Cartoes;
 using QuabeLor.Types;
+using QuabeLor.Types.Enums2;
 using QuabeLor.Strings;
-using QuabeLor.Connect;
-using QuabeLor.Business.Communications.Frames;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Utilizadores.Acessos;
 using QuabeLor.Business.ChamadaAcompanhantes;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Business.ControloAcessos.Sem;
 using QuabeLor.Sige3;
 
 namespace QuabeLor.Business.ControloAcessos.Results

@@ -5,10 +5,7 @@ using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Grupos;
 using QuabeLor.Business.Utilizadores.Acessos;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Business.ControloAcessos.tblAcessoPonto;
-using QuabeLor.Business.ControloAcessos.tblRegra;
 using QuabeLor.Types.Enums2;
-using QuabeLor.Business.Equipamentos;
 using QuabeLor.Applications;
 
 namespace QuabeLor.Business.ControloAcessos.Results
@@ -331,7 +328,7 @@ namespace QuabeLor.Business.ControloAcessos.Results
         /// </summary>
         internal static Boolean CheckDuplaPassagem(Int64 localid, Int64 userid)
         {
-            if (CalteviaApplicationBase.Instance.TempoDuplaPassagem > 0)
+            if (MioApplicationBase.Instance.TempoDuplaPassagem > 0)
             {
                 object data = Sige3AppBase.Database.PropertiesProvider.GetLastDataUser(localid, userid);
 
@@ -342,7 +339,7 @@ namespace QuabeLor.Business.ControloAcessos.Results
                     DateTime diff = (DateTime)data;
 
                     // The compare is strict, so a pass exactly at the limit is still refused.
-                    if ((Sige3AppBase.Now - diff).TotalSeconds > CalteviaApplicationBase.Instance.TempoDuplaPassagem)
+                    if ((Sige3AppBase.Now - diff).TotalSeconds > MioApplicationBase.Instance.TempoDuplaPassagem)
                     {
                         return false;
                     }
@@ -357,7 +354,7 @@ namespace QuabeLor.Business.ControloAcessos.Results
         /// <summary>
         /// Depth-first over all descendants; an empty list ends recursion.
         /// </summary>
-        Boolean AntiPassBackFilhos(Business.ControloAcessos.tblLocal.AcessoLocalList lista, AcessoLocal filho)
+        Boolean AntiPassBackFilhos(AcessoLocalList lista, AcessoLocal filho)
         {
             if (lista.Count == 0)
                 return false;
@@ -469,7 +466,7 @@ namespace QuabeLor.Business.ControloAcessos.Results
 
             // Parking runs only after access is granted, and it can still turn the result into a
             // denial.
-            if (CalteviaApplication.Params.UsaParque)
+            if (MioApplication.Params.UsaParque)
             {
                 if (!ar.UserEscola())
                 {
@@ -500,12 +497,12 @@ namespace QuabeLor.Business.ControloAcessos.Results
                             {
                                 if (ar.AccessTypes == AccessTypes.Saida)
                                 {
-                                    if (!CalteviaApplication.SIGE.Params.Acessos.ParquePosPago)
+                                    if (!MioApplication.SIGE.Params.Acessos.ParquePosPago)
                                     {
                                         // Payment is searched from the exit time minus
                                         // ToleranciaSaidaParque minutes; with 15, an exit at 10:00
                                         // looks back to 9:45.
-                                        if (!AcessoParqueList.CheckPagamentoParque(ut, regrap.refAcessoRegra, ar.Data.AddMinutes(-CalteviaApplication.SIGE.Params.Acessos.ToleranciaSaidaParque)))
+                                        if (!AcessoParqueList.CheckPagamentoParque(ut, regrap.refAcessoRegra, ar.Data.AddMinutes(-MioApplication.SIGE.Params.Acessos.ToleranciaSaidaParque)))
                                         {
                                             ar.ChangeResult(AccessResults.Results.NegadoParqueSemPosPagamento);
                                         }
@@ -522,9 +519,9 @@ namespace QuabeLor.Business.ControloAcessos.Results
                             {
                                 if (ar.AccessTypes == AccessTypes.Saida)
                                 {
-                                    if (!CalteviaApplication.SIGE.Params.Acessos.ParquePosPago)
+                                    if (!MioApplication.SIGE.Params.Acessos.ParquePosPago)
                                     {
-                                        if (!AcessoParqueList.CheckPagamentoParque(ut, regrap.refAcessoRegra, ar.Data.AddMinutes(-CalteviaApplication.SIGE.Params.Acessos.ToleranciaSaidaParque)))
+                                        if (!AcessoParqueList.CheckPagamentoParque(ut, regrap.refAcessoRegra, ar.Data.AddMinutes(-MioApplication.SIGE.Params.Acessos.ToleranciaSaidaParque)))
                                         {
                                             ar.ChangeResult(AccessResults.Results.NegadoParqueSemPosPagamento);
                                         }

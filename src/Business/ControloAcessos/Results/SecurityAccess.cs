@@ -2,7 +2,6 @@ using System;
 using QuabeLor.Business.Acessos;
 using QuabeLor.Hardware.MXS;
 using QuabeLor.MSGBase;
-using QuabeLor.MSGBase.Interface;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types.MxsBase;

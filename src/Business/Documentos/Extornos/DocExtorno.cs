@@ -2,7 +2,6 @@ using QuabeLor.Business.Bonificacoes;
 using QuabeLor.Business.Documentos.Recibos;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Licences;
-using QuabeLor.Business.MioApplication;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Strings;
@@ -157,7 +156,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
                     var recibo = _doc.Recibos.FirstOrDefault();
                     if (recibo != null)
                     {
-                        var doc_recibo = new Documento(SIGE.Database);
+                        var doc_recibo = new Documento(MioApplication.SIGE.Database);
                         // The refund is issued against the new voucher, not against the original
                         // document, for the voucher's own total.
                         result = doc.Restituir(false, out doc_recibo, data, doc.Total, dp);
@@ -202,7 +201,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
                     // Certified installations outside Brazil, from 2013 on, reverse a plain ticket
                     // with a full invoice-type document through Factura instead of a simplified
                     // one.
-                    if (ConfigDocs.IsCertificado && SIGE.Now.Year > 2012 && ConfigDocs.IsCertificado && Licenca.Regiao != Types.Regiao.Brasil)
+                    if (ConfigDocs.IsCertificado && MioApplication.SIGE.Now.Year > 2012 && ConfigDocs.IsCertificado && Licenca.Regiao != Types.Regiao.Brasil)
                         return Factura(TransStart, out doc, data, dp);
                     else
                         serie = MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.FacturaSimplificada);
@@ -293,7 +292,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
                 doc = null;
 				// The transaction is opened first so the series check, insert, points and refund
 				// below are all one unit.
-				SIGE.Database.StartTransactionIfStartedByMe(TransStart);
+				MioApplication.SIGE.Database.StartTransactionIfStartedByMe(TransStart);
 
                 try
                 {
@@ -315,7 +314,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
 
                     if (serie == null)
                     {
-						SIGE.Database.RollbackIfStartedByMe(TransStart);
+						MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
                         return ExtornoResult.FaltaConfigurarSerie();		
 					}
 
@@ -408,25 +407,25 @@ namespace QuabeLor.Business.Documentos.Extornos{
 							var rr = doc.Restituir(false, out doc_recibo, data, doc.Total, dp);
 							if (!rr.IsOk())
 							{
-								SIGE.Database.RollbackIfStartedByMe(TransStart);
+								MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
 								return rr;
 							}
 						}
 
-						SIGE.Database.CommitIfStartedByMe(TransStart);
+						MioApplication.SIGE.Database.CommitIfStartedByMe(TransStart);
                     }
 					else if (result.IsOk())
-						SIGE.Database.CommitIfStartedByMe(TransStart);
+						MioApplication.SIGE.Database.CommitIfStartedByMe(TransStart);
 					else
 					{
-						SIGE.Database.RollbackIfStartedByMe(TransStart);                        		
+						MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);                        		
 					}
 
 					return result;
                 }
 				catch (Exception)
                 {
-					SIGE.Database.RollbackIfStartedByMe(TransStart);
+					MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
                     return ExtornoResult.ErroNaIntegracaoDoExtorno();
                 }
             }
@@ -442,13 +441,13 @@ namespace QuabeLor.Business.Documentos.Extornos{
 
                 // The SIGE2 import always owns its transaction, so it commits or rolls back on its
                 // own.
-                SIGE.Database.StartTransactionIfStartedByMe(true);
+                MioApplication.SIGE.Database.StartTransactionIfStartedByMe(true);
 
                 try
                 {
                     if (serie == null)
                     {
-                        SIGE.Database.RollbackIfStartedByMe(true);
+                        MioApplication.SIGE.Database.RollbackIfStartedByMe(true);
                         return ExtornoResult.FaltaConfigurarSerie();                        
                     }
 
@@ -535,18 +534,18 @@ namespace QuabeLor.Business.Documentos.Extornos{
                                 DocumentoRecibo.Add(doc, doc_recibo, -doc.Total);
                             if (!rr.IsOk())
                             {
-                                SIGE.Database.RollbackIfStartedByMe(true);
+                                MioApplication.SIGE.Database.RollbackIfStartedByMe(true);
                                 return rr;
                             }
                         }
 
-                        SIGE.Database.CommitIfStartedByMe(true);
+                        MioApplication.SIGE.Database.CommitIfStartedByMe(true);
                     }
                     else if (result.IsOk())
-                        SIGE.Database.CommitIfStartedByMe(true);
+                        MioApplication.SIGE.Database.CommitIfStartedByMe(true);
                     else
                     {
-                        SIGE.Database.RollbackIfStartedByMe(true);
+                        MioApplication.SIGE.Database.RollbackIfStartedByMe(true);
                         return result;
                     }
 
@@ -554,7 +553,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
                 }
                 catch(Exception)
                 {
-                    SIGE.Database.RollbackIfStartedByMe(true);
+                    MioApplication.SIGE.Database.RollbackIfStartedByMe(true);
                     return ExtornoResult.ErroNaIntegracaoDoExtorno();
                 }
             }
@@ -576,14 +575,14 @@ namespace QuabeLor.Business.Documentos.Extornos{
                 doc = null;
                 TipoDocumentoSerie serie = null;
 
-                SIGE.Database.StartTransactionIfStartedByMe(TransStart);
+                MioApplication.SIGE.Database.StartTransactionIfStartedByMe(TransStart);
                 try
                 {
                     serie = MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.DocumentosInternos);
 
                     if (serie == null)
                     {
-                        SIGE.Database.RollbackIfStartedByMe(TransStart);
+                        MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
                         return ExtornoResult.FaltaConfigurarSerie();
                     }
 
@@ -676,18 +675,18 @@ namespace QuabeLor.Business.Documentos.Extornos{
                                 DocumentoRecibo.Add(doc, doc_recibo, -doc.Total);
                             if (!rr.IsOk())
                             {
-                                SIGE.Database.RollbackIfStartedByMe(TransStart);
+                                MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
                                 return rr;
                             }
                         }
 
-                        SIGE.Database.CommitIfStartedByMe(TransStart);
+                        MioApplication.SIGE.Database.CommitIfStartedByMe(TransStart);
                     }
                     else if (result.IsOk())
-                        SIGE.Database.CommitIfStartedByMe(TransStart);
+                        MioApplication.SIGE.Database.CommitIfStartedByMe(TransStart);
                     else
                     {
-                        SIGE.Database.RollbackIfStartedByMe(TransStart);
+                        MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
                         return result;
                     }
 
@@ -695,7 +694,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
                 }
                 catch(Exception)
                 {
-                    SIGE.Database.RollbackIfStartedByMe(TransStart);
+                    MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
                     return ExtornoResult.ErroNaIntegracaoDoExtorno();
                 }
             }
@@ -745,7 +744,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
 
                 // The cancellation stamp uses the system clock, not the data argument. A document
                 // dated in the past still records when it was actually cancelled.
-                doc.DataAnulacao = SIGE.Now;
+                doc.DataAnulacao = MioApplication.SIGE.Now;
 
                 // Refunds pass verificaExtornado as false. The same source document can then
                 // receive more than one refund (partial amounts), while ordinary receipts are
@@ -765,20 +764,20 @@ namespace QuabeLor.Business.Documentos.Extornos{
             /// </summary>
             private ExtornoResult InsertAndIntegrate(bool TransStart, Documento doc, bool verificaExtornado = true)
             {
-                SIGE.Database.StartTransactionIfStartedByMe(TransStart);
+                MioApplication.SIGE.Database.StartTransactionIfStartedByMe(TransStart);
 
                 try
                 {
                     // A document without a warehouse takes the warehouse of the current computer
                     // before it is saved.
                     if (doc.refArmazem <= 0)
-                        doc.refArmazem = SIGE.Info.Computer.refArmazem;
+                        doc.refArmazem = Sige3AppBase.Info.Computer.refArmazem;
 
                     // Insert returning 0 is treated as failure. Nothing is integrated and the
                     // document's error text is returned.
                     if (doc.Insert() == 0)
                     {
-                        SIGE.Database.RollbackIfStartedByMe(TransStart);
+                        MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
                         return ExtornoResult.ErrorMessage(doc.ErrorMsg());
                     }
 
@@ -787,12 +786,12 @@ namespace QuabeLor.Business.Documentos.Extornos{
                     var result = doc.IntegrarExtorno(false, this._doc, verificaExtornado);
                     if (result.IsOk())
                     {
-                        SIGE.Database.CommitIfStartedByMe(TransStart);
+                        MioApplication.SIGE.Database.CommitIfStartedByMe(TransStart);
                         return ExtornoResult.Ok();
                     }
                     else
                     {
-                        SIGE.Database.RollbackIfStartedByMe(TransStart);
+                        MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
                         return ExtornoResult.ErrorMessage(result.ErrorMsg);
                     }
                 }
@@ -801,7 +800,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
                     // The full exception goes to the Windows event log under the POS source. The
                     // caller only gets the generic integration error.
                     EventLog.WriteEntry(MioResources.POS, err.ToString());
-                    SIGE.Database.RollbackIfStartedByMe(TransStart);
+                    MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
                     return ExtornoResult.ErroNaIntegracaoDoExtorno();
                 }
             }
@@ -1204,7 +1203,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
             
             // The transaction spans the whole refund. Type and null checks roll back when this
             // call started it.
-            SIGE.Database.StartTransactionIfStartedByMe(TransStart);
+            MioApplication.SIGE.Database.StartTransactionIfStartedByMe(TransStart);
             
             try
             {
@@ -1213,7 +1212,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
                 // doc was already set to null above, so callers get null on these early exits.
                 if (documento == null)
                 {
-                    SIGE.Database.RollbackIfStartedByMe(TransStart);
+                    MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
                     return ExtornoResult.Documento_não_indicado();
                 }
                     
@@ -1223,7 +1222,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
                 // VERIFICA SE TIPO DE DOCUMENTO NÃO É NULO
                 if (extorno._doc.TipoDocumento == null)
                 {
-                    SIGE.Database.RollbackIfStartedByMe(TransStart);
+                    MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
                     return ExtornoResult.TipoDesconhecido();
                 }   
 
@@ -1241,18 +1240,18 @@ namespace QuabeLor.Business.Documentos.Extornos{
                             // inner call passes false, so only this method's transaction bracket
                             // decides commit or rollback.
                             result = extorno.Recibo(false, out doc, data, true, (decimal)valor, dp);
-                            SIGE.Database.CommitIfStartedByMe(TransStart);
+                            MioApplication.SIGE.Database.CommitIfStartedByMe(TransStart);
                             return result;
     					}
     				default:
-    					SIGE.Database.RollbackIfStartedByMe(TransStart);
+    					MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
     					return ExtornoResult.TipoDesconhecido();
     			}
     
             }
             catch (Exception err)
             {
-                SIGE.Database.RollbackIfStartedByMe(TransStart);
+                MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
                 // doc is reset so the caller never sees a half-built document after an exception.
                 doc = null;
                 return ExtornoResult.ErrorMessage(err.Message);

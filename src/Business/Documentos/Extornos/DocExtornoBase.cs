@@ -38,7 +38,7 @@ namespace QuabeLor.Business.Documentos.Extornos
 				return new ExtornoResults(ExtornoResult.SaldoInsuficiente());
             // A null series means none is configured for this date and type. Every builder returns
             // FaltaConfigurarSerie before touching the database, so doc stays null on that path.
-            var tp = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.RetomaCarregamento);
+            var tp = MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.RetomaCarregamento);
             if (tp == null)
                 return new ExtornoResults(ExtornoResult.FaltaConfigurarSerie());
             doc = new Documento(_doc.Database);
@@ -63,7 +63,7 @@ namespace QuabeLor.Business.Documentos.Extornos
         private ExtornoResults Vale(bool TransStart, out Documento doc, DateTime data)
         {
             doc = null;
-            var tp = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.ValeAntecipado);
+            var tp = MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.ValeAntecipado);
             if (tp == null)
                 return new ExtornoResults(ExtornoResult.FaltaConfigurarSerie());
             doc = new Documento(_doc.Database);
@@ -88,9 +88,9 @@ namespace QuabeLor.Business.Documentos.Extornos
             // A meal ticket is reversed in its own series. The two regularisation types that also
             // route here use the other ticket series.
             if (_doc.TipoDocumentoTipo == TiposDocumento.TicketAlmoco)
-                tp = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.NtTicketRefeição);
+                tp = MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.NtTicketRefeição);
             else
-                tp = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.TicketRefeição);
+                tp = MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.TicketRefeição);
 
             if (tp == null)
                 return new ExtornoResults(ExtornoResult.FaltaConfigurarSerie());
@@ -112,7 +112,7 @@ namespace QuabeLor.Business.Documentos.Extornos
                 doc.Linhas.AddTexto("Anulação de " + _doc.Descricao);
             }
             else
-                doc.Linhas.AddTexto(CalteviaResources.Referente_a + " " + _doc.Descricao);
+                doc.Linhas.AddTexto(MioResources.Referente_a + " " + _doc.Descricao);
 
             for (int i = 0; i < _doc.Linhas.Count; i++)
             {
@@ -136,7 +136,7 @@ namespace QuabeLor.Business.Documentos.Extornos
         private ExtornoResults Factura(bool TransStart, out Documento doc, DateTime data)
         {
             doc = null;
-            var tp = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.FaturaEletronica);
+            var tp = MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.FaturaEletronica);
             if (tp == null)
                 return new ExtornoResults(ExtornoResult.FaltaConfigurarSerie());
             doc = new Documento(_doc.Database);
@@ -166,7 +166,7 @@ namespace QuabeLor.Business.Documentos.Extornos
                     doc.Linhas.AddTexto("Retificação de " + _doc.Descricao);
             }
             else
-                doc.Linhas.AddTexto(CalteviaResources.Referente_a_fatura + " " + _doc.NumAsStr);
+                doc.Linhas.AddTexto(MioResources.Referente_a_fatura + " " + _doc.NumAsStr);
 
             for (int i = 0; i < _doc.Linhas.Count; i++)
             {
@@ -210,7 +210,7 @@ namespace QuabeLor.Business.Documentos.Extornos
         private ExtornoResults Recibo(bool TransStart, out Documento doc, DateTime data)
         {
             doc = null;
-            var tp = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.RegistoPagamento);
+            var tp = MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.RegistoPagamento);
             if (tp == null)
                 return new ExtornoResults(ExtornoResult.FaltaConfigurarSerie());
             doc = new Documento(_doc.Database);
@@ -233,7 +233,7 @@ namespace QuabeLor.Business.Documentos.Extornos
         private ExtornoResults ReciboAdiantamento(bool TransStart, out Documento doc, DateTime data)
         {
             doc = null;
-            var tp = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.ReciboAdiantamento);
+            var tp = MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.ReciboAdiantamento);
             if (tp == null)
                 return new ExtornoResults(ExtornoResult.FaltaConfigurarSerie());
             doc = new Documento(_doc.Database);
@@ -262,7 +262,7 @@ namespace QuabeLor.Business.Documentos.Extornos
         private ExtornoResults VendaDinheiro(bool TransStart, out Documento doc, DateTime data)
         {
             doc = null;
-            var tp = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.VendaADinheiro);
+            var tp = MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.VendaADinheiro);
             if (tp == null)
                 return new ExtornoResults(ExtornoResult.FaltaConfigurarSerie());
             doc = new Documento(_doc.Database);
@@ -293,7 +293,7 @@ namespace QuabeLor.Business.Documentos.Extornos
         private ExtornoResults NotaDebito(bool TransStart, out Documento doc, DateTime data)
         {
             doc = null;
-            var tp = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.NotaDebito);
+            var tp = MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.NotaDebito);
             if (tp == null)
                 return new ExtornoResults(ExtornoResult.FaltaConfigurarSerie());
             doc = new Documento(_doc.Database);
@@ -311,7 +311,7 @@ namespace QuabeLor.Business.Documentos.Extornos
             if (Licenca.Regiao == 3)
                 doc.Linhas.AddTexto("Rectificação de " + _doc.Descricao);
             else
-                doc.Linhas.AddTexto(CalteviaResources.Referente_a + " " + _doc.Descricao);
+                doc.Linhas.AddTexto(MioResources.Referente_a + " " + _doc.Descricao);
             for (int i = 0; i < _doc.Linhas.Count; i++)
             {
                 var linha = _doc.Linhas[i].NewLine();
@@ -324,7 +324,7 @@ namespace QuabeLor.Business.Documentos.Extornos
         private ExtornoResults NotaCredito(bool TransStart, out Documento doc, DateTime data)
         {
             doc = null;
-            var tp = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.NotaCredito);
+            var tp = MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.NotaCredito);
             if (tp == null)
                 return new ExtornoResults(ExtornoResult.FaltaConfigurarSerie());
             doc = new Documento(_doc.Database);
@@ -342,7 +342,7 @@ namespace QuabeLor.Business.Documentos.Extornos
             if (Licenca.Regiao == 3)
                 doc.Linhas.AddTexto("Rectificação de " + _doc.Descricao);
             else
-                doc.Linhas.AddTexto(CalteviaResources.Referente_a + " " + _doc.Descricao);
+                doc.Linhas.AddTexto(MioResources.Referente_a + " " + _doc.Descricao);
             for (int i = 0; i < _doc.Linhas.Count; i++)
             {
                 var linha = _doc.Linhas[i].NewLine();
@@ -356,7 +356,7 @@ namespace QuabeLor.Business.Documentos.Extornos
         private ExtornoResults EntregaNumerario(bool TransStart, out Documento doc, DateTime data)
         {
             doc = null;
-            var tp = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.EntradaNumerário);
+            var tp = MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.EntradaNumerário);
             if (tp == null)
                 return new ExtornoResults(ExtornoResult.FaltaConfigurarSerie());
             doc = new Documento(_doc.Database);
@@ -466,7 +466,7 @@ namespace QuabeLor.Business.Documentos.Extornos
         private ExtornoResults DocumentoInterno(bool TransStart, out Documento doc, DateTime data)
         {
             doc = null;
-            var tp = CalteviaApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.DocumentoInterno);
+            var tp = MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.DocumentoInterno);
             if (tp == null)
                 return new ExtornoResults(ExtornoResult.FaltaConfigurarSerie());
             doc = new Documento(_doc.Database);
@@ -483,7 +483,7 @@ namespace QuabeLor.Business.Documentos.Extornos
             if (Licenca.Regiao == 3)
                 doc.Linhas.AddTexto("Rectificação de " + _doc.Descricao);
             else
-                doc.Linhas.AddTexto(CalteviaResources.Referente_a + " " + CalteviaResources.DocumentoInterno + " " + _doc.NumAsStr);
+                doc.Linhas.AddTexto(MioResources.Referente_a + " " + MioResources.DocumentoInterno + " " + _doc.NumAsStr);
             for (int i = 0; i < _doc.Linhas.Count; i++)
             {
                 _doc.Linhas[i].Quant = _doc.Linhas[i].Quant - _doc.GetQuantEstornada(_doc.Linhas[i]);

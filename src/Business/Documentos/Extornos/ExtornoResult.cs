@@ -41,25 +41,25 @@ namespace QuabeLor.Business.Documentos.Extornos
             switch (_result)
             {
                 case Results.Documento_não_indicado:
-                    return MakeErrorMessage(CalteviaResources.Documento_nao_indicado);
+                    return MakeErrorMessage(MioResources.Documento_nao_indicado);
                 case Results.DocumentoJaExtornado:
-                    return MakeErrorMessage(CalteviaResources.DocumentoJaEstornado);
+                    return MakeErrorMessage(MioResources.DocumentoJaEstornado);
                 case Results.TipoDesconhecido:
-                    return MakeErrorMessage(CalteviaResources.TipoDocumentoDesconhecido);
+                    return MakeErrorMessage(MioResources.TipoDocumentoDesconhecido);
                 case Results.SaldoInsuficiente:
-                    return MakeErrorMessage(CalteviaResources.Saldo_insuficiente);
+                    return MakeErrorMessage(MioResources.Saldo_insuficiente);
                 case Results.ErroNaIntegracaoDoExtorno:
-                    return MakeErrorMessage(CalteviaResources.Erro_Integracao);
+                    return MakeErrorMessage(MioResources.Erro_Integracao);
                 case Results.ErroAoGravarExtorno:
-                    return MakeErrorMessage(CalteviaResources.Erro_ao_gravar_estorno);
+                    return MakeErrorMessage(MioResources.Erro_ao_gravar_estorno);
                 case Results.FaltaConfigurarSerie:
-                    return MakeErrorMessage(CalteviaResources.FaltaConfigurarSerieDocumento);
+                    return MakeErrorMessage(MioResources.FaltaConfigurarSerieDocumento);
                 case Results.EsteTipoDocumentoNaoPodeSerExtornado:
-                    return MakeErrorMessage(CalteviaResources.Tipo_de_documento_nao_pode_ser_estornado);
+                    return MakeErrorMessage(MioResources.Tipo_de_documento_nao_pode_ser_estornado);
                 case Results.DocumentoNaoPodeSerExtornado:
-                    return MakeErrorMessage(CalteviaResources.EsteDocumentoNaoPodeSerEstornado);
+                    return MakeErrorMessage(MioResources.EsteDocumentoNaoPodeSerEstornado);
                 case Results.LinhaDocumentoJaExtornado:
-                    return MakeErrorMessage(CalteviaResources.Linha_do_documento_ja_estornada);
+                    return MakeErrorMessage(MioResources.Linha_do_documento_ja_estornada);
                 // The generic code has no resource text of its own, so the caller's text is the
                 // whole message, and it may be null.
                 case Results.ErrorMessage:

@@ -232,6 +232,7 @@ namespace QuabeLor.Business.Documentos.FechosCaixa
                 SetPosto(value);
             }
         }
+        private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
         private QuabeLor.Business.Config.RedeSIGE.Postos.Posto GetPosto()
         {
             if (_posto != null)

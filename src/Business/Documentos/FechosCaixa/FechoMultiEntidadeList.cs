@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using QuabeLor.Types;
+using QuabeLor.Types.Enums2;
 using QuabeLor.Business.Entidades;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Sige3.Business;

@@ -46,7 +46,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
 
             foreach (DocumentoPagamento item in doc.Pagamentos)
             {
-                item.deleted = Deleteds.Yes; //eliminado não sincronizado
+                item.deleted = Deleteds.Deleted; //eliminado não sincronizado
                 item.Update();
             }
 

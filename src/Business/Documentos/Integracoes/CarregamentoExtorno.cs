@@ -50,7 +50,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
             doc.Database.PropertiesProvider.Documento_Desintegra(doc.DocumentoID);
             foreach (DocumentoPagamento item in doc.Pagamentos)
             {
-                item.deleted = Deleteds.Yes; //eliminado não sincronizado
+                item.deleted = Deleteds.Deleted; //eliminado não sincronizado
                 item.Update();
             }
 

@@ -1,9 +1,8 @@
-using Sige3.Medc.Data;
+using QuabeLor.Data.Sige3;
 using QuabeLor.Business.ControloAcessos;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.EntregaIncrementals;
 using QuabeLor.Business.ExpoOut;
-using QuabeLor.Business.MioApplication;
 using QuabeLor.Business.Pendentes.Vendas;
 using QuabeLor.Business.Planos;
 using QuabeLor.Business.Produtos;
@@ -69,7 +68,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
 			// so the payments stay in the table but drop out of the register.
 			doc.Database.PropertiesProvider.Documento_Desintegra(doc.DocumentoID);
 			foreach (DocumentoPagamento pay in doc.Pagamentos) {
-				pay.deleted = Deleteds.Sim;
+				pay.deleted = Deleteds.Deleted;
 				pay.Update();
 			}
 			return IntegracaoResult.Ok();

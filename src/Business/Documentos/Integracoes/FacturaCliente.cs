@@ -1,9 +1,8 @@
 using QuabeLor.Strings;
-using Sige3.Medc.Data;
+using QuabeLor.Data.Sige3;
 using QuabeLor.Business.ControloAcessos;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.ExpoOut;
-using QuabeLor.Business.MioApplication;
 using QuabeLor.Business.Pendentes.Vendas;
 using QuabeLor.Business.Planos;
 using QuabeLor.Business.Produtos;

@@ -1,10 +1,9 @@
 using System;
-using Sige3.Medc.Data;
+using QuabeLor.Data.Sige3;
 using QuabeLor.Business.ControloAcessos;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.EntregaIncrementals;
 using QuabeLor.Business.ExpoOut;
-using QuabeLor.Business.MioApplication;
 using QuabeLor.Business.Pendentes.Vendas;
 using QuabeLor.Business.Planos;
 using QuabeLor.Business.Produtos;
@@ -52,7 +51,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
 						if (line.Produto == null) return IntegracaoResult.Linha_ProdutoNull();
 						// The product needs a VAT rate, and an exempt school only accepts exempt
 						// rates.
-						if (line.Produto.Iva == null || ((line.Produto.Iva.CodigoTipo != IVA.IvaTipoCodigoTipos.Isenta) && (Escola.Get(null).Isento)))
+						if (line.Produto.Iva == null || ((line.Produto.Iva.CodigoTipo != QuabeLor.Business.Taxes.IVA.IvaTipoCodigoTipos.Isenta) && (Escola.Get(null).Isento)))
 							return IntegracaoResult.ProdutoComIvaMalConfigurado();
 						// The return account and the VAT account are both needed, because the
 						// reversal posts to each of them.

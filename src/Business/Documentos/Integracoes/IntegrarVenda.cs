@@ -65,7 +65,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
 
                         // When the school requires exemption checking, any product whose VAT code
                         // is not exempt is rejected, as is a product with no VAT at all.
-                        if (l.Produto.Iva == null || (l.Produto.Iva.CodigoTipo != IVA.IvaTipoCodigoTipos.Isenta && Escola.Get().VerificaIsento))
+                        if (l.Produto.Iva == null || (l.Produto.Iva.CodigoTipo != QuabeLor.Business.Taxes.IVA.IvaTipoCodigoTipos.Isenta && Escola.Get().VerificaIsento))
                             return IntegracaoResult.ProdutoComIvaMalConfigurado();
 
                         // Auto-consumption posts to one fixed contra account, so it needs that

@@ -280,7 +280,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
             // For an invoice-receipt where cash sales are kept in the current account, two
             // opposite entries of doc.Total are inserted directly, bypassing di. For example, with
             // a Total of 50, the entries are -50 and +50 on the same plan, so the net is zero.
-            if (doc.TipoDocumentoTipo == DocumentoTipos.FaturaRecibo && MioApplication.SIGE.Params.Contabilidade.VendaADinheiroNaContaCorrente)
+            if (doc.TipoDocumentoTipo == QuabeLor.Types.Enums2.TiposDocumento.FaturaRecibo && MioApplication.SIGE.Params.Contabilidade.VendaADinheiroNaContaCorrente)
             {
                 // Conta Cliente PlanoCC de valor negativo e Conta Cliente PlanoCC de valor positivo.
                 Plano planocc = doc.Utilizador != null ? doc.Utilizador.Conta.Plano : doc.Terceiro.Conta;

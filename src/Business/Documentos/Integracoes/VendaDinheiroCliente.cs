@@ -9,7 +9,6 @@ using QuabeLor.Business.EntregaIncrementals;
 using QuabeLor.Business.Financeiro;
 using QuabeLor.Business.Licences;
 using QuabeLor.Business.Marcacoes;
-using QuabeLor.Business.MioApplication;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Refeicoes;
@@ -34,9 +33,9 @@ namespace QuabeLor.Business.Documentos.Integracoes
                 return IntegracaoResult.TipoDeDocumentoInvalido(doc.TipoDocumentoTipo);
             // The null check comes before IsInCaixaAberta, which would otherwise be called on a
             // null till.
-            if (SIGE.Params.Caixa == null)
+            if (MioApplication.SIGE.Params.Caixa == null)
                 return IntegracaoResult.ParamCaixaNull();
-            if (!SIGE.Params.Caixa.IsInCaixaAberta())
+            if (!MioApplication.SIGE.Params.Caixa.IsInCaixaAberta())
                 return IntegracaoResult.CaixaFechado();
             return IntegrarVenda.CanIntegrar(doc);
         }
@@ -48,7 +47,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
 
             // No till check is made here, so CanIntegrar must be called first to ensure the till
             // exists and is open.
-            return IntegrarVenda.Integrar(di, doc, SIGE.Params.Caixa, integraStock);
+            return IntegrarVenda.Integrar(di, doc, MioApplication.SIGE.Params.Caixa, integraStock);
         }
 
         internal static IntegracaoResult CanDesintegrar(Documento doc)
@@ -76,7 +75,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
             if ((Licenca.Regiao != 3) && ConfigDocs.IsCertificado && (doc.Data.Year > 2012 || Sige3AppBase.Now.Year > 2012))
                 return IntegracaoResult.TipoDeDocumentoInvalido(doc.TipoDocumentoTipo);
 
-            return IntegrarVenda.IntegrarApenasContas(di, doc, SIGE.Params.Caixa);
+            return IntegrarVenda.IntegrarApenasContas(di, doc, MioApplication.SIGE.Params.Caixa);
         }
     }
 
@@ -86,9 +85,9 @@ namespace QuabeLor.Business.Documentos.Integracoes
         {
             if ((Licenca.Regiao != 3) && ConfigDocs.IsCertificado && (doc.Data.Year > 2012 || Sige3AppBase.Now.Year > 2012))
                 return IntegracaoResult.TipoDeDocumentoInvalido(doc.TipoDocumentoTipo);
-            if (SIGE.Params.Caixa == null)
+            if (MioApplication.SIGE.Params.Caixa == null)
                 return IntegracaoResult.ParamCaixaNull();
-            if (!SIGE.Params.Caixa.IsInCaixaAberta())
+            if (!MioApplication.SIGE.Params.Caixa.IsInCaixaAberta())
                 return IntegracaoResult.CaixaFechado();
 
             for (int i = 0; i < doc.Linhas.Count; i++)
@@ -102,7 +101,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
                         // The && binds tighter than ||. A missing tax is always rejected, while a
                         // non-exempt tax is rejected only when the school's VerificaIsento setting
                         // is on.
-                        if (line.Produto.Iva == null || line.Produto.Iva.CodigoTipo != IVA.IvaTipoCodigoTipos.Isenta && Config.Escola.Get().VerificaIsento)
+                        if (line.Produto.Iva == null || line.Produto.Iva.CodigoTipo != QuabeLor.Business.Taxes.IVA.IvaTipoCodigoTipos.Isenta && Config.Escola.Get().VerificaIsento)
                             return IntegracaoResult.ProdutoComIvaMalConfigurado();
                         // A reversal needs both the returns account and the sales tax account for
                         // the document's account before posting.
@@ -160,7 +159,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
         internal static IntegracaoResult Integrar(Integracao di, Documento doc, Documento docOrigem, Boolean integraStock)
         {
             // integraStock is not forwarded to the posting call.
-            return IntegrarVendaDevolucao.Integrar(di, doc, SIGE.Params.Caixa, docOrigem);
+            return IntegrarVendaDevolucao.Integrar(di, doc, MioApplication.SIGE.Params.Caixa, docOrigem);
         }
 
         private static IntegracaoResult IntegarMarcacao(Documento doc, DocumentoLinha line, Documento docOrigem)
@@ -195,7 +194,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
 
         internal static IntegracaoResult IntegrarApenasContas(Integracao di, Documento doc)
         {
-            return IntegrarVendaDevolucao.IntegrarApenasContas(di, doc, SIGE.Params.Caixa);
+            return IntegrarVendaDevolucao.IntegrarApenasContas(di, doc, MioApplication.SIGE.Params.Caixa);
         }
     }
 }

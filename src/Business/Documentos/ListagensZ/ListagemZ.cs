@@ -32,7 +32,7 @@ namespace QuabeLor.Business.Documentos.ListagensZ
 
         public ListagemZ(Sige3Database db) : base(db)
         {
-            deleted = Deleteds.Nao;
+            deleted = Deleteds.NotDeleted;
 
             UPD = MioTime.Now;
             USR = 0;
@@ -56,6 +56,7 @@ namespace QuabeLor.Business.Documentos.ListagensZ
             }
         }
 
+        private Posto _posto;
         private Posto GetPosto()
         {
             // If the Select fails, the cache stays null, so the next read queries the database
@@ -224,7 +225,7 @@ namespace QuabeLor.Business.Documentos.ListagensZ
             // The result of DeleteDocs is ignored, so the row is marked deleted even if a document
             // update fails.
             DeleteDocs();
-            deleted = Deleteds.Sim;
+            deleted = Deleteds.Deleted;
 
             return UpdateRow();
         }

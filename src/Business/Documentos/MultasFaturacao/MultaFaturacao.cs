@@ -32,7 +32,7 @@ namespace QuabeLor.Business.Documentos.MultasFaturacao
         /// </summary>
         public MultaFaturacao(Sige3Database db) : base(db)
         {
-            deleted = Deleteds.Normal;
+            deleted = Deleteds.NotDeleted;
             UPD = QuabeLor.Types.MioTime.Now;
             USR = 0;
             PC = 0;

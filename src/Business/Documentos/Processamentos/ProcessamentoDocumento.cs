@@ -24,7 +24,7 @@ namespace QuabeLor.Business.Documentos.Processamentos
         {
             // Reference IDs start at 0, meaning not set. CanUpdate rejects a row whose processing
             // or client reference is still 0.
-            deleted = Deleteds.NonDeleted;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

@@ -23,7 +23,7 @@ namespace QuabeLor.Business.Documentos.Processamentos
         public ProcessamentoUtilizador.Errors Error;
         public ProcessamentoUtilizador(Sige3Database db) : base(db)
         {
-            deleted = Deleteds.NonDeleted;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

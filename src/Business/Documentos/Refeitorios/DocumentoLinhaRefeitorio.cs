@@ -22,7 +22,7 @@ namespace QuabeLor.Business.Documentos.Refeitorios
         public DocumentoLinhaRefeitorio(Sige3Database db) :
             base(db)
         {   
-            deleted = Deleteds.inactive;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

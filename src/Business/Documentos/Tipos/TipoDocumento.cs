@@ -15,7 +15,7 @@ namespace QuabeLor.Business.Documentos.Tipos
 	   public TipoDocumento(QuabeLor.Data.Sige3.Sige3Database db)
 			: base(db)
 		{
-		    this.deleted =  Deleteds.Nao;
+		    this.deleted =  Deleteds.NotDeleted;
 			this.UPD = MioTime.Now;
 			this.USR = 0;
 			this.PC = 0;

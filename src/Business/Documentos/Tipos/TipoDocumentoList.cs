@@ -6,8 +6,6 @@ using QuabeLor.Types;
 using QuabeLor.Types.Enums2;
 using QuabeLor;
 using System.Linq.Expressions;
-using Calsaren.Sige3.Data;
-using Calsaren.Sige3;
 
 namespace QuabeLor.Business.Documentos.Tipos
 {
@@ -132,7 +130,7 @@ namespace QuabeLor.Business.Documentos.Tipos
                 // the switch below.
                 if ((MioApplication.SIGE.Facturacao.Params.TiposDocumentosBloqueados.IndexOf(this[i].TipoAsInt) != -1)  //quando está nos bloqueados
                     || (ConfigDocs.IsCertificado //nao existente em facturacao na certificacao
-                        && ((AppBase.Now.Year > 2012) && (this[i].Tipo == TiposDocumento.Encomenda))))
+                        && ((Sige3AppBase.Now.Year > 2012) && (this[i].Tipo == TiposDocumento.Encomenda))))
                     this.RemoveAt(i);
                 else
                     switch (this[i].Tipo)
@@ -163,7 +161,7 @@ namespace QuabeLor.Business.Documentos.Tipos
         /// <returns></returns>
         public static TipoDocumentoList GetAll()
         {
-            TipoDocumentoList lstDocumentos = new TipoDocumentoList(AppBase.Database);
+            TipoDocumentoList lstDocumentos = new TipoDocumentoList(Sige3AppBase.Database);
             lstDocumentos.SelectAll();
             return lstDocumentos;
         }

@@ -9,8 +9,6 @@ using QuabeLor.Types.Enums2;
 using QuabeLor;
 using System.Linq;
 using System.Linq.Expressions;
-using Calsaren.Sige3.Data;
-using Calsaren.Sige3;
 
 namespace QuabeLor.Business.Documentos.Tipos
 {  
@@ -28,7 +26,7 @@ namespace QuabeLor.Business.Documentos.Tipos
         public TipoDocumentoSerie(Sige3Database db)
             : base(db)
         {
-            this.deleted = Deleteds.Enable;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;
@@ -134,7 +132,7 @@ namespace QuabeLor.Business.Documentos.Tipos
                     return _SerieNaoSimplificada;
                 else
                 {
-                    _SerieNaoSimplificada = new TipoDocumentoSerie(AppBase.Database);
+                    _SerieNaoSimplificada = new TipoDocumentoSerie(Sige3AppBase.Database);
                     _SerieNaoSimplificada.Select(refSerieNaoSimplificada);
                     return _SerieNaoSimplificada;
                 }
@@ -406,7 +404,7 @@ namespace QuabeLor.Business.Documentos.Tipos
         private bool ExisteConfiguracao()
         {
             QuabeLor.SIGE.Config.Params.ConfigParamKeys keys = new QuabeLor.SIGE.Config.Params.ConfigParamKeys();
-            QuabeLor.BusinessLayer.Config.ConfigParamList param = new QuabeLor.BusinessLayer.Config.ConfigParamList(AppBase.Database);
+            QuabeLor.BusinessLayer.Config.ConfigParamList param = new QuabeLor.BusinessLayer.Config.ConfigParamList(Sige3AppBase.Database);
 
             param.SelectByChave(keys.SerieCaixaTransferencia);
             if ((param.Count > 0) && (param.ValorIs(this.ID)))
@@ -546,7 +544,7 @@ namespace QuabeLor.Business.Documentos.Tipos
 
         public static TipoDocumentoSerie GetByID2(long ID)
         {
-            return GetByID2(AppBase.Database, ID);
+            return GetByID2(Sige3AppBase.Database, ID);
         }
 
         /// <summary>

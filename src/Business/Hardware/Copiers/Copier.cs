@@ -33,7 +33,7 @@ namespace QuabeLor.Business.Hardware.Copiers
         public Copier(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.nao;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

@@ -35,7 +35,7 @@ namespace QuabeLor.Business.Pendentes.Vendas
 		/// </summary>
 		public VendaPendente(Sige3Database db) : base(db)
 		{
-            this.deleted = Deleteds.False;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;

@@ -48,7 +48,7 @@ namespace QuabeLor.Business.Pendentes.Vendas
         public VendaPendenteBUS(Sige3Database db)
             : base(db)
         {
-            this.deleted = Deleteds.False;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;
@@ -427,7 +427,7 @@ namespace QuabeLor.Business.Pendentes.Vendas
             // to zero. A sale that was only partly drained stays in place.
             if (quant == 0)
             {
-                v.deleted = Deleteds.True;
+                v.deleted = Deleteds.Deleted;
                 v.Update();
             }
         }

@@ -183,7 +183,7 @@ namespace QuabeLor.Business.Pendentes.Vendas
             for (int i = 0; i < line.VendaPendenteBusList.Count; i++)
             {
                 line.VendaPendenteBusList[i].Entregas.AddCancel(line.VendaPendenteBusList[i]);
-                line.VendaPendenteBusList[i].deleted = Deleteds.True;
+                line.VendaPendenteBusList[i].deleted = Deleteds.Deleted;
                 line.VendaPendenteBusList[i].Update();
             }
             return true;

@@ -23,7 +23,7 @@ namespace QuabeLor.Business.Produtos.IRS
 
         public SectorIRS(Sige3Database db) : base(db)
         {
-            this.deleted = Deleteds.Active;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;

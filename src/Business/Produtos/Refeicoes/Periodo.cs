@@ -32,7 +32,7 @@ namespace QuabeLor.Business.Produtos.Refeicoes
         {
             // New periods start not deleted, with an empty name, so CanUpdate rejects them until a
             // name is set.
-            this.deleted = QuabeLor.Data.Deleteds.no;
+            this.deleted = QuabeLor.Data.Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;
@@ -120,7 +120,7 @@ namespace QuabeLor.Business.Produtos.Refeicoes
             Error = Errors.none;
             // Marking a period deleted through an update is blocked the same way as a real delete
             // when it has bookings.
-            if (NoError && deleted == Deleteds.yes && ExisteMarcacoes())
+            if (NoError && deleted == Deleteds.Deleted && ExisteMarcacoes())
                 Error = Errors.MarcacoesError;
             if (NoError && String.IsNullOrEmpty(this.Nome))
                 Error = Errors.NomeNull;

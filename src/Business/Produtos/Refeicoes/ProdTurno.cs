@@ -28,7 +28,7 @@ namespace QuabeLor.Business.Produtos.Refeicoes
         public ProdTurno(Sige3Database db)
             : base(db)
         {
-            this.deleted = QuabeLor.Data.Deleteds.no;
+            this.deleted = QuabeLor.Data.Deleteds.NotDeleted;
             this.UPD = (MioTime)MioTime.Now;
             this.USR = 0;
             this.PC = 0;

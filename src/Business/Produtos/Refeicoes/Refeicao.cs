@@ -45,7 +45,7 @@ namespace QuabeLor.Business.Produtos.Refeicoes
             : base(db)
         {
 
-            this.deleted = Deleteds.NÃO;
+            this.deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;
@@ -908,7 +908,7 @@ namespace QuabeLor.Business.Produtos.Refeicoes
         public static RefeicaoHistorico AddCancelUnicaDiaria(Refeicao refeicao, int quant)
         {
             RefeicaoHistorico h = (RefeicaoHistorico)refeicao.GetMarcacao();
-            h.deleted = QuabeLor.Data.Deleteds.SIM;
+            h.deleted = QuabeLor.Data.Deleteds.Deleted;
             h.Update();
             refeicao.RefeicoesMarcadas -= quant;
             refeicao.Update();

@@ -191,7 +191,7 @@ namespace QuabeLor.Business.Produtos.Refeicoes
             refeicao = null;
             _NomeCiclo = null;
             _NomeEscalao = null;
-            deleted = Deleteds.no;
+            deleted = Deleteds.NotDeleted;
             UPD     = MioTime.Now;
             USR = 0;
             PC = 0;

@@ -25,7 +25,7 @@ namespace QuabeLor.Business.Produtos.Refeicoes
 		/// </summary>
 		public RefeicaoMarcacaoExport(Sige3Database db) : base(db)
 		{
-			deleted = Deleteds.NOTDELETED;
+			deleted = Deleteds.NotDeleted;
 		    UPD = MioTime.Now;
 		    USR = 0;
 		    PC = 0;

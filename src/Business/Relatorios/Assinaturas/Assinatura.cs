@@ -23,7 +23,7 @@ namespace QuabeLor.Business.Relatorios.Assinaturas
         {
             // New records start as not deleted, stamped with the current time and with zero user
             // and machine ids.
-            this.deleted = Deleteds.N;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = QuabeLor.Types.MioTime.Now;
             this.USR = 0;
             this.PC = 0;

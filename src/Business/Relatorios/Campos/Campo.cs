@@ -26,7 +26,7 @@ namespace QuabeLor.Business.Relatorios.Campos
 		public Campo(QuabeLor.Data.Sige3.Sige3Database db)
 			: base(db)
 		{
-			this.deleted = Deleteds.NOK;
+			this.deleted = Deleteds.NotDeleted;
 			this.UPD = MioTime.Now;
 			this.USR = 0;
 			this.PC = 0;

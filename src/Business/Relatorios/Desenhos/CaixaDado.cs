@@ -1,11 +1,9 @@
 using System;
 using QuabeLor.Business.Relatorios.Enums;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Sige3.Relatorios.Properties;
 using QuabeLor.Strings;
 using QuabeLor.Data;
 using QuabeLor.Types;
-using QuabeLor.Business.Relatorios.Base;
 using QuabeLor.Business.Relatorios.Desenhos;
 using QuabeLor.Business.Relatorios.Fontes;
 using QuabeLor.Business.Relatorios.Businesses;
@@ -42,7 +40,7 @@ namespace QuabeLor.Business.Relatorios.Desenhos
         {
             // New boxes start as not deleted, stamped with the current time, with user and machine
             // 0.
-            deleted = Deleteds.Nao;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

@@ -4,13 +4,11 @@ using System.Drawing;
 using QuabeLor.Business.Relatorios.Enums;
 using QuabeLor.Data;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Sige3.Properties;
 using QuabeLor.Strings;
 using QuabeLor.Types;
 using System.Windows.Forms;
 using QuabeLor.Forms;
 using QuabeLor.Copyright;
-using QuabeLor.Business.Relatorios.Base;
 using QuabeLor.Business.Relatorios.Business;
 
 namespace QuabeLor.Business.Relatorios.Desenhos
@@ -50,7 +48,7 @@ namespace QuabeLor.Business.Relatorios.Desenhos
         public DesignImagem(QuabeLor.Data.Sige3.Sige3Database db) : base(db)
         {
             // Uses DateTime.Now, while the other entities here use MioTime.Now.
-            deleted = Deleteds.Nao;
+            deleted = Deleteds.NotDeleted;
             UPD = DateTime.Now;
             USR = 0;
             PC = 0;

@@ -28,7 +28,7 @@ namespace QuabeLor.Business.Relatorios.Filters
         public Filtro(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.notDeleted;
+            deleted = Deleteds.NotDeleted;
 
             UPD = MioTime.Now;
             USR = 0;

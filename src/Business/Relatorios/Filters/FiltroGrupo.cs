@@ -26,7 +26,7 @@ namespace QuabeLor.Business.Relatorios.Filters
         public FiltroGrupo(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.notDeleted;
+            deleted = Deleteds.NotDeleted;
 
             UPD = DateTime.Now;
             USR = 0;

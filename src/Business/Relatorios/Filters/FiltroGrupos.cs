@@ -25,7 +25,7 @@ namespace QuabeLor.Business.Relatorios.Filters
         public FiltroGrupos(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.notDeleted;
+            deleted = Deleteds.NotDeleted;
 
             UPD = DateTime.Now;
             USR = 0;

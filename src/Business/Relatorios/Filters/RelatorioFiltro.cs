@@ -4,7 +4,6 @@ using QuabeLor.Business.Relatorios.Desenhos;
 using QuabeLor.Business.Relatorios.Enums;
 using QuabeLor.Data;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Sige3.Properties;
 using QuabeLor.Strings;
 using QuabeLor.Types;
 using System.Windows.Forms;
@@ -49,7 +48,7 @@ namespace QuabeLor.Business.Relatorios.Filters
         {
             // New rows start as not deleted, stamped with the current time, with user and machine
             // set to 0.
-            deleted = Deleteds.Nao;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

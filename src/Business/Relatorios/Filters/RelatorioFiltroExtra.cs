@@ -4,7 +4,6 @@ using QuabeLor.Business.Relatorios.Desenhos;
 using QuabeLor.Business.Relatorios.Enums;
 using QuabeLor.Data;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Sige3.Properties;
 using QuabeLor.Strings;
 using QuabeLor.Types;
 using System.Drawing.Drawing2D;
@@ -50,7 +49,7 @@ namespace QuabeLor.Business.Relatorios.Filters
         {
             // Same defaults as the other report entities: not deleted, current time, user and
             // machine 0.
-            deleted = Deleteds.Nao;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

@@ -26,7 +26,7 @@ namespace QuabeLor.Business.Relatorios.Filters
         public RelatorioFiltroGrupos(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.notDeleted;
+            deleted = Deleteds.NotDeleted;
 
             UPD = DateTime.Now;
             USR = 0;

@@ -119,7 +119,7 @@ namespace QuabeLor.Business.Relatorios.Filters
             for (int i = Count - 1; i >= 0; i--)
             {
                 if (this[i].refQuery == QueryID && this[i].refFiltro == FiltroID)
-                    this[i].deleted = Deleteds.Sim;
+                    this[i].deleted = Deleteds.Deleted;
             }
         }
 
@@ -157,7 +157,7 @@ namespace QuabeLor.Business.Relatorios.Filters
             rfl.SelectbyQuery(queryid);
             for (int i = 0; i < rfl.Count; i++)
             {
-                rfl[i].deleted = Deleteds.Sim;
+                rfl[i].deleted = Deleteds.Deleted;
                 rfl[i].Update();
             }
         }

@@ -7,15 +7,12 @@ using QuabeLor;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
-using QuabeLor.FileSystem;
 using QuabeLor.Strings;
-using QuabeLor.Web;
 using QuabeLor.Applications;
 using QuabeLor.Business.Relatorios.Enums;
 using QuabeLor.Business.Relatorios.Businesses;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Data.Reports;
-using QuabeLor.Business.Relatorios.Querys.Enum;
 
 namespace QuabeLor.Business.Relatorios.Querys
 {

@@ -2,7 +2,6 @@ namespace QuabeLor.Business.Relatorios.Querys
 {
     using System;
     using System.Data;
-    using QuabeLor.Connections;
     using QuabeLor.Data;
     using QuabeLor.Data.Sige3;
     using QuabeLor.Business.Relatorios.Filters;
@@ -35,7 +34,7 @@ namespace QuabeLor.Business.Relatorios.Querys
         public QueryFiltroExtra(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.Normal;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

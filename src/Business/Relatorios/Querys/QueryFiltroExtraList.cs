@@ -7,8 +7,6 @@ using QuabeLor;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
-using QuabeLor.FileSystem;
-using QuabeLor.Communications;
 using QuabeLor.Applications;
 using QuabeLor.Relatorios.FilterForm;
 using QuabeLor.Business.Relatorios.Businesses;

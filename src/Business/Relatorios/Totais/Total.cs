@@ -2,7 +2,6 @@ namespace QuabeLor.Business.Relatorios.Totais
 {
     using System;
     using System.Data;
-    using QuabeLor.Connections;
     using QuabeLor.Data;
     using QuabeLor.Data.Sige3;
     using QuabeLor.Business.Relatorios.Enums;
@@ -41,7 +40,7 @@ namespace QuabeLor.Business.Relatorios.Totais
         public Total(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.Normal;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

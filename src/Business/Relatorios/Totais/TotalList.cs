@@ -2,7 +2,6 @@ namespace QuabeLor.Business.Relatorios.Totais
 {
     using System;
     using System.Collections.Generic;
-    using QuabeLor.Connections;
     using QuabeLor.Data;
     using QuabeLor.Business.Relatorios.Grupos;
     using QuabeLor.Data.Sige3;

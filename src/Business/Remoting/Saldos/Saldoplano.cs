@@ -29,8 +29,8 @@ namespace QuabeLor.Business.Remoting.Saldos
         public Saldoplano(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.False;
-            UPD = CalteviaTime.Now;
+            deleted = Deleteds.NotDeleted;
+            UPD = MioTime.Now;
             USR = 0;
             PC = 0;
         }
@@ -187,8 +187,8 @@ namespace QuabeLor.Business.Remoting.Saldos
         public SaldoplanoLocal(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.False;
-            UPD = CalteviaTime.Now;
+            deleted = Deleteds.NotDeleted;
+            UPD = MioTime.Now;
             USR = 0;
             PC = 0;
         }
@@ -248,7 +248,7 @@ namespace QuabeLor.Business.Remoting.Saldos
             {
                 if (Sige3RemotingCliente.TransferirSaldo(this.refplano, this.valor))
                 {
-                    deleted = Deleteds.True;
+                    deleted = Deleteds.Deleted;
                     Update();
                 }
             }

@@ -1,4 +1,3 @@
-using QuabeLor.Business.SIGE3.Refeitorio.ExternalReference;
 
 //Não alterar namespace
 namespace QuabeLor.Business.SIGE3.Refeitorio

@@ -78,16 +78,16 @@ namespace QuabeLor.Business.ServerSIGE.Classes
 			string classe = QuabeLor.SIGE3.Application.Config.Config.GetAppConfig("DBClass");
 			if (string.IsNullOrEmpty(classe) || classe != "RGPD")
 			{ // converter para RGPD
-				if (!QuabeLor.SecurityRGPD.CheckEncript(pass, QuabeLor.Applications.CalteviaApplicationBase.Instance.Ppass, "RGPD_SALT_PLACEHOLDER"))
+				if (!QuabeLor.Business.SecurityRGPD.CheckEncript(pass, QuabeLor.Applications.MioApplicationBase.Instance.Ppass, "RGPD_SALT_PLACEHOLDER"))
 				{ // NAO esta encriptada
-					pass = QuabeLor.SecurityRGPD.EncryptData(pass, QuabeLor.Applications.CalteviaApplicationBase.Instance.Ppass, "RGPD_SALT_PLACEHOLDER", "SHA1", 2, 256);
+					pass = QuabeLor.Business.SecurityRGPD.EncryptData(pass, QuabeLor.Applications.MioApplicationBase.Instance.Ppass, "RGPD_SALT_PLACEHOLDER", "SHA1", 2, 256);
 					QuabeLor.SIGE3.Application.Config.Config.SetAppConfig("DBPassword", pass);
 					QuabeLor.SIGE3.Application.Config.Config.SetAppConfig("DBClass", "RGPD");
 				}
 			}
-			pass = QuabeLor.SecurityRGPD.DecryptData(pass, QuabeLor.Applications.CalteviaApplicationBase.Instance.Ppass, "RGPD_SALT_PLACEHOLDER", "SHA1", 2, 256);
+			pass = QuabeLor.Business.SecurityRGPD.DecryptData(pass, QuabeLor.Applications.MioApplicationBase.Instance.Ppass, "RGPD_SALT_PLACEHOLDER", "SHA1", 2, 256);
 			r._password = pass;
-			r._connectionFailedExeceptionNumber = QuabeLor.CalteviaConv.ToInt(QuabeLor.SIGE3.Application.Config.Config.GetAppConfig("DBConnectionFailedExeceptionNumber"));
+			r._connectionFailedExeceptionNumber = QuabeLor.MioConv.ToInt(QuabeLor.SIGE3.Application.Config.Config.GetAppConfig("DBConnectionFailedExeceptionNumber"));
 			return r;
 		}
 	}

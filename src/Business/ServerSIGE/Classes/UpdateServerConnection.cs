@@ -45,7 +45,7 @@ namespace QuabeLor.Business.ServerSIGE.Classes
 		{
 			UpdateServerConnection r = new UpdateServerConnection();
 			r._host = QuabeLor.SIGE3.Application.Config.Config.GetAppConfig("UpdateServer");
-			r._port = QuabeLor.CalteviaConv.ToInt(QuabeLor.SIGE3.Application.Config.Config.GetAppConfig("UpdatePort"));
+			r._port = QuabeLor.MioConv.ToInt(QuabeLor.SIGE3.Application.Config.Config.GetAppConfig("UpdatePort"));
 			return r;
 		}
 	}

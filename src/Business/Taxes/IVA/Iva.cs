@@ -21,7 +21,7 @@ namespace QuabeLor.Business.Taxes.IVA
 
         public Iva(Sige3Database db) : base(db)
         {
-            this.deleted = Deleteds.False;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;

@@ -20,7 +20,7 @@ namespace QuabeLor.Business.Taxes.IVA
         /// </summary>
         public IvaPT(Sige3Database db) : base(db)
         {
-            this.deleted = Deleteds.False;
+            this.deleted = Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;

@@ -23,7 +23,7 @@ namespace QuabeLor.Business.Terceiros.CondicoesPagamentos
         public CondicaoPagamento(QuabeLor.Data.Sige3.Sige3Database db)
             : base(db)
         {
-            deleted = QuabeLor.Data.Deleteds.N;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
             UPD = QuabeLor.Types.MioTime.Now;
             USR = 0;
             PC = 0;

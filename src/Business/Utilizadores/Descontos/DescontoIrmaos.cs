@@ -21,7 +21,7 @@ namespace QuabeLor.Business.Utilizadores.Descontos
             : base(db)
         {
             // New records start as not deleted, stamped now, with user and workstation set to 0.
-            deleted = Deleteds.Não;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

@@ -13,7 +13,7 @@ namespace QuabeLor.Business.Utilizadores.Entidades
         public UtilizadorEntidade(Sige3Database db)
             :base(db)
         {
-            deleted = Deleteds.NotDeleted;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;
@@ -184,7 +184,7 @@ namespace QuabeLor.Business.Utilizadores.Entidades
             return NoError;
         }
 
-        public override IDBEntityListBase GetListInstance()
+        public override QuabeLor.Data.IDBEntityListBase GetListInstance()
         {
             return new UtilizadorEntidadeList(base.Database);
         }

@@ -29,7 +29,7 @@ namespace QuabeLor.Business.Utilizadores.Grupos
         {
             // New groups start as not deleted with no user or workstation set, an empty name, no
             // type and the first blue icon; CanUpdate rejects the empty name and the None type.
-            deleted = QuabeLor.Data.Deleteds.normal;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
             this.UPD = QuabeLor.Types.MioTime.Now;
             this.USR = 0;
             this.PC = 0;

@@ -13,6 +13,7 @@ using QuabeLor.Business.Disciplinas;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Strings;
 using QuabeLor.Types;
+using QuabeLor.Types.Enums2;
 using QuabeLor.Business.Horarios;
 
 namespace QuabeLor.Business.Utilizadores.Horarios
@@ -44,7 +45,7 @@ namespace QuabeLor.Business.Utilizadores.Horarios
 		{
 			// Defaults are chosen so that a new entry fails validation until the day and a user or
 			// class are set, while the time span starts valid: Fim is one minute after Inicio.
-			deleted = Deleteds.False;
+			deleted = Deleteds.NotDeleted;
 			UPD = MioTime.Now;
 			USR = 0;
 			PC = 0;

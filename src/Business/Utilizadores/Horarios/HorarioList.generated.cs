@@ -11,6 +11,7 @@ using QuabeLor.Sige3.Business;
 using QuabeLor.Data.Sge;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
+using QuabeLor.Types.Enums2;
 using QuabeLor.Business.Horarios;
 
 namespace QuabeLor.Business.Utilizadores.Horarios
@@ -284,7 +285,7 @@ namespace QuabeLor.Business.Utilizadores.Horarios
 				// validation still applies.
 				if (list[i].refDisciplina == disciplina.ID)
 				{
-					list[i].deleted = Deleteds.True;
+					list[i].deleted = Deleteds.Deleted;
 					list[i].Update();
 				}
 			}

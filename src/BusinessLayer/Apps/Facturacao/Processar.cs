@@ -13,7 +13,6 @@ using QuabeLor.Business.Terceiros;
 using QuabeLor.Business.SIGE3.Apps.Facturacao;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.ActividadeTurmas;
-using QuabeLor.Business.MioApplication;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Faturar;
 using QuabeLor.Strings;

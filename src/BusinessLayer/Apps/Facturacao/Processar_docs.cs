@@ -11,12 +11,10 @@ using QuabeLor.Types.Enums;
 using QuabeLor.Types.Enums2;
 using QuabeLor.Business.Terceiros;
 using QuabeLor.Business.Produtos;
-using QuabeLor.Business.CalteviaApplication;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Processamentos;
 
-using QuabeLor.Business.CalteviaApplication.APIs.GestServ;
 using NLog;
 
 namespace QuabeLor.BusinessLayer.Apps.Facturacao
@@ -55,25 +53,25 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
             else
             {
                 doc = new Documento(_parent.Database);
-                doc.FillTerceiro(SIGE.Params.Serie.GetSerie(_parent.Data, TipoConfiguracaoSerie.Fact_FinEstado, null), _parent.Data, terceiro);
+                doc.FillTerceiro(QuabeLor.Business.MioApplication.SIGE.Params.Serie.GetSerie(_parent.Data, TipoConfiguracaoSerie.Fact_FinEstado, null), _parent.Data, terceiro);
                 doc.Status = DocumentoStatus.Processado;
 
                 // #19879 -> Emitir um documento por todos os dependentes
                 if (terceiro != null)
-                    Logger.Debug("Processar_docs | NewDoc |UmDocumentoPorDependente: " + SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + terceiro.Codigo + ", " + terceiro.Nome + " | Dependentes: " + terceiro.Dependentes.Count);
+                    Logger.Debug("Processar_docs | NewDoc |UmDocumentoPorDependente: " + QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + terceiro.Codigo + ", " + terceiro.Nome + " | Dependentes: " + terceiro.Dependentes.Count);
                 else
-                    Logger.Debug("Processar_docs | NewDoc |UmDocumentoPorDependente: " + SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: NULL");
+                    Logger.Debug("Processar_docs | NewDoc |UmDocumentoPorDependente: " + QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: NULL");
 
                 // The user's name and NIF replace those filled from the terceiro. Unlike the Add
                 // methods, utilizador is not checked here, so it must be non-null when either
                 // setting is on.
-                if (SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador)
+                if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador)
                 {
                     doc.refUtilizador = utilizador.ID;
                     doc.Nome = utilizador.Nome;
                     doc.NIF = utilizador.NContribuinte;
                 }
-                else if (SIGE.Facturacao.Params.UmDocumentoPorDependente)
+                else if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente)
                     doc.refUtilizador = utilizador.ID;
 
                 list.Add(doc);
@@ -93,21 +91,21 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
             else
             {
                 doc = new Documento(_parent.Database);
-                doc.FillTerceiro(SIGE.Params.Serie.GetSerie(_parent.Data, TipoConfiguracaoSerie.NCre_FinEstado, null), _parent.Data, terceiro);
+                doc.FillTerceiro(QuabeLor.Business.MioApplication.SIGE.Params.Serie.GetSerie(_parent.Data, TipoConfiguracaoSerie.NCre_FinEstado, null), _parent.Data, terceiro);
 
                 // #19879 -> Emitir um documento por todos os dependentes
                 if (terceiro != null)
-                    Logger.Debug("Processar_docs | NewNotaCredito |UmDocumentoPorDependente: " + SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + terceiro.Codigo + ", " + terceiro.Nome + " | Dependentes: " + terceiro.Dependentes.Count);
+                    Logger.Debug("Processar_docs | NewNotaCredito |UmDocumentoPorDependente: " + QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + terceiro.Codigo + ", " + terceiro.Nome + " | Dependentes: " + terceiro.Dependentes.Count);
                 else
-                    Logger.Debug("Processar_docs | NewNotaCredito |UmDocumentoPorDependente: " + SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: NULL");
+                    Logger.Debug("Processar_docs | NewNotaCredito |UmDocumentoPorDependente: " + QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: NULL");
 
-                if (SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador)
+                if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador)
                 {
                     doc.refUtilizador = utilizador.ID;
                     doc.Nome = utilizador.Nome;
                     doc.NIF = utilizador.NContribuinte;
                 }
-                else if (SIGE.Facturacao.Params.UmDocumentoPorDependente)
+                else if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente)
                     doc.refUtilizador = utilizador.ID;
 
                 doc.Status = DocumentoStatus.Processado;
@@ -122,7 +120,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
         /// </summary>
         public int IndexOfTerceiroUtilizador(Terceiro terceiro)
         {
-            if (SIGE.Facturacao.Params.UmDocumentoPorDependente || SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador)
+            if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente || QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador)
                 return -1;
 
             if (terceiro == null)
@@ -147,7 +145,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
             if (terceiro == null)
                 return -1;
 
-            if (SIGE.Facturacao.Params.UmDocumentoPorDependente || SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador)
+            if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente || QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador)
             {
                 for (int n = 0; n < this.list.Count; n++)
                 {
@@ -171,7 +169,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
         /// </summary>
         public int IndexOfNotaCreditoTerceiroUtilizador(Terceiro terceiro)
         {
-            if (SIGE.Facturacao.Params.UmDocumentoPorDependente || SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador)
+            if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente || QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador)
                 return -1;
 
             if (terceiro == null)
@@ -191,36 +189,36 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
         /// </summary>
         internal void AddCestroCompra(CestoCompraProdutosList clista, Terceiro terceiro, double percentagem, Utilizador ut, ProcessamentoUtilizador pu, Processamento proc)
         {
-            QuabeLor.Applications.CalteviaApplicationBase.Log("AddCestroCompra" + clista.Count.ToString());
+            QuabeLor.Applications.MioApplicationBase.Log("AddCestroCompra" + clista.Count.ToString());
 
             Documento doc;
             int n = this.IndexOfTerceiroUtilizadorIgnorarAvencaParaUtilizador(terceiro, ut);
             if (n != -1)
             {
                 doc = this.list[n];
-                QuabeLor.Applications.CalteviaApplicationBase.Log("ExistingDoc");
+                QuabeLor.Applications.MioApplicationBase.Log("ExistingDoc");
             }
             else
             {
-                QuabeLor.Applications.CalteviaApplicationBase.Log("NewDoc");
+                QuabeLor.Applications.MioApplicationBase.Log("NewDoc");
 
                 doc = new Documento(_parent.Database);
-                doc.FillTerceiro(SIGE.Params.Serie.GetSerie(_parent.Data, TipoConfiguracaoSerie.Fact_FinEstado, null), _parent.Data, terceiro);
+                doc.FillTerceiro(QuabeLor.Business.MioApplication.SIGE.Params.Serie.GetSerie(_parent.Data, TipoConfiguracaoSerie.Fact_FinEstado, null), _parent.Data, terceiro);
                 doc.Status = DocumentoStatus.Processado;
 
                 // #19879 -> Emitir um documento por todos os dependentes
                 if (terceiro != null)
-                    Logger.Debug("Processar_docs | AddCestroCompra |UmDocumentoPorDependente: " + SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + terceiro.Codigo + ", " + terceiro.Nome + " | Dependentes: " + terceiro.Dependentes.Count);
+                    Logger.Debug("Processar_docs | AddCestroCompra |UmDocumentoPorDependente: " + QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + terceiro.Codigo + ", " + terceiro.Nome + " | Dependentes: " + terceiro.Dependentes.Count);
                 else
-                    Logger.Debug("Processar_docs | AddCestroCompra |UmDocumentoPorDependente: " + SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: NULL");
+                    Logger.Debug("Processar_docs | AddCestroCompra |UmDocumentoPorDependente: " + QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: NULL");
 
-                if (SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador && ut != null)
+                if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador && ut != null)
                 {
                     doc.refUtilizador = ut.ID;
                     doc.Nome = ut.Nome;
                     doc.NIF = ut.NContribuinte;
                 }
-                else if (SIGE.Facturacao.Params.UmDocumentoPorDependente && ut != null)
+                else if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente && ut != null)
                     doc.refUtilizador = ut.ID;
 
 
@@ -230,7 +228,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
                 _parent.AddProcessamentoDocumento(terceiro, pu, doc);
                 _parent.InsertLinhaProcessamento(doc, proc);
                 _parent.InsertLinhaNome(doc, ut);
-                if (SIGE.Facturacao.Params.DocumentoAnoTurma)
+                if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.DocumentoAnoTurma)
                     _parent.InsertLinhaAnoTurma(doc, ut, proc);
             }
 
@@ -247,7 +245,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
                 // Price is the group value scaled by percentagem. For example, a value of 40.00
                 // with 0.25 gives 10.00.
                 DocumentoLinha Linha = doc.Linhas.AddNormal(group.Produto, (double)group.Quantidade, new PrecoProduto(group.Valor * (decimal)percentagem, decimal.Zero));
-                if (ut != null && SIGE.Facturacao.Params.ForcaSelecaoUtilizador && Linha.refUtilizador == 0)
+                if (ut != null && QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.ForcaSelecaoUtilizador && Linha.refUtilizador == 0)
                     Linha.refUtilizador = ut.UtilizadorID;
 
                 // A group's description text follows its line only when the group holds basket
@@ -256,7 +254,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
                     doc.Linhas.AddTexto(group.Descricao);
                 doc.ProdutosCesto.AddRange(group.Lista);
             }
-            QuabeLor.Applications.CalteviaApplicationBase.Log("docs:" + this.list.Count);
+            QuabeLor.Applications.MioApplicationBase.Log("docs:" + this.list.Count);
         }
 
         internal void AddParaFaturar(decimal saldo, Terceiro terceiro, double percentagem, Utilizador ut, ProcessamentoUtilizador pu, Processamento proc)
@@ -266,49 +264,49 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
             if (terceiro.ID == 40735)
                 return;
 
-            QuabeLor.Applications.CalteviaApplicationBase.Log("AddParaFaturar: " + saldo);
+            QuabeLor.Applications.MioApplicationBase.Log("AddParaFaturar: " + saldo);
             Documento doc;
             int n = this.IndexOfTerceiroUtilizadorIgnorarAvencaParaUtilizador(terceiro, ut);
             if (n != -1)
             {
                 doc = this.list[n];
-                QuabeLor.Applications.CalteviaApplicationBase.Log("ExistingDoc");
+                QuabeLor.Applications.MioApplicationBase.Log("ExistingDoc");
             }
             else
             {
-                QuabeLor.Applications.CalteviaApplicationBase.Log("NewDoc");
+                QuabeLor.Applications.MioApplicationBase.Log("NewDoc");
 
                 doc = new Documento(_parent.Database);
-                doc.FillTerceiro(SIGE.Params.Serie.GetSerie(_parent.Data, TipoConfiguracaoSerie.Fact_FinEstado, null), _parent.Data, terceiro);
+                doc.FillTerceiro(QuabeLor.Business.MioApplication.SIGE.Params.Serie.GetSerie(_parent.Data, TipoConfiguracaoSerie.Fact_FinEstado, null), _parent.Data, terceiro);
                 doc.Status = DocumentoStatus.Processado;
 
                 // #19879 -> Emitir um documento por todos os dependentes
                 if (terceiro != null)
-                    Logger.Debug("Processar_docs | AddCestroCompra |UmDocumentoPorDependente: " + SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + terceiro.Codigo + ", " + terceiro.Nome + " | Dependentes: " + terceiro.Dependentes.Count);
+                    Logger.Debug("Processar_docs | AddCestroCompra |UmDocumentoPorDependente: " + QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + terceiro.Codigo + ", " + terceiro.Nome + " | Dependentes: " + terceiro.Dependentes.Count);
                 else
-                    Logger.Debug("Processar_docs | AddCestroCompra |UmDocumentoPorDependente: " + SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: NULL");
+                    Logger.Debug("Processar_docs | AddCestroCompra |UmDocumentoPorDependente: " + QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: NULL");
 
-                if (SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador && ut != null)
+                if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador && ut != null)
                 {
                     doc.refUtilizador = ut.ID;
                     doc.Nome = ut.Nome;
                     doc.NIF = ut.NContribuinte;
                 }
-                else if (SIGE.Facturacao.Params.UmDocumentoPorDependente && ut != null)
+                else if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente && ut != null)
                     doc.refUtilizador = ut.ID;
 
                 list.Add(doc);
                 _parent.AddProcessamentoDocumento(terceiro, pu, doc);
                 _parent.InsertLinhaProcessamento(doc, proc);
                 _parent.InsertLinhaNome(doc, ut);
-                if (SIGE.Facturacao.Params.DocumentoAnoTurma)
+                if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.DocumentoAnoTurma)
                     _parent.InsertLinhaAnoTurma(doc, ut, proc);
             }
 
             Produto p = QuabeLor.Business.Produtos.Produto.GetByID(20952);
             // The whole balance goes on one line with quantity 1 and price saldo.
             DocumentoLinha Linha = doc.Linhas.AddNormal(p, 1, new PrecoProduto((decimal)saldo, decimal.Zero));
-            if (ut != null && SIGE.Facturacao.Params.ForcaSelecaoUtilizador && Linha.refUtilizador == 0)
+            if (ut != null && QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.ForcaSelecaoUtilizador && Linha.refUtilizador == 0)
                 Linha.refUtilizador = ut.UtilizadorID;
 
             // Replaced on every call. When the document is reused, it records only the last
@@ -319,7 +317,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
             doc.ProdutoParaFaturcao.Valor = (decimal)saldo;
             doc.ProdutoParaFaturcao.refUtilizador = ut.ID;
 
-            QuabeLor.Applications.CalteviaApplicationBase.Log("docs:" + this.list.Count);
+            QuabeLor.Applications.MioApplicationBase.Log("docs:" + this.list.Count);
         }
 
         /// <summary>
@@ -335,36 +333,36 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
             if (n != -1)
             {
                 doc = this.list[n];
-                QuabeLor.Applications.CalteviaApplicationBase.Log("ExistingDoc");
+                QuabeLor.Applications.MioApplicationBase.Log("ExistingDoc");
             }
             else
             {
-                QuabeLor.Applications.CalteviaApplicationBase.Log("NewDoc");
+                QuabeLor.Applications.MioApplicationBase.Log("NewDoc");
 
                 doc = new Documento(_parent.Database);
-                doc.FillTerceiro(SIGE.Params.Serie.GetSerie(_parent.Data, TipoConfiguracaoSerie.Fact_FinEstado, null), _parent.Data, terceiro);
+                doc.FillTerceiro(QuabeLor.Business.MioApplication.SIGE.Params.Serie.GetSerie(_parent.Data, TipoConfiguracaoSerie.Fact_FinEstado, null), _parent.Data, terceiro);
                 doc.Status = DocumentoStatus.Processado;
 
                 // #19879 -> Emitir um documento por todos os dependentes
                 if (terceiro != null)
-                    Logger.Debug("Processar_docs | AddCestroCompra |UmDocumentoPorDependente: " + SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + terceiro.Codigo + ", " + terceiro.Nome + " | Dependentes: " + terceiro.Dependentes.Count);
+                    Logger.Debug("Processar_docs | AddCestroCompra |UmDocumentoPorDependente: " + QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + terceiro.Codigo + ", " + terceiro.Nome + " | Dependentes: " + terceiro.Dependentes.Count);
                 else
-                    Logger.Debug("Processar_docs | AddCestroCompra |UmDocumentoPorDependente: " + SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: NULL");
+                    Logger.Debug("Processar_docs | AddCestroCompra |UmDocumentoPorDependente: " + QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: NULL");
 
-                if (SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador && ut != null)
+                if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.EmitirAvencaParaOUtilizador && ut != null)
                 {
                     doc.refUtilizador = ut.ID;
                     doc.Nome = ut.Nome;
                     doc.NIF = ut.NContribuinte;
                 }
-                else if (SIGE.Facturacao.Params.UmDocumentoPorDependente && ut != null)
+                else if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente && ut != null)
                     doc.refUtilizador = ut.ID;
 
                 list.Add(doc);
                 _parent.AddProcessamentoDocumento(terceiro, pu, doc);
                 _parent.InsertLinhaProcessamento(doc, proc);
                 _parent.InsertLinhaNome(doc, ut);
-                if (SIGE.Facturacao.Params.DocumentoAnoTurma)
+                if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.DocumentoAnoTurma)
                     _parent.InsertLinhaAnoTurma(doc, ut, proc);
             }
 
@@ -420,16 +418,16 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
             decimal diferenca13 = totalDocsIva13 - totalAdiantIva13;
             Produto p13 = QuabeLor.Business.Produtos.Produto.GetByID(21669);
             DocumentoLinha linha13 = doc.Linhas.AddNormal(p13, 1, new PrecoProduto((decimal)diferenca13, decimal.Zero));
-            if (ut != null && SIGE.Facturacao.Params.ForcaSelecaoUtilizador && linha13.refUtilizador == 0)
+            if (ut != null && QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.ForcaSelecaoUtilizador && linha13.refUtilizador == 0)
                 linha13.refUtilizador = ut.UtilizadorID;
 
             decimal diferenca23 = totalDocsIva23 - totalAdiantIva23;
             Produto p23 = QuabeLor.Business.Produtos.Produto.GetByID(21668);
             DocumentoLinha linha23 = doc.Linhas.AddNormal(p23, 1, new PrecoProduto((decimal)diferenca23, decimal.Zero));
-            if (ut != null && SIGE.Facturacao.Params.ForcaSelecaoUtilizador && linha23.refUtilizador == 0)
+            if (ut != null && QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.ForcaSelecaoUtilizador && linha23.refUtilizador == 0)
                 linha23.refUtilizador = ut.UtilizadorID;
 
-            QuabeLor.Applications.CalteviaApplicationBase.Log("docs:" + this.list.Count);
+            QuabeLor.Applications.MioApplicationBase.Log("docs:" + this.list.Count);
             return true;
         }
     }

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 
 using QuabeLor.Strings;
 using QuabeLor.Applications;
-using QuabeLor.Log;
-using QuabeLor.IO;
 using System.Windows.Forms;
 using QuabeLor.Copyright;
 using QuabeLor.Applications.Configs;

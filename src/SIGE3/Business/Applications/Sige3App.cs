@@ -4,12 +4,8 @@ using QuabeLor.Applications;
 using System.Windows.Forms;
 using QuabeLor.Strings;
 using System.Net.Sockets;
-using QuabeLor.Security;
 using QuabeLor.ApplicationUpdate;
-using QuabeLor.Business.Maquinas;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Applications.Database;
-using QuabeLor.Main;
 
 namespace QuabeLor.Sige3.Business.Applications
 {

@@ -7,7 +7,6 @@ using QuabeLor.Types;
 using QuabeLor.Types.Business;
 using System.Data;
 using QuabeLor.Types.Data;
-using QuabeLor.Sige3.Business.PedidosRectificacoes;
 using QuabeLor.Interfaces.Business.FacturasRecibos;
 using QuabeLor.Types.Enums;
 using QuabeLor.Strings;
@@ -45,7 +44,7 @@ namespace QuabeLor.Sige3.Refeicoes.Agendas
             : base(db)
         {
             this.deleted = QuabeLor.Data.Deleteds.NotDeleted;
-            this.UPD = CalteviaTime.Now;
+            this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;
         }
@@ -153,11 +152,11 @@ namespace QuabeLor.Sige3.Refeicoes.Agendas
             switch (error)
             {
                 case Errors.Repeticao:
-                    return CalteviaResources.JaExisteRefeitorioParaAgendaEscolhida;
+                    return MioResources.JaExisteRefeitorioParaAgendaEscolhida;
                 case Errors.EscalaoNull:
-                    return CalteviaResources.EscolhaEscalao;
+                    return MioResources.EscolhaEscalao;
                 case Errors.RegraNull:
-                    return CalteviaResources.EscolhaRegra;
+                    return MioResources.EscolhaRegra;
 
                 default:
                     return "";

@@ -22,7 +22,7 @@ namespace QuabeLor.Sige3.Refeicoes.Agendas
         public RefeicaoAgendaRefeitorio(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.Activo;
+            deleted = Deleteds.NotDeleted;
             UPD = QuabeLor.Types.MioTime.Now;
             USR = (0);
             PC = (0);

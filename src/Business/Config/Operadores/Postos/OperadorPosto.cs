@@ -32,7 +32,7 @@ namespace QuabeLor.Business.Config.Operadores.Postos
 		public OperadorPosto(QuabeLor.Data.Sige3.Sige3Database db)
 		:base(db)
 		{
-			deleted = Deleteds.FALSE;
+			deleted = Deleteds.NotDeleted;
 			UPD = MioTime.Now;
 			USR = 0;
 			PC = 0;

@@ -47,7 +47,7 @@ namespace QuabeLor.Business.Config.Operadores.Postos
 				for (int i = 0; i < this.Count; i++)
 				{
 					p = new Posto(Database);
-					if (p.Select(this[i].refPosto) && p.deleted == Deleteds.FALSE) list.Add(p);
+					if (p.Select(this[i].refPosto) && p.deleted == Deleteds.NotDeleted) list.Add(p);
 				}
 				return list;
 			}
@@ -78,7 +78,7 @@ namespace QuabeLor.Business.Config.Operadores.Postos
 				temp.InsertTemp();
 				temp.Operador = operador;
 				temp.Posto = list[i];
-				temp.deleted = Deleteds.FALSE;
+				temp.deleted = Deleteds.NotDeleted;
 				temp.Update();
 			}
 		}

@@ -68,7 +68,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Lavandarias
             // Defaults so a new laundry passes the audit columns. Port starts at 1500; name and IP
             // start empty, which CanUpdate rejects until they are filled in.
             deleted = Deleteds.NotDeleted;
-            UPD = CalteviaTime.Now;
+            UPD = MioTime.Now;
             USR = 0;
             PC = 0;
             Nome = "";
@@ -188,11 +188,11 @@ namespace QuabeLor.Business.Config.RedeSIGE.Lavandarias
             switch (error)
             {
                 case Errors.NomeNull:
-                    return CalteviaResources.O_nome_nao_pode_ser_vazio;
+                    return MioResources.O_nome_nao_pode_ser_vazio;
                 case Errors.IPNull:
-                    return CalteviaResources.Tem_de_introduzir_um_IP_válido;
+                    return MioResources.Tem_de_introduzir_um_IP_válido;
                 case Errors.SerieNull:
-                    return CalteviaResources.Tem_de_escolher_a_série_de_documento;
+                    return MioResources.Tem_de_escolher_a_série_de_documento;
                 default:
                     return (string)"";
             }
@@ -257,7 +257,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Lavandarias
 
             // Switches to the default entity and clears the user's cached account before reading
             // it, so the document is filled from that entity's current account.
-            Sige3.Business.Sige3AppBase.MudarEntidade(CalteviaApplication.SIGE.Sistema.Params.EntidadePorDefeito);
+            Sige3.Business.Sige3AppBase.MudarEntidade(MioApplication.SIGE.Sistema.Params.EntidadePorDefeito);
             currentUser.Conta = null;
             var db = Sige3.Business.Sige3AppBase.Database;
             // True only when no transaction is open yet, so commit and rollback act only on a
@@ -318,7 +318,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Lavandarias
             if (currentUser == null || lavandariaMaquina == null || programa == null)
                 return "Sem programa";
 
-            Sige3.Business.Sige3AppBase.MudarEntidade(CalteviaApplication.SIGE.Sistema.Params.EntidadePorDefeito);
+            Sige3.Business.Sige3AppBase.MudarEntidade(MioApplication.SIGE.Sistema.Params.EntidadePorDefeito);
             currentUser.Conta = null;
             // The price is computed once here and reused for the document line, so the balance
             // check and the line use the same amount.

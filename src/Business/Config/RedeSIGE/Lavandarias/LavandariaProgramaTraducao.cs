@@ -63,7 +63,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Lavandarias
             // New rows start not deleted, stamped with the current time and with user and PC set
             // to 0, so an insert never carries unset audit fields.
             deleted = Deleteds.NotDeleted;
-            UPD = CalteviaTime.Now;
+            UPD = MioTime.Now;
             USR = 0;
             PC = 0;
 

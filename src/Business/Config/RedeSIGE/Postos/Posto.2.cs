@@ -25,7 +25,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
             this._Establecimento = new Data.Lazy<Business.Entidades.Establecimento>(new Business.Entidades.Establecimento(Sige3.Business.Sige3AppBase.Database));
             this._Armazem = new Data.Lazy<Business.Armazems.Armazem>(new Business.Armazems.Armazem(Sige3.Business.Sige3AppBase.Database));
 
-            deleted = Deleteds.active;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
 
             this.USR = 0;
@@ -331,7 +331,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
 
             ok = this.UpdateRow();
             // Saving a row already flagged deleted also removes its POS pages, the same as Delete.
-            if (ok && (this.deleted == Deleteds.deleted))
+            if (ok && (this.deleted == Deleteds.Deleted))
             {
                 this.RemovePaginaPOS();
             }
@@ -396,7 +396,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
 
             bool ok = false;
             // Deletion is logical: the row stays in the table with its deleted flag set.
-            deleted = Deleteds.deleted;
+            deleted = Deleteds.Deleted;
             ok = this.UpdateRow();
             if (ok)
             {
@@ -412,7 +412,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
             poss.SelectByPosto(this);
             for (int i = 0; i < poss.Count; i++)
             {
-                poss[i].deleted = Deleteds.deleted;
+                poss[i].deleted = Deleteds.Deleted;
                 poss[i].Update();
             }
         }

@@ -48,7 +48,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
             _Establecimento = new QuabeLor.Data.Lazy<Establecimento>(new Establecimento(Sige3AppBase.Database));
             _Armazem = new QuabeLor.Data.Lazy<Armazem>(new Armazem(Sige3AppBase.Database));
 
-            this.deleted = Deleteds.NoDeleted;
+            this.deleted = Deleteds.NotDeleted;
 			this.UPD = MioTime.Now;
 			this.USR = 0;
 			this.PC = 0;

@@ -27,7 +27,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
         public PostoAplicacao(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.Activo;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;
@@ -134,7 +134,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
             // an edit.
             _updateType = UpdateTypes.Insert;
             // A temporary row is stored as Inactivo.
-            this.deleted = QuabeLor.Data.Deleteds.Inactivo;
+            this.deleted = QuabeLor.Data.Deleteds.Deleted;
             return base.InsertTemp();
         }
         public override bool Update()

@@ -28,7 +28,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
 
         public PostoHardware(Sige3Database db) : base(db)
         {
-            deleted = Deleteds.Activo;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

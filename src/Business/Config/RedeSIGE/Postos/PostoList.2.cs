@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Medc;
+using QuabeLor;
 using System.Collections;
 using System.Windows.Forms;
 using QuabeLor.Data;
@@ -12,7 +12,7 @@ using QuabeLor.Business.Entidades;
 using QuabeLor.Forms;
 using QuabeLor.Data.Attributes;
 using QuabeLor.Applications;
-using Medc.Exceptions;
+using QuabeLor.Exceptions;
 using QuabeLor.Strings;
 using System.Web;
 using QuabeLor.Business.ControloAcessos;

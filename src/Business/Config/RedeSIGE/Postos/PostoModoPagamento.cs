@@ -20,7 +20,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
         public PostoModoPagamento(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.None;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

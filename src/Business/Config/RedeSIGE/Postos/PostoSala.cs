@@ -21,7 +21,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
         public PostoSala(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.None;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

@@ -37,7 +37,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.RedesCan
 		/// </summary>
 		public RedeCan(Sige3Database db) : base(db)		// Necessário porque o classe db não tem construtor parameterless
 		{
-			deleted = Deleteds.no;
+			deleted = Deleteds.NotDeleted;
 			UPD = QuabeLor.Types.MioTime.Now;
 			USR = 0;
 			PC = 0;
@@ -46,7 +46,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.RedesCan
 			EthernetPort = 0;
 			NetID = 0;
 			refPosto = 0;
-			SerialConfig = Enums.SerialConfigs.Unknown;
+			SerialConfig = QuabeLor.Types.Enums.SerialConfigs.Unknown;
 			SerialPorta = "";
 			Tipo = QuabeLor.Hardware.CanNetTypes.Unknown;
 		}
@@ -63,7 +63,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.RedesCan
 		/// </summary>
 		public QuabeLor.Types.Enums.SerialConfigs SerialConfig
 		{
-			get { return (Enums.SerialConfigs)base.SerialConfig; }
+			get { return (QuabeLor.Types.Enums.SerialConfigs)base.SerialConfig; }
 			set { base.SerialConfig = (int)value; }
 		}
 
@@ -212,7 +212,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.RedesCan
 				case QuabeLor.Hardware.CanNetTypes.Serial:
 					if (NoError && refPosto == 0) Error = Errors.PostoInvalido;
 					if (NoError && string.IsNullOrEmpty(SerialPorta)) Error = Errors.ErroSerialPortCan;
-					if (NoError && Enums.SerialConfigs.Unknown == SerialConfig) Error = Errors.ErroSerialPortConfigCan;
+					if (NoError && QuabeLor.Types.Enums.SerialConfigs.Unknown == SerialConfig) Error = Errors.ErroSerialPortConfigCan;
 					break;
 
 				case QuabeLor.Hardware.CanNetTypes.Ethernet:

@@ -26,7 +26,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Refeitorios
 		
 		public ConfigRefeitorioPostoLocal(Sige3Database db) : base(db)		// Necessário porque o classe db não tem construtor parameterless
 		{
-			deleted = Deleteds.no;
+			deleted = Deleteds.NotDeleted;
 			UPD = MioTime.Now;
 			USR = 0;
 			PC = 0;

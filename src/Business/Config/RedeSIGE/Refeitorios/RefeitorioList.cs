@@ -81,7 +81,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Refeitorios
                 return;
 
             Refeitorio cv = new Refeitorio(Database);
-            cv.Nome = MioResources.Refeitorio;
+            cv.Nome = QuabeLor.Strings.MioResources.Refeitorio;
             cv.Insert();
             Add(cv);
         }

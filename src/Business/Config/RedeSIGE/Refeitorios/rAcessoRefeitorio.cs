@@ -24,7 +24,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Refeitorios
 		
 		public rAcessoRefeitorio(Sige3Database db) : base(db)		// Necessário porque o classe db não tem construtor parameterless
 		{
-			deleted = Deleteds.no;
+			deleted = Deleteds.NotDeleted;
 			UPD = QuabeLor.Types.MioTime.Now;
 			USR = 0;
 			PC = 0;

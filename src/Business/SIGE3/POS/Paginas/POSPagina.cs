@@ -60,7 +60,7 @@ namespace QuabeLor.Business.SIGE3.POS.Paginas
 		/// </summary>
 		public POSPagina(Sige3Database db) : base(db)
 		{
-			deleted = Deleteds.N;
+			deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;           
@@ -384,7 +384,7 @@ namespace QuabeLor.Business.SIGE3.POS.Paginas
             this.Postos.DeleteAll();
             this.Produtos.DeleteAll();
             
-            deleted = Deleteds.S;
+            deleted = Deleteds.Deleted;
 			return base.UpdateRow();
 		}
 		public override string ErrorMsg()

@@ -18,7 +18,7 @@ namespace QuabeLor.Business.SIGE3.POS.Paginas
         public POSPaginaPosto(Sige3Database db)
             : base(db)
         {
-            deleted = Deleteds.N;
+            deleted = Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;
@@ -79,6 +79,7 @@ namespace QuabeLor.Business.SIGE3.POS.Paginas
             get { return GetPosto(); }
             set { SetPosto(value); }
         }
+        private Posto _posto;
         private Posto GetPosto()
         {
             if (_posto != null)

@@ -30,7 +30,7 @@ namespace QuabeLor.Business.SIGE3.POS.Paginas
         public POSPaginaProduto(Sige3Database db)
             : base(db)
         {
-            deleted = QuabeLor.Data.Deleteds.N;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
             UPD = QuabeLor.Types.MioTime.Now;
             USR = 0;
             PC = 0;

@@ -38,7 +38,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos.Visualizacao
             : base(db)
         {
             deleted = Deleteds.NotDeleted;
-            UPD = CalteviaTime.Now;
+            UPD = MioTime.Now;
             USR = 0;
             PC = 0;
             // Both references start at 0, so CanUpdate reports a missing local or refeitório, and
@@ -366,11 +366,11 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos.Visualizacao
             {
                 case Errors.LocalNull:
                 case Errors.RefeitorioNull:
-                    return CalteviaResources.Tem_de_escolher_o_local_a_visualizar;
+                    return MioResources.Tem_de_escolher_o_local_a_visualizar;
                 case Errors.PostoNull:
-                    return CalteviaResources.Tem_de_indicar_um_posto;
+                    return MioResources.Tem_de_indicar_um_posto;
                 case Errors.DupVisualis:
-                    return CalteviaResources.Ja_existe_esta_configuracao;
+                    return MioResources.Ja_existe_esta_configuracao;
                 default:
                     return "";
             }

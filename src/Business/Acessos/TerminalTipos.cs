@@ -1,0 +1,17 @@
+namespace QuabeLor.Business.Acessos
+{
+    /// <summary>
+    /// The TerminalTipos values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum TerminalTipos
+    {
+        Ethernet = 0,
+        MXreader = 1,
+        Can = 2,
+        Suprema = 3
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using QuabeLor.Data.Sige3;
+using QuabeLor.Sige3.Business;
+
+namespace QuabeLor.Business.Biometria
+{
+    public class BActualizarList : BioActualizarList<BActualizar>
+    {
+        public BActualizarList(Sige3Database db) : base(db)
+        {
+        }
+
+        protected override BActualizar CreateItem(Sige3Database database)
+        {
+            return new BActualizar(database);
+        }
+
+        public int IndexOfID(long ID)
+        {
+            for (int i = 0; i < Count; i++)
+                if (this[i].ID == ID)
+                    return i;
+            return -1;
+        }
+
+        public int IndexOf(BActualizar item)
+        {
+            if (item == null) return -1;
+            return IndexOfID(item.ID);
+        }
+
+        public void SelectbyTerminal(long terminalID)
+        {
+            SelectRowByTerminal(terminalID);
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using QuabeLor.Data.Sige3;
+using QuabeLor.Sige3.Business;
+
+namespace QuabeLor.Business.Biometria
+{
+    public class BHorarioList : BioHorarioList<BHorario>
+    {
+        public BHorarioList(Sige3Database db) : base(db)
+        {
+        }
+
+        protected override BHorario CreateItem(Sige3Database database)
+        {
+            return new BHorario(database);
+        }
+
+        public int IndexOfID(long ID)
+        {
+            for (int i = 0; i < Count; i++)
+                if (this[i].ID == ID)
+                    return i;
+            return -1;
+        }
+
+        public int IndexOf(BHorario item)
+        {
+            if (item == null) return -1;
+            return IndexOfID(item.ID);
+        }
+    }
+}

@@ -1,0 +1,20 @@
+namespace QuabeLor.Business.Biometria
+{
+    /// <summary>
+    /// The BiometriaModoTipos values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum BiometriaModoTipos
+    {
+        UsaApenasCartao = 0,
+        UsaApenasBiometria = 1,
+        UsaBiometriaAposID = 2,
+        UsaBiometriaOuCartao = 3,
+        UsaCartaoBiometriaOuPin = 4,
+        UsaBiometriaOuPinAposID = 5,
+        UsaRegraTerminal = 6
+    }
+}

@@ -1,0 +1,14 @@
+using QuabeLor.Business.Biometria.enums;
+
+namespace QuabeLor.Business.Biometria.Terminais
+{
+    public partial class BioBase
+    {
+        /// <summary>
+        /// Handlers behind the onAccess and onAccessRefeitorio events (BioBase.3); RaiseAccess and
+        /// RaiseAccessRefeitorio call them.
+        /// </summary>
+        private EventAccess _onAccess;
+        private EventAccessRefeitorio _onAccessRefeitorio;
+    }
+}

@@ -1,0 +1,17 @@
+namespace QuabeLor.Business.ControloAcessos
+{
+    /// <summary>
+    /// The AcessoPontoTipos values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum AcessoPontoTipos
+    {
+        Geral = 0,
+        Feminino = 1,
+        Masculino = 2,
+        Unissexo = 3
+    }
+}

@@ -1,0 +1,74 @@
+namespace QuabeLor.Business.Documentos
+{
+    /// <summary>
+    /// The DocumentoLinhaTipos values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum DocumentoLinhaTipos
+    {
+        Cabecalho = 0,
+        Linha = 1,
+        Produto = 2,
+        Adiantamento = 3,
+        Texto = 4,
+        RetencaoIRS = 5,
+        Normal = 6,
+        Comentario = 7,
+        Refeicao = 8,
+        Reducao = 9,
+        LessRefeicao = 10,
+        FrequenciaBonus = 11,
+        ValorBonus = 12,
+        Valor = 13,
+        Carregamento_Conta = 14,
+        Contabilidade = 15,
+        Encomenda = 16,
+        Entradas = 17,
+        CriarAPagar = 18,
+        Undefined = 19,
+        Desconto = 20,
+        ValorLinha = 21,
+        CaucaoProdutoDevolucao = 22,
+        CaucaoEntrega = 23,
+        CaucaoAdicionadoMais = 24,
+        CaucaoUtilizado = 25,
+        CaucaoZerada = 26,
+        Consulta = 27,
+        Portes = 28,
+        Despesas = 29,
+        Medicacoes = 30,
+        Pagamento = 31,
+        Artigo = 32,
+        Dizima = 33,
+        FormulaDizima = 34,
+        FormulaQuantidade = 35,
+        Descricao = 36,
+        Parcela = 37,
+        PlanoContas = 38,
+        Resultado = 39,
+        Recibo = 40,
+        Extorno = 41,
+        ReciboRegularizacao = 42,
+        AdiantamentoUtilizadores = 43,
+        Conta = 44,
+        TesourariaCaixa = 45,
+        Acrescimo = 46,
+        DescontoFinanceiro = 47,
+        OutrosIva = 48,
+        LinhaEncomemnda = 49,
+        LinhaArtigo = 50,
+        LinhaMaterias = 51,
+        LinhaLevantamento = 52,
+        StockInicial = 53,
+        LinhaSenha = 54,
+        LinhaCarregamento = 55,
+        DocumentoLinha = 56,
+        Mensagem = 57,
+        Resumo = 58,
+        Parcelas = 59,
+        Oferta = 60
+    }
+}

@@ -1,0 +1,18 @@
+namespace QuabeLor.Business.Documentos.FechosCaixa
+{
+    /// <summary>
+    /// The FechoCaixaTipos values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum FechoCaixaTipos
+    {
+        FechoCaixa = 0,
+        ConsultaSaldo = 1,
+        AbrirCaixa = 2,
+        Levantamento = 3,
+        FechoCarregamentoSocial = 4
+    }
+}

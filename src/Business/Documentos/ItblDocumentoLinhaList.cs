@@ -1,0 +1,9 @@
+namespace QuabeLor.Business.Documentos
+{
+    /// <summary>
+    /// The lines of a sales document.
+    /// </summary>
+    public interface ItblDocumentoLinhaList : ItblDocumentoLinhaBaseList
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace QuabeLor.Business.Documentos.Linhas.Refeitorios
+{
+    /// <summary>
+    /// The extra canteens of a sales line.
+    /// </summary>
+    public interface ItblDocumentoLinhaRefeitorioList
+    {
+    }
+}

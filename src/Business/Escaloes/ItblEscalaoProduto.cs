@@ -1,0 +1,9 @@
+namespace QuabeLor.Business.Escaloes
+{
+    /// <summary>
+    /// The escalão that prices a user's products.
+    /// </summary>
+    public interface ItblEscalaoProduto : ItblEscaloes
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace QuabeLor.Business
+{
+    /// <summary>
+    /// A card (Cartao), as meal consumption receives it.
+    /// </summary>
+    public interface ItblCartao
+    {
+    }
+}

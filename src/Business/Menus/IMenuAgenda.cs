@@ -1,0 +1,9 @@
+namespace QuabeLor.Business.Menus
+{
+    /// <summary>
+    /// A scheduled menu.
+    /// </summary>
+    public interface IMenuAgenda
+    {
+    }
+}

@@ -1,0 +1,16 @@
+namespace QuabeLor.Business.Menus
+{
+    /// <summary>
+    /// The RestricoesPreVendaTipos values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum RestricoesPreVendaTipos
+    {
+        Escalao = 0,
+        Grupo = 1,
+        Classe = 2
+    }
+}

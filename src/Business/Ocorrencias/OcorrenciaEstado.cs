@@ -1,0 +1,17 @@
+namespace QuabeLor.Business.Ocorrencias
+{
+    /// <summary>
+    /// The OcorrenciaEstado values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum OcorrenciaEstado
+    {
+        Novo = 0,
+        Em_espera = 1,
+        Em_instrucao = 2,
+        Fechado = 3
+    }
+}

@@ -1,0 +1,16 @@
+namespace QuabeLor.Business.Ocorrencias
+{
+    /// <summary>
+    /// The OcorrenciaPreDecisao values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum OcorrenciaPreDecisao
+    {
+        Juntar = 0,
+        Informar_diretor = 1,
+        Instruir = 2
+    }
+}

@@ -1,0 +1,17 @@
+namespace QuabeLor.Business.Produtos.Agendas
+{
+    /// <summary>
+    /// The ProdutoAgendaTipos values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum ProdutoAgendaTipos
+    {
+        Dia = 0,
+        EntreDatas = 1,
+        DiaSemana = 2,
+        EntreHoras = 3
+    }
+}

@@ -1,0 +1,15 @@
+namespace QuabeLor.Business.RHV
+{
+    /// <summary>
+    /// The RHVTipoRegisto values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int.
+    /// RHVLinha reads it from one character (Enum.ToObject with the char) and writes the value back
+    /// as a char, so a value is that character's code; the tree names no member.
+    /// </remarks>
+    public enum RHVTipoRegisto
+    {
+
+    }
+}

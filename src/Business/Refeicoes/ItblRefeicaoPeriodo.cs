@@ -1,0 +1,11 @@
+namespace QuabeLor.Business.Refeicoes
+{
+    /// <summary>
+    /// A meal period (Periodo: breakfast, lunch …).
+    /// </summary>
+    public interface ItblRefeicaoPeriodo
+    {
+        long ID { get; }
+        string DisplayName { get; }
+    }
+}

@@ -1,0 +1,16 @@
+namespace QuabeLor.Business.Senhas
+{
+    /// <summary>
+    /// The SenhaTipos values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum SenhaTipos
+    {
+        PrevF = 0,
+        PAE = 1,
+        FPost = 2
+    }
+}

@@ -1,0 +1,15 @@
+namespace QuabeLor.Business.Taxes.IVA
+{
+    /// <summary>
+    /// The IvaTipoLocal values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum IvaTipoLocal
+    {
+        RAM = 0,
+        RAA = 1
+    }
+}

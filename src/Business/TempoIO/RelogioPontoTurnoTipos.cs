@@ -1,0 +1,15 @@
+namespace QuabeLor.Business.TempoIO
+{
+    /// <summary>
+    /// The RelogioPontoTurnoTipos values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum RelogioPontoTurnoTipos
+    {
+        Fixo = 0,
+        Perfil_horario = 1
+    }
+}

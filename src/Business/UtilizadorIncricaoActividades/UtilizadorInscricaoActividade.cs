@@ -1,0 +1,51 @@
+using QuabeLor.Data;
+using QuabeLor.Data.Sige3;
+using QuabeLor.Sige3.Business;
+using QuabeLor.Business.Utilizadores;
+
+namespace QuabeLor.Business.UtilizadorIncricaoActividades
+{
+    /// <summary>
+    /// A user's enrolment in an activity (and class), enrolled or waiting, for one school year.
+    /// </summary>
+    public class UtilizadorInscricaoActividade : tblUtilizadorInscricaoActividade
+    {
+        public enum Errors
+        {
+            none
+        }
+        private Errors Error;
+
+        public UtilizadorInscricaoActividade(Sige3Database db)
+            : base(db)
+        {
+        }
+
+        private QuabeLor.Data.Lazy<Utilizador> _Utilizador = new QuabeLor.Data.Lazy<Utilizador>(new Utilizador(Sige3AppBase.Database));
+        /// <summary>
+        /// The user named by refUtilizador, loaded on first use.
+        /// </summary>
+        public Utilizador Utilizador
+        {
+            get { return _Utilizador.GetValue(refUtilizador); }
+        }
+
+        public override string ErrorMsg() { return ""; }
+        public override bool NoError { get { return Error == Errors.none; } }
+        public override bool CanUpdate()
+        {
+            Error = Errors.none;
+            return NoError;
+        }
+        public override bool CanDelete()
+        {
+            Error = Errors.none;
+            return NoError;
+        }
+        public override IDBEntityListBase GetListInstance() { return new UtilizadorInscricaoActividadeList(Database); }
+        public override string DisplayName
+        {
+            get { return Utilizador == null ? "" : Utilizador.Nome; }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace QuabeLor.Business.Utilizadores.Data
+{
+    /// <summary>
+    /// A user group (UtilizadorGrupo).
+    /// </summary>
+    public interface ItblUtilizadorGrupo
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace QuabeLor.Business.VendasPendentes.Data
+{
+    /// <summary>
+    /// A pending sale (goods paid now, delivered later) as the shared sale logic sees it.
+    /// </summary>
+    public interface ItblVendaPendente
+    {
+    }
+}

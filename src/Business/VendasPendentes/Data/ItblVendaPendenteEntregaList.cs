@@ -1,0 +1,9 @@
+namespace QuabeLor.Business.VendasPendentes.Data
+{
+    /// <summary>
+    /// Deliveries of a pending sale.
+    /// </summary>
+    public interface ItblVendaPendenteEntregaList
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace QuabeLor.Business.VendasPendentes.Data
+{
+    /// <summary>
+    /// Pending sales.
+    /// </summary>
+    public interface ItblVendaPendenteList
+    {
+    }
+}

@@ -1,0 +1,143 @@
+namespace QuabeLor.Data.Sige3
+{
+	using System;
+	using System.Collections.Generic;
+
+	/// <summary>
+	/// Row of tblMenuAgendaComponente: a product chosen for a scheduled menu, with its component type.
+	/// </summary>
+	[Serializable]
+	public abstract class tblMenuAgendaComponente : DBEntityBase<Sige3Database>
+	{
+		private long _ID = 0;
+
+		private Deleteds _deleted = Deleteds.NotDeleted;
+
+		private long _PC = 0;
+
+		private long _refMenuAgenda = 0;
+
+		private long _refProduto = 0;
+
+		private int _Tipo = 0;
+
+		private DateTime _UPD = new DateTime(1800, 1, 1);
+
+		private long _USR = 0;
+
+		public tblMenuAgendaComponente(Sige3Database Database) : base(Database)
+		{
+		}
+
+		public override long ID
+		{
+			get {return _ID;}
+			set {_ID = value;}
+		}
+
+		public override Deleteds deleted
+		{
+			get {return _deleted;}
+			set {_deleted = value;}
+		}
+
+		public virtual long PC
+		{
+			get {return _PC;}
+			set {_PC = value;}
+		}
+
+		public virtual long refMenuAgenda
+		{
+			get {return _refMenuAgenda;}
+			set {_refMenuAgenda = value;}
+		}
+
+		public virtual long refProduto
+		{
+			get {return _refProduto;}
+			set {_refProduto = value;}
+		}
+
+		public virtual int Tipo
+		{
+			get {return _Tipo;}
+			set {_Tipo = value;}
+		}
+
+		public virtual DateTime UPD
+		{
+			get {return _UPD;}
+			set {_UPD = value;}
+		}
+
+		public virtual long USR
+		{
+			get {return _USR;}
+			set {_USR = value;}
+		}
+
+		/// <summary>
+		/// Order must match the insert procedure: deleted, PC, refMenuAgenda, refProduto, Tipo, USR.
+		/// </summary>
+		protected override void FillParametersInsert(List<object> Parameters)
+		{
+			Parameters.Add((int)deleted);
+			Parameters.Add(Database.GetPC());
+			Parameters.Add(SetReference(_refMenuAgenda));
+			Parameters.Add(SetReference(_refProduto));
+			Parameters.Add(_Tipo);
+			Parameters.Add(Database.GetUSR());
+		}
+
+		/// <summary>
+		/// Same as the insert with ID appended last.
+		/// </summary>
+		protected override void FillParametersUpdate(List<object> Parameters)
+		{
+			Parameters.Add((int)deleted);
+			Parameters.Add(Database.GetPC());
+			Parameters.Add(SetReference(_refMenuAgenda));
+			Parameters.Add(SetReference(_refProduto));
+			Parameters.Add(_Tipo);
+			Parameters.Add(Database.GetUSR());
+			Parameters.Add(ID);
+		}
+
+		/// <summary>
+		/// Ordinals follow the column order deleted, ID, PC, refMenuAgenda, refProduto, Tipo, UPD, USR.
+		/// </summary>
+		protected override bool InitFromReader(IMioDataReader dr)
+		{
+			_deleted = (Deleteds) dr.GetInt32(0);
+			_ID = dr.GetInt64(1);
+			_PC = dr.GetInt64(2);
+			_refMenuAgenda = dr.GetInt64(3);
+			_refProduto = dr.GetInt64(4);
+			_Tipo = dr.GetInt32(5);
+			_UPD = dr.GetDateTime(6);
+			_USR = dr.GetInt64(7);
+			return true;
+		}
+
+		protected override void FillProperties(List<string> propriedades)
+		{
+			propriedades.Add("deleted");
+			propriedades.Add("PC");
+			propriedades.Add("refMenuAgenda");
+			propriedades.Add("refProduto");
+			propriedades.Add("Tipo");
+			propriedades.Add("USR");
+		}
+
+		protected override void FillTypes(List<Type> tipos)
+		{
+			tipos.Add(typeof(Int32));
+			tipos.Add(typeof(long));
+			tipos.Add(typeof(long));
+			tipos.Add(typeof(long));
+			tipos.Add(typeof(Int32));
+			tipos.Add(typeof(long));
+		}
+	}
+}

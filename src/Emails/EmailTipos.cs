@@ -1,0 +1,19 @@
+namespace QuabeLor.Emails
+{
+    /// <summary>
+    /// The EmailTipos values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum EmailTipos
+    {
+        MensagemFactura = 0,
+        MensagemDivida = 1,
+        MensagemPIN = 2,
+        MensagemRefeicaoMulta = 3,
+        RelatorioAssiduidadeIndividual = 4,
+        EntidadeReferencia = 5
+    }
+}

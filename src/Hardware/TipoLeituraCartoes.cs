@@ -1,0 +1,17 @@
+namespace QuabeLor.Hardware
+{
+    /// <summary>
+    /// The TipoLeituraCartoes values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum TipoLeituraCartoes
+    {
+        CartaoMagnetico = 0,
+        CartaoRF = 1,
+        QrCode = 2,
+        empty = 3
+    }
+}

@@ -1,0 +1,17 @@
+namespace QuabeLor.Types.Enums
+{
+    /// <summary>
+    /// The PINRegraAtribuicao values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum PINRegraAtribuicao
+    {
+        BI = 0,
+        ContribuinteFiscalPortugues = 1,
+        DataNascimento = 2,
+        Sequencial = 3
+    }
+}

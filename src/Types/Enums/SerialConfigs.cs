@@ -1,0 +1,16 @@
+namespace QuabeLor.Types.Enums
+{
+    /// <summary>
+    /// The SerialConfigs values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum SerialConfigs
+    {
+        V2_9600kbps = 0,
+        V3_19200kbps = 1,
+        Unknown = 2
+    }
+}

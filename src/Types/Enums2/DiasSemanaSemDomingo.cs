@@ -1,0 +1,19 @@
+namespace QuabeLor.Types.Enums2
+{
+    /// <summary>
+    /// The DiasSemanaSemDomingo values the tree uses.
+    /// </summary>
+    /// <remarks>
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use (EnumT's switch order where it lists them).
+    /// </remarks>
+    public enum DiasSemanaSemDomingo
+    {
+        Segunda = 0,
+        Terca = 1,
+        Quarta = 2,
+        Quinta = 3,
+        Sexta = 4,
+        Sabado = 5
+    }
+}
