@@ -65,6 +65,69 @@ CREATE TABLE `tblAcessoPontoGrupos` (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 CREATE VIEW `r_tblAcessoPontoGrupos` AS SELECT `ID`, `deleted`, `PC`, `refAcessoPonto`, `refAcessoPontoGrupo`, `UPD`, `USR` FROM `tblAcessoPontoGrupos`;
 
+CREATE TABLE `BioActualizar` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `CodificacaoHorariaUPD` DATETIME(3) NULL,
+  `deleted` INT NULL,
+  `FeriadoUPD` DATETIME(3) NULL,
+  `GrupoAcessoUPD` DATETIME(3) NULL,
+  `LogAcessoTransferUPD` BIGINT NULL,
+  `LogAcessoUPD` DATETIME(3) NULL,
+  `PC` BIGINT NULL,
+  `PerfilAcessoUPD` DATETIME(3) NULL,
+  `PerfilFeriadoUPD` DATETIME(3) NULL,
+  `refTerminalID` BIGINT NULL,
+  `USR` BIGINT NULL,
+  `UtilizadorAcessoTerminalUPD` DATETIME(3) NULL,
+  `UtilizadorUPD` DATETIME(3) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_BioActualizar` AS SELECT `CodificacaoHorariaUPD`, `deleted`, `FeriadoUPD`, `GrupoAcessoUPD`, `ID`, `LogAcessoTransferUPD`, `LogAcessoUPD`, `PC`, `PerfilAcessoUPD`, `PerfilFeriadoUPD`, `refTerminalID`, `UPD`, `USR`, `UtilizadorAcessoTerminalUPD`, `UtilizadorUPD` FROM `BioActualizar`;
+
+CREATE TABLE `BioCodificacaoHoraria` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `deleted` INT NULL,
+  `Nome` LONGTEXT NULL,
+  `PC` BIGINT NULL,
+  `USR` BIGINT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_BioCodificacaoHoraria` AS SELECT `deleted`, `ID`, `Nome`, `PC`, `UPD`, `USR` FROM `BioCodificacaoHoraria`;
+
+CREATE TABLE `BioCodigoTna` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `Codigo` INT NULL,
+  `deleted` INT NULL,
+  `Nome` LONGTEXT NULL,
+  `PC` BIGINT NULL,
+  `TipoAcesso` INT NULL,
+  `USR` BIGINT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_BioCodigoTna` AS SELECT `Codigo`, `deleted`, `ID`, `Nome`, `PC`, `TipoAcesso`, `UPD`, `USR` FROM `BioCodigoTna`;
+
+CREATE TABLE `BioFeriado` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `Data` DATETIME(3) NULL,
+  `deleted` INT NULL,
+  `Nome` LONGTEXT NULL,
+  `PC` BIGINT NULL,
+  `refPerfilFeriado` BIGINT NULL,
+  `USR` BIGINT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_BioFeriado` AS SELECT `Data`, `deleted`, `ID`, `Nome`, `PC`, `refPerfilFeriado`, `UPD`, `USR` FROM `BioFeriado`;
+
+CREATE TABLE `BioGrupoAcesso` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `deleted` INT NULL,
+  `Nome` LONGTEXT NULL,
+  `PC` BIGINT NULL,
+  `USR` BIGINT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_BioGrupoAcesso` AS SELECT `deleted`, `ID`, `Nome`, `PC`, `UPD`, `USR` FROM `BioGrupoAcesso`;
+
 CREATE TABLE `BioGrupoAcessoTerminal` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `UPD` DATETIME(3) NULL,
@@ -278,47 +341,98 @@ CREATE VIEW `r_BioScheduleUser` AS SELECT `DataFim`, `DataInicio`, `deleted`, `I
 CREATE TABLE `BioTerminal` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `UPD` DATETIME(3) NULL,
+  `BypassCard` TINYINT(1) NULL,
   `deleted` INT NULL,
+  `ImportaAutenticacaoTerminal` TINYINT(1) NULL,
+  `IP` LONGTEXT NULL,
+  `Modo` INT NULL,
+  `Nome` LONGTEXT NULL,
   `PC` BIGINT NULL,
+  `Porto` INT NULL,
+  `refAcessoPonto` BIGINT NULL,
+  `refPosto` BIGINT NULL,
+  `refRefeitorio` BIGINT NULL,
+  `Sentido` INT NULL,
+  `Tipo` INT NULL,
+  `TipoSincronizacao` INT NULL,
+  `TransfereTodosAcessos` TINYINT(1) NULL,
   `USR` BIGINT NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-CREATE VIEW `r_BioTerminal` AS SELECT `deleted`, `ID`, `PC`, `UPD`, `USR` FROM `BioTerminal`;
+CREATE VIEW `r_BioTerminal` AS SELECT `BypassCard`, `deleted`, `ID`, `ImportaAutenticacaoTerminal`, `IP`, `Modo`, `Nome`, `PC`, `Porto`, `refAcessoPonto`, `refPosto`, `refRefeitorio`, `Sentido`, `Tipo`, `TipoSincronizacao`, `TransfereTodosAcessos`, `UPD`, `USR` FROM `BioTerminal`;
 
-CREATE TABLE `BioTerminalInfo` (
+CREATE TABLE `BioTerminalFinger` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `UPD` DATETIME(3) NULL,
+  `Data` DATETIME(3) NULL,
   `deleted` INT NULL,
   `PC` BIGINT NULL,
+  `refTerminal` BIGINT NULL,
+  `refUtilizador` BIGINT NULL,
   `USR` BIGINT NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-CREATE VIEW `r_BioTerminalInfo` AS SELECT `deleted`, `ID`, `PC`, `UPD`, `USR` FROM `BioTerminalInfo`;
+CREATE VIEW `r_BioTerminalFinger` AS SELECT `Data`, `deleted`, `ID`, `PC`, `refTerminal`, `refUtilizador`, `UPD`, `USR` FROM `BioTerminalFinger`;
 
 CREATE TABLE `BioTerminalInfo2` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `UPD` DATETIME(3) NULL,
   `deleted` INT NULL,
+  `Enviado` INT NULL,
+  `EventosRecuperados` INT NULL,
+  `EventosRecuperadosData` DATETIME(3) NULL,
+  `FullAccess` TINYINT(1) NULL,
+  `NumUtilizadores` INT NULL,
+  `Obs` LONGTEXT NULL,
+  `Online` TINYINT(1) NULL,
   `PC` BIGINT NULL,
+  `refTerminal` BIGINT NULL,
+  `Regras` LONGTEXT NULL,
   `USR` BIGINT NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-CREATE VIEW `r_BioTerminalInfo2` AS SELECT `deleted`, `ID`, `PC`, `UPD`, `USR` FROM `BioTerminalInfo2`;
+CREATE VIEW `r_BioTerminalInfo2` AS SELECT `deleted`, `Enviado`, `EventosRecuperados`, `EventosRecuperadosData`, `FullAccess`, `ID`, `NumUtilizadores`, `Obs`, `Online`, `PC`, `refTerminal`, `Regras`, `UPD`, `USR` FROM `BioTerminalInfo2`;
 
 CREATE TABLE `BioTerminalTransfer` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `UPD` DATETIME(3) NULL,
+  `data` DATETIME(3) NULL,
   `deleted` INT NULL,
+  `df` DATETIME(3) NULL,
+  `di` DATETIME(3) NULL,
+  `IDTerminal` BIGINT NULL,
+  `Info` LONGTEXT NULL,
+  `mascara` BIGINT NULL,
   `PC` BIGINT NULL,
+  `refFeriado` BIGINT NULL,
+  `refGrupoAcesso` BIGINT NULL,
+  `refHorario` BIGINT NULL,
+  `refTerminal` BIGINT NULL,
+  `refutilizador` BIGINT NULL,
+  `Tipo` INT NULL,
+  `Transferido` INT NULL,
   `USR` BIGINT NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-CREATE VIEW `r_BioTerminalTransfer` AS SELECT `deleted`, `ID`, `PC`, `UPD`, `USR` FROM `BioTerminalTransfer`;
+CREATE VIEW `r_BioTerminalTransfer` AS SELECT `data`, `deleted`, `df`, `di`, `ID`, `IDTerminal`, `Info`, `mascara`, `PC`, `refFeriado`, `refGrupoAcesso`, `refHorario`, `refTerminal`, `refutilizador`, `Tipo`, `Transferido`, `UPD`, `USR` FROM `BioTerminalTransfer`;
 
 CREATE TABLE `BioTerminalTransferAux` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `UPD` DATETIME(3) NULL,
+  `data` DATETIME(3) NULL,
   `deleted` INT NULL,
+  `df` DATETIME(3) NULL,
+  `di` DATETIME(3) NULL,
+  `Info` LONGTEXT NULL,
+  `mascara` BIGINT NULL,
   `PC` BIGINT NULL,
+  `refBioTerminalTransfer` BIGINT NULL,
+  `refFeriado` BIGINT NULL,
+  `refGrupoAcesso` BIGINT NULL,
+  `refHorario` BIGINT NULL,
+  `refTerminal` BIGINT NULL,
+  `refutilizador` BIGINT NULL,
+  `Tipo` INT NULL,
+  `Transferido` INT NULL,
   `USR` BIGINT NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-CREATE VIEW `r_BioTerminalTransferAux` AS SELECT `deleted`, `ID`, `PC`, `UPD`, `USR` FROM `BioTerminalTransferAux`;
+CREATE VIEW `r_BioTerminalTransferAux` AS SELECT `data`, `deleted`, `df`, `di`, `ID`, `Info`, `mascara`, `PC`, `refBioTerminalTransfer`, `refFeriado`, `refGrupoAcesso`, `refHorario`, `refTerminal`, `refutilizador`, `Tipo`, `Transferido`, `UPD`, `USR` FROM `BioTerminalTransferAux`;
 
 CREATE TABLE `BioUtilizador` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -7564,6 +7678,17 @@ CREATE TABLE `tblTurma` (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 CREATE VIEW `r_tblTurma` AS SELECT `Ano`, `deleted`, `E360ID`, `ExternalID`, `Nome`, `PC`, `refAno`, `refAnoLectivo`, `refCiclo`, `refDirectorTurma`, `refEstablecimento`, `refNotasPerfilPeriodo`, `refNotasPerfilPublicacao`, `refRegime`, `ID`, `UPD`, `USR` FROM `tblTurma`;
 
+CREATE TABLE `tblTurmaCiclo` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `deleted` INT NULL,
+  `ExternalID` LONGTEXT NULL,
+  `Nome` LONGTEXT NULL,
+  `PC` BIGINT NULL,
+  `USR` BIGINT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_tblTurmaCiclo` AS SELECT `deleted`, `ExternalID`, `ID`, `Nome`, `PC`, `UPD`, `USR` FROM `tblTurmaCiclo`;
+
 CREATE TABLE `tblTurmaDisciplina` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `UPD` DATETIME(3) NULL,
@@ -7575,6 +7700,17 @@ CREATE TABLE `tblTurmaDisciplina` (
   `USR` BIGINT NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 CREATE VIEW `r_tblTurmaDisciplina` AS SELECT `deleted`, `ExternalID`, `ID`, `PC`, `refDisciplina`, `refTurma`, `UPD`, `USR` FROM `tblTurmaDisciplina`;
+
+CREATE TABLE `tblTurmaUtilizador` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `deleted` INT NULL,
+  `PC` BIGINT NULL,
+  `refTurma` BIGINT NULL,
+  `refUtilizador` BIGINT NULL,
+  `USR` BIGINT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_tblTurmaUtilizador` AS SELECT `deleted`, `ID`, `PC`, `refTurma`, `refUtilizador`, `UPD`, `USR` FROM `tblTurmaUtilizador`;
 
 CREATE TABLE `tblUltimoTempo` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,

@@ -240,6 +240,221 @@ BEGIN
   SELECT * FROM `r_tblAcessoPontoGrupos` WHERE `refAcessoPontoGrupo` = p_value AND `deleted` <> 1 ORDER BY `ID`;
 END$$
 
+CREATE PROCEDURE `BioActualizar_Insert`(p_CodificacaoHorariaUPD DATETIME(3), p_deleted INT, p_FeriadoUPD DATETIME(3), p_GrupoAcessoUPD DATETIME(3), p_LogAcessoTransferUPD BIGINT, p_LogAcessoUPD DATETIME(3), p_PC BIGINT, p_PerfilAcessoUPD DATETIME(3), p_PerfilFeriadoUPD DATETIME(3), p_refTerminalID BIGINT, p_USR BIGINT, p_UtilizadorAcessoTerminalUPD DATETIME(3), p_UtilizadorUPD DATETIME(3))
+BEGIN
+  INSERT INTO `BioActualizar` (`CodificacaoHorariaUPD`, `deleted`, `FeriadoUPD`, `GrupoAcessoUPD`, `LogAcessoTransferUPD`, `LogAcessoUPD`, `PC`, `PerfilAcessoUPD`, `PerfilFeriadoUPD`, `refTerminalID`, `USR`, `UtilizadorAcessoTerminalUPD`, `UtilizadorUPD`, `UPD`) VALUES (p_CodificacaoHorariaUPD, p_deleted, p_FeriadoUPD, p_GrupoAcessoUPD, p_LogAcessoTransferUPD, p_LogAcessoUPD, p_PC, p_PerfilAcessoUPD, p_PerfilFeriadoUPD, p_refTerminalID, p_USR, p_UtilizadorAcessoTerminalUPD, p_UtilizadorUPD, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `BioActualizar_Update`(p_CodificacaoHorariaUPD DATETIME(3), p_deleted INT, p_FeriadoUPD DATETIME(3), p_GrupoAcessoUPD DATETIME(3), p_LogAcessoTransferUPD BIGINT, p_LogAcessoUPD DATETIME(3), p_PC BIGINT, p_PerfilAcessoUPD DATETIME(3), p_PerfilFeriadoUPD DATETIME(3), p_refTerminalID BIGINT, p_USR BIGINT, p_UtilizadorAcessoTerminalUPD DATETIME(3), p_UtilizadorUPD DATETIME(3), p_ID BIGINT)
+BEGIN
+  UPDATE `BioActualizar` SET `CodificacaoHorariaUPD` = p_CodificacaoHorariaUPD, `deleted` = p_deleted, `FeriadoUPD` = p_FeriadoUPD, `GrupoAcessoUPD` = p_GrupoAcessoUPD, `LogAcessoTransferUPD` = p_LogAcessoTransferUPD, `LogAcessoUPD` = p_LogAcessoUPD, `PC` = p_PC, `PerfilAcessoUPD` = p_PerfilAcessoUPD, `PerfilFeriadoUPD` = p_PerfilFeriadoUPD, `refTerminalID` = p_refTerminalID, `USR` = p_USR, `UtilizadorAcessoTerminalUPD` = p_UtilizadorAcessoTerminalUPD, `UtilizadorUPD` = p_UtilizadorUPD, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `BioActualizar_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `BioActualizar` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `BioActualizar_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_BioActualizar` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `BioActualizar_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_BioActualizar` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `BioActualizar_SelectAll`()
+BEGIN
+  SELECT * FROM `r_BioActualizar` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `BioActualizar_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_BioActualizar` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `BioActualizar_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_BioActualizar` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `BioCodificacaoHoraria_Insert`(p_deleted INT, p_Nome LONGTEXT, p_PC BIGINT, p_USR BIGINT)
+BEGIN
+  INSERT INTO `BioCodificacaoHoraria` (`deleted`, `Nome`, `PC`, `USR`, `UPD`) VALUES (p_deleted, p_Nome, p_PC, p_USR, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `BioCodificacaoHoraria_Update`(p_deleted INT, p_Nome LONGTEXT, p_PC BIGINT, p_USR BIGINT, p_ID BIGINT)
+BEGIN
+  UPDATE `BioCodificacaoHoraria` SET `deleted` = p_deleted, `Nome` = p_Nome, `PC` = p_PC, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `BioCodificacaoHoraria_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `BioCodificacaoHoraria` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `BioCodificacaoHoraria_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_BioCodificacaoHoraria` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `BioCodificacaoHoraria_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_BioCodificacaoHoraria` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `BioCodificacaoHoraria_SelectAll`()
+BEGIN
+  SELECT * FROM `r_BioCodificacaoHoraria` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `BioCodificacaoHoraria_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_BioCodificacaoHoraria` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `BioCodificacaoHoraria_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_BioCodificacaoHoraria` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `BioCodigoTna_Insert`(p_Codigo INT, p_deleted INT, p_Nome LONGTEXT, p_PC BIGINT, p_TipoAcesso INT, p_USR BIGINT)
+BEGIN
+  INSERT INTO `BioCodigoTna` (`Codigo`, `deleted`, `Nome`, `PC`, `TipoAcesso`, `USR`, `UPD`) VALUES (p_Codigo, p_deleted, p_Nome, p_PC, p_TipoAcesso, p_USR, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `BioCodigoTna_Update`(p_Codigo INT, p_deleted INT, p_Nome LONGTEXT, p_PC BIGINT, p_TipoAcesso INT, p_USR BIGINT, p_ID BIGINT)
+BEGIN
+  UPDATE `BioCodigoTna` SET `Codigo` = p_Codigo, `deleted` = p_deleted, `Nome` = p_Nome, `PC` = p_PC, `TipoAcesso` = p_TipoAcesso, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `BioCodigoTna_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `BioCodigoTna` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `BioCodigoTna_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_BioCodigoTna` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `BioCodigoTna_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_BioCodigoTna` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `BioCodigoTna_SelectAll`()
+BEGIN
+  SELECT * FROM `r_BioCodigoTna` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `BioCodigoTna_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_BioCodigoTna` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `BioCodigoTna_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_BioCodigoTna` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `BioFeriado_Insert`(p_Data DATETIME(3), p_deleted INT, p_Nome LONGTEXT, p_PC BIGINT, p_refPerfilFeriado BIGINT, p_USR BIGINT)
+BEGIN
+  INSERT INTO `BioFeriado` (`Data`, `deleted`, `Nome`, `PC`, `refPerfilFeriado`, `USR`, `UPD`) VALUES (p_Data, p_deleted, p_Nome, p_PC, p_refPerfilFeriado, p_USR, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `BioFeriado_Update`(p_Data DATETIME(3), p_deleted INT, p_Nome LONGTEXT, p_PC BIGINT, p_refPerfilFeriado BIGINT, p_USR BIGINT, p_ID BIGINT)
+BEGIN
+  UPDATE `BioFeriado` SET `Data` = p_Data, `deleted` = p_deleted, `Nome` = p_Nome, `PC` = p_PC, `refPerfilFeriado` = p_refPerfilFeriado, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `BioFeriado_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `BioFeriado` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `BioFeriado_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_BioFeriado` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `BioFeriado_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_BioFeriado` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `BioFeriado_SelectAll`()
+BEGIN
+  SELECT * FROM `r_BioFeriado` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `BioFeriado_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_BioFeriado` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `BioFeriado_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_BioFeriado` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `BioGrupoAcesso_Insert`(p_deleted INT, p_Nome LONGTEXT, p_PC BIGINT, p_USR BIGINT)
+BEGIN
+  INSERT INTO `BioGrupoAcesso` (`deleted`, `Nome`, `PC`, `USR`, `UPD`) VALUES (p_deleted, p_Nome, p_PC, p_USR, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `BioGrupoAcesso_Update`(p_deleted INT, p_Nome LONGTEXT, p_PC BIGINT, p_USR BIGINT, p_ID BIGINT)
+BEGIN
+  UPDATE `BioGrupoAcesso` SET `deleted` = p_deleted, `Nome` = p_Nome, `PC` = p_PC, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `BioGrupoAcesso_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `BioGrupoAcesso` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `BioGrupoAcesso_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_BioGrupoAcesso` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `BioGrupoAcesso_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_BioGrupoAcesso` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `BioGrupoAcesso_SelectAll`()
+BEGIN
+  SELECT * FROM `r_BioGrupoAcesso` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `BioGrupoAcesso_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_BioGrupoAcesso` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `BioGrupoAcesso_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_BioGrupoAcesso` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
 CREATE PROCEDURE `BioGrupoAcessoTerminal_Insert`(p_deleted INT, p_PC BIGINT, p_refGrupoAcessoID BIGINT, p_refTerminalID BIGINT, p_TerminalGrupoID INT, p_USR BIGINT)
 BEGIN
   INSERT INTO `BioGrupoAcessoTerminal` (`deleted`, `PC`, `refGrupoAcessoID`, `refTerminalID`, `TerminalGrupoID`, `USR`, `UPD`) VALUES (p_deleted, p_PC, p_refGrupoAcessoID, p_refTerminalID, p_TerminalGrupoID, p_USR, NOW(3));
@@ -885,15 +1100,15 @@ BEGIN
   SELECT * FROM `r_BioScheduleUser` WHERE `UPD` > p_since ORDER BY `ID`;
 END$$
 
-CREATE PROCEDURE `BioTerminal_Insert`(p_deleted INT, p_PC BIGINT, p_USR BIGINT)
+CREATE PROCEDURE `BioTerminal_Insert`(p_BypassCard TINYINT(1), p_deleted INT, p_ImportaAutenticacaoTerminal TINYINT(1), p_IP LONGTEXT, p_Modo INT, p_Nome LONGTEXT, p_PC BIGINT, p_Porto INT, p_refAcessoPonto BIGINT, p_refPosto BIGINT, p_refRefeitorio BIGINT, p_Sentido INT, p_Tipo INT, p_TipoSincronizacao INT, p_TransfereTodosAcessos TINYINT(1), p_USR BIGINT)
 BEGIN
-  INSERT INTO `BioTerminal` (`deleted`, `PC`, `USR`, `UPD`) VALUES (p_deleted, p_PC, p_USR, NOW(3));
+  INSERT INTO `BioTerminal` (`BypassCard`, `deleted`, `ImportaAutenticacaoTerminal`, `IP`, `Modo`, `Nome`, `PC`, `Porto`, `refAcessoPonto`, `refPosto`, `refRefeitorio`, `Sentido`, `Tipo`, `TipoSincronizacao`, `TransfereTodosAcessos`, `USR`, `UPD`) VALUES (p_BypassCard, p_deleted, p_ImportaAutenticacaoTerminal, p_IP, p_Modo, p_Nome, p_PC, p_Porto, p_refAcessoPonto, p_refPosto, p_refRefeitorio, p_Sentido, p_Tipo, p_TipoSincronizacao, p_TransfereTodosAcessos, p_USR, NOW(3));
   SELECT LAST_INSERT_ID();
 END$$
 
-CREATE PROCEDURE `BioTerminal_Update`(p_deleted INT, p_PC BIGINT, p_USR BIGINT, p_ID BIGINT)
+CREATE PROCEDURE `BioTerminal_Update`(p_BypassCard TINYINT(1), p_deleted INT, p_ImportaAutenticacaoTerminal TINYINT(1), p_IP LONGTEXT, p_Modo INT, p_Nome LONGTEXT, p_PC BIGINT, p_Porto INT, p_refAcessoPonto BIGINT, p_refPosto BIGINT, p_refRefeitorio BIGINT, p_Sentido INT, p_Tipo INT, p_TipoSincronizacao INT, p_TransfereTodosAcessos TINYINT(1), p_USR BIGINT, p_ID BIGINT)
 BEGIN
-  UPDATE `BioTerminal` SET `deleted` = p_deleted, `PC` = p_PC, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  UPDATE `BioTerminal` SET `BypassCard` = p_BypassCard, `deleted` = p_deleted, `ImportaAutenticacaoTerminal` = p_ImportaAutenticacaoTerminal, `IP` = p_IP, `Modo` = p_Modo, `Nome` = p_Nome, `PC` = p_PC, `Porto` = p_Porto, `refAcessoPonto` = p_refAcessoPonto, `refPosto` = p_refPosto, `refRefeitorio` = p_refRefeitorio, `Sentido` = p_Sentido, `Tipo` = p_Tipo, `TipoSincronizacao` = p_TipoSincronizacao, `TransfereTodosAcessos` = p_TransfereTodosAcessos, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
   SELECT ROW_COUNT();
 END$$
 
@@ -928,58 +1143,58 @@ BEGIN
   SELECT * FROM `r_BioTerminal` WHERE `UPD` > p_since ORDER BY `ID`;
 END$$
 
-CREATE PROCEDURE `BioTerminalInfo_Insert`(p_deleted INT, p_PC BIGINT, p_USR BIGINT)
+CREATE PROCEDURE `BioTerminalFinger_Insert`(p_Data DATETIME(3), p_deleted INT, p_PC BIGINT, p_refTerminal BIGINT, p_refUtilizador BIGINT, p_USR BIGINT)
 BEGIN
-  INSERT INTO `BioTerminalInfo` (`deleted`, `PC`, `USR`, `UPD`) VALUES (p_deleted, p_PC, p_USR, NOW(3));
+  INSERT INTO `BioTerminalFinger` (`Data`, `deleted`, `PC`, `refTerminal`, `refUtilizador`, `USR`, `UPD`) VALUES (p_Data, p_deleted, p_PC, p_refTerminal, p_refUtilizador, p_USR, NOW(3));
   SELECT LAST_INSERT_ID();
 END$$
 
-CREATE PROCEDURE `BioTerminalInfo_Update`(p_deleted INT, p_PC BIGINT, p_USR BIGINT, p_ID BIGINT)
+CREATE PROCEDURE `BioTerminalFinger_Update`(p_Data DATETIME(3), p_deleted INT, p_PC BIGINT, p_refTerminal BIGINT, p_refUtilizador BIGINT, p_USR BIGINT, p_ID BIGINT)
 BEGIN
-  UPDATE `BioTerminalInfo` SET `deleted` = p_deleted, `PC` = p_PC, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  UPDATE `BioTerminalFinger` SET `Data` = p_Data, `deleted` = p_deleted, `PC` = p_PC, `refTerminal` = p_refTerminal, `refUtilizador` = p_refUtilizador, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
   SELECT ROW_COUNT();
 END$$
 
-CREATE PROCEDURE `BioTerminalInfo_Delete`(p_ID BIGINT)
+CREATE PROCEDURE `BioTerminalFinger_Delete`(p_ID BIGINT)
 BEGIN
-  UPDATE `BioTerminalInfo` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  UPDATE `BioTerminalFinger` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
   SELECT ROW_COUNT();
 END$$
 
-CREATE PROCEDURE `BioTerminalInfo_Select`(p_ID BIGINT)
+CREATE PROCEDURE `BioTerminalFinger_Select`(p_ID BIGINT)
 BEGIN
-  SELECT * FROM `r_BioTerminalInfo` WHERE `ID` = p_ID AND `deleted` <> 1;
+  SELECT * FROM `r_BioTerminalFinger` WHERE `ID` = p_ID AND `deleted` <> 1;
 END$$
 
-CREATE PROCEDURE `BioTerminalInfo_SelectIncludingDeleteds`(p_ID BIGINT)
+CREATE PROCEDURE `BioTerminalFinger_SelectIncludingDeleteds`(p_ID BIGINT)
 BEGIN
-  SELECT * FROM `r_BioTerminalInfo` WHERE `ID` = p_ID;
+  SELECT * FROM `r_BioTerminalFinger` WHERE `ID` = p_ID;
 END$$
 
-CREATE PROCEDURE `BioTerminalInfo_SelectAll`()
+CREATE PROCEDURE `BioTerminalFinger_SelectAll`()
 BEGIN
-  SELECT * FROM `r_BioTerminalInfo` WHERE `deleted` <> 1 ORDER BY `ID`;
+  SELECT * FROM `r_BioTerminalFinger` WHERE `deleted` <> 1 ORDER BY `ID`;
 END$$
 
-CREATE PROCEDURE `BioTerminalInfo_SelectAllIncludingDeleteds`()
+CREATE PROCEDURE `BioTerminalFinger_SelectAllIncludingDeleteds`()
 BEGIN
-  SELECT * FROM `r_BioTerminalInfo` ORDER BY `ID`;
+  SELECT * FROM `r_BioTerminalFinger` ORDER BY `ID`;
 END$$
 
-CREATE PROCEDURE `BioTerminalInfo_GetUpdates`(p_since DATETIME(3))
+CREATE PROCEDURE `BioTerminalFinger_GetUpdates`(p_since DATETIME(3))
 BEGIN
-  SELECT * FROM `r_BioTerminalInfo` WHERE `UPD` > p_since ORDER BY `ID`;
+  SELECT * FROM `r_BioTerminalFinger` WHERE `UPD` > p_since ORDER BY `ID`;
 END$$
 
-CREATE PROCEDURE `BioTerminalInfo2_Insert`(p_deleted INT, p_PC BIGINT, p_USR BIGINT)
+CREATE PROCEDURE `BioTerminalInfo2_Insert`(p_deleted INT, p_Enviado INT, p_EventosRecuperados INT, p_EventosRecuperadosData DATETIME(3), p_FullAccess TINYINT(1), p_NumUtilizadores INT, p_Obs LONGTEXT, p_Online TINYINT(1), p_PC BIGINT, p_refTerminal BIGINT, p_Regras LONGTEXT, p_USR BIGINT)
 BEGIN
-  INSERT INTO `BioTerminalInfo2` (`deleted`, `PC`, `USR`, `UPD`) VALUES (p_deleted, p_PC, p_USR, NOW(3));
+  INSERT INTO `BioTerminalInfo2` (`deleted`, `Enviado`, `EventosRecuperados`, `EventosRecuperadosData`, `FullAccess`, `NumUtilizadores`, `Obs`, `Online`, `PC`, `refTerminal`, `Regras`, `USR`, `UPD`) VALUES (p_deleted, p_Enviado, p_EventosRecuperados, p_EventosRecuperadosData, p_FullAccess, p_NumUtilizadores, p_Obs, p_Online, p_PC, p_refTerminal, p_Regras, p_USR, NOW(3));
   SELECT LAST_INSERT_ID();
 END$$
 
-CREATE PROCEDURE `BioTerminalInfo2_Update`(p_deleted INT, p_PC BIGINT, p_USR BIGINT, p_ID BIGINT)
+CREATE PROCEDURE `BioTerminalInfo2_Update`(p_deleted INT, p_Enviado INT, p_EventosRecuperados INT, p_EventosRecuperadosData DATETIME(3), p_FullAccess TINYINT(1), p_NumUtilizadores INT, p_Obs LONGTEXT, p_Online TINYINT(1), p_PC BIGINT, p_refTerminal BIGINT, p_Regras LONGTEXT, p_USR BIGINT, p_ID BIGINT)
 BEGIN
-  UPDATE `BioTerminalInfo2` SET `deleted` = p_deleted, `PC` = p_PC, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  UPDATE `BioTerminalInfo2` SET `deleted` = p_deleted, `Enviado` = p_Enviado, `EventosRecuperados` = p_EventosRecuperados, `EventosRecuperadosData` = p_EventosRecuperadosData, `FullAccess` = p_FullAccess, `NumUtilizadores` = p_NumUtilizadores, `Obs` = p_Obs, `Online` = p_Online, `PC` = p_PC, `refTerminal` = p_refTerminal, `Regras` = p_Regras, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
   SELECT ROW_COUNT();
 END$$
 
@@ -1014,15 +1229,20 @@ BEGIN
   SELECT * FROM `r_BioTerminalInfo2` WHERE `UPD` > p_since ORDER BY `ID`;
 END$$
 
-CREATE PROCEDURE `BioTerminalTransfer_Insert`(p_deleted INT, p_PC BIGINT, p_USR BIGINT)
+CREATE PROCEDURE `BioTerminalInfo2_SelectByrefTerminal`(p_value BIGINT)
 BEGIN
-  INSERT INTO `BioTerminalTransfer` (`deleted`, `PC`, `USR`, `UPD`) VALUES (p_deleted, p_PC, p_USR, NOW(3));
+  SELECT * FROM `r_BioTerminalInfo2` WHERE `refTerminal` = p_value AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `BioTerminalTransfer_Insert`(p_data DATETIME(3), p_deleted INT, p_df DATETIME(3), p_di DATETIME(3), p_IDTerminal BIGINT, p_Info LONGTEXT, p_mascara BIGINT, p_PC BIGINT, p_refFeriado BIGINT, p_refGrupoAcesso BIGINT, p_refHorario BIGINT, p_refTerminal BIGINT, p_refutilizador BIGINT, p_Tipo INT, p_Transferido INT, p_USR BIGINT)
+BEGIN
+  INSERT INTO `BioTerminalTransfer` (`data`, `deleted`, `df`, `di`, `IDTerminal`, `Info`, `mascara`, `PC`, `refFeriado`, `refGrupoAcesso`, `refHorario`, `refTerminal`, `refutilizador`, `Tipo`, `Transferido`, `USR`, `UPD`) VALUES (p_data, p_deleted, p_df, p_di, p_IDTerminal, p_Info, p_mascara, p_PC, p_refFeriado, p_refGrupoAcesso, p_refHorario, p_refTerminal, p_refutilizador, p_Tipo, p_Transferido, p_USR, NOW(3));
   SELECT LAST_INSERT_ID();
 END$$
 
-CREATE PROCEDURE `BioTerminalTransfer_Update`(p_deleted INT, p_PC BIGINT, p_USR BIGINT, p_ID BIGINT)
+CREATE PROCEDURE `BioTerminalTransfer_Update`(p_data DATETIME(3), p_deleted INT, p_df DATETIME(3), p_di DATETIME(3), p_IDTerminal BIGINT, p_Info LONGTEXT, p_mascara BIGINT, p_PC BIGINT, p_refFeriado BIGINT, p_refGrupoAcesso BIGINT, p_refHorario BIGINT, p_refTerminal BIGINT, p_refutilizador BIGINT, p_Tipo INT, p_Transferido INT, p_USR BIGINT, p_ID BIGINT)
 BEGIN
-  UPDATE `BioTerminalTransfer` SET `deleted` = p_deleted, `PC` = p_PC, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  UPDATE `BioTerminalTransfer` SET `data` = p_data, `deleted` = p_deleted, `df` = p_df, `di` = p_di, `IDTerminal` = p_IDTerminal, `Info` = p_Info, `mascara` = p_mascara, `PC` = p_PC, `refFeriado` = p_refFeriado, `refGrupoAcesso` = p_refGrupoAcesso, `refHorario` = p_refHorario, `refTerminal` = p_refTerminal, `refutilizador` = p_refutilizador, `Tipo` = p_Tipo, `Transferido` = p_Transferido, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
   SELECT ROW_COUNT();
 END$$
 
@@ -1057,15 +1277,15 @@ BEGIN
   SELECT * FROM `r_BioTerminalTransfer` WHERE `UPD` > p_since ORDER BY `ID`;
 END$$
 
-CREATE PROCEDURE `BioTerminalTransferAux_Insert`(p_deleted INT, p_PC BIGINT, p_USR BIGINT)
+CREATE PROCEDURE `BioTerminalTransferAux_Insert`(p_data DATETIME(3), p_deleted INT, p_df DATETIME(3), p_di DATETIME(3), p_Info LONGTEXT, p_mascara BIGINT, p_PC BIGINT, p_refBioTerminalTransfer BIGINT, p_refFeriado BIGINT, p_refGrupoAcesso BIGINT, p_refHorario BIGINT, p_refTerminal BIGINT, p_refutilizador BIGINT, p_Tipo INT, p_Transferido INT, p_USR BIGINT)
 BEGIN
-  INSERT INTO `BioTerminalTransferAux` (`deleted`, `PC`, `USR`, `UPD`) VALUES (p_deleted, p_PC, p_USR, NOW(3));
+  INSERT INTO `BioTerminalTransferAux` (`data`, `deleted`, `df`, `di`, `Info`, `mascara`, `PC`, `refBioTerminalTransfer`, `refFeriado`, `refGrupoAcesso`, `refHorario`, `refTerminal`, `refutilizador`, `Tipo`, `Transferido`, `USR`, `UPD`) VALUES (p_data, p_deleted, p_df, p_di, p_Info, p_mascara, p_PC, p_refBioTerminalTransfer, p_refFeriado, p_refGrupoAcesso, p_refHorario, p_refTerminal, p_refutilizador, p_Tipo, p_Transferido, p_USR, NOW(3));
   SELECT LAST_INSERT_ID();
 END$$
 
-CREATE PROCEDURE `BioTerminalTransferAux_Update`(p_deleted INT, p_PC BIGINT, p_USR BIGINT, p_ID BIGINT)
+CREATE PROCEDURE `BioTerminalTransferAux_Update`(p_data DATETIME(3), p_deleted INT, p_df DATETIME(3), p_di DATETIME(3), p_Info LONGTEXT, p_mascara BIGINT, p_PC BIGINT, p_refBioTerminalTransfer BIGINT, p_refFeriado BIGINT, p_refGrupoAcesso BIGINT, p_refHorario BIGINT, p_refTerminal BIGINT, p_refutilizador BIGINT, p_Tipo INT, p_Transferido INT, p_USR BIGINT, p_ID BIGINT)
 BEGIN
-  UPDATE `BioTerminalTransferAux` SET `deleted` = p_deleted, `PC` = p_PC, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  UPDATE `BioTerminalTransferAux` SET `data` = p_data, `deleted` = p_deleted, `df` = p_df, `di` = p_di, `Info` = p_Info, `mascara` = p_mascara, `PC` = p_PC, `refBioTerminalTransfer` = p_refBioTerminalTransfer, `refFeriado` = p_refFeriado, `refGrupoAcesso` = p_refGrupoAcesso, `refHorario` = p_refHorario, `refTerminal` = p_refTerminal, `refutilizador` = p_refutilizador, `Tipo` = p_Tipo, `Transferido` = p_Transferido, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
   SELECT ROW_COUNT();
 END$$
 
@@ -21105,6 +21325,11 @@ BEGIN
   SELECT * FROM `r_tblRefeicaoAgenda` WHERE `UPD` > p_since ORDER BY `ID`;
 END$$
 
+CREATE PROCEDURE `tblRefeicaoAgenda_SelectByrefProduto`(p_value BIGINT)
+BEGIN
+  SELECT * FROM `r_tblRefeicaoAgenda` WHERE `refProduto` = p_value AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+
 CREATE PROCEDURE `tblRefeicaoAgendaExcepcao_Insert`(p_Activo TINYINT(1), p_Deleted INT, p_PC BIGINT, p_refEscalao BIGINT, p_refRefeicaoAgenda BIGINT, p_refRefeicaoRegra BIGINT, p_USR BIGINT)
 BEGIN
   INSERT INTO `tblRefeicaoAgendaExcepcao` (`Activo`, `Deleted`, `PC`, `refEscalao`, `refRefeicaoAgenda`, `refRefeicaoRegra`, `USR`, `UPD`) VALUES (p_Activo, p_Deleted, p_PC, p_refEscalao, p_refRefeicaoAgenda, p_refRefeicaoRegra, p_USR, NOW(3));
@@ -24300,6 +24525,49 @@ BEGIN
   SELECT * FROM `r_tblTurma` WHERE `refRegime` = p_value AND `deleted` <> 1 ORDER BY `ID`;
 END$$
 
+CREATE PROCEDURE `tblTurmaCiclo_Insert`(p_deleted INT, p_ExternalID LONGTEXT, p_Nome LONGTEXT, p_PC BIGINT, p_USR BIGINT)
+BEGIN
+  INSERT INTO `tblTurmaCiclo` (`deleted`, `ExternalID`, `Nome`, `PC`, `USR`, `UPD`) VALUES (p_deleted, p_ExternalID, p_Nome, p_PC, p_USR, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `tblTurmaCiclo_Update`(p_deleted INT, p_ExternalID LONGTEXT, p_Nome LONGTEXT, p_PC BIGINT, p_USR BIGINT, p_ID BIGINT)
+BEGIN
+  UPDATE `tblTurmaCiclo` SET `deleted` = p_deleted, `ExternalID` = p_ExternalID, `Nome` = p_Nome, `PC` = p_PC, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblTurmaCiclo_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `tblTurmaCiclo` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblTurmaCiclo_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblTurmaCiclo` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `tblTurmaCiclo_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblTurmaCiclo` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `tblTurmaCiclo_SelectAll`()
+BEGIN
+  SELECT * FROM `r_tblTurmaCiclo` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblTurmaCiclo_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_tblTurmaCiclo` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblTurmaCiclo_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblTurmaCiclo` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
 CREATE PROCEDURE `tblTurmaDisciplina_Insert`(p_deleted INT, p_ExternalID LONGTEXT, p_PC BIGINT, p_refDisciplina BIGINT, p_refTurma BIGINT, p_USR BIGINT)
 BEGIN
   INSERT INTO `tblTurmaDisciplina` (`deleted`, `ExternalID`, `PC`, `refDisciplina`, `refTurma`, `USR`, `UPD`) VALUES (p_deleted, p_ExternalID, p_PC, p_refDisciplina, p_refTurma, p_USR, NOW(3));
@@ -24341,6 +24609,59 @@ END$$
 CREATE PROCEDURE `tblTurmaDisciplina_GetUpdates`(p_since DATETIME(3))
 BEGIN
   SELECT * FROM `r_tblTurmaDisciplina` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblTurmaUtilizador_Insert`(p_deleted INT, p_PC BIGINT, p_refTurma BIGINT, p_refUtilizador BIGINT, p_USR BIGINT)
+BEGIN
+  INSERT INTO `tblTurmaUtilizador` (`deleted`, `PC`, `refTurma`, `refUtilizador`, `USR`, `UPD`) VALUES (p_deleted, p_PC, p_refTurma, p_refUtilizador, p_USR, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `tblTurmaUtilizador_Update`(p_deleted INT, p_PC BIGINT, p_refTurma BIGINT, p_refUtilizador BIGINT, p_USR BIGINT, p_ID BIGINT)
+BEGIN
+  UPDATE `tblTurmaUtilizador` SET `deleted` = p_deleted, `PC` = p_PC, `refTurma` = p_refTurma, `refUtilizador` = p_refUtilizador, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblTurmaUtilizador_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `tblTurmaUtilizador` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblTurmaUtilizador_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblTurmaUtilizador` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `tblTurmaUtilizador_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblTurmaUtilizador` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `tblTurmaUtilizador_SelectAll`()
+BEGIN
+  SELECT * FROM `r_tblTurmaUtilizador` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblTurmaUtilizador_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_tblTurmaUtilizador` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblTurmaUtilizador_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblTurmaUtilizador` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblTurmaUtilizador_SelectByrefTurma`(p_value BIGINT)
+BEGIN
+  SELECT * FROM `r_tblTurmaUtilizador` WHERE `refTurma` = p_value AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblTurmaUtilizador_SelectByrefUtilizador`(p_value BIGINT)
+BEGIN
+  SELECT * FROM `r_tblTurmaUtilizador` WHERE `refUtilizador` = p_value AND `deleted` <> 1 ORDER BY `ID`;
 END$$
 
 CREATE PROCEDURE `tblUltimoTempo_Insert`(p_Datas DATETIME(3), p_deleted INT, p_Fim DATETIME(3), p_Inicio DATETIME(3), p_PC BIGINT, p_Professor1 LONGTEXT, p_refProfessor BIGINT, p_refTurma BIGINT, p_USR BIGINT)

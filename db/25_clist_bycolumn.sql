@@ -60,6 +60,11 @@ BEGIN
   SELECT * FROM `r_BioScheduleUser` WHERE `refSchedule` = p_value AND `deleted` <> 1 ORDER BY `ID`;
 END$$
 
+CREATE PROCEDURE `BioTerminal_clist_SelectRowByAcessoPonto`(p_value BIGINT)
+BEGIN
+  SELECT * FROM `r_BioTerminal` WHERE `refAcessoPonto` = p_value AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+
 CREATE PROCEDURE `BioUtilizadorAcessoTerminal_clist_SelectRowByTerminalID`(p_value BIGINT)
 BEGIN
   SELECT * FROM `r_BioUtilizadorAcessoTerminal` WHERE `refTerminalID` = p_value AND `deleted` <> 1 ORDER BY `ID`;
@@ -1498,6 +1503,11 @@ END$$
 CREATE PROCEDURE `tblTurmaDisciplina_clist_SelectByExternalID`(p_value LONGTEXT)
 BEGIN
   SELECT * FROM `r_tblTurmaDisciplina` WHERE `ExternalID` = p_value AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblTurmaDisciplina_clist_SelectByTurma`(p_value BIGINT)
+BEGIN
+  SELECT * FROM `r_tblTurmaDisciplina` WHERE `refTurma` = p_value AND `deleted` <> 1 ORDER BY `ID`;
 END$$
 
 CREATE PROCEDURE `tblUltimoTempo_clist_SelectRowByTurma`(p_value BIGINT)

@@ -32,6 +32,11 @@ namespace QuabeLor
             get { return !Ok; }
         }
 
+        public bool IsNotOk
+        {
+            get { return !Ok; }
+        }
+
         public string ErrorMsg
         {
             get { return Message; }
@@ -52,6 +57,13 @@ namespace QuabeLor
             return Result<T>.NewOk(dados);
         }
 
+        public static Result<T> NewOk<T>(T dados, string message)
+        {
+            var r = Result<T>.NewOk(dados);
+            r.Message = message;
+            return r;
+        }
+
         public static Result Error(string message)
         {
             return new Result { Ok = false, Message = message };
@@ -67,6 +79,23 @@ namespace QuabeLor
             var r = Result<T>.Error(message);
             r.Value = dados;
             return r;
+        }
+
+        /// <summary>
+        /// Inserts the entity: Ok when it got an ID, else the entity's error message.
+        /// </summary>
+        public static Result DoInsert(QuabeLor.Data.IDBEntityBase entity)
+        {
+            try
+            {
+                if (entity.Insert() > 0)
+                    return NewOk();
+                return Error(entity.ErrorMsg());
+            }
+            catch (Exception ex)
+            {
+                return Error(ex);
+            }
         }
 
         public override string ToString()

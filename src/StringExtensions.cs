@@ -1,7 +1,7 @@
 namespace QuabeLor
 {
     /// <summary>
-    /// Number conversions of texts, as MioConv does them (0 when the text is not a number).
+    /// Conversions of texts, as MioConv does them (0 when the text is not a number).
     /// </summary>
     public static class StringExtensions
     {
@@ -13,6 +13,15 @@ namespace QuabeLor
         public static long ToLong(this string texto)
         {
             return MioConv.ToLong(texto);
+        }
+
+        /// <summary>
+        /// The date and time the text holds (as DateTimeToStr writes it); DateTime.MinValue when
+        /// it holds none.
+        /// </summary>
+        public static System.DateTime ToDateTime(this string texto)
+        {
+            return MioConv.ToDateTime(texto);
         }
     }
 }

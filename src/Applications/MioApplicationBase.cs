@@ -390,6 +390,11 @@ namespace QuabeLor.Applications
             WriteFile(nome, line);
         }
 
+        public static void Log(Exception ex)
+        {
+            Log(ex.ToString(), EventLogEntryType.Error);
+        }
+
         public static void LogCustomInFile(string ficheiro, string msg)
         {
             WriteFile(ficheiro, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + msg);

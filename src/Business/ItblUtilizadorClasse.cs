@@ -5,5 +5,6 @@ namespace QuabeLor.Business
     /// </summary>
     public interface ItblUtilizadorClasse
     {
+        long ID { get; }
     }
 }

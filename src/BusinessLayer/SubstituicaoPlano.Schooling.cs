@@ -45,7 +45,7 @@ namespace QuabeLor.BusinessLayer
         private Plano GetPlanoOrigem()
         {
             // The designer has no database, so no plan is loaded there.
-            if (Forms.CalteviaEnv.InDesignMode) return null;
+            if (Forms.MioEnv.InDesignMode) return null;
             if (_PlanoOrigem == null)
             {
                 _PlanoOrigem = new Plano(Sige3.Business.Sige3AppBase.Database);
@@ -59,7 +59,7 @@ namespace QuabeLor.BusinessLayer
         /// </summary>
         private void SetPlanoOrigem(Plano value)
         {
-            if (Forms.CalteviaEnv.InDesignMode) return;
+            if (Forms.MioEnv.InDesignMode) return;
             _PlanoOrigem = value;
             if (value != null) refPlanoSubstituido = value.ID;
             else refPlanoSubstituido = 0;
@@ -82,7 +82,7 @@ namespace QuabeLor.BusinessLayer
         /// </summary>
         private Plano GetPlanoDestino()
         {
-            if (Forms.CalteviaEnv.InDesignMode) 
+            if (Forms.MioEnv.InDesignMode) 
                 return null;
             if (_PlanoDestino == null)
             {
@@ -97,7 +97,7 @@ namespace QuabeLor.BusinessLayer
         /// </summary>
         private void SetPlanoDestino(Plano value)
         {
-            if (Forms.CalteviaEnv.InDesignMode) 
+            if (Forms.MioEnv.InDesignMode) 
                 return;
             _PlanoDestino = value;
             if (_PlanoDestino != null) 

@@ -103,6 +103,15 @@ namespace QuabeLor.Data
             }
         }
 
+        /// <summary>
+        /// Sorts in place by the key, ascending.
+        /// </summary>
+        public void Sort<TKey>(Func<T, TKey> key)
+        {
+            Comparer<TKey> c = Comparer<TKey>.Default;
+            Sort((a, b) => c.Compare(key(a), key(b)));
+        }
+
         public List<object> AsGeneric
         {
             get { return ConvertAll(p => (object)p); }

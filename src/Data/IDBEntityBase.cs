@@ -3,7 +3,7 @@ namespace QuabeLor.Data
     /// <summary>
     /// A table row that can be read, saved and deleted by ID.
     /// </summary>
-    public interface IDBEntityBase
+    public interface IDBEntityBase : IDBEntity
     {
         long ID { get; set; }
         Deleteds deleted { get; set; }

@@ -11,6 +11,14 @@ namespace QuabeLor.Hardware
         }
 
         /// <summary>
+        /// manual: the number is typed by the operator, not read from the card.
+        /// </summary>
+        public Card(bool manual)
+        {
+            Manual = manual;
+        }
+
+        /// <summary>
         /// userID: the number is a user's ID, not a card number.
         /// </summary>
         public Card(string number, bool userID)
@@ -20,11 +28,17 @@ namespace QuabeLor.Hardware
         }
 
         public string Number { get; set; }
+        public bool Manual { get; set; }
         public bool UserID { get; set; }
         public string Serial { get; set; }
         public byte[] Serialbytes { get; set; }
         public string BI { get; set; }
         public string Senha { get; set; }
+
+        public void SetCardNumber(string number)
+        {
+            Number = number;
+        }
 
         public bool HasNumber
         {

@@ -202,8 +202,8 @@ namespace QuabeLor.Partners
         {
             try {
                 var erros = 0;
-                if (AnoLectivo == null)
-                    AnoLectivo = AnoLectivo.GetActivo();
+                if (Sige3AppBase.AnoLectivo == null)
+                    Sige3AppBase.AnoLectivo = QuabeLor.Business.NotasFaltas.AnoLectivo.GetActivo();
                 ShowMessage("Importação iniciada");
 
                 var list = new UtilizadorList(Database);
@@ -985,7 +985,7 @@ namespace QuabeLor.Partners
             return responseObject;
         }
 
-        public static Result<long> SendLog<T>(string tipo, T value, string message, Status status)
+        public Result<long> SendLog<T>(string tipo, T value, string message, Status status)
         {
             try {
                 var url = $"https://updates.quabelor.pt/api/WSMain/AddLog?sysID={Licenca.SYSID}&tipo={tipo}&message={message}&posto={Environment.MachineName}&Status={((int)status).ToString()}";

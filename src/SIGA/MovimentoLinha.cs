@@ -12,7 +12,7 @@ namespace QuabeLor.SIGA
         public decimal ProductValue { get; set; }
         public decimal? UnitPrice { get; set; }
         public decimal? TaxValue { get; set; }
-        public string TaxCode { get; set; }
+        public int TaxCode { get; set; }
         public decimal? TaxPercentage { get; set; }
         public string TaxExemptionReason { get; set; }
         public string TaxExemptionCode { get; set; }

@@ -38,7 +38,7 @@ namespace SIGE3WebService
         /// Copies an incoming wrapper onto the existing record found by its external ID, or inserts
         /// a new one when none is found.
         /// </summary>
-        public static QuabeLor.Result<long> Copy<T>(T obj, QuabeLor.Func<IDBEntityBase, string> getter) where T: IExternalEntity, IEntityWrapper, IUpdatableEntity  {
+        public static QuabeLor.Result<long> Copy<T>(T obj, System.Func<string, IDBEntityBase> getter) where T: IExternalEntity, IEntityWrapper, IUpdatableEntity  {
                     
             // The external ID is required; without it no existing record can be matched.
             if (String.IsNullOrEmpty(obj.ExternalID)) throw new Exception(MioResources.TemPreencherCampo + "externalID");

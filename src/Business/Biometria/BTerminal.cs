@@ -30,7 +30,7 @@ namespace QuabeLor.Business.Biometria
         public BTerminal(Data.Sige3.Sige3Database db)
             : base(db)
         {
-            base.deleted = Data.Deleteds.NotDeleted;
+            base.deleted = QuabeLor.Data.Deleteds.NotDeleted;
             base.UPD = Types.MioTime.Now;
         }
 

@@ -31,7 +31,7 @@ namespace QuabeLor.Business.Biometria
         {
             // New jobs start not deleted, with di and df both set to now. The factory methods
             // below set their own window.
-            base.deleted = Data.Deleteds.NotDeleted;
+            base.deleted = QuabeLor.Data.Deleteds.NotDeleted;
             base.UPD = Types.MioTime.Now;
             base.USR = 0;
             base.PC = 0;

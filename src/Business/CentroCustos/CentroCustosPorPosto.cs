@@ -109,6 +109,8 @@ namespace QuabeLor.Business.CentroCustos
             }
         }
 
+        private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _Posto;
+
         /// <summary>
         /// Loaded once through the application-wide database; later changes to refPosto are not
         /// picked up.

@@ -62,7 +62,7 @@ namespace QuabeLor.Business.Chuveiros
         /// <summary>
         /// Sorting does nothing; the list keeps query order.
         /// </summary>
-        public void Sort<J>(QuabeLor.Func<String, J> propertyGetter) where J : class, QuabeLor.Data.IDBEntityBase
+        public void Sort<J>(System.Func<J, String> propertyGetter) where J : class, QuabeLor.Data.IDBEntityBase
         {
         }
         public void Sort(String propertyName)

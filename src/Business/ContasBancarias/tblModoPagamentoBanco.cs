@@ -12,7 +12,7 @@ namespace QuabeLor.Business.ContasBancarias
         public ContaBancaria(QuabeLor.Data.Sige3.Sige3Database db)
             : base(db)
         {
-            base.deleted = Data.Deleteds.NotDeleted;
+            base.deleted = QuabeLor.Data.Deleteds.NotDeleted;
         }
 
         public override string DisplayName

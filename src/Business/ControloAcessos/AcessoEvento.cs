@@ -65,11 +65,11 @@ namespace QuabeLor.Business.ControloAcessos
             if (TipoValidade == AccessValidation.VALIDO)
 
             {
-                return resizeBitmap(Resources.icon_yes.ToBitmap(), sizeforGrid, sizeforGrid);
+                return resizeBitmap(QuabeLor.Resources.Properties.Resources.icon_yes.ToBitmap(), sizeforGrid, sizeforGrid);
             }
             else
             {
-                return resizeBitmap(Resources.Cancel.ToBitmap(), sizeforGrid, sizeforGrid);
+                return resizeBitmap(QuabeLor.Resources.Properties.Resources.Cancel.ToBitmap(), sizeforGrid, sizeforGrid);
             }
         }
         public Bitmap IconeSentido
@@ -81,15 +81,15 @@ namespace QuabeLor.Business.ControloAcessos
             // Any type other than INVALIDO or ENTRADA is shown as an exit.
             if (this.AcessoTipo == AccessTypes.INVALIDO)
             {
-                return resizeBitmap(Resources.icon_retry.ToBitmap(), sizeforGrid, sizeforGrid);
+                return resizeBitmap(QuabeLor.Resources.Properties.Resources.icon_retry.ToBitmap(), sizeforGrid, sizeforGrid);
             }
             else if (this.AcessoTipo == AccessTypes.ENTRADA)
             {
-                return resizeBitmap(Resources.ComAcessoIn.ToBitmap(), sizeforGrid, sizeforGrid);
+                return resizeBitmap(QuabeLor.Resources.Properties.Resources.ComAcessoIn.ToBitmap(), sizeforGrid, sizeforGrid);
             }
             else
             {
-                return resizeBitmap(Resources.ComAcessoOut.ToBitmap(), sizeforGrid, sizeforGrid);
+                return resizeBitmap(QuabeLor.Resources.Properties.Resources.ComAcessoOut.ToBitmap(), sizeforGrid, sizeforGrid);
             }
         }
         // Percisa estar num Helper.Cs da parte do Cliente

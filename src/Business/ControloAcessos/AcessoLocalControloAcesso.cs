@@ -8,7 +8,6 @@ namespace QuabeLor.Business.ControloAcessos
     using QuabeLor.Business.GestaoEspacos;
     using QuabeLor.Business.Utilizadores.Grupos;
     using QuabeLor.Data.Sige3;
-    using QuabeLor.Hardware.COM.Card_Readers;
     using QuabeLor.Sige3.Business;
     using QuabeLor.Types.Enums2;
     using QuabeLor.Business.Produtos.Grupos;

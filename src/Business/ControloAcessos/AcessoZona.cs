@@ -15,7 +15,7 @@ namespace QuabeLor.Business.ControloAcessos
         {
             // New zones start with no parent (0), an empty name and the current time as UPD, so
             // CanUpdate fails with NomeNull until a name is set.
-            this.deleted = default(Data.Deleteds);
+            this.deleted = default(QuabeLor.Data.Deleteds);
             UPD = DateTime.Now;
             USR = 0;
             PC = 0;

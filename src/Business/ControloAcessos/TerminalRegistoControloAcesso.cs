@@ -8,8 +8,6 @@ namespace QuabeLor.Business.ControloAcessos
     using System.Text;
     using QuabeLor.Data;
     using QuabeLor.Data.Sige3;
-    using QuabeLor.Hardware.COM;
-    using QuabeLor.Hardware.COM.Card_Readers.IRIS_Unilite;
     using QuabeLor.Sige3.Business;
     using QuabeLor.Business.Produtos.Grupos;
     using QuabeLor.Types.Enums2;

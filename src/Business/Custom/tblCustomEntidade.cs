@@ -15,7 +15,7 @@ namespace QuabeLor.Business.Custom
 		public CustomEntidade(QuabeLor.Data.Sige3.Sige3Database db)
 			: base(db)
 		{
-			base.deleted = Data.Deleteds.NotDeleted;
+			base.deleted = QuabeLor.Data.Deleteds.NotDeleted;
 			UPD = System.DateTime.Now; 
 			USR = 0;
 			PC = 0;

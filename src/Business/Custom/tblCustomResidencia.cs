@@ -11,7 +11,7 @@ namespace QuabeLor.Business.Custom
 		public CustomResidencia(QuabeLor.Data.Sige3.Sige3Database db)
 			: base(db)
 		{
-			base.deleted = Data.Deleteds.NotDeleted;
+			base.deleted = QuabeLor.Data.Deleteds.NotDeleted;
 			UPD = System.DateTime.Now; 
 			USR = 0;
 			PC = 0;

@@ -13,7 +13,7 @@ namespace QuabeLor.Business.Custom
 		public CustomTipoUtente(QuabeLor.Data.Sige3.Sige3Database db)
 			: base(db)
 		{
-			base.deleted = Data.Deleteds.NotDeleted;
+			base.deleted = QuabeLor.Data.Deleteds.NotDeleted;
 			UPD = System.DateTime.Now; 
 			USR = 0;
 			PC = 0;

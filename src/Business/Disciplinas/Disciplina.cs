@@ -14,6 +14,16 @@ namespace QuabeLor.Business.Disciplinas
         public Disciplina(Sige3Database db) : base(db) { }
 
         /// <summary>
+        /// Returns null when the ID is not found.
+        /// </summary>
+        public static Disciplina GetByID(Sige3Database db, long id)
+        {
+            var d = new Disciplina(db);
+            if (!d.Select(id)) return null;
+            return d;
+        }
+
+        /// <summary>
         /// The first subject with that external ID, or null.
         /// </summary>
         public static Disciplina GetByExternalID(string externalID)

@@ -830,7 +830,7 @@ namespace QuabeLor.Business.Documentos
         public void InitLinhas()
         {
             this._linhas = new DocumentoLinhaList(this.Database, this);
-            this._linhas.OnLineChanged += new CalteviaEventDocumentoLinha(_linhas_OnLineChanged);
+            this._linhas.OnLineChanged += new MioEventDocumentoLinha(_linhas_OnLineChanged);
         }
 
         void _linhas_OnLineChanged(DocumentoLinha linha)
@@ -2055,12 +2055,12 @@ namespace QuabeLor.Business.Documentos
         }
 
 
-        public InsertAndIntegrateResult InsertAndIntegrate(bool TransStart, QuabeLor.Func<AnaliseSaldoResult, UtilizadorConta> checksaldo = null, Plano caixaOrigem = null)
+        public InsertAndIntegrateResult InsertAndIntegrate(bool TransStart, System.Func<UtilizadorConta, AnaliseSaldoResult> checksaldo = null, Plano caixaOrigem = null)
         {
             return DoInsertAndIntegrate(TransStart, true, checksaldo, caixaOrigem);
         }
 
-        public InsertAndIntegrateResult InsertAndIntegrateSemIntegrarStock(bool TransStart, QuabeLor.Func<AnaliseSaldoResult, UtilizadorConta> checksaldo = null)
+        public InsertAndIntegrateResult InsertAndIntegrateSemIntegrarStock(bool TransStart, System.Func<UtilizadorConta, AnaliseSaldoResult> checksaldo = null)
         {
             return DoInsertAndIntegrate(TransStart, false, checksaldo);
         }
@@ -2070,7 +2070,7 @@ namespace QuabeLor.Business.Documentos
         /// Inserts then posts, in one transaction. Any insert, balance, posting or exception
         /// failure rolls back the insert.
         /// </summary>
-        private InsertAndIntegrateResult DoInsertAndIntegrate(bool TransStart, bool integraStock, QuabeLor.Func<AnaliseSaldoResult, UtilizadorConta> checksaldo = null, Plano caixaOrigem = null)
+        private InsertAndIntegrateResult DoInsertAndIntegrate(bool TransStart, bool integraStock, System.Func<UtilizadorConta, AnaliseSaldoResult> checksaldo = null, Plano caixaOrigem = null)
         {
             Sige3AppBase.Database.StartTransactionIfStartedByMe(TransStart);
             try
@@ -3161,7 +3161,7 @@ namespace QuabeLor.Business.Documentos
         /// <summary>
         /// Linha criada, alterada ou addi
         /// </summary>
-        public event CalteviaEventDocumentoLinha OnLineChanged;
+        public event MioEventDocumentoLinha OnLineChanged;
         private void EventLineChanged(DocumentoLinha linha)
         {
             if (this.OnLineChanged != null) this.OnLineChanged(linha);
@@ -3170,7 +3170,7 @@ namespace QuabeLor.Business.Documentos
         /// <summary>
         /// Usado no POS para verificar se o documento tem que ser submetido no cliente e nao no server ERP.
         /// </summary>
-        public event CalteviaEvent OnTotaisChanged;
+        public event MioEvent OnTotaisChanged;
         public void RaiseOnTotaisChanged()
         {
             if (this.OnTotaisChanged != null)

@@ -646,7 +646,7 @@ namespace QuabeLor.Business.Documentos
 
         #region Encomendas
 
-        internal DocumentoLinha AddEncomenda(tblEncomendaOrder encomenda, double quant, PrecoProduto preco)
+        internal DocumentoLinha AddEncomenda(QuabeLor.Sige3.Data.tblEncomendaOrder encomenda, double quant, PrecoProduto preco)
         {
             DocumentoLinha linha = new DocumentoLinha(Database);
             linha.Tipo = DocumentoLinhaTipos.Encomenda;
@@ -671,7 +671,7 @@ namespace QuabeLor.Business.Documentos
 
         }
 
-        internal DocumentoLinha AddNormalEntrega(tblEncomendaOrder Encomenda, double quant, PrecoProduto preco)
+        internal DocumentoLinha AddNormalEntrega(QuabeLor.Sige3.Data.tblEncomendaOrder Encomenda, double quant, PrecoProduto preco)
         {
             DocumentoLinha linha = new DocumentoLinha(Database);
             linha.Tipo = DocumentoLinhaTipos.Produto;

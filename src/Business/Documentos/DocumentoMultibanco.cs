@@ -257,7 +257,7 @@ namespace QuabeLor.Business.Documentos
                                 valPorPagar += val;
                             }
 
-                            var ret = recibo.InsertAndIntegrate();
+                            var ret = recibo.InsertAndIntegrate(false);
 
                             if (!ret.IsOk())
                             {

@@ -44,7 +44,7 @@ namespace QuabeLor.Business.Documentos
 
             //Se já tivermos uma referência válida, atualizamos, caso contrário criamos outra
             Documentos.Recibos.DocumentoPorPagarList dpp = new Recibos.DocumentoPorPagarList();
-            dpp.SelectByTerceiroTotal(doc.refTerceiro);
+            dpp.SelectByTerceiroTotal(doc.refTerceiro, 0);
 
             DocumentoMultibancoList mblist = new DocumentoMultibancoList(Sige3AppBase.Database);
             mblist.SelectRowByDocumento(doc.DocumentoID);

@@ -3,7 +3,7 @@ namespace QuabeLor.Business.Documentos
     /// <summary>
     /// The lines of a sales document.
     /// </summary>
-    public interface ItblDocumentoLinhaList : ItblDocumentoLinhaBaseList
+    public interface ItblDocumentoLinhaList : ItblDocumentoLinhaBaseList, System.Collections.IEnumerable
     {
     }
 }

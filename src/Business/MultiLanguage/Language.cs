@@ -40,7 +40,7 @@ namespace QuabeLor.Business.MultiLanguage
 
         /// <summary>
         /// The regional settings to format with: the language's own, or, when it has none, the
-        /// machine's decimal and group symbols.
+        /// machine's decimal symbol.
         /// </summary>
         public LanguageRegional Settings
         {
@@ -50,7 +50,6 @@ namespace QuabeLor.Business.MultiLanguage
                 var nf = System.Globalization.CultureInfo.CurrentCulture.NumberFormat;
                 LanguageRegional r = new LanguageRegional(Database);
                 r.DecimalSymbol = nf.NumberDecimalSeparator;
-                r.GroupSymbol = nf.NumberGroupSeparator;
                 return r;
             }
         }

@@ -41,7 +41,7 @@ namespace QuabeLor.Business.NotasFaltas
         public FaltasTipo(Sige3Database db)
             : base(db)
         {
-            deleted = Data.Deleteds.NotDeleted;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
             UPD = Types.MioTime.Now;
             USR = 0;
             PC = 0;

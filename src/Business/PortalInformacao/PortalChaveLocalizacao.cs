@@ -19,7 +19,7 @@ namespace QuabeLor.Business.PortalInformacao
         {
             // New records start not deleted, stamped with the current time, and with user and PC
             // set to zero.
-            this.deleted = Data.Deleteds.NotDeleted;
+            this.deleted = QuabeLor.Data.Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;

@@ -1,6 +1,5 @@
 using System;
 using QuabeLor.Business.Interfaces;
-using QuabeLor.Business.Utilizadores;
 
 namespace QuabeLor.Business.Pos
 {
@@ -15,7 +14,6 @@ namespace QuabeLor.Business.Pos
     {
         protected TLines list;
         protected internal ItblUtilizadorConta _conta;
-        private UtilizadorClasse _utilizadorClasse;
 
         protected IPosSession()
         {
@@ -29,19 +27,9 @@ namespace QuabeLor.Business.Pos
         public DateTime DataLocal { get; set; }
 
         /// <summary>
-        /// The user class the prices are for: the one chosen for the session, else the class of
-        /// the account's user.
+        /// The user class the session's prices are for (none: the user's own prices).
         /// </summary>
-        public UtilizadorClasse UtilizadorClasse
-        {
-            get
-            {
-                if (_utilizadorClasse != null) return _utilizadorClasse;
-                QuabeLor.Business.Utilizadores.Contas.UtilizadorConta c = _conta as QuabeLor.Business.Utilizadores.Contas.UtilizadorConta;
-                return c == null || c.Utilizador == null ? null : c.Utilizador.UtilizadorClasse;
-            }
-            set { _utilizadorClasse = value; }
-        }
+        public abstract ItblUtilizadorClasse GetUtilizadorClasse();
 
         /// <summary>
         /// Units of the product already in the session's lines.

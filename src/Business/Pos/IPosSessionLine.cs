@@ -115,7 +115,8 @@ namespace QuabeLor.Business.Pos
         {
             if (_parquePre == null) return PrecoProduto.Zero();
             Produto p = _parquePre.Produto as Produto;
-            return p.GetPrecoProduto(Conta, UtilizadorDaConta, _session.UtilizadorClasse == null ? 0 : _session.UtilizadorClasse.ID);
+            ItblUtilizadorClasse classe = _session.GetUtilizadorClasse();
+            return p.GetPrecoProduto(Conta, UtilizadorDaConta, classe == null ? 0 : classe.ID);
         }
 
         /// <summary>

@@ -16,7 +16,27 @@ namespace QuabeLor.Business.Pos
     {
         protected internal TSession _session;
 
-        public abstract double GetQuant(ItblProdutoBase produto);
+        /// <summary>
+        /// Units of the product in the lines.
+        /// </summary>
+        public virtual double GetQuant(ItblProdutoBase produto)
+        {
+            double r = 0;
+            foreach (TLine l in this)
+                if (l.IsTheSameProduto(produto)) r += l.Quant;
+            return r;
+        }
+
+        /// <summary>
+        /// Units of the meal (same day, period, canteens and product) in the lines.
+        /// </summary>
+        public double GetQuant(IProdutoRefeicao refeicao)
+        {
+            double r = 0;
+            foreach (TLine l in this)
+                if (l.Refeicao != null && refeicao != null && refeicao.IsTheSame(l.Refeicao)) r += l.Quant;
+            return r;
+        }
 
         private TLine NewLine()
         {

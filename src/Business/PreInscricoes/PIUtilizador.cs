@@ -325,7 +325,7 @@ namespace QuabeLor.Business.PreInscricoes
             ut.Grupos.AddGrupo(Business.Utilizadores.Grupos.UtilizadorGrupo.GetGrupoByTipo(Sige3AppBase.Database, QuabeLor.Types.Enums2.UtilizadorGrupoTipos.Aluno));
             ut.Naturalidade = Naturalidade;
             ut.Localidade = Localidade;
-            ut.deleted = Data.Deleteds.NotDeleted;
+            ut.deleted = QuabeLor.Data.Deleteds.NotDeleted;
         }
         public override QuabeLor.Data.IDBEntityListBase GetListInstance()
         {
@@ -388,7 +388,7 @@ namespace QuabeLor.Business.PreInscricoes
                 PIUtilizadorIrmaosList list = PIUtilizadorIrmaosList.GetByPreInscrito(ID);
                 // Keeps links to an enrolled pupil, or to a pre-registration already turned into a
                 // pupil that is not deleted. Each link re-reads the applicant from the database.
-                _PIUtilizadorIrmaoss = list.FindAll(p => p.refUtilizador > 0 || (GetByID(Sige3AppBase.Database, p.refPIUtilizador).refUtilizadorCriado > 0 && Utilizador.GetByID(GetByID(Sige3AppBase.Database, p.refPIUtilizador).refUtilizadorCriado).deleted == Data.Deleteds.NotDeleted));
+                _PIUtilizadorIrmaoss = list.FindAll(p => p.refUtilizador > 0 || (GetByID(Sige3AppBase.Database, p.refPIUtilizador).refUtilizadorCriado > 0 && Utilizador.GetByID(GetByID(Sige3AppBase.Database, p.refPIUtilizador).refUtilizadorCriado).deleted == QuabeLor.Data.Deleteds.NotDeleted));
                 return _PIUtilizadorIrmaoss;               
             }
         }

@@ -4,8 +4,8 @@ namespace QuabeLor.Business.Produtos
     /// The ProdutoSubsidioTipos values the tree uses.
     /// </summary>
     /// <remarks>
-    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use (EnumT's switch order where it lists them).
+    /// Stored as an int. The code shows no numbers for these members, so they follow EnumT's switch
+    /// order, then the order of first use.
     /// </remarks>
     public enum ProdutoSubsidioTipos
     {

@@ -16,6 +16,11 @@ namespace QuabeLor.Business.Refeicoes
         ItblRefeicaoRegra Regra { get; }
 
         /// <summary>
+        /// Same day, canteens, period and product.
+        /// </summary>
+        bool IsTheSame(IProdutoRefeicao refeicao);
+
+        /// <summary>
         /// The meal's price on the account: by the class category (ppc) or price table (tabelap)
         /// when given, else the account's or escalão's price; with the fine when ismulta.
         /// </summary>

@@ -32,21 +32,21 @@ namespace QuabeLor.Business.SMSs
         /// Every getter is normalised to take both the user and the operator, so callers need only
         /// GetValue.
         /// </summary>
-        Func<string, Utilizador, Operador> _Getter;
-        public Func<string, Utilizador, Operador> Getter
+        Func<Utilizador, Operador, string> _Getter;
+        public Func<Utilizador, Operador, string> Getter
         {
             get { return _Getter; }
             set { _Getter = value; }
         }
 
-        public MessageFlag(String nome, string descricao, Func<string, Utilizador, Operador> getter)
+        public MessageFlag(String nome, string descricao, Func<Utilizador, Operador, string> getter)
         {
             Nome = nome;
             Descricao = descricao;
             Getter = getter;
         }
 
-        public MessageFlag(String nome, string descricao, Func<string, Utilizador> getter)
+        public MessageFlag(String nome, string descricao, Func<Utilizador, string> getter)
         {
             Nome = nome;
             Descricao = descricao;
@@ -54,7 +54,7 @@ namespace QuabeLor.Business.SMSs
             Getter = (ut, op) => getter(ut);
         }
 
-        public MessageFlag(String nome, string descricao, Func<string, Operador> getter)
+        public MessageFlag(String nome, string descricao, Func<Operador, string> getter)
         {
             Nome = nome;
             Descricao = descricao;

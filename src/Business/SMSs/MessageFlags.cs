@@ -23,12 +23,12 @@ namespace QuabeLor.Business.SMSs
         /// Writes to _Lista directly; before Lista has been read once, _Lista is null and this
         /// throws.
         /// </summary>
-        public static void Add(String nome, String descricao, Func<string, Utilizador> getter)
+        public static void Add(String nome, String descricao, Func<Utilizador, string> getter)
         {
             _Lista.Add(nome, new MessageFlag(nome, descricao, getter));
         }
 
-        public static void Add(String nome, String descricao, Func<string, Operador> getter)
+        public static void Add(String nome, String descricao, Func<Operador, string> getter)
         {
             _Lista.Add(nome, new MessageFlag(nome, descricao, getter));
         }

@@ -8,6 +8,7 @@ using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Acessos;
 using QuabeLor.Business.Utilizadores.Horarios;
 using QuabeLor.Business.Config.RedeSIGE.RedesCan;
+using QuabeLor.Business.ControloAcessos;
 
 namespace QuabeLor.Business.Salas
 {
@@ -19,6 +20,7 @@ namespace QuabeLor.Business.Salas
     {
         private HorarioList _horarios;
         private UtilizadorList _professores;
+        private AcessoRegraList _acessoRegras;
 
         public Sala(Sige3Database db) : base(db) { }
 
@@ -84,6 +86,18 @@ namespace QuabeLor.Business.Salas
         }
 
         /// <summary>
+        /// The access rules that cover the room.
+        /// </summary>
+        public AcessoRegraList AcessoRegras
+        {
+            get
+            {
+                if (_acessoRegras == null) _acessoRegras = AcessoRegraList.SelectBySala(Database, ID);
+                return _acessoRegras;
+            }
+        }
+
+        /// <summary>
         /// True when a teacher of the room is inside room salaid at that time: the teacher's last
         /// valid passage there that day, up to data, is an entry.
         /// </summary>
@@ -107,6 +121,7 @@ namespace QuabeLor.Business.Salas
         {
             _horarios = null;
             _professores = null;
+            _acessoRegras = null;
         }
 
         public override IDBEntityListBase GetListInstance()

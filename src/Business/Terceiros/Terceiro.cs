@@ -918,7 +918,7 @@ namespace QuabeLor.Business.Terceiros
                 for (int i = 0; i < mbList.Count; i++)
                 {
                     porPagar = mbList[i].Documento.GetPorPagar();
-                    if (porPagar > MoneyValue.Zero && total > MoneyValue.Zero)
+                    if (porPagar > decimal.Zero && total > decimal.Zero)
                     {
                         if (porPagar <= total)
                             aPagar = porPagar;
@@ -938,7 +938,7 @@ namespace QuabeLor.Business.Terceiros
                     mbList[i].Update();
                 }
 
-                if (total > MoneyValue.Zero)
+                if (total > decimal.Zero)
                 {
                     Sige3AppBase.Database.RollbackIfStartedByMe(TransStart);
                     return null;

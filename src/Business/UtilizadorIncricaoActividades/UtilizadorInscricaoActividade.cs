@@ -8,7 +8,7 @@ namespace QuabeLor.Business.UtilizadorIncricaoActividades
     /// <summary>
     /// A user's enrolment in an activity (and class), enrolled or waiting, for one school year.
     /// </summary>
-    public class UtilizadorInscricaoActividade : tblUtilizadorInscricaoActividade
+    public class UtilizadorInscricaoActividade : tblUtilizadorInscricaoActividade, QuabeLor.IExternalEntity
     {
         public enum Errors
         {
@@ -20,6 +20,12 @@ namespace QuabeLor.Business.UtilizadorIncricaoActividades
             : base(db)
         {
         }
+
+        /// <summary>
+        /// Identifier of the enrolment in an outside system (web service callers). The table has
+        /// no column for it, so it lives on this object only.
+        /// </summary>
+        public string ExternalID { get; set; } = "";
 
         private QuabeLor.Data.Lazy<Utilizador> _Utilizador = new QuabeLor.Data.Lazy<Utilizador>(new Utilizador(Sige3AppBase.Database));
         /// <summary>

@@ -5,7 +5,7 @@ namespace QuabeLor.Business.Utilizadores
     /// </summary>
     /// <remarks>
     /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use (EnumT's switch order where it lists them).
+    /// first use.
     /// Seleccionar is -1000, the "not set" value the tree uses (EnumList puts -1000 first;
     /// PIEstados and RefeitorioTerminalList declare it so).
     /// </remarks>

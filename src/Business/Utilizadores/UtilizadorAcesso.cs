@@ -27,6 +27,7 @@ namespace QuabeLor.Business.Utilizadores
     /// </summary>
     public class UtilizadorAcesso : tblUtilizadorAcesso
     {
+        private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
         #region ctor
         private Utilizador _utilizador;
         private AcessoLocal _local;

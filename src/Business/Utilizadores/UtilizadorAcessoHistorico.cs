@@ -17,6 +17,7 @@ namespace QuabeLor.Business.Utilizadores
     /// </summary>
     public class UtilizadorAcessoHistorico : tblUtilizadorAcessoHistorico
     {
+        private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
         #region "Variaveis Privadas"
             private int sizeforGrid = 20;
             private Utilizador _utilizador;

@@ -4,8 +4,8 @@ namespace QuabeLor.Business.Utilizadores
     /// The UtilizadorNotaTipo values the tree uses.
     /// </summary>
     /// <remarks>
-    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use (EnumT's switch order where it lists them).
+    /// Stored as an int.
+    /// Aluno = 0, UtilizadorTipos.aluno: UtilizadorList passes it as the user type code.
     /// </remarks>
     public enum UtilizadorNotaTipo
     {

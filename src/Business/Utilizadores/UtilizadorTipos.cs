@@ -4,8 +4,10 @@ namespace QuabeLor.Business.Utilizadores
     /// The UtilizadorTipos values the tree uses.
     /// </summary>
     /// <remarks>
-    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use (EnumT's switch order where it lists them).
+    /// Stored as an int.
+    /// aluno to ExAluno follow EnumT's switch order; UtilizadorGrupoTipos gives the same kinds the
+    /// same numbers, because SyncLDAP stores a UtilizadorTipos as a group type and
+    /// UtilizadorNotaTipo.Aluno stands for aluno.
     /// Seleccionar is -1000, the "not set" value the tree uses (EnumList puts -1000 first;
     /// PIEstados and RefeitorioTerminalList declare it so).
     /// </remarks>

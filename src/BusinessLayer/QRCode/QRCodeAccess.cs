@@ -1,3 +1,5 @@
+// The layout of the access/consumption QR codes is the maker's and is not known: no code reads as
+// valid here (as with the licence keys), so nothing can be let in by a made-up code.
 using System;
 using System.Collections.Generic;
 

@@ -16,5 +16,10 @@ namespace QuabeLor.Data.Sige3
 		{
 			LoadFromSP("tblTurmaDisciplina_clist_SelectByExternalID", externalID);
 		}
+
+		public void SelectByTurma(long turmaID)
+		{
+			LoadFromSP("tblTurmaDisciplina_clist_SelectByTurma", turmaID);
+		}
 	}
 }

@@ -61,5 +61,10 @@ namespace QuabeLor.Data.Sige3
 		{
 			LoadFromSP("tblTurma_clist_SelectRowByGrupo", grupoID, anoLectivoID);
 		}
+
+		public void SelectRowByUtilizador(long utilizadorID, long anoLectivoID)
+		{
+			LoadFromSP("tblTurma_clist_SelectRowByUtilizador", utilizadorID, anoLectivoID);
+		}
 	}
 }

@@ -7,7 +7,6 @@ namespace QuabeLor.SIGE.Gestor
     using QuabeLor.Business.Produtos;
     using QuabeLor.Business.SIGE3.Gestor;
     using QuabeLor.BusinessLayer.Config;
-    using QuabeLor.SIGE.Caixa.v3;
     using QuabeLor.SIGE.Porteiro;
 
     /// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using QuabeLor.Business.Config.Operadores;
 using QuabeLor.Business.SIGE3.Gestor;
 using QuabeLor.BusinessLayer.Config;
-using QuabeLor.SIGE.Caixa.v3;
 
 namespace QuabeLor.SIGE.Porteiro
 {

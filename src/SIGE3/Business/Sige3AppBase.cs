@@ -47,7 +47,7 @@ namespace QuabeLor.Sige3.Business
     using System.Threading;
     using System.Windows.Forms;
 
-    public class Sige3AppBase : MioApplicationBase, IMioAppDatabase, IMioAppConfig
+    public partial class Sige3AppBase : MioApplicationBase, IMioAppDatabase, IMioAppConfig
     {
         public StoredProcedureExecutionLog ApplicationLogger;
         private List<EventCardReaded> _events;

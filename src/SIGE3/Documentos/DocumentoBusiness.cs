@@ -16,16 +16,16 @@ namespace QuabeLor.Sige3.Documentos
     {
         private static readonly NLog.Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
-        public DocumentoBusiness(Business.Documentos.Documento doc)
+        public DocumentoBusiness(QuabeLor.Business.Documentos.Documento doc)
             : base(doc)
         {
         }
 
-        protected new Business.Documentos.Documento _parent
+        protected new QuabeLor.Business.Documentos.Documento _parent
         { 
             get
             {
-                return (Business.Documentos.Documento) base._parent;
+                return (QuabeLor.Business.Documentos.Documento) base._parent;
             }
         }
 
@@ -34,7 +34,7 @@ namespace QuabeLor.Sige3.Documentos
             return _parent.Linhas;
         }
 
-        public override Business.Documentos.Integracoes.IntegracaoResult Integrar(bool TransStart)
+        public override QuabeLor.Business.Documentos.Integracoes.IntegracaoResult Integrar(bool TransStart)
         {
             return _parent.Integrar(TransStart);
         }
@@ -44,7 +44,7 @@ namespace QuabeLor.Sige3.Documentos
         /// as the document user. This replaces the user set by the base call. With zero or several
         /// dependents the base user stays.
         /// </summary>
-        public override void SetUtilizador(Business.ItblUtilizador ut)
+        public override void SetUtilizador(QuabeLor.Business.ItblUtilizador ut)
         {
             base.SetUtilizador(ut);
             Logger.Debug("DocumentoBusiness | SetUtilizador |UmDocumentoPorDependente: " + MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente.ToString() + 
@@ -61,7 +61,7 @@ namespace QuabeLor.Sige3.Documentos
         /// Copies the user's class only when prices depend on the user class; otherwise
         /// refUtilizadorClasse is left as it is.
         /// </summary>
-        public override void SetUtilizadorClasse(Business.ItblUtilizador ut)
+        public override void SetUtilizadorClasse(QuabeLor.Business.ItblUtilizador ut)
         {
             if (MioApplication.SIGE.Params.PrecoPorClasseUtilizador)
                 _parent.refUtilizadorClasse = ut.refUtilizadorClasse;

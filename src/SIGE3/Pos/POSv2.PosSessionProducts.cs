@@ -356,7 +356,7 @@ namespace QuabeLor.Sige3.Pos {
             return this[index].Quant;
         }
 
-        public override double GetQuant(Business.Interfaces.ItblProdutoBase produto) {
+        public override double GetQuant(QuabeLor.Business.Interfaces.ItblProdutoBase produto) {
             return base.GetQuant(produto);
         }
 
@@ -390,7 +390,7 @@ namespace QuabeLor.Sige3.Pos {
 
         internal bool ExistsRefeicao() {
             for (int i = 0; i < Count; i++) {
-                if (this[i].Tipo == Business.Pos.IPosSessionLineTipos.PRODREFEICAO)
+                if (this[i].Tipo == QuabeLor.Business.Pos.IPosSessionLineTipos.PRODREFEICAO)
                     return true;
             }
             return false;
@@ -398,7 +398,7 @@ namespace QuabeLor.Sige3.Pos {
 
         internal bool ExistsProduto() {
             for (int i = 0; i < Count; i++) {
-                if (this[i].Tipo == Business.Pos.IPosSessionLineTipos.PRODUTO)
+                if (this[i].Tipo == QuabeLor.Business.Pos.IPosSessionLineTipos.PRODUTO)
                     return true;
             }
             return false;
@@ -406,7 +406,7 @@ namespace QuabeLor.Sige3.Pos {
 
         internal bool ExistsPasses() {
             for (int i = 0; i < Count; i++) {
-                if (this[i].Tipo == Business.Pos.IPosSessionLineTipos.BUS)
+                if (this[i].Tipo == QuabeLor.Business.Pos.IPosSessionLineTipos.BUS)
                     return true;
             }
             return false;
@@ -414,7 +414,7 @@ namespace QuabeLor.Sige3.Pos {
 
         internal bool ExistsParque() {
             for (int i = 0; i < Count; i++) {
-                if (this[i].Tipo == Business.Pos.IPosSessionLineTipos.PARQUEPOS || this[i].Tipo == Business.Pos.IPosSessionLineTipos.PARQUEPRE)
+                if (this[i].Tipo == QuabeLor.Business.Pos.IPosSessionLineTipos.PARQUEPOS || this[i].Tipo == QuabeLor.Business.Pos.IPosSessionLineTipos.PARQUEPRE)
                     return true;
             }
             return false;

@@ -94,7 +94,7 @@ namespace QuabeLor.Sige3.Pos
             string s2 = "";
             if (conta != null)
             {
-                if (!MioApplication.SIGE.POS.Params.MostraSaldoDisplay) s2 = strC(MioResources.Conta + " " + conta.TipoAsStr);
+                if (!QuabeLor.Business.MioApplication.SIGE.POS.Params.MostraSaldoDisplay) s2 = strC(MioResources.Conta + " " + conta.TipoAsStr);
                 else s2 = strC(MioResources.Conta + " " + conta.SaldoAsStr);
             }
             msgs.AddSession(strC(SessionGetName(conta)), s2);
@@ -180,7 +180,7 @@ namespace QuabeLor.Sige3.Pos
         {
             // SIGA balance is shown only with the integration on and a user whose SIGA record has
             // a wallet.
-            return MioApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva && utilizador != null && utilizador.SIGA != null && utilizador.SIGA.TemWallet;
+            return QuabeLor.Business.MioApplication.SIGE.Params.Integracoes.IntegracaoSIGAActiva && utilizador != null && utilizador.SIGA != null && utilizador.SIGA.TemWallet;
         }
 
         public void Carregamento()

@@ -33,7 +33,7 @@ using QuabeLor.Business.Interfaces;
 using QuabeLor.Sige3.Refeicoes;
 using QuabeLor.Types;
 using QuabeLor.Types.Enums2;
-using SecurityNS.Securities.Sistema.Aplicacoes;
+using static SecurityNS.Securities.Sistema.Aplicacoes;
 
 namespace QuabeLor.Sige3.Pos
 {
@@ -2198,7 +2198,7 @@ namespace QuabeLor.Sige3.Pos
                 {
                     // Discount is the product's total times the percentage. Example: 3.00 at 20
                     // gives 0.60.
-                    r += list[i].Produto.GetPrecoProduto().Total * ((decimal)list[i].BonificacaoDesconto.Desconto / 100);
+                    r += list[i].Produto.GetPrecoProduto(null, null, 0).Total * ((decimal)list[i].BonificacaoDesconto.Desconto / 100);
                 }
             }
             return r;

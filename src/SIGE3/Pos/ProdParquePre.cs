@@ -14,9 +14,9 @@ namespace QuabeLor.Sige3.Pos
         /// Created lazily by GetBusiness and kept for later calls.
         /// </summary>
         private ProdutoParquePreBusinessBase _business;
-        private Business.Produtos.Produto _produto;
+        private QuabeLor.Business.Produtos.Produto _produto;
 
-        public ProdParquePre(Business.Produtos.Produto produto)
+        public ProdParquePre(QuabeLor.Business.Produtos.Produto produto)
         {
             _produto = produto;
         }
@@ -28,12 +28,12 @@ namespace QuabeLor.Sige3.Pos
             return _business;
         }
 
-        public Business.ItblProduto Produto
+        public QuabeLor.Business.ItblProduto Produto
         {
             get { return _produto; }
         }
 
-        public Business.Produtos.Produto GetProduto()
+        public QuabeLor.Business.Produtos.Produto GetProduto()
         {
             return _produto;
         }

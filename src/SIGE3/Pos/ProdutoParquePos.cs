@@ -14,10 +14,10 @@ namespace QuabeLor.Sige3.Pos
         /// object.
         /// </summary>
         private ProdutoParquePosBusinessBase _business;
-        private Business.Produtos.Produto _produto;
+        private QuabeLor.Business.Produtos.Produto _produto;
         private AcessoParqueList _lista;
 
-        public ProdutoParquePos(Business.Produtos.Produto produto, AcessoParqueList lista)
+        public ProdutoParquePos(QuabeLor.Business.Produtos.Produto produto, AcessoParqueList lista)
         {
             _produto = produto;
             _lista = lista;
@@ -33,17 +33,17 @@ namespace QuabeLor.Sige3.Pos
             return _business;
         }
 
-        public Business.ItblProduto Produto
+        public QuabeLor.Business.ItblProduto Produto
         {
             get { return _produto; }
         }
 
-        public Business.Produtos.Produto GetProduto()
+        public QuabeLor.Business.Produtos.Produto GetProduto()
         {
             return _produto;
         }
 
-        public Business.Interfaces.ItblAcessoParqueList AcessoParque 
+        public QuabeLor.Business.Interfaces.ItblAcessoParqueList AcessoParque 
         { 
             get { return _lista; }
         }

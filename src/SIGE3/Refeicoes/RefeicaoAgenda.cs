@@ -21,7 +21,7 @@ namespace QuabeLor.Sige3.Refeicoes
     /// rule that per-escalão exceptions may replace. The dishes come from the menu entries
     /// (refEmenta*) or, without one, from the free texts.
     /// </summary>
-    public class RefeicaoAgenda : tblRefeicaoAgenda
+    public class RefeicaoAgenda : tblRefeicaoAgenda, ItblRefeicaoAgenda
     {
         public enum Errors
         {

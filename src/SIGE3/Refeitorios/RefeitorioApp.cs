@@ -3,7 +3,6 @@ using QuabeLor.Business.Config.AcessosPosto;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Refeicoes;
-using QuabeLor.Business.Refeicoes.Alimentacao;
 using QuabeLor.Business.SIGE3.Refeitorio;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Acessos;

@@ -1,3 +1,4 @@
+using System;
 using QuabeLor.Business;
 using QuabeLor.Business.Autocarros;
 using QuabeLor.Business.Autocarros.Data;

@@ -4,11 +4,9 @@ namespace QuabeLor.Types.Enums
     /// The MxReaderTypes values the tree uses.
     /// </summary>
     /// <remarks>
-    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use (EnumT's switch order where it lists them).
+    /// Stored as an int. The tree names none of its members.
     /// </remarks>
     public enum MxReaderTypes
     {
-
     }
 }

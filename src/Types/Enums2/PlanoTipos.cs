@@ -5,7 +5,7 @@ namespace QuabeLor.Types.Enums2
     /// </summary>
     /// <remarks>
     /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use (EnumT's switch order where it lists them).
+    /// first use.
     /// </remarks>
     public enum PlanoTipos
     {

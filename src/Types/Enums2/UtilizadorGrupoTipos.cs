@@ -4,28 +4,35 @@ namespace QuabeLor.Types.Enums2
     /// The UtilizadorGrupoTipos values the tree uses.
     /// </summary>
     /// <remarks>
-    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use (EnumT's switch order where it lists them).
+    /// Stored as an int.
+    /// None is the not-set type, as Seleccionar (-1000): UtilizadorGrupo starts with
+    /// (UtilizadorGrupoTipos)(-1000) and refuses to save it, its other half starts with None and
+    /// refuses None.
+    /// Default = -5: both halves' AddDefaultUserGroup save a new group with Default, one spelling
+    /// it (UtilizadorGrupoTipos)(-5). System group types are negative (SelectForGestor lists -5,
+    /// -3, -4, -2, -6, -8); the tree names no other.
+    /// aluno to exaluno have the numbers UtilizadorTipos gives the same kinds (SyncLDAP stores a
+    /// UtilizadorTipos as a group type); the rest follow.
     /// Seleccionar is -1000, the "not set" value the tree uses (EnumList puts -1000 first;
     /// PIEstados and RefeitorioTerminalList declare it so).
     /// </remarks>
     public enum UtilizadorGrupoTipos
     {
         Seleccionar = -1000,
-        exaluno = 0,
-        inactivo = 1,
-        Operador_de_escola = 2,
-        Operador_do_sistema = 3,
-        outro = 4,
-        Fornecedor = 5,
-        Motorista = 6,
-        aluno = 7,
-        funcionario = 8,
-        professor = 9,
-        visitante = 10,
+        aluno = 0,
+        professor = 1,
+        funcionario = 2,
+        visitante = 3,
+        Fornecedor = 4,
+        Motorista = 5,
+        outro = 6,
+        exaluno = 7,
+        inactivo = 8,
+        Operador_de_escola = 9,
+        Operador_do_sistema = 10,
         Aluno = aluno,
-        None = 11,
-        Default = 12,
-        Visitantes = 13
+        None = Seleccionar,
+        Default = -5,
+        Visitantes = visitante
     }
 }

@@ -4,12 +4,10 @@ namespace QuabeLor.Types.MxsBase
     /// The SecuritySinal values the tree uses.
     /// </summary>
     /// <remarks>
-    /// Stored as an int.
-    /// SecurityAccess reads it as the int of a frame field and MsgSecurity sends (int)Sinal back;
-    /// the tree names no member.
+    /// Stored as an int. The tree names none of its members.
+    /// SecurityAccess reads it as the int of a frame field and MsgSecurity sends (int)Sinal back.
     /// </remarks>
     public enum SecuritySinal
     {
-
     }
 }

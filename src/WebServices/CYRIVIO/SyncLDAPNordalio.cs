@@ -5,6 +5,7 @@ using System.IO;
 using QuabeLor.Applications;
 using System.Diagnostics;
 using QuabeLor.BusinessLayer.Config;
+using QuabeLor.Business;
 using QuabeLor.Business.Acessos;
 using QuabeLor.Business.Alunos;
 using QuabeLor.Business.Disciplinas;

@@ -6,6 +6,7 @@ using QuabeLor.Business.Turmas;
 using QuabeLor.WebServices.DataClasses;
 using QuabeLor.Business.Utilizadores.Acessos;
 using QuabeLor.Business.Utilizadores;
+using QuabeLor.Business;
 
 namespace QuabeLor.WebServices.DataClasses
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using QuabeLor.Business.Utilizadores;
 using System.Diagnostics;
 using System.DirectoryServices;
+using QuabeLor.Business;
 using QuabeLor.BusinessLayer.Config;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Utilizadores.Grupos;

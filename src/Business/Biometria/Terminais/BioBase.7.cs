@@ -455,7 +455,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                             {
                                 if (dt < DateTime.Now.AddDays(-2))
                                 {
-                                    var input2 = new BLogAcesso(Sige3.Business.Sige3AppBase.Database) { deleted = Data.Deleteds.NaoImportado };
+                                    var input2 = new BLogAcesso(Sige3.Business.Sige3AppBase.Database) { deleted = QuabeLor.Data.Deleteds.NaoImportado };
                                     input2.Data = System.DateTime.Now;
                                     input2.refTerminal = terminal.ID;
                                     input2.SupremaLogID = logid;
@@ -467,7 +467,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                             }
                             else
                             {
-                                var input2 = new BLogAcesso(Sige3.Business.Sige3AppBase.Database) { deleted = Data.Deleteds.NotDeleted };
+                                var input2 = new BLogAcesso(Sige3.Business.Sige3AppBase.Database) { deleted = QuabeLor.Data.Deleteds.NotDeleted };
                                 Debug("BiometriaUsaVariosCartoes: " + MioApplication.Params.BiometriaUsaVariosCartoes.ToString(), EventLogEntryType.Information);
                                 Debug("BiometriaUsaProcesso: " + MioApplication.Params.BiometriaUsaProcesso.ToString(), EventLogEntryType.Information);
 
@@ -575,7 +575,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                 {
                     // When the terminal returns no logs, a NaoImportado row is still written with
                     // logid, so the requested id is recorded as handled.
-                    input = new BLogAcesso(Sige3.Business.Sige3AppBase.Database) { deleted = Data.Deleteds.NaoImportado};
+                    input = new BLogAcesso(Sige3.Business.Sige3AppBase.Database) { deleted = QuabeLor.Data.Deleteds.NaoImportado};
                     input.Data = DateTime.Now;
                     input.refTerminal = terminal.ID;
                     input.SupremaLogID = logid;

@@ -19,6 +19,7 @@ namespace QuabeLor.Business.Config.AcessosPosto
     /// </summary>
     public class RestricaoAcessoAplicacao : tblRestricaoAcessoAplicacao
     {
+        private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
         private Aplicacao _Aplicacao;
 
         #region Não Colunas

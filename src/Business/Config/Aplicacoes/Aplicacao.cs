@@ -38,7 +38,7 @@ namespace QuabeLor.Business.Config.Aplicacoes
         public Aplicacao(Sige3Database db)
             : base(db)
         {
-            deleted = Data.Deleteds.NotDeleted;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

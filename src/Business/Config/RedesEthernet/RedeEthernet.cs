@@ -20,6 +20,7 @@ namespace QuabeLor.Business.Config.RedesEthernet
     /// </summary>
     public class RedeEthernet : corRedeEthernet
     {
+        private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
         #region Não Colunas
         public enum Errors
         {

@@ -1,12 +1,10 @@
 using System;
 using QuabeLor.Business.Acessos;
-using QuabeLor.Hardware.MXS;
 using QuabeLor.MSGBase;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types.MxsBase;
 using QuabeLor.Types.Enums2;
-using QuabeLor.Types.Comum;
 
 namespace QuabeLor.Business.ControloAcessos.Results
 {

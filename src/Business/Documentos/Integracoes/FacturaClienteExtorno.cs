@@ -288,7 +288,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
 		/// </summary>
 		public static void IntegrarEncomenda(Documento doc, DocumentoLinha line, Produto produto, double p) {
 			if (line.refEncomendaOrder == 0) return;
-			tblEncomendaDeliver encomendaDeliver = new tblEncomendaDeliver(doc.Database);
+			QuabeLor.Sige3.Data.tblEncomendaDeliver encomendaDeliver = new QuabeLor.Sige3.Data.tblEncomendaDeliver(doc.Database);
 			encomendaDeliver.refEncomendaOrder = line.refEncomendaOrder;
 			// The cast drops any fraction before the sign is changed.
 			encomendaDeliver.Quant = -(int)line.Quant;

@@ -45,7 +45,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
             // Payments are marked deleted and saved one by one, after the general unposting call.
             foreach (DocumentoPagamento pag in doc.Pagamentos)
             {
-                pag.deleted = Data.Deleteds.Deleted;
+                pag.deleted = QuabeLor.Data.Deleteds.Deleted;
                 pag.Update();
             }
             return IntegracaoResult.Ok();

@@ -34,7 +34,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
                 DocumentoLinha lineMulta = doc.Linhas.Find(p => p.Descricao == doc.DocumentoMulta.Descricao);
 
                 doc.DocumentoMulta.DescricaoAutomatica = true;
-                doc.DocumentoMulta.InsertAndIntegrate();
+                doc.DocumentoMulta.InsertAndIntegrate(false);
 
                 if (lineMulta != null)
                 {

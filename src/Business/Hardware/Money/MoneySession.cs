@@ -23,6 +23,7 @@ namespace QuabeLor.Business.Hardware.Money
 	/// </summary>
 	public class MoneySession : tblMoneySession
 	{
+		private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
 		public enum Errors
 		{
 			none = 0

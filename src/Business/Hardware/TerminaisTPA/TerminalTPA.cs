@@ -1,5 +1,6 @@
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
+using QuabeLor.Business.Planos;
 
 namespace QuabeLor.Business.Hardware.TerminaisTPA
 {
@@ -11,6 +12,14 @@ namespace QuabeLor.Business.Hardware.TerminaisTPA
         public TerminalTPA(Sige3Database db)
             : base(db)
         {
+        }
+
+        /// <summary>
+        /// The account plan the terminal's payments go to (null when none).
+        /// </summary>
+        public Plano Plano
+        {
+            get { return refPlano == 0 ? null : Plano.GetByID(Database, refPlano); }
         }
     }
 }

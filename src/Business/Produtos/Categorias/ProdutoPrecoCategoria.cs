@@ -20,6 +20,12 @@ namespace QuabeLor.Business.Produtos.Categorias
             return new ProdutoPrecoCategoriaList(Database);
         }
 
+        public new ProdutoPrecoCategoriaTipos Tipo
+        {
+            get { return (ProdutoPrecoCategoriaTipos)base.Tipo; }
+            set { base.Tipo = (int)value; }
+        }
+
         /// <summary>
         /// The price as a product price: the stored price and, when it excludes VAT, the price
         /// with the VAT of refTaxaIVA added (10.00 at 0.23 gives 12.30).

@@ -5,5 +5,6 @@ namespace QuabeLor.Business.Relatorios.Fontes
     /// </summary>
     public interface IFonte
     {
+        long ID { get; }
     }
 }

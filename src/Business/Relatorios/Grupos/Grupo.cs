@@ -10,6 +10,7 @@ using QuabeLor.Business.Relatorios.Enums;
 using QuabeLor.Business.Relatorios.Campos;
 using QuabeLor.Business.Relatorios.Totais;
 using QuabeLor.Business.Relatorios.Businesses;
+using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.Business.Relatorios.Grupos
 {

@@ -51,7 +51,7 @@ namespace QuabeLor.Business.Utilizadores.Contas
 
         public UtilizadorConta(Sige3Database db) : base(db)
         {
-            this.deleted = Data.Deleteds.NotDeleted;
+            this.deleted = QuabeLor.Data.Deleteds.NotDeleted;
             this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;

@@ -26,7 +26,6 @@ using QuabeLor.Applications;
 
 namespace QuabeLor.BusinessLayer.Apps.Facturacao
 {
-    using Facturacao = QuabeLor.Business.MioApplication.SIGE.Facturacao;
 
     /// <summary>
     /// Classe para Processar facturas com base em Produtos / utilizadore / avencas
@@ -302,7 +301,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
                 //Se esta a processar os documentos há que considerar as notas de crédito
                 if (this.ProcessamentoTipo != ProcessamentoPrevioTipos.Facturas &&
                     avencas[i].UtilizadorAvenca.Preco < 0 &&
-                    !Facturacao.Params.AvencaNegativaDesconto && Facturacao.Params.AvencaNegativa)
+                    !QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.AvencaNegativaDesconto && QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.AvencaNegativa)
                 {
                     //Se tem linha, cria uma fatura antecipada uma NC/AC
                     if (avencas[i].UtilizadorAvenca.GetToFacturar(Data) != null)
@@ -313,7 +312,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
                             nc = docs.NewNotaCredito(avencas[i].Terceiro, ut);
                             AddProcessamentoDocumento(avencas[i].Terceiro, procUts, nc);
                             InsertLinhaNome(nc,ut);
-                            if (Facturacao.Params.DocumentoAnoTurma) InsertLinhaAnoTurma(nc, ut, processamento);
+                            if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.DocumentoAnoTurma) InsertLinhaAnoTurma(nc, ut, processamento);
                         }
                         // The credit amount is the absolute price times the share. For example, a
                         // price of -40 with a share of 0.5 gives a line priced at 20.
@@ -321,14 +320,14 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
                         //adiciona os dependentes
                         linhaDoc.refUtilizador = ut.ID;
                         //Se Confoguração Colocar os dias de marcação
-                        if (Facturacao.Params.MostraDiasDocumentos && linhaDoc.Produto != null &&
+                        if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.MostraDiasDocumentos && linhaDoc.Produto != null &&
                             linhaDoc.Produto.Tipo == ProdutoTipos.Mensalidade && avencas[i].Marca)
                         {
                             nc.Linhas.AddTexto(linhaDoc.Marcacao.GetDiasMarcacao());
 
                         }
                         //Tbm para inscrição
-                        if (Facturacao.Params.MostraDiasDocumentos && linhaDoc.Produto != null &&
+                        if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.MostraDiasDocumentos && linhaDoc.Produto != null &&
                             (linhaDoc.Produto.Tipo == ProdutoTipos.Inscrição ||
                              linhaDoc.Produto.Tipo == ProdutoTipos.OutrosProdutos) && avencas[i].Marca)
                         {
@@ -349,7 +348,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
                 #region Faturas
                 //Documentos Normais
                 else if (this.ProcessamentoTipo != ProcessamentoPrevioTipos.NotasDeCredito &&
-                    (avencas[i].UtilizadorAvenca.Preco >= 0 || Facturacao.Params.AvencaNegativaDesconto || !Facturacao.Params.AvencaNegativa))
+                    (avencas[i].UtilizadorAvenca.Preco >= 0 || QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.AvencaNegativaDesconto || !QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.AvencaNegativa))
                 {
                     linhaDoc = avencas[i].UtilizadorAvenca.CreateDocumentoLinha(ut, Data, avencas[i].Percentagem, avencas[i].Marca);
                     //adiciona os dependentes
@@ -362,12 +361,12 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
                             AddProcessamentoDocumento(avencas[i].Terceiro, procUts, doc);
                             InsertLinhaProcessamento(doc, processamento);
                             InsertLinhaNome(doc, ut);
-                            if (Facturacao.Params.DocumentoAnoTurma) InsertLinhaAnoTurma(doc, ut, processamento);
+                            if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.DocumentoAnoTurma) InsertLinhaAnoTurma(doc, ut, processamento);
                         }
                         linhaDoc.refUtilizador = ut.ID;
                         doc.Linhas.Add(linhaDoc);
                         //Se Confoguração Colocar os dias de marcação
-                        if (Facturacao.Params.MostraDiasDocumentos && linhaDoc.Produto != null &&
+                        if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.MostraDiasDocumentos && linhaDoc.Produto != null &&
                             linhaDoc.Produto.Tipo == ProdutoTipos.Mensalidade && avencas[i].Marca)
                         {
                             doc.Linhas.AddTexto(linhaDoc.Marcacao.GetDiasMarcacao());
@@ -375,7 +374,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
                             linhaDoc.refEscalao = ut.refEscalao;
                         }
                         //Tbm para inscrição
-                        if (Facturacao.Params.MostraDiasDocumentos && linhaDoc.Produto != null &&
+                        if (QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.MostraDiasDocumentos && linhaDoc.Produto != null &&
                             (linhaDoc.Produto.Tipo == ProdutoTipos.Inscrição ||
                              linhaDoc.Produto.Tipo == ProdutoTipos.OutrosProdutos) && avencas[i].Marca)
                         {

@@ -46,12 +46,12 @@ namespace QuabeLor.Sige3.Documentos.Linhas
         /// <summary>
         /// Queries the database on every call; nothing is cached.
         /// </summary>
-        public override Business.Documentos.Linhas.Refeitorios.ItblDocumentoLinhaRefeitorioList GetRefeitorios()
+        public override QuabeLor.Business.Documentos.Linhas.Refeitorios.ItblDocumentoLinhaRefeitorioList GetRefeitorios()
         {
             return DocumentoLinhaRefeitorioList.SelectByDocumentoLinha(_parent.Database, _parent);
         }
 
-        public override Business.Documentos.DocumentoLinhaMarcacaoBase NewDocumentoLinhaMarcacao()
+        public override QuabeLor.Business.Documentos.DocumentoLinhaMarcacaoBase NewDocumentoLinhaMarcacao()
         {
             return new DocumentoLinhaMarcacao(_parent);
         }
@@ -75,9 +75,9 @@ namespace QuabeLor.Sige3.Documentos.Linhas
         /// <summary>
         /// Returns a new, empty list bound to the line's database.
         /// </summary>
-        internal Business.Pendentes.Vendas.VendaPendenteBUSList GetVendaPendenteBusList()
+        internal QuabeLor.Business.Pendentes.Vendas.VendaPendenteBUSList GetVendaPendenteBusList()
         {
-            return new Business.Pendentes.Vendas.VendaPendenteBUSList(_parent.Database);
+            return new QuabeLor.Business.Pendentes.Vendas.VendaPendenteBUSList(_parent.Database);
         }
     }
 }

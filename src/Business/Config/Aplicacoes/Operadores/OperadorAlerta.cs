@@ -30,7 +30,7 @@ namespace QuabeLor.Business.Config.Aplicacoes.Operadores
         public OperadorAlerta(Sige3Database db)
                 : base(db)
         {
-            deleted = Data.Deleteds.NotDeleted;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

@@ -21,6 +21,7 @@ namespace QuabeLor.Business.Config.Operadores.Postos
 	/// </summary>
 	public class OperadorPosto : QuabeLor.Data.Sige3.corOperadorPosto
 	{
+		private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
 		private Operador _operador;
 
 		public Errors Error = Errors.none;

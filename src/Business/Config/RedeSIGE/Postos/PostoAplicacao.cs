@@ -15,6 +15,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
     /// </summary>
     public class PostoAplicacao : corPostoAplicacao
     {
+        private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
         public enum Errors { none, AplicacaoNull, PostoNull, AplicacaoExists, LicencaFail }
         public enum UpdateTypes { Insert, Update, None }
 

@@ -12,6 +12,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
     /// </summary>
     public class PostoDadosExtra : corPostoDadosExtra
     {
+        private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
         #region Constructors
         /// <summary>
         /// New rows start undeleted, stamped with the current time and with USR and PC at 0.

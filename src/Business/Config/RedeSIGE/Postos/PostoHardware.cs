@@ -19,6 +19,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
     /// </summary>
     public class PostoHardware : corPostoHardware
     {
+        private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
         public enum Errors { none, PostoNull, PortaNull, LicencaNull }
 
         private PostoHardwareExtra _postoHardwareExtra = null;

@@ -13,6 +13,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
     /// </summary>
     public class PostoModoPagamento : corPostoModoPagamento
     {
+        private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
         #region Constructors
         /// <summary>
         /// New rows start undeleted, stamped with the current time and with USR and PC at 0.

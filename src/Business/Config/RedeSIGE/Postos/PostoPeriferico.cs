@@ -17,6 +17,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
     /// </summary>
     public class PostoPeriferico : corPostoPeriferico
     {
+        private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
         #region Constructors
         /// <summary>
         /// Both keys start at 0, which makes CanUpdate fail until they are set.

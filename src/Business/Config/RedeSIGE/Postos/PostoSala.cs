@@ -14,6 +14,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
     /// </summary>
     public class PostoSala : corPostoSala
     {
+        private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _Posto;
         #region Constructors
         /// <summary>
         /// New rows start undeleted, stamped with the current time and with USR and PC at 0.

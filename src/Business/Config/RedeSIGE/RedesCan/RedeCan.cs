@@ -10,6 +10,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.RedesCan
 	/// </summary>
 	public class RedeCan : corRedeCan
 	{
+		private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
 		private RedeCanCardList _cards;
 		public Errors Error;
 		
@@ -116,8 +117,8 @@ namespace QuabeLor.Business.Config.RedeSIGE.RedesCan
 		/// </summary>
 		public override long refPosto
 		{
-			get { return _refPosto; }
-			set { _refPosto  = value; _posto = null; }
+			get { return base.refPosto; }
+			set { base.refPosto = value; _posto = null; }
 		}
 
 		/// <summary>

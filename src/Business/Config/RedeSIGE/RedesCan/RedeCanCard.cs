@@ -47,7 +47,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.RedesCan
         public RedeCanCard(Sige3Database db)
             : base(db)
         {
-            deleted = Data.Deleteds.NotDeleted;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
             UPD = MioTime.Now;
             USR = 0;
             PC = 0;

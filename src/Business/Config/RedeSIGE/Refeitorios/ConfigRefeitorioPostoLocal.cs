@@ -11,6 +11,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Refeitorios
 	/// </summary>
 	public class ConfigRefeitorioPostoLocal : corConfigRefeitorioPostoLocal
 	{
+		private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
 		private Refeitorio _refeitorio;
 
 		public Errors Error;
@@ -102,8 +103,8 @@ namespace QuabeLor.Business.Config.RedeSIGE.Refeitorios
 		/// </summary>
 		public override long refPosto
 		{
-			get { return _refPosto; }
-			set { _refPosto = value; _posto = null; }
+			get { return base.refPosto; }
+			set { base.refPosto = value; _posto = null; }
 		}
 
 		public string PostoNome

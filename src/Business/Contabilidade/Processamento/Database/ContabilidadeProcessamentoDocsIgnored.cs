@@ -21,7 +21,7 @@ namespace QuabeLor.Business.Contabilidade.Processamento.Database
         public ContabilidadeProcessamentoDocsIgnored(QuabeLor.Data.Sige3.Sige3Database db)
             : base(db)
         {
-            deleted = Data.Deleteds.NotDeleted;
+            deleted = QuabeLor.Data.Deleteds.NotDeleted;
             UPD = QuabeLor.Types.MioTime.Now;
             USR = 0;
             PC = 0;
@@ -96,12 +96,12 @@ namespace QuabeLor.Business.Contabilidade.Processamento.Database
             }
         }
 
-        public ContabProcContaCC Clone()
+        public ContabilidadeProcessamentoDocsIgnored Clone()
         {
-            return (ContabProcContaCC)this.MemberwiseClone();
+            return (ContabilidadeProcessamentoDocsIgnored)this.MemberwiseClone();
         }
 
-        public bool Equals(ContabProcContaCC obj)
+        public bool Equals(ContabilidadeProcessamentoDocsIgnored obj)
         {
             if (obj == null) return false;
             return (obj.ID == ID);

@@ -266,7 +266,7 @@ namespace QuabeLor.Business.Contabilidade.Processamento.Processar
         {
             _contabProc.Inicio = _periodo.Inicio;
             _contabProc.Fim = _periodo.Fim;
-            _contabProc.deleted = Data.Deleteds.NotDeleted;
+            _contabProc.deleted = QuabeLor.Data.Deleteds.NotDeleted;
             _contabProc.Update();
 
             _contas.SortByCodigo();

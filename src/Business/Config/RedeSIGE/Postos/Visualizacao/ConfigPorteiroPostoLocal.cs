@@ -14,6 +14,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos.Visualizacao
     /// </summary>
     public partial class ConfigPorteiroPostoLocal : corConfigPorteiroPostoLocal
     {
+        private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
 
         #region fields
 

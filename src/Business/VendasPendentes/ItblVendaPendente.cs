@@ -1,4 +1,4 @@
-namespace QuabeLor.Business.VendasPendentes.Data
+namespace QuabeLor.Business.VendasPendentes
 {
     /// <summary>
     /// A pending sale (goods paid now, delivered later) as the shared sale logic sees it.

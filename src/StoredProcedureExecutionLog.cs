@@ -1,11 +1,12 @@
 using System;
 using System.IO;
+using QuabeLor.Applications;
 
-namespace QuabeLor.Applications
+namespace QuabeLor
 {
     /// <summary>
-    /// The application's log of stored procedure calls (Logs/StoredProcedures_yyyyMMdd.log), one
-    /// for the process; Close ends it.
+    /// The application's trace of database work (Logs/StoredProcedures_yyyyMMdd.log), one for the
+    /// process; Close ends it.
     /// </summary>
     public class StoredProcedureExecutionLog
     {
@@ -30,19 +31,24 @@ namespace QuabeLor.Applications
             }
         }
 
+        private void Open()
+        {
+            if (_writer == null)
+            {
+                Directory.CreateDirectory(MioApplicationBase.LogFolder);
+                _writer = new StreamWriter(Path.Combine(MioApplicationBase.LogFolder, "StoredProcedures_" + DateTime.Now.ToString("yyyyMMdd") + ".log"), true);
+            }
+        }
+
         /// <summary>
-        /// One line for a call: procedure name and how long it took.
+        /// A trace line (time and message).
         /// </summary>
-        public void Write(string sp, TimeSpan duracao)
+        public void Debug(string msg)
         {
             lock (instancelock)
             {
-                if (_writer == null)
-                {
-                    Directory.CreateDirectory(MioApplicationBase.LogFolder);
-                    _writer = new StreamWriter(Path.Combine(MioApplicationBase.LogFolder, "StoredProcedures_" + DateTime.Now.ToString("yyyyMMdd") + ".log"), true);
-                }
-                _writer.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + sp + " " + (long)duracao.TotalMilliseconds + "ms");
+                Open();
+                _writer.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + msg);
                 _writer.Flush();
             }
         }

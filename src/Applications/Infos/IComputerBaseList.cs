@@ -1,0 +1,9 @@
+namespace QuabeLor.Applications.Infos
+{
+    /// <summary>
+    /// A list of workstations (IComputerBase).
+    /// </summary>
+    public interface IComputerBaseList
+    {
+    }
+}

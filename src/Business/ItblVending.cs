@@ -1,0 +1,9 @@
+namespace QuabeLor.Business
+{
+    /// <summary>
+    /// A vending machine (Vending).
+    /// </summary>
+    public interface ItblVending
+    {
+    }
+}

@@ -1,0 +1,46 @@
+using QuabeLor.Data;
+using QuabeLor.Data.Sige3;
+
+namespace QuabeLor.Business.UtilizadorFiliacaos
+{
+    /// <summary>
+    /// A user's parents: names, contacts, addresses and NIFs of father (Pai) and mother (Mae).
+    /// </summary>
+    public class UtilizadorFiliacao : tblUtilizadorFiliacao
+    {
+        public UtilizadorFiliacao(Sige3Database db) : base(db) { }
+
+        /// <summary>
+        /// Replaces the personal data (GDPR) as Utilizador.Ofuscar does for the user, and saves
+        /// the row when it is stored.
+        /// </summary>
+        public bool Ofuscar()
+        {
+            Pai = "";
+            Mae = "";
+            TelefonePai = "";
+            TelefoneMae = "";
+            TelemovelPai = "";
+            TelemovelMae = "";
+            TelTrabalhoPai = "";
+            TelTrabalhoMae = "";
+            EmailPai = "";
+            EmailMae = "";
+            MoradaPai = ".";
+            MoradaMae = ".";
+            LocalidadePai = ".";
+            LocalidadeMae = ".";
+            CodigoPostalPai = ".";
+            CodigoPostalMae = ".";
+            NIFPai = "999999990";
+            NIFMae = "999999990";
+            if (ID == 0) return true;
+            return UpdateRow();
+        }
+
+        public override IDBEntityListBase GetListInstance()
+        {
+            return new UtilizadorFiliacaoList(Database);
+        }
+    }
+}

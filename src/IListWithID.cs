@@ -1,0 +1,9 @@
+namespace QuabeLor
+{
+    /// <summary>
+    /// A list of rows with IDs (IEntityWithID).
+    /// </summary>
+    public interface IListWithID
+    {
+    }
+}
