@@ -25,5 +25,13 @@ namespace QuabeLor
         public DateTime Inicio { get; set; }
 
         public DateTime Fim { get; set; }
+
+        /// <summary>
+        /// True when the day of data is between the days of Inicio and Fim (both included).
+        /// </summary>
+        public bool IsIn(DateTime data)
+        {
+            return data.Date >= Inicio.Date && data.Date <= Fim.Date;
+        }
     }
 }

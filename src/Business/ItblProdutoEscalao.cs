@@ -6,5 +6,7 @@ namespace QuabeLor.Business
     public interface ItblProdutoEscalao
     {
         decimal Preco { get; }
+        bool MultaActiva { get; }
+        decimal MultaPreco { get; }
     }
 }

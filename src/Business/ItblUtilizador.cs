@@ -5,7 +5,7 @@ namespace QuabeLor.Business
     /// <summary>
     /// What documents, products and meals need of a user (Utilizador).
     /// </summary>
-    public interface ItblUtilizador
+    public interface ItblUtilizador : IExternalEntity
     {
         long ID { get; }
         long UtilizadorID { get; }
@@ -15,6 +15,11 @@ namespace QuabeLor.Business
         /// The application's business logic of the user.
         /// </summary>
         UtilizadorBusinessBase GetBusiness();
+
+        /// <summary>
+        /// The escalão that prices the user's products.
+        /// </summary>
+        QuabeLor.Business.Escaloes.ItblEscalaoProduto GetEscalaoProduto();
 
         /// <summary>
         /// The user's normal (default) account.

@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.Reflection;
 
 using QuabeLor.WebServices.DataClasses;
-using QuabeLor.Reflection;
 using QuabeLor;
 using QuabeLor.Data;
 using QuabeLor.Strings;
@@ -18,17 +17,11 @@ using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Entidades;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Terceiros;
-using QuabeLor.Business.Produtos.Vendas;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Artigos;
-using QuabeLor.Business.Escolas.Config;
-using QuabeLor.Business.Escolas.Alunos;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Types.Enums2;
-using QuabeLor.Business.Escolas.Turmas;
 using QuabeLor.Types.Enums;
-using QuabeLor.Business.Produtos.Vendas.Refeicoes;
 
 namespace SIGE3WebService
 {

@@ -5,9 +5,7 @@ using System.ComponentModel;
 
 using SecurityNS;
 
-using QuabeLor.Business.Structures;
 using QuabeLor.Business.ProfileActions;
-using QuabeLor.Business.ProfileObjects;
 
 
 

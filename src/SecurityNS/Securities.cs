@@ -13,7 +13,6 @@ using QuabeLor.Business.Actions;
 using QuabeLor.Business.ProfileActions;
 using QuabeLor.Business.Config.Operadores;
 using QuabeLor.Resources.Strings;
-using QuabeLor.Business.Security;
 using QuabeLor.Types.Enums;
 using QuabeLor.Sige3.Business;
 

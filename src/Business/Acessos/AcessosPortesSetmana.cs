@@ -4,7 +4,6 @@ using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Biometria.ActivitySync;
-using QuabeLor.Utilities;
 using QuabeLor.Strings;
 using QuabeLor.Strings.Language;
 

@@ -5,10 +5,8 @@ using System.Windows.Forms;
 
 using QuabeLor;
 using QuabeLor.Data;
-using QuabeLor.Business.Data;
 using QuabeLor.Types;
 using QuabeLor.Business;
-using QuabeLor.Security;
 using QuabeLor.Strings;
 using QuabeLor.Forms;
 using QuabeLor.Data.Sige3;

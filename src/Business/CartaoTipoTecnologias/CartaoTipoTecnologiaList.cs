@@ -2,7 +2,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Data;
 
 using QuabeLor.Types;
-using QuabeLor.XmlSerializer;
 using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.Business.CartaoTipoTecnologias

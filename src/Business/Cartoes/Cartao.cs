@@ -9,7 +9,6 @@ using QuabeLor.Types.Enums2;
 using QuabeLor.Types.Enums;
 using QuabeLor.Data;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Hardware.Component;
 using QuabeLor.Sige3.Business;
 using SIGEWebService.DataClasses;
 using QuabeLor.Hardware;

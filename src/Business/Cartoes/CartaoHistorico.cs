@@ -5,7 +5,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Data;
 
 using QuabeLor.Types;
-using QuabeLor.XmlSerializer;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Config.Operadores;
 using QuabeLor.Business.Utilizadores;

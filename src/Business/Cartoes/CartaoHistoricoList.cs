@@ -4,9 +4,7 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Data;
 
 using QuabeLor.Types;
-using QuabeLor.XmlSerializer;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Data.Serialization;
 using CartaoEstados = QuabeLor.Types.Enums2.CartaoEstados;
 
 namespace QuabeLor.Business.Cartoes

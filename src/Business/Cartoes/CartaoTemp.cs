@@ -1,6 +1,4 @@
-using QuabeLor.Business.Permissions;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Cloning;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;

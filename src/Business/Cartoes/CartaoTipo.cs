@@ -14,7 +14,7 @@ namespace QuabeLor.Business.Cartoes
     /// Business object for one card kind, holding its name in Nome and its code in Tipo;
     /// persistence comes from the tblCartaoTipo base.
     /// </summary>
-    public class CartaoTipo : tblCartaoTipo
+    public partial class CartaoTipo : tblCartaoTipo
     {
         public Errors Error;
         private static QuabeLor.Business.Cartoes.CartaoTipo _Default;

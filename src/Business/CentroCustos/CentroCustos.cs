@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using QuabeLor.Types;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Data.Logs;
 
 
 namespace QuabeLor.Business.CentroCustos

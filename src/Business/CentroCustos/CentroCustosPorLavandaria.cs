@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using QuabeLor.Types;
 using QuabeLor.Data;
-using QuabeLor.Data.Logs;
 using QuabeLor.Data.Sige3;
 
 namespace QuabeLor.Business.CentroCustos

@@ -8,7 +8,6 @@ using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.ControloAcessos;
 using System.Linq;
-using QuabeLor.Business.Regime;
 using QuabeLor.Business.Acessos.Acompanhados;
 using QuabeLor.Strings;
 namespace QuabeLor.Business.ChamadaAcompanhantes

@@ -1,6 +1,5 @@
 using QuabeLor.Business.Produtos;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Utilities;
 
 
 namespace QuabeLor.Business.Chuveiros

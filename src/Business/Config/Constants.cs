@@ -2,7 +2,6 @@ using System;
 
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Business.Config.RedeSIGE.RedesClassic;
 
 
 namespace QuabeLor.Business.Config

@@ -1,15 +1,11 @@
 using QuabeLor.Sige3.Business;
 using QuabeLor.Forms;
 using QuabeLor.Data;
-using QuabeLor.Win32;
-using QuabeLor.MicrobaseEntities;
 using QuabeLor.Business;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Applications;
 using QuabeLor;
 using QuabeLor.Business.Config;
-using QuabeLor.Applications.DataSources;
-using BusinessLayer.Providers.ExternalSources;
 
 namespace QuabeLor.Business.Config
 {

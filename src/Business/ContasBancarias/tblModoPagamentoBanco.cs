@@ -1,5 +1,4 @@
 using QuabeLor.Business.Planos;
-using QuabeLor.Business.TransferenciaModoPagamentos;
 using System;
 
 namespace QuabeLor.Business.ContasBancarias

@@ -5,7 +5,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Cartoes;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Business.Clientes;
 using QuabeLor.Resources.Properties;
 using System.Drawing;
 using QuabeLor.Types.Enums2;

@@ -1,7 +1,6 @@
 using System;
 using QuabeLor.Business.ControloAcessos;
 using QuabeLor.Business.Salas;
-using QuabeLor.Business.Servicos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Grupos;
 using QuabeLor.Data;

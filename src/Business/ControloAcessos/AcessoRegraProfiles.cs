@@ -6,8 +6,6 @@ using QuabeLor.Sige3.Business;
 using QuabeLor.Applications;
 using QuabeLor.Business;
 using QuabeLor.Business.Salas;
-using QuabeLor.FrameWork;
-using QuabeLor.FrameWork.Enumerations;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Biometria.ActivitySync;
 

@@ -4,8 +4,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Applications;
 using QuabeLor.Business;
-using QuabeLor.FrameWork;
-using QuabeLor.FrameWork.Enumerations;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Biometria.ActivitySync;
 

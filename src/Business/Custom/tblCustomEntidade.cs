@@ -1,6 +1,5 @@
 using QuabeLor.Business.Entidades;
 using QuabeLor.Data;
-using QuabeLor.MioHashTable;
 using QuabeLor.Sige3.Business;
 using System;
 

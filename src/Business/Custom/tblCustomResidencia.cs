@@ -1,5 +1,4 @@
 using QuabeLor.Data;
-using QuabeLor.MioHashTable;
 using QuabeLor.Sige3.Business;
 using System;
 

@@ -5,8 +5,6 @@ using QuabeLor.Strings;
 using Newtonsoft.Json.Linq;
 using System.Data.SqlClient;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Tools;
-using QuabeLor.Extensions;
 using QuabeLor.Business.Documentos.Exportacoes;
 using QuabeLor.Business.SIGE3;
 using QuabeLor.Business.SIGE3.Refeitorio;

@@ -9,7 +9,7 @@ namespace QuabeLor.Business.Disciplinas
     /// <summary>
     /// A school subject, with the colours its timetable entries are drawn in.
     /// </summary>
-    public class Disciplina : tblDisciplina
+    public class Disciplina : tblDisciplina, IExternalEntity
     {
         public Disciplina(Sige3Database db) : base(db) { }
 

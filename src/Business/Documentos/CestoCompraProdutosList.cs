@@ -4,7 +4,6 @@ using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Produtos;
-using QuabeLor.Sige3.ERP;
 
 namespace QuabeLor.Business.Documentos
 {

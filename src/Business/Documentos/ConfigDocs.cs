@@ -4,8 +4,6 @@ using QuabeLor.Business.Planos;
 using QuabeLor.Business.Terceiros;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Data;
-using QuabeLor.Business.Documentos.Moedas;
-using QuabeLor.Business.Documentos.TiposFinancas;
 using QuabeLor.Business.Documentos.Tipos;
 using  QuabeLor.Business.Licences;
 

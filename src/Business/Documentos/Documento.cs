@@ -13,7 +13,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Utils;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Planos;
-using QuabeLor.Business.SigeIntegration;
 using QuabeLor.Business.Documentos.Integracoes;
 using QuabeLor.Business.Documentos.ListagensZ;
 using QuabeLor.Business.Config;
@@ -41,9 +40,7 @@ using QuabeLor.Business.EntregaIncrementals;
 using QuabeLor.Business.Documentos.Processamentos;
 using QuabeLor.Business.CAES;
 using NLog;
-using QuabeLor.Business.Utilizadores.Contas.TipoAutorizacoes;
 using QuabeLor.Business.SIGADocumentoS;
-using QuabeLor.Business.DocumentoEnvios;
 using QuabeLor.Business.CentroCustos;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.DocumentoNumeros;
@@ -154,7 +151,8 @@ namespace QuabeLor.Business.Documentos
 
         public bool IsExtornado()
         {
-            return Sige3AppBase.Database.PropertiesProvider.Documento_IsExtornado(this.DocumentoID);
+            object o = Sige3AppBase.Database.PropertiesProvider.Documento_IsExtornado(this.DocumentoID);
+            return o != null && o != DBNull.Value && Convert.ToBoolean(o);
         }
 
         /// <summary>
@@ -2480,7 +2478,7 @@ namespace QuabeLor.Business.Documentos
             // Region 3 hashes the printed number; other regions hash the type ID plus InvoiceNo.
             // Both must be set before this runs, which HashAndNumber does.
             string key1 = String.Join(";", data, DataCriacao, Licenca.Regiao == 3 ? InvoiceNoToPrint : InvoiceNoWithID, Total, this.PreviousHash);
-            this.Hash = Medc.Security.Encript(key1, Licenca.Regiao == 3);
+            this.Hash = MioSecurity.Encript(key1, Licenca.Regiao == 3);
             // HashControl "1" marks a normally numbered document. Only the manual branch below
             // adds a "-".
             this.HashControl = "1";
@@ -2530,7 +2528,7 @@ namespace QuabeLor.Business.Documentos
                 this.HashAndNumber();
                 // Checked again after HashAndNumber because the series may have been swapped to
                 // another establishment's series.
-                if (this.Serie.refEstablecimento != Sige3AppBase.PostoPC.refEstablecimento)
+                if (this.Serie.refEstablecimento != MioApplication.PostoPC.refEstablecimento)
                 {
                     this.Error = Errors.SerieInvalida;
                     return false;
@@ -2951,7 +2949,7 @@ namespace QuabeLor.Business.Documentos
             }
 
             // A series from another establishment cannot be used from this station.
-            if (this.Serie.refEstablecimento != Sige3AppBase.PostoPC.refEstablecimento)
+            if (this.Serie.refEstablecimento != MioApplication.PostoPC.refEstablecimento)
             {
                 this.Error = Errors.SerieInvalida;
                 return false;
@@ -3104,7 +3102,7 @@ namespace QuabeLor.Business.Documentos
                 return false;
             foreach (DocumentoLinha d in this.Linhas)
             {
-                if (d.Tipo == Business.SigeIntegration.DocumentoLinhaTipos.Adiantamento) continue;
+                if (d.Tipo == DocumentoLinhaTipos.Adiantamento) continue;
                 if (d.Quant < 0.0) return true;
                 if (d.DescontoTaxa < 0.0) return true;
                 // Negative prices are allowed only when PermiteValorNegativoProduto is on.

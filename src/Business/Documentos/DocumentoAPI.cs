@@ -1,5 +1,4 @@
 using QuabeLor.Business.Escaloes;
-using QuabeLor.Business.Plugins;
 using QuabeLor.Business.Terceiros;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Data;

@@ -8,18 +8,11 @@ namespace QuabeLor.Business.Documentos
     using QuabeLor.Business.Utilizadores.Contas;
     using QuabeLor.Business.Produtos;
     using QuabeLor.Business.Escaloes;
-    using QuabeLor.Business.Escaloes.Data;
-    using QuabeLor.Business.MenuAlunos;
-    using QuabeLor.Business.Produtos.Refeicoes.Extratos;
-    using QuabeLor.Business.MenuAlunos.Data;
     using QuabeLor.Business.Menus;
     using QuabeLor.Business.Produtos.Refeicoes;
     using QuabeLor.Data.Sige3;
     using QuabeLor.BusinessLayer.IOs;
     using QuabeLor.Business.Planos;
-    using QuabeLor.Definitions.Application;
-    using QuabeLor.Business.Produtos.Avencas;
-    using QuabeLor.Business.Produtos.Avencas.Data;
     using QuabeLor.Sige3.Documentos.Linhas;
     using QuabeLor.Sige3.Business;
     using QuabeLor.Business.Documentos.Refeitorios;
@@ -29,11 +22,8 @@ namespace QuabeLor.Business.Documentos
     using QuabeLor.Business.GestaoEspacos;
     using QuabeLor.Business.Pendentes.Vendas;
     using QuabeLor.Data;
-    using QuabeLor.Business.SIGE;
     using Interfaces;
     using QuabeLor.Business.EntregaIncrementalDetalhes;
-    using QuabeLor.Business.Reservas;
-    using QuabeLor.Types.Exceptions;
     using QuabeLor.Business.Bonificacoes;
     using QuabeLor.Business.ControloAcessos;
     
@@ -295,7 +285,7 @@ namespace QuabeLor.Business.Documentos
                     // setting refProduto above cleared the cache. The field is assigned only
                     // afterwards.
                     if (Produto != null)
-                        ProdutoFill(Produto.GetPrecoProduto());
+                        ProdutoFill(Produto.GetPrecoProduto(null, null, 0));
                 }
             }
             _produto = value;

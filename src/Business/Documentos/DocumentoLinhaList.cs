@@ -2,20 +2,15 @@ using System;
 using System.Collections.Generic;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business;
-using QuabeLor.Business.Adesoes;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
-using QuabeLor.Business.Ementa;
     
 using QuabeLor.Sige3.Data;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Produtos;
-using QuabeLor.Business.Stock;
-using QuabeLor.Business.Imobilizados;
 
 
 using QuabeLor.Business.Utilizadores.Refeicoes;
-using QuabeLor.Business.Config.Turmas;
 using QuabeLor.Sige3.Documentos.Linhas;
 using QuabeLor.Strings;
 using QuabeLor.Business.Refeicoes;

@@ -17,7 +17,6 @@ using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Produtos.Refeicoes;
 
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Documentos.DocERPs;
 
 
 

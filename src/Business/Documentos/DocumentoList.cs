@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
-using QuabeLor.Data.Navision;
 
 namespace QuabeLor.Business.Documentos
 {

@@ -7,7 +7,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Types.Enums;
 using QuabeLor.Types.Enums2;
 using QuabeLor.Applications;
-using QuabeLor.Business.Sistema;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Sige3.Business;
 

@@ -7,7 +7,6 @@ using QuabeLor.Types;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Types.Enums;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Business.Sistema;
 using QuabeLor.Business.ContasBancarias;
 using QuabeLor.Business.Hardware.TerminaisTPA;
 using QuabeLor.Business.Documentos.Recibos;

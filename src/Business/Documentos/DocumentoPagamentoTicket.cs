@@ -6,10 +6,8 @@ using QuabeLor.Business.Planos;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Data;
 using QuabeLor.Strings;
-using QuabeLor.Business.Config.RedeSIGE.Terminais;
 using QuabeLor.Types.Enums;
 using QuabeLor.Business.Hardware.TerminaisTPA;
-using MIOlib;
 
 namespace QuabeLor.Business.Documentos
 {

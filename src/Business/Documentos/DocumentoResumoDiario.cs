@@ -3,7 +3,6 @@ using QuabeLor.Data;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Terceiros;
-using QuabeLor.Business.Documentos.Moedas;
 using QuabeLor.Strings;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 

@@ -35,6 +35,15 @@ namespace QuabeLor.Business.Documentos
             return r;
         }
 
+        /// <summary>
+        /// Ok for a document reached through its interface (the documents are Documento objects,
+        /// so Documento gives it back).
+        /// </summary>
+        public static InsertAndIntegrateResult Ok(ItblDocumento doc)
+        {
+            return Ok(doc as Documento);
+        }
+
         public static InsertAndIntegrateResult ErroInsercao()
         {
             return new InsertAndIntegrateResult(Results.ErroInsercao);

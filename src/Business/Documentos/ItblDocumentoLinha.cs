@@ -3,7 +3,7 @@ using QuabeLor.Business.Produtos;
 namespace QuabeLor.Business.Documentos
 {
     /// <summary>
-    /// A sales document line: its key, its document, its line logic and its meal price.
+    /// A sales document line: its key, its document, its line logic, its meal price and unit.
     /// </summary>
     public interface ItblDocumentoLinha : ItblDocumentoLinhaBase
     {
@@ -14,5 +14,10 @@ namespace QuabeLor.Business.Documentos
         new DocumentoLinhaBusinessBase GetBusiness();
 
         PrecoRefeicao GetPrecoRefeicao();
+
+        /// <summary>
+        /// The line's unit ("UnicaDiaria" for a once-a-day meal).
+        /// </summary>
+        string Unidade { get; set; }
     }
 }

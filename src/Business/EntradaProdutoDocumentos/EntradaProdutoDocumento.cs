@@ -6,13 +6,10 @@ using System.Data;
 using System.Data.SqlClient;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business;
-using QuabeLor.Business.Promocao;
 using QuabeLor.Business.Entidades;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.EntradaProdutoTipoDocumentos;
-using QuabeLor.Business.EntradaProdutos;
 using QuabeLor.Business.Produtos;
-using QuabeLor.Data.Stocks;
 using QuabeLor.Business.Documentos;
 
 namespace QuabeLor.Business.EntradaProdutoDocumentos

@@ -4,7 +4,6 @@ using QuabeLor.Data;
 using System.Data.SqlClient;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business;
-using QuabeLor.Business.Promocao;
 using QuabeLor.Business.Entidades;
 using QuabeLor.Sige3.Business;
 

@@ -6,9 +6,7 @@ using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Produtos.IOs;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Interfaces;
 using QuabeLor.Sige3.Business;
-using Sige3POS = MioApplication.SIGE.POS;
 using Sige3Resources = QuabeLor.Strings.MioResources;
 
 namespace QuabeLor.Business.EntregaIncrementalDetalhes
@@ -201,7 +199,7 @@ namespace QuabeLor.Business.EntregaIncrementalDetalhes
 
                 // Stock is reduced only when the point-of-sale parameter says deliveries consume
                 // stock.
-                if (Sige3POS.Params.DescontaStockComsumo)
+                if (MioApplication.SIGE.POS.Params.DescontaStockComsumo)
                 {
                     var stock = new ProdutoIO(base.Database);
                     stock.refProduto = p.ProdutoID;
@@ -257,7 +255,7 @@ namespace QuabeLor.Business.EntregaIncrementalDetalhes
         {
             get
             {
-                if (!Produto.ControlaStock || !Sige3POS.Params.DescontaStockComsumo) return QuantidadeDetalhe;
+                if (!Produto.ControlaStock || !MioApplication.SIGE.POS.Params.DescontaStockComsumo) return QuantidadeDetalhe;
                 return (int)(Math.Min(Produto.Stock, QuantidadeDetalhe));
             }
         }

@@ -11,9 +11,7 @@ using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Types.Enums;
 using QuabeLor.Strings;
-using QuabeLor.Business.Relatorios.Params;
 using System.Drawing.Design;
-using QuabeLor.Business.DocumentoSeries.Tipos;
 using QuabeLor;
 
 namespace QuabeLor.Business.EntregaIncrementals

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Produtos.Facturacao;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Data.Sige4;
 using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.Business.Escaloes

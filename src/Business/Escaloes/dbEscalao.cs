@@ -14,7 +14,7 @@ namespace QuabeLor.Business.Escaloes
     /// Pricing tier entity. Product and user lists are loaded once on first access and cached, so
     /// later database changes are not seen by the same instance.
     /// </summary>
-    public class dbEscalao : tblEscaloes , ItblEscaloes
+    public class dbEscalao : tblEscaloes , ItblEscaloes, QuabeLor.IExternalEntity
     {
         ProdutoList _produtos;
         UtilizadorList _utilizadores;

@@ -5,7 +5,6 @@ using QuabeLor.Forms;
 using QuabeLor.Types;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Data.Attributes;
 using QuabeLor.Business.Produtos;
 
 namespace QuabeLor.Business.GestaoEspacos

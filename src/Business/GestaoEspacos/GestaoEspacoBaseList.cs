@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeLor.Data;
-using QuabeLor.Data.Attributes;
 using QuabeLor.Types;
 using QuabeLor.Data.Sige3;
 

@@ -5,7 +5,6 @@ using QuabeLor.Forms;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Data.Attributes;
 
 namespace QuabeLor.Business.GestaoEspacos
 {

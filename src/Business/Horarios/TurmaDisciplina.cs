@@ -1,8 +1,6 @@
 using System.Data;
 using System.Linq;
 using QuabeLor.Business.Disciplinas;
-using QuabeLor.Business.Escolas;
-using QuabeLor.Business.Localizacoes;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Horarios;

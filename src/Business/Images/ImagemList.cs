@@ -1,5 +1,4 @@
 using System;
-using QuabeLor.Business.Administracao;
 using QuabeLor.Data.Sige3;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,7 +6,6 @@ using QuabeLor;
 using QuabeLor.Strings;
 using QuabeLor.Types;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Escolas;
 using QuabeLor.Types.Enums2;
 using QuabeLor.Sige3.Business;
 using System.DirectoryServices;

@@ -5,10 +5,6 @@ using QuabeLor.Sige3.Business;
 using QuabeLor.Types;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Business.Config.Tipos;
-using QuabeLor.Business.Config.Index;
-using QuabeLor.Business.Config.Tesouraria;
-using QuabeLor.Business.Config.Combustiveis;
 
 namespace QuabeLor.Business.LastImports
 {

@@ -1,5 +1,4 @@
 using QuabeLor.Sige3.Business;
-using QuabeLor.Stock.DataAccess;
 using QuabeLor.Data;
 using QuabeLor.Types;
 using QuabeLor.Data.Sige3;

@@ -7,7 +7,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types;
 using QuabeLor.Business.Produtos.PlanoProfiles;
-using MioApplication;
 
 namespace QuabeLor.Business.POS
 {

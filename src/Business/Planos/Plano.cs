@@ -402,7 +402,7 @@ namespace QuabeLor.Business.Planos
             }
             // The lookup uses the global database, not this instance's Database, so both must
             // point to the same store.
-            long pid = Sige3AppBase.Database.PropertiesProvider.PlanoByCodigo(cod);
+            long pid = MioConv.ToLong(Sige3AppBase.Database.PropertiesProvider.PlanoByCodigo(cod));
             if (pid == 0)//cria
             {
                 Plano plano = new Plano(Sige3AppBase.Database);

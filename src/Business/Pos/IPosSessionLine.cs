@@ -1,5 +1,6 @@
 using System;
 using QuabeLor.Business.Autocarros;
+using QuabeLor.Business.Escaloes;
 using QuabeLor.Business.Interfaces;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Refeicoes;

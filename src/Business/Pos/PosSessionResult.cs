@@ -26,6 +26,7 @@ namespace QuabeLor.Business.Pos
 
         private ItblDocumentoBase _doc;
         private ItblDocumentoBase _doc2;
+        private long _id;
 
         private PosSessionResult(Results result) : base(result) { }
         private PosSessionResult(Results result, string detalhe) : base(result, detalhe) { }
@@ -54,6 +55,14 @@ namespace QuabeLor.Business.Pos
             get { return IsOk() ? (_detalhe ?? "") : ""; }
         }
 
+        /// <summary>
+        /// The ID given with a successful close (e.g. the take-away order created); 0 otherwise.
+        /// </summary>
+        public long ID
+        {
+            get { return _id; }
+        }
+
         public string GetErrorMessage()
         {
             return GetErrorMsg();
@@ -63,6 +72,11 @@ namespace QuabeLor.Business.Pos
         public static PosSessionResult Ok(ItblDocumentoBase doc) { PosSessionResult r = new PosSessionResult(Results.Ok); r._doc = doc; return r; }
         public static PosSessionResult Ok(ItblDocumentoBase doc, ItblDocumentoBase doc2) { PosSessionResult r = Ok(doc); r._doc2 = doc2; return r; }
         public static PosSessionResult Ok(ItblDocumentoBase doc, string mensagem) { PosSessionResult r = new PosSessionResult(Results.Ok, mensagem); r._doc = doc; return r; }
+        /// <summary>
+        /// Ok with the document, a message and the ID of the record the session created with it
+        /// (e.g. the take-away order).
+        /// </summary>
+        public static PosSessionResult Ok(ItblDocumentoBase doc, string mensagem, long id) { PosSessionResult r = Ok(doc, mensagem); r._id = id; return r; }
         public static PosSessionResult Doc_Error(string mensagem) { return new PosSessionResult(Results.Doc_Error, mensagem); }
         public static PosSessionResult Error(Exception ex) { return new PosSessionResult(Results.Error, ex == null ? null : ex.Message); }
         public static PosSessionResult AnaliseSaldoResultError(AnaliseSaldoResult r) { return new PosSessionResult(Results.AnaliseSaldoResultError, r == null ? null : r.ErrorMsg); }

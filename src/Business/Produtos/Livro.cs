@@ -1,4 +1,3 @@
-using QuabeLor.Types.EvalTestes;
 using QuabeLor.Business.Produtos.Livros;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Produtos.PlanoProfiles;

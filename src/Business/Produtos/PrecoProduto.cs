@@ -73,6 +73,16 @@ namespace QuabeLor.Business.Produtos
         }
 
         /// <summary>
+        /// This price less another, part by part (e.g. an order's total less what was already
+        /// paid gives what is left to pay). A null price takes nothing off.
+        /// </summary>
+        public PrecoProduto SubtraidoDe(PrecoProduto outro)
+        {
+            if (outro == null) return this;
+            return new PrecoProduto(_valor - outro._valor, _valor2 - outro._valor2, _valorComIva - outro._valorComIva, _valor2ComIva - outro._valor2ComIva);
+        }
+
+        /// <summary>
         /// Adds an amount to the first part.
         /// </summary>
         public PrecoProduto SomadoCom(decimal valor)

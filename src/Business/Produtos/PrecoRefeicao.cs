@@ -5,11 +5,13 @@ namespace QuabeLor.Business.Produtos
     /// <summary>
     /// A meal price: the price itself plus, for a late booking, the fine charged on top. Total
     /// and TotalComIVa are the price without the fine; PrecoComMulta adds it. Meal prices are
-    /// taken as including VAT and have no second part.
+    /// taken as including VAT. Like a product price it can come in two parts (the line's price 1
+    /// and price 2); a subsidised meal puts the whole price in the second part.
     /// </summary>
     public class PrecoRefeicao : IPreco
     {
         private readonly decimal _valor;
+        private readonly decimal _valor2;
         private readonly bool _isMulta;
         private readonly decimal _multa;
 
@@ -19,18 +21,44 @@ namespace QuabeLor.Business.Produtos
         }
 
         public PrecoRefeicao(decimal valor, bool isMulta, decimal multa)
+            : this(valor, 0, isMulta, multa)
+        {
+        }
+
+        /// <summary>
+        /// A price in two parts (first part, second part); multa is the fine on top of the whole
+        /// price (the extra, not the fined price).
+        /// </summary>
+        public PrecoRefeicao(decimal valor, decimal valor2, bool isMulta, decimal multa)
         {
             _valor = valor;
+            _valor2 = valor2;
             _isMulta = isMulta;
             _multa = multa;
         }
 
+        /// <summary>
+        /// No price and no fine (e.g. a meal given away).
+        /// </summary>
+        public static PrecoRefeicao Zero()
+        {
+            return new PrecoRefeicao(0, false, 0);
+        }
+
+        /// <summary>
+        /// The first part of the price (without the fine).
+        /// </summary>
         public decimal Valor { get { return _valor; } }
 
         /// <summary>
-        /// The price without the fine.
+        /// The second part of the price (without the fine).
         /// </summary>
-        public decimal PrecoSemMulta { get { return _valor; } }
+        public decimal Valor2 { get { return _valor2; } }
+
+        /// <summary>
+        /// The price without the fine (both parts).
+        /// </summary>
+        public decimal PrecoSemMulta { get { return _valor + _valor2; } }
         public bool IsMulta { get { return _isMulta; } }
         public decimal Multa { get { return _multa; } }
 
@@ -39,13 +67,26 @@ namespace QuabeLor.Business.Produtos
         /// </summary>
         public decimal PrecoComMulta
         {
-            get { return _isMulta ? _valor + _multa : _valor; }
+            get { return _isMulta ? PrecoSemMulta + _multa : PrecoSemMulta; }
         }
 
-        public override decimal Total { get { return _valor; } }
-        public override decimal TotalComIVa { get { return _valor; } }
-        public override decimal Total1ComIva { get { return PrecoComMulta; } }
-        public override decimal Total2ComIva { get { return 0; } }
+        // The fine is charged with the part that carries the price: the first part, or the
+        // second when the first is zero (a subsidised meal).
+        private bool MultaNaParte2
+        {
+            get { return _valor == 0 && _valor2 != 0; }
+        }
+
+        public override decimal Total { get { return PrecoSemMulta; } }
+        public override decimal TotalComIVa { get { return PrecoSemMulta; } }
+        public override decimal Total1ComIva
+        {
+            get { return _isMulta && !MultaNaParte2 ? _valor + _multa : _valor; }
+        }
+        public override decimal Total2ComIva
+        {
+            get { return _isMulta && MultaNaParte2 ? _valor2 + _multa : _valor2; }
+        }
 
         /// <summary>
         /// Price and fine times a quantity.
@@ -53,17 +94,18 @@ namespace QuabeLor.Business.Produtos
         public PrecoRefeicao MultiplicadoPor(double quant)
         {
             decimal q = (decimal)quant;
-            return new PrecoRefeicao(_valor * q, _isMulta, _multa * q);
+            return new PrecoRefeicao(_valor * q, _valor2 * q, _isMulta, _multa * q);
         }
 
         /// <summary>
-        /// The unit price charged is the price with the fine; the line's fine columns are set
-        /// only when this price carries a fine, so a fine set by the caller stays.
+        /// The unit prices charged are the two parts, the fine added to the part that carries
+        /// the price; the line's fine columns are set only when this price carries a fine, so a
+        /// fine set by the caller stays.
         /// </summary>
         public override void FillDocumentoLinha(DocumentoLinha linha)
         {
-            linha.PrecoUnitario = PrecoComMulta;
-            linha.PrecoUnitario2 = 0;
+            linha.PrecoUnitario = Total1ComIva;
+            linha.PrecoUnitario2 = Total2ComIva;
             if (_isMulta)
             {
                 linha.IsMulta = true;

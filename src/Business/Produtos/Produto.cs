@@ -8,59 +8,30 @@ using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Produtos.Resticoes;
 using QuabeLor.Sige3.Utilizadores;
 using QuabeLor.Business.Utilizadores.Contas;
-using QuabeLor.Business.Classes;
 using QuabeLor.Sige3.Produtcs.Restricoes;
 using QuabeLor.Types.Enums;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Business.Produtos.Carteiras;
 using QuabeLor.Business.Produtos.Livros;
-using QuabeLor.Business.Eventos;
 using QuabeLor.Business.SIGE3.POS.Paginas;
 using QuabeLor.Sige3.Refeicoes;
 using QuabeLor.Business;
 using QuabeLor.Business.Produtos.Parques;
 using QuabeLor.Business.Planos;
-using QuabeLor.Business.Config.RedeSIGE.Blocks;
 using QuabeLor.Business.Contabilidade;
-using QuabeLor.Business.Subsidios.Sessoes;
 using QuabeLor.Business.Subsidios;
-using QuabeLor.Business.Reservas;
-using QuabeLor.Business.Atividades;
 using QuabeLor.Business.Produtos.Desconto;
-using QuabeLor.Business.Subsidios.Sessoes.Alugueres;
-using QuabeLor.Business.Subsidios.Cafes;
-using QuabeLor.Business.Escolas;
 using QuabeLor.Sige3.Produtcs;
-using QuabeLor.Business.Classes.PedidosSubsidiados;
 using QuabeLor.Data;
-using QuabeLor.Business2;
 using QuabeLor.Business.Produtos.Fornecedores;
-using QuabeLor.Business.Fornecedores;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Produtos.Contratos;
-using QuabeLor.Business.Produtos.Contratos.Valores;
 using QuabeLor.Business.Produtos.IOs;
 using QuabeLor.Business.Vectores;
-using QuabeLor.Business.Produtos.Fichas;
-using QuabeLor.Business.Produtos.Familias;
-using QuabeLor.Business.Produtos.Plafonds;
-using QuabeLor.Business.Produtos.Dietas;
-using QuabeLor.Sige3.Compostos;
-using QuabeLor.Business.Plafonds;
-using QuabeLor.Business.Contabilidade.Assentos;
-using QuabeLor.Business.Produtos.Taxas;
 using QuabeLor.Sige3.Produtos;
-using QuabeLor.Sige3.Produtos.Mensagens;
-using QuabeLor.BusinessLayer.Produtos.Programas;
-using QuabeLor.Sige3.Produtos.Programas;
-using QuabeLor.Sige3.Produtos.Programas.Objectivos;
 using QuabeLor.Business.Hardware.Copiers;
 using QuabeLor.Business.Config.RedeSIGE.Vendings;
 using QuabeLor.Business.Produtos.Grupos;
 using QuabeLor.Business.Familias;
-using QuabeLor.Business.SIGE3.POS.SesseosIniciarTipos;
 using QuabeLor.Business.Utilizadores.Avencas;
-using QuabeLor.Business.Retencoes;
 using QuabeLor.Business.Taxes;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Menus;
@@ -69,13 +40,9 @@ using QuabeLor.Business.Produtos.Categorias;
 using QuabeLor.Business.Produtos.PlanoProfiles;
 
 using QuabeLor.Business.Produtos.Agendas;
-using QuabeLor.Applications.Utilizadores;
-using QuabeLor.Models.Infos;
 
-using QuabeLor.Models.Notificacoes;
 using QuabeLor;
 using QuabeLor.Business.Compostos;
-using QuabeLor.Models.Extra;
 
 namespace QuabeLor.Business.Produtos
 {
@@ -84,7 +51,7 @@ namespace QuabeLor.Business.Produtos
     /// lookups, each of which stays stale until its refresh method or reference setter clears it.
     /// </summary>
     [System.Diagnostics.DebuggerDisplay("{DisplayName}")]
-    public class Produto : QuabeLor.Data.Sige3.tblProduto, QuabeLor.Business.ItblProduto, QuabeLor.Business.Interfaces.ItblProdutoBase, QuabeLor.Data.IDBEntityBase, QuabeLor.Types.IParsable, QuabeLor.Data.IWebObject, QuabeLor.IDBList, IProduto_WithSubsidio, QuabeLor.Business.Produtos.Livros.IProduto_WithLivros, IProduto_WithVisitasEstudo, IProduto_WithArtigosApoio, QuabeLor.Business.Produtos.Resticoes.IProduto_WithRestricoes, IProduto_WithComposto, QuabeLor.IExternalEntity
+    public class Produto : QuabeLor.Data.Sige3.tblProduto, QuabeLor.Business.ItblProduto, QuabeLor.Business.Interfaces.ItblProdutoBase, QuabeLor.Data.IDBEntityBase, QuabeLor.Types.IParsable, QuabeLor.Data.IWebObject, QuabeLor.IDBList, IProduto_WithSubsidio, QuabeLor.Business.Produtos.Livros.IProduto_WithLivros, IProduto_WithVisitasEstudo, QuabeLor.Business.ArtigosApoio.IProduto_WithArtigosApoio, QuabeLor.Business.Produtos.Resticoes.IProduto_WithRestricoes, IProduto_WithComposto, QuabeLor.IExternalEntity
     {
         /// <summary>
         /// The constructor resets every column to a default, so a new instance starts active,

@@ -1,10 +1,8 @@
 using QuabeLor.Data.Sige3;
 using QuabeLor.Data;
 using QuabeLor.Strings;
-using QuabeLor.Business.Fornecedores;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Produtos.Categorias;
-using QuabeLor.Business.Sincronizacao;
 using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.Business.Produtos

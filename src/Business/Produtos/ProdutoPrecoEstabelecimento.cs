@@ -1,7 +1,6 @@
 using QuabeLor.Business.Entidades;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Errors;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Strings;
 using System;

@@ -5,9 +5,7 @@ using QuabeLor.Data;
 using QuabeLor.Strings;
 using System.Data.SqlTypes;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Business.Sincronizacao;
 using QuabeLor.Business.Produtos.Categorias;
-using QuabeLor.Business.Produtos.Produtos;
 
 namespace QuabeLor.Business.Produtos
 {

@@ -7,7 +7,6 @@ using QuabeLor.Types;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Profiles;
 using QuabeLor.Business.Actions;
-using QuabeLor.Security;
 using System.Diagnostics;
 using Action = QuabeLor.Business.Actions.Action;
 

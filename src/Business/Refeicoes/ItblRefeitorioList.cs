@@ -9,6 +9,7 @@ namespace QuabeLor.Business.Refeicoes
     public interface ItblRefeitorioList : IEnumerable<Refeitorio>
     {
         int Count { get; }
+        Refeitorio this[int index] { get; }
         bool Contains(ItblRefeitorio item);
         bool Contains(long ID);
         int IndexOf(ItblRefeitorio item);

@@ -4,7 +4,6 @@ using QuabeLor.Strings;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Data.Sige3.DataSets;
 using QuabeLor.Applications;
 using QuabeLor.Business.Relatorios;
 using QuabeLor.Types;

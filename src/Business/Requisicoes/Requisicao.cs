@@ -1,7 +1,6 @@
 using QuabeLor.Data.Sige3;
 using System;
 using QuabeLor.Strings;
-using QuabeLor.Business.Operadores;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Contas;

@@ -15,7 +15,6 @@ using QuabeLor.Business.SMSs;
 using System.Diagnostics;
 using QuabeLor.Business.SMSMensagemTipos;
 using QuabeLor.Business.SMSProcessamentos;
-using QuabeLor.Business.Candidaturas;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Schedule;
 using QuabeLor.Business.Salas;

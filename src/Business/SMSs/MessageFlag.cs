@@ -1,7 +1,6 @@
 using System;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Data;
-using QuabeLor.Extensions;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Config.Operadores;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using QuabeLor.Data.Sige3;
 using System.Data;
 using QuabeLor.Data;
-using QuabeLor.Extensions;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Strings;
 using QuabeLor.Sige3.Business;

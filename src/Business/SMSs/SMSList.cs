@@ -2,7 +2,6 @@ using System;
 using QuabeLor.Data.Sige3;
 using System.Collections.Generic;
 using QuabeLor.Data;
-using QuabeLor.Business.Operadores;
 using QuabeLor.Business.Config.Operadores;
 using QuabeLor.Business.UtilizadoresConjuntos;
 using QuabeLor.Business.Utilizadores;

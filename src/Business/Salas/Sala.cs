@@ -16,7 +16,7 @@ namespace QuabeLor.Business.Salas
     /// A room (classroom), optionally in a block (SalaBloco), with its timetable and its teachers
     /// for the current school year.
     /// </summary>
-    public class Sala : tblSala
+    public class Sala : tblSala, IExternalEntity
     {
         private HorarioList _horarios;
         private UtilizadorList _professores;

@@ -8,7 +8,6 @@ using QuabeLor.Types;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Utilities;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business;
 using QuabeLor.Strings;

@@ -6,7 +6,6 @@ using QuabeLor.Types;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Utilities;
 
 
 namespace QuabeLor.Business.Senhas

@@ -11,7 +11,6 @@ using QuabeLor.Business;
 using QuabeLor.Applications;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Grupos;
-using QuabeLor.Controls;
 using System.Data.SqlTypes;
 using QuabeLor.Strings;
 using QuabeLor.Business.ControloAcessos;

@@ -10,7 +10,6 @@ using QuabeLor.Business;
 using QuabeLor.Applications;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Grupos;
-using QuabeLor.Controls;
 using System.Data.SqlTypes;
 using System.Windows.Forms;
 

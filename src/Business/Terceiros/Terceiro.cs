@@ -7,9 +7,7 @@ namespace QuabeLor.Business.Terceiros
     using QuabeLor.Business.Terceiros.CondicoesPagamentos;
     using QuabeLor.Business.Utilizadores;
     using QuabeLor.Data;
-    using QuabeLor.Data.DebitosDirectos;
     using QuabeLor.DebitosDirectos.Data;
-    using QuabeLor.Dialogs;
     using QuabeLor.Sige3.Business;
     using QuabeLor.Strings;
     using QuabeLor.Types;

@@ -6,7 +6,6 @@ using QuabeLor.Types;
 using QuabeLor.Business;
 using QuabeLor.Business.Terceiros;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Business.Commons;
 using QuabeLor.Business.Planos;
 using QuabeLor.Types.Enums2;
 

@@ -1,7 +1,6 @@
 using QuabeLor.Copyright;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Math;
 using QuabeLor.Types;
 using QuabeLor.Sige3.Business;
 

@@ -2,7 +2,6 @@ using System.Linq;
 using QuabeLor.Copyright;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Math;
 using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.Business.TotaisConsumosSIGAs {

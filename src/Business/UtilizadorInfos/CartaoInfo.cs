@@ -1,6 +1,6 @@
 using System;
 using QuabeLor.Strings;using System.Text;
-using QuabeLor.Data.Sige3;using QuabeLor.Business.Cartoes;using QuabeLor;using QuabeLor.Business.Compras;using QuabeLor.Business.Reports;using QuabeLor.Business.Documentos;using QuabeLor.Forms;using ApplicationUpdate;using System.IO;using System.Windows.Forms;using System.Diagnostics;using QuabeLor.Business.Email;using QuabeLor.Business.Restauracao;
+using QuabeLor.Data.Sige3;using QuabeLor.Business.Cartoes;using QuabeLor;using QuabeLor.Business.Documentos;using QuabeLor.Forms;using System.IO;using System.Windows.Forms;using System.Diagnostics;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business;
 

@@ -1,12 +1,10 @@
 using System;
 using QuabeLor.Strings;using System.Text;
-using QuabeLor.Data.Sige3;using QuabeLor.Business.Compras;using QuabeLor.Forms;using ApplicationUpdate;using System.IO;using System.Windows.Forms;using System.Diagnostics;using QuabeLor.Business.Email;using QuabeLor.Business.Restauracao;
+using QuabeLor.Data.Sige3;using QuabeLor.Forms;using System.IO;using System.Windows.Forms;using System.Diagnostics;
 using QuabeLor.Business;
 using QuabeLor.Business.Produtos;
-using QuabeLor.Business.Reports;
 using QuabeLor.Business.Cartoes;
 using QuabeLor.Business.Utilizadores;
-using Convert = QuabeLor.Convert;
 
 namespace QuabeLor.Business.UtilizadorInfos
 {

@@ -1,10 +1,8 @@
 using System;
-using QuabeLor.Data.Sige3.DataSets;
 using QuabeLor.Business.Config.Operadores;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Data.Sige3.Types;
 using QuabeLor.Sige3.Business;
 using System.Data;
 using QuabeLor.Applications;

@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Data;
-using QuabeLor.Data.Exceptions;
-using QuabeLor.Data.Sige3.Exceptions;
 using QuabeLor.Strings;
 using QuabeLor.Copyright;
 using QuabeLor.Types;
-using QuabeLor.Types.Exceptions;
 using QuabeLor.Applications;
 using QuabeLor.Business.Feriados;
-using QuabeLor.Business.Documentos.Pagamentos;
-using QuabeLor.Business.Acessos.Leitoras;
 using QuabeLor.Business.Acessos.Acompanhados;
 using QuabeLor.ActivityLogs;
 using QuabeLor.Business.Escaloes;
@@ -31,7 +26,6 @@ using QuabeLor.Business.CentroCustos;
 using QuabeLor.Business.Images;
 using QuabeLor.Business.Mensagens2;
 using QuabeLor.Business.Turmas;
-using QuabeLor.Core;
 using QuabeLor.Business.SIGAUtilizadores;
 using QuabeLor.Business.Pontos;
 using QuabeLor.Business.ControloAcessos;
@@ -42,8 +36,6 @@ using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Ferias;
 using QuabeLor.Business.Cartoes.Pedidos;
 using QuabeLor.Utils;
-using QuabeLor.Pedidos.ClassesWS;
-using QuabeLor.Sige3.Business.App;
 using QuabeLor.Business.ArtigosApoio;
 using QuabeLor.Sige3.ArtigosApoio;
 using QuabeLor.Business.Utilizadores.Bus;
@@ -54,29 +46,21 @@ using QuabeLor.Business.CentroCustos;
 using System.Collections;
 using QuabeLor.Business.Refeicoes;
 using QuabeLor.Business.Multibanco;
-using QuabeLor.Sige3.Views;
-using QuabeLor.Sige3.Utilizadores.Autocarros;
 
 
 
 using QuabeLor;
-using QuabeLor.Sige3.Bases;
-using QuabeLor.Sige3.BusinessBase;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Refeicoes;
 using QuabeLor.Sige3.Utilizadores.Refeitorios;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
 using QuabeLor.Business.Utilizadores.SaidasAutorizadas;
-using QuabeLor.Business.Horario;
-using QuabeLor.Business.Escolas;
-using QuabeLor.Business.Grupos;
 using QuabeLor.Business.Config.Operadores;
 using QuabeLor.Strings;
 using QuabeLor.Business.Autocarros;
 using QuabeLor.Business.Cartoes;
 using QuabeLor.Business.Utilizadores.Acessos;
 using QuabeLor.Business.Imports;
-using QuabeLor.Business.FicheirosAcessos;
 
 using NLog;
 using System.Drawing;
@@ -84,13 +68,9 @@ using QuabeLor.Business.Utilizadores.Contas;
 using SIGEWebService;
 using SIGEWebService.DataClasses;
 using QuabeLor.Business.UtilizadorFiliacaos;
-using QuabeLor.Communications;
-using QuabeLor.Business.Mensagens;
 using QuabeLor.Business.Biometria;
-using QuabeLor.Sige3.Utilizadores.Business;
 using QuabeLor.Business.Biometria.ActivitySync;
 using QuabeLor.Business.ChamadaAcompanhantes;
-using QuabeLor.Success;
 
 namespace QuabeLor.Business.Utilizadores {
 	#region Classe Utilizador
@@ -117,6 +97,10 @@ namespace QuabeLor.Business.Utilizadores {
         "EmailUtilizador",
         "Estado")]
 	public class Utilizador : QuabeLor.Data.Sige3.tblUtilizador, IMessageReceiver, ItblUtilizador, IUtilizador_WithEscalao2, IUtilizador_WithRefeicoes, IUtilizador_WithAcessos, IUtilizador_WithArtigosApoio, IUtilizador_WithBus {
+        private Turma _Turma;
+        private UtilizadorTurmas _turmas;
+        private Business.Utilizadores.Grupos.UtilizadorGrupo _GruposDefault;
+        private Business.Utilizadores.Grupos.Utilizador_Grupos _grupos;
         private NLog.Logger Log = NLog.LogManager.GetCurrentClassLogger();
 
         #region Enums
@@ -2688,7 +2672,7 @@ namespace QuabeLor.Business.Utilizadores {
                 MioApplicationBase.WriteEventLog("Carregamento - Conta inválida ");
                 return null;
             }
-            ActionResult<Documentos.Documento> doc = Conta.Carregamento(TransStart, total, datahora);
+            ActionResult<Documentos.Documento> doc = Conta.Carregamento(TransStart, total, datahora, null);
             if (!doc.IsOk)
                 MioApplicationBase.WriteEventLog("Carregamento - Erro a carregar: " + doc.Message);
             return doc.Value;
@@ -4605,7 +4589,7 @@ namespace QuabeLor.Business.Utilizadores {
             get
             {
                 if (this.Custom != null)
-                    return this.Custom.TipoBio;
+                    return (BiometriaModoTipos)this.Custom.TipoBio;
                 else
                     return BiometriaModoTipos.UsaRegraTerminal;
             }

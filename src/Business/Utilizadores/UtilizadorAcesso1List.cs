@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types.Enums2;
-using QuabeLor.Business.Help;
 
 namespace QuabeLor.Business.Utilizadores
 {

@@ -1,11 +1,9 @@
 using System;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types.Enums2;
-using QuabeLor.Business.Help;
 using QuabeLor.Data;
 using QuabeLor.Business.Cartoes;
 using QuabeLor.Business.ControloAcessos;
-using QuabeLor.Business.AcessosParque;
 using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.Business.Utilizadores

@@ -52,6 +52,17 @@ namespace QuabeLor.Business.Utilizadores
         }
 
         /// <summary>
+        /// The user's address on two lines: street, then postal code and place.
+        /// </summary>
+        public virtual string GetMoradaCompleta()
+        {
+            var ut = (Utilizador)_parent;
+            string cp = ut.CodigoPostal;
+            if (!string.IsNullOrEmpty(ut.CodigoPostalExtencao)) cp += "-" + ut.CodigoPostalExtencao;
+            return ut.Morada + Environment.NewLine + cp + " " + ut.Localidade;
+        }
+
+        /// <summary>
         /// The escalão that prices the user's meals on that date (null when the user has none).
         /// </summary>
         public virtual ItblEscalaoRefeicao GetEscalaoRefeicao(DateTime dt)

@@ -25,13 +25,17 @@ namespace QuabeLor.Business.Utilizadores
         }
 
         /// <summary>
-        /// Records that the user has the process number now: the number's row is given to the
-        /// user, or written when the number has none.
+        /// Records that the user has the process number now: nothing changes when the number's
+        /// latest row is already the user's; otherwise the user's row of that number is dated now,
+        /// or written when the user has none.
         /// </summary>
         public static void InsertOrUpdate(long utilizadorID, long processo)
         {
-            var h = GetByProcesso(processo) ?? new UtilizadorHistoricoProcesso(Sige3AppBase.Database);
-            if (h.ID != 0 && h.refUtilizador == utilizadorID) return;
+            var l = new UtilizadorHistoricoProcessoList(Sige3AppBase.Database);
+            l.SelectRowByProcesso(processo);
+            var ultimo = l.OrderByDescending(p => p.Data).FirstOrDefault();
+            if (ultimo != null && ultimo.refUtilizador == utilizadorID) return;
+            var h = l.Find(p => p.refUtilizador == utilizadorID) ?? new UtilizadorHistoricoProcesso(Sige3AppBase.Database);
             h.Processo = processo;
             h.refUtilizador = utilizadorID;
             h.Data = MioTime.Now;

@@ -7,7 +7,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 
 using QuabeLor.Business.NotasFaltas;
-using QuabeLor.Business.Comum;
 using QuabeLor.Data;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Types.Enums2;
@@ -18,7 +17,6 @@ using QuabeLor.Business.Utilizadores.Horarios;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Utilizadores.Avencas;
 using QuabeLor.Business.Utilizadores.Contas;
-using QuabeLor.Business.Sige2;
 using QuabeLor.Business.Taxes.IRS;
 using QuabeLor.Business.Cartoes;
 using QuabeLor.Business.Utilizadores.Adultos;

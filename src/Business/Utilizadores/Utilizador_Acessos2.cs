@@ -1,4 +1,3 @@
-using QuabeLor.Business.Acessos2;
 using QuabeLor.Data;
 using QuabeLor.Types;
 

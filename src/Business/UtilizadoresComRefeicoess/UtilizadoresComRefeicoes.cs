@@ -17,7 +17,6 @@ using QuabeLor.Business.NotasFaltas;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Sige3.Data;
-using QuabeLor.Sige3.Business.Documentos.Refeicoes;
 
 namespace QuabeLor.Business.UtilizadoresComRefeicoess
 {

@@ -6,10 +6,7 @@ using QuabeLor.Business;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Data;
-using QuabeLor.Data.Sige3.DAL;
 using System.Data;
-using QuabeLor.Extensions;
-using QuabeLor.Xml;
 using QuabeLor.Business.Utilizadores.Grupos;
 using QuabeLor.Business.NotasFaltas;
 using QuabeLor.Business.Turmas.Ciclos;
@@ -28,6 +25,8 @@ namespace QuabeLor.Business.UtilizadoresConjuntos
         #region Constructor
 
         QuabeLor.Data.Lazy<Utilizador> _Utilizador;
+        QuabeLor.Data.Lazy<Turma> _Turma;
+        QuabeLor.Data.Lazy<UtilizadorGrupo> _UtilizadorGrupo;
         QuabeLor.Data.Lazy<TurmaCiclo> _TurmaCiclo;
         QuabeLor.Data.Lazy<Ano> _Ano;
 

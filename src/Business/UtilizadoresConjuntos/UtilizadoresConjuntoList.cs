@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Data;
-using QuabeLor.Data.Sige3.DAL;
-using QuabeLor.Extensions;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Business.Utilizadores.Grupos;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Quinzenas;
 using QuabeLor.Business.NotasFaltas;
 using QuabeLor.Business.SMSAgendas;
 using QuabeLor.Sige3.Business;

@@ -1,5 +1,5 @@
-using QuabeLor.Business.Documentos;
 using QuabeLor.Business.VendasPendentes.Data;
+using QuabeLor.Data.Sige3;
 
 namespace QuabeLor.Business.VendasPendentes
 {
@@ -15,5 +15,15 @@ namespace QuabeLor.Business.VendasPendentes
             _parent = parent;
         }
 
+        /// <summary>
+        /// The trips taken: the sum of the entries' quantities (cancellations count negative).
+        /// </summary>
+        public double GetTotal()
+        {
+            double total = 0;
+            foreach (tblVendaPendenteEntregaBUS e in _parent)
+                total += e.Quant;
+            return total;
+        }
     }
 }

@@ -6,10 +6,8 @@ using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
 using QuabeLor.Business;
-using QuabeLor.Business.Data;
 using QuabeLor.Strings;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Artigos;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Documentos;
 

@@ -3,7 +3,6 @@ using QuabeLor.Business.Menus;
 using QuabeLor.Copyright;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Math;
 using QuabeLor.Types;
 using QuabeLor.Sige3.Business;
 

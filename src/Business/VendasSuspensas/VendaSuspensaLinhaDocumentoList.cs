@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using QuabeLor.Copyright;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Math;
 
 namespace QuabeLor.Business.VendasSuspensas {
 	/// <summary>

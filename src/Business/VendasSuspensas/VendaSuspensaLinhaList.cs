@@ -4,7 +4,6 @@ using QuabeLor.Business.Documentos;
 using QuabeLor.Copyright;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Math;
 using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.Business.VendasSuspensas {

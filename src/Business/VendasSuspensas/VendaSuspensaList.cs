@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using QuabeLor.Copyright;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Math;
 using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.Business.VendasSuspensas {

@@ -6,7 +6,6 @@ using QuabeLor.Data;
 using QuabeLor.Types;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business;
-using QuabeLor.Business.Data;
 using QuabeLor.Strings;
 using QuabeLor.Sige3.Business;
 

@@ -8,8 +8,6 @@ using QuabeLor.Business;
 using QuabeLor.Business.Profiles;
 using QuabeLor.Business.Config.Operadores;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Security;
-using QuabeLor.Business.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Utilizadores;
@@ -19,7 +17,6 @@ using System.Runtime.Serialization.Json;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using QuabeLor.Business.Config.Filiais;
 using System.Web;
 
 namespace QuabeLor.Business.Web

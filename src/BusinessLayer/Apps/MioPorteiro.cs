@@ -3,7 +3,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business;
 using QuabeLor.Business.Config.RedeSIGE;
-using QuabeLor.Business.Config.SIGE;
 using System.Windows.Forms;
 
 namespace QuabeLor.BusinessLayer.Apps

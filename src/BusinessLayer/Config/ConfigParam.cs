@@ -19,7 +19,7 @@ namespace QuabeLor.BusinessLayer.Config
     /// workstation. The static members keep a per-workstation cache and expose one shortcut per
     /// known key.
     /// </summary>
-    public class ConfigParam : corConfigParam, ISecTables
+    public partial class ConfigParam : corConfigParam, ISecTables
     {
         public enum Errors
         {
@@ -28,7 +28,6 @@ namespace QuabeLor.BusinessLayer.Config
 
         private QuabeLor.Business.Config.Aplicacoes.Aplicacao _aplicacao;
         private string _aplicacaoNome;
-        private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
         private string _postoNome;
         private bool _MultiplosValores;
 

@@ -125,6 +125,8 @@ namespace QuabeLor.Sige3.ArtigosApoio
                 return base.refProduto;
             }
         }
+        bool ItblUtilizadorArtigosApoio.UsaPrecoDoProduto { get { return PrecoProduto; } }
+        QuabeLor.Business.Produtos.PrecoProduto ItblUtilizadorArtigosApoio.Preco { get { return new QuabeLor.Business.Produtos.PrecoProduto(Preco, 0); } }
         /// <summary>
         /// Stored as an int; PeriodicidadeAsInt gives raw access without casting to the enum.
         /// </summary>

@@ -7,15 +7,12 @@ using QuabeLor.Sige3.Business;
 using QuabeLor.Sige3;
 using QuabeLor.Strings;
 using QuabeLor.Types;
-using QuabeLor.Types.Client.Cookie;
 using QuabeLor.Business;
 using QuabeLor.Business.Documentos;
 using System;
 using System.Collections.Generic;
 using QuabeLor.Business.Produtos;
-using QuabeLor.Business.Documentos.IVA;
 using QuabeLor.Business.Documentos.Series;
-using QuabeLor.Sige3.Business.Entidades;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.ArtigosApoio;
 

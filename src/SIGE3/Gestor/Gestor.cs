@@ -6,8 +6,6 @@ using QuabeLor.Business.Cartoes;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Escaloes;
-using QuabeLor.Business.Leituras;
-using QuabeLor.Business.Materiais;
 using QuabeLor.Business.Planos;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Produtos.Refeicoes;

@@ -11,7 +11,6 @@ using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Produtos.Categorias;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Refeicoes;
-using QuabeLor.Business.Stocks;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Strings;
 using QuabeLor.Types.Enums2;

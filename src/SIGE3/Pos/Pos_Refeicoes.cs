@@ -12,7 +12,7 @@ using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Types.Enums2;
 using QuabeLor.Business.Refeicoes;
-using SegurancaRefeicoes = QuabeLor.Types.Enums.SecurityNS.Securities.ComprasVendasCarregamentos.Refeicoes;
+using SegurancaRefeicoes = global::SecurityNS.Securities.ComprasVendasCarregamentos.Refeicoes;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Utilizadores.ContasUtilizadores;
@@ -94,7 +94,7 @@ namespace QuabeLor.Sige3.Pos
 
             // Rules are skipped only when the user holds at least one of the two permissions;
             // lacking both forces the rules to apply.
-            if (((Result)Sige3AppBase.Instance.CheckSecurity(ActionType.AddActionToParameters, SegurancaRefeicoes.AnularSemRegra.ActionName)).Ok == false && ((Result)Sige3AppBase.Instance.CheckSecurity(ActionType.AddActionToParameters, SegurancaRefeicoes.MarcarRefeicoesEDesmarcarSemTerEmContaAsRegras.ActionName)).Ok == false)
+            if ((Sige3AppBase.Instance.CheckSecurity(ActionType.AddActionToParameters, SegurancaRefeicoes.AnularSemRegra.ActionName)).Ok == false && (Sige3AppBase.Instance.CheckSecurity(ActionType.AddActionToParameters, SegurancaRefeicoes.MarcarRefeicoesEDesmarcarSemTerEmContaAsRegras.ActionName)).Ok == false)
                 testaregra = true;
 
             // A meal dated before today always has its rules tested, whatever permissions the user
@@ -127,7 +127,7 @@ namespace QuabeLor.Sige3.Pos
 
             // The rule comes from the agenda, not from the meal, so agenda must not be null even
             // though refeicao is checked.
-            var prodMenu = new ProdutoRefeicao(refeicao.Data, refeicao.Refeitorio.GetAsList(), (ItblRefeicaoPeriodo)refeicao.Periodo, (ItblProduto)refeicao.Produto, (ItblRefeicaoRegra)agenda.RefeicaoRegra, null, agenda);
+            var prodMenu = new ProdutoRefeicao(refeicao.Data, refeicao.Refeitorio.GetAsList(), (ItblRefeicaoPeriodo)refeicao.Periodo, (ItblProduto)refeicao.Produto, (ItblRefeicaoRegra)agenda.RefeicaoRegra, null, agenda, 0);
 
             RefeicaoAnulacaoResult res;
 

@@ -1,5 +1,4 @@
 using QuabeLor.Business.ControloAcessos;
-using QuabeLor.Business.Leituras;
 using QuabeLor.Business.Pos;
 using QuabeLor.Sige3.Pos;
 

@@ -3,7 +3,6 @@ using QuabeLor.Business;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
 using QuabeLor.Data;
-using QuabeLor.Data.Common;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business.SIGE3.Refeitorio;
 using QuabeLor.BusinessLayer;

@@ -490,7 +490,7 @@ namespace QuabeLor.Sige3.Refeicoes
             }
             // When not subsidised, the subsidy amount is taken off both the normal and the fined
             // price, e.g. 2.50 - 1.00 = 1.50.
-            return new PrecoRefeicao(0, pr.PrecoSemMulta - preco, pr.IsMulta, pr.PrecoComMulta - preco);
+            return new PrecoRefeicao(0, pr.PrecoSemMulta - preco, pr.IsMulta, pr.Multa);
         }
         private PrecoRefeicao GetPrecoSubsidiada(ItblUtilizador ut, PrecoRefeicao pr)
         {

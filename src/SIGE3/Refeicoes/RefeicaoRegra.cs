@@ -1,13 +1,11 @@
 using System;
 using System.Linq;
 using QuabeLor.Data;
-using QuabeLor.Interfaces.Framework;
 using QuabeLor.Types;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business;
 using QuabeLor.Types.Enums;
 using QuabeLor.Strings;
-using QuabeLor.Extensions;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Refeicoes;
 using QuabeLor.Sige3.Escaloes;

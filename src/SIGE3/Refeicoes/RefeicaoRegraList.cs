@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Data;
 using QuabeLor.Types;
-using QuabeLor.Core.Framework;
 
 
 namespace QuabeLor.Sige3.Refeicoes

@@ -10,7 +10,6 @@ using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
 using QuabeLor.Sige3.Business;
 using System;
 using QuabeLor.Sige3.Refeicoes;
-using QuabeLor.Business.Refeitorio;
 using QuabeLor.Sige3.Escaloes;
 using QuabeLor.BusinessLayer;
 

@@ -1,5 +1,4 @@
 using QuabeLor.Data;
-using QuabeLor.Data.Common;
 using QuabeLor.Business;
 using QuabeLor.Business.Primavera;
 using QuabeLor.Strings;

@@ -3,7 +3,6 @@ using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
 using QuabeLor.Applications;
-using QuabeLor.Reflection;
 
 using MioData = QuabeLor.Business;
 namespace QuabeLor.Sige3.Turmas

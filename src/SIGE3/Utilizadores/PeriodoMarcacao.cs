@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using QuabeLor.Business.Produtos.Refeicoes;
-using QuabeLor.Business.Reports;
 
 namespace QuabeLor.Sige3.Utilizadores
 {

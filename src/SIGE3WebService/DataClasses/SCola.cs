@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using QuabeLor.WebServices.DataClasses;
-using QuabeLor.Reflection;
 using QuabeLor;
 using QuabeLor.Data;
 using QuabeLor.Strings;
@@ -15,17 +14,11 @@ using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Entidades;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Terceiros;
-using QuabeLor.Business.Produtos.Vendas;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Artigos;
-using QuabeLor.Business.Escolas.Config;
-using QuabeLor.Business.Escolas.Alunos;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Types.Enums2;
-using QuabeLor.Business.Escolas.Turmas;
 using QuabeLor.Types.Enums;
-using QuabeLor.Business.Produtos.Vendas.Refeicoes;
 using System.Data;
 
 namespace SIGE3WebService.DataClasses

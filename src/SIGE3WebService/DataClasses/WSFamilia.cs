@@ -1,5 +1,4 @@
 using QuabeLor.Business.Familias;
-using QuabeLor.Extensions;
 using QuabeLor.Sige3.Business;
 using SIGEWebService;
 using System;

@@ -1,7 +1,6 @@
 using QuabeLor;
 using QuabeLor.Business.ControloAcessos;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Extensions;
 using QuabeLor.Sige3.Business;
 using SIGEWebService;
 using System;

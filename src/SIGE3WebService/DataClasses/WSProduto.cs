@@ -6,7 +6,6 @@ using QuabeLor.Business.Produtos.Grupos;
 using QuabeLor.Business.Produtos.IRS;
 using QuabeLor.Business.Taxes;
 using QuabeLor.Business.Taxes.IVA;
-using QuabeLor.Extensions;
 using QuabeLor.Sige3.Business;
 using SIGEWebService;
 using System;

@@ -3,13 +3,11 @@ namespace SIGEWebService.DataClasses
     using Business;
     using QuabeLor;
     using QuabeLor.Business.Config.RedeSIGE.Postos;
-    using QuabeLor.Business.Operadores;
     using QuabeLor.Business.RegimeEnsinos;
     using QuabeLor.Business.Turmas;
     using QuabeLor.Business.Turmas.Ciclos;
     using QuabeLor.Business.Utilizadores;
     using QuabeLor.Business.Utilizadores.Grupos;
-    using QuabeLor.Sige.Business.Operadores.Grupos;
     using QuabeLor.Sige3.Business;
     using System.Collections.Generic;
 

@@ -11,7 +11,6 @@ using QuabeLor.Business.Escaloes;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Contas;
-using QuabeLor.Extensions;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types.Enums2;
 using QuabeLor.WebServices.DataClasses;
@@ -22,7 +21,6 @@ using QuabeLor.Types.Enums;
 using QuabeLor.Strings;
 using QuabeLor.Business;
 using QuabeLor.Business.Cartoes;
-using QuabeLor.Business.Cursos;
 using QuabeLor.Business.Produtos;
 
 namespace SIGEWebService.DataClasses {

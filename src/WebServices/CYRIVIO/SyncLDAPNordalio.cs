@@ -7,7 +7,6 @@ using System.Diagnostics;
 using QuabeLor.BusinessLayer.Config;
 using QuabeLor.Business;
 using QuabeLor.Business.Acessos;
-using QuabeLor.Business.Alunos;
 using QuabeLor.Business.Disciplinas;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Business.Utilizadores;
@@ -198,7 +197,7 @@ namespace QuabeLor.WebServices.CYRIVIO
                     ug = new UtilizadorGrupo(Sige3AppBase.Database);
                     ug.Nome = classeNome;
                     ug.ExternalID = classeNome;
-                    ug.Tipo = tipo;
+                    ug.Tipo = (QuabeLor.Types.Enums2.UtilizadorGrupoTipos)tipo;
                     ug.UpdateOrInsert();
                     u.Grupos.AddGrupo(ug);
                 }

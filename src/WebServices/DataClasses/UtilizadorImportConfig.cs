@@ -1,5 +1,4 @@
 using System;
-using QuabeLor.Business.Alunos;
 using QuabeLor.Business.Utilizadores;
 using SIGEWebService;
 using SIGEWebService.DataClasses;

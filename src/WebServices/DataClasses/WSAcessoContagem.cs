@@ -1,13 +1,8 @@
 using System;
 using System.Collections.Generic;
-using QuabeLor.Business.Alunos;
 using QuabeLor.Business.Disciplinas;
-using QuabeLor.Business.Disciplinas.Grupos;
-using QuabeLor.Business.Faltas;
-using QuabeLor.Business.Horario;
 using QuabeLor.Business.Logs;
 using QuabeLor.Business.NotasFaltas;
-using QuabeLor.Business.Promocao;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Applications;

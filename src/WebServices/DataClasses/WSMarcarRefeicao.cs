@@ -116,7 +116,7 @@ namespace QuabeLor.WebServices.DataClasses
                 // errors, a missing rule is reported without the day.
                 if (MioApplication.SIGE.Gestor.Params.IntegracaoTestaAgenda)
                 {
-                    var regra = RefeicaoRegra.GetRegra(freitorio, periodo, produto, refeicoes[i].Dia);
+                    var regra = RefeicaoRegra.GetRegra(freitorio, periodo, produto, refeicoes[i].Dia, null);
                     if (regra == null)
                     {
                         list.Add(Result.Error(RefeicaoVendaResult.AgendaInvalida().GetErrorMsg()));

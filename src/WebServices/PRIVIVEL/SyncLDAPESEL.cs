@@ -173,7 +173,7 @@ namespace QuabeLor.WebServices.PRIVIVEL
                     ug = new UtilizadorGrupo(Sige3AppBase.Database);
                     ug.Nome = classe;
                     ug.ExternalID = classe;
-                    ug.Tipo = tipo;
+                    ug.Tipo = (QuabeLor.Types.Enums2.UtilizadorGrupoTipos)tipo;
                     ug.UpdateOrInsert();
                     u.Grupos.AddGrupo(ug);
                 }

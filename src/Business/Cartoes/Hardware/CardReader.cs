@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using QuabeLor.Types.Enums2;
-using QuabeLor.Utilizadores.Business;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Hardware.Perifericos;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeLor.Types;
-using QuabeLor.Configurations;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Strings;
 using QuabeLor.Business;

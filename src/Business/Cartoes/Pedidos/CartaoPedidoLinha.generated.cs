@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using QuabeLor.Types;
-using QuabeLor.Configurations;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Strings;
 using QuabeLor.Business;

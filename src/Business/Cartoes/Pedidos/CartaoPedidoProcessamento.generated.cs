@@ -1,7 +1,6 @@
 using System.Data;
 using System.Linq;
 using QuabeLor.Types;
-using QuabeLor.Configurations;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Strings;
 using QuabeLor.Business;

@@ -2,7 +2,6 @@ using System.Data;
 using QuabeLor;
 using QuabeLor.Data;
 using QuabeLor.Business.Config.Aplicacoes;
-using QuabeLor.Hardware.Copiers;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Utilizadores.Grupos;
@@ -19,6 +18,7 @@ namespace QuabeLor.Business.Config.AcessosPosto
     /// </summary>
     public class RestricaoAcessoAplicacao : tblRestricaoAcessoAplicacao
     {
+        private UtilizadorGrupo _UtilizadorGrupo;
         private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
         private Aplicacao _Aplicacao;
 

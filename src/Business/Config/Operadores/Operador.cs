@@ -8,9 +8,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Business;
 using QuabeLor.Applications.Infos;
 using QuabeLor.Forms;
-using QuabeLor.MicrobaseEntities;
-using QuabeLor.Forms.MicrobaseControls;
-using IListBase = QuabeLor.Forms.MicrobaseControls.IListBase;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.MultiLanguage;
@@ -21,8 +18,6 @@ using QuabeLor.Business.Config.RedeSIGE;
 using QuabeLor.Business.Mensagens2;
 using System.Linq;
 using QuabeLor.ActivityLogs;
-using QuabeLor.Security;
-using QuabeLor.Applications.Properties;
 using QuabeLor.Business.Config.Aplicacoes.Operadores;
 using QuabeLor.Business.Profiles;
 

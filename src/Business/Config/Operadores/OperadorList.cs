@@ -6,12 +6,8 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Applications;
 using QuabeLor;
 using QuabeLor.Business.Config;
-using QuabeLor.MicrobaseEntities;
 using QuabeLor.Business.Utilizadores;
 using System.Collections.Generic;
-using QuabeLor.Business.Extensoes.Candidaturas;
-using QuabeLor.Business.Candidaturas;
-using QuabeLor.Business.Servicos.Refeicoes;
 
 namespace QuabeLor.Business.Config.Operadores
 {

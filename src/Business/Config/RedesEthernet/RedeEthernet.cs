@@ -7,7 +7,6 @@ using QuabeLor.Business.MxReaders;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Hardware;
-using QuabeLor.Miscellaneous;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Strings;
 using QuabeLor.Types;
@@ -20,6 +19,8 @@ namespace QuabeLor.Business.Config.RedesEthernet
     /// </summary>
     public class RedeEthernet : corRedeEthernet
     {
+        private QuabeLor.Business.Config.RedeSIGE.Postos.PostoList _postosrefeitorio;
+        private QuabeLor.Business.Config.RedeSIGE.Postos.PostoList _postosacessos;
         private QuabeLor.Business.Config.RedeSIGE.Postos.Posto _posto;
         #region Não Colunas
         public enum Errors

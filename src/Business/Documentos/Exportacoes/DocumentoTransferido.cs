@@ -4,7 +4,6 @@ using QuabeLor.Business.Documentos.Tipos;
 using System.Transactions;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types;
-using QuabeLor.Tools;
 using System.Data.SqlClient;
 using QuabeLor.Strings;
 using QuabeLor.Data;

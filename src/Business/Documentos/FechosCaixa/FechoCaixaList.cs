@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using QuabeLor.Sige3.Business;
 using System.Data.SqlClient;
 using QuabeLor.Data;
-using QuabeLor.Tools;
 using QuabeLor.Business.Planos;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Documentos.Tipos;

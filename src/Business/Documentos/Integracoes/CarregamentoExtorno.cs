@@ -8,11 +8,7 @@ using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.Business.Senhas;
 using QuabeLor.Strings;
-using QuabeLor.Business.Transportes.FilasAutocarro;
-using QuabeLor.Sige3.Controlo_Acessos.PontosControlo;
-using QuabeLor.Business.Pendentes.Laboratorios;
 using NLog;
-using QuabeLor.Business.Pendentes.CamposDeFerias;
 
 
 namespace QuabeLor.Business.Documentos.Integracoes

@@ -7,8 +7,6 @@ using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business;
 using QuabeLor.Sige3.Data;
-using QuabeLor.Business.Servicos;
-using QuabeLor.Business.Produtos.Eventos;
 
 namespace QuabeLor.Business.Documentos.Integracoes
 {

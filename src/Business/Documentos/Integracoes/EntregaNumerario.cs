@@ -2,7 +2,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Business.ControloAcessos;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.EntregaIncrementals;
-using QuabeLor.Business.ExpoOut;
 using QuabeLor.Business.Pendentes.Vendas;
 using QuabeLor.Business.Planos;
 using QuabeLor.Business.Produtos;

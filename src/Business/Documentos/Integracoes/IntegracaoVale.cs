@@ -1,11 +1,7 @@
-using QuabeLor.Business.Documentos.Acertos;
-using QuabeLor.Business.Documentos.Caixas;
 using QuabeLor.Business.Documentos.FechosCaixa;
 using QuabeLor.Business.Planos;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Documentos.Integracoes;
-using QuabeLor.Business.Documentos.Ven;
-using QuabeLor.Business.Documentos.Configs;
 using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.Business.Documentos.Integracoes

@@ -1,6 +1,5 @@
 using System;
 
-using QuabeLor.Business.Contabilidade.Integracao;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Planos;
 using QuabeLor.Strings;
@@ -11,17 +10,12 @@ using QuabeLor.BusinessLayer.IOs;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Applications;
 using QuabeLor.Sige3.Data;
-using QuabeLor.Sige3.Business.Marcacoes;
 using QuabeLor.Sige3.ArtigosApoio;
 using QuabeLor.Types.Enums2;
-using QuabeLor.Business.Marcacoes;
-using QuabeLor.Medidas;
 using QuabeLor.Business.Produtos.Compostos;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.Business.Bonificacoes;
-using Clientes;
-using QuabeLor.Business.IOs;
 using QuabeLor.Business.Config;
 using QuabeLor.Business.Taxes;
 using QuabeLor.Business.Refeicoes;

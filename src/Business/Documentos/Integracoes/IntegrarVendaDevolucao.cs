@@ -9,37 +9,21 @@ using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.Utils;
 using QuabeLor.Business.Planos;
 using QuabeLor.Business.Produtos;
-using QuabeLor.Business.Stocks;
-using QuabeLor.Business.Produtos.ProdutosContas;
 using QuabeLor.BusinessLayer.IOs;
-using QuabeLor.Pendentes.Encomendas;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Senhas;
 using QuabeLor.Strings;
-using QuabeLor.Business.EntregaOrders;
 using QuabeLor.Business.Pontos;
 using QuabeLor.Business.Pendentes.Vendas;
 using QuabeLor.Business.EntregaIncrementals;
 using QuabeLor.Business.ControloAcessos;
-using QuabeLor.Business.Controlo_Acessos;
-using QuabeLor.Business.Controlo_Acessos.Parques;
-using QuabeLor.Business.Transportes.FilasAutocarro;
-using QuabeLor.Business.Taxes.Retencoes;
 using QuabeLor.Business.Entidades;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Reservas;
 using QuabeLor.Business.Contabilidade;
 using QuabeLor.Business.Taxes.IVA;
 using QuabeLor.Sige3.ArtigosApoio;
 using NLog;
-using QuabeLor.Business.Produtos.Eventos;
-using QuabeLor.Business.Produtos.Subsidios;
 using QuabeLor.Business.Produtos.Livros;
-using QuabeLor.Business.Produtos.VisitasEstudo;
-using QuabeLor.Pendentes.Refeitorio;
-using QuabeLor.Translater;
-using QuabeLor.Business.Pendentes.Laboratorios;
-using QuabeLor.Business.Pendentes.CamposDeFerias;
 
 namespace QuabeLor.Business.Documentos.Integracoes
 {

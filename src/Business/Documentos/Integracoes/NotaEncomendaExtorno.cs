@@ -7,7 +7,6 @@ using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Taxes.IVA;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Tesouraria;
 using QuabeLor.Business.Planos;
 using QuabeLor.Strings;
 

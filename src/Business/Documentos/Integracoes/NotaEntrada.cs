@@ -8,7 +8,6 @@ using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Taxes.IVA;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Tesouraria;
 using QuabeLor.Business.Taxes;
 using QuabeLor.Business.Produtos.Compostos;
 

@@ -3,12 +3,10 @@ using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Planos;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Business.Documentos.Acertos;
 using QuabeLor.Business.Documentos.FechosCaixa;
 using QuabeLor.Business.Documentos.Recibos;
 using QuabeLor.Business.Documentos.Integracoes;
 using QuabeLor.Business.Produtos.Retencoes;
-using QuabeLor.Business.Documentos.Caixas;
 
 namespace QuabeLor.Business.Documentos.Integracoes
 {

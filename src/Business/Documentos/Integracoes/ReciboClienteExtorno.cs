@@ -2,7 +2,6 @@ using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Planos;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Business.Documentos.Acertos;
 using QuabeLor.Business.Documentos.Integracoes;
 using QuabeLor.Business.Documentos.Recibos;
 using QuabeLor.Business.Documentos.FechosCaixa;

@@ -1,6 +1,5 @@
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Planos;
-using QuabeLor.Business.Documentos.Acertos;
 using QuabeLor.Business.Licences;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Data.Sige3;

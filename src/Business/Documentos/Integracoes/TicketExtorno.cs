@@ -1,7 +1,6 @@
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Planos;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Business.Documentos.Acertos;
 using QuabeLor.Business.Licences;
 using QuabeLor.Sige3.Business;
 

@@ -2,20 +2,15 @@
 
 using System;
 using System.Linq;
-using QuabeLor.Business.Agregadores;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Entidades;
 using QuabeLor.Business.EntregaIncrementals;
-using QuabeLor.Business.Financeiro;
 using QuabeLor.Business.Licences;
-using QuabeLor.Business.Marcacoes;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Refeicoes;
 using QuabeLor.Business.Taxes;
-using QuabeLor.Business.TipoDocumentos;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Engines.Marcacoes;
 using QuabeLor.Sige3.Business;
 
 #endregion

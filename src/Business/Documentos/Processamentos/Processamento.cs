@@ -8,8 +8,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Strings;
 
 using QuabeLor.Business.Documentos.Tipos;
-using QuabeLor.Business.Cache;
-using QuabeLor.Business.Documentos.Escritorios;
 using QuabeLor.Business.Utilizadores;
 using System.Windows.Forms;
 using QuabeLor.Types;

@@ -5,7 +5,6 @@ using QuabeLor.Strings;
 using QuabeLor.Business.Documentos.Tipos;
 
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Documentos.Referencias;
 using QuabeLor.Types;
 
 

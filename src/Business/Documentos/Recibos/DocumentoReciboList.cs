@@ -6,10 +6,8 @@ using QuabeLor.Business;
 using QuabeLor.Sige3.Business;
 
 using QuabeLor.Strings;
-using QuabeLor.Business.Cache;
 
 using QuabeLor.Business.Documentos.Tipos;
-using QuabeLor.Business.Documentos.Referencias;
 
 namespace QuabeLor.Business.Documentos.Recibos
 {

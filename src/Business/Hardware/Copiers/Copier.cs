@@ -3,10 +3,8 @@ using System.Linq;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Disciplinas;
-using QuabeLor.Business.Escolas;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Hardware;
-using QuabeLor.Business.Localizacoes;
 using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.Types;
 
@@ -181,10 +179,10 @@ namespace QuabeLor.Business.Hardware.Copiers
         internal decimal GetMaxPreco(UtilizadorConta conta)
         {
             decimal preco;
-            decimal maximo = ProdutoDefault.GetPrecoProduto(conta).Valor;
+            decimal maximo = ProdutoDefault.GetPrecoProduto(conta, null, 0).Valor;
             for (int i = 0; i < Produtos.Count; i++)
             {
-                preco = Produtos[i].Produto.GetPrecoProduto(conta).Valor;
+                preco = Produtos[i].Produto.GetPrecoProduto(conta, null, 0).Valor;
                 if (preco > maximo)
                     maximo = preco;
             }
@@ -196,7 +194,7 @@ namespace QuabeLor.Business.Hardware.Copiers
         internal PrecoProduto GetPrecoA4P(UtilizadorConta conta)
         {
             Produto PrecoA4P = GetA4P();
-            return PrecoA4P.GetPrecoProduto(conta);
+            return PrecoA4P.GetPrecoProduto(conta, null, 0);
         }
 
         /// <summary>

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Business.Escolas;
-using QuabeLor.Business.Localizacoes;
 using QuabeLor.Business.Produtos;
 
 namespace QuabeLor.Business.Hardware.Copiers

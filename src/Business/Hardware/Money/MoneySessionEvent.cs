@@ -2,8 +2,6 @@ using Sige3.Resources;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
-using QuabeLor.Business.Values;
-using QuabeLor.Business.Clientes;
 
 namespace QuabeLor.Business.Hardware.Money
 {

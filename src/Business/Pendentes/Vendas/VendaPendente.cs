@@ -5,8 +5,6 @@ using QuabeLor.Business.Utilizadores;
 using QuabeLor.Types;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Data.Framework;
-using QuabeLor.Types.DataTypes;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Sige3.VendasPendentes;
 using QuabeLor.Business.VendasPendentes;

@@ -4,8 +4,6 @@ using QuabeLor.Business.Utilizadores;
 using QuabeLor.Types;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Data.Framework;
-using QuabeLor.Types.DataTypes;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Sige3.VendasPendentes;
 using QuabeLor.Business.VendasPendentes;
@@ -16,7 +14,6 @@ using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Autocarros;
 using QuabeLor.Sige3;
-using MioApplication = QuabeLor.Sige3.Business.MioApplication;
 
 
 namespace QuabeLor.Business.Pendentes.Vendas

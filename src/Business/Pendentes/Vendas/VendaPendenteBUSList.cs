@@ -4,7 +4,6 @@ using QuabeLor;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Types.DataTypes;
 using QuabeLor.Sige3.VendasPendentes;
 using QuabeLor.Business.VendasPendentes;
 using QuabeLor.Business.VendasPendentes.Data;

@@ -1,6 +1,8 @@
+using QuabeLor.Business.VendasPendentes;
 using QuabeLor.Business.VendasPendentes.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
+using QuabeLor.Sige3.VendasPendentes;
 
 namespace QuabeLor.Business.Pendentes.Vendas
 {
@@ -12,6 +14,15 @@ namespace QuabeLor.Business.Pendentes.Vendas
         public VendaPendenteEntregaBUSList(Sige3Database db)
             : base(db)
         {
+        }
+
+        private VendaPendenteEntregaBUSListBusinessBase _business;
+
+        public VendaPendenteEntregaBUSListBusinessBase GetBusiness()
+        {
+            if (_business == null)
+                _business = new VendaPendenteEntregaBUSListBusiness(this);
+            return _business;
         }
 
         protected override VendaPendenteEntregaBUS CreateItem(Sige3Database database)

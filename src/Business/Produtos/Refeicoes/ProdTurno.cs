@@ -29,7 +29,7 @@ namespace QuabeLor.Business.Produtos.Refeicoes
             : base(db)
         {
             this.deleted = QuabeLor.Data.Deleteds.NotDeleted;
-            this.UPD = (MioTime)MioTime.Now;
+            this.UPD = MioTime.Now;
             this.USR = 0;
             this.PC = 0;
             this.Nome = "";

@@ -10,23 +10,15 @@ using QuabeLor.Business.Utilizadores.Refeicoes;
 using QuabeLor.Sige3.Escaloes;
 using QuabeLor.Business.Escaloes;
 using QuabeLor.Sige3.Refeicoes;
-using QuabeLor.Business.Config.SIGE;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
-using QuabeLor.Sige3.Demo;
-using QuabeLor.Business.MacrosFuncionalidades;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Documentos.Noiva360;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Business.Produtos.Vendas;
-using QuabeLor.Business.Documentos.Documentos;
 using QuabeLor.Business.NotasFaltas;
 using QuabeLor.Business.Entidades;
 using QuabeLor.Strings;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Applications;
 using NLog;
-using QuabeLor.Sige.Business.Escaloes;
-using QuabeLor.Sige.Business;
 using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.Business.Produtos.Refeicoes

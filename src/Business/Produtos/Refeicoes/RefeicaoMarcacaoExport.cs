@@ -1,7 +1,6 @@
 using QuabeLor.Data.Sige3;
 using QuabeLor.Data;
 using QuabeLor.Types;
-using QuabeLor.Business.Credenciais;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Produtos.Refeicoes;

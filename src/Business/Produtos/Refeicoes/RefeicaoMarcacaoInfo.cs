@@ -2,7 +2,6 @@ using System;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Data;
 using QuabeLor.Types;
-using QuabeLor.Business.Credenciais;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Produtos.Refeicoes;

@@ -1,11 +1,9 @@
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Explorer;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Refeicoes;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.MioSettings;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types;
 using System;

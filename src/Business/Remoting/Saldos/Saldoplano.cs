@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using QuabeLor.Business.OUTs;
 using QuabeLor.Business.Remoting.Saldos;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Interfaces;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types;
 

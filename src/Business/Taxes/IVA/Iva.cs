@@ -2,7 +2,6 @@ using System;
 using QuabeLor.Types;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Stream;
 using QuabeLor.Strings;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Sige3.Business;

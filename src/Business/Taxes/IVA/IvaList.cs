@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using QuabeLor.Types;
-using QuabeLor.Stream;
 using QuabeLor.Data.Sige3;
 
 namespace QuabeLor.Business.Taxes.IVA

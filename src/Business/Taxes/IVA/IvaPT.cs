@@ -1,7 +1,6 @@
 using QuabeLor.Types;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Stream;
 using QuabeLor.Strings;
 
 

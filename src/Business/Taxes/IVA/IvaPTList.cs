@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using QuabeLor.Data;
 using QuabeLor.Types;
-using QuabeLor.Stream;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Taxes.IVA;
 

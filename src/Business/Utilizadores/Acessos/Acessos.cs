@@ -12,7 +12,6 @@ using QuabeLor.Business.Utilizadores.Suspensoes;
 
 using QuabeLor.Business.Acessos.Acompanhados;
 using QuabeLor.Business.ChamadaAcompanhantes;
-using QuabeLor.Business.ControloAcessos.Saidas;
 
 namespace QuabeLor.Business.Utilizadores.Acessos
 {

@@ -1,5 +1,4 @@
 using QuabeLor.Data.Sige3;
-using QuabeLor.Business.Acessos.Parameters;
 
 namespace QuabeLor.Business.Utilizadores.Acessos
 {

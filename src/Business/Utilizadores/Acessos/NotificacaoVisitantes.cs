@@ -5,8 +5,6 @@ using System.IO;
 using System.Net;
 using System.Xml.Serialization;
 using QuabeLor.Applications;
-using QuabeLor.Business.MioApplication.SIGE;
-using QuabeLor.Business.ControloAcessos.MailSender;
 using System.Threading;
 using QuabeLor.Business.Utilizadores;
 using System.Collections.Generic;

@@ -1,10 +1,7 @@
 using System.Windows.Forms;
 using QuabeLor.Data;
-using QuabeLor.Controls;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business.Controls;
 using QuabeLor.Applications;
-using QuabeLor.Business.Sistema;
 
 namespace QuabeLor.Business.Utilizadores.Adultos
 {

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using QuabeLor.Data;
-using QuabeLor.Controls;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business.Controls;
 
 namespace QuabeLor.Business.Utilizadores.Adultos
 {

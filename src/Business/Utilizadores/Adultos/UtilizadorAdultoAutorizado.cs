@@ -1,9 +1,6 @@
 using QuabeLor;
 using QuabeLor.Data;
-using QuabeLor.Controls;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business.Controls;
-using QuabeLor.Screens;
 using QuabeLor.Strings;
 using QuabeLor.Types;
 using System.Data;

@@ -1,6 +1,5 @@
 using System;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Attributes.DynamicQuerySource;
 
 namespace QuabeLor.Business.Utilizadores.Adultos
 {

@@ -2,20 +2,16 @@ using System;
 using System.Linq;
 using QuabeLor.Sige3;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Sige3.Business.DocumentosPOS;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Suplementos;
 using QuabeLor.Business.Planos;
 using QuabeLor.Business.Documentos.Tipos;
-using QuabeLor.Business.Events;
 using QuabeLor.Business;
 using QuabeLor.Types;
 using QuabeLor.Types.Enums;
 using QuabeLor.Sige3.Utilizadores.Contas;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Business.Documentos.Faturacao;
-using QuabeLor.Business.Empresas;
 using QuabeLor.Business.Utilizadores.ProdutosPreco;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Applications;
@@ -25,12 +21,10 @@ using QuabeLor.Forms;
 using System.Diagnostics;
 using QuabeLor.Strings;
 using QuabeLor.Business.Produtos;
-using QuabeLor.Business.MigracoesV3;
-using QuabeLor.Business.VisitaEstudo;
 
 namespace QuabeLor.Business.Utilizadores.Contas
 {
-    public class UtilizadorConta : tblUtilizadorConta, ItblUtilizadorConta
+    public partial class UtilizadorConta : tblUtilizadorConta, ItblUtilizadorConta
     {
         UtilizadorContaBusiness _business = null;
         Utilizador _utilizador = null;

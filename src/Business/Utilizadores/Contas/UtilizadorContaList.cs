@@ -4,7 +4,6 @@ using QuabeLor.Types.Enums2;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Planos;
-using QuabeLor.Business.Utilizadores.Contas.Enums;
 
 namespace QuabeLor.Business.Utilizadores.Contas
 {

@@ -14,7 +14,7 @@ namespace QuabeLor.Business.Utilizadores.Entidades
             :base(db)
         {
             deleted = QuabeLor.Data.Deleteds.NotDeleted;
-            UPD = MioTime.Now;
+            UPD = QuabeLor.Types.MioTime.Now;
             USR = 0;
             PC = 0;
             refUtilizador = 0;

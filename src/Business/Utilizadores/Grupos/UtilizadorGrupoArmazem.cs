@@ -1,17 +1,10 @@
 using QuabeLor;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Attributes;
-using QuabeLor.Interop;
 using QuabeLor.Types;
 using QuabeLor.Data;
 using QuabeLor.Strings;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Business.Utilizadores.Tesouraria;
-using QuabeLor.Business.Almoco;
-using QuabeLor.Business.Cantina;
-using QuabeLor.Business.Licencas;
-using QuabeLor.Business.Utilizadores.Tesouraria.Montantes;
-using QuabeLor.Business.Utilizadores.Tesouraria.Preferencias;
 using QuabeLor.Business.Armazems;
 
 namespace QuabeLor.Business.Utilizadores.Grupos

@@ -1,5 +1,4 @@
 using QuabeLor.Data.Sige3;
-using QuabeLor.Attributes.DynamicQuerySource;
 using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.Business.Utilizadores.Grupos

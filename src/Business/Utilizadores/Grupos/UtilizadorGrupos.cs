@@ -4,7 +4,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Attributes;
 using QuabeLor.Applications;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Interop;
 using QuabeLor.Types;
 using QuabeLor.Data;
 using QuabeLor.Business.Biometria.ActivitySync;
@@ -19,6 +18,7 @@ namespace QuabeLor.Business.Utilizadores.Grupos
     })]
     public class UtilizadorGrupos : tblUtilizadorGrupos, IExternalEntity
     {
+        private UtilizadorGrupo _grupo;
         // Snapshot of the stored row, loaded by CarregarObjetoBD and compared with this instance
         // in RegistarBiometria.
         private UtilizadorGrupos utilizadorGruposDB;

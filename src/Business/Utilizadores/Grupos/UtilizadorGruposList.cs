@@ -1,10 +1,8 @@
 using System;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Attributes.DynamicQuerySource;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types.Enums2;
-using QuabeLor.Business.Utilizadores.Tesouraria;
 
 namespace QuabeLor.Business.Utilizadores.Grupos
 {

@@ -1,7 +1,5 @@
 using QuabeLor.Business;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Prop;
-using QuabeLor.Sigesp.Business;
 using System;
 using System.Collections.Generic;
 

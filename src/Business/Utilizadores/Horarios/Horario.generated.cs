@@ -6,7 +6,6 @@ using System.Linq;
 
 using QuabeLor;
 using QuabeLor.Data;
-using QuabeLor.Data.Sge;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Business.Disciplinas;
@@ -20,6 +19,7 @@ namespace QuabeLor.Business.Utilizadores.Horarios
 {
 	public partial class Horario : tblHorario, IExternalEntity
 	{
+		Turma _turma;
 		/// <summary>
 		/// Validation outcome. CanUpdate stores only the first failing check, in the order of these
 		/// checks.

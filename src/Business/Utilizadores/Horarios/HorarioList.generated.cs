@@ -6,9 +6,7 @@ using QuabeLor;
 using QuabeLor.Data;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Business.Disciplinas;
-using QuabeLor.Business.MioApplication.SIGE;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Data.Sge;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
 using QuabeLor.Types.Enums2;
@@ -70,7 +68,7 @@ namespace QuabeLor.Business.Utilizadores.Horarios
 			DateTime hEntrada = new DateTime(hora.Year, hora.Month, hora.Day, h, m, 0);
 			// A late arrival is accepted up to the tolerance. For example, a 08:30 start with 10
 			// minutes tolerance accepts arrivals until 08:40.
-			hEntrada = hEntrada.AddMinutes(Params.Acessos.ToleranciaEntrada);
+			hEntrada = hEntrada.AddMinutes(MioApplication.SIGE.Params.Acessos.ToleranciaEntrada);
 			return (hora <= hEntrada);
 
 		}

@@ -1,7 +1,6 @@
 using QuabeLor.Business.Salas;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Prop;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Strings;
 using QuabeLor.Types;

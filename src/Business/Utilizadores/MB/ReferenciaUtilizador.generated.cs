@@ -8,7 +8,6 @@ using QuabeLor.Business.Multibanco;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Forms;
 using QuabeLor.Types;
-using QuabeLor.Business.MioApplication.SIGE;
 
 using System.Linq;
 
@@ -149,7 +148,7 @@ namespace QuabeLor.Business.Utilizadores.MB
 			o.MontanteMaximo = mbr.MontanteMaximo;
 			// The entity comes from the Multibanco parameters, not from mbr, so every saved row
 			// takes the configured entity.
-			o.Entidade = Params.Multibanco.Entidade.ToString();
+			o.Entidade = MioApplication.SIGE.Params.Multibanco.Entidade.ToString();
 			// A failed save is only logged and not thrown, and ErrorMsg here is always empty.
 			if (o.UpdateOrInsert() <= 0) MioApplicationBase.Log("Erro a gravar referencia utilizador " + o.ErrorMsg());
 		}

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Multibanco;
 
 namespace QuabeLor.Business.Utilizadores.MB
 {

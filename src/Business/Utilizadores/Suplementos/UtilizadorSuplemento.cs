@@ -2,17 +2,10 @@ using System;
 using QuabeLor;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Attributes;
-using QuabeLor.Interop;
 using QuabeLor.Types;
 using QuabeLor.Data;
 using QuabeLor.Strings;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Business.Utilizadores.Tesouraria;
-using QuabeLor.Business.Almoco;
-using QuabeLor.Business.Cantina;
-using QuabeLor.Business.Licencas;
-using QuabeLor.Business.Utilizadores.Tesouraria.Montantes;
-using QuabeLor.Business.Utilizadores.Tesouraria.Preferencias;
 
 namespace QuabeLor.Business.Utilizadores.Suplementos
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Attributes.DynamicQuerySource;
 using QuabeLor.Types;
-using QuabeLor.Business.Grelhas;
-using QuabeLor.Business.Almoco;
 using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.Business.Utilizadores.Suplementos

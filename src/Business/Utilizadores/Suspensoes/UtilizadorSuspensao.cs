@@ -7,7 +7,6 @@ using QuabeLor.Strings;
 using QuabeLor.Utils;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Data;
-using QuabeLor.Business.MediaFiles;
 
 
 namespace QuabeLor.Business.Utilizadores.Suspensoes

@@ -3,7 +3,7 @@ namespace QuabeLor.Business.VendasPendentes.Data
     /// <summary>
     /// Trips taken from a bus pass or ticket.
     /// </summary>
-    public interface ItblVendaPendenteEntregaBUSList
+    public interface ItblVendaPendenteEntregaBUSList : System.Collections.IEnumerable
     {
     }
 }

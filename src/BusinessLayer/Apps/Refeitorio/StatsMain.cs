@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Business.Alunos;
-using QuabeLor.Business.Alunos.Faltas;
-using QuabeLor.Business.Alunos.Refeicoes;
-using QuabeLor.Business.Alunos.Consumos;
 using QuabeLor.Business.General;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Produtos;

@@ -5,7 +5,7 @@ namespace QuabeLor.Comunications.Frames.Hardware
     /// </summary>
     public class Hardware
     {
-        private Hardware(string ip, int port, int tipo)
+        private Hardware(string ip, string port, int tipo)
         {
             IP = ip;
             Port = port;
@@ -13,10 +13,10 @@ namespace QuabeLor.Comunications.Frames.Hardware
         }
 
         public string IP { get; private set; }
-        public int Port { get; private set; }
+        public string Port { get; private set; }
         public int Tipo { get; private set; }
 
-        public static Hardware Create(string ip, int port, int tipo)
+        public static Hardware Create(string ip, string port, int tipo)
         {
             return new Hardware(ip, port, tipo);
         }

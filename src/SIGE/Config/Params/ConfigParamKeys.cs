@@ -1070,6 +1070,14 @@ namespace QuabeLor.SIGE.Config.Params
 
         public string ImportUCPAAccountsApiKey => "ImportUCPAAccountsApiKey";
 
+        public string ImportSELVIRIAAccounts => "ImportSELVIRIAAccounts";
+
+        public string ImportSELVIRIAAccountsUrl => "ImportSELVIRIAAccountsUrl";
+
+        public string SELVIRIAAuthenticationServiceUrl => "SELVIRIAAuthenticationServiceUrl";
+
+        public string ImportSELVIRIAAccountsApiKey => "ImportSELVIRIAAccountsApiKey";
+
         public string ProdutoCarregamentoEquitrac => "ProdutoCarregamentoEquitrac";
 
 
@@ -1161,6 +1169,28 @@ namespace QuabeLor.SIGE.Config.Params
         public string PasswordSASUAL => "PasswordSASUAL";
 
         public string SASUALPARAM => "SASUALPARAM";
+
+        public string ConnectionStringSASUL => "ConnectionStringSASUL";
+
+        public string QuerySASULTotal => "QuerySASULTotal";
+
+        public string QuerySASULParcial => "QuerySASULParcial";
+
+        public string SASUL_APICliente => "SASUL_APICliente";
+
+        public string SASUL_APIPass => "SASUL_APIPass";
+
+        public string SASUL_APITipo => "SASUL_APITipo";
+
+        public string SASUL_APIUrl => "SASUL_APIUrl";
+
+        public string UrlBRATERIA => "UrlBRATERIA";
+
+        public string UsernameBRATERIA => "UsernameBRATERIA";
+
+        public string PasswordBRATERIA => "PasswordBRATERIA";
+
+        public string StDorvotraURLWebservice => "StDorvotraURLWebservice";
 
         public string MBWayTestTimeout => "MBWayTestTimeout";
 

@@ -1,9 +1,7 @@
 using QuabeLor.Business.Documentos.Linhas;
-using QuabeLor.Business.Stocks;
 using QuabeLor.Business.Refeicoes;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Business.Documentos.Stocks;
 using QuabeLor.Business.Documentos;
 
 namespace QuabeLor.Sige3.Documentos.Linhas

@@ -2,16 +2,12 @@ using QuabeLor.Applications;
 using BusinessLayer.ViewModels;
 using QuabeLor.Data;
 using QuabeLor.Strings;
-using QuabeLor.Sige3.Database;
 using QuabeLor.Types;
 using QuabeLor;
 using QuabeLor.Business.Config;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Forms;
 using QuabeLor.Data.Sige3;
-using QuabeLor.MicrobaseEntities;
-using QuabeLor.Forms.MicrobaseControls;
-using IListBase = QuabeLor.Forms.MicrobaseControls.IListBase;
 using QuabeLor.Business.Config.Operadores;
 
 namespace QuabeLor.Business.Config.Operadores.Postos

@@ -1,10 +1,8 @@
 using QuabeLor.Data;
-using QuabeLor.Sige3.Database;
 using QuabeLor.Business.Config;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using System.Collections.Generic;
 using QuabeLor.Forms;
-using QuabeLor.MicrobaseEntities;
 using QuabeLor.Data.Sige3;
 
 namespace QuabeLor.Business.Config.Operadores.Postos

@@ -1,36 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using QuabeLor.Business.Classes;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types;
-using Utils;
-using QuabeLor.FuncGenerator;
 using System.Linq;
 using QuabeLor.Strings;
-using QuabeLor.Mvc;
-using QuabeLor.Javascript.Generator;
 using QuabeLor.Copyright;
 using QuabeLor.Business.Refeicoes;
 using QuabeLor.Business.ControloAcessos;
 using QuabeLor.Business.Logs;
-using QuabeLor.Business.Licencas;
-using QuabeLor.Business.Utilizadores.Seguranca;
-using QuabeLor.Business.Sistema.Modulos;
-using Sige3._Main;
-using QuabeLor.Business.WFSage;
-using QuabeLor.Business.Documentos.Allocations;
 using QuabeLor.Business.Planos;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Documentos.Vendas;
-using QuabeLor.Business.Documentos.Reservas;
 
-using QuabeLor.Business.Sistema;
-using QuabeLor.Business.Sistema.Configs;
 using QuabeLor.Business.CentroCustos;
 using QuabeLor.Business.Documentos.Integracoes;
 using QuabeLor.Business.Produtos;
@@ -283,7 +268,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Lavandarias
 
                 // Insertion and integration share one transaction. Any failure, or an exception,
                 // rolls both back unless an outer transaction owns them.
-                var result = doc.InsertAndIntegrate();
+                var result = doc.InsertAndIntegrate(false);
                 if (result.IsOk())
                 {
                     db.CommitIfStartedByMe(inTransaction);

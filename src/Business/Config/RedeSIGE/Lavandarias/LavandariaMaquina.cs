@@ -1,7 +1,6 @@
 using System;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Business.Terminais;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Utilizadores;
 namespace QuabeLor.Business.Config.RedeSIGE.Lavandarias 
@@ -113,7 +112,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Lavandarias
             }
             // Checked after the machine count, so a duplicate number overrides ErroMaquinas when
             // both apply. Reads every machine of every laundry and filters in memory.
-            if (LavandariaMaquinaList.SelectAll(this._Database).Find(delegate(LavandariaMaquina p)
+            if (LavandariaMaquinaList.SelectAll(this.Database).Find(delegate(LavandariaMaquina p)
                 {
                     // The own ID is skipped so that saving an existing machine without changing
                     // its number is not a duplicate.

@@ -1,7 +1,6 @@
 using System;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Business.Terminais;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Utilizadores;
 namespace QuabeLor.Business.Config.RedeSIGE.Lavandarias 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Business.Terminais;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Utilizadores;
 

@@ -15,8 +15,6 @@ using QuabeLor.Business.Config.RedesEthernet;
 using QuabeLor.Business.Config.Aplicacoes;
 
 using QuabeLor.Strings;
-using QuabeLor.Delegates;
-using QuabeLor.Reflection;
 
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Armazems;
@@ -24,7 +22,6 @@ using QuabeLor.Business.Entidades;
 using QuabeLor.Business.MxReaders;
 using QuabeLor.Business.ControloAcessos;
 
-using QuabeLor.Business.RedesEthernet;
 using QuabeLor.Business.Config.RedeSIGE;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;

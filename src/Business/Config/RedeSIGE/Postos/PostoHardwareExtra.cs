@@ -1,6 +1,3 @@
-using Mio = QuabeLor.Sige3.Config;
-using MioStructs=QuabeLor.Sige3.Config.RedeSIGE.Structs;
-using QuabeLor.Communications;
 using QuabeLor.Types;
 using QuabeLor.Data;
 using QuabeLor.Strings;

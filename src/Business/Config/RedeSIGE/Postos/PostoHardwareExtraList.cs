@@ -1,5 +1,3 @@
-using MioStructs = QuabeLor.Sige3.Config.RedeSIGE.Structs;
-using QuabeLor.MioFunctions;
 
 using QuabeLor.Data;
 using QuabeLor.Types;
@@ -7,34 +5,14 @@ using QuabeLor.Business.Refeicoes;
 
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Config;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Config.RedeSIGE;
-using MioStruct = QuabeLor.Sige3.Config.RedeSIGE.Structs;
 using MioData = QuabeLor.Data;
-using QuabeLor.Sige3.Fiscal.Explorer;
-using QuabeLor.Sige3.Business.Reports;
-using QuabeLor.Sige3.Business.Reports.Charts;
-using QuabeLor.Business.Config.Explorer;
-using QuabeLor.Sige3.Business.Reports.GeralExplorer;
-using QuabeLor.Sige3.Business.Reports.Explorer;
-using QuabeLor.Sige3.Business.Reports.Explorer.Faturacao;
 using QuabeLor.Business.Documentos.Tipos;
-using QuabeLor.Business.Stocks.Explorer;
-using QuabeLor.Sige3.Controlo.Presenca.Asiduidade;
-using QuabeLor.Business.Config.RedeSIGE.Avisos;
-using QuabeLor.Business.Config.RedeSIGE.Footers;
-using QuabeLor.Sige3.Business.Services;
 using System.Windows.Forms;
 using QuabeLor.Business.Produtos;
-using Entidades = QuabeLor.Sige3.Entidades;
-using QuabeLor.Sige3.Restauracao;
-using QuabeLor.Business.Config.RedeSIGE.Serie;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.Sige3.Business.Fiscal;
 using QuabeLor.Strings;
-using MioMySql = QuabeLor.Data.MySql.Unites;
-using MioTypes = QuabeLor.Enumerations;
 
 namespace QuabeLor.Business.Config.RedeSIGE.Postos
 {

@@ -10,7 +10,6 @@ using QuabeLor.Applications.Infos;
 
 using QuabeLor.Types;
 using QuabeLor.Types.Enums2;
-using QuabeLor.Reflection;
 
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Config.Aplicacoes;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using QuabeLor.Types;
-using QuabeLor.Databases;
 using QuabeLor.Data;
-using QuabeLor.Configs;
 
 using QuabeLor.Data.Sige3;
 namespace QuabeLor.Business.Config.RedeSIGE.Postos

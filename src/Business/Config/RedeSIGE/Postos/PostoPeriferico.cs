@@ -2,8 +2,6 @@ using System.Collections.Generic;
 
 using QuabeLor.Types;
 using QuabeLor.Data;
-using QuabeLor.Databases;
-using QuabeLor.Configs;
 using QuabeLor.Strings;
 
 using QuabeLor.Comunications.Frames.Hardware;

@@ -1,9 +1,7 @@
 using System.Data;
 using System.Collections.Generic;
 using QuabeLor.Types;
-using QuabeLor.Databases;
 using QuabeLor.Data;
-using QuabeLor.Configs;
 using QuabeLor.Strings;
 
 using QuabeLor.Data.Sige3;

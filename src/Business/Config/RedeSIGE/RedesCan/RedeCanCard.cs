@@ -9,7 +9,6 @@ using QuabeLor.Hardware;
 using QuabeLor.Business.Salas;
 using System.Linq;
 using QuabeLor.Types.Enums2;
-using QuabeLor.Business.Config.RedeSIGE.Redes;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.MxReaders;
 using QuabeLor.Sige3.Business;
@@ -22,6 +21,8 @@ namespace QuabeLor.Business.Config.RedeSIGE.RedesCan
     /// </summary>
     public class RedeCanCard : corRedeCanCard
     {
+        private PostoList _postosrefeitorio;
+        private PostoList _postosacessos;
         #region errors
 
         public enum Errors

@@ -5,7 +5,6 @@ using MioType = QuabeLor.Types;
 using QuabeLor.Strings;
 using QuabeLor.Data;
 using QuabeLor.Business.Refeicoes;
-using QuabeLor.Sige3.Fiscal;
 using MioGUI = QuabeLor.Forms;
 using QuabeLor.Data.Sige3;
 

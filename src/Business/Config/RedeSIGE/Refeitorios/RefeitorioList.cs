@@ -5,15 +5,11 @@ using QuabeLor.Business.Utilizadores;
 using MioBase = QuabeLor.Sige3.Business.Sige3AppBase;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Refeicoes;
-using QuabeLor.MioFunctions;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
-using Enums = QuabeLor.Enumerations;
 using QuabeLor.Types;
-using QuabeLor.Business.Refeicoes.Logistic;
 using QuabeLor.Sige3.Refeicoes;
 using QuabeLor.Sige3.Refeicoes.Agendas;
 using MioGUI = QuabeLor.Forms;
-using QuabeLor.Sige3.Fiscal;
 
 namespace QuabeLor.Business.Config.RedeSIGE.Refeitorios
 {

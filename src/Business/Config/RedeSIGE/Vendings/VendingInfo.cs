@@ -1,5 +1,3 @@
-using MioCore = QuabeLor.Sige3.Config;
-using MioStructs = QuabeLor.Sige3.Config.RedeSIGE.Structs;
 using QuabeLor.Data.Sige3;
 
 namespace QuabeLor.Business.Config.RedeSIGE.Vendings

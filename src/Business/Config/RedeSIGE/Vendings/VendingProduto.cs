@@ -1,4 +1,3 @@
-using QuabeLor.Data.ADO;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Data.Sige3;
 using MioType = QuabeLor.Types;

@@ -32,12 +32,12 @@ namespace QuabeLor.Business.Contabilidade.Processamento.Processar
         }
 
         /// <summary>
-        /// Stamps the account's entries with the processed month (yyyyMM of the processing's
-        /// start) and saves them; entries added by the processing are inserted.
+        /// Stamps the account's entries with the processed month (1-12, as documents stamp their
+        /// entries) and saves them; entries added by the processing are inserted.
         /// </summary>
         internal void Save(ContabProc proc)
         {
-            int mes = proc.Inicio.Year * 100 + proc.Inicio.Month;
+            int mes = proc.Inicio.Month;
             foreach (PlanoCC cc in _ccs)
             {
                 cc.Mes = mes;

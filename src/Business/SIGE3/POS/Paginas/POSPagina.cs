@@ -149,7 +149,7 @@ namespace QuabeLor.Business.SIGE3.POS.Paginas
         {
             DateTime now = Sige3AppBase.Now;
 
-			if (this.LastUpdate == new DateTime(1800,1,1) || base.Database.PropertiesProvider.PaginaHaveUpdates(this.POSPaginaID,this.LastUpdate))
+			if (this.LastUpdate == new DateTime(1800,1,1) || (bool)base.Database.PropertiesProvider.PaginaHaveUpdates(this.POSPaginaID,this.LastUpdate))
 				_produtos = null;
 				
 			this.LastUpdate = now;

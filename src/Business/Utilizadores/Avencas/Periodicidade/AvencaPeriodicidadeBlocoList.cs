@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using QuabeLor;
 using QuabeLor.Data;
-using QuabeLor.Controls;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business.Controls;
 using QuabeLor.Applications;
 using QuabeLor.BusinessLayer;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Business.Sistema;
-using QuabeLor.Business.Sistema.Infantarios;
 
 namespace QuabeLor.Business.Utilizadores.Avencas.Periodicidade
 {

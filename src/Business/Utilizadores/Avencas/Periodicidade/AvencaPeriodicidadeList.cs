@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using QuabeLor;
 using QuabeLor.Data;
-using QuabeLor.Controls;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business.Controls;
 
 namespace QuabeLor.Business.Utilizadores.Avencas.Periodicidade
 {

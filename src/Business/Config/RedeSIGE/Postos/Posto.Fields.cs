@@ -1,7 +1,7 @@
 namespace QuabeLor.Business.Config.RedeSIGE.Postos
 {
     /// <summary>
-    /// Posto: why the last CanUpdate / CanDelete refused.
+    /// Posto: why the last CanUpdate / CanDelete refused, and the cached objects.
     /// </summary>
     public partial class Posto
     {
@@ -22,5 +22,14 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
         }
 
         public Errors Error;
+
+        /// <summary>
+        /// The workstation GetByNome / GetByIP found last (SetNULL clears it).
+        /// </summary>
+        private static Posto _posto;
+
+        private PostoSalaList _salalist;
+
+        private QuabeLor.Business.TabelaCodigos.TabelaCodigo _TabelaCodigo;
     }
 }

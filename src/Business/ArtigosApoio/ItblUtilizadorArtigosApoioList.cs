@@ -1,0 +1,9 @@
+namespace QuabeLor.Business.ArtigosApoio
+{
+    /// <summary>
+    /// A user's support articles.
+    /// </summary>
+    public interface ItblUtilizadorArtigosApoioList
+    {
+    }
+}
