@@ -2931,6 +2931,49 @@ CREATE TABLE `tblBanco` (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 CREATE VIEW `r_tblBanco` AS SELECT `deleted`, `ID`, `Nome`, `PC`, `UPD`, `USR` FROM `tblBanco`;
 
+CREATE TABLE `tblBonificacao` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `deleted` INT NULL,
+  `PC` BIGINT NULL,
+  `Pontos` INT NULL,
+  `refPeriodo` BIGINT NULL,
+  `refProduto` BIGINT NULL,
+  `USR` BIGINT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_tblBonificacao` AS SELECT `deleted`, `ID`, `PC`, `Pontos`, `refPeriodo`, `refProduto`, `UPD`, `USR` FROM `tblBonificacao`;
+
+CREATE TABLE `tblBonificacaoDesconto` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `deleted` INT NULL,
+  `Desconto` DOUBLE NULL,
+  `PC` BIGINT NULL,
+  `Pontos` INT NULL,
+  `refBonificacao` BIGINT NULL,
+  `refPeriodo` BIGINT NULL,
+  `refProduto` BIGINT NULL,
+  `USR` BIGINT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_tblBonificacaoDesconto` AS SELECT `deleted`, `Desconto`, `ID`, `PC`, `Pontos`, `refBonificacao`, `refPeriodo`, `refProduto`, `UPD`, `USR` FROM `tblBonificacaoDesconto`;
+
+CREATE TABLE `tblBonificacaoUtilizadorCC` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `Data` DATETIME(3) NULL,
+  `deleted` INT NULL,
+  `PC` BIGINT NULL,
+  `Pontos` INT NULL,
+  `refBonificacao` BIGINT NULL,
+  `refDocumentoLinha` BIGINT NULL,
+  `refPeriodo` BIGINT NULL,
+  `refProduto` BIGINT NULL,
+  `refUtilizador` BIGINT NULL,
+  `USR` BIGINT NULL,
+  `Validade` DATETIME(3) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_tblBonificacaoUtilizadorCC` AS SELECT `Data`, `deleted`, `ID`, `PC`, `Pontos`, `refBonificacao`, `refDocumentoLinha`, `refPeriodo`, `refProduto`, `refUtilizador`, `UPD`, `USR`, `Validade` FROM `tblBonificacaoUtilizadorCC`;
+
 CREATE TABLE `tblBusAutocarro` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `UPD` DATETIME(3) NULL,
@@ -3612,6 +3655,18 @@ CREATE TABLE `tblContaAnaliticaUtilizadores` (
   `USR` BIGINT NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 CREATE VIEW `r_tblContaAnaliticaUtilizadores` AS SELECT `deleted`, `ID`, `PC`, `refAno`, `refContaAnalitica`, `refTurma`, `refTurmaCiclo`, `refUTilizador`, `refUtilizadorGrupo`, `Tipo`, `UPD`, `USR` FROM `tblContaAnaliticaUtilizadores`;
+
+CREATE TABLE `tblContabilidadeProcessamento` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `deleted` INT NULL,
+  `Fim` DATETIME(3) NULL,
+  `Inicio` DATETIME(3) NULL,
+  `Nome` LONGTEXT NULL,
+  `PC` BIGINT NULL,
+  `USR` BIGINT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_tblContabilidadeProcessamento` AS SELECT `deleted`, `Fim`, `ID`, `Inicio`, `Nome`, `PC`, `UPD`, `USR` FROM `tblContabilidadeProcessamento`;
 
 CREATE TABLE `tblContabilidadeProcessamentoConfig` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,

@@ -9727,6 +9727,135 @@ BEGIN
   SELECT * FROM `r_tblBanco` WHERE `UPD` > p_since ORDER BY `ID`;
 END$$
 
+CREATE PROCEDURE `tblBonificacao_Insert`(p_deleted INT, p_PC BIGINT, p_Pontos INT, p_refPeriodo BIGINT, p_refProduto BIGINT, p_USR BIGINT)
+BEGIN
+  INSERT INTO `tblBonificacao` (`deleted`, `PC`, `Pontos`, `refPeriodo`, `refProduto`, `USR`, `UPD`) VALUES (p_deleted, p_PC, p_Pontos, p_refPeriodo, p_refProduto, p_USR, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `tblBonificacao_Update`(p_deleted INT, p_PC BIGINT, p_Pontos INT, p_refPeriodo BIGINT, p_refProduto BIGINT, p_USR BIGINT, p_ID BIGINT)
+BEGIN
+  UPDATE `tblBonificacao` SET `deleted` = p_deleted, `PC` = p_PC, `Pontos` = p_Pontos, `refPeriodo` = p_refPeriodo, `refProduto` = p_refProduto, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblBonificacao_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `tblBonificacao` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblBonificacao_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblBonificacao` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `tblBonificacao_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblBonificacao` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `tblBonificacao_SelectAll`()
+BEGIN
+  SELECT * FROM `r_tblBonificacao` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblBonificacao_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_tblBonificacao` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblBonificacao_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblBonificacao` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblBonificacaoDesconto_Insert`(p_deleted INT, p_Desconto DOUBLE, p_PC BIGINT, p_Pontos INT, p_refBonificacao BIGINT, p_refPeriodo BIGINT, p_refProduto BIGINT, p_USR BIGINT)
+BEGIN
+  INSERT INTO `tblBonificacaoDesconto` (`deleted`, `Desconto`, `PC`, `Pontos`, `refBonificacao`, `refPeriodo`, `refProduto`, `USR`, `UPD`) VALUES (p_deleted, p_Desconto, p_PC, p_Pontos, p_refBonificacao, p_refPeriodo, p_refProduto, p_USR, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `tblBonificacaoDesconto_Update`(p_deleted INT, p_Desconto DOUBLE, p_PC BIGINT, p_Pontos INT, p_refBonificacao BIGINT, p_refPeriodo BIGINT, p_refProduto BIGINT, p_USR BIGINT, p_ID BIGINT)
+BEGIN
+  UPDATE `tblBonificacaoDesconto` SET `deleted` = p_deleted, `Desconto` = p_Desconto, `PC` = p_PC, `Pontos` = p_Pontos, `refBonificacao` = p_refBonificacao, `refPeriodo` = p_refPeriodo, `refProduto` = p_refProduto, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblBonificacaoDesconto_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `tblBonificacaoDesconto` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblBonificacaoDesconto_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblBonificacaoDesconto` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `tblBonificacaoDesconto_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblBonificacaoDesconto` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `tblBonificacaoDesconto_SelectAll`()
+BEGIN
+  SELECT * FROM `r_tblBonificacaoDesconto` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblBonificacaoDesconto_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_tblBonificacaoDesconto` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblBonificacaoDesconto_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblBonificacaoDesconto` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblBonificacaoUtilizadorCC_Insert`(p_Data DATETIME(3), p_deleted INT, p_PC BIGINT, p_Pontos INT, p_refBonificacao BIGINT, p_refDocumentoLinha BIGINT, p_refPeriodo BIGINT, p_refProduto BIGINT, p_refUtilizador BIGINT, p_USR BIGINT, p_Validade DATETIME(3))
+BEGIN
+  INSERT INTO `tblBonificacaoUtilizadorCC` (`Data`, `deleted`, `PC`, `Pontos`, `refBonificacao`, `refDocumentoLinha`, `refPeriodo`, `refProduto`, `refUtilizador`, `USR`, `Validade`, `UPD`) VALUES (p_Data, p_deleted, p_PC, p_Pontos, p_refBonificacao, p_refDocumentoLinha, p_refPeriodo, p_refProduto, p_refUtilizador, p_USR, p_Validade, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `tblBonificacaoUtilizadorCC_Update`(p_Data DATETIME(3), p_deleted INT, p_PC BIGINT, p_Pontos INT, p_refBonificacao BIGINT, p_refDocumentoLinha BIGINT, p_refPeriodo BIGINT, p_refProduto BIGINT, p_refUtilizador BIGINT, p_USR BIGINT, p_Validade DATETIME(3), p_ID BIGINT)
+BEGIN
+  UPDATE `tblBonificacaoUtilizadorCC` SET `Data` = p_Data, `deleted` = p_deleted, `PC` = p_PC, `Pontos` = p_Pontos, `refBonificacao` = p_refBonificacao, `refDocumentoLinha` = p_refDocumentoLinha, `refPeriodo` = p_refPeriodo, `refProduto` = p_refProduto, `refUtilizador` = p_refUtilizador, `USR` = p_USR, `Validade` = p_Validade, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblBonificacaoUtilizadorCC_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `tblBonificacaoUtilizadorCC` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblBonificacaoUtilizadorCC_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblBonificacaoUtilizadorCC` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `tblBonificacaoUtilizadorCC_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblBonificacaoUtilizadorCC` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `tblBonificacaoUtilizadorCC_SelectAll`()
+BEGIN
+  SELECT * FROM `r_tblBonificacaoUtilizadorCC` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblBonificacaoUtilizadorCC_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_tblBonificacaoUtilizadorCC` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblBonificacaoUtilizadorCC_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblBonificacaoUtilizadorCC` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
 CREATE PROCEDURE `tblBusAutocarro_Insert`(p_deleted INT, p_Designacao LONGTEXT, p_Lotacao INT, p_Matricula LONGTEXT, p_Observacoes LONGTEXT, p_PC BIGINT, p_PrimeiroRegisto DATETIME(3), p_refAcessoRegra BIGINT, p_refPosto BIGINT, p_Serial LONGTEXT, p_USR BIGINT)
 BEGIN
   INSERT INTO `tblBusAutocarro` (`deleted`, `Designacao`, `Lotacao`, `Matricula`, `Observacoes`, `PC`, `PrimeiroRegisto`, `refAcessoRegra`, `refPosto`, `Serial`, `USR`, `UPD`) VALUES (p_deleted, p_Designacao, p_Lotacao, p_Matricula, p_Observacoes, p_PC, p_PrimeiroRegisto, p_refAcessoRegra, p_refPosto, p_Serial, p_USR, NOW(3));
@@ -10660,11 +10789,6 @@ END$$
 CREATE PROCEDURE `tblCartaoPedidoProcessamento_GetUpdates`(p_since DATETIME(3))
 BEGIN
   SELECT * FROM `r_tblCartaoPedidoProcessamento` WHERE `UPD` > p_since ORDER BY `ID`;
-END$$
-
-CREATE PROCEDURE `tblCartaoPedidoProcessamento_SelectByrefCartaoPedido`(p_value BIGINT)
-BEGIN
-  SELECT * FROM `r_tblCartaoPedidoProcessamento` WHERE `refCartaoPedido` = p_value AND `deleted` <> 1 ORDER BY `ID`;
 END$$
 
 CREATE PROCEDURE `tblCartaoPedidoProcessamentoLinha_Insert`(p_CardNumber BIGINT, p_CardSerial LONGTEXT, p_deleted INT, p_Estado INT, p_PC BIGINT, p_refCartaoPedidoLinha BIGINT, p_refCartaoPedidoProcessamento BIGINT, p_USR BIGINT)
@@ -12070,6 +12194,49 @@ END$$
 CREATE PROCEDURE `tblContaAnaliticaUtilizadores_SelectByrefUtilizadorGrupo`(p_value BIGINT)
 BEGIN
   SELECT * FROM `r_tblContaAnaliticaUtilizadores` WHERE `refUtilizadorGrupo` = p_value AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblContabilidadeProcessamento_Insert`(p_deleted INT, p_Fim DATETIME(3), p_Inicio DATETIME(3), p_Nome LONGTEXT, p_PC BIGINT, p_USR BIGINT)
+BEGIN
+  INSERT INTO `tblContabilidadeProcessamento` (`deleted`, `Fim`, `Inicio`, `Nome`, `PC`, `USR`, `UPD`) VALUES (p_deleted, p_Fim, p_Inicio, p_Nome, p_PC, p_USR, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `tblContabilidadeProcessamento_Update`(p_deleted INT, p_Fim DATETIME(3), p_Inicio DATETIME(3), p_Nome LONGTEXT, p_PC BIGINT, p_USR BIGINT, p_ID BIGINT)
+BEGIN
+  UPDATE `tblContabilidadeProcessamento` SET `deleted` = p_deleted, `Fim` = p_Fim, `Inicio` = p_Inicio, `Nome` = p_Nome, `PC` = p_PC, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblContabilidadeProcessamento_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `tblContabilidadeProcessamento` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblContabilidadeProcessamento_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblContabilidadeProcessamento` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `tblContabilidadeProcessamento_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblContabilidadeProcessamento` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `tblContabilidadeProcessamento_SelectAll`()
+BEGIN
+  SELECT * FROM `r_tblContabilidadeProcessamento` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblContabilidadeProcessamento_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_tblContabilidadeProcessamento` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblContabilidadeProcessamento_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblContabilidadeProcessamento` WHERE `UPD` > p_since ORDER BY `ID`;
 END$$
 
 CREATE PROCEDURE `tblContabilidadeProcessamentoConfig_Insert`(p_deleted INT, p_LancManuaisActive TINYINT(1), p_NaoQuadradosContaCre LONGTEXT, p_NaoQuadradosContaDeb LONGTEXT, p_NaoQuadradosTipo INT, p_PC BIGINT, p_USR BIGINT)

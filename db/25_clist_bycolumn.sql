@@ -495,6 +495,11 @@ BEGIN
   SELECT * FROM `r_tblAgenda` WHERE `Tipo` = p_value AND `deleted` <> 1 ORDER BY `ID`;
 END$$
 
+CREATE PROCEDURE `tblAgendaTurno_clist_SelectRowByTempoAlmoco`(p_value INT)
+BEGIN
+  SELECT * FROM `r_tblAgendaTurno` WHERE `TempoAlmoco` = p_value AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+
 CREATE PROCEDURE `tblAno_clist_SelectByExternalID`(p_value LONGTEXT)
 BEGIN
   SELECT * FROM `r_tblAno` WHERE `ExternalID` = p_value AND `deleted` <> 1 ORDER BY `ID`;
@@ -513,6 +518,11 @@ END$$
 CREATE PROCEDURE `tblAvencaPeriodicidadeBloco_clist_SelectRowByAvencaPeriodicidade`(p_value BIGINT)
 BEGIN
   SELECT * FROM `r_tblAvencaPeriodicidadeBloco` WHERE `refAvencaPeriodicidade` = p_value AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblBonificacaoUtilizadorCC_clist_SelectRowByDocumentoLinha`(p_value BIGINT)
+BEGIN
+  SELECT * FROM `r_tblBonificacaoUtilizadorCC` WHERE `refDocumentoLinha` = p_value AND `deleted` <> 1 ORDER BY `ID`;
 END$$
 
 CREATE PROCEDURE `tblBusAutocarro_clist_SelectRowByDesignacao`(p_value LONGTEXT)

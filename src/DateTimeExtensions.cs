@@ -15,5 +15,13 @@ namespace QuabeLor
         {
             return data.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
+
+        /// <summary>
+        /// The date as MioConv.DateToStr shows it.
+        /// </summary>
+        public static string DateToStr(this DateTime data)
+        {
+            return MioConv.DateToStr(data);
+        }
     }
 }

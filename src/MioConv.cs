@@ -35,6 +35,14 @@ namespace QuabeLor
             return valor.ToString("N" + casas, Culture);
         }
 
+        /// <summary>
+        /// Whole numbers in plain digits (fixed-width bank files pad them).
+        /// </summary>
+        public static string ToStr(long valor)
+        {
+            return valor.ToString(CultureInfo.InvariantCulture);
+        }
+
         public static string ToStr(double valor)
         {
             return ToStr((decimal)valor, 2);

@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace QuabeLor.Data
 {
@@ -110,6 +112,24 @@ namespace QuabeLor.Data
         {
             Comparer<TKey> c = Comparer<TKey>.Default;
             Sort((a, b) => c.Compare(key(a), key(b)));
+        }
+
+        /// <summary>
+        /// Sorts in place by the named property, ascending.
+        /// </summary>
+        public void Sort(string propertyName)
+        {
+            PropertyInfo p = typeof(T).GetProperty(propertyName);
+            Comparer c = Comparer.Default;
+            Sort((a, b) => c.Compare(p.GetValue(a, null), p.GetValue(b, null)));
+        }
+
+        /// <summary>
+        /// The rows themselves (the list is its own storage).
+        /// </summary>
+        protected List<T> tblList
+        {
+            get { return this; }
         }
 
         public List<object> AsGeneric

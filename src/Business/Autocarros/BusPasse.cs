@@ -6,10 +6,7 @@ using QuabeLor.Types;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Turmas.Ciclos;
 using QuabeLor.Business.Produtos;
-using QuabeLor.Business.Stock;
 using QuabeLor.Business.Turmas;
-using QuabeLor.Business.Escolas;
-using QuabeLor.Business.Stock.Armazens;
 using QuabeLor.Sige3.Business;
 using System.Data.SqlClient;
 

@@ -3,9 +3,7 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
 using QuabeLor.Business.Turmas.Ciclos;
 using QuabeLor.Business.Produtos;
-using QuabeLor.Business.Stock;
 using QuabeLor.Business.Turmas;
-using QuabeLor.Business.Escolas;
 using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.Business.Autocarros

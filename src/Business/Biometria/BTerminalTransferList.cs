@@ -5,7 +5,6 @@ using QuabeLor.Strings;
 using QuabeLor.Types;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Sige3.Business.Services.ControlePonto.Operacoes;
 using QuabeLor.Business.Biometria.enums;
 
 namespace QuabeLor.Business.Biometria

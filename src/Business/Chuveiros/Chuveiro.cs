@@ -1,4 +1,3 @@
-using QuabeLor.Package.Chuveiros;
 
 namespace QuabeLor.Business.Chuveiros
 {

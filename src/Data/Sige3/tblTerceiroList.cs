@@ -71,5 +71,10 @@ namespace QuabeLor.Data.Sige3
 		{
 			LoadFromSP("tblTerceiro_clist_SelectRowByTipoDocsAbertos", tipo);
 		}
+
+		public void SelectRowByUtilizador(long utilizadorID)
+		{
+			LoadFromSP("tblTerceiro_clist_SelectRowByUtilizador", utilizadorID);
+		}
 	}
 }

@@ -12,7 +12,6 @@ using QuabeLor.Business.Documentos;
 using System;
 using System.Collections.Generic;
 using QuabeLor.Business.Produtos;
-using QuabeLor.Business.Documentos.Series;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.ArtigosApoio;
 

@@ -1,4 +1,3 @@
-using QuabeLor.Business.Config.Netarquivos;
 using QuabeLor.Types.Enums;
 using QuabeLor.Types.Enums2;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using QuabeLor.Business.ArtigosApoio;
-using Sige3.Entities;
 using System.Data.SqlClient;
 using QuabeLor.Business;
 using QuabeLor.Business.Produtos;

@@ -3,7 +3,6 @@ using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Integracoes;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Sige3.Data;
-using QuabeLor.Sige3.Faturacao;
 using QuabeLor.Types;
 using QuabeLor.Business.Utilizadores;
 

@@ -5,8 +5,6 @@ using QuabeLor.Forms;
 
 using QuabeLor.Business;
 using QuabeLor.Business.Autocarros;
-using QuabeLor.Business.Comparacoes;
-using QuabeLor.Business.ConfigPontoVenda;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Pos;
 using QuabeLor.Business.Produtos;

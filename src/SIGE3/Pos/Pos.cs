@@ -1,7 +1,6 @@
 using QuabeLor.Business;
 using QuabeLor.Business.Config.AcessosPosto;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
-using QuabeLor.Business.ConfigPostoPC;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Refeicoes;

@@ -5,7 +5,6 @@ using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.Sige3.Autocarros;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Sige3.Produtos;
-using QuabeLor.Business.Sige3;
 using QuabeLor.Business;
 
 namespace QuabeLor.Sige3.Pos {

@@ -3,23 +3,16 @@ using QuabeLor.Business.Agenda;
 using QuabeLor.Business.Escaloes;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Produtos.Categorias;
-using QuabeLor.Business.Produtos.Coeficientes;
-using QuabeLor.Business.Produtos.ImagensIVasDescontos;
 using QuabeLor.Business.Produtos.Refeicoes;
-using QuabeLor.Business.Produtos.Taxas;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Contas;
-using QuabeLor.Business.Config.Rede;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using QuabeLor.Business.Config;
-using QuabeLor.Business.Dispositivos.Drivers;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Sige3.Dat;
 using QuabeLor.Sige3.Refeicoes;
-using QuabeLor.Sige3.Sincs;
 
 namespace QuabeLor.Sige3.Pos
 {

@@ -10,7 +10,6 @@ using QuabeLor.Business.Armazems;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Strings;
-using QuabeLor.Business.Extensions;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Business.Terceiros;
 using QuabeLor.Business.Documentos.Extornos;

@@ -4,9 +4,7 @@ using QuabeLor.Business;
 using QuabeLor.Data;
 using QuabeLor.Types.Enums;
 using Enums = QuabeLor.Types.Enums;
-using QuabeLor.Business.TiposDocumentos;
 using QuabeLor.Sige3.Business;
-using QuabeLor.Sige3.Partidas;
 using QuabeLor.Sige3.Refeicoes;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Produtos.Refeicoes;
@@ -15,7 +13,6 @@ using QuabeLor.Business.Refeicoes;
 using SegurancaRefeicoes = global::SecurityNS.Securities.ComprasVendasCarregamentos.Refeicoes;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Utilizadores.ContasUtilizadores;
 using QuabeLor.Sige3;
 using QuabeLor.Business.Produtos;
 namespace QuabeLor.Sige3.Pos
@@ -35,7 +32,7 @@ namespace QuabeLor.Sige3.Pos
         /// <returns>Resultado da anulação</returns>
         public static RefeicaoAnulacaoResult Cancelar(bool TransStart, Refeicao refeicao, bool testaregra)
         {
-            var prodMenu = new ProdutoRefeicao(refeicao.Data, refeicao.Refeitorio.GetAsList(), (ItblRefeicaoPeriodo)refeicao.Periodo, (ItblProduto)refeicao.Produto, (ItblRefeicaoRegra)RefeicaoRegra.GetBy(refeicao));
+            var prodMenu = new ProdutoRefeicao(refeicao.Data, refeicao.Refeitorio.GetAsList(), (ItblRefeicaoPeriodo)refeicao.Periodo, (ItblProduto)refeicao.Produto, (ItblRefeicaoRegra)RefeicaoRegra.GetBy(refeicao), null);
 
 
 
@@ -89,7 +86,7 @@ namespace QuabeLor.Sige3.Pos
                 return RefeicaoAnulacaoResult.MarcacoesInsuficientes();
 
 
-            var prodMenu = new ProdutoRefeicao(refeicao.Data, refeicao.Refeitorio.GetAsList(), (ItblRefeicaoPeriodo)refeicao.Periodo, (ItblProduto)refeicao.Produto, (ItblRefeicaoRegra)RefeicaoRegra.GetBy(refeicao));
+            var prodMenu = new ProdutoRefeicao(refeicao.Data, refeicao.Refeitorio.GetAsList(), (ItblRefeicaoPeriodo)refeicao.Periodo, (ItblProduto)refeicao.Produto, (ItblRefeicaoRegra)RefeicaoRegra.GetBy(refeicao), null);
             bool testaregra = false;
 
             // Rules are skipped only when the user holds at least one of the two permissions;

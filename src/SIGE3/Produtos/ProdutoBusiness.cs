@@ -2,7 +2,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Business;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Products;
 
 namespace QuabeLor.Sige3.Produtos
 {

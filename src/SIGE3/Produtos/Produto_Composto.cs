@@ -3,8 +3,6 @@ using QuabeLor.Business.Produtos;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
 using QuabeLor.Business.Compostos;
-using QuabeLor.Business.Informacao;
-using QuabeLor.Data.Sige3.Informacao.Populator.Attributes;
 
 namespace QuabeLor.Sige3.Produtos
 {

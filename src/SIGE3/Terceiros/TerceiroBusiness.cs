@@ -1,6 +1,5 @@
 using QuabeLor.Data;
 using QuabeLor.Business;
-using QuabeLor.Business.Primavera;
 using QuabeLor.Strings;
 using QuabeLor.Business.Terceiros;
 

@@ -6,7 +6,6 @@ using QuabeLor.Business.Biometria.Terminais;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.ControloAcessos;
-using QuabeLor.Business.Terminais;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
 using QuabeLor.Types.Enums2;
 using QuabeLor.Business.Licences;
@@ -17,7 +16,6 @@ using System.Xml.Serialization;
 
 //BIO
 using QuabeLor.Strings;
-using QuabeLor.Business.Terminais.Utils;
 
 namespace QuabeLor.Business.Biometria.Terminais
 {

@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Timers;
 using System.Windows.Forms;
 using QuabeLor.Business.Biometria.enums;
-using QuabeLor.Business.Sistema;
 using Newtonsoft.Json;
 using NLog;
 using NLog.LayoutRenderers;

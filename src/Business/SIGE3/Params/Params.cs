@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeLor.Business.Documentos.Tipos;
-using QuabeLor.Business.Entidades.Configuracoes;
 
 namespace QuabeLor.Business.SIGE3.Params
 {

@@ -14,13 +14,9 @@ using QuabeLor.Business.SIGE3.Apps.Facturacao;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.ActividadeTurmas;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Documentos.Faturar;
 using QuabeLor.Strings;
 using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.Business.Planos;
-using QuabeLor.Business.Terceiros.Faturar;
-using QuabeLor.Business.Documentos.EntregaDomicilio;
-using QuabeLor.Types.Dates;
 using QuabeLor.Types.Enums2;
 using QuabeLor.Applications;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using QuabeLor.Business.Migração;
-using QuabeLor.Business.Migração.Lists;
 using System.Diagnostics;
 
 using QuabeLor.Business.SIGE3.Apps.Facturacao;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Business.General;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Produtos.Refeicoes;

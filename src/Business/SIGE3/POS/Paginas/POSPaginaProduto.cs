@@ -5,7 +5,6 @@ using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Data.Sige3;
 using System.Data;
 using QuabeLor.Business.Produtos.Categorias;
-using QuabeLor.Business.Produtos.Precos;
 using System.Linq;
 using QuabeLor.Business.Produtos.Compostos;
 
