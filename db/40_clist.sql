@@ -47,4 +47,54 @@ BEGIN
   HAVING SUM(c.`Pontos`) > 0
    ORDER BY c.`Validade`, c.`refBonificacao`;
 END$$
+-- Posto.GetThisPC (start path: InfoApp.GetComputer): the live workstations with that machine name
+-- (names compared without surrounding blanks, case-insensitively), the oldest first.
+CREATE PROCEDURE `corPosto_clist_SelectRowByNome2`(p_Nome LONGTEXT)
+BEGIN
+  SELECT * FROM `r_corPosto`
+   WHERE `deleted` <> 1 AND UPPER(TRIM(`Nome`)) = UPPER(TRIM(p_Nome)) ORDER BY `ID`;
+END$$
+-- ConfigParam.GetParamList (start path): the live settings that apply to the workstation and the
+-- application: general ones (no workstation, no application), the application's, the workstation's
+-- and the pair's; IndexOfChave2 picks the most specific. 0 means none (stored as NULL).
+CREATE PROCEDURE `corConfigParam_clist_SelectRowbyPostoAplicacao2`(p_refPosto BIGINT, p_refApp BIGINT)
+BEGIN
+  SELECT * FROM `r_corConfigParam`
+   WHERE `deleted` <> 1 AND IFNULL(`refPosto`, 0) IN (0, p_refPosto) AND IFNULL(`refApp`, 0) IN (0, p_refApp)
+   ORDER BY `ID`;
+END$$
+-- The older loader GetParamList falls back to: the same rows.
+CREATE PROCEDURE `corConfigParam_clist_SelectRowbyPostoAplicacao`(p_refPosto BIGINT, p_refApp BIGINT)
+BEGIN
+  SELECT * FROM `r_corConfigParam`
+   WHERE `deleted` <> 1 AND IFNULL(`refPosto`, 0) IN (0, p_refPosto) AND IFNULL(`refApp`, 0) IN (0, p_refApp)
+   ORDER BY `ID`;
+END$$
+-- ConfigParam.Save / ConfigParamList.SelectByChave / SelectAll: every live setting of every scope.
+CREATE PROCEDURE `corConfigParam_clist_SelectRowAll2`()
+BEGIN
+  SELECT * FROM `r_corConfigParam` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+-- The older loader those fall back to: the same rows.
+CREATE PROCEDURE `corConfigParam_clist_SelectRowAll1`()
+BEGIN
+  SELECT * FROM `r_corConfigParam` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+-- UpdatePostos.GetAtual (start path: Sige3AppBase.StartAfter): the version rows of the workstation and
+-- application, the latest first.
+CREATE PROCEDURE `tblUpdatePostos_clist_SelectByPostoAplicacao`(p_PostoID BIGINT, p_AplicacaoID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblUpdatePostos`
+   WHERE `deleted` <> 1 AND IFNULL(`refPosto`, 0) = p_PostoID AND IFNULL(`refAplicacao`, 0) = p_AplicacaoID
+   ORDER BY `Data` DESC, `ID` DESC;
+END$$
+-- Operador.GetDefault / GetAdmin ([0]) / GetQuabeLor ([1]) (start path: the operator stamped as USR):
+-- the live system operators (flagged admin or general; Utilizador.CanDelete calls them OperadoresInovarSIGE),
+-- the admin ones first, then by ID.
+CREATE PROCEDURE `corOperador_clist_SelectRowDefault`()
+BEGIN
+  SELECT * FROM `r_corOperador`
+   WHERE `deleted` <> 1 AND (IFNULL(`OperadorAdmin`, 0) = 1 OR IFNULL(`OperadorGeral`, 0) = 1)
+   ORDER BY IFNULL(`OperadorAdmin`, 0) DESC, `ID`;
+END$$
 DELIMITER ;

@@ -9,8 +9,9 @@ namespace QuabeLor.Host
     /// <summary>
     /// host.exe [application]: creates the application class named by the argument (or the
     /// setting "Application"; SIGE3WebServiceApp when neither is given), calls its SetConnection
-    /// and Start, and runs until the application asks to close, Ctrl+C, or a "stop" line on the
-    /// standard input; then it calls Stop. Exit code 0 when it stopped cleanly, 1 when it failed.
+    /// and Start, and runs until the application asks to close, Ctrl+C (in a terminal), or a
+    /// "stop" line on the standard input; then it calls Stop. Exit code 0 when it stopped cleanly, 1 when it did not
+    /// start (or stop) cleanly.
     /// </summary>
     public static class Program
     {
@@ -41,6 +42,13 @@ namespace QuabeLor.Host
             catch (Exception ex)
             {
                 Console.Error.WriteLine("host: " + name + " did not start: " + (ex is TargetInvocationException ? ex.InnerException : ex));
+                return 1;
+            }
+            if (MioApplicationBase.Closing)
+            {
+                // The application refused to run (e.g. a database of another version).
+                app.Stop();
+                Console.Error.WriteLine("host: " + name + " did not start");
                 return 1;
             }
             type.GetField("Started", BindingFlags.Public | BindingFlags.Static)?.SetValue(null, true);

@@ -164,7 +164,10 @@ namespace QuabeLor.Applications
                 }
                 AfterUpdate();
                 if (Closing)
+                {
+                    Log(Name + ": não iniciado", EventLogEntryType.Warning);
                     return;
+                }
                 HardwareInitList();
                 StartAfter();
             }
@@ -226,11 +229,12 @@ namespace QuabeLor.Applications
         }
 
         /// <summary>
-        /// Logs the start once, however many of the after-start hooks reach it.
+        /// Logs the start once, however many of the after-start hooks reach it, and not when the
+        /// application is closing (a refused start).
         /// </summary>
         protected virtual void StartAfter()
         {
-            if (_started)
+            if (_started || Closing)
                 return;
             _started = true;
             Log(Name + ": iniciado");

@@ -12,7 +12,6 @@ using QuabeLor.Forms;
 using QuabeLor.Business.Actions;
 using QuabeLor.Business.ProfileActions;
 using QuabeLor.Business.Config.Operadores;
-using QuabeLor.Resources.Strings;
 using QuabeLor.Types.Enums;
 using QuabeLor.Sige3.Business;
 

@@ -5,7 +5,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Business.Biometria.ActivitySync;
 using QuabeLor.Strings;
-using QuabeLor.Strings.Language;
 
 namespace QuabeLor.Business.Acessos
 {

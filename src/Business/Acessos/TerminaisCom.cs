@@ -1,5 +1,4 @@
 using System;
-using QuabeLor.Resources.Strings; 
 
 namespace QuabeLor.Business.Acessos
 {

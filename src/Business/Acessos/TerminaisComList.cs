@@ -1,4 +1,3 @@
-using QuabeLor.Resources.Strings;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using Sige3.Resources;
 using QuabeLor.Data.Sige3;
 
 using QuabeLor;

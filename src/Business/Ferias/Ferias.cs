@@ -1,5 +1,4 @@
 using System;
-using Sige3.Resources;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types;
 

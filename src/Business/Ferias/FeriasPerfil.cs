@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Sige3.Resources;
 using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.Business.Ferias

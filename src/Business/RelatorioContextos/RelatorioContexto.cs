@@ -2,7 +2,6 @@ using QuabeLor.Data.Sige3;
 using System.Collections.Generic;
 using QuabeLor.Data;
 using System.Linq;
-using Sige3.Resources;
 using QuabeLor.Types;
 using QuabeLor.Types.Enums;
 using QuabeLor.Business.Relatorios.Filters;

@@ -1,7 +1,6 @@
 using QuabeLor.Data.Sige3;
 using QuabeLor.Data;
 using System.Linq;
-using Sige3.Resources;
 using QuabeLor.Types;
 using QuabeLor.Business.Relatorios.Filters;
 using System.Data;

@@ -6,7 +6,6 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using System.Data;
 using QuabeLor.Applications;
-using QuabeLor.Strings.WithID;
 using QuabeLor.Types.Enums2;
 using SecurityNS;
 

@@ -20,7 +20,6 @@ using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.Business.Taxes.IRS;
 using QuabeLor.Business.Cartoes;
 using QuabeLor.Business.Utilizadores.Adultos;
-using Sige3.Resources;
 using QuabeLor.Business.Cartoes.Pedidos;
 using QuabeLor.Business.Escaloes;
 using QuabeLor.Business.ControloAcessos;

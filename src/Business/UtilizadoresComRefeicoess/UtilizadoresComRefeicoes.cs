@@ -11,7 +11,6 @@ using QuabeLor.Business.Escaloes;
 using QuabeLor.Types.Enums;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Produtos.Refeicoes;
-using Sige3.Resources;
 using System.Linq;
 using QuabeLor.Business.NotasFaltas;
 using QuabeLor.Business.Turmas;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Sige3.Resources;
 
 
 namespace QuabeLor.Data.Sige3

@@ -6,7 +6,6 @@ using System.Web;
 using System.Xml.Serialization;
 using BusinessLayer;
 using Newtonsoft.Json;
-using Sige3.Resources;
 using QuabeLor;
 using System.Web.Services;
 

@@ -8,7 +8,6 @@ using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
 using QuabeLor.Copyright;
-using Sige3.Resources;
 
 namespace QuabeLor.DebitosDirectos.Data
 {

@@ -7,8 +7,6 @@ using QuabeLor.Sige3.Business;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
-using QuabeLor.Resources.Sige3;
-using Sige3.Resources;
 using QuabeLor;
 using QuabeLor.Business.Multibanco;
 

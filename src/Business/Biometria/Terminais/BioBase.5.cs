@@ -10,7 +10,6 @@ using QuabeLor.Business.Biometria.enums;
 using Newtonsoft.Json;
 using NLog;
 using NLog.LayoutRenderers;
-using Sige3.Resources.Strings.Sistema;
 
 namespace QuabeLor.Business.Biometria.Terminais
 {

@@ -1,7 +1,6 @@
 using static QuabeLor.Business.Biometria.Terminais.BioError;
 using static QuabeLor.Business.Biometria.Terminais.BioStruct;
 using QuabeLor.Business.Biometria.enums;
-using Sige3.Resources.Traducao;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -6,7 +6,6 @@ using QuabeLor.Business.Utilizadores;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Strings;
 using NLog;
-using Sige3.Resources.Printing;
 
 namespace QuabeLor.Business.Biometria.Terminais
 {

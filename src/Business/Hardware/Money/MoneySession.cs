@@ -7,7 +7,6 @@ using QuabeLor.Types;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Utilizadores.Contas;
-using Sige3.Resources;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using System.IO;
 using System.Windows.Forms;

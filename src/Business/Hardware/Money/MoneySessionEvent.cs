@@ -1,4 +1,3 @@
-using Sige3.Resources;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
