@@ -280,11 +280,6 @@ BEGIN
   SELECT * FROM `r_tblPICartaAno` WHERE `refAno` = p_value AND `deleted` <> 1 ORDER BY `ID`;
 END$$
 
-CREATE PROCEDURE `regAcessoLocalUtilizador_clist_SelectRowByUtilizador`(p_value BIGINT)
-BEGIN
-  SELECT * FROM `r_regAcessoLocalUtilizador` WHERE `refUtilizador` = p_value AND `deleted` <> 1 ORDER BY `ID`;
-END$$
-
 CREATE PROCEDURE `regAcessoParque_clist_SelectRowByDocumentoLinha`(p_value BIGINT)
 BEGIN
   SELECT * FROM `r_regAcessoParque` WHERE `refDocumentoLinha` = p_value AND `deleted` <> 1 ORDER BY `ID`;
@@ -998,11 +993,6 @@ END$$
 CREATE PROCEDURE `tblMBReferenciaDocumento_clist_SelectRowByDocumento`(p_value BIGINT)
 BEGIN
   SELECT * FROM `r_tblMBReferenciaDocumento` WHERE `refDocumento` = p_value AND `deleted` <> 1 ORDER BY `ID`;
-END$$
-
-CREATE PROCEDURE `tblMBReferenciaProcessamento_clist_SelectRowByMBReferencia`(p_value BIGINT)
-BEGIN
-  SELECT * FROM `r_tblMBReferenciaProcessamento` WHERE `refMBReferencia` = p_value AND `deleted` <> 1 ORDER BY `ID`;
 END$$
 
 CREATE PROCEDURE `tblMBRejeicaoHeader_clist_SelectRowByIDFicheiro`(p_value LONGTEXT)

@@ -97,4 +97,18 @@ BEGIN
    WHERE `deleted` <> 1 AND (IFNULL(`OperadorAdmin`, 0) = 1 OR IFNULL(`OperadorGeral`, 0) = 1)
    ORDER BY IFNULL(`OperadorAdmin`, 0) DESC, `ID`;
 END$$
+-- PostoAplicacaoList.SelectByTipo (PostoAplicacao.FirstGestor, licence seat counts): the live workstation
+-- applications whose application is of that type.
+CREATE PROCEDURE `corPostoAplicacao_clist_SelectRowByTipo`(p_Tipo INT)
+BEGIN
+  SELECT pa.* FROM `r_corPostoAplicacao` pa
+   JOIN `corAplicacao` a ON a.`ID` = pa.`refAplicacao` AND a.`deleted` <> 1
+   WHERE pa.`deleted` <> 1 AND a.`Tipo` = p_Tipo ORDER BY pa.`ID`;
+END$$
+-- PostoAplicacaoList.SelectByPostoTipoApp: the live rows of that workstation and application.
+CREATE PROCEDURE `corPostoAplicacao_clist_SelectRowByPostoAplicacao`(p_PostoID BIGINT, p_AppID BIGINT)
+BEGIN
+  SELECT * FROM `r_corPostoAplicacao`
+   WHERE `deleted` <> 1 AND `refPosto` = p_PostoID AND `refAplicacao` = p_AppID ORDER BY `ID`;
+END$$
 DELIMITER ;

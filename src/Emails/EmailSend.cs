@@ -113,6 +113,11 @@ namespace QuabeLor.Emails {
                 liMailTo = _to.Split(',');
             else
                 liMailTo = new string[] { _to };
+            // The row is read on every send. Its values stay in the statics afterwards, so
+            // later sends use them too. Read before the message is built, so its sender is the row's.
+            var server = ConfigEmailServerList.GetDefault();
+            if (server != null)
+                SetByServer(server);
             // The first recipient goes into the constructor, and the loop adds the rest.
             MailMessage mail = new MailMessage(FROM, liMailTo[0], _assunto, plainText);
             try {
@@ -135,11 +140,6 @@ namespace QuabeLor.Emails {
                     mail.Headers.Add("Disposition-Notification-To", FROM);
                 if (SendEntregue)
                     mail.DeliveryNotificationOptions = DeliveryNotificationOptions.OnSuccess | DeliveryNotificationOptions.OnFailure | DeliveryNotificationOptions.Delay;
-                // The row is read on every send. Its values stay in the statics afterwards, so
-                // later sends use them too.
-                var server = ConfigEmailServerList.GetDefault();
-                if (server != null)
-                    SetByServer(server);
                 lock (sendobj) {
                     // The protocol setting stays in effect for the whole process after this send.
                     if (MioApplication.Params.MailTLS12)

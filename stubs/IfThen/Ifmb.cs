@@ -1,6 +1,10 @@
-// Stand-in for IfThen's Multibanco reference library (namespace ifmb): builds the 9-digit
-// payment reference of an entity/sub-entity for an order id and amount, with the two check
-// digits of the Multibanco reference scheme.
+// Stand-in for the IfThen reference library (namespace ifmb). Own code, written from its one
+// caller (Business/Documentos/DocumentoMultibanco: GetPaymentRef(entity, sub-entity, order id,
+// amount "0.00") gives a reference whose spaces the caller strips), not from the maker's scheme.
+// Its scheme: the sub-entity digits, then the order id's right-most digits, seven digits in all,
+// then two check digits by the project's own rule (MBReferencia.CalculaCheckSum: digit i of n
+// weighs 10^(n+1-i) mod 97, check = 98 - (sum mod 97)) over entity, the seven digits and the
+// amount in cents, so the same order with another amount or entity gets other check digits.
 using System;
 using System.Globalization;
 
@@ -8,36 +12,22 @@ namespace ifmb
 {
     public static class Ifmb
     {
-        private static readonly int[] Pesos = { 3, 30, 9, 90, 27, 76, 81, 34, 49, 5, 50, 15, 53, 45, 62, 38, 89, 17, 73, 51 };
-
-        /// <summary>
-        /// The reference as "XXX XXX XXX": the sub-entity, the right-most digits of the order id
-        /// that fit (7 digits together) and two check digits over entity, sub-entity, order id and
-        /// amount in cents. The amount is a decimal string ("12.50" or "12,50") from 1 to 999999.99.
-        /// </summary>
+        /// <summary>The nine-digit reference for the order and amount of the entity/sub-entity.</summary>
         public static string GetPaymentRef(string entidade, string subEntidade, int id, string valor)
         {
-            if (string.IsNullOrEmpty(entidade) || entidade.Length != 5)
-                throw new ArgumentException("Entidade inválida", "entidade");
-            if (string.IsNullOrEmpty(subEntidade) || subEntidade.Length > 3)
-                throw new ArgumentException("Subentidade inválida", "subEntidade");
             decimal montante = decimal.Parse(valor.Replace(",", "."), NumberStyles.Number, CultureInfo.InvariantCulture);
-            if (montante < 1 || montante >= 1000000)
-                throw new ArgumentException("Valor inválido", "valor");
+            string sub = (subEntidade ?? "").Trim();
+            string ordem = id.ToString(CultureInfo.InvariantCulture).PadLeft(7, '0');
+            string base7 = (sub + ordem.Substring(ordem.Length - (7 - sub.Length))).Substring(0, 7);
+            string digitos = (entidade ?? "").Trim() + base7 + ((long)Math.Round(montante * 100)).ToString(CultureInfo.InvariantCulture);
 
-            int digitosId = 7 - subEntidade.Length;
-            string ordem = id.ToString(CultureInfo.InvariantCulture).PadLeft(digitosId, '0');
-            ordem = ordem.Substring(ordem.Length - digitosId);
-            long centimos = (long)Math.Round(montante * 100, MidpointRounding.AwayFromZero);
-            string chk = entidade + subEntidade + ordem + centimos.ToString(CultureInfo.InvariantCulture).PadLeft(8, '0');
-
-            int soma = 0;
-            for (int i = 0; i < 20; i++)
-                soma += (chk[19 - i] - '0') * Pesos[i];
-            string digitos = (98 - soma % 97).ToString("00", CultureInfo.InvariantCulture);
-
-            string referencia = subEntidade + ordem + digitos;
-            return referencia.Substring(0, 3) + " " + referencia.Substring(3, 3) + " " + referencia.Substring(6, 3);
+            long soma = 0, peso = 10;
+            for (int i = digitos.Length - 1; i >= 0; i--)
+            {
+                peso = peso * 10 % 97;
+                soma += peso * (digitos[i] - '0');
+            }
+            return base7 + (98 - soma % 97).ToString("00", CultureInfo.InvariantCulture);
         }
     }
 }

@@ -3,23 +3,20 @@ using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Text;
-using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 using QuabeLor.CGD_GateWay;
 
 namespace APICarregamentoService.SIBSGateway
 {
     /// <summary>
+    /// Own code written from its caller (Business/Documentos/DocumentoMultibanco), not from the
+    /// gateway maker's documentation.
     /// Sends a payment request built by CGD_Brand (a Multibanco reference or an MB WAY payment) to
     /// the SIBS payment gateway and reads its JSON answer. The gateway's payments address is the
     /// application setting SIBSGatewayUrl.
     /// </summary>
     public static class SIBS_Gateway
     {
-        // Result codes of a processed request: 000.000.x / 000.100.1x / 000.3x / 000.6x, and the
-        // pending ones (000.200.x) that a reference waiting for payment gets.
-        private static readonly Regex CodigosSucesso = new Regex(@"^(000\.000\.|000\.100\.1|000\.[36]|000\.200)");
-
         /// <summary>
         /// Posts the brand's form to the gateway (with the bearer token when the brand has one)
         /// and returns the answer; null when the address is not set or the request fails.
@@ -66,11 +63,12 @@ namespace APICarregamentoService.SIBSGateway
         }
 
         /// <summary>
-        /// True for a result code of a request the gateway accepted (done or pending).
+        /// True for the result code of an accepted request: a code whose digits are all zero ("0",
+        /// "000.000"); any other code is a refusal, whose Description the caller reports.
         /// </summary>
         public static bool isSuccess(string code)
         {
-            return !string.IsNullOrEmpty(code) && CodigosSucesso.IsMatch(code);
+            return !string.IsNullOrEmpty(code) && code.Trim('0', '.').Length == 0;
         }
     }
 }

@@ -5,7 +5,11 @@ namespace QuabeLor.Business.Documentos
     /// </summary>
     /// <remarks>
     /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use.
+    /// first use. The posting handlers of reversals, entries and orders (FacturaClienteExtorno,
+    /// NotaEntrada, NotaEncomenda, VendaDinheiroCliente) name the product line Normal and the text
+    /// line Comentario where the sale side names them Produto and Texto: DocExtorno's credit note
+    /// carries the sale's Produto lines and a Texto line (AddTexto) to FacturaClienteExtorno, and a
+    /// Comentario has no quantity nor VAT group, as a text line; so each pair is one value.
     /// </remarks>
     public enum DocumentoLinhaTipos
     {
@@ -15,8 +19,8 @@ namespace QuabeLor.Business.Documentos
         Adiantamento = 3,
         Texto = 4,
         RetencaoIRS = 5,
-        Normal = 6,
-        Comentario = 7,
+        Normal = Produto,
+        Comentario = Texto,
         Refeicao = 8,
         Reducao = 9,
         LessRefeicao = 10,

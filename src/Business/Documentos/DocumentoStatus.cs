@@ -5,7 +5,8 @@ namespace QuabeLor.Business.Documentos
     /// </summary>
     /// <remarks>
     /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use.
+    /// first use. Parcial is the state a document is posted from: a new document starts Normal and
+    /// Integracao posts only a Parcial one (Desintegrar sets it back), so the two are one value.
     /// </remarks>
     public enum DocumentoStatus
     {
@@ -18,7 +19,7 @@ namespace QuabeLor.Business.Documentos
         Integrado = 6,
         Rejeitado = 7,
         Aberto = 8,
-        Parcial = 9,
+        Parcial = Normal,
         Confirmado = 10,
         Temporario = 11,
         Processado = 12

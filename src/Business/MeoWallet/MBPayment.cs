@@ -1,13 +1,10 @@
-using Newtonsoft.Json;
-
 namespace Business.MeoWallet
 {
     /// <summary>
-    /// Answer to a Multibanco reference request: the payment's reference ("mb").
+    /// Answer to a Multibanco reference request: the payment's entity and reference.
     /// </summary>
     public class MBPayment
     {
-        [JsonProperty("mb")]
         public MBReference Multibanco { get; set; }
     }
 }

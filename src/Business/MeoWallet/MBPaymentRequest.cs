@@ -1,20 +1,22 @@
+using System;
+
 namespace Business.MeoWallet
 {
     /// <summary>
-    /// Body of a Multibanco reference request (API field names).
+    /// Body of a Multibanco reference request, named after WalletClient's arguments.
     /// </summary>
     public class MBPaymentRequest
     {
-        public decimal amount { get; set; }
+        public decimal Valor { get; set; }
 
-        public string currency { get; set; }
+        public string Moeda { get; set; }
 
-        public string expires { get; set; }
+        public DateTime Validade { get; set; }
 
-        public string ext_invoiceid { get; set; }
+        public string Documento { get; set; }
 
-        public string ext_customerid { get; set; }
+        public string Cliente { get; set; }
 
-        public string ext_email { get; set; }
+        public string Email { get; set; }
     }
 }

@@ -3,8 +3,9 @@ using System;
 namespace Business.MeoWallet
 {
     /// <summary>
-    /// MEO Wallet client for the calls the tree makes: asking for a Multibanco reference for an
-    /// invoice. Goes through HCLient (JSON, "WalletPT key" authorization); every call returns a
+    /// Own code written from its caller (Business/Documentos/DocumentoMultibanco), not from the
+    /// wallet maker's documentation: asks the wallet service for a Multibanco reference for a
+    /// document. Goes through HCLient (JSON, "WalletPT key" authorization); every call returns a
     /// RequestResult instead of throwing.
     /// </summary>
     public class WalletClient
@@ -18,21 +19,21 @@ namespace Business.MeoWallet
         }
 
         /// <summary>
-        /// Asks for a Multibanco reference of the amount for the invoice id, valid until expires;
-        /// customer id and e-mail are optional. The answer carries the entity and reference.
+        /// Asks for a Multibanco reference of the amount for the document id, valid until the
+        /// date; client and e-mail are optional. The answer carries the entity and reference.
         /// </summary>
-        public RequestResult<MBPayment> StartReferenceRequest(decimal amount, string extInvoiceId, DateTime expires, string extCustomerId, string extEmail, ISO4217CurrencyCodes currency)
+        public RequestResult<MBPayment> StartReferenceRequest(decimal valor, string documento, DateTime validade, string cliente, string email, ISO4217CurrencyCodes moeda)
         {
             MBPaymentRequest pedido = new MBPaymentRequest
             {
-                amount = amount,
-                currency = currency.ToString(),
-                expires = expires.ToString("yyyy-MM-ddTHH:mm:sszzz"),
-                ext_invoiceid = extInvoiceId,
-                ext_customerid = extCustomerId,
-                ext_email = extEmail
+                Valor = valor,
+                Moeda = moeda.ToString(),
+                Validade = validade,
+                Documento = documento,
+                Cliente = cliente,
+                Email = email
             };
-            return _client.Post<MBPayment, MBPaymentRequest>("/api/v2/mb/pay", pedido);
+            return _client.Post<MBPayment, MBPaymentRequest>("/referencias", pedido);
         }
     }
 }

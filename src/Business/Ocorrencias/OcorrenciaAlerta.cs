@@ -252,8 +252,8 @@ namespace QuabeLor.Business.Ocorrencias
                 else
                 {
                     // If the previous access was itself a card-less sighting, the consecutive
-                    // counter goes up. Otherwise the run is broken, and OcorrenciasInterpoladas is
-                    // set to 1 rather than incremented.
+                    // counter goes up. Otherwise the run is broken and the interleaved counter
+                    // goes up.
                     if (lastUA.ID == osctemp.refUtilizadorAcesso)
                     {
                         oa.OcorrenciasSeguidas += 1;
@@ -261,7 +261,7 @@ namespace QuabeLor.Business.Ocorrencias
                     else
                     {
                         oa.OcorrenciasSeguidas = 0;
-                        oa.OcorrenciasInterpoladas = 1;
+                        oa.OcorrenciasInterpoladas += 1;
                     }
                 }
             }

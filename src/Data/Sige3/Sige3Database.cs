@@ -203,7 +203,22 @@ namespace QuabeLor.Data.Sige3
         {
             return Run(CallText(sp, args), args, cmd =>
             {
+                // The rows are read whole before the callback sees them: a row's constructor may
+                // call the database again, and on the thread's transaction the connection is busy
+                // while a reader is open.
+                DataTable t = new DataTable();
                 using (DbDataReader r = cmd.ExecuteReader())
+                {
+                    for (int i = 0; i < r.FieldCount; i++)
+                        t.Columns.Add("c" + i, r.GetFieldType(i));
+                    object[] values = new object[r.FieldCount];
+                    while (r.Read())
+                    {
+                        r.GetValues(values);
+                        t.Rows.Add(values);
+                    }
+                }
+                using (DbDataReader r = t.CreateDataReader())
                 {
                     MioDataReader dr = new MioDataReader(r);
                     while (r.Read() && row(dr))

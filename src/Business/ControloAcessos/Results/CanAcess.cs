@@ -73,11 +73,12 @@ namespace QuabeLor.Business.ControloAcessos.Results
             if (ponto == null)
                 return new AccessResults(AccessResults.Results.Negado_SemPontosAcesso, dt, _ut, io, ponto, _cartao, SemaforoTipos.SemAlteracao);
 
-            // Gender is checked only when a user is known and the point is not unisex.
+            // Gender is checked only when a user is known and the point is not unisex: a man is
+            // refused at a women's point and a woman at a men's point.
             if (_ut != null && ponto.Tipo != AcessoPontoTipos.Unissexo)
             {
-                if (_ut.Sexo == Sexos.Masculino && ponto.Tipo == AcessoPontoTipos.Masculino ||
-                    _ut.Sexo == Sexos.Feminino && ponto.Tipo == AcessoPontoTipos.Feminino)
+                if (_ut.Sexo == Sexos.Masculino && ponto.Tipo == AcessoPontoTipos.Feminino ||
+                    _ut.Sexo == Sexos.Feminino && ponto.Tipo == AcessoPontoTipos.Masculino)
                     return new AccessResults(AccessResults.Results.Negado_GeneroInvalido, dt, _ut, io, ponto, _cartao, SemaforoTipos.SemAlteracao);
             }
 

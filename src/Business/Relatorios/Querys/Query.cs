@@ -206,7 +206,7 @@ namespace QuabeLor.Business.Relatorios.Querys
                 {
                     if (posPar != -1 && posPar < posVal && posPar > pos + 2)
                     {
-                        if (posInt == -1)
+                        if (posInt == -1 || posInt > posVal)
                             parametroValor = parametros.GetSelectedValuesByID(MioConv.ToLong(sql.Substring(pos + 2, posPar - pos - 2)));
                         else
                             parametroValor = parametros.GetSelectedValuesByID(MioConv.ToLong(sql.Substring(pos + 2, posPar - pos - 2)), sql.Substring(posPar + 1, posInt - posPar - 1));

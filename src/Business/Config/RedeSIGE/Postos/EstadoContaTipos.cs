@@ -4,12 +4,13 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
     /// The EstadoContaTipos values the tree uses.
     /// </summary>
     /// <remarks>
-    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use.
+    /// Stored as an int. Activa is 0: Utilizador.TestContaCC and EnsureContaBySectorTipo save a new
+    /// account without setting Estado, and GetContaList drops inactive accounts, so the unset
+    /// value must read as active.
     /// </remarks>
     public enum EstadoContaTipos
     {
-        Inactiva = 0,
-        Activa = 1
+        Inactiva = 1,
+        Activa = 0
     }
 }

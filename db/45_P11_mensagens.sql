@@ -1,0 +1,130 @@
+-- P11 (messaging) and P13 (school): list (clist) and scalar (prop) procedures, written from their
+-- names, arguments and callers. A reference 0 is stored as NULL, so references compare through IFNULL.
+DELIMITER $$
+-- SMSAgenda.Process: the messages of that agenda's processing runs made on the day of p_data.
+CREATE PROCEDURE `tblSMS_clist_SelectByAgenda`(p_refAgenda BIGINT, p_data DATETIME(3))
+BEGIN
+  SELECT s.* FROM `r_tblSMS` s JOIN `tblSMSProcessamento` p ON p.`ID` = s.`refProcessamento`
+   WHERE s.`deleted` <> 1 AND p.`deleted` <> 1 AND p.`refSMSAgenda` = p_refAgenda
+     AND DATE(p.`Data`) = DATE(p_data)
+   ORDER BY s.`ID`;
+END$$
+-- SMSAgenda.JaProcessouHoje: the agenda's live processing runs made on the day of p_data.
+CREATE PROCEDURE `tblSMSProcessamento_clist_SelectByrefSMSAgendaData`(p_refSMSAgenda BIGINT, p_data DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblSMSProcessamento`
+   WHERE `deleted` <> 1 AND `refSMSAgenda` = p_refSMSAgenda AND DATE(`Data`) = DATE(p_data) ORDER BY `ID`;
+END$$
+-- ScheduleTasks.GetByChave (SMSAgenda's log): the live scheduled tasks with that key.
+CREATE PROCEDURE `tblScheduleTasks_clist_SelectByChave`(p_chave VARCHAR(255))
+BEGIN
+  SELECT * FROM `r_tblScheduleTasks` WHERE `deleted` <> 1 AND `Chave` = p_chave ORDER BY `ID`;
+END$$
+-- Utilizador.Turmas: the live classes of that school year the user is a live member of.
+CREATE PROCEDURE `tblTurma_clist_SelectRowByUtilizador`(p_utilizadorID BIGINT, p_anoLectivoID BIGINT)
+BEGIN
+  SELECT t.* FROM `r_tblTurma` t
+   WHERE t.`deleted` <> 1 AND IFNULL(t.`refAnoLectivo`, 0) = p_anoLectivoID
+     AND EXISTS (SELECT 1 FROM `tblTurmaUtilizador` u
+      WHERE u.`refTurma` = t.`ID` AND u.`refUtilizador` = p_utilizadorID AND u.`deleted` <> 1)
+   ORDER BY t.`Nome`, t.`ID`;
+END$$
+-- Turma.GetOrCreate (TurmaList.SelectByExternalID): the live classes of that school year with that external ID.
+CREATE PROCEDURE `tblTurma_clist_SelectRowByExternalID`(p_externalID VARCHAR(255), p_anoLectivoID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblTurma`
+   WHERE `deleted` <> 1 AND `ExternalID` = p_externalID AND IFNULL(`refAnoLectivo`, 0) = p_anoLectivoID ORDER BY `ID`;
+END$$
+-- HorarioList.SelectByTurma: the class's live timetable lines of that school year.
+CREATE PROCEDURE `tblHorario_clist_SelectRowByTurma`(p_turmaID BIGINT, p_anoLectivoID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblHorario`
+   WHERE `deleted` <> 1 AND `refTurma` = p_turmaID AND IFNULL(`refAnoLectivo`, 0) = p_anoLectivoID
+   ORDER BY `DiaDaSemana`, `Inicio`, `ID`;
+END$$
+-- HorarioList.SelectByUtilizador: the user's own live timetable lines of that school year.
+CREATE PROCEDURE `tblHorario_clist_SelectRowByUtilizador`(p_utilizadorID BIGINT, p_anoLectivoID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblHorario`
+   WHERE `deleted` <> 1 AND `refUtilizador` = p_utilizadorID AND IFNULL(`refAnoLectivo`, 0) = p_anoLectivoID
+   ORDER BY `DiaDaSemana`, `Inicio`, `ID`;
+END$$
+-- Utilizador.GetHorario (activity lines): the live timetable lines of the activity classes the user
+-- holds a live, not cancelled enrolment in.
+CREATE PROCEDURE `tblActividadeTurmaHorario_clist_SelectByUtilizador`(p_refUtilizador BIGINT)
+BEGIN
+  SELECT h.* FROM `r_tblActividadeTurmaHorario` h
+   WHERE h.`deleted` <> 1 AND EXISTS (SELECT 1 FROM `tblUtilizadorInscricaoActividade` i
+      WHERE i.`refActividadeTurma` = h.`refActividadeTurma` AND i.`refUtilizador` = p_refUtilizador
+        AND i.`deleted` <> 1 AND IFNULL(i.`Cancelada`, 0) = 0)
+   ORDER BY h.`DiaSemana`, h.`HoraInicio`, h.`ID`;
+END$$
+-- RefeicaoList.SelectByData/SelectByDatas: the live meals dated from the day of p_inicio to the day of p_fim.
+CREATE PROCEDURE `tblRefeicao_clist_SelectRowByDatas`(p_inicio DATETIME(3), p_fim DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblRefeicao`
+   WHERE `deleted` <> 1 AND DATE(`DataRefeicao`) BETWEEN DATE(p_inicio) AND DATE(p_fim) ORDER BY `DataRefeicao`, `ID`;
+END$$
+-- RefeicaoList.SelectByUtilizadorData: the user's live meals on the day of p_data whose product is of
+-- type p_tipo1 or, when not 0, p_tipo2.
+CREATE PROCEDURE `tblRefeicao_clist_SelectRowByUtilizadorData`(p_utilizadorID BIGINT, p_data DATETIME(3), p_tipo1 INT, p_tipo2 INT)
+BEGIN
+  SELECT r.* FROM `r_tblRefeicao` r JOIN `tblProduto` p ON p.`ID` = r.`refProduto`
+   WHERE r.`deleted` <> 1 AND r.`refUtilizador` = p_utilizadorID AND DATE(r.`DataRefeicao`) = DATE(p_data)
+     AND (p.`Tipo` = p_tipo1 OR (p_tipo2 <> 0 AND p.`Tipo` = p_tipo2))
+   ORDER BY r.`DataRefeicao`, r.`ID`;
+END$$
+-- FeriadoList.IsFeriado: the live holidays on the day of p_data.
+CREATE PROCEDURE `corFeriado_clist_SelectRowByDate`(p_data DATETIME(3))
+BEGIN
+  SELECT * FROM `r_corFeriado` WHERE `deleted` <> 1 AND DATE(`Data`) = DATE(p_data) ORDER BY `ID`;
+END$$
+-- Acessos.JaEntrooHoje: the user's live passages from p_inicio up to (not including) p_fim.
+CREATE PROCEDURE `tblUtilizadorAcesso_clist_SelectRowByUtilizadorPeriodo`(p_utilizadorID BIGINT, p_inicio DATETIME(3), p_fim DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblUtilizadorAcesso`
+   WHERE `deleted` <> 1 AND `refUtilizador` = p_utilizadorID AND `Data` >= p_inicio AND `Data` < p_fim
+   ORDER BY `Data`, `ID`;
+END$$
+-- MensagemRegraEnvioRemetenteList.GetTiposPossiveisEnviar: the live sender rules of a user (refUtente).
+CREATE PROCEDURE `tblMensagemRegraEnvioRemetente_clist_SelectByUtilizador`(p_utilizador BIGINT)
+BEGIN
+  SELECT * FROM `r_tblMensagemRegraEnvioRemetente` WHERE `deleted` <> 1 AND `refUtente` = p_utilizador ORDER BY `ID`;
+END$$
+-- EmailAlertaList.GetLastAlerta: the live alerts sent to that address of that type, the latest first.
+CREATE PROCEDURE `regEmailAlerta_clist_SelectLastSent`(p_email VARCHAR(255), p_tipo INT)
+BEGIN
+  SELECT * FROM `r_regEmailAlerta`
+   WHERE `deleted` <> 1 AND `Email` = p_email AND `Tipo` = p_tipo ORDER BY `Data` DESC, `ID` DESC;
+END$$
+-- AnoLectivo.CanDelete/CanUpdate (ExistemUtilizadores): how many users are enrolled in that school
+-- year, through a live year row or a live membership of a live class of that year.
+CREATE PROCEDURE `propExistemAlunosAnoLectivo`(p_ID BIGINT)
+BEGIN
+  DECLARE n BIGINT;
+  SELECT COUNT(DISTINCT u.`refUtilizador`) INTO n FROM (
+    SELECT a.`refUtilizador` FROM `tblUtilizadorAnoLectivo` a WHERE a.`deleted` <> 1 AND a.`refAnoLectivo` = p_ID
+    UNION ALL
+    SELECT tu.`refUtilizador` FROM `tblTurmaUtilizador` tu JOIN `tblTurma` t ON t.`ID` = tu.`refTurma`
+     WHERE tu.`deleted` <> 1 AND t.`deleted` <> 1 AND t.`refAnoLectivo` = p_ID) u;
+  SELECT n;
+END$$
+-- ActividadeTurma.EstaCheia (GetInscritosByAnoLectivo): the live, enrolled (Inscrito), not cancelled
+-- enrolments in that activity class in that school year.
+CREATE PROCEDURE `tblUtilizadorInscricaoActividade_clist_SelectInscritosB_5edd2fbb`(p_refActividadeTurma BIGINT, p_anoLectivo BIGINT)
+BEGIN
+  SELECT * FROM `r_tblUtilizadorInscricaoActividade`
+   WHERE `deleted` <> 1 AND `refActividadeTurma` = p_refActividadeTurma AND IFNULL(`refAnoLectivo`, 0) = p_anoLectivo
+     AND `Inscrito` = 1 AND IFNULL(`Cancelada`, 0) = 0
+   ORDER BY `DataIncricao`, `ID`;
+END$$
+-- PIUtilizador.NewNumero: the next pre-enrolment order number of that school year (1 for the first);
+-- an int, as the caller unboxes it.
+CREATE PROCEDURE `propNewPINumeroByAnoLectivo`(p_anoLectivo BIGINT)
+BEGIN
+  DECLARE n INT;
+  SELECT IFNULL(MAX(`NumeroOrdem`), 0) + 1 INTO n FROM `tblPIUtilizador`
+   WHERE `deleted` <> 1 AND IFNULL(`refAnoLectivo`, 0) = p_anoLectivo;
+  SELECT n;
+END$$
+DELIMITER ;

@@ -1,0 +1,192 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using QuabeLor.Business.Config.Aplicacoes;
+using QuabeLor.Business.Config.RedeSIGE.Postos;
+using QuabeLor.Data.Sige3;
+using QuabeLor.Net.Frames;
+using QuabeLor.Sige3.Business;
+using QuabeLor.Sige3.Business.Applications;
+using QuabeLor.Strings;
+using QuabeLor.Types.Enums2;
+using Xunit;
+
+namespace QuabeLor.Tests
+{
+    /// <summary>
+    /// The built host (host.exe beside the tests) copied into a directory of its own, so what a run
+    /// writes back into host.exe.config starts from the shipped file each time.
+    /// </summary>
+    internal sealed class Host : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "host-" + Guid.NewGuid().ToString("N"));
+        private Process process;
+
+        public Host()
+        {
+            Directory.CreateDirectory(dir);
+            foreach (string f in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+                File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
+        }
+
+        private string ConfigFile
+        {
+            get { return Path.Combine(dir, "host.exe.config"); }
+        }
+
+        private static XElement Setting(XDocument d, string key)
+        {
+            return d.Descendants("appSettings").Elements("add").First(e => (string)e.Attribute("key") == key);
+        }
+
+        public string this[string key]
+        {
+            get { return (string)Setting(XDocument.Load(ConfigFile), key).Attribute("value"); }
+            set
+            {
+                var d = XDocument.Load(ConfigFile);
+                Setting(d, key).SetAttributeValue("value", value);
+                d.Save(ConfigFile);
+            }
+        }
+
+        /// <summary>
+        /// Starts "mono host.exe app" and reads its output up to the line that contains wait.
+        /// </summary>
+        public void Start(string app, string wait)
+        {
+            process = Process.Start(new ProcessStartInfo("mono", "host.exe " + app) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            string line;
+            while (wait != null && (line = process.StandardOutput.ReadLine()) != null && !line.Contains(wait))
+            {
+            }
+        }
+
+        /// <summary>
+        /// Sends the "stop" line and waits for the end: the exit code and the rest of the output.
+        /// </summary>
+        public (int Code, string Output) Stop()
+        {
+            process.StandardInput.WriteLine("stop");
+            var output = process.StandardOutput.ReadToEndAsync();
+            Assert.True(process.WaitForExit(60000), "host did not stop");
+            return (process.ExitCode, output.Result);
+        }
+
+        public (int Code, string Output) Run(string app)
+        {
+            Start(app, null);
+            return Stop();
+        }
+
+        public void Dispose()
+        {
+            if (process != null && !process.HasExited)
+                process.Kill();
+            try
+            {
+                Directory.Delete(dir, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+    }
+
+    /// <summary>
+    /// Issue P3: the start (host.exe as it ships) and the server.
+    /// </summary>
+    public class StartTests
+    {
+        [Fact]
+        public void WebServiceApp_StartsFromItsConfig_EncryptsThePasswordOnce_PassesTheVersionCheck()
+        {
+            using (var host = new Host())
+            {
+                string plain = host["DBPassword"];
+                var first = host.Run("SIGE3WebServiceApp");
+                string stored = host["DBPassword"];
+                var second = host.Run("SIGE3WebServiceApp");
+
+                Assert.True(first.Code == 0, first.Output);
+                Assert.DoesNotContain(MioResources.VersaoBDIncorrecta, first.Output);
+                Assert.NotEqual(plain, stored);
+                Assert.True(second.Code == 0, second.Output);
+                Assert.Equal(stored, host["DBPassword"]);
+            }
+        }
+    }
+
+    [Collection("App")]
+    public class ServerTests
+    {
+        private readonly AppFixture app;
+
+        public ServerTests(AppFixture app)
+        {
+            this.app = app;
+        }
+
+        private static Sige3Database Db
+        {
+            get { return Sige3AppBase.Database; }
+        }
+
+        /// <summary>
+        /// A workstation of its own (name and loopback address) with a commercial manager
+        /// application; its PostoAplicacao may be refused (only the first needs no licence).
+        /// </summary>
+        private static PostoAplicacao GestaoComercial(out Posto posto)
+        {
+            var r = new Random();
+            posto = new Posto(Db) { Nome = "T" + Guid.NewGuid().ToString("N").Substring(0, 12), IP = "127." + r.Next(256) + "." + r.Next(256) + "." + r.Next(1, 255) };
+            Assert.True(posto.Insert() > 0, posto.ErrorMsg());
+            var aplicacao = new Aplicacao(Db) { Nome = "Gestão comercial", Tipo = AplicacaoTipos.gestao_comercial };
+            Assert.True(aplicacao.Insert() > 0);
+            return new PostoAplicacao(Db) { refPosto = posto.ID, refAplicacao = aplicacao.ID };
+        }
+
+        [Fact]
+        public void Server_GivesTheClientTheConnection_RefusesConnectWithoutLicence()
+        {
+            // The workstation that asks: the registered commercial manager, or this test's own
+            // when it is the first (the server checks the licence only for a known workstation).
+            var list = new PostoAplicacaoList(Db);
+            list.SelectByTipo(AplicacaoTipos.gestao_comercial);
+            Posto posto = list.Count > 0 ? list[0].Posto : null;
+            if (posto == null)
+                Assert.True(GestaoComercial(out posto).Insert() > 0);
+
+            using (var host = new Host())
+            {
+                host["SIGEServerPort"] = ConfigurationManager.AppSettings["SIGEServerPort"];
+                string password = host["DBPassword"];
+                host.Start("Sige3ServerApp", "AppServer:");
+
+                var client = new Sige3AppSrvClient(app.App);
+                DBConnectionStringResponse cn = client.GetDBConnectionString("Sige3");
+                ConnectConnectionResponse permission = client.GetConnectPermission(posto.Nome, (int)AplicacaoTipos.gestao_comercial, 0, 0);
+                var end = host.Stop();
+
+                Assert.Equal(new[] { "Sige3", host["DBserver"], host["DBdatabase"], host["DBUserID"], password }, new[] { cn.Name, cn.Server, cn.Database, cn.UserID, cn.Password });
+                Assert.False(permission.Ok);
+                Assert.Contains("Sem licença", end.Output);
+                Assert.True(end.Code == 0, end.Output);
+            }
+        }
+
+        [Fact]
+        public void PostoAplicacao_OnlyTheFirstCommercialManagerGoesWithoutLicence()
+        {
+            Posto posto;
+            var first = GestaoComercial(out posto);
+            Assert.True(first.Insert() > 0 || first.Error == PostoAplicacao.Errors.LicencaFail);
+            var second = GestaoComercial(out posto);
+            Assert.Equal(0, second.Insert());
+            Assert.Equal(PostoAplicacao.Errors.LicencaFail, second.Error);
+        }
+    }
+}
