@@ -3185,6 +3185,17 @@ CREATE TABLE `tblBuslPrecurso` (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 CREATE VIEW `r_tblBuslPrecurso` AS SELECT `deleted`, `Designacao`, `PC`, `ID`, `UPD`, `USR` FROM `tblBuslPrecurso`;
 
+CREATE TABLE `tblCAE` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `Codigo` LONGTEXT NULL,
+  `deleted` INT NULL,
+  `Nome` LONGTEXT NULL,
+  `PC` BIGINT NULL,
+  `USR` BIGINT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_tblCAE` AS SELECT `Codigo`, `deleted`, `ID`, `Nome`, `PC`, `UPD`, `USR` FROM `tblCAE`;
+
 CREATE TABLE `tblCartao` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `UPD` DATETIME(3) NULL,
@@ -3213,6 +3224,22 @@ CREATE TABLE `tblCartao` (
   `ValidadeActiva` TINYINT(1) NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 CREATE VIEW `r_tblCartao` AS SELECT `AutoBlock`, `AutoBlockData`, `BCartaoTipo`, `CardNumber`, `ID`, `CartaoSpecialID`, `Checksum1`, `Checksum2`, `DataEmissao`, `DataValidade`, `deleted`, `Estado`, `FingerPrint`, `FingerPrintNumber`, `HASH`, `Obs`, `PC`, `refEstablecimento`, `refTipoTecnologia`, `refUtilizador`, `Serial`, `Tipo`, `UPD`, `USR`, `ValidadeActiva` FROM `tblCartao`;
+
+CREATE TABLE `tblCartaoHistorico` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `cardnumber` BIGINT NULL,
+  `data` DATETIME(3) NULL,
+  `deleted` INT NULL,
+  `Estado` INT NULL,
+  `Obs` LONGTEXT NULL,
+  `PC` BIGINT NULL,
+  `refoperador` BIGINT NULL,
+  `refutilizador` BIGINT NULL,
+  `tipo` BIGINT NULL,
+  `USR` BIGINT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_tblCartaoHistorico` AS SELECT `cardnumber`, `data`, `deleted`, `Estado`, `ID`, `Obs`, `PC`, `refoperador`, `refutilizador`, `tipo`, `UPD`, `USR` FROM `tblCartaoHistorico`;
 
 CREATE TABLE `tblCartaoPedido` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -3274,6 +3301,17 @@ CREATE TABLE `tblCartaoPedidoProcessamentoLinha` (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 CREATE VIEW `r_tblCartaoPedidoProcessamentoLinha` AS SELECT `CardNumber`, `CardSerial`, `ID`, `deleted`, `Estado`, `PC`, `refCartaoPedidoLinha`, `refCartaoPedidoProcessamento`, `UPD`, `USR` FROM `tblCartaoPedidoProcessamentoLinha`;
 
+CREATE TABLE `tblCartaoTemp` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `deleted` INT NULL,
+  `PC` BIGINT NULL,
+  `refUtilizador` BIGINT NULL,
+  `Serial` LONGTEXT NULL,
+  `USR` BIGINT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_tblCartaoTemp` AS SELECT `deleted`, `ID`, `PC`, `refUtilizador`, `Serial`, `UPD`, `USR` FROM `tblCartaoTemp`;
+
 CREATE TABLE `tblCartaoTipo` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `UPD` DATETIME(3) NULL,
@@ -3284,6 +3322,21 @@ CREATE TABLE `tblCartaoTipo` (
   `USR` BIGINT NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 CREATE VIEW `r_tblCartaoTipo` AS SELECT `ID`, `deleted`, `Nome`, `PC`, `Tipo`, `UPD`, `USR` FROM `tblCartaoTipo`;
+
+CREATE TABLE `tblCaucao` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `Data` DATETIME(3) NULL,
+  `deleted` INT NULL,
+  `Descricao` LONGTEXT NULL,
+  `PC` BIGINT NULL,
+  `refDocumento` BIGINT NULL,
+  `refDocumentoExtorno` BIGINT NULL,
+  `refUtilizador` BIGINT NULL,
+  `USR` BIGINT NULL,
+  `ValorEntregue` DECIMAL(19,6) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_tblCaucao` AS SELECT `Data`, `deleted`, `Descricao`, `ID`, `PC`, `refDocumento`, `refDocumentoExtorno`, `refUtilizador`, `UPD`, `USR`, `ValorEntregue` FROM `tblCaucao`;
 
 CREATE TABLE `tblCentroCusto` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -3308,6 +3361,29 @@ CREATE TABLE `tblCentroCustoDocumentos` (
   `Valor` DECIMAL(19,6) NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 CREATE VIEW `r_tblCentroCustoDocumentos` AS SELECT `deleted`, `ID`, `PC`, `PercentagemValor`, `refCentroCusto`, `refDocumentoLinha`, `UPD`, `USR`, `Valor` FROM `tblCentroCustoDocumentos`;
+
+CREATE TABLE `tblCentroCustoLavandaria` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `deleted` INT NULL,
+  `PC` BIGINT NULL,
+  `refCentroCusto` BIGINT NULL,
+  `refLavandaria` BIGINT NULL,
+  `USR` BIGINT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_tblCentroCustoLavandaria` AS SELECT `deleted`, `ID`, `PC`, `refCentroCusto`, `refLavandaria`, `UPD`, `USR` FROM `tblCentroCustoLavandaria`;
+
+CREATE TABLE `tblCentroCustoPosto` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `deleted` INT NULL,
+  `PC` BIGINT NULL,
+  `PercentagemValor` DOUBLE NULL,
+  `refCentroCusto` BIGINT NULL,
+  `refPosto` BIGINT NULL,
+  `USR` BIGINT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_tblCentroCustoPosto` AS SELECT `deleted`, `ID`, `PC`, `PercentagemValor`, `refCentroCusto`, `refPosto`, `UPD`, `USR` FROM `tblCentroCustoPosto`;
 
 CREATE TABLE `tblCentroCustoProcessamento` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -3361,6 +3437,20 @@ CREATE TABLE `tblCentroCustoUtilizadores` (
   `USR` BIGINT NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 CREATE VIEW `r_tblCentroCustoUtilizadores` AS SELECT `deleted`, `ID`, `PC`, `PercentagemValor`, `refAno`, `refcentrocusto`, `refSubCentroCusto`, `refTurma`, `refTurmaCiclo`, `refUTilizador`, `refUtilizadorGrupo`, `Tipo`, `UPD`, `USR` FROM `tblCentroCustoUtilizadores`;
+
+CREATE TABLE `tblCestoCompra` (
+  `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `UPD` DATETIME(3) NULL,
+  `deleted` INT NULL,
+  `Facturado` TINYINT(1) NULL,
+  `PC` BIGINT NULL,
+  `refDocumentoInterno` BIGINT NULL,
+  `refFactura` BIGINT NULL,
+  `refUtilizadorAutorizou` BIGINT NULL,
+  `refUtilizadorComprou` BIGINT NULL,
+  `USR` BIGINT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE VIEW `r_tblCestoCompra` AS SELECT `deleted`, `Facturado`, `ID`, `PC`, `refDocumentoInterno`, `refFactura`, `refUtilizadorAutorizou`, `refUtilizadorComprou`, `UPD`, `USR` FROM `tblCestoCompra`;
 
 CREATE TABLE `tblCestoCompraProdutos` (
   `ID` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,

@@ -10609,6 +10609,49 @@ BEGIN
   SELECT * FROM `r_tblBuslPrecurso` WHERE `UPD` > p_since ORDER BY `ID`;
 END$$
 
+CREATE PROCEDURE `tblCAE_Insert`(p_Codigo LONGTEXT, p_deleted INT, p_Nome LONGTEXT, p_PC BIGINT, p_USR BIGINT)
+BEGIN
+  INSERT INTO `tblCAE` (`Codigo`, `deleted`, `Nome`, `PC`, `USR`, `UPD`) VALUES (p_Codigo, p_deleted, p_Nome, p_PC, p_USR, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `tblCAE_Update`(p_Codigo LONGTEXT, p_deleted INT, p_Nome LONGTEXT, p_PC BIGINT, p_USR BIGINT, p_ID BIGINT)
+BEGIN
+  UPDATE `tblCAE` SET `Codigo` = p_Codigo, `deleted` = p_deleted, `Nome` = p_Nome, `PC` = p_PC, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblCAE_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `tblCAE` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblCAE_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCAE` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `tblCAE_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCAE` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `tblCAE_SelectAll`()
+BEGIN
+  SELECT * FROM `r_tblCAE` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCAE_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_tblCAE` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCAE_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblCAE` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
 CREATE PROCEDURE `tblCartao_Insert`(p_AutoBlock TINYINT(1), p_AutoBlockData DATETIME(3), p_BCartaoTipo INT, p_CardNumber BIGINT, p_CartaoSpecialID INT, p_Checksum1 INT, p_Checksum2 INT, p_DataEmissao DATETIME(3), p_DataValidade DATETIME(3), p_deleted INT, p_Estado INT, p_FingerPrint LONGBLOB, p_FingerPrintNumber INT, p_HASH LONGTEXT, p_Obs LONGTEXT, p_PC BIGINT, p_refEstablecimento BIGINT, p_refTipoTecnologia BIGINT, p_refUtilizador BIGINT, p_Serial LONGTEXT, p_Tipo INT, p_USR BIGINT, p_ValidadeActiva TINYINT(1))
 BEGIN
   INSERT INTO `tblCartao` (`AutoBlock`, `AutoBlockData`, `BCartaoTipo`, `CardNumber`, `CartaoSpecialID`, `Checksum1`, `Checksum2`, `DataEmissao`, `DataValidade`, `deleted`, `Estado`, `FingerPrint`, `FingerPrintNumber`, `HASH`, `Obs`, `PC`, `refEstablecimento`, `refTipoTecnologia`, `refUtilizador`, `Serial`, `Tipo`, `USR`, `ValidadeActiva`, `UPD`) VALUES (p_AutoBlock, p_AutoBlockData, p_BCartaoTipo, p_CardNumber, p_CartaoSpecialID, p_Checksum1, p_Checksum2, p_DataEmissao, p_DataValidade, p_deleted, p_Estado, p_FingerPrint, p_FingerPrintNumber, p_HASH, p_Obs, p_PC, p_refEstablecimento, p_refTipoTecnologia, p_refUtilizador, p_Serial, p_Tipo, p_USR, p_ValidadeActiva, NOW(3));
@@ -10655,6 +10698,49 @@ END$$
 CREATE PROCEDURE `tblCartao_SelectByrefEstablecimento`(p_value BIGINT)
 BEGIN
   SELECT * FROM `r_tblCartao` WHERE `refEstablecimento` = p_value AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCartaoHistorico_Insert`(p_cardnumber BIGINT, p_data DATETIME(3), p_deleted INT, p_Estado INT, p_Obs LONGTEXT, p_PC BIGINT, p_refoperador BIGINT, p_refutilizador BIGINT, p_tipo BIGINT, p_USR BIGINT)
+BEGIN
+  INSERT INTO `tblCartaoHistorico` (`cardnumber`, `data`, `deleted`, `Estado`, `Obs`, `PC`, `refoperador`, `refutilizador`, `tipo`, `USR`, `UPD`) VALUES (p_cardnumber, p_data, p_deleted, p_Estado, p_Obs, p_PC, p_refoperador, p_refutilizador, p_tipo, p_USR, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `tblCartaoHistorico_Update`(p_cardnumber BIGINT, p_data DATETIME(3), p_deleted INT, p_Estado INT, p_Obs LONGTEXT, p_PC BIGINT, p_refoperador BIGINT, p_refutilizador BIGINT, p_tipo BIGINT, p_USR BIGINT, p_ID BIGINT)
+BEGIN
+  UPDATE `tblCartaoHistorico` SET `cardnumber` = p_cardnumber, `data` = p_data, `deleted` = p_deleted, `Estado` = p_Estado, `Obs` = p_Obs, `PC` = p_PC, `refoperador` = p_refoperador, `refutilizador` = p_refutilizador, `tipo` = p_tipo, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblCartaoHistorico_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `tblCartaoHistorico` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblCartaoHistorico_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCartaoHistorico` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `tblCartaoHistorico_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCartaoHistorico` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `tblCartaoHistorico_SelectAll`()
+BEGIN
+  SELECT * FROM `r_tblCartaoHistorico` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCartaoHistorico_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_tblCartaoHistorico` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCartaoHistorico_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblCartaoHistorico` WHERE `UPD` > p_since ORDER BY `ID`;
 END$$
 
 CREATE PROCEDURE `tblCartaoPedido_Insert`(p_Data DATETIME(3), p_deleted INT, p_Descricao LONGTEXT, p_Estado INT, p_PC BIGINT, p_refEnumTipoTecnologia BIGINT, p_USR BIGINT)
@@ -10844,6 +10930,49 @@ BEGIN
   SELECT * FROM `r_tblCartaoPedidoProcessamentoLinha` WHERE `refCartaoPedidoProcessamento` = p_value AND `deleted` <> 1 ORDER BY `ID`;
 END$$
 
+CREATE PROCEDURE `tblCartaoTemp_Insert`(p_deleted INT, p_PC BIGINT, p_refUtilizador BIGINT, p_Serial LONGTEXT, p_USR BIGINT)
+BEGIN
+  INSERT INTO `tblCartaoTemp` (`deleted`, `PC`, `refUtilizador`, `Serial`, `USR`, `UPD`) VALUES (p_deleted, p_PC, p_refUtilizador, p_Serial, p_USR, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `tblCartaoTemp_Update`(p_deleted INT, p_PC BIGINT, p_refUtilizador BIGINT, p_Serial LONGTEXT, p_USR BIGINT, p_ID BIGINT)
+BEGIN
+  UPDATE `tblCartaoTemp` SET `deleted` = p_deleted, `PC` = p_PC, `refUtilizador` = p_refUtilizador, `Serial` = p_Serial, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblCartaoTemp_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `tblCartaoTemp` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblCartaoTemp_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCartaoTemp` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `tblCartaoTemp_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCartaoTemp` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `tblCartaoTemp_SelectAll`()
+BEGIN
+  SELECT * FROM `r_tblCartaoTemp` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCartaoTemp_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_tblCartaoTemp` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCartaoTemp_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblCartaoTemp` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
 CREATE PROCEDURE `tblCartaoTipo_Insert`(p_deleted INT, p_Nome LONGTEXT, p_PC BIGINT, p_Tipo INT, p_USR BIGINT)
 BEGIN
   INSERT INTO `tblCartaoTipo` (`deleted`, `Nome`, `PC`, `Tipo`, `USR`, `UPD`) VALUES (p_deleted, p_Nome, p_PC, p_Tipo, p_USR, NOW(3));
@@ -10885,6 +11014,49 @@ END$$
 CREATE PROCEDURE `tblCartaoTipo_GetUpdates`(p_since DATETIME(3))
 BEGIN
   SELECT * FROM `r_tblCartaoTipo` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCaucao_Insert`(p_Data DATETIME(3), p_deleted INT, p_Descricao LONGTEXT, p_PC BIGINT, p_refDocumento BIGINT, p_refDocumentoExtorno BIGINT, p_refUtilizador BIGINT, p_USR BIGINT, p_ValorEntregue DECIMAL(19,6))
+BEGIN
+  INSERT INTO `tblCaucao` (`Data`, `deleted`, `Descricao`, `PC`, `refDocumento`, `refDocumentoExtorno`, `refUtilizador`, `USR`, `ValorEntregue`, `UPD`) VALUES (p_Data, p_deleted, p_Descricao, p_PC, p_refDocumento, p_refDocumentoExtorno, p_refUtilizador, p_USR, p_ValorEntregue, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `tblCaucao_Update`(p_Data DATETIME(3), p_deleted INT, p_Descricao LONGTEXT, p_PC BIGINT, p_refDocumento BIGINT, p_refDocumentoExtorno BIGINT, p_refUtilizador BIGINT, p_USR BIGINT, p_ValorEntregue DECIMAL(19,6), p_ID BIGINT)
+BEGIN
+  UPDATE `tblCaucao` SET `Data` = p_Data, `deleted` = p_deleted, `Descricao` = p_Descricao, `PC` = p_PC, `refDocumento` = p_refDocumento, `refDocumentoExtorno` = p_refDocumentoExtorno, `refUtilizador` = p_refUtilizador, `USR` = p_USR, `ValorEntregue` = p_ValorEntregue, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblCaucao_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `tblCaucao` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblCaucao_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCaucao` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `tblCaucao_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCaucao` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `tblCaucao_SelectAll`()
+BEGIN
+  SELECT * FROM `r_tblCaucao` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCaucao_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_tblCaucao` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCaucao_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblCaucao` WHERE `UPD` > p_since ORDER BY `ID`;
 END$$
 
 CREATE PROCEDURE `tblCentroCusto_Insert`(p_Codigo LONGTEXT, p_deleted INT, p_Descricao LONGTEXT, p_PC BIGINT, p_USR BIGINT)
@@ -10976,6 +11148,102 @@ END$$
 CREATE PROCEDURE `tblCentroCustoDocumentos_SelectByrefCentroCusto`(p_value BIGINT)
 BEGIN
   SELECT * FROM `r_tblCentroCustoDocumentos` WHERE `refCentroCusto` = p_value AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCentroCustoLavandaria_Insert`(p_deleted INT, p_PC BIGINT, p_refCentroCusto BIGINT, p_refLavandaria BIGINT, p_USR BIGINT)
+BEGIN
+  INSERT INTO `tblCentroCustoLavandaria` (`deleted`, `PC`, `refCentroCusto`, `refLavandaria`, `USR`, `UPD`) VALUES (p_deleted, p_PC, p_refCentroCusto, p_refLavandaria, p_USR, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `tblCentroCustoLavandaria_Update`(p_deleted INT, p_PC BIGINT, p_refCentroCusto BIGINT, p_refLavandaria BIGINT, p_USR BIGINT, p_ID BIGINT)
+BEGIN
+  UPDATE `tblCentroCustoLavandaria` SET `deleted` = p_deleted, `PC` = p_PC, `refCentroCusto` = p_refCentroCusto, `refLavandaria` = p_refLavandaria, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblCentroCustoLavandaria_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `tblCentroCustoLavandaria` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblCentroCustoLavandaria_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCentroCustoLavandaria` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `tblCentroCustoLavandaria_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCentroCustoLavandaria` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `tblCentroCustoLavandaria_SelectAll`()
+BEGIN
+  SELECT * FROM `r_tblCentroCustoLavandaria` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCentroCustoLavandaria_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_tblCentroCustoLavandaria` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCentroCustoLavandaria_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblCentroCustoLavandaria` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCentroCustoLavandaria_SelectByrefCentroCusto`(p_value BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCentroCustoLavandaria` WHERE `refCentroCusto` = p_value AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCentroCustoPosto_Insert`(p_deleted INT, p_PC BIGINT, p_PercentagemValor DOUBLE, p_refCentroCusto BIGINT, p_refPosto BIGINT, p_USR BIGINT)
+BEGIN
+  INSERT INTO `tblCentroCustoPosto` (`deleted`, `PC`, `PercentagemValor`, `refCentroCusto`, `refPosto`, `USR`, `UPD`) VALUES (p_deleted, p_PC, p_PercentagemValor, p_refCentroCusto, p_refPosto, p_USR, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `tblCentroCustoPosto_Update`(p_deleted INT, p_PC BIGINT, p_PercentagemValor DOUBLE, p_refCentroCusto BIGINT, p_refPosto BIGINT, p_USR BIGINT, p_ID BIGINT)
+BEGIN
+  UPDATE `tblCentroCustoPosto` SET `deleted` = p_deleted, `PC` = p_PC, `PercentagemValor` = p_PercentagemValor, `refCentroCusto` = p_refCentroCusto, `refPosto` = p_refPosto, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblCentroCustoPosto_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `tblCentroCustoPosto` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblCentroCustoPosto_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCentroCustoPosto` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `tblCentroCustoPosto_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCentroCustoPosto` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `tblCentroCustoPosto_SelectAll`()
+BEGIN
+  SELECT * FROM `r_tblCentroCustoPosto` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCentroCustoPosto_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_tblCentroCustoPosto` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCentroCustoPosto_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblCentroCustoPosto` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCentroCustoPosto_SelectByrefCentroCusto`(p_value BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCentroCustoPosto` WHERE `refCentroCusto` = p_value AND `deleted` <> 1 ORDER BY `ID`;
 END$$
 
 CREATE PROCEDURE `tblCentroCustoProcessamento_Insert`(p_Data DATETIME(3), p_deleted INT, p_Fim DATETIME(3), p_Inicio DATETIME(3), p_PC BIGINT, p_USR BIGINT)
@@ -11183,6 +11451,69 @@ END$$
 CREATE PROCEDURE `tblCentroCustoUtilizadores_SelectByrefcentrocusto`(p_value BIGINT)
 BEGIN
   SELECT * FROM `r_tblCentroCustoUtilizadores` WHERE `refcentrocusto` = p_value AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCestoCompra_Insert`(p_deleted INT, p_Facturado TINYINT(1), p_PC BIGINT, p_refDocumentoInterno BIGINT, p_refFactura BIGINT, p_refUtilizadorAutorizou BIGINT, p_refUtilizadorComprou BIGINT, p_USR BIGINT)
+BEGIN
+  INSERT INTO `tblCestoCompra` (`deleted`, `Facturado`, `PC`, `refDocumentoInterno`, `refFactura`, `refUtilizadorAutorizou`, `refUtilizadorComprou`, `USR`, `UPD`) VALUES (p_deleted, p_Facturado, p_PC, p_refDocumentoInterno, p_refFactura, p_refUtilizadorAutorizou, p_refUtilizadorComprou, p_USR, NOW(3));
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE `tblCestoCompra_Update`(p_deleted INT, p_Facturado TINYINT(1), p_PC BIGINT, p_refDocumentoInterno BIGINT, p_refFactura BIGINT, p_refUtilizadorAutorizou BIGINT, p_refUtilizadorComprou BIGINT, p_USR BIGINT, p_ID BIGINT)
+BEGIN
+  UPDATE `tblCestoCompra` SET `deleted` = p_deleted, `Facturado` = p_Facturado, `PC` = p_PC, `refDocumentoInterno` = p_refDocumentoInterno, `refFactura` = p_refFactura, `refUtilizadorAutorizou` = p_refUtilizadorAutorizou, `refUtilizadorComprou` = p_refUtilizadorComprou, `USR` = p_USR, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblCestoCompra_Delete`(p_ID BIGINT)
+BEGIN
+  UPDATE `tblCestoCompra` SET `deleted` = 1, `UPD` = NOW(3) WHERE `ID` = p_ID;
+  SELECT ROW_COUNT();
+END$$
+
+CREATE PROCEDURE `tblCestoCompra_Select`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCestoCompra` WHERE `ID` = p_ID AND `deleted` <> 1;
+END$$
+
+CREATE PROCEDURE `tblCestoCompra_SelectIncludingDeleteds`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCestoCompra` WHERE `ID` = p_ID;
+END$$
+
+CREATE PROCEDURE `tblCestoCompra_SelectAll`()
+BEGIN
+  SELECT * FROM `r_tblCestoCompra` WHERE `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCestoCompra_SelectAllIncludingDeleteds`()
+BEGIN
+  SELECT * FROM `r_tblCestoCompra` ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCestoCompra_GetUpdates`(p_since DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblCestoCompra` WHERE `UPD` > p_since ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCestoCompra_SelectByrefDocumentoInterno`(p_value BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCestoCompra` WHERE `refDocumentoInterno` = p_value AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCestoCompra_SelectByrefFactura`(p_value BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCestoCompra` WHERE `refFactura` = p_value AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCestoCompra_SelectByrefUtilizadorAutorizou`(p_value BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCestoCompra` WHERE `refUtilizadorAutorizou` = p_value AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+
+CREATE PROCEDURE `tblCestoCompra_SelectByrefUtilizadorComprou`(p_value BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCestoCompra` WHERE `refUtilizadorComprou` = p_value AND `deleted` <> 1 ORDER BY `ID`;
 END$$
 
 CREATE PROCEDURE `tblCestoCompraProdutos_Insert`(p_Data DATETIME(3), p_deleted INT, p_Facturado TINYINT(1), p_Obs LONGTEXT, p_PC BIGINT, p_Quantidade INT, p_refFactura BIGINT, p_refProduto BIGINT, p_refRefeicaoHistorico BIGINT, p_refUtilizador BIGINT, p_USR BIGINT, p_Valor DECIMAL(19,6))

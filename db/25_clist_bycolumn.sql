@@ -595,6 +595,11 @@ BEGIN
   SELECT * FROM `r_tblCartaoPedidoLinha` WHERE `refUtilizador` = p_value AND `deleted` <> 1 ORDER BY `ID`;
 END$$
 
+CREATE PROCEDURE `tblCartaoTemp_clist_SelectRowByUtilizador`(p_value BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCartaoTemp` WHERE `refUtilizador` = p_value AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+
 CREATE PROCEDURE `tblCentroCusto_clist_SelectByCodigo`(p_value LONGTEXT)
 BEGIN
   SELECT * FROM `r_tblCentroCusto` WHERE `Codigo` = p_value AND `deleted` <> 1 ORDER BY `ID`;

@@ -34,12 +34,13 @@ CREATE PROCEDURE `tblCartaoHistorico_clist_SelectRowByUtilizador`(p_userid BIGIN
 BEGIN
   SELECT * FROM `r_tblCartaoHistorico` WHERE `refutilizador` = p_userid AND `deleted` <> 1 ORDER BY `ID`;
 END$$
--- PlanoList.GetMaxByPrefix (GetNextCodigoByPrefix, a user's new account plan): the live plan whose code
--- starts with the prefix and has the highest number after it.
+-- PlanoList.GetMaxByPrefix (GetNextCodigoByPrefix, a user's new account plan): of the live plans whose code is the
+-- prefix followed by digits, the one with the highest number.
 CREATE PROCEDURE `tblPlano_clist_SelectRowMaxByPrefix`(p_Codigo LONGTEXT)
 BEGIN
   SELECT * FROM `r_tblPlano`
    WHERE `deleted` <> 1 AND LEFT(`Codigo`, CHAR_LENGTH(p_Codigo)) = p_Codigo
+     AND SUBSTRING(`Codigo`, CHAR_LENGTH(p_Codigo) + 1) REGEXP '^[0-9]+$'
    ORDER BY CAST(SUBSTRING(`Codigo`, CHAR_LENGTH(p_Codigo) + 1) AS UNSIGNED) DESC, `ID` DESC LIMIT 1;
 END$$
 DELIMITER ;
@@ -116,6 +117,54 @@ BEGIN
   DECLARE r DECIMAL(19,6);
   SELECT SUM(cc.`Valor`) INTO r FROM `tblPlanoCC` cc JOIN `tblUtilizadorConta` c ON c.`refPlano` = cc.`refPlano`
    WHERE c.`ID` = p_contaid AND cc.`deleted` <> 1 AND DATE(cc.`Data`) = DATE(p_data);
+  SELECT r;
+END$$
+DELIMITER ;
+DELIMITER $$
+-- WebLogin.Login (Operador.GetByloginPass): the live operators with that portal login and password.
+CREATE PROCEDURE `corOperador_clist_SelectRowByUserPass`(p_login LONGTEXT, p_password LONGTEXT)
+BEGIN
+  SELECT * FROM `r_corOperador` WHERE `usern` = p_login AND `pw` = p_password AND `deleted` <> 1 ORDER BY `ID`;
+END$$
+-- AcessoPortalInvalidoList.GetListaBloqueado: the live failed portal accesses of the IP and card that still block
+-- (blocked until a time not yet past).
+CREATE PROCEDURE `regAcessoPortalInvalido_clist_SelectRowByIPCard`(p_IP LONGTEXT, p_CardNumber LONGTEXT)
+BEGIN
+  SELECT * FROM `r_regAcessoPortalInvalido`
+   WHERE `IP` = p_IP AND `CardNumber` = p_CardNumber AND `deleted` <> 1 AND `DataHoraBloqueado` >= NOW(3)
+   ORDER BY `ID`;
+END$$
+DELIMITER ;
+DELIMITER $$
+-- Plano.GetSaldoAnterior (AjustaSaldo, SubstituirPor): the plan's balance before the date, the sum of its live
+-- movements dated earlier; NULL when none.
+CREATE PROCEDURE `propPlano_SaldoAnterior`(p_PlanoID BIGINT, p_Data DATETIME(3))
+BEGIN
+  DECLARE r DECIMAL(19,6);
+  SELECT SUM(`Valor`) INTO r FROM `tblPlanoCC` WHERE `refPlano` = p_PlanoID AND `deleted` <> 1 AND `Data` < p_Data;
+  SELECT r;
+END$$
+DELIMITER ;
+DELIMITER $$
+-- PlanoList.SelectAll / GetAllOrderByCodigo: the live plans by code.
+CREATE PROCEDURE `tblPlano_clist_SelectRowAllOrderByCodigo`()
+BEGIN
+  SELECT * FROM `r_tblPlano` WHERE `deleted` <> 1 ORDER BY `Codigo`, `ID`;
+END$$
+-- SaldoPorPlanoList.GetAll (PlanoList.SelectAll): each plan's balance, the sum of its live movements (refPlano, Valor).
+CREATE PROCEDURE `SaldosPorPlano_clist_SelectAll`()
+BEGIN
+  SELECT `refPlano`, CAST(SUM(`Valor`) AS DECIMAL(19,6)) AS `Valor` FROM `tblPlanoCC`
+   WHERE `deleted` <> 1 AND `refPlano` IS NOT NULL GROUP BY `refPlano` ORDER BY `refPlano`;
+END$$
+DELIMITER ;
+DELIMITER $$
+-- OperadorAlerta.IsinAlerta (pending documents): how many live user requisitions are in the state (1 = requested,
+-- the state a new one starts in).
+CREATE PROCEDURE `propExisteRequesicoes`(p_estado INT)
+BEGIN
+  DECLARE r BIGINT;
+  SELECT COUNT(*) INTO r FROM `tblRequisicaoUtilizador` WHERE `refRequisicaoUtilizadorEstado` = p_estado AND `deleted` <> 1;
   SELECT r;
 END$$
 DELIMITER ;

@@ -53,4 +53,37 @@ BEGIN
      AND (p_ArmazemID = 0 OR `refArmazem` = p_ArmazemID);
   SELECT r;
 END$$
+-- TipoDocumentoSerieList.SelectByPostoAplicacaoData (SIGE.Params.Serie.GetSerie: the series a
+-- workstation and application use for a kind of document at a date): the live, active series linked
+-- to them for that kind (a live tblTipoDocumentoSeriePostoAplicacao row, Tipo = TipoConfiguracaoSerie)
+-- and valid at the date (started, and not ended when FimActivo), in the order they were linked.
+CREATE PROCEDURE `tblTipoDocumentoSerie_clist_SelectByPostoAplicacaoData`(p_refPosto BIGINT, p_refAplicacao BIGINT, p_data DATETIME(3), p_tipo INT)
+BEGIN
+  SELECT s.* FROM `r_tblTipoDocumentoSerie` s JOIN `tblTipoDocumentoSeriePostoAplicacao` l ON l.`refTipoDocumentoSerie` = s.`ID`
+   WHERE l.`refPosto` = p_refPosto AND l.`refAplicacao` = p_refAplicacao AND l.`Tipo` = p_tipo AND l.`deleted` <> 1
+     AND s.`deleted` <> 1 AND s.`Activa` = 1 AND DATE(s.`DataInicio`) <= DATE(p_data)
+     AND (s.`FimActivo` <> 1 OR DATE(s.`DataFim`) >= DATE(p_data))
+   ORDER BY l.`ID`;
+END$$
+-- PlanoCCList.SelectSemFechoCaixaData (FechoCaixa.Executa): the till plan's live entries not yet in
+-- a cash close (refFechoCaixa 0 or NULL: an unset reference is stored NULL), dated up to the close's date.
+CREATE PROCEDURE `tblPlanoCC_clist_SelectRowBySemFechoCaixaData`(p_refPlano BIGINT, p_data DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblPlanoCC` WHERE `refPlano` = p_refPlano AND COALESCE(`refFechoCaixa`, 0) = 0 AND `deleted` <> 1 AND `Data` <= p_data
+   ORDER BY `Data`, `ID`;
+END$$
+-- FechoCaixaList.SelectLastByPlanoTipo: the plan's latest live close of that kind (open, close ...).
+CREATE PROCEDURE `tblFechoCaixa_clist_SelectLastByPlanoTipo`(p_refPlano BIGINT, p_tipo INT)
+BEGIN
+  SELECT * FROM `r_tblFechoCaixa` WHERE `refPlano` = p_refPlano AND `Tipo` = p_tipo AND `deleted` <> 1
+   ORDER BY `Data` DESC, `ID` DESC LIMIT 1;
+END$$
+-- GetNextNumeroFechoCaixa (FechoCaixa.GetNextNumero, read as long; NULL = none yet, then 1): the
+-- plan's highest live close number + 1.
+CREATE PROCEDURE `propGetNextNumeroFechoCaixa`(p_planoid BIGINT)
+BEGIN
+  DECLARE r BIGINT;
+  SELECT MAX(`Numero`) + 1 INTO r FROM `tblFechoCaixa` WHERE `refPlano` = p_planoid AND `deleted` <> 1;
+  SELECT r;
+END$$
 DELIMITER ;

@@ -76,3 +76,38 @@ BEGIN
   SELECT r;
 END$$
 DELIMITER ;
+DELIMITER $$
+-- RefeicaoList.GetByUtilizadorDatas (Utilizador_Refeicoes.GetMarcadas): the user's live meals dated from Inicio to Fim (whole days).
+CREATE PROCEDURE `tblRefeicao_clist_SelectRowByUtilizadorDatas`(p_userid BIGINT, p_Inicio DATETIME(3), p_Fim DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblRefeicao`
+   WHERE `deleted` <> 1 AND `refUtilizador` = p_userid AND DATE(`DataRefeicao`) BETWEEN DATE(p_Inicio) AND DATE(p_Fim)
+   ORDER BY `DataRefeicao`, `ID`;
+END$$
+DELIMITER ;
+DELIMITER $$
+-- RefeicaoList.GetForConsumo (RefeicaoConsumoRequest.Consumir): the user's live meals of the date in the canteen
+-- and period, of the product (0: any), the earliest booked first.
+CREATE PROCEDURE `tblRefeicao_clist_SelectForConsumo`(p_UtilizadorID BIGINT, p_Data DATETIME(3), p_RefeitorioID BIGINT, p_PeriodoID BIGINT, p_ProdutoID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblRefeicao`
+   WHERE `deleted` <> 1 AND `refUtilizador` = p_UtilizadorID AND DATE(`DataRefeicao`) = DATE(p_Data)
+     AND `refRefeitorio` = p_RefeitorioID AND `refPeriodo` = p_PeriodoID AND (p_ProdutoID = 0 OR `refProduto` = p_ProdutoID)
+   ORDER BY `ID`;
+END$$
+DELIMITER ;
+DELIMITER $$
+-- AcessoTerminalList.SelectByPosto (StatsRefeicoes: the canteens this workstation serves): the live canteen
+-- terminals (refRefeitorio set) on a reader of the workstation: an Ethernet board, a CAN board of its CAN
+-- network, or an Mx reader, whose workstation is the one given.
+CREATE PROCEDURE `tblAcessoTerminal_clist_SelectRowRefeitorioByPosto`(p_PostoID BIGINT)
+BEGIN
+  SELECT t.* FROM `r_tblAcessoTerminal` t
+   WHERE t.`deleted` <> 1 AND IFNULL(t.`refRefeitorio`, 0) <> 0
+     AND (EXISTS (SELECT 1 FROM `corRedeEthernet` e WHERE e.`ID` = t.`refRedeEthernet` AND e.`deleted` <> 1 AND e.`refPosto` = p_PostoID)
+       OR EXISTS (SELECT 1 FROM `corRedeCanCard` cc JOIN `corRedeCan` c ON c.`ID` = cc.`refRedeCan` AND c.`deleted` <> 1
+                   WHERE cc.`ID` = t.`refRedeCanCard` AND cc.`deleted` <> 1 AND c.`refPosto` = p_PostoID)
+       OR EXISTS (SELECT 1 FROM `tblMxReader` m WHERE m.`ID` = t.`refMxReader` AND m.`deleted` <> 1 AND m.`refPosto` = p_PostoID))
+   ORDER BY t.`ID`;
+END$$
+DELIMITER ;

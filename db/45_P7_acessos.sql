@@ -356,3 +356,13 @@ BEGIN
    ORDER BY g.`ID`;
 END$$
 DELIMITER ;
+DELIMITER $$
+-- MxReader.AcessoPontos (CheckOcupacao): the live points the reader serves (live tblAcessoTerminal links).
+CREATE PROCEDURE `tblAcessoPonto_clist_SelectRowByMxReader`(p_mxReaderID BIGINT)
+BEGIN
+  SELECT p.* FROM `r_tblAcessoPonto` p
+   WHERE p.`deleted` <> 1 AND EXISTS (SELECT 1 FROM `tblAcessoTerminal` t
+     WHERE t.`refAcessoPonto` = p.`ID` AND t.`refMxReader` = p_mxReaderID AND t.`deleted` <> 1)
+   ORDER BY p.`ID`;
+END$$
+DELIMITER ;

@@ -52,7 +52,7 @@ def classes():
         if not f.endswith('.cs'):
             continue
         t = nocomments(open(os.path.join(DATA, f), encoding='utf-8-sig', errors='replace').read())
-        for m in re.finditer(r'class\s+(\w+)\s*:\s*(?:QuabeLor\.Data\.)?DBEntityBase<\s*(?:QuabeLor\.Data\.Sige3\.)?Sige3Database\s*>', t):
+        for m in re.finditer(r'class\s+(\w+)\s*:\s*(?:QuabeLor\.Data\.)?DBEntityBase\s*<\s*(?:QuabeLor\.Data\.Sige3\.)?Sige3Database\s*>', t):
             end = len(t)
             n = re.search(r'\bclass\s+\w+', t[m.end():])
             if n:

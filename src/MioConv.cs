@@ -90,12 +90,14 @@ namespace QuabeLor
         }
 
         /// <summary>
-        /// The format names the parts to show: "h:m" gives hours and minutes, "h:m:s" adds seconds.
+        /// The format names the parts to show: "h:m" (or "hm") gives hours and minutes, "h:m:s" adds
+        /// seconds.
         /// </summary>
         public static string TimeToStr(DateTime hora, string formato)
         {
             switch ((formato ?? "").ToLower())
             {
+                case "hm":
                 case "h:m":
                     return hora.ToString("HH:mm", CultureInfo.InvariantCulture);
                 case "h:m:s":

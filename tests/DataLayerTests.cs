@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading;
-using System.Threading.Tasks;
 using QuabeLor.Business.PortalInformacao;
 using QuabeLor.Business.Utilizadores.Suspensoes;
 using QuabeLor.Data;
@@ -90,7 +89,11 @@ namespace QuabeLor.Tests
             Db.StartTransactionIfStartedByMe(true);
             long inner = New(NewUser()).Insert();
             Db.CommitIfStartedByMe(true);
-            bool seenOutside = Task.Run(() => new UtilizadorSuspensao(Db).Select(inner)).Result;
+            // A thread of its own: a task waited on may run inline on this thread, inside the transaction.
+            bool seenOutside = true;
+            var other = new Thread(() => seenOutside = new UtilizadorSuspensao(Db).Select(inner));
+            other.Start();
+            other.Join();
             Db.RollbackIfStartedByMe(true);
 
             Assert.True(outer > 0 && inner > 0);

@@ -275,7 +275,7 @@ namespace QuabeLor.Data
             {
                 if (name == "PC" || name == "USR")
                     continue;
-                PropertyInfo p = GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                PropertyInfo p = DataHelper.Property(GetType(), name, true);
                 if (p != null && p.GetIndexParameters().Length == 0 && !object.Equals(p.GetValue(this, null), p.GetValue(obj, null)))
                     return true;
             }

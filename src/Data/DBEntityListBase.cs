@@ -119,7 +119,7 @@ namespace QuabeLor.Data
         /// </summary>
         public void Sort(string propertyName)
         {
-            PropertyInfo p = typeof(T).GetProperty(propertyName);
+            PropertyInfo p = DataHelper.Property(typeof(T), propertyName, false);
             Comparer c = Comparer.Default;
             Sort((a, b) => c.Compare(p.GetValue(a, null), p.GetValue(b, null)));
         }

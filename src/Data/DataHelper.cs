@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -9,6 +10,22 @@ namespace QuabeLor.Data
     /// </summary>
     internal static class DataHelper
     {
+        /// <summary>
+        /// The public instance property of that name declared nearest to the type: a class may hide
+        /// its base's property with "new", and then both stand under one name.
+        /// </summary>
+        public static PropertyInfo Property(Type type, string name, bool ignoreCase)
+        {
+            BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly | (ignoreCase ? BindingFlags.IgnoreCase : 0);
+            for (Type t = type; t != null; t = t.BaseType)
+            {
+                PropertyInfo p = t.GetProperty(name, flags);
+                if (p != null)
+                    return p;
+            }
+            return null;
+        }
+
         /// <summary>Longest procedure name the database keeps (MariaDB: 64).</summary>
         public const int MaxNameLength = 64;
 

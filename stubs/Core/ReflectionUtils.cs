@@ -11,8 +11,15 @@ namespace Core.Utils
         {
             if (obj == null || string.IsNullOrEmpty(propertyName))
                 return null;
-            PropertyInfo p = obj.GetType().GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance);
-            return p == null ? null : p.GetValue(obj, null);
+            // The nearest declaration wins: a class that hides its base's property with "new" has
+            // two under one name.
+            for (System.Type t = obj.GetType(); t != null; t = t.BaseType)
+            {
+                PropertyInfo p = t.GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (p != null)
+                    return p.GetValue(obj, null);
+            }
+            return null;
         }
     }
 }

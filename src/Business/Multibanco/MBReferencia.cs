@@ -544,8 +544,8 @@ namespace QuabeLor.Business.Multibanco
                 max = Math.Pow(10, tamanho - us.Length);
                 percentagem = rnd.NextDouble();
                 res = (long)(percentagem * max);
-                ret = us + res.ToString();
-                // The string is left-padded with zeros to the full length.
+                // The random part is zero-padded to its own width, so the prefix stays in front.
+                ret = us + res.ToString().PadLeft(tamanho - us.Length, '0');
                 ret = ret.PadLeft(tamanho, '0');
 
                 return ret;
@@ -566,7 +566,7 @@ namespace QuabeLor.Business.Multibanco
                 max = Math.Pow(10, tamanho - us.Length);
                 percentagem = rnd.NextDouble();
                 res = (long)(percentagem * max);
-                ret = us + res.ToString();
+                ret = us + res.ToString().PadLeft(tamanho - us.Length, '0');
                 ret = ret.PadLeft(tamanho, '0');
 
                 return ret;

@@ -4387,6 +4387,7 @@ namespace QuabeLor.Business.Utilizadores {
             {
                 r = new MBReferencia(Sige3AppBase.Database);
                 r.InsertTemp();
+                r.refUtilizador = UtilizadorID;
                 r.deleted = Deleteds.NotDeleted;
                 if (!r.GeraReferencia(MioApplication.SIGE.Params.Multibanco.UsaCheckReferencia))
                     return false;

@@ -5,10 +5,10 @@ namespace QuabeLor.Business.Utilizadores
     /// </summary>
     /// <remarks>
     /// Stored as an int.
-    /// Aluno = 0, UtilizadorTipos.aluno: UtilizadorList passes it as the user type code.
+    /// Aluno = 1, UtilizadorTipos.aluno: UtilizadorList passes it as the user type code.
     /// </remarks>
     public enum UtilizadorNotaTipo
     {
-        Aluno = 0
+        Aluno = 1
     }
 }

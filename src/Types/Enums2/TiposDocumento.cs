@@ -8,6 +8,8 @@ namespace QuabeLor.Types.Enums2
     /// VendaDinheiro = 1: TipoDocumento.GetTipoAsStr labels (TiposDocumento)1 with VendaDinheiro.
     /// DocumentoPagamentoList.ValidaTipo casts -35, -12, -6, -1, 1, 5, 6, 12, 26, 27, 34, 35, so no
     /// other member takes these.
+    /// Recibo/ReciboCliente, Fatura/FaturaCliente and FaturaSimplificada/FacturaConsumidorFinal are
+    /// one type each: the documents name it one way and their posting (Integracao) the other.
     /// </remarks>
     public enum TiposDocumento
     {
@@ -24,7 +26,7 @@ namespace QuabeLor.Types.Enums2
         FaturaConsumidorFinal = 14,
         FaturaeEstornado = 15,
         Fatura = 16,
-        FacturaConsumidorFinal = 17,
+        FacturaConsumidorFinal = FaturaSimplificada,
         NotaDebito = 18,
         FaturaInterna = 19,
         NotaCreditoInterna = 20,
@@ -103,7 +105,7 @@ namespace QuabeLor.Types.Enums2
         AnulacaoVendaConsumoInterno = 92,
         EntradaValor = 93,
         AnulacaoEntradaValor = 94,
-        FaturaCliente = 95,
+        FaturaCliente = Fatura,
         FaturaRecibo = FacturaRecibo,
         AdiantamentoCliente = 96,
         NotaCreditoFornecedor = 97,
@@ -111,7 +113,7 @@ namespace QuabeLor.Types.Enums2
         NotaEntrada = 99,
         FaturaFornecedor = 100,
         OperacoesDiversas = 101,
-        ReciboCliente = 102,
+        ReciboCliente = Recibo,
         ReciboClienteExtorno = 103,
         ReciboFornecedorExtorno = 104,
         TicketExtorno = 105,

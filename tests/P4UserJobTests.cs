@@ -1,0 +1,309 @@
+using System;
+using QuabeLor.Business;
+using QuabeLor.Business.Cartoes;
+using QuabeLor.Business.Config.Operadores;
+using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
+using QuabeLor.Business.Escaloes;
+using QuabeLor.Business.Ferias;
+using QuabeLor.Business.ProfileActions;
+using QuabeLor.Business.Profiles;
+using QuabeLor.Business.Utilizadores;
+using QuabeLor.BusinessLayer.Config;
+using QuabeLor.Data.Sige3;
+using QuabeLor.Sige3.Business;
+using QuabeLor.Types.Enums;
+using QuabeLor.Types.Enums2;
+using QuabeLor.Utils;
+using Xunit;
+
+namespace QuabeLor.Tests
+{
+    /// <summary>
+    /// Part P4 (users, cards, accounts, operators): its jobs through the started application's own calls,
+    /// on users, cards and operators each test creates.
+    /// </summary>
+    [Collection("App")]
+    public class P4UserJobTests
+    {
+        private static Sige3Database Db { get { return Sige3AppBase.Database; } }
+        private static readonly Random rnd = new Random();
+
+        private static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        /// <summary>A user saved through Utilizador.Insert, with the canteen, holiday profile and tier it needs.</summary>
+        private static Utilizador NewUser()
+        {
+            var rf = new Refeitorio(Db) { Nome = "P4 " + Tag() };
+            var fp = new FeriasPerfil(Db) { Nome = "P4 " + Tag() };
+            var es = new dbEscalao(Db) { Nome = "P4 " + Tag() };
+            Assert.True(rf.Insert() > 0 && fp.Insert() > 0 && es.Insert() > 0);
+            var ut = new Utilizador(Db) { Nome = "P4 " + Tag(), Tipo = UtilizadorTipos.funcionario, refRefeitorio = rf.ID, refFeriasPerfil = fp.ID };
+            ut.UtilizadorAnoLectivo.refEscalao = es.ID;
+            Assert.True(ut.Insert() > 0, ut.ErrorMsg());
+            return ut;
+        }
+
+        /// <summary>The installation's administrator operator, the program's operator until someone logs in.</summary>
+        private static void AdminSetup()
+        {
+            if (Operador.GetDefault(Db) == null)
+                Assert.True(new Operador(Db) { refUtilizador = NewUser().ID, refLanguage = 1, OperadorAdmin = true }.Insert() > 0);
+        }
+
+        /// <summary>The card kinds (normal, replacement, visitor) and the operator a card's history records.</summary>
+        private static void CardSetup()
+        {
+            var tipos = CartaoTipoList.SelectAll(Db);
+            for (int t = 1; t <= 3; t++)
+                if (tipos.IndexOfTipo(t) < 0)
+                    Assert.True(new CartaoTipo(Db) { Tipo = t, Nome = ((CartaoTipo.eCartaoTipo)t).ToString() }.Insert() > 0);
+            AdminSetup();
+        }
+
+        /// <summary>An installation-wide setting (no application, no workstation).</summary>
+        private static void Setting(string chave, string valor)
+        {
+            ConfigParam.Save(null, null, chave, valor, false);
+            ConfigParam.Refresh();
+        }
+
+        private static Cartao NewCard(int tipo)
+        {
+            return new Cartao(Db) { CardNumber = 100000 + rnd.Next(899999), TipoAsInt = tipo };
+        }
+
+        private static Cartao Read(long id)
+        {
+            var c = new Cartao(Db);
+            Assert.True(c.Select(id));
+            return c;
+        }
+
+        [Fact]
+        public void Cartao_AtribuirReplacementBlocksTheCard_LibertarGivesItBack()
+        {
+            CardSetup();
+            Setting("PorteiroSubstituicaoValidadeDias", "3");
+            Setting("PorteiroSubstituicaoValidadeInactiva", "True");
+            var ut = NewUser();
+            Cartao normal = NewCard(1), subst = NewCard(2);
+            Assert.True(normal.Atribuir(ut), normal.ErrorMsg());
+            Assert.True(subst.Atribuir(ut), subst.ErrorMsg());
+
+            Assert.Equal(CartaoEstados.Bloqueado, Read(normal.ID).Estado);
+            var s = Read(subst.ID);
+            Assert.Equal((ut.ID, CartaoEstados.Activo, true), (s.refUtilizador, s.Estado, s.ValidadeActiva));
+            Assert.Equal(Sige3AppBase.Now.Date.AddDays(3).AddSeconds(-1), s.DataValidade);
+            Assert.Equal(subst.ID, Cartao.GetValidByNumber(subst.CardNumber.ToString()).ID);
+            var hist = new CartaoHistoricoList(Db);
+            hist.SelectRowByUtilizador(ut.ID);
+            Assert.Equal(3, hist.Count);
+
+            Assert.True(subst.Libertar());
+            Assert.Equal(0, Read(subst.ID).refUtilizador);
+            Assert.Equal((ut.ID, CartaoEstados.Activo), (Read(normal.ID).refUtilizador, Read(normal.ID).Estado));
+            Assert.Null(Cartao.GetValidByNumber(subst.CardNumber.ToString()));
+        }
+
+        [Fact]
+        public void Cartao_ActiveNumberIsUnique_ExpiredCardIsNotValid()
+        {
+            CardSetup();
+            var ut = NewUser();
+            var a = NewCard(1);
+            Assert.True(a.Atribuir(ut));
+            var twin = new Cartao(Db) { CardNumber = a.CardNumber, TipoAsInt = 1 };
+            Assert.False(twin.Atribuir(NewUser()));
+            Assert.Equal(Cartao.Errors.CardNumberNotUnic, twin.Error);
+
+            var old = NewCard(1);
+            old.DataValidade = Sige3AppBase.Now.AddDays(-1);
+            Assert.True(old.Atribuir(NewUser()));
+            Assert.Null(Cartao.GetValidByNumber(old.CardNumber.ToString()));
+            Assert.Equal(a.ID, Cartao.GetValidByNumber(a.CardNumber.ToString()).ID);
+        }
+
+        /// <summary>A profile of the operator's own granting the action (kept in the action catalogue, available) at a level.</summary>
+        private static void Grant(Operador op, string accao, int nivel)
+        {
+            if (QuabeLor.Business.Actions.Action.GetByName(accao) == null)
+                Assert.True(new QuabeLor.Business.Actions.Action(Db) { Name = accao, Disponivel = true }.Insert() > 0);
+            var perfil = new Profile(Db) { Nome = "P4 " + Tag(), CustomProfile = true };
+            Assert.True(perfil.Insert() > 0);
+            Assert.True(new OperadorProfile(Db) { refOperador = op.ID, refSecurityProfile = perfil.ID }.Insert() > 0);
+            Assert.True(new ProfileAction(Db, accao, true) { refProfile = perfil.ID, CanRun = nivel }.Insert() > 0);
+        }
+
+        [Fact]
+        public void Login_MigratesThePlainPin_AndNeedsTheApplicationPermission()
+        {
+            AdminSetup();
+            var ut = NewUser();
+            var op = new Operador(Db) { refUtilizador = ut.ID, refLanguage = 1 };
+            Assert.True(op.Insert() > 0, op.ErrorMsg());
+            ut.Pin = "4321";
+            ut.Password = "";
+            Assert.True(ut.UpdateRow());
+            var before = MioApplication.Operador;
+            try
+            {
+                Assert.False(MioApplication.Login(ut, "4321"));   // no profile lets it into this application
+                var stored = Utilizador.GetByID(ut.ID);
+                Assert.Equal(Validacao.CalculateSha256("4321", stored.Salt), stored.Pin);
+
+                Grant(op, Sige3AppBase.Instance.SecurityName, 0);
+                Assert.False(MioApplication.Login(stored, "1234"));
+                Assert.True(MioApplication.Login(stored, "4321"));
+                Assert.Equal(op.ID, MioApplication.Operador.ID);
+            }
+            finally
+            {
+                MioApplication.Operador = before;
+            }
+        }
+    
+
+        [Fact]
+        public void Securities_AlterarOperadorGivesItsProfilesLevels()
+        {
+            AdminSetup();
+            var op = new Operador(Db) { refUtilizador = NewUser().ID, refLanguage = 1 };
+            Assert.True(op.Insert() > 0, op.ErrorMsg());
+            Grant(op, "ActualizaRefMB", (int)ActionType.Select);
+            try
+            {
+                SecurityNS.Securities.AlterarOperador(op);
+                Assert.Equal(1, SecurityNS.Securities.ActualizaRefMB.CanRun);
+                Assert.True(SecurityNS.Securities.CheckSecurity(ActionType.Select, "ActualizaRefMB").Ok);
+                Assert.False(SecurityNS.Securities.CheckSecurity(ActionType.OnlyRead, "ActualizaRefMB").Ok);
+                Assert.False(SecurityNS.Securities.CheckSecurity(ActionType.Acesso, "tabAgenda").Ok);
+            }
+            finally
+            {
+                SecurityNS.Securities.VoltarAOperadorPorDefeito();
+            }
+        }
+    
+
+        /// <summary>A movement on the plan, as a posted document leaves it.</summary>
+        private static void Movimento(QuabeLor.Business.Planos.Plano plano, decimal valor)
+        {
+            var cc = new QuabeLor.Business.Planos.PlanoCC(Db) { refPlano = plano.ID, Data = Sige3AppBase.Now, Descricao = "P4", Valor = valor };
+            Assert.True(cc.Insert() > 0, cc.ErrorMsg());
+        }
+
+        [Fact]
+        public void Saldo_AndThePayingAccount_SubsidyFirstWhileItCovers()
+        {
+            var ut = NewUser();
+            Movimento(ut.Conta.Plano, -10m);   // 10.00 topped up
+            var plano = QuabeLor.Business.Planos.Plano.InsertNextPrefix(Db, "P4S", 6, ut.Nome, PlanoTipos.Cliente);
+            var sub = new QuabeLor.Business.Utilizadores.Contas.UtilizadorConta(Db) { refUtilizador = ut.ID, Plano = plano, Tipo = QuabeLor.Business.Utilizadores.Contas.ContaTipos.Subsidios };
+            Assert.True(sub.Insert() > 0, sub.ErrorMsg());
+            var sup = new QuabeLor.Business.Utilizadores.Suplementos.UtilizadorSuplemento(Db) { refUtilizador = ut.ID, refAnoLectivo = Sige3AppBase.AnoLectivoID, Valor = 5m, Periodicidade = SuplementosPeriodicidades.Total, DataI = DateTime.Today.AddDays(-1), DataF = DateTime.Today.AddDays(1) };
+            Assert.True(sup.Insert() > 0, sup.ErrorMsg());
+            Movimento(plano, 1.5m);             // 1.50 of it spent
+
+            var u = Utilizador.GetByID(ut.ID);
+            Assert.Equal(-10m, u.Conta.GetSaldo());
+            Assert.Equal(-3.5m, u.ContaList.Find(c => c.ID == sub.ID).GetSaldo());
+            var refeicao = new QuabeLor.Business.Produtos.Produto(Db) { Sub_Active = true };
+            Assert.Equal(sub.ID, u.GetContaPrioritaria(3m, refeicao).ID);
+            Assert.Equal(u.Conta.ID, u.GetContaPrioritaria(4m, refeicao).ID);
+            Assert.Equal(u.Conta.ID, u.GetContaPrioritaria(1m, new QuabeLor.Business.Produtos.Produto(Db)).ID);
+        }
+    
+
+        [Fact]
+        public void WebLogin_ByLoginAndPassword_FailuresBlockUntilTheirTime()
+        {
+            string login = "p4" + Tag();
+            var op = new Operador(Db) { refUtilizador = NewUser().ID, refLanguage = 1, usern = login, pw = "Segredo1" };
+            Assert.True(op.Insert() > 0, op.ErrorMsg());
+            Assert.Equal(op.ID, QuabeLor.Business.Web.WebLogin.Login(login, "Segredo1").ID);
+            Assert.Null(QuabeLor.Business.Web.WebLogin.Login(login, "Segredo2"));
+
+            string ip = "10.9." + rnd.Next(255) + "." + rnd.Next(255), card = Tag();
+            QuabeLor.Business.Web.AcessoPortalInvalido.Registar(ip, card, "errada", Sige3AppBase.Now.AddMinutes(15));
+            QuabeLor.Business.Web.AcessoPortalInvalido.Registar(ip, card, "errada", Sige3AppBase.Now.AddMinutes(15));
+            QuabeLor.Business.Web.AcessoPortalInvalido.Registar(ip, card, "errada", Sige3AppBase.Now.AddMinutes(-1));
+            var bloqueios = QuabeLor.Business.Web.AcessoPortalInvalidoList.GetListaBloqueado(ip, card);
+            Assert.Equal(2, bloqueios.Count);
+            Assert.All(bloqueios, b => Assert.Equal("", b.Password));
+            Assert.Empty(QuabeLor.Business.Web.AcessoPortalInvalidoList.GetListaBloqueado(ip, "x" + card));
+        }
+
+        [Fact]
+        public void Ofuscar_ReplacesThePersonalDataAndTheAccountNames()
+        {
+            var ut = NewUser();
+            ut.NContribuinte = "123456789";
+            ut.Morada = "Rua das Flores 1";
+            ut.Email = "maria@example.org";
+            ut.Filiacao.Mae = "Ana Silva";
+            Assert.True(ut.Update());
+            long plano = ut.Conta.refPlano;
+
+            Assert.True(Utilizador.GetByID(ut.ID).Ofuscar());
+            var u = Utilizador.GetByID(ut.ID);
+            Assert.Equal(("999999990", ".", ""), (u.NContribuinte, u.Morada, u.Email));
+            Assert.DoesNotContain("P4", u.Nome);
+            Assert.Equal("", u.Filiacao.Mae);
+            Assert.StartsWith(u.Nome, QuabeLor.Business.Planos.Plano.GetByID(Db, plano).Nome);
+        }
+    
+
+        [Fact]
+        public void Plano_AjustaSaldoPostsTheDifferenceToTheBalanceBeforeTheDate()
+        {
+            var plano = QuabeLor.Business.Planos.Plano.InsertNextPrefix(Db, "P4A", 6, "P4 " + Tag(), PlanoTipos.Cliente);
+            var cc = new QuabeLor.Business.Planos.PlanoCC(Db) { refPlano = plano.ID, Data = Sige3AppBase.Now.AddDays(-2), Descricao = "P4", Valor = -100m };
+            Assert.True(cc.Insert() > 0, cc.ErrorMsg());
+            var ontem = Sige3AppBase.Now.AddDays(-1);
+
+            Assert.True(plano.AjustaSaldo(ontem, 80m));
+            Assert.Equal(-80m, plano.GetSaldo());
+            Assert.Equal(-100m, plano.GetSaldoAnterior(ontem));
+            Assert.Equal(0m, plano.GetSaldoAnterior(Sige3AppBase.Now.AddDays(-3)));
+            Assert.True(plano.AjustaSaldo(Sige3AppBase.Now, 80m));   // already 80: nothing posted
+            var movimentos = new QuabeLor.Business.Planos.PlanoCCList(Db);
+            movimentos.SelectByPlano(plano);
+            Assert.Equal(2, movimentos.Count);
+        }
+    
+
+        [Fact]
+        public void Pontos_AdicionarCreditsTheProductsRule()
+        {
+            var iva = new QuabeLor.Business.Taxes.IVA.Iva(Db) { Nome = "P4 " + Tag(), Taxa100 = 13 };
+            Assert.True(iva.Insert() > 0);
+            QuabeLor.Business.Produtos.Produto comPontos = null, semPontos = null;
+            foreach (var nome in new[] { "Sopa", "Pão" })
+            {
+                var p = new QuabeLor.Business.Produtos.Produto(Db) { Iva = iva, Descricao = nome + " " + Tag(), Codigo = Tag(), refProdutoPlanoProfile = 1, PrecoBase = 1m };
+                Assert.True(p.Insert() > 0, p.ErrorMsg());
+                if (comPontos == null) comPontos = p; else semPontos = p;
+            }
+            Assert.True(new QuabeLor.Business.Pontos.PontosProduto(Db) { refProduto = comPontos.ID, Credito = 5 }.Insert() > 0);
+            var ut = NewUser();
+
+            var pontos = new QuabeLor.Business.Pontos.PontosUtilizadorList(Db);
+            pontos.Adicionar(ut, comPontos, "Compra de sopa");
+            pontos.Adicionar(ut, semPontos, "Compra de pão");
+            var guardados = new QuabeLor.Business.Pontos.PontosUtilizadorList(Db);
+            guardados.SelectByUtilizador(ut);
+            Assert.Equal((1, 5, "Compra de sopa"), (guardados.Count, guardados[0].Pontos, guardados[0].Descricao));
+        }
+    
+
+        [Fact]
+        public void OperadorAlerta_PendingRequisitionRaisesTheAlert()
+        {
+            var ut = NewUser();
+            var pedido = new QuabeLor.Business.Requisicoes.RequisicaoUtilizador(Db) { refUtilizador = ut.ID, DataPedido = Sige3AppBase.Now };
+            Assert.True(pedido.Insert() > 0);
+            var alerta = new QuabeLor.Business.Config.Aplicacoes.Operadores.OperadorAlerta(Db) { Tipo = QuabeLor.Business.Config.Aplicacoes.Operadores.OperadorAlertaTipos.Documentos_Pendentes };
+            Assert.True(alerta.IsinAlerta());
+        }
+    }
+}

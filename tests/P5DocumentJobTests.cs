@@ -1,0 +1,208 @@
+using System;
+using System.Linq;
+using QuabeLor.Business;
+using QuabeLor.Business.Config.RedeSIGE.Postos;
+using QuabeLor.Business.Documentos;
+using QuabeLor.Business.Documentos.FechosCaixa;
+using QuabeLor.Business.Documentos.Tipos;
+using QuabeLor.Business.Entidades;
+using QuabeLor.Business.Planos;
+using QuabeLor.Business.Produtos;
+using QuabeLor.Business.Produtos.IOs;
+using QuabeLor.Business.Produtos.PlanoProfiles;
+using QuabeLor.BusinessLayer.IOs;
+using QuabeLor.Business.Taxes.IVA;
+using QuabeLor.Business.Terceiros;
+using QuabeLor.Business.Terceiros.CondicoesPagamentos;
+using QuabeLor.Data.Sige3;
+using QuabeLor.Sige3.Business;
+using QuabeLor.Types.Enums2;
+using Xunit;
+
+namespace QuabeLor.Tests
+{
+    /// <summary>
+    /// P5 jobs: documents issued and posted through Documento's own calls, in a series, for a
+    /// client and a product that each test creates (this workstation, the principal entity).
+    /// </summary>
+    [Collection("App")]
+    public class P5DocumentJobTests
+    {
+        private static Sige3Database Db { get { return Sige3AppBase.Database; } }
+        private static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        private Terceiro cliente;
+        private Produto produto;
+        private Plano contaCliente, contaVendas, contaIva, contaDevolucoes;
+
+        /// <summary>The principal entity and this workstation, as a started program has them.</summary>
+        private static void Station()
+        {
+            if (Db.EntidadeActual == null)
+            {
+                Entidade e = EntidadeList.GetAll().FirstOrDefault(x => x.Principal);
+                if (e == null)
+                {
+                    e = new Entidade(Db) { Nome = "Escola", Principal = true };
+                    e.Insert();
+                }
+                Sige3AppBase.MudarEntidade(e);
+            }
+            Posto p = Posto.GetThisPC(Db);
+            if (p == null)
+            {
+                p = new Posto(Db) { Nome = Posto.GetThisHostName(), Descricao = "teste", IP = "127.0.0.1" };
+                p.Insert();
+            }
+            Sige3AppBase.MudarPosto(p);
+        }
+
+        private static Plano NewPlano(string nome)
+        {
+            var p = new Plano(Db) { Codigo = Tag(), Nome = nome };
+            p.Insert();
+            return p;
+        }
+
+        /// <summary>A client, a product of 10.00 at 23 % VAT with its sales accounts.</summary>
+        private void Shop()
+        {
+            Station();
+            var iva = new Iva(Db) { Nome = "Normal", Codigo = "NOR", Taxa = 0.23, TipoCodigo = (int)IvaTipoCodigoTipos.Normal };
+            iva.Insert();
+            contaVendas = NewPlano("Vendas");
+            contaIva = NewPlano("IVA");
+            contaDevolucoes = NewPlano("Devoluções");
+            var prof = new PlanoProfile(Db) { Nome = "p" + Tag(), refPlanoVenda = contaVendas.ID, refPlanoVendaIva = contaIva.ID, refPlanoVendaDev = contaDevolucoes.ID };
+            prof.Insert();
+            produto = new Produto(Db) { Descricao = "Caneta " + Tag(), Codigo = Tag(), PrecoBaseSemAlteracao = 10, refIva = iva.ID, refProdutoPlanoProfile = prof.ID, Activo = true, PodeVender = true };
+            produto.Insert();
+            contaCliente = NewPlano("Cliente");
+            var cond = new CondicaoPagamento(Db) { Codigo = Tag(), Nome = "Pronto", Dias = 0 };
+            cond.Insert();
+            cliente = new Terceiro(Db) { Tipo = TerceiroTipos.Cliente, refCondicaoPagamento = cond.ID, Codigo = Tag(), Nome = "Cliente " + Tag(), NIF = "999999990", Morada = "Rua 1", CodigoPostal = "1000-001", Localidade = "Lisboa", refPlano = contaCliente.ID };
+            cliente.Insert();
+        }
+
+        private static TipoDocumentoSerie NewSerie(TiposDocumento tipo)
+        {
+            var td = new TipoDocumento(Db) { Nome = tipo.ToString(), Codigo = Tag(), Tipo = tipo, TerceiroTipo = TerceiroTipos.Cliente };
+            td.Insert();
+            var serie = new TipoDocumentoSerie(Db) { Nome = "S " + Tag(), Codigo = Tag(), Sigla = "S" + Tag(), CodigoValidacao = "ABCD1234", Activa = true, DataInicio = new DateTime(2000, 1, 1), refTipoDocumento = td.ID, refEstablecimento = MioApplication.PostoPC.refEstablecimento };
+            serie.Insert();
+            return serie;
+        }
+
+        private Documento Sale(TipoDocumentoSerie serie, double quant)
+        {
+            var doc = new Documento(Db);
+            doc.FillTerceiro(serie, Sige3AppBase.Now, cliente);
+            doc.Linhas.AddNormal(produto, quant, produto.GetPrecoProduto(null, null, 0));
+            return doc;
+        }
+
+        private static string Key(Documento d, string previous)
+        {
+            return string.Join(";", d.Data.ToString("yyyy-MM-dd"), d.DataCriacao.ToString("yyyy-MM-ddTHH:mm:ss"), d.InvoiceNoWithID, d.Total.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), previous);
+        }
+
+        private decimal[] Ledger(Documento d)
+        {
+            var cc = new PlanoCCList(Db);
+            cc.SelectByDocumento(d);
+            return new[] { contaCliente, contaVendas, contaIva, contaDevolucoes }.Select(p => cc.Where(c => c.refPlano == p.ID).Sum(c => c.Valor)).ToArray();
+        }
+
+        [Fact]
+        public void InsertAndIntegrate_NumbersInSeriesChainsTheHashAndPostsTheLedger()
+        {
+            Shop();
+            var serie = NewSerie(TiposDocumento.FacturaRecibo);
+            Documento a = Sale(serie, 2), b = Sale(serie, 1);
+            var ra = a.InsertAndIntegrate(true);
+            var rb = b.InsertAndIntegrate(true);
+            Assert.True(ra.IsOk() && rb.IsOk(), ra.GetErrorMessage() + rb.GetErrorMessage());
+
+            var stored = Documento.GetByID(Db, b.ID);
+            Assert.Equal((2, serie.Sigla + "/2", 10.00m, DocumentoStatus.Integrado), (stored.Num, stored.InvoiceNo, stored.Total, stored.Status));
+            Assert.Equal(1, a.Num);
+            Assert.Equal(MioSecurity.Encript(Key(a, ""), false), a.Hash);
+            Assert.Equal(MioSecurity.Encript(Key(b, a.Hash), false), stored.Hash);
+            // The client is charged the total; sales and VAT take the net and the tax (23 %).
+            Assert.Equal(new[] { 20.00m, -16.26m, -3.74m, 0 }, Ledger(a));
+        }
+
+        [Fact]
+        public void Totais_PricesLinesWithVatIncluded()
+        {
+            Shop();
+            var doc = Sale(NewSerie(TiposDocumento.FacturaRecibo), 3);
+            doc.Linhas.AddNormal(produto, 1, new PrecoProduto(2.46m, 0, 2.46m, 0));
+            Assert.Equal((32.46m, 26.39m, 6.07m), (doc.Totais.TotalComIva, doc.Totais.TotalSemIva, doc.Totais.TotalIva));
+        }
+
+        [Fact]
+        public void QRCodeString_CarriesTheFiscalFieldsOfTheIssuedDocument()
+        {
+            Shop();
+            var serie = NewSerie(TiposDocumento.FacturaRecibo);
+            var doc = Sale(serie, 2);
+            Assert.True(doc.InsertAndIntegrate(true).IsOk());
+            string h = doc.Hash;
+            Assert.Equal("A:" + QuabeLor.Business.Config.Escola.Get().NIF + "*B:999999990*C:PT*D:VD*E:N*F:" + doc.Data.ToString("yyyyMMdd")
+                + "*G:" + serie.refTipoDocumento + " " + serie.Sigla + "/1*H:ABCD1234-1*I1:PT*N:3.74*O:20.00*Q:" + h[0] + h[10] + h[20] + h[30] + "*R:963", doc.QRCodeString());
+        }
+
+        [Fact]
+        public void Extornar_ReversesTheSaleWithACreditNote()
+        {
+            Shop();
+            var venda = Sale(NewSerie(TiposDocumento.FacturaSimplificada), 2);
+            var rv = venda.InsertAndIntegrate(true);
+            Assert.True(rv.IsOk(), rv.GetErrorMessage());
+            Documento nc, again;
+            var r = venda.Extornar(true, out nc, Sige3AppBase.Now, false, null, true, NewSerie(TiposDocumento.NotaCredito));
+            Assert.True(r.IsOk(), r.ErrorMsg);
+            Assert.Equal((venda.ID, 20.00m), (nc.refDocumentoExtorno, nc.Total));
+            // The credit note undoes the sale: the client is credited, VAT and returns take it back.
+            Assert.Equal(new[] { -20.00m, 0, 3.74m, 16.26m }, Ledger(nc));
+            // Reversed once: a second reversal is refused.
+            Assert.True(Documento.GetByID(Db, venda.ID).IsExtornado());
+            Assert.False(venda.Extornar(true, out again, Sige3AppBase.Now, false, null, true, NewSerie(TiposDocumento.NotaCredito)).IsOk());
+        }
+
+        [Fact]
+        public void IsEsgotado_FollowsTheStockThatEntriesAndSalesMove()
+        {
+            Shop();
+            produto.ControlaStock = true;
+            Assert.True(produto.Update());
+            Assert.True(produto.IsEsgotado());
+            var io = new ProdutoIO(Db) { refProduto = produto.ID, Data = Sige3AppBase.Now.AddMinutes(-1), Quant = 3, Tipo = ProdutoIOTipo.Entrada, Descricao = "Entrada" };
+            Assert.True(io.Insert() > 0, io.ErrorMsg());
+            Assert.False(produto.IsEsgotado());
+            var serie = NewSerie(TiposDocumento.FacturaRecibo);
+            var r4 = Sale(serie, 4).InsertAndIntegrate(true);
+            var r3 = Sale(serie, 3).InsertAndIntegrate(true);
+            // 4 exceed the 3 in stock: refused; 3 sell it out.
+            Assert.Contains(produto.Descricao, r4.GetErrorMessage());
+            Assert.True(r3.IsOk(), r3.GetErrorMessage());
+            Assert.Equal(0, produto.GetStock(MioApplication.PostoPC));
+            Assert.True(produto.IsEsgotado());
+        }
+
+        [Fact]
+        public void FechoCaixa_ExecutaConsulta_RecordsTheCountedBalanceCheck()
+        {
+            Station();
+            var caixa = NewPlano("Caixa");
+            var contagem = new FechoCaixaNumerarioList(Db);
+            contagem.Add(FechoCaixaNumerario.InsertMoney(5m, 2, default(FechoCaixaNumerarioTipos)));
+            contagem.Add(FechoCaixaNumerario.InsertMoney(0.5m, 3, default(FechoCaixaNumerarioTipos)));
+            var r = FechoCaixa.ExecutaConsulta(caixa, Sige3AppBase.Now, null, contagem);
+            Assert.True(r.Ok, r.ToString());
+            var f = FechoCaixaList.SelectLastByPlanoTipo(Db, caixa, FechoCaixaTipos.ConsultaSaldo);
+            Assert.Equal((r.FechoCaixa.ID, 11.50m, false, MioApplication.PostoPC.ID), (f.ID, f.Valor, f.SemContagem, f.refPosto));
+        }
+    }
+}

@@ -1,0 +1,304 @@
+using System;
+using System.Linq;
+using System.Threading;
+using QuabeLor.Business;
+using QuabeLor.Business.Config.Operadores;
+using QuabeLor.Business.Config.RedeSIGE.Postos;
+using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
+using QuabeLor.Business.Agenda;
+using QuabeLor.Business.Documentos.Tipos;
+using QuabeLor.Business.Entidades;
+using QuabeLor.Business.TipoDocumentoSeriePostoAplicacaos;
+using QuabeLor.Types.Enums;
+using QuabeLor.Types.Enums2;
+using QuabeLor.Business.Escaloes;
+using QuabeLor.Business.Refeicoes;
+using QuabeLor.Sige3.Escaloes;
+using QuabeLor.Sige3.Refeicoes;
+using QuabeLor.Business.Ferias;
+using QuabeLor.Business.NotasFaltas;
+using QuabeLor.Business.Menus;
+using QuabeLor.Business.Planos;
+using QuabeLor.Business.Produtos;
+using QuabeLor.Business.Produtos.PlanoProfiles;
+using QuabeLor.Business.Produtos.Refeicoes;
+using QuabeLor.Business.Senhas;
+using QuabeLor.Business.Takeaways;
+using QuabeLor.Business.Taxes.IVA;
+using QuabeLor.Business.Utilizadores;
+using QuabeLor.BusinessLayer.Config;
+using QuabeLor.Sige3.Business;
+using QuabeLor.Strings;
+using Xunit;
+
+namespace QuabeLor.Tests
+{
+    /// <summary>
+    /// Part P6 (canteen and meals): its jobs through the started application's own calls.
+    /// </summary>
+    [Collection("App")]
+    public class P6MealJobTests
+    {
+        private static long seq = DateTime.UtcNow.Ticks % 100000000;
+
+        private static string Uniq(string s)
+        {
+            return s + " " + Interlocked.Increment(ref seq);
+        }
+
+        /// <summary>
+        /// The configuration a canteen needs, made through the code's own inserts: an active school
+        /// year and an operator when the database has none, a canteen, a period, an escalão, a
+        /// holiday profile, a meal product and a user eating there.
+        /// </summary>
+        private sealed class Cantina
+        {
+            public Refeitorio Refeitorio;
+            public Periodo Periodo;
+            public EscalaoRefeicao Escalao;
+            public Produto Produto;
+            public Utilizador Ut;
+            public RefeicaoRegra Regra;
+            public RefeicaoAgenda Agenda;
+
+            public Cantina()
+            {
+                var db = Sige3AppBase.Database;
+                if (AnoLectivo.GetActivo() == null)
+                    Assert.True(new AnoLectivo(db) { Nome = "P6 ano", Activo = true, Inicio = new DateTime(2000, 1, 1), Fim = new DateTime(2099, 12, 31) }.Insert() > 0);
+                Refeitorio = new Refeitorio(db) { Nome = Uniq("P6 cantina") };
+                Assert.True(Refeitorio.Insert() > 0);
+                Periodo = new Periodo(db) { Nome = Uniq("P6 almoço"), HoraInicio = new DateTime(2000, 1, 1, 0, 0, 0), HoraFim = new DateTime(2000, 1, 1, 23, 59, 0) };
+                Assert.True(Periodo.Insert() > 0);
+                var escalao = new dbEscalao(db) { Nome = Uniq("P6 escalão") };
+                Assert.True(escalao.Insert() > 0);
+                Escalao = EscalaoRefeicao.GetByID(db, escalao.ID);
+                var ferias = new FeriasPerfil(db) { Nome = Uniq("P6 férias") };
+                Assert.True(ferias.Insert() > 0);
+                var iva = new Iva(db) { Nome = Uniq("P6 IVA"), Taxa100 = 13 };
+                Assert.True(iva.Insert() > 0);
+                var vendas = new Plano(db) { Codigo = Uniq("P6V"), Nome = "Vendas" };
+                var ivas = new Plano(db) { Codigo = Uniq("P6I"), Nome = "IVA" };
+                Assert.True(vendas.Insert() > 0 && ivas.Insert() > 0);
+                var perfil = new PlanoProfile(db) { Nome = Uniq("P6 perfil"), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID };
+                Assert.True(perfil.Insert() > 0);
+                Produto = new Produto(db) { Iva = iva, Descricao = Uniq("P6 almoço"), Codigo = Uniq("P6A"), Tipo = ProdutoTipos.RefeicaoClassica, refProdutoPlanoProfile = perfil.ID, PrecoBase = 2.5m, Activo = true, PodeVender = true };
+                Assert.True(Produto.Insert() > 0, Produto.ErrorMsg());
+                Ut = new Utilizador(db) { Nome = Uniq("P6 aluno"), Tipo = UtilizadorTipos.funcionario, refRefeitorio = Refeitorio.ID, refFeriasPerfil = ferias.ID };
+                Ut.UtilizadorAnoLectivo.refEscalao = Escalao.ID;
+                Assert.True(Ut.Insert() > 0, Ut.ErrorMsg());
+                // Booking and cancelling open until 23:59 of the meal's own day.
+                var fimDia = new DateTime(2000, 1, 1, 23, 59, 0);
+                Regra = new RefeicaoRegra(db) { Nome = Uniq("P6 regra"), Activa = true, SemMultaDias = 0, SemMultaHora = fimDia, CancelarActivo = true, CancelarDias = 0, CancelarHora = fimDia };
+                Assert.True(Regra.Insert() > 0);
+                Agenda = new RefeicaoAgenda(db) { refRefeitorio = Refeitorio.ID, refPeriodo = Periodo.ID, refProduto = Produto.ID, refRefeicaoRegra = Regra.ID, Inicio = DateTime.Today.AddDays(-7), Fim = DateTime.Today.AddDays(30), Seg = true, Ter = true, Qua = true, Qui = true, Sex = true, Sab = true, Dom = true, Prato1 = "Arroz de pato" };
+                Assert.True(Agenda.Insert() > 0);
+                if (MioApplication.Operador == null)
+                    Assert.True(new Operador(db) { refUtilizador = Ut.ID, refLanguage = 1, OperadorGeral = true, usern = Uniq("p6") }.Insert() > 0);
+            }
+        }
+
+        private static Posto Station()
+        {
+            var db = Sige3AppBase.Database;
+            if (db.EntidadeActual == null)
+            {
+                var e = EntidadeList.GetAll().FirstOrDefault(x => x.Principal) ?? new Entidade(db) { Nome = "Escola", Principal = true };
+                if (e.ID == 0)
+                    e.Insert();
+                Sige3AppBase.MudarEntidade(e);
+            }
+            var posto = Posto.GetThisPC(db);
+            if (posto == null)
+            {
+                posto = new Posto(db) { Nome = Posto.GetThisHostName(), Descricao = "P6", IP = "127.0.2." + (seq % 250 + 1) };
+                Assert.True(posto.Insert() > 0);
+            }
+            Sige3AppBase.MudarPosto(posto);
+            return posto;
+        }
+
+        /// <summary>
+        /// A series of this workstation and application for the configuration type (the principal
+        /// entity and this workstation made current, as a started program has them).
+        /// </summary>
+        private static void Serie(TipoConfiguracaoSerie config, TiposDocumento tipo)
+        {
+            var db = Sige3AppBase.Database;
+            Station();
+            var td = new TipoDocumento(db) { Nome = tipo.ToString(), Codigo = Uniq("T"), Tipo = tipo, TerceiroTipo = TerceiroTipos.Cliente };
+            Assert.True(td.Insert() > 0, td.ErrorMsg());
+            var serie = new TipoDocumentoSerie(db) { Nome = Uniq("P6 série"), Codigo = Uniq("S"), Sigla = Uniq("S").Replace(" ", ""), CodigoValidacao = "ABCD1234", Activa = true, DataInicio = new DateTime(2000, 1, 1), refTipoDocumento = td.ID, refEntidade = db.EntidadeActual.ID, refEstablecimento = Sige3AppBase.Info.Computer.refEstablecimento };
+            Assert.True(serie.Insert() > 0, serie.ErrorMsg());
+            var link = new TipoDocumentoSeriePostoAplicacao(db) { refTipoDocumentoSerie = serie.ID, refPosto = Sige3AppBase.Info.Computer.ID, refAplicacao = Sige3AppBase.Info.Application == null ? 0 : Sige3AppBase.Info.Application.ID, Tipo = config };
+            Assert.True(link.Insert() > 0, link.ErrorMsg());
+        }
+
+        [Fact]
+        public void Gestor_CompraRefusedWithoutBalance_OfertaIssuesTheMealDocumentAndBooks_ThenConsumed()
+        {
+            var c = new Cantina();
+            var refeitorios = new RefeitorioList(Sige3AppBase.Database);
+            refeitorios.Add(c.Refeitorio);
+            var res = QuabeLor.Sige3.Gestor.Gestor.CompraRefeicao(true, c.Ut, c.Produto, refeitorios, c.Periodo, DateTime.Today.AddDays(1), 1);
+            Assert.Equal(RefeicaoVendaResult.Results.AnaliseSaldoError, res.Result);
+
+            Serie(TipoConfiguracaoSerie.TipoDocRefeicao, TiposDocumento.FacturaRecibo);
+            var of = QuabeLor.Sige3.Refeitorios.RefeitorioApp.Oferta(true, c.Ut, c.Produto, refeitorios, c.Periodo, DateTime.Today.AddDays(1), c.Escalao, 1);
+            Assert.True(of.IsOk(), of.Result + " " + of.ErrorMsg);
+            var r = Assert.Single(RefeicaoList.GetByUtilizadorDatas(c.Ut.ID, DateTime.Today.AddDays(1), DateTime.Today.AddDays(1)));
+            Assert.Equal((1, 0m, c.Refeitorio.ID, c.Periodo.ID), (r.RefeicoesMarcadas, r.CustoRefeicao, r.refRefeitorio, r.refPeriodo));
+
+            var con = QuabeLor.Sige3.Gestor.Gestor.ConsumirRefeicao(c.Ut, refeitorios, c.Periodo, DateTime.Today.AddDays(1), 1, c.Produto, null);
+            Assert.True(con.IsOk(), con.Result + " " + con.ErrorMsg);
+            Assert.Equal(1, Refeicao.GetByID(r.ID).RefeicoesConsumidas);
+        }
+
+        [Fact]
+        public void Refeicao_BookCancelConsumeWithoutDocument()
+        {
+            var c = new Cantina();
+            var h = Refeicao.AddMarcacaoSemDocumento(c.Ut, Establecimento.GetByID(Establecimento.GetDefaultEntidade()), DateTime.Today, c.Refeitorio, c.Periodo, c.Produto, 3, 2.5m, false, 0, RefeicaoOrigem.Self, "", 0, c.Escalao);
+            Assert.NotNull(h);
+            var r = Refeicao.GetByID(h.refRefeicao);
+            Assert.Equal((3, c.Ut.ID, c.Escalao.ID), (r.RefeicoesMarcadas, r.refUtilizador, r.refEscalao));
+            Assert.NotNull(Refeicao.AddCancelSemDocumento(r, 1));
+            Assert.Null(Refeicao.AddCancelSemDocumento(r, 5));
+            Assert.NotNull(Refeicao.AddConsumo(Sige3AppBase.Database, r, c.Ut, DateTime.Today, c.Refeitorio, c.Periodo, c.Produto, 1));
+            r = Refeicao.GetByID(r.ID);
+            Assert.Equal((2, 1, 1, 1), (r.RefeicoesMarcadas, r.RefeicoesAnuladas, r.RefeicoesConsumidas, r.Saldo));
+            Assert.Equal(3, r.GetHistorico().Count);
+        }
+
+        [Fact]
+        public void AgendaRefeicaoList_DaysOfTheScheduleWithTheUsersMeals()
+        {
+            var c = new Cantina();
+            var est = Establecimento.GetByID(Establecimento.GetDefaultEntidade());
+            var h = Refeicao.AddMarcacaoSemDocumento(c.Ut, est, DateTime.Today.AddDays(1), c.Refeitorio, c.Periodo, c.Produto, 2, 2.5m, false, 0, RefeicaoOrigem.Self, "", 0, c.Escalao);
+            Refeicao.AddCancelSemDocumento(Refeicao.GetByID(h.refRefeicao), 1);
+
+            var l = AgendaRefeicaoList.GetFromUtilizador(c.Ut.ID, DateTime.Today, DateTime.Today.AddDays(2));
+            l.RemoveAll(a => a.AgendaID != c.Agenda.ID);
+            Assert.Equal(new[] { DateTime.Today, DateTime.Today.AddDays(1), DateTime.Today.AddDays(2) }, l.Select(a => a.Dia));
+            Assert.Equal((2, 1, c.Regra.ID, c.Refeitorio.ID), (l[1].Marcadas, l[1].Anuladas, l[1].refRefeicaoRegra, l[1].refRefeitorio));
+            Assert.Equal(0, l[0].Marcadas + l[2].Marcadas);
+        }
+
+        [Fact]
+        public void TakeawayEncomendas_Encomendar_RefusesAPastDayAnEndedPeriodAndASecondOrder()
+        {
+            var c = new Cantina();
+            var pratos = new ProdutoQuantidadeList { new ProdutoQuantidade { Produto = c.Produto, ProdutoID = c.Produto.ID, Quantidade = 1, Peso = 1 } };
+            var hora = DateTime.Today.AddHours(13);
+            var ontem = TakeawayEncomendas.Encomendar(pratos, null, null, c.Ut, hora, c.Refeitorio.ID, c.Periodo.ID, false, DateTime.Today.AddDays(-1));
+            Assert.Equal(MioResources.Nao_pode_efectuar_encomendas_para_esta_data, ontem.ErrorMsg);
+
+            var fechado = new Periodo(Sige3AppBase.Database) { Nome = Uniq("P6 pequeno-almoço"), HoraInicio = new DateTime(2000, 1, 1, 0, 0, 0), HoraFim = new DateTime(2000, 1, 1, 0, 0, 0) };
+            Assert.True(fechado.Insert() > 0);
+            var hoje = TakeawayEncomendas.Encomendar(pratos, null, null, c.Ut, hora, c.Refeitorio.ID, fechado.ID, false, Sige3AppBase.Now);
+            Assert.Equal(MioResources.Nao_pode_efectuar_encomendas_para_este_periodo, hoje.ErrorMsg);
+
+            var amanha = DateTime.Today.AddDays(1);
+            Assert.True(new TakeawayEncomendas(Sige3AppBase.Database) { refUtilizador = c.Ut.ID, refPeriodo = c.Periodo.ID, refPosto = c.Refeitorio.ID, Data = amanha, HoraRecolha = hora }.Insert() > 0);
+            var outra = TakeawayEncomendas.Encomendar(pratos, null, null, c.Ut, hora, c.Refeitorio.ID, c.Periodo.ID, false, amanha);
+            Assert.Equal(MioResources.Ja_efectuou_encomendas_para_esta_data, outra.ErrorMsg);
+        }
+
+        [Fact]
+        public void MenuAgenda_SaveTudo_InMenuModeSchedulesTheDayInEveryCanteen_PreSaleByRestriction()
+        {
+            var c = new Cantina();
+            var r2 = new Refeitorio(Sige3AppBase.Database) { Nome = Uniq("P6 cantina 2") };
+            Assert.True(r2.Insert() > 0);
+            var menu = new Menu(Sige3AppBase.Database) { refProduto = c.Produto.ID, RetricoesAtivas = true };
+            Assert.True(menu.Insert() > 0);
+            var dia = DateTime.Today.AddDays(3);
+            var ma = new MenuAgenda(Sige3AppBase.Database) { refMenu = menu.ID, refPeriodo = c.Periodo.ID, Data = dia };
+            var escolha = new RefeitorioMenuList { new RefeitorioMenu { ID = c.Refeitorio.ID, Seleccionado = true }, new RefeitorioMenu { ID = r2.ID, Seleccionado = true } };
+            ConfigParam.Save(null, null, "TipoDeRefeicoes", ((int)TipoRefeicoes.Menus).ToString(), false);
+            try
+            {
+                var res = ma.SaveTudo(c.Regra.ID, dia, new System.Collections.Generic.List<Refeitorio> { c.Refeitorio, r2 }, c.Periodo.ID, c.Produto.ID, true, 50, escolha);
+                Assert.True(res.IsOk, res.Message);
+            }
+            finally
+            {
+                ConfigParam.Save(null, null, "TipoDeRefeicoes", ((int)TipoRefeicoes.Refeicoes).ToString(), false);
+            }
+            Assert.True(ma.ID > 0 && ma.refRefeicaoAgenda > 0);
+            Assert.Equal(ma.refRefeicaoAgenda, RefeicaoAgenda.GetAgenda(r2, c.Periodo, c.Produto, dia).ID);
+            Assert.Equal((c.Refeitorio.ID, 50), (RefeicaoAgenda.GetAgenda(c.Refeitorio, c.Periodo, c.Produto, dia).refRefeitorio, RefeicaoAgenda.GetAgenda(r2, c.Periodo, c.Produto, dia).NumeroMarcacoes));
+            Assert.Null(RefeicaoAgenda.GetAgenda(r2, c.Periodo, c.Produto, dia.AddDays(7)));
+
+            Assert.False(ma.PodeVenderPreVenda(null, c.Ut.ID));
+            Assert.True(new MenuRestricoes(Sige3AppBase.Database) { refMenu = menu.ID, refEscalao = c.Escalao.ID }.Insert() > 0);
+            var ma2 = new MenuAgenda(Sige3AppBase.Database);
+            Assert.True(ma2.Select(ma.ID));
+            Assert.True(ma2.PodeVenderPreVenda(null, c.Ut.ID));
+        }
+
+        [Fact]
+        public void Agendas_WeeklyAndMonthlySlots()
+        {
+            var t = new DateTime(2000, 1, 1, 12, 0, 0);
+            var venda = new Agendas(Sige3AppBase.Database) { Tipo = AgendaTipos.WebCheckIn, Ter = true, HoraLeitura = t, HoraLeituraF = t.AddHours(2) };
+            Assert.True(venda.Insert() > 0);
+            var terca = new DateTime(2024, 5, 7);
+            Assert.True(venda.IsTime(terca.AddHours(12).AddSeconds(40)) && venda.IsTimeBetween(terca.AddHours(14)));
+            Assert.False(venda.IsTime(terca.AddHours(12).AddMinutes(1)) || venda.IsTimeBetween(terca.AddHours(14).AddMinutes(1)) || venda.IsTimeBetween(terca.AddDays(1).AddHours(13)));
+            Assert.True(AgendasList.GetByTipo(AgendaTipos.WebCheckIn).GetBotaoActivo(terca.AddHours(13)));
+
+            var mensal = new Agendas(Sige3AppBase.Database) { Tipo = AgendaTipos.EmentaOnline, Mensal = true, Dia = 7, HoraLeitura = t };
+            Assert.True(mensal.IsTime(terca.AddHours(12)) && mensal.IsTime(terca.AddMonths(1).AddHours(12)));
+            Assert.False(mensal.IsTime(terca.AddDays(1).AddHours(12)));
+        }
+
+        [Fact]
+        public void Refeicao_CanCancelar_FollowsTheAgendaRuleAndTheBalance()
+        {
+            var c = new Cantina();
+            var est = Establecimento.GetByID(Establecimento.GetDefaultEntidade());
+            var amanha = Refeicao.GetByID(Refeicao.AddMarcacaoSemDocumento(c.Ut, est, DateTime.Today.AddDays(1), c.Refeitorio, c.Periodo, c.Produto, 1, 2.5m, false, 0, RefeicaoOrigem.Self, "", 0, c.Escalao).refRefeicao);
+            var ontem = Refeicao.GetByID(Refeicao.AddMarcacaoSemDocumento(c.Ut, est, DateTime.Today.AddDays(-1), c.Refeitorio, c.Periodo, c.Produto, 1, 2.5m, false, 0, RefeicaoOrigem.Self, "", 0, c.Escalao).refRefeicao);
+
+            Assert.True(amanha.CanCancelar(true, true, 1).IsOk());
+            Assert.Equal(RefeicaoAnulacaoResult.MarcacaoInsuficiente().Result, amanha.CanCancelar(true, true, 2).Result);
+            Assert.Equal(RefeicaoAnulacaoResult.ForaDePrazo().Result, ontem.CanCancelar(true, false, 1).Result);
+            c.Regra.CancelarActivo = false;
+            Assert.True(c.Regra.Update());
+            Assert.Equal(RefeicaoAnulacaoResult.CancelarInactivo().Result, Refeicao.GetByID(amanha.ID).CanCancelar(true, false, 1).Result);
+        }
+
+        [Fact]
+        public void Senha_InsertNumbersPerTypeWithSeriesAndBarcode_ReprintIsANewTicket()
+        {
+            new Cantina(); // the operator who issues them
+            var p = new SenhaProcessamento(Sige3AppBase.Database) { Nome = "P6 senhas", Tipo = SenhaTipos.PAE, DataEmissao = DateTime.Today };
+            Assert.True(p.Insert() > 0);
+            var a = new Senha(Sige3AppBase.Database) { refSenhaProcessamento = p.ID, DataInicio = new DateTime(2024, 5, 1), IsDiaUnico = true, Valor = 1.5m };
+            var b = new Senha(Sige3AppBase.Database) { refSenhaProcessamento = p.ID, DataInicio = new DateTime(2024, 5, 1), DataFim = new DateTime(2024, 5, 5), IsDiaUnico = false };
+            Assert.True(a.Insert() > 0 && b.Insert() > 0);
+
+            Assert.Equal("PAE" + Sige3AppBase.Now.Year, a.Serie);
+            Assert.Equal(a.Numero + 1, b.Numero);
+            Assert.Matches("^[0-9]{13}$", a.CodigoBarras);
+            Assert.Equal(a.ID, Senha.GetByCodigo(a.CodigoBarras).ID);
+            Assert.Equal(0, new Senha(Sige3AppBase.Database).Insert());
+
+            var c = a.Reimprimir();
+            Assert.Equal((b.Numero + 1, a.SerieNum), (c.Numero, c.SerieOrigem));
+        }
+
+        [Fact]
+        public void Senha_IsValido_SingleDayOrInclusiveRange()
+        {
+            var a = new Senha(Sige3AppBase.Database) { DataInicio = new DateTime(2024, 5, 1), IsDiaUnico = true };
+            var b = new Senha(Sige3AppBase.Database) { DataInicio = new DateTime(2024, 5, 1), DataFim = new DateTime(2024, 5, 5), IsDiaUnico = false };
+            Assert.True(a.IsValido(new DateTime(2024, 5, 1, 13, 0, 0)));
+            Assert.False(a.IsValido(new DateTime(2024, 5, 2)));
+            Assert.True(b.IsValido(new DateTime(2024, 5, 1)) && b.IsValido(new DateTime(2024, 5, 5, 23, 0, 0)));
+            Assert.False(b.IsValido(new DateTime(2024, 4, 30)) || b.IsValido(new DateTime(2024, 5, 6)));
+        }
+    }
+}
