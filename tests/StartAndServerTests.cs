@@ -60,9 +60,14 @@ namespace QuabeLor.Tests
         {
             process = Process.Start(new ProcessStartInfo("mono", "host.exe " + app) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
             string line;
-            while (wait != null && (line = process.StandardOutput.ReadLine()) != null && !line.Contains(wait))
+            var reading = System.Threading.Tasks.Task.Run(() =>
             {
-            }
+                while (wait != null && (line = process.StandardOutput.ReadLine()) != null && !line.Contains(wait))
+                {
+                }
+            });
+            // A start that never gets there (a database it keeps retrying) fails the test, not the run.
+            Assert.True(reading.Wait(120000), "host did not start: " + app);
         }
 
         /// <summary>
