@@ -5,9 +5,10 @@
 //   GET /events/payments        -> {"payments":[...]}, the payments not yet acknowledged
 //   DELETE /events/payments/id  -> acknowledges (drops) one payment
 // with the caller's Authorization value checked on each. Pagar records a payment of a reference,
-// as a customer paying it at a cash machine would.
+// as a customer paying it at a cash machine would (on the stand-in start: "pagar <number> <amount>").
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -21,7 +22,8 @@ using System.Xml.Linq;
 
 namespace ProxyPay
 {
-    public sealed class ProxyPayServer : IDisposable
+    [Stubs.StandIn("proxypay")]
+    public sealed class ProxyPayServer : Stubs.IStandIn
     {
         private readonly HttpListener _listener = new HttpListener();
         private readonly string _chave;
@@ -30,17 +32,37 @@ namespace ProxyPay
         private readonly List<XElement> _pagamentos = new List<XElement>();
         private readonly object _lock = new object();
         private long _seq;
+        private readonly TextWriter _log = TextWriter.Null;
 
         /// <summary>Starts on a free port of 127.0.0.1; chave is the Authorization value accepted.</summary>
         public ProxyPayServer(string chave, long entidade)
+            : this(chave, entidade, null, TextWriter.Null)
+        {
+        }
+
+        /// <summary>
+        /// The stand-in start's: listens at the setting ServidorMB (the address that the database's
+        /// setting of that name gives the code), accepts MBPassword and makes references of MBEntidade.
+        /// </summary>
+        public ProxyPayServer(NameValueCollection settings, TextWriter log)
+            : this(Stubs.StandInSettings.Get(settings, "MBPassword"), long.Parse(Stubs.StandInSettings.Get(settings, "MBEntidade"), CultureInfo.InvariantCulture),
+                  Stubs.StandInSettings.Get(settings, "ServidorMB"), log)
+        {
+        }
+
+        private ProxyPayServer(string chave, long entidade, string url, TextWriter log)
         {
             _chave = chave;
             _entidade = entidade;
-            TcpListener t = new TcpListener(IPAddress.Loopback, 0);
-            t.Start();
-            int porta = ((IPEndPoint)t.LocalEndpoint).Port;
-            t.Stop();
-            Url = "http://127.0.0.1:" + porta;
+            _log = log;
+            if (url == null)
+            {
+                TcpListener t = new TcpListener(IPAddress.Loopback, 0);
+                t.Start();
+                url = "http://127.0.0.1:" + ((IPEndPoint)t.LocalEndpoint).Port;
+                t.Stop();
+            }
+            Url = url.TrimEnd('/');
             _listener.Prefixes.Add(Url + "/");
             _listener.Start();
             new Thread(Ciclo) { IsBackground = true }.Start();
@@ -73,6 +95,17 @@ namespace ProxyPay
             }
         }
 
+        /// <summary>"pagar &lt;number&gt; &lt;amount&gt;": a customer pays the reference.</summary>
+        public string Comando(string linha)
+        {
+            string[] p = linha.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            decimal montante;
+            if (p.Length != 3 || p[0] != "pagar" || !decimal.TryParse(p[2], NumberStyles.Number, CultureInfo.InvariantCulture, out montante))
+                return "pagar <number> <amount>";
+            string id = Pagar(p[1], montante);
+            return id == null ? "no reference " + p[1] : "paid " + p[1] + ": payment " + id;
+        }
+
         private static XElement Numero(string nome, decimal valor)
         {
             return new XElement(nome, new XAttribute("type", "number"), valor.ToString(CultureInfo.InvariantCulture));
@@ -99,6 +132,7 @@ namespace ProxyPay
                 return;
             }
             string caminho = c.Request.Url.AbsolutePath.TrimEnd('/');
+            _log.WriteLine(c.Request.HttpMethod + " " + c.Request.Url.PathAndQuery);
             XElement resposta;
             lock (_lock)
             {

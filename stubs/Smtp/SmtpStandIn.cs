@@ -2,8 +2,11 @@
 // System.Net.Mail.SmtpClient) talks to. Own code, written from what that sender needs: a plain
 // SMTP server on 127.0.0.1 that greets, answers EHLO/HELO, takes MAIL FROM, RCPT TO and DATA,
 // and keeps every message it accepts (envelope and raw content) in memory. It asks for no sign-in.
+// On the stand-in start it listens at the setting SMTPServer (host:port) and prints each message.
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -21,17 +24,42 @@ namespace Stubs.Smtp
         public string Data;
     }
 
-    public class SmtpStandIn : IDisposable
+    [StandIn("smtp")]
+    public class SmtpStandIn : IStandIn
     {
         private readonly TcpListener listener;
+        private readonly TextWriter log = TextWriter.Null;
         public readonly List<SmtpMessage> Messages = new List<SmtpMessage>();
 
         /// <summary>Listens on 127.0.0.1 at a free port (Port) and serves each client on its own thread.</summary>
         public SmtpStandIn()
+            : this(0)
         {
-            listener = new TcpListener(IPAddress.Loopback, 0);
+        }
+
+        /// <summary>The stand-in start's: listens at the port of the setting SMTPServer (127.0.0.1:port).</summary>
+        public SmtpStandIn(NameValueCollection settings, TextWriter log)
+            : this(int.Parse(StandInSettings.Get(settings, "SMTPServer").Split(':')[1], CultureInfo.InvariantCulture))
+        {
+            this.log = log;
+        }
+
+        private SmtpStandIn(int port)
+        {
+            listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             new Thread(Accept) { IsBackground = true }.Start();
+        }
+
+        public string Url
+        {
+            get { return "127.0.0.1:" + Port; }
+        }
+
+        /// <summary>"messages": how many it holds.</summary>
+        public string Comando(string linha)
+        {
+            lock (Messages) return Messages.Count + " message(s)";
         }
 
         public int Port
@@ -85,6 +113,7 @@ namespace Stubs.Smtp
                             data.Append(line.StartsWith(".") ? line.Substring(1) : line).Append("\r\n");
                         m.Data = data.ToString();
                         lock (Messages) Messages.Add(m);
+                        log.WriteLine("MAIL FROM " + m.From + " TO " + string.Join(", ", m.To) + "\r\n" + m.Data);
                         m = new SmtpMessage();
                         w.WriteLine("250 OK queued");
                     }
