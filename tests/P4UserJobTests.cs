@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using QuabeLor.Business;
 using QuabeLor.Business.Cartoes;
 using QuabeLor.Business.Config.Operadores;
@@ -31,7 +32,7 @@ namespace QuabeLor.Tests
         private static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
 
         /// <summary>A user saved through Utilizador.Insert, with the canteen, holiday profile and tier it needs.</summary>
-        private static Utilizador NewUser()
+        internal static Utilizador NewUser()
         {
             var rf = new Refeitorio(Db) { Nome = "P4 " + Tag() };
             var fp = new FeriasPerfil(Db) { Nome = "P4 " + Tag() };
@@ -61,7 +62,7 @@ namespace QuabeLor.Tests
         }
 
         /// <summary>An installation-wide setting (no application, no workstation).</summary>
-        private static void Setting(string chave, string valor)
+        internal static void Setting(string chave, string valor)
         {
             ConfigParam.Save(null, null, chave, valor, false);
             ConfigParam.Refresh();
@@ -304,6 +305,61 @@ namespace QuabeLor.Tests
             Assert.True(pedido.Insert() > 0);
             var alerta = new QuabeLor.Business.Config.Aplicacoes.Operadores.OperadorAlerta(Db) { Tipo = QuabeLor.Business.Config.Aplicacoes.Operadores.OperadorAlertaTipos.Documentos_Pendentes };
             Assert.True(alerta.IsinAlerta());
+        }
+
+        [Fact]
+        public void OperadorAlerta_StockBelowMinimumMealsNotEatenAndDatabaseSpace()
+        {
+            if (Sige3AppBase.Info.Computer == null)
+            {
+                var pc = QuabeLor.Business.Config.RedeSIGE.Postos.Posto.GetThisPC(Db);
+                if (pc == null)
+                    Assert.True((pc = new QuabeLor.Business.Config.RedeSIGE.Postos.Posto(Db) { Nome = QuabeLor.Business.Config.RedeSIGE.Postos.Posto.GetThisHostName(), Descricao = "teste", IP = "127.0.0.1" }).Insert() > 0);
+                Sige3AppBase.MudarPosto(pc);
+            }
+            var posto = Sige3AppBase.Info.Computer;
+            var antes = posto.refArmazem;
+            var armazem = new QuabeLor.Business.Armazems.Armazem(Db) { Nome = "P4 " + Tag() };
+            Assert.True(armazem.Insert() > 0);
+            var iva = new QuabeLor.Business.Taxes.IVA.Iva(Db) { Nome = "P4 " + Tag(), Taxa100 = 23 };
+            Assert.True(iva.Insert() > 0);
+            var p = new QuabeLor.Business.Produtos.Produto(Db) { Iva = iva, Descricao = "Leite " + Tag(), Codigo = Tag(), refProdutoPlanoProfile = 1, Activo = true, ControlaStock = true, StockMinimo = 5 };
+            Assert.True(p.Insert() > 0, p.ErrorMsg());
+            var stock = new QuabeLor.Business.Config.Aplicacoes.Operadores.OperadorAlerta(Db) { Tipo = QuabeLor.Business.Config.Aplicacoes.Operadores.OperadorAlertaTipos.StockMinimo };
+            try
+            {
+                posto.refArmazem = armazem.ID;
+                Assert.False(stock.IsinAlerta());       // nothing stocked in that warehouse
+                foreach (var q in new[] { 3, 4 })
+                {
+                    Assert.True(new QuabeLor.Business.Produtos.IOs.ProdutoIO(Db) { refProduto = p.ID, refArmazem = armazem.ID, Data = Sige3AppBase.Now, Quant = q, Tipo = QuabeLor.BusinessLayer.IOs.ProdutoIOTipo.Entrada }.Insert() > 0);
+                    Assert.Equal(q == 3, stock.IsinAlerta());   // 3 of 5, then 7
+                }
+            }
+            finally
+            {
+                posto.refArmazem = antes;
+            }
+
+            Utilizador a = NewUser(), b = NewUser();
+            b.UtilizadorAnoLectivo.refEscalao = a.UtilizadorAnoLectivo.refEscalao;
+            Assert.True(b.Update(), b.ErrorMsg());
+            for (int d = 1; d <= 3; d++)
+                foreach (var ut in new[] { a, b })
+                    Assert.True(new QuabeLor.Business.Produtos.Refeicoes.Refeicao(Db) { refUtilizador = ut.ID, refAnoLectivo = Sige3AppBase.AnoLectivoID, DataRefeicao = Sige3AppBase.Now.Date.AddDays(-d),
+                        RefeicoesMarcadas = 1, RefeicoesConsumidas = ut == b && d == 2 ? 1 : 0 }.Insert() > 0);
+            var refeicoes = new QuabeLor.Business.Config.Aplicacoes.Operadores.OperadorAlerta(Db) { Tipo = QuabeLor.Business.Config.Aplicacoes.Operadores.OperadorAlertaTipos.RefeicoesNaoConsumidas, refEscalao = a.UtilizadorAnoLectivo.refEscalao };
+            Assert.True(refeicoes.IsinAlerta());
+            var escalao = dbEscalao.GetByID(Db, a.UtilizadorAnoLectivo.refEscalao);
+            Assert.Equal(new[] { a.ID }, UtilizadorList.GetUtilizadoresCom3RefeicoesNaoConsumidas(QuabeLor.Business.NotasFaltas.AnoLectivo.GetByID(Db, Sige3AppBase.AnoLectivoID), escalao, 3).Select(u => u.ID).ToArray());
+            refeicoes.refEscalao = NewUser().UtilizadorAnoLectivo.refEscalao;
+            Assert.False(refeicoes.IsinAlerta());
+
+            var info = QuabeLor.Business.AlertaSistema.GetTop();
+            Assert.Contains("MariaDB", info.sqlversion);
+            Assert.True(info.Totaldiskspace > 0);
+            Assert.Equal(info.MaxSizeDataBase != "" && info.Totaldiskspace > long.Parse(info.MaxSizeDataBase) * 0.9,
+                new QuabeLor.Business.Config.Aplicacoes.Operadores.OperadorAlerta(Db) { Tipo = QuabeLor.Business.Config.Aplicacoes.Operadores.OperadorAlertaTipos.Sem_espaço_BaseDados }.IsinAlerta());
         }
     }
 }

@@ -1,0 +1,151 @@
+using System;
+using System.Linq;
+using QuabeLor.Business;
+using QuabeLor.Business.Config.RedeSIGE.Postos;
+using QuabeLor.Business.Documentos.Tipos;
+using QuabeLor.Business.Entidades;
+using QuabeLor.Business.Planos;
+using QuabeLor.Business.Produtos;
+using QuabeLor.Business.TipoDocumentoSeriePostoAplicacaos;
+using QuabeLor.Business.Utilizadores;
+using QuabeLor.Business.Utilizadores.Avencas;
+using QuabeLor.Business.Utilizadores.Avencas.Periodicidade;
+using QuabeLor.Data.Sige3;
+using QuabeLor.Sige3.Business;
+using QuabeLor.Types.Enums;
+using QuabeLor.Types.Enums2;
+using Xunit;
+
+namespace QuabeLor.Tests
+{
+    /// <summary>
+    /// P4 jobs on accounts and money: photocopy billing, recurring-fee periods, the automatic cash close.
+    /// </summary>
+    [Collection("App")]
+    public class P4AccountJobTests
+    {
+        private static Sige3Database Db { get { return Sige3AppBase.Database; } }
+        private static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        /// <summary>The principal entity and this workstation made current, as a started program has them.</summary>
+        internal static Posto Station()
+        {
+            if (Db.EntidadeActual == null)
+            {
+                var e = EntidadeList.GetAll().FirstOrDefault(x => x.Principal) ?? new Entidade(Db) { Nome = "Escola", Principal = true };
+                if (e.ID == 0)
+                    Assert.True(e.Insert() > 0);
+                Sige3AppBase.MudarEntidade(e);
+            }
+            var posto = Posto.GetThisPC(Db);
+            if (posto == null)
+                Assert.True((posto = new Posto(Db) { Nome = Posto.GetThisHostName(), Descricao = "P4", IP = "127.0.0.1" }).Insert() > 0);
+            Sige3AppBase.MudarPosto(posto);
+            return posto;
+        }
+
+        /// <summary>A series of this workstation and application for the configuration type.</summary>
+        internal static TipoDocumentoSerie Serie(TipoConfiguracaoSerie config, TiposDocumento tipo)
+        {
+            Station();
+            var td = new TipoDocumento(Db) { Nome = tipo.ToString(), Codigo = Tag(), Tipo = tipo, TerceiroTipo = TerceiroTipos.Cliente };
+            Assert.True(td.Insert() > 0, td.ErrorMsg());
+            var serie = new TipoDocumentoSerie(Db) { Nome = "P4 " + Tag(), Codigo = Tag(), Sigla = "P" + Tag(), CodigoValidacao = "ABCD1234", Activa = true, DataInicio = new DateTime(2000, 1, 1), refTipoDocumento = td.ID, refEntidade = Db.EntidadeActual.ID, refEstablecimento = Sige3AppBase.Info.Computer.refEstablecimento };
+            Assert.True(serie.Insert() > 0, serie.ErrorMsg());
+            var link = new TipoDocumentoSeriePostoAplicacao(Db) { refTipoDocumentoSerie = serie.ID, refPosto = Sige3AppBase.Info.Computer.ID, refAplicacao = Sige3AppBase.Info.Application == null ? 0 : Sige3AppBase.Info.Application.ID, Tipo = config };
+            Assert.True(link.Insert() > 0, link.ErrorMsg());
+            return serie;
+        }
+
+        /// <summary>A product at the price, 23 % VAT, with its sales accounts.</summary>
+        internal static Produto NewProduto(string nome, decimal preco)
+        {
+            var iva = new QuabeLor.Business.Taxes.IVA.Iva(Db) { Nome = "P4 " + Tag(), Codigo = Tag(), Taxa = 0.23, TipoCodigo = (int)QuabeLor.Business.Taxes.IVA.IvaTipoCodigoTipos.Normal };
+            Assert.True(iva.Insert() > 0);
+            var prof = new QuabeLor.Business.Produtos.PlanoProfiles.PlanoProfile(Db) { Nome = "p" + Tag(), refPlanoVenda = NewPlano("Vendas").ID, refPlanoVendaIva = NewPlano("IVA").ID, refPlanoVendaDev = NewPlano("Dev").ID };
+            Assert.True(prof.Insert() > 0);
+            var p = new Produto(Db) { Descricao = nome + " " + Tag(), Codigo = Tag(), PrecoBaseSemAlteracao = preco, refIva = iva.ID, refProdutoPlanoProfile = prof.ID, Activo = true, PodeVender = true };
+            Assert.True(p.Insert() > 0, p.ErrorMsg());
+            return p;
+        }
+
+        internal static Plano NewPlano(string nome)
+        {
+            var p = new Plano(Db) { Codigo = Tag(), Nome = nome };
+            Assert.True(p.Insert() > 0);
+            return p;
+        }
+
+        /// <summary>A movement on the plan, as a posted document leaves it (negative: money in the account).</summary>
+        internal static void Movimento(Plano plano, decimal valor)
+        {
+            var cc = new PlanoCC(Db) { refPlano = plano.ID, Data = Sige3AppBase.Now, Descricao = "P4", Valor = valor };
+            Assert.True(cc.Insert() > 0, cc.ErrorMsg());
+        }
+
+        [Fact]
+        public void Copier_TheSessionIsBilledAsOneDocument()
+        {
+            Serie(TipoConfiguracaoSerie.SerieFotocopias, TiposDocumento.FacturaRecibo);
+            Produto a4 = NewProduto("Cópia A4", 0.10m), cor = NewProduto("Cópia A4 cor", 0.50m);
+            var hard = new QuabeLor.Business.Hardware.Copiers.Copier(Db) { Nome = "Reprografia " + Tag(), refProduto = a4.ID, EnderecoIP = "127.0.0.1" };
+            Assert.False(hard.CanUpdate());                    // no port
+            hard.PortaTCP = 9100;
+            Assert.True(hard.Insert() > 0, hard.ErrorMsg());
+            Assert.True(new QuabeLor.Business.Hardware.Copiers.CopierProduto(Db) { refCopier = hard.ID, refProduto = cor.ID, Tamanho = TamanhosCopia.A4, TipoCopia = TiposCopia.Cores }.Insert() > 0);
+            var ut = P4UserJobTests.NewUser();
+            Movimento(ut.Conta.Plano, -2m);                    // 2.00 in the account
+
+            var sessao = new QuabeLor.Business.Utilizadores.Copiers.Copier(ut);
+            Assert.False(sessao.AddCopy(TamanhosCopia.A4, TiposCopia.Preto));   // no session yet
+            sessao.BeginSession(ut.Conta, QuabeLor.Business.Hardware.Copiers.Copier.GetById(Db, hard.ID));
+            Assert.Equal(20, sessao.GetCreditos());
+            sessao.AddCopy(TamanhosCopia.A4, TiposCopia.Preto);
+            sessao.AddCopy(TamanhosCopia.A4, TiposCopia.Preto);
+            sessao.AddCopy(TamanhosCopia.A4, TiposCopia.Cores);
+            Assert.Equal(13, sessao.GetCreditos());            // 2.00 - 0.70 left, at 0.10 a copy
+            var doc = sessao.EndSession(true);
+            Assert.Null(sessao.EndSession(true));
+
+            Assert.True(doc.ID > 0);
+            var linhas = doc.Linhas.Where(l => l.refProduto != 0).Select(l => (l.refProduto, l.Quant)).ToArray();
+            Assert.Equal(new[] { (a4.ID, 2.0), (cor.ID, 1.0) }, linhas);
+            Assert.Equal(0.70m, doc.Total);
+            Assert.Equal(-1.30m, Utilizador.GetByID(ut.ID).Conta.GetSaldo());
+        }
+
+        [Fact]
+        public void Avenca_TheBlockBilledOnADateGivesItsMonthsAndWorkingDays()
+        {
+            var per = new AvencaPeriodicidade(Db) { Nome = "Trimestral " + Tag() };
+            Assert.True(per.Insert() > 0, per.ErrorMsg());
+            var blocos = new[]
+            {
+                new AvencaPeriodicidadeBloco(Db) { Nome = "1.º período", IniDia = 1, IniMes = 9, FimDia = 31, FimMes = 12, FactIniDia = 1, FactIniMes = 9, FactFimDia = 10, FactFimMes = 9 },
+                new AvencaPeriodicidadeBloco(Db) { Nome = "2.º período", IniDia = 1, IniMes = 1, FimDia = 31, FimMes = 3, FactIniDia = 1, FactIniMes = 1, FactFimDia = 10, FactFimMes = 1 },
+            };
+            foreach (var b in blocos)
+            {
+                b.refAvencaPeriodicidade = per.ID;
+                Assert.True(b.Insert() > 0, b.ErrorMsg());
+            }
+            var errado = new AvencaPeriodicidadeBloco(Db) { refAvencaPeriodicidade = per.ID, Nome = "3.º", IniDia = 1, IniMes = 4, FimDia = 31, FimMes = 6, FactIniDia = 1, FactIniMes = 4, FactFimDia = 10, FactFimMes = 4 };
+            Assert.Equal(0, errado.Insert());
+            Assert.Equal(AvencaPeriodicidadeBloco.Errors.FimDiaInvalid, errado.Error);   // 31 June
+
+            var ut = P4UserJobTests.NewUser();
+            var avenca = new UtilizadorAvenca(Db) { refUtilizador = ut.ID, refAvencaPeriodicidade = per.ID, refAnoLectivo = Sige3AppBase.AnoLectivoID, Inicio = new DateTime(2037, 1, 1), Seg = true, Qua = true };
+            Assert.True(avenca.Insert() > 0, avenca.ErrorMsg());
+            var lida = new UtilizadorAvencaList(Db);
+            lida.SelectByUtilizador(ut);
+            var a = lida.Single();
+
+            var bloco = a.GetToFacturar(new DateTime(2037, 9, 4));
+            Assert.Equal(blocos[0].ID, bloco.ID);
+            Assert.Equal(4, a.GetMeses(new DateTime(2037, 9, 4)).Count);
+            Assert.Equal(35, bloco.GetDiasUteis(ut, a, new DateTime(2037, 9, 4)));   // Mondays and Wednesdays, 1 Sep to 31 Dec
+            Assert.Null(a.GetToFacturar(new DateTime(2037, 9, 11)));
+            Assert.Equal(blocos[1].ID, a.GetToFacturar(new DateTime(2038, 1, 5)).ID);
+        }
+    }
+}

@@ -1,0 +1,128 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using QuabeLor.Business.Acessos.Acompanhados;
+using QuabeLor.Business.ControloAcessos;
+using QuabeLor.Business.Images;
+using QuabeLor.Business.Utilizadores;
+using QuabeLor.Business.Utilizadores.Acessos;
+using QuabeLor.Business.Utilizadores.Grupos;
+using QuabeLor.Business.Utilizadores.Visitantes;
+using QuabeLor.Data.Sige3;
+using QuabeLor.Sige3.Business;
+using QuabeLor.Types.Enums2;
+using Stubs.Acompanhantes;
+using Xunit;
+
+namespace QuabeLor.Tests
+{
+    /// <summary>
+    /// P4 jobs on people: groups, imported photos, visitors and the escorts' notification.
+    /// </summary>
+    [Collection("App")]
+    public class P4PeopleJobTests
+    {
+        private static Sige3Database Db { get { return Sige3AppBase.Database; } }
+        private static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        private static UtilizadorGrupo NewGrupo(UtilizadorGrupoTipos tipo)
+        {
+            var g = new UtilizadorGrupo(Db) { Nome = "P4 " + Tag(), Tipo = tipo, Ativo = true };
+            Assert.True(g.Insert() > 0, g.ErrorMsg());
+            return g;
+        }
+
+        [Fact]
+        public void Grupos_AUsersGroupsAreHisLiveMemberships()
+        {
+            var ut = P4UserJobTests.NewUser();
+            UtilizadorGrupo a = NewGrupo(UtilizadorGrupoTipos.funcionario), b = NewGrupo(UtilizadorGrupoTipos.outro), c = NewGrupo(UtilizadorGrupoTipos.outro);
+            ut.Grupos.AddGrupo(a);
+            ut.Grupos.AddGrupo(b);
+            ut.Grupos.AddGrupo(a);          // already in it: no second row
+            ut.Grupos.AddGrupo(c);
+            ut.Grupos.RemoveGrupo(c);
+
+            var u = Utilizador.GetByID(ut.ID);
+            Assert.Equal(new[] { a.ID, b.ID }, u.Grupos.Select(g => g.ID).ToArray());
+            var ligacoes = new UtilizadorGruposList(Db);
+            ligacoes.SelectByUtilizador(u);
+            Assert.Equal(2, ligacoes.Count);
+        }
+
+        [Fact]
+        public void Imagens_ImportFolderStoresThePictures_GetByTipoListsThem()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p4img" + Tag());
+            Directory.CreateDirectory(dir);
+            string n1 = "logo" + Tag(), n2 = "banner" + Tag();
+            using (var bmp = new Bitmap(300, 150)) { bmp.Save(Path.Combine(dir, n1 + ".png")); bmp.Save(Path.Combine(dir, n2 + ".jpg")); }
+            File.WriteAllText(Path.Combine(dir, "estragada.jpg"), "not a picture");
+            int erros = 0;
+            ImagemList.ImportFolderError onErro = ex => erros++;
+            ImagemList.OnImportFolderError += onErro;
+            try
+            {
+                Assert.True(ImagemList.ImportFolder(ImageTipos.Imagens, dir));
+                Assert.False(ImagemList.ImportFolder(ImageTipos.Imagens, Path.Combine(dir, "nenhuma")));
+            }
+            finally
+            {
+                ImagemList.OnImportFolderError -= onErro;
+            }
+            Assert.Equal(1, erros);
+            var imagens = ImagemList.SelectByTipo(Db, ImageTipos.Imagens).Where(i => i.Nome == n1 || i.Nome == n2).ToList();
+            Assert.Equal(2, imagens.Count);
+            Assert.All(imagens, i => Assert.Equal(new Size(100, 100), i.Image.Size));
+
+            long id = Imagem.ImportFormFile(Path.Combine(dir, n1 + ".png"), ImageTipos.Utilizador);
+            Assert.Equal(new Size(120, 140), ImagemList.SelectByTipo(Db, ImageTipos.Utilizador).Single(i => i.ID == id).Image.Size);
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void Visitante_InsertedIntoTheVisitorsGroup_TheEscortsNotificationIsPosted()
+        {
+            if (UtilizadorGrupoList.GetByTipo(Db, UtilizadorGrupoTipos.Visitantes).Count == 0)
+                NewGrupo(UtilizadorGrupoTipos.Visitantes);
+            if (QuabeLor.Business.MioApplication.SIGE.Params.Acessos.RegraAcessosDefault == null)
+            {
+                var regra = new AcessoRegra(Db) { Nome = "P4 " + Tag() };
+                Assert.True(regra.Insert() > 0);
+                P4UserJobTests.Setting("RegraAcessosDefault", regra.ID.ToString());
+            }
+            string bi = "BI" + Tag();
+            var visitante = new Utilizador(Db);
+            var r = visitante.InsertVisitante("Rosa " + Tag(), "Empresa", bi, "Lisboa", new DateTime(2020, 1, 1), "912345678", "Rua 1", "123456789", "Lisboa", "1000", "001", "rosa@example.org");
+            Assert.True(r.Ok, r.ToString());
+            var v = Utilizador.GetByID(visitante.ID);
+            Assert.Equal((UtilizadorTipos.visitante, bi), (v.Tipo, v.BI));
+            Assert.Equal(UtilizadorGrupoTipos.Visitantes, v.Grupos.Single().Tipo);
+            Assert.Equal(VisitanteInsertResult.Results.JaExisteBI,   // the same ID card
+                new Utilizador(Db).InsertVisitante("Outra", "", bi, "", DateTime.Today, "", "", "", "", "", "", "").Result);
+
+            var filho = P4UserJobTests.NewUser();
+            var tia = new QuabeLor.Business.Parentescos.Parentesco(Db) { Nome = "Tia" };
+            Assert.True(tia.Insert() > 0);
+            Assert.True(new AcessosAcompanhados(Db) { refParentesco = tia.ID, refUtilizadorAcompanhante = v.ID, refUtilizadorAcompanhado = filho.ID, DataValidade = Sige3AppBase.Now.AddDays(1) }.Insert() > 0);
+            using (var recetor = new AcompanhantesStandIn())
+            {
+                P4UserJobTests.Setting("EnderecoNotificacaoAcompanhantes", recetor.Url);
+                try
+                {
+                    Assert.False(NotificacaoVisitantes.Post(null));
+                    Assert.True(NotificacaoVisitantes.Post(v));
+                    var post = recetor.Esperar(1, 10000);
+                    Assert.NotNull(post);
+                    Assert.Equal(v.ID.ToString(), (string)post.Root.Element("ID"));
+                    Assert.Equal(new[] { filho.Nome }, post.Descendants("Crianca").Select(k => (string)k.Element("Nome")).ToArray());
+                }
+                finally
+                {
+                    P4UserJobTests.Setting("EnderecoNotificacaoAcompanhantes", "");
+                }
+            }
+        }
+    }
+}
