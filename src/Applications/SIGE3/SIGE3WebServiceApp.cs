@@ -93,7 +93,7 @@ namespace QuabeLor.Applications.SIGE3
 
         public override int Aplicacao
         {
-            get { return 0; }
+            get { return (int)QuabeLor.Types.Enums2.AplicacaoTipos.WebApi; }
         }
 
         ~SIGE3WebServiceApp()

@@ -10,6 +10,11 @@ namespace QuabeLor.Business.Documentos
     /// line Comentario where the sale side names them Produto and Texto: DocExtorno's credit note
     /// carries the sale's Produto lines and a Texto line (AddTexto) to FacturaClienteExtorno, and a
     /// Comentario has no quantity nor VAT group, as a text line; so each pair is one value.
+    /// Recibo is Valor: AddRecibo makes a Valor line pointing at the document it pays
+    /// (RecRefDocumento), AddValor makes the top-up and refund lines, and the cash posting
+    /// (IntegracaoUtils) takes Recibo lines and pays RecRefDocumento from them.
+    /// PlanoContas is Contabilidade: AddContabilidade makes a line with its account (refPlano), and
+    /// OperacoesDiversas and the credit-note posting take PlanoContas lines by their refPlano.
     /// </remarks>
     public enum DocumentoLinhaTipos
     {
@@ -51,9 +56,9 @@ namespace QuabeLor.Business.Documentos
         FormulaQuantidade = 35,
         Descricao = 36,
         Parcela = 37,
-        PlanoContas = 38,
+        PlanoContas = Contabilidade,
         Resultado = 39,
-        Recibo = 40,
+        Recibo = Valor,
         Extorno = 41,
         ReciboRegularizacao = 42,
         AdiantamentoUtilizadores = 43,

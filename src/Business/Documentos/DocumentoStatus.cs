@@ -7,10 +7,13 @@ namespace QuabeLor.Business.Documentos
     /// Stored as an int. The code shows no numbers for these members, so they follow the order of
     /// first use. Parcial is the state a document is posted from: a new document starts Normal and
     /// Integracao posts only a Parcial one (Desintegrar sets it back), so the two are one value.
+    /// NotIntegrated is that state too: the monthly accounting close (Process.TodosIntegrados)
+    /// waits for the documents in it. Confirmado is Integrado, the state Integracao leaves a
+    /// posted document in: the IRS totals (IRSTotal.GetByDocumentos) count the Confirmado ones.
     /// </remarks>
     public enum DocumentoStatus
     {
-        NotIntegrated = 0,
+        NotIntegrated = Normal,
         Normal = 1,
         Anulado = 2,
         Indefinido = 3,
@@ -20,7 +23,7 @@ namespace QuabeLor.Business.Documentos
         Rejeitado = 7,
         Aberto = 8,
         Parcial = Normal,
-        Confirmado = 10,
+        Confirmado = Integrado,
         Temporario = 11,
         Processado = 12
     }

@@ -5,14 +5,17 @@ namespace QuabeLor.Business.Refeicoes
     /// </summary>
     /// <remarks>
     /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use.
+    /// first use. Venda is Message: Message is the origin of a booking made from a document line
+    /// (the default of Refeicao.AddMarcacao/AddCancel/AddConsumo, refused where there is no line),
+    /// whose history row then keeps the line; the sale (IntegrarVenda) books as Venda, and the
+    /// cancellations (GestorRefeicoes.Anula, WSCancelarRefeicao) read that line back.
     /// </remarks>
     public enum RefeicaoOrigem
     {
         VendaCantina = 0,
         Normal = 1,
         GuiaRemessa = 2,
-        Venda = 3,
+        Venda = Message,
         Message = 4,
         Self = 5,
         Sonho = 6,

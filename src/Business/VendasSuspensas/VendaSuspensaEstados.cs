@@ -4,11 +4,13 @@ namespace QuabeLor.Business.VendasSuspensas
     /// The VendaSuspensaEstados values the tree uses.
     /// </summary>
     /// <remarks>
-    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use.
+    /// Stored as an int. Activa is 0, the state a new parked sale is saved in (tblVendaSuspensa's
+    /// Estado starts at 0; VendaSuspensaList reads the open ones through its ...Activa
+    /// procedures); VendaSuspensa.Close sets Fechada once no line is left open.
     /// </remarks>
     public enum VendaSuspensaEstados
     {
-        Fechada = 0
+        Activa = 0,
+        Fechada = 1
     }
 }

@@ -10,6 +10,13 @@ namespace QuabeLor.Types.Enums2
     /// (AplicacaoTipos)(-1000).
     /// Seleccionar is -1000, the "not set" value the tree uses (EnumList puts -1000 first;
     /// PIEstados and RefeitorioTerminalList declare it so).
+    /// Gestor is UtilizadorConsole (1), Facturacao is Facturador and Autocarro is AA: EnumT labels
+    /// UtilizadorConsole, Facturador and AA with the Gestor, Facturacao and Autocarros texts, and
+    /// Sige3AppBase.FirstGestor takes the manager as application type 1.
+    /// WebApi is 35, the number the web-service application gives as its Aplicacao (the copy in
+    /// WebServices/Sige3WebServiceApp.cs): InfoApp looks the application of a type up in the
+    /// database for the second group of CheckClean's types, WebApi among them.
+    /// The other names follow from 20 in the order of first use.
     /// </remarks>
     public enum AplicacaoTipos
     {
@@ -51,18 +58,18 @@ namespace QuabeLor.Types.Enums2
         Ranking = 32,
         FacturacaoEscolas = 33,
         SASE_WebInsert = 34,
-        Medicina_Validacao2 = 35,
+        Medicina_Validacao2 = 39,
         TabletAluno = 36,
         DownloadBeta = 37,
         Pristina = 38,
-        WebApi = 39,
+        WebApi = 35,
         Produtos_RADc3aABT565pd8Xw2Yx15337169Ux15337100zzx011 = 40,
         PostoEsco_Ute = 41,
         FrameSystem = 42,
-        Autocarro = 43,
+        Autocarro = AA,
         Nenhuma = 44,
-        Facturacao = 45,
-        Gestor = 46,
+        Facturacao = Facturador,
+        Gestor = UtilizadorConsole,
         MonitorEntradas = 47,
         MapaCargas = 48,
         Admin = 49,

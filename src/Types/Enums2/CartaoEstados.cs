@@ -5,7 +5,9 @@ namespace QuabeLor.Types.Enums2
     /// </summary>
     /// <remarks>
     /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use.
+    /// first use. Activo, Normal and NORMAL are one state, the card in use: Cartao.Atribuir and
+    /// WSUtilizador.UpdateCartao give a card Activo, the user's cards (Utilizador.Cartoes, the
+    /// card summaries) are looked for as Normal, and CartaoList takes the free cards as NORMAL.
     /// </remarks>
     public enum CartaoEstados
     {
@@ -13,8 +15,8 @@ namespace QuabeLor.Types.Enums2
         Bloqueado = 1,
         Pedido = 2,
         Eliminado = 3,
-        NORMAL = 4,
-        Normal = NORMAL,
+        NORMAL = Activo,
+        Normal = Activo,
         ForaDeUso = 5
     }
 }

@@ -10,6 +10,10 @@ namespace QuabeLor.Types.Enums2
     /// other member takes these.
     /// Recibo/ReciboCliente, Fatura/FaturaCliente and FaturaSimplificada/FacturaConsumidorFinal are
     /// one type each: the documents name it one way and their posting (Integracao) the other.
+    /// The IRS totals (IRSTotal.AddLine) name the sales documents by their SAF-T kinds:
+    /// SAFT_INVOICE_RECEIPT is FacturaRecibo (FR), SAFT_SIMPLIFIED_INVOICE is FaturaSimplificada
+    /// (FS), LANCHEIRA_FACTURA is Fatura (FT) and SAFT_CREDIT_NOTE is NotaCredito (NC), the types
+    /// the sales and their credit notes are issued and posted as.
     /// </remarks>
     public enum TiposDocumento
     {
@@ -178,16 +182,16 @@ namespace QuabeLor.Types.Enums2
         DocumentoInternoEntrada = 164,
         DocumentoInternoSaida = 165,
         Multibanco = 166,
-        LANCHEIRA_FACTURA = 167,
+        LANCHEIRA_FACTURA = Fatura,
         CONFIRM_INTERNAL_CONSUMPTION = 168,
         DOCUMENTO_FACTURACAO_SOCIAL = 169,
         SAFT_WORK_DOC = 170,
-        SAFT_INVOICE_RECEIPT = 171,
+        SAFT_INVOICE_RECEIPT = FacturaRecibo,
         SAFT_ADVANCE_PAYMENT_INVOICE = 172,
-        SAFT_SIMPLIFIED_INVOICE = 173,
+        SAFT_SIMPLIFIED_INVOICE = FaturaSimplificada,
         DOCUMENTO_ANULACAO_CREDITOS = 174,
         LANCHEIRA_ANULACAO_PRINCIPAL = 175,
-        SAFT_CREDIT_NOTE = 176,
+        SAFT_CREDIT_NOTE = NotaCredito,
         FinEstado = 177,
         FACL = 178,
         NC = 179,

@@ -4,13 +4,14 @@ namespace QuabeLor.Business.Biometria.enums
     /// The SincronizacaoTipos values the tree uses.
     /// </summary>
     /// <remarks>
-    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use.
+    /// Stored as an int. Default is 0: BioBase.2 tests a terminal's TipoSincronizacao against 0
+    /// where BioBase.7 tests it against Default ("follow the BiometriaUsaVariosCartoes /
+    /// BiometriaUsaProcesso setting"); CartaoID and Processo follow in order of first use.
     /// </remarks>
     public enum SincronizacaoTipos
     {
-        CartaoID = 0,
-        Processo = 1,
-        Default = 2
+        Default = 0,
+        CartaoID = 1,
+        Processo = 2
     }
 }
