@@ -5,7 +5,10 @@ namespace QuabeLor.Business.Produtos
     /// </summary>
     /// <remarks>
     /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use.
+    /// first use. The settings list (EnumList.GetCusto) names three of the cost bases as Produto's
+    /// cost (Custo, GetCustoSuplemento) does under other names: PrecoMedioCusto is CustoMedio (the
+    /// product's PrecoMedioCusto), PrecoCusto is Custo (its PrecoCusto) and PrecoClasse is
+    /// TabelaPreco (the price of the user's class).
     /// </remarks>
     public enum TipoPrecoCusto
     {
@@ -17,8 +20,8 @@ namespace QuabeLor.Business.Produtos
         TabelaPreco = 5,
         Escalao = 6,
         UltimaEntrada = 7,
-        PrecoMedioCusto = 8,
-        PrecoCusto = 9,
-        PrecoClasse = 10
+        PrecoMedioCusto = CustoMedio,
+        PrecoCusto = Custo,
+        PrecoClasse = TabelaPreco
     }
 }

@@ -1032,6 +1032,7 @@ namespace QuabeLor.BusinessLayer.Enums
       for (int i = 0; i < enumValues.Length; i++)
       {
         var y = enumValues.GetValue(i);
+        if (i > 0 && enumValues.GetValue(i - 1).Equals(y)) continue;
         var ei = new EnumItem(converter((T)y), (int)y);
         // The -1000 sentinel is moved to the front here as well, so ContasTipos and TipoPrecoCusto
         // both open with the "not set" entry.
@@ -1057,6 +1058,8 @@ namespace QuabeLor.BusinessLayer.Enums
       for (int i = 0; i < a.Length; i++)
       {
         var value = a.GetValue(i);
+        // Two names for one value (an enum's aliases, adjacent in GetValues' order) are one entry.
+        if (i > 0 && a.GetValue(i - 1).Equals(value)) continue;
         var ei = new EnumItem(FormatEnumItem(value.ToString()), (int)value);
         // Every enum value whose integer is -1000 is inserted at index 0, so the "not set" entry
         // always heads the list whatever its declared position. If an enum has several members at
@@ -1084,6 +1087,8 @@ namespace QuabeLor.BusinessLayer.Enums
       for (int i = 0; i < a.Length; i++)
       {
         var value = a.GetValue(i);
+        // Two names for one value (an enum's aliases, adjacent in GetValues' order) are one entry.
+        if (i > 0 && a.GetValue(i - 1).Equals(value)) continue;
         var ei = new EnumItem(FormatEnumItem(value.ToString()), (int)value);
         if ((int)value == -1000)
           t.Insert(0, ei);
