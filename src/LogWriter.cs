@@ -1,18 +1,18 @@
 using System;
-using NLog;
+using System.Diagnostics;
+using QuabeLor.Applications;
 
 namespace QuabeLor
 {
     /// <summary>
-    /// Writes errors that are handled and not thrown to the application's log.
+    /// Writes errors that are handled and not thrown to the application's log, as its other
+    /// messages (MioApplicationBase.Log: the log file, and the console of a console application).
     /// </summary>
     public static class LogWriter
     {
-        private static readonly Logger _log = LogManager.GetLogger("QuabeLor");
-
         public static void WriteError(string source, Exception ex)
         {
-            _log.Error(ex, source);
+            MioApplicationBase.Log(source + ": " + ex.GetType().Name + ": " + ex.Message, EventLogEntryType.Error);
         }
     }
 }

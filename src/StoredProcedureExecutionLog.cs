@@ -53,12 +53,22 @@ namespace QuabeLor
             }
         }
 
+        /// <summary>
+        /// Ends the trace; harmless when it is already closed, also when the process's end has closed
+        /// its file first (the application's finalizer calls this).
+        /// </summary>
         public void Close()
         {
             lock (instancelock)
             {
-                if (_writer != null)
-                    _writer.Dispose();
+                try
+                {
+                    if (_writer != null)
+                        _writer.Dispose();
+                }
+                catch (ObjectDisposedException)
+                {
+                }
                 _writer = null;
             }
         }

@@ -82,6 +82,25 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void FailedCall_ShowsInTheProgramsOutput_CallerGetsNoValue()
+        {
+            var output = new System.IO.StringWriter();
+            var console = Console.Out;
+            Console.SetOut(output);
+            object r;
+            try
+            {
+                r = Db.ScalarSP("propNoSuchProcedure", new object[] { 1 });
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Null(r);
+            Assert.Contains("Error Sige3Database Sige3: CALL `propNoSuchProcedure`(@p0): MySqlException", output.ToString());
+        }
+
+        [Fact]
         public void Transaction_InnerCommitWaitsForTheStarter_StartersRollbackUndoesAll()
         {
             Db.StartTransactionIfStartedByMe(true);

@@ -164,6 +164,10 @@ namespace QuabeLor.Tests
             Posto posto = list.Count > 0 ? list[0].Posto : null;
             if (posto == null)
                 Assert.True(GestaoComercial(out posto).Insert() > 0);
+            // Entities without connection data: the start selects each in turn, the server still
+            // hands out this machine's connection.
+            for (int i = 0; i < 2; i++)
+                Assert.True(new QuabeLor.Business.Entidades.Entidade(Db) { Nome = "Escola " + Guid.NewGuid().ToString("N"), Principal = true }.Insert() > 0);
 
             using (var host = new Host())
             {
@@ -181,6 +185,34 @@ namespace QuabeLor.Tests
                 Assert.Contains("Sem licença", end.Output);
                 Assert.True(end.Code == 0, end.Output);
             }
+        }
+
+        [Fact]
+        public void Setting_SavedForTheRunningApplication_IsReadBack()
+        {
+            string valor = Guid.NewGuid().ToString("N");
+            var p = QuabeLor.BusinessLayer.Config.ConfigParam.Save("PinSIM", valor);
+            try
+            {
+                Assert.Equal(valor, QuabeLor.Business.MioApplication.SIGE.Params.PinSIM);
+            }
+            finally
+            {
+                p.Delete();
+                QuabeLor.BusinessLayer.Config.ConfigParam.Refresh();
+            }
+        }
+
+        [Fact]
+        public void DatabaseTrace_ClosedAfterTheProcessEndClosedItsFile_DoesNotThrow()
+        {
+            // At the process's end the trace's file may be finalized before the application, whose
+            // finalizer closes the trace.
+            var log = StoredProcedureExecutionLog.Instance;
+            log.Debug("trace");
+            ((StreamWriter)typeof(StoredProcedureExecutionLog).GetField("_writer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(log)).BaseStream.Dispose();
+            log.Close();
+            log.Close();
         }
 
         [Fact]

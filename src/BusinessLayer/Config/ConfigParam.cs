@@ -543,12 +543,13 @@ namespace QuabeLor.BusinessLayer.Config
                 try
                 {
                     // Tries the newer select first. Any exception falls back to the older one with
-                    // the same arguments. A missing computer or application is passed as id 0.
-                    _params.SelectRowbyPostoAplicacao2(Sige3AppBase.Info.Computer == null ? 0 : Sige3AppBase.Info.Computer.ID, Sige3AppBase.Info.Application == null ? 0 : Sige3AppBase.Info.Application.AplicacaoID);
+                    // the same arguments. A missing computer or application is passed as id 0; the
+                    // application is the one Save and GetAll1 use (MioApplication.Aplicacao).
+                    _params.SelectRowbyPostoAplicacao2(Sige3AppBase.Info.Computer == null ? 0 : Sige3AppBase.Info.Computer.ID, MioApplication.Aplicacao == null ? 0 : MioApplication.Aplicacao.AplicacaoID);
                 }
                 catch
                 {
-                    _params.SelectRowbyPostoAplicacao(Sige3AppBase.Info.Computer == null ? 0 : Sige3AppBase.Info.Computer.ID, Sige3AppBase.Info.Application == null ? 0 : Sige3AppBase.Info.Application.AplicacaoID);
+                    _params.SelectRowbyPostoAplicacao(Sige3AppBase.Info.Computer == null ? 0 : Sige3AppBase.Info.Computer.ID, MioApplication.Aplicacao == null ? 0 : MioApplication.Aplicacao.AplicacaoID);
                 }
 
                 // The minute is counted from the end of the load, not from when the reload was
