@@ -45,7 +45,7 @@ namespace QuabeLor.Tests
         }
 
         /// <summary>The installation's administrator operator, the program's operator until someone logs in.</summary>
-        private static void AdminSetup()
+        internal static void AdminSetup()
         {
             if (Operador.GetDefault(Db) == null)
                 Assert.True(new Operador(Db) { refUtilizador = NewUser().ID, refLanguage = 1, OperadorAdmin = true }.Insert() > 0);

@@ -14,6 +14,10 @@ namespace QuabeLor.Types.Enums2
     /// SAFT_INVOICE_RECEIPT is FacturaRecibo (FR), SAFT_SIMPLIFIED_INVOICE is FaturaSimplificada
     /// (FS), LANCHEIRA_FACTURA is Fatura (FT) and SAFT_CREDIT_NOTE is NotaCredito (NC), the types
     /// the sales and their credit notes are issued and posted as.
+    /// Recargas/Carregamento and RecargaEstorno/CarregamentoExtorno are one type each (a top-up and
+    /// its reversal): the posting (Integracao) names them Carregamento/CarregamentoExtorno, the
+    /// document's own rules (IsExtorno, which posts a reversal with the opposite sign, PodeSerPago,
+    /// RegistaModoPagamento, ShowHash) Recargas/RecargaEstorno.
     /// </remarks>
     public enum TiposDocumento
     {
@@ -70,7 +74,7 @@ namespace QuabeLor.Types.Enums2
         VendaDinheiro = 1,
         Factura = Fatura,
         Ticket = 57,
-        Carregamento = 58,
+        Carregamento = Recargas,
         Proforma = 59,
         Encomenda = 60,
         Orcamento = 61,
@@ -126,7 +130,7 @@ namespace QuabeLor.Types.Enums2
         VendaDinheiroClienteExtorno = 108,
         DevolucaoLinhas = 109,
         EntregaNumerarioExtorno = 110,
-        CarregamentoExtorno = 111,
+        CarregamentoExtorno = RecargaEstorno,
         InternoExtorno = 112,
         DocumentoInternoExtorno = 113,
         RegClienteFornecedor = 114,
