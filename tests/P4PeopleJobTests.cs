@@ -124,5 +124,13 @@ namespace QuabeLor.Tests
                 }
             }
         }
+
+        [Fact]
+        public void Update_WithNoUpdateAddressInstallsNothingAndSaysSo()
+        {
+            string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", "Update.log");
+            Assert.False(Sige3AppBase.Instance.Update());
+            Assert.Contains("Sem endereço de atualizações", File.ReadAllText(log));
+        }
     }
 }
