@@ -908,7 +908,7 @@ namespace QuabeLor.Business.Utilizadores
 
         void SelectRowByNomesTurma(string nome, long turma, long grupo)
         {
-            SelectRowByNomesTurma(nome, turma, grupo, Sige3AppBase.AnoLectivoID);
+            SelectRowByNomesTurma(nome, grupo, turma, Sige3AppBase.AnoLectivoID);
         }
 
         public static UtilizadorList SelectByNumeros(long numero)
