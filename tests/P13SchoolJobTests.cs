@@ -5,7 +5,11 @@ using QuabeLor.Business.ActividadeNivels;
 using QuabeLor.Business.Actividades;
 using QuabeLor.Business.ActividadeTurmas;
 using QuabeLor.Business.Disciplinas;
+using QuabeLor.Business;
 using QuabeLor.Business.Entidades;
+using QuabeLor.Business.InscricaoPendentes;
+using QuabeLor.Business.PortalInformacao;
+using QuabeLor.Business.RegimeEnsinos;
 using QuabeLor.Business.NotasFaltas;
 using QuabeLor.Business.PreInscricoes;
 using QuabeLor.Business.Produtos;
@@ -20,6 +24,7 @@ using QuabeLor.Data.Reports;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Relatorios.FilterForm;
 using QuabeLor.Sige3.Business;
+using QuabeLor.SIGE3.Gestor.PreInscricoes2;
 using QuabeLor.Types.Enums;
 using QuabeLor.Types.Enums2;
 using Xunit;
@@ -168,16 +173,175 @@ namespace QuabeLor.Tests
         [Fact]
         public void RHVLinha_FixedWidthLineRoundTrip()
         {
-            var l = new RHVLinha { CodigoInstuituicao = "0123", NumeroMecanografico = "4567", TipoRegisto = (RHVTipoRegisto)'A', CodigoTipoAbono = "001", CodigoEntidadeDesconto = "ENT1", Data = new DateTime(2024, 3, 1), Valor = 12.34m, CentroCusto = "CC9", NumeroProcesso = "778", DataFim = new DateTime(2024, 3, 31), UnidadesProducao = 1.5m };
+            var l = new RHVLinha { CodigoInstuituicao = "0123", NumeroMecanografico = "4567", TipoRegisto = (RHVTipoRegisto)'A', CodigoTipoAbono = "001", CodigoEntidadeDesconto = "ENT1", Data = new DateTime(2024, 3, 1), Valor = 12.34m, CentroCusto = "CC9", NumeroProcesso = "778", CodigoEscala = "E1", DataFim = new DateTime(2024, 3, 31), UnidadesProducao = 1.5m, AnoPrc = 2023, MesPrc = 7, DiasCRSSCGA = 30 };
             string s = l.ToString();
 
-            Assert.Equal(104, s.Length);
-            Assert.Equal(("0123", "4567        ", "A", "2024-03-01", "      1234", "       000", "       CC9", "      ", "31-03-2024", "00150"),
-                (s.Substring(0, 4), s.Substring(4, 12), s.Substring(16, 1), s.Substring(31, 10), s.Substring(41, 10), s.Substring(51, 10), s.Substring(61, 10), s.Substring(83, 6), s.Substring(89, 10), s.Substring(99)));
+            Assert.Equal(116, s.Length);
+            Assert.Equal(("0123", "4567        ", "A", "2024-03-01", "      1234", "       000", "       CC9", "E1    ", "31-03-2024", "00150", "2023", "7 ", "    30"),
+                (s.Substring(0, 4), s.Substring(4, 12), s.Substring(16, 1), s.Substring(31, 10), s.Substring(41, 10), s.Substring(51, 10), s.Substring(61, 10), s.Substring(83, 6), s.Substring(89, 10), s.Substring(99, 5), s.Substring(104, 4), s.Substring(108, 2), s.Substring(110)));
             var r = RHVLinha.TryParse(s);
-            Assert.Equal((l.CodigoInstuituicao, l.TipoRegisto, l.CodigoEntidadeDesconto, l.Data, l.Valor, l.CentroCusto, l.NumeroProcesso, l.DataFim, l.UnidadesProducao),
-                (r.CodigoInstuituicao, r.TipoRegisto, r.CodigoEntidadeDesconto, r.Data, r.Valor, r.CentroCusto, r.NumeroProcesso, r.DataFim, r.UnidadesProducao));
+            Assert.Equal((l.CodigoInstuituicao, l.TipoRegisto, l.CodigoEntidadeDesconto, l.Data, l.Valor, l.CentroCusto, l.NumeroProcesso, l.CodigoEscala, l.DataFim, l.UnidadesProducao, l.AnoPrc, l.MesPrc, l.DiasCRSSCGA),
+                (r.CodigoInstuituicao, r.TipoRegisto, r.CodigoEntidadeDesconto, r.Data, r.Valor, r.CentroCusto, r.NumeroProcesso, r.CodigoEscala, r.DataFim, r.UnidadesProducao, r.AnoPrc, r.MesPrc, r.DiasCRSSCGA));
+            // A line cut short inside a field reads what is there; the fields past its end stay empty.
+            var c = RHVLinha.TryParse(s.Substring(0, 20));
+            Assert.Equal(("001", "", 0, DateTime.MinValue), (c.CodigoTipoAbono, c.SubCodigoTipoAbono, c.AnoPrc, c.Data));
         }
-    
+
+        [Fact]
+        public void Turma_SubjectsAndPupils_NoRemovalWhileItHasPupils()
+        {
+            AnoActivo();
+            string k = DateTime.UtcNow.Ticks.ToString();
+            var t = new Turma(Db) { Nome = "C" + k, Ano = Ano.GetFromNome("6") };
+            foreach (var nome in new[] { "Mat", "Port" })
+            {
+                var d = new Disciplina(Db) { Nome = nome + k };
+                d.Insert();
+                t.AddDisciplina(d);
+            }
+            Assert.True(t.Insert() > 0, t.ErrorMsg());
+            var ut = new Utilizador(Db) { Nome = "Ana " + k, Tipo = UtilizadorTipos.aluno };
+            ut.InsertRow();
+            var tu = new TurmaUtilizador(Db) { refTurma = t.ID, refUtilizador = ut.ID };
+            tu.Insert();
+
+            var lida = Turma.GetByID(Db, t.ID);
+            Assert.Equal(new[] { "Mat" + k, "Port" + k }, lida.GetDisciplinas().Select(d => d.Nome));
+            Assert.Equal(ut.ID, Assert.Single(lida.Utilizadores).ID);
+            Assert.False(lida.Delete());
+            Assert.Equal(Turma.Errors.UtilizadoresNotNull, lida.Error);
+
+            tu.Delete();
+            var semAlunos = Turma.GetByID(Db, t.ID);
+            Assert.True(semAlunos.Delete());
+            Assert.Null(Turma.GetByID(Db, t.ID));
+            Assert.Empty(semAlunos.GetDisciplinas());
+        }
+
+        [Fact]
+        public void RegimeEnsino_ByEstablishmentAreTheRegimesOfItsClassesThatYear()
+        {
+            AnoActivo();
+            string k = DateTime.UtcNow.Ticks.ToString();
+            var est = new Establecimento(Db) { Nome = "Escola " + k };
+            var outra = new Establecimento(Db) { Nome = "Outra " + k };
+            est.InsertRow();
+            outra.InsertRow();
+            var regimes = new[] { "Diurno", "Nocturno", "Modular" }.Select(n => { var r = new RegimeEnsino(Db) { Nome = n + k }; r.Insert(); return r; }).ToArray();
+            Func<RegimeEnsino, long, long> turma = (r, e) => new Turma(Db) { Nome = r.Nome, Ano = Ano.GetFromNome("8"), refRegime = r.ID, refEstablecimento = e }.Insert();
+            Assert.True(turma(regimes[1], est.ID) > 0 && turma(regimes[0], est.ID) > 0 && turma(regimes[0], est.ID) > 0);
+            Assert.True(turma(regimes[2], outra.ID) > 0);
+            var semNome = new Turma(Db) { Nome = "", refRegime = regimes[2].ID, refEstablecimento = est.ID };
+            Assert.Equal(0, semNome.Insert());
+            Assert.Equal(Turma.Errors.NomeNull, semNome.Error);
+
+            Assert.Equal(new[] { regimes[0].ID, regimes[1].ID }, RegimeEnsinoList.SelectByEstabelecimento(est.ID).Select(r => r.ID));
+        }
+
+        [Fact]
+        public void Actividade_ItsClassesWaitingListsAndWhenItIsFull()
+        {
+            long ano = AnoActivo();
+            string k = DateTime.UtcNow.Ticks.ToString();
+            var a = new Actividade(Db) { Nome = "Ténis " + k };
+            a.Insert();
+            var n = new ActividadeNivel(Db) { Nome = "Base", refActividade = a.ID };
+            n.Insert();
+            var p = new Produto(Db) { Descricao = "Ténis " + k };
+            p.InsertRow();
+            var turmas = new[] { "T1", "T2" }.Select(x => { var t = new ActividadeTurma(Db) { Nome = x, refNivel = n.ID, refProduto = p.ID, NumeroVagas = 1 }; Assert.True(t.Insert() > 0, t.ErrorMsg()); return t; }).ToArray();
+            var cheia = new ActividadeTurma(Db) { Nome = "T3", refNivel = n.ID, refProduto = p.ID, NumeroVagas = 0 };
+            Assert.Equal(0, cheia.Insert());
+            Assert.Equal(cheia.ErrorMsg(ActividadeTurma.Errors.NumeroDeValgasInvalido), cheia.ErrorMsg());
+            var uts = new[] { "Rui", "Eva", "Ana" }.Select((x, i) => { var u = new Utilizador(Db) { Nome = x + k, Codigo = x, Processo = 70 + i }; u.InsertRow(); return u; }).ToArray();
+            Func<ActividadeTurma, Utilizador, bool, bool, int, UtilizadorInscricaoActividade> inscrever = (t, u, inscrito, cancelada, dia) =>
+            {
+                var i = new UtilizadorInscricaoActividade(Db) { refActividadeTurma = t.ID, refActividade = a.ID, refAnoLectivo = ano, refUtilizador = u.ID, Inscrito = inscrito, Cancelada = cancelada, DataIncricao = new DateTime(2024, 9, dia), DataInsercao = new DateTime(2024, 9, dia) };
+                i.Insert();
+                return i;
+            };
+            inscrever(turmas[0], uts[0], true, false, 1);
+            inscrever(turmas[1], uts[1], false, false, 5);
+            var primeira = inscrever(turmas[1], uts[2], false, false, 3);
+            inscrever(turmas[1], uts[0], false, true, 2);
+
+            Assert.Equal(turmas.Select(t => t.ID), a.Turmas.Select(t => t.ID));
+            Assert.True(a.HavePendentes);
+            Assert.Equal(new[] { uts[2].ID, uts[1].ID }, a.Pendentes.Select(i => i.refUtilizador));
+            Assert.Equal(2, turmas[1].ListaDeEspera.Count);
+            var pendentes = InscricaoPendenteList.GetByActividade(a);
+            Assert.Equal(new[] { ("Ana" + k, "Ana", 72L), ("Eva" + k, "Eva", 71L) }, pendentes.Select(x => (x.Nome, x.Codigo, x.Processo)));
+            Assert.Equal(primeira.ID, pendentes[0].UtilizadorInscricaoActividade.ID);
+
+            var al = AnoLectivo.GetByID(Db, ano);
+            Assert.False(a.IsFull(al));
+            inscrever(turmas[1], uts[1], true, false, 6);
+            Assert.True(a.IsFull(al));
+        }
+
+        [Fact]
+        public void PIProcessamento_RunNumbersPerYear_ApplicantsByStateGradeAndYear()
+        {
+            int y = 2300 + (int)(DateTime.UtcNow.Ticks / 10000 % 3000) * 2;
+            var al = NewAno(y, new DateTime(y, 9, 1), new DateTime(y + 1, 7, 31));
+            Assert.True(al.Insert() > 0, al.ErrorMsg());
+            Assert.Equal(1, PIProcessamentoList.GetNextProcessamento(al));
+            foreach (int numero in new[] { 1, 2 })
+                Assert.True(new PIProcessamento(Db) { refAnoLectivo = al.ID, NumeroProcessamento = numero, DataProcessamento = new DateTime(y, 6, numero) }.Insert() > 0);
+            Assert.Equal(3, PIProcessamentoList.GetNextProcessamento(al));
+            Assert.Equal(-1, PIProcessamentoList.GetNextProcessamento(null));
+            var errada = new PIProcessamento(Db) { refAnoLectivo = al.ID, NumeroProcessamento = -1 };
+            Assert.Equal(0, errada.Insert());
+            Assert.Equal(PIProcessamento.Errors.NumeroNull, errada.Error);
+
+            long g1 = Ano.GetFromNome("P" + y).ID, g2 = Ano.GetFromNome("Q" + y).ID;
+            Func<string, long, PIEstados, PIUtilizador> pi = (nome, grade, estado) =>
+            {
+                var u = new PIUtilizador(Db) { Nome = nome, Rua = "Rua", BI = nome, DataNascimento = new DateTime(2019, 1, 1), refAnoLectivo = al.ID, refAnoEscolaridade = grade, NumeroOrdem = PIUtilizador.NewNumero(al.ID), Estado = estado };
+                Assert.True(u.Insert() > 0, u.ErrorMsg());
+                return u;
+            };
+            var a = pi("Ana", g1, PIEstados.PreInscrito);
+            var b = pi("Rui", g1, PIEstados.Selecionados);
+            pi("Eva", g2, PIEstados.PreInscrito);
+            Assert.Equal(a.ID, Assert.Single(PIUtilizadorList.SelectByEstadoAnosEscolarELectivo((int)PIEstados.PreInscrito, g1, al.ID)).ID);
+            Assert.Equal(b.ID, Assert.Single(PIUtilizadorList.SelectByEstadoAnosEscolarELectivo((int)PIEstados.Selecionados, g1, al.ID)).ID);
+            // An applicant keeps his own number; one another applicant holds gives the next free one.
+            Assert.Equal((a.NumeroOrdem, 4), (PIUtilizador.GetNumero(al.ID, a.NumeroOrdem, a.ID), PIUtilizador.GetNumero(al.ID, a.NumeroOrdem, b.ID)));
+        }
+
+        [Fact]
+        public void ClsImportacaoProdesis_KeepsTheLastImportDate()
+        {
+            var d1 = new DateTime(2024, 5, 6, 10, 30, 0);
+            ClsImportacaoProdesis.SetLastData(d1);
+            ClsImportacaoProdesis.SetLastData(d1.AddDays(1));
+            Assert.Equal(d1.AddDays(1), ClsImportacaoProdesis.GetLastData());
+        }
+
+        [Fact]
+        public void PortalInformacao_TheKeysCurrentNotices()
+        {
+            string k = DateTime.UtcNow.Ticks.ToString();
+            var chave = new PortalChaveLocalizacao(Db) { Designacao = "Entrada " + k };
+            chave.Insert();
+            DateTime agora = Sige3AppBase.Now;
+            Func<string, DateTime, DateTime, bool, PortalInformacao> aviso = (titulo, inicio, fim, semValidade) =>
+            {
+                var i = new PortalInformacao(Db) { Titulo = titulo, refPortalChaveLocalizacao = chave.ID, InicioApresentacao = inicio, FimApresentacao = fim, SemValidade = semValidade };
+                i.Insert();
+                return i;
+            };
+            var actual = aviso("Festa", agora.AddDays(-1), agora.AddDays(1), false);
+            aviso("Passado", agora.AddDays(-9), agora.AddDays(-8), false);
+            var sempre = aviso("Horário", agora.AddDays(-9), agora.AddDays(-8), true);
+            var semTitulo = aviso("", agora, agora, false);
+            Assert.Equal(0, semTitulo.ID);
+            Assert.Equal(PortalInformacao.Errors.TituloNull, semTitulo.Error);
+
+            var l = new PortalInformacaoList(Db);
+            l.SelectByChaveLocalizacao(chave.ID);
+            Assert.Equal(new[] { actual.ID, sempre.ID }, l.Select(x => x.ID).OrderBy(x => x));
+        }
     }
 }

@@ -181,20 +181,18 @@ namespace QuabeLor.Business.RHV
                 if (propValue == null)
                     propValue = "";
 
+                if (string.IsNullOrEmpty(propValue) && attrib.FillCharIfEmpty != '\0')
+                    propValue = new string(attrib.FillCharIfEmpty, attrib.ValueLength);
+
                 switch (attrib.ValueAlignment)
                 {
-                    case RHVValueAlignment.LeftJustified:
-                        propValue = propValue.PadRight(attrib.ValueLength, attrib.PadChar);
-                        break;
                     case RHVValueAlignment.RightJustified:
                         propValue = propValue.PadLeft(attrib.ValueLength, attrib.PadChar);
                         break;
-
-
+                    default:
+                        propValue = propValue.PadRight(attrib.ValueLength, attrib.PadChar);
+                        break;
                 }
-
-                if (string.IsNullOrEmpty(propValue) && attrib.FillCharIfEmpty != '\0')
-                    propValue = new string(attrib.FillCharIfEmpty, attrib.ValueLength);
 
                 sb.Append(propValue);
             }
@@ -226,6 +224,10 @@ namespace QuabeLor.Business.RHV
                 decimal divisor = decimal.Parse("1" + new string('0', attrib.DecimalPlaces));
                 var val = (decimal)prop.GetValue(this, null) * divisor;
                 value = attrib.HasDecimalComma ? string.Format("{0:." + new string('#', attrib.DecimalPlaces) + "}", val) : val.ToString(new string('0', attrib.DecimalPlaces + 1));
+            }
+            else if (prop.PropertyType.Equals(typeof(int)))
+            {
+                value = prop.GetValue(this, null).ToString();
             }
 
             return value;
@@ -326,10 +328,10 @@ namespace QuabeLor.Business.RHV
         /// <returns>Retorna o truncamento da linha</returns>
         public string GetValor(string line)
         {
-            if (line.Length < StartPosition || line.Length < ValueLength)
+            if (line.Length < StartPosition)
                 return string.Empty;
 
-            return line.Substring(StartPosition - 1, ValueLength).Trim();
+            return line.Substring(StartPosition - 1, Math.Min(ValueLength, line.Length - StartPosition + 1)).Trim();
         }
 
         public T GetValorComoEnum<T>(string line) where T : struct
