@@ -7,6 +7,7 @@ using QuabeLor.Business.ActividadeTurmas;
 using QuabeLor.Business.Disciplinas;
 using QuabeLor.Business;
 using QuabeLor.Business.Entidades;
+using QuabeLor.Business.ImportacaoHorarioAssociacaoTurmas;
 using QuabeLor.Business.InscricaoPendentes;
 using QuabeLor.Business.PortalInformacao;
 using QuabeLor.Business.RegimeEnsinos;
@@ -77,6 +78,43 @@ namespace QuabeLor.Tests
             Assert.False(a.Delete());
             Assert.Equal(AnoLectivo.Errors.UtilizadoresError, a.Error);
             Assert.True(c.Delete());
+        }
+
+        [Fact]
+        public void AnoLectivo_ActivatingAYearLeavesItTheOnlyActiveOne()
+        {
+            long antes = AnoActivo();
+            int y = 2301 + (int)(DateTime.UtcNow.Ticks / 10000 % 3000) * 2;
+            var novo = NewAno(y, new DateTime(y, 9, 1), new DateTime(y + 1, 7, 31));
+            novo.Activo = true;
+            try
+            {
+                Assert.True(novo.Insert() > 0, novo.ErrorMsg());
+                Assert.Equal(novo.ID, AnoLectivo.GetActivo().ID);
+                Assert.False(AnoLectivo.GetByID(Db, antes).Activo);
+                Assert.False(novo.Delete());
+                Assert.Equal(AnoLectivo.Errors.ActivoError, novo.Error);
+            }
+            finally
+            {
+                var anterior = AnoLectivo.GetByID(Db, antes);
+                anterior.Activo = true;
+                Assert.True(anterior.Update(), anterior.ErrorMsg());
+            }
+            Assert.Equal(antes, AnoLectivo.GetActivo().ID);
+            Assert.True(AnoLectivo.GetByID(Db, novo.ID).Delete());
+        }
+
+        [Fact]
+        public void ImportacaoHorarioAssociacaoTurma_MapsOutsideClassesUntilCleared()
+        {
+            string k = DateTime.UtcNow.Ticks.ToString();
+            var turmas = new[] { "7A", "7B" }.Select(n => { var t = new Turma(Db) { Nome = n + k }; t.InsertRow(); return t; }).ToArray();
+            foreach (var t in turmas)
+                Assert.True(new ImportacaoHorarioAssociacaoTurma(Db) { TurmaExterna = "X" + t.Nome, DescricaoTurmaExterna = "Turma " + t.Nome, TurmaSige = t.ID }.Insert() > 0);
+            Assert.Equal(turmas.Select(t => t.ID), ImportacaoHorarioAssociacaoTurmaList.GetAll().Where(a => a.TurmaExterna.EndsWith(k)).Select(a => a.TurmaSige));
+            ImportacaoHorarioAssociacaoTurmaList.DeleteAll();
+            Assert.Empty(ImportacaoHorarioAssociacaoTurmaList.GetAll());
         }
 
         [Fact]
