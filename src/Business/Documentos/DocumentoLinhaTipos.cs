@@ -15,6 +15,13 @@ namespace QuabeLor.Business.Documentos
     /// (IntegracaoUtils) takes Recibo lines and pays RecRefDocumento from them.
     /// PlanoContas is Contabilidade: AddContabilidade makes a line with its account (refPlano), and
     /// OperacoesDiversas and the credit-note posting take PlanoContas lines by their refPlano.
+    /// Entradas is StockInicial: AddEntrada makes the product lines of a stock entry (PosSession's
+    /// purchase documents), and the stock entry's posting (NotaEntrada) takes product lines only as
+    /// StockInicial. Encomenda is LinhaEncomemnda: AddEncomenda makes the lines of a pre-order and
+    /// of its cancellation, which the order postings (NotaEncomenda, NotaEncomendaExtorno) take as
+    /// LinhaEncomemnda. Carregamento_Conta is Produto: AddCarregamento makes the top-up issued as a
+    /// simplified invoice a sale of the top-up product, which the sale's posting (IntegrarVenda)
+    /// takes as a Produto line.
     /// </remarks>
     public enum DocumentoLinhaTipos
     {
@@ -32,10 +39,10 @@ namespace QuabeLor.Business.Documentos
         FrequenciaBonus = 11,
         ValorBonus = 12,
         Valor = 13,
-        Carregamento_Conta = 14,
+        Carregamento_Conta = Produto,
         Contabilidade = 15,
-        Encomenda = 16,
-        Entradas = 17,
+        Encomenda = LinhaEncomemnda,
+        Entradas = StockInicial,
         CriarAPagar = 18,
         Undefined = 19,
         Desconto = 20,

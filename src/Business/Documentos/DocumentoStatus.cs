@@ -10,6 +10,8 @@ namespace QuabeLor.Business.Documentos
     /// NotIntegrated is that state too: the monthly accounting close (Process.TodosIntegrados)
     /// waits for the documents in it. Confirmado is Integrado, the state Integracao leaves a
     /// posted document in: the IRS totals (IRSTotal.GetByDocumentos) count the Confirmado ones.
+    /// Temporario is Normal too: Terceiro's Multibanco receipt is saved Temporario (InsertTemp) and
+    /// then posted as it is (UpdateAndIntegrate), which Integracao does only for a Parcial one.
     /// </remarks>
     public enum DocumentoStatus
     {
@@ -24,7 +26,7 @@ namespace QuabeLor.Business.Documentos
         Aberto = 8,
         Parcial = Normal,
         Confirmado = Integrado,
-        Temporario = 11,
+        Temporario = Normal,
         Processado = 12
     }
 }

@@ -4,8 +4,10 @@ namespace QuabeLor.Business.Refeicoes
     /// The RefeicaoMarcacaoTipos values the tree uses.
     /// </summary>
     /// <remarks>
-    /// Stored as an int. The code shows no numbers for these members, so they follow EnumT's switch
-    /// order, then the order of first use.
+    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
+    /// first use. Inscricao is Marcacao and Anulacao is Cancelar: Refeicao writes a booking's
+    /// history row as Marcacao and a cancellation's as Cancelar, RefeicaoHistorico.IsMarcacao and
+    /// IsAnulacao read them as Inscricao and Anulacao, and EnumT labels Marcacao and Anulacao.
     /// </remarks>
     public enum RefeicaoMarcacaoTipos
     {
@@ -13,7 +15,7 @@ namespace QuabeLor.Business.Refeicoes
         Consumo = 1,
         Anulacao = 2,
         AnulacaoConsumo = 3,
-        Cancelar = 4,
-        Inscricao = 5
+        Cancelar = Anulacao,
+        Inscricao = Marcacao
     }
 }

@@ -9,6 +9,9 @@ namespace QuabeLor.Business.Refeicoes
     /// (the default of Refeicao.AddMarcacao/AddCancel/AddConsumo, refused where there is no line),
     /// whose history row then keeps the line; the sale (IntegrarVenda) books as Venda, and the
     /// cancellations (GestorRefeicoes.Anula, WSCancelarRefeicao) read that line back.
+    /// Sonho and SIGA are Self: the partner platform (IntegracaoSIGA) books, cancels and consumes
+    /// as Sonho through Refeicao.AddMarcacaoSemDocumento, which takes only Self, and the manager
+    /// and the till refuse to cancel a meal booked as SIGA.
     /// </remarks>
     public enum RefeicaoOrigem
     {
@@ -18,7 +21,7 @@ namespace QuabeLor.Business.Refeicoes
         Venda = Message,
         Message = 4,
         Self = 5,
-        Sonho = 6,
-        SIGA = 7
+        Sonho = Self,
+        SIGA = Self
     }
 }

@@ -4,17 +4,20 @@ namespace QuabeLor.Types.Enums2
     /// The Sexos values the tree uses.
     /// </summary>
     /// <remarks>
-    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use.
+    /// Stored as an int, one bit a sex: Utilizador's constructor gives a new user MaleFemale so
+    /// that the stored value is not 0 (no bit) when a terminal sends none, so Male is 1, Female 2
+    /// and MaleFemale both. Masculino and M are Male, Feminino and F are Female: the web service
+    /// stores M/F, the access checks (CanAcess, Utilizador at a terminal) compare
+    /// Masculino/Feminino and Male/Female against the same point types.
     /// </remarks>
     public enum Sexos
     {
-        Masculino = 0,
-        Feminino = 1,
+        Male = 1,
         Female = 2,
         MaleFemale = 3,
-        Male = 4,
-        M = 5,
-        F = 6
+        Masculino = Male,
+        Feminino = Female,
+        M = Male,
+        F = Female
     }
 }

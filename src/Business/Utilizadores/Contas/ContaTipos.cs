@@ -15,7 +15,11 @@ namespace QuabeLor.Business.Utilizadores.Contas
     /// Subsidiado, and SASE, which EnumList labels Subsidiada), VisitasEstudo, the support articles
     /// (ArtigoApoio, ArtigoApoiado, Artigo), the school books (Manuais, ContaManuais, Livro,
     /// Livros), ContaAutoConsumo, Suplementos, the SIGA account (ContaSiga, VDSIGA: PosSession
-    /// sells through it when it sells by the SIGA account, Sige) and Credito.
+    /// sells through it when it sells by the SIGA account, Sige) and Credito. The billing run reads
+    /// the account the users' accounts are made for (ContaParaFaturacao) as ParaFaturacao; the
+    /// returns (IntegrarVendaDevolucao) read the external account (Externos, whose documents post
+    /// through CaixaManuais) as Externa; the support-articles account (ArtigosApoio) sells the
+    /// products flagged Apoio_Active, which the product and order checks name Servico and Apoio.
     /// Seleccionar is -1000, the "not set" value the tree uses (EnumList puts -1000 first;
     /// PIEstados and RefeitorioTerminalList declare it so).
     /// </remarks>
@@ -52,7 +56,7 @@ namespace QuabeLor.Business.Utilizadores.Contas
         Utilizador = Normal,
         Caixa = 19,
         ArtigoApoiado = ArtigosApoio,
-        Externa = 20,
+        Externa = Externos,
         Subsidios = Subsidiada,
         Indefinido = NaoDeterminada,
         ArtigosApoioSocial = 21,
@@ -68,16 +72,16 @@ namespace QuabeLor.Business.Utilizadores.Contas
         AutoConsumoAjudas = 25,
         Subsidiado = Subsidiada,
         TicketBook = 26,
-        ParaFaturacao = 27,
+        ParaFaturacao = ContaParaFaturacao,
         SASE = Subsidiada,
         NaoDeterminada = -1000,
         Sige = SIGA,
         Credito = Crédito,
         Particular = Normal,
         Refeitorio = 28,
-        Servico = 29,
+        Servico = ArtigosApoio,
         MultiBanco = 30,
-        Apoio = 31,
+        Apoio = ArtigosApoio,
         Tesouraria = 32,
         Cliente = 33,
         contaOutraEntidade = 34,
