@@ -6,6 +6,11 @@ namespace QuabeLor.Hardware
     /// <remarks>
     /// Stored as an int. The code shows no numbers for these members, so they follow EnumT's switch
     /// order, then the order of first use.
+    /// The terminal modes an operator picks are the ones EnumT labels; the code names two of them
+    /// otherwise: AccessControl and Acesso are Acessos, Assidiuidade and TempoPresenca are
+    /// RelogioPonto (the attendance clock). The partner service (SCola) registers its terminals as
+    /// Acesso or TempoPresenca, and the log transfer (BioBase.TransferToUser) takes the
+    /// AccessControl and Assidiuidade ones.
     /// </remarks>
     public enum CanCardModes
     {
@@ -18,8 +23,8 @@ namespace QuabeLor.Hardware
         AcessosCiclo = 6,
         RelogioPontoLocalDia = 7,
         Vending = 8,
-        AccessControl = 9,
-        Assidiuidade = 10,
+        AccessControl = Acessos,
+        Assidiuidade = RelogioPonto,
         AssiduidadeColheita = 11,
         AssiduidadeEscola = 12,
         RefeitorioIntegrado = 13,
@@ -36,8 +41,8 @@ namespace QuabeLor.Hardware
         Sala = 24,
         SalaMovimento = 25,
         Facial = 26,
-        Acesso = 27,
-        TempoPresenca = 28,
+        Acesso = Acessos,
+        TempoPresenca = RelogioPonto,
         Entrada = 29,
         Entrada_e_Saida = 30
     }

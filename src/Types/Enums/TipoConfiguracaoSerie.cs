@@ -5,20 +5,36 @@ namespace QuabeLor.Types.Enums
     /// </summary>
     /// <remarks>
     /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use.
+    /// first use. The series an operator can set up are the ones EnumList.GetTipoConigSerie labels;
+    /// where the code looks a series up under another name, that name is the labelled one:
+    /// the refund (RetornarSaldo: Devolucoes) is RetornoDeSaldo, the transfer between accounts
+    /// (Documento.TransferenciaDesc: TransferenciaInternaContas) is TransferenciasCaixas, the
+    /// billing run's invoices and credit notes (Processar_docs: Fact_FinEstado, NCre_FinEstado) are
+    /// ProcessamentoAutomatico and ProcessamentoAutomaticoNotaCredito, the preparation
+    /// (InsertAndIntegratePre: Preparacao) is PreparacaoDeFaturacao, the top-up and Equitrac
+    /// simplified invoices (VendaSimplificada) are FacturaSimplificada, a pre-order
+    /// (PosEncomendasOrderSession: Encomendas) is NotaEncomenda, a deposit sale
+    /// (CaucoesForSale: VendaCaucoesDevolverCaucoes) is SerieParaDevolucaoCaucao, VendaADinheiro is
+    /// VendaDinheiro, EntregaNumerario is EntregaEmNumerario, ReciboAdiantamento is
+    /// ReciboDeAdiantamento; and the reversals (DocExtorno, DocExtornoBase) of a receipt
+    /// (RegistoPagamento), voucher (ValeAntecipado), top-up (RetomaCarregamento), invoice
+    /// (FaturaEletronica), ticket (TicketRefeição), cash delivery (EntradaNumerário) and internal
+    /// document (DocumentoInterno, DocumentosInternos) are EstornoRecibo, EstornoVale,
+    /// EstornoCarregamento, EstornoFactura, EstornoTicket, EstornoEntregaEmNumerario and
+    /// DocumentoInternoSocialEstorno.
     /// </remarks>
     public enum TipoConfiguracaoSerie
     {
         Recibo = 0,
-        Preparacao = 1,
+        Preparacao = PreparacaoDeFaturacao,
         PrestacaoContaEmPTDebito = 2,
         Dotacao = 3,
         PrestacaoContaEmPTCredito = 4,
         InternaTest = 5,
-        VendaADinheiro = 6,
+        VendaADinheiro = VendaDinheiro,
         NotaCredito = 7,
         CarregamentoSocial = 8,
-        TransferenciaInternaContas = 9,
+        TransferenciaInternaContas = TransferenciasCaixas,
         RECIBO = Recibo,
         Carregamento = 10,
         Vale = 11,
@@ -26,30 +42,30 @@ namespace QuabeLor.Types.Enums
         FacturaSimplificada = 13,
         FacturaRecibo = 14,
         Factura = 15,
-        DocumentosInternos = 16,
+        DocumentosInternos = DocumentoInternoSocialEstorno,
         Restituicao = 17,
         NotaDebito = 18,
-        EntregaNumerario = 19,
-        RetomaCarregamento = 20,
-        ValeAntecipado = 21,
+        EntregaNumerario = EntregaEmNumerario,
+        RetomaCarregamento = EstornoCarregamento,
+        ValeAntecipado = EstornoVale,
         NtTicketRefeição = 22,
-        TicketRefeição = 23,
-        FaturaEletronica = 24,
-        RegistoPagamento = 25,
-        ReciboAdiantamento = 26,
-        EntradaNumerário = 27,
-        DocumentoInterno = 28,
+        TicketRefeição = EstornoTicket,
+        FaturaEletronica = EstornoFactura,
+        RegistoPagamento = EstornoRecibo,
+        ReciboAdiantamento = ReciboDeAdiantamento,
+        EntradaNumerário = EstornoEntregaEmNumerario,
+        DocumentoInterno = DocumentoInternoSocialEstorno,
         Contabilidade = 29,
         FacturacaoMultas = 30,
         DocVendaUtilizador = 31,
         MoloniRecibo = 32,
         Reembolso = 33,
         OperacoesDiversas = 34,
-        VendaSimplificada = 35,
-        Devolucoes = 36,
+        VendaSimplificada = FacturaSimplificada,
+        Devolucoes = RetornoDeSaldo,
         SerieFotocopias = 37,
-        Fact_FinEstado = 38,
-        NCre_FinEstado = 39,
+        Fact_FinEstado = ProcessamentoAutomatico,
+        NCre_FinEstado = ProcessamentoAutomaticoNotaCredito,
         TransferenciasCaixas = 40,
         ConsumoMenu = 41,
         EstornoConsumoMenu = 42,
@@ -89,10 +105,10 @@ namespace QuabeLor.Types.Enums
         DevolucaoAFornecedor = 76,
         RegularizacaoSaida = 77,
         RegularizacaoEntrada = 78,
-        VendaCaucoesDevolverCaucoes = 79,
+        VendaCaucoesDevolverCaucoes = SerieParaDevolucaoCaucao,
         FacturarComAgente = 80,
         FacturarComAgente_Cancel = 81,
-        Encomendas = 82,
+        Encomendas = NotaEncomenda,
         TipoDocRefeicao = 83,
         TipoDocRefeicaoInterno = 84,
         ComprovativoOperacao = 85,
