@@ -87,3 +87,27 @@ BEGIN
   SELECT r;
 END$$
 DELIMITER ;
+DELIMITER $$
+-- Documento_Desintegra (IntegrarVenda.Desintegrar and the other posting handlers' Desintegracao, so
+-- Documento.Anular / UpdateAndIntegrate / Desintegrar): removes the document's postings, its live
+-- ledger entries (tblPlanoCC.refDocumento), as Delete does (deleted = 1); answers the rows removed.
+CREATE PROCEDURE `propDocumento_Desintegra`(p_ID BIGINT)
+BEGIN
+  DECLARE r INT;
+  UPDATE `tblPlanoCC` SET `deleted` = 1, `UPD` = NOW(3) WHERE `refDocumento` = p_ID AND `deleted` <> 1;
+  SET r = ROW_COUNT();
+  SELECT r;
+END$$
+-- Documento_DesintegraStock (IntegrarVenda.Desintegrar, VendaDinheiroCliente / DocumentoInternoEstorno
+-- .Desintegracao): removes the stock movements of the document's lines (tblProdutoIO.refDocumentoLinha);
+-- answers the rows removed.
+CREATE PROCEDURE `propDocumento_DesintegraStock`(p_ID BIGINT)
+BEGIN
+  DECLARE r INT;
+  UPDATE `tblProdutoIO` io JOIN `tblDocumentoLinha` l ON l.`ID` = io.`refDocumentoLinha`
+     SET io.`deleted` = 1, io.`UPD` = NOW(3)
+   WHERE l.`refDocumento` = p_ID AND io.`deleted` <> 1;
+  SET r = ROW_COUNT();
+  SELECT r;
+END$$
+DELIMITER ;

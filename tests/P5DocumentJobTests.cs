@@ -29,68 +29,23 @@ namespace QuabeLor.Tests
     public class P5DocumentJobTests
     {
         private static Sige3Database Db { get { return Sige3AppBase.Database; } }
-        private static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
+        private static string Tag() { return P5Setup.Tag(); }
+        private static void Station() { P5Setup.Station(); }
+        private static Plano NewPlano(string nome) { return P5Setup.NewPlano(nome); }
+        private static TipoDocumentoSerie NewSerie(TiposDocumento tipo) { return P5Setup.NewSerie(tipo); }
 
         private Terceiro cliente;
         private Produto produto;
         private Plano contaCliente, contaVendas, contaIva, contaDevolucoes;
 
-        /// <summary>The principal entity and this workstation, as a started program has them.</summary>
-        private static void Station()
-        {
-            if (Db.EntidadeActual == null)
-            {
-                Entidade e = EntidadeList.GetAll().FirstOrDefault(x => x.Principal);
-                if (e == null)
-                {
-                    e = new Entidade(Db) { Nome = "Escola", Principal = true };
-                    e.Insert();
-                }
-                Sige3AppBase.MudarEntidade(e);
-            }
-            Posto p = Posto.GetThisPC(Db);
-            if (p == null)
-            {
-                p = new Posto(Db) { Nome = Posto.GetThisHostName(), Descricao = "teste", IP = "127.0.0.1" };
-                p.Insert();
-            }
-            Sige3AppBase.MudarPosto(p);
-        }
-
-        private static Plano NewPlano(string nome)
-        {
-            var p = new Plano(Db) { Codigo = Tag(), Nome = nome };
-            p.Insert();
-            return p;
-        }
-
         /// <summary>A client, a product of 10.00 at 23 % VAT with its sales accounts.</summary>
         private void Shop()
         {
-            Station();
-            var iva = new Iva(Db) { Nome = "Normal", Codigo = "NOR", Taxa = 0.23, TipoCodigo = (int)IvaTipoCodigoTipos.Normal };
-            iva.Insert();
-            contaVendas = NewPlano("Vendas");
-            contaIva = NewPlano("IVA");
-            contaDevolucoes = NewPlano("Devoluções");
-            var prof = new PlanoProfile(Db) { Nome = "p" + Tag(), refPlanoVenda = contaVendas.ID, refPlanoVendaIva = contaIva.ID, refPlanoVendaDev = contaDevolucoes.ID };
-            prof.Insert();
-            produto = new Produto(Db) { Descricao = "Caneta " + Tag(), Codigo = Tag(), PrecoBaseSemAlteracao = 10, refIva = iva.ID, refProdutoPlanoProfile = prof.ID, Activo = true, PodeVender = true };
-            produto.Insert();
-            contaCliente = NewPlano("Cliente");
-            var cond = new CondicaoPagamento(Db) { Codigo = Tag(), Nome = "Pronto", Dias = 0 };
-            cond.Insert();
-            cliente = new Terceiro(Db) { Tipo = TerceiroTipos.Cliente, refCondicaoPagamento = cond.ID, Codigo = Tag(), Nome = "Cliente " + Tag(), NIF = "999999990", Morada = "Rua 1", CodigoPostal = "1000-001", Localidade = "Lisboa", refPlano = contaCliente.ID };
-            cliente.Insert();
-        }
-
-        private static TipoDocumentoSerie NewSerie(TiposDocumento tipo)
-        {
-            var td = new TipoDocumento(Db) { Nome = tipo.ToString(), Codigo = Tag(), Tipo = tipo, TerceiroTipo = TerceiroTipos.Cliente };
-            td.Insert();
-            var serie = new TipoDocumentoSerie(Db) { Nome = "S " + Tag(), Codigo = Tag(), Sigla = "S" + Tag(), CodigoValidacao = "ABCD1234", Activa = true, DataInicio = new DateTime(2000, 1, 1), refTipoDocumento = td.ID, refEstablecimento = MioApplication.PostoPC.refEstablecimento };
-            serie.Insert();
-            return serie;
+            produto = P5Setup.NewProduto();
+            var prof = produto.PlanoProfile;
+            contaVendas = prof.Venda; contaIva = prof.VendaIva; contaDevolucoes = prof.VendaDev;
+            cliente = P5Setup.NewCliente();
+            contaCliente = cliente.Conta;
         }
 
         private Documento Sale(TipoDocumentoSerie serie, double quant)
@@ -169,6 +124,29 @@ namespace QuabeLor.Tests
             // Reversed once: a second reversal is refused.
             Assert.True(Documento.GetByID(Db, venda.ID).IsExtornado());
             Assert.False(venda.Extornar(true, out again, Sige3AppBase.Now, false, null, true, NewSerie(TiposDocumento.NotaCredito)).IsOk());
+        }
+
+        [Fact]
+        public void Anular_RemovesTheLedgerAndStock_ASimplifiedInvoiceIsRefused()
+        {
+            Shop();
+            produto.ControlaStock = true;
+            Assert.True(produto.Update());
+            Assert.True(new ProdutoIO(Db) { refProduto = produto.ID, Data = Sige3AppBase.Now.AddMinutes(-1), Quant = 5, Tipo = ProdutoIOTipo.Entrada, Descricao = "Entrada" }.Insert() > 0);
+            Documento fr = Sale(NewSerie(TiposDocumento.FacturaRecibo), 2), fs = Sale(NewSerie(TiposDocumento.FacturaSimplificada), 1);
+            Assert.True(fr.InsertAndIntegrate(true).IsOk() && fs.InsertAndIntegrate(true).IsOk());
+            Assert.Equal(2, produto.GetStock(MioApplication.PostoPC));
+
+            var r = fr.Anular();
+            Assert.True(r.IsOk, r.ErrorMsg);
+            var stored = Documento.GetByID(Db, fr.ID);
+            Assert.Equal((DocumentoStatus.Anulado, true), (stored.Status, stored.Anulado));
+            Assert.Equal(new decimal[] { 0, 0, 0, 0 }, Ledger(fr));
+            Assert.Equal(4, produto.GetStock(MioApplication.PostoPC));
+            // A simplified invoice is never unposted: refused, its ledger and stock stay.
+            Assert.False(fs.Anular().IsOk);
+            Assert.Equal((DocumentoStatus.Integrado, 10.00m), (Documento.GetByID(Db, fs.ID).Status, Ledger(fs)[0]));
+            Assert.Equal(4, produto.GetStock(MioApplication.PostoPC));
         }
 
         [Fact]

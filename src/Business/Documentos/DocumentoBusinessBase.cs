@@ -57,8 +57,8 @@ namespace QuabeLor.Business.Documentos
         }
 
         /// <summary>
-        /// Series and date, and the user as counterpart: user, class, name and address. A null
-        /// user leaves the counterpart empty.
+        /// Series and date, and the user as counterpart: user, class, name and address, and the
+        /// user's normal account as the account charged. A null user leaves the counterpart empty.
         /// </summary>
         public virtual void FillUtilizador(ItblTipoDocumentoSerie serie, DateTime dt, ItblUtilizador ut)
         {
@@ -69,6 +69,7 @@ namespace QuabeLor.Business.Documentos
             {
                 Doc.Nome = u.Nome;
                 Doc.Morada = u.Morada;
+                Doc.Conta = u.Conta;
             }
             SetUtilizador(ut);
             SetUtilizadorClasse(ut);

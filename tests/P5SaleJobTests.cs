@@ -1,0 +1,44 @@
+using System;
+using System.Linq;
+using QuabeLor.Business;
+using QuabeLor.Business.Documentos;
+using QuabeLor.Business.Documentos.Tipos;
+using QuabeLor.Business.Requisicoes;
+using QuabeLor.Sige3.Business;
+using QuabeLor.Types.Enums;
+using QuabeLor.Types.Enums2;
+using Xunit;
+using static QuabeLor.Tests.P5Setup;
+
+namespace QuabeLor.Tests
+{
+    /// <summary>
+    /// P5 jobs that sell to a user (the user's account is charged): requisitions, batch sales,
+    /// parked sales, deposits, support articles, the till sale.
+    /// </summary>
+    [Collection("App")]
+    public class P5SaleJobTests
+    {
+        [Fact]
+        public void Requisicao_Requerer_RecordsTheRequestAndChargesTheUsersAccount_NoStockUndoesIt()
+        {
+            Serie(TipoConfiguracaoSerie.DocVendaUtilizador, TiposDocumento.FacturaRecibo);
+            var ut = NewUser();
+            var livro = NewProduto(12.5m);
+            var esgotado = NewProduto(3m, p => p.ControlaStock = true);
+            Requisicao a = new Requisicao(Db) { Nome = "Livro " + Tag(), Activa = 1, refProduto = livro.ID, ValidadeFim = DateTime.Today.AddDays(9) },
+                b = new Requisicao(Db) { Nome = "Bata " + Tag(), Activa = 1, refProduto = esgotado.ID, ValidadeFim = DateTime.Today.AddDays(9) };
+            Assert.True(a.Insert() > 0 && b.Insert() > 0);
+
+            var r = a.Requerer(ut);
+            Assert.True(r.IsOk, r.ErrorMsg);
+            Assert.Equal(ut.ID, a.Pedidos.Single().refUtilizador);
+            var venda = new DocumentoList(Db);
+            venda.SelectByrefUtilizador(ut.ID);
+            Assert.Equal((12.50m, ut.Conta.ID, 12.50m), (venda.Single().Total, venda.Single().refUtilizadorConta, Movimento(venda.Single(), ut.Conta.Plano)));
+            // The product has no stock: the sale is refused and the request with it.
+            Assert.False(b.Requerer(ut).IsOk);
+            Assert.Empty(Requisicao.GetByID(b.ID).Pedidos);
+        }
+    }
+}
