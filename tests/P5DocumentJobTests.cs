@@ -150,6 +150,26 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void Terceiro_OutsideLisboaNeedsTheFullAddress_NewFromUtilizadorMeetsTheRefusedLicence()
+        {
+            Shop();
+            var ut = P5Setup.NewUser();
+            // The licence is refused: no region, so not Lisboa, and the address is required.
+            Assert.Equal(-1, QuabeLor.Business.Licences.Licenca.Regiao);
+            var t = new Terceiro(Db) { Tipo = TerceiroTipos.Cliente, Codigo = Terceiro.GetNewCodigo(), Nome = "Cliente " + Tag(), NIF = "999999990", Morada = "Rua 2", refCondicaoPagamento = cliente.refCondicaoPagamento };
+            t.refPlano = t.CreateNewPlano().ID;
+            Assert.Equal(0, t.Insert());
+            Assert.Equal(QuabeLor.Strings.MioResources.Os_campos_morada_codigo_postal_e_localidade_nao_podem_ser_vazios, t.ErrorMsg());
+            t.CodigoPostal = "4000-001";
+            t.Localidade = "Porto";
+            Assert.True(t.Insert() > 0, t.ErrorMsg());
+            Assert.Equal(long.Parse(t.Codigo) + 1, long.Parse(Terceiro.GetNewCodigo()));
+            // A user's data carries no postcode or town: the client is refused, nothing is left.
+            Assert.Null(Terceiro.NewFromUtilizador(true, ut));
+            Assert.Empty(TerceiroList.GetAll().Where(x => x.Nome == ut.Nome));
+        }
+
+        [Fact]
         public void IsEsgotado_FollowsTheStockThatEntriesAndSalesMove()
         {
             Shop();

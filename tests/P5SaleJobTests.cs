@@ -3,7 +3,10 @@ using System.Linq;
 using QuabeLor.Business;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Tipos;
+using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Requisicoes;
+using QuabeLor.Business.Utilizadores;
+using QuabeLor.BusinessLayer.Apps.Facturacao;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types.Enums;
 using QuabeLor.Types.Enums2;
@@ -39,6 +42,36 @@ namespace QuabeLor.Tests
             // The product has no stock: the sale is refused and the request with it.
             Assert.False(b.Requerer(ut).IsOk);
             Assert.Empty(Requisicao.GetByID(b.ID).Pedidos);
+        }
+
+        [Fact]
+        public void VendaMultipla_Processar_IssuesOneDocumentPerUserWithTheProducts_ASeriesOfAnotherTypeIsRefused()
+        {
+            var serie = NewSerie(TiposDocumento.FacturaRecibo);
+            Utilizador a = NewUser(), b = NewUser();
+            Produto caneta = NewProduto(1.5m), caderno = NewProduto(4m);
+            var venda = new VendaMultipla(Db) { TipoDocumento = NewSerie(TiposDocumento.NotaCredito).TipoDocumento, Data = Sige3AppBase.Now, DataVencimento = Sige3AppBase.Now };
+            venda.Serie = serie;
+            venda.Utilizadores.Add(a);
+            venda.Utilizadores.Add(b);
+            venda.Produtos.AddRow(caneta, 2);
+            venda.Produtos.AddRow(caderno, 1);
+            venda.Produtos.AddRow(caneta, 1);
+            var erros = new System.Collections.Generic.List<ErrorsVendaMultipla>();
+            venda.OnError += e => erros.Add(e);
+            Assert.False(venda.Processar(true));
+            Assert.Equal(ErrorsVendaMultipla.Série_não_é_deste_tipo_Documento, erros.Single());
+
+            venda.TipoDocumento = serie.TipoDocumento;
+            venda.Serie = serie;
+            Assert.True(venda.Processar(true));
+            foreach (var ut in new[] { a, b })
+            {
+                var docs = new DocumentoList(Db);
+                docs.SelectByrefUtilizador(ut.ID);
+                var d = docs.Single();
+                Assert.Equal((8.50m, 2, 8.50m), (d.Total, d.Linhas.Count, Movimento(d, ut.Conta.Plano)));
+            }
         }
     }
 }

@@ -140,5 +140,21 @@ namespace QuabeLor.Tests
             cc.SelectByDocumento(d);
             return cc.Where(c => c.refPlano == p.ID).Sum(c => c.Valor);
         }
+
+        /// <summary>The program's operator: the installation's default (an administrator made when none).</summary>
+        public static QuabeLor.Business.Config.Operadores.Operador Operador()
+        {
+            if (MioApplication.Operador == null)
+                Assert.True(new QuabeLor.Business.Config.Operadores.Operador(Db) { refUtilizador = NewUser().ID, refLanguage = 1, OperadorAdmin = true }.Insert() > 0);
+            Assert.NotNull(MioApplication.Operador);
+            return MioApplication.Operador;
+        }
+
+        /// <summary>An installation-wide setting (no application, no workstation).</summary>
+        public static void Setting(string chave, string valor)
+        {
+            QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, chave, valor, false);
+            QuabeLor.BusinessLayer.Config.ConfigParam.Refresh();
+        }
     }
 }

@@ -1035,7 +1035,7 @@ namespace QuabeLor.Business.Documentos.FechosCaixa
                 result = fechocaixa.Update();
 
                 // Once an amount is withdrawn, success depends on the transfer document being
-                // created.
+                // created and posted.
                 if (result && valorlevantar != decimal.Zero)
                 {
                     result = false;
@@ -1043,7 +1043,7 @@ namespace QuabeLor.Business.Documentos.FechosCaixa
                     if (contaFundo != null)
                     {
                         Documento document = Documento.Transferencia(false, plano, contaFundo, valorlevantar, MioApplication.Operador, QuabeLor.Strings.MioResources.Abertura_de_caixa);
-                        if (document != null)
+                        if (document != null && document.Status == DocumentoStatus.Integrado)
                         {
                             result = true;
                             QuabeLor.Business.Planos.PlanoCCList cc = new PlanoCCList(MioApplication.Database);

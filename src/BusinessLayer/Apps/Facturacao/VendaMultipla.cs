@@ -180,8 +180,8 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
         }
 
         /// <summary>
-        /// Builds the document header from the batch settings and the user, and returns the result
-        /// of InsertAndIntegrate.
+        /// Builds the document header from the batch settings and the user, a line for each product
+        /// at the user's price, and returns the result of InsertAndIntegrate.
         /// </summary>
         private bool ProcessarUtilizador(bool TransStart, Utilizador utilizador)
         {
@@ -192,6 +192,8 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
             doc.Utilizador = utilizador;
             doc.Conta = utilizador.Conta;
             doc.Nome = utilizador.Nome;
+            foreach (VendaMultiplaProduto p in this.Produtos)
+                doc.Linhas.AddNormal(p.Produto, p.Quantidade, p.Produto.GetPrecoProduto(doc.Conta, utilizador, utilizador.refUtilizadorClasse));
 
             bool b = true;
 
