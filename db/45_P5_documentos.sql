@@ -111,3 +111,14 @@ BEGIN
   SELECT r;
 END$$
 DELIMITER ;
+DELIMITER $$
+-- DocumentoList.SelectToNewListZ (ListagemZ.Create, the Z report): the workstation's live documents
+-- issued up to the date that no Z report holds yet (refListagemZ 0 or NULL), posted or annulled
+-- (Status Integrado 6, Anulado 2), in the order they were issued.
+CREATE PROCEDURE `tblDocumento_clist_SelectRowByNewListZ`(p_postoID BIGINT, p_data DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblDocumento` WHERE `refPosto` = p_postoID AND IFNULL(`refListagemZ`, 0) = 0 AND `deleted` <> 1
+     AND `Status` IN (2, 6) AND `Data` <= p_data
+   ORDER BY `Data`, `ID`;
+END$$
+DELIMITER ;

@@ -45,4 +45,10 @@ BEGIN
    WHERE u.`refProcessamento` = p_ID AND u.`deleted` <> 1 AND d.`deleted` <> 1 AND IFNULL(d.`refDocumentoFactura`, 0) <> 0;
   SELECT r;
 END$$
+-- MultaFaturacaoList.SelectByDias (MultaFaturacao.ProcessarMulta / NecessarioProcessarMulta: late fees
+-- on a receipt): the live late-fee rules whose range of overdue days holds that many days.
+CREATE PROCEDURE `tblMultaFaturacao_clist_SelectRowByDias`(p_dias INT)
+BEGIN
+  SELECT * FROM `r_tblMultaFaturacao` WHERE `deleted` <> 1 AND `DiaIni` <= p_dias AND `DiaFim` >= p_dias ORDER BY `DiaIni`, `ID`;
+END$$
 DELIMITER ;

@@ -170,6 +170,23 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void ListagemZ_Create_TakesTheWorkstationsDocumentsNotYetReported_NoneLeftIsRefused()
+        {
+            Shop();
+            P5Setup.Operador();
+            var serie = NewSerie(TiposDocumento.FacturaRecibo);
+            Documento a = Sale(serie, 1), b = Sale(serie, 2);
+            Assert.True(a.InsertAndIntegrate(true).IsOk() && b.InsertAndIntegrate(true).IsOk());
+            int num = QuabeLor.Business.Documentos.ListagensZ.ListagemZList.GetNextNum(Db, MioApplication.PostoPC);
+            var r = QuabeLor.Business.Documentos.ListagensZ.ListagemZ.Create(true);
+            Assert.True(r.Ok, r.ToString());
+            Assert.Equal(num, r.ListagemZ.Num);
+            Assert.Equal(new[] { a.ID, b.ID }, r.ListagemZ.Documentos.Select(d => d.ID).Where(id => id == a.ID || id == b.ID));
+            Assert.Equal(r.ListagemZ.ID, Documento.GetByID(Db, b.ID).refListagemZ);
+            Assert.Equal(QuabeLor.Business.Documentos.ListagensZ.ListagemZResult.Results.DocumentoListNull, QuabeLor.Business.Documentos.ListagensZ.ListagemZ.Create(true).Result);
+        }
+
+        [Fact]
         public void IsEsgotado_FollowsTheStockThatEntriesAndSalesMove()
         {
             Shop();

@@ -3,9 +3,15 @@ using System.Linq;
 using QuabeLor.Business;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Tipos;
+using QuabeLor.Business.ArtigosApoio;
+using QuabeLor.Business.Familias;
 using QuabeLor.Business.Produtos;
+using QuabeLor.Sige3.ArtigosApoio;
+using QuabeLor.Sige3.Caucoes;
+using QuabeLor.Sige3.Encomendas;
 using QuabeLor.Business.Requisicoes;
 using QuabeLor.Business.Utilizadores;
+using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.BusinessLayer.Apps.Facturacao;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types.Enums;
@@ -72,6 +78,65 @@ namespace QuabeLor.Tests
                 var d = docs.Single();
                 Assert.Equal((8.50m, 2, 8.50m), (d.Total, d.Linhas.Count, Movimento(d, ut.Conta.Plano)));
             }
+        }
+
+        [Fact]
+        public void CaucoesForSale_Order_ChargesTheDepositAndRecordsIt_NothingSelectedOrNoBalanceIsRefused()
+        {
+            Serie(TipoConfiguracaoSerie.VendaCaucoesDevolverCaucoes, TiposDocumento.FacturaRecibo);
+            var ut = NewUser();
+            Produto cacifo = NewProduto(20m), bata = NewProduto(35m);
+            foreach (var p in new[] { cacifo, bata })
+                Assert.True(new ProdutoCaucao(Db) { refProduto = p.ID, DataInicio = DateTime.Today.AddDays(-1), DataFim = DateTime.Today.AddDays(1) }.Insert() > 0);
+            Saldo(ut, -30m);
+            var venda = new CaucoesForSale(ut, ut.Conta);
+            var items = venda.Where(c => c.Produto.ID == cacifo.ID || c.Produto.ID == bata.ID).ToList();
+            Assert.Equal(2, items.Count);
+            Assert.Equal(PosCaucaoOrderSessionResult.Results.NenhumaCaucaoSeleccionada, venda.Order(true).Result);
+            items.Single(c => c.Produto.ID == bata.ID).Selected = true;
+            Assert.Equal(PosCaucaoOrderSessionResult.Results.SaldoInsuficiente, venda.Order(true).Result);
+            items.Single(c => c.Produto.ID == bata.ID).UnSelected();
+            items.Single(c => c.Produto.ID == cacifo.ID).Selected = true;
+
+            var r = venda.Order(true);
+            Assert.True(r.Ok, r.Result.ToString());
+            var caucoes = new CaucaoList(Db);
+            caucoes.SelectByUser(ut.ID);
+            var cau = caucoes.Single();
+            Assert.Equal((20m, 20m), (cau.ValorEntregue, Documento.GetByID(Db, cau.refDocumento).Total));
+            Assert.Equal(-10m, Utilizador.GetByID(ut.ID).Conta.GetSaldo());
+            // The deposit held is no longer on sale to the user.
+            Assert.DoesNotContain(new CaucoesForSale(ut, ut.Conta), c => c.Produto.ID == cacifo.ID);
+        }
+
+        [Fact]
+        public void ArtigosApoio_CanBuyWithinTheAllowance_TheSaleOnItsAccountMovesIt()
+        {
+            var serie = NewSerie(TiposDocumento.FacturaRecibo);
+            var ut = NewUser();
+            var irs = new QuabeLor.Business.Produtos.IRS.SectorIRS(Db) { Nome = "Educação" };
+            Assert.True(irs.Insert() > 0);
+            Familia livros = new Familia(Db) { Nome = "Livros " + Tag(), Codigo = Tag(), refSectorIRS = irs.ID }, batas = new Familia(Db) { Nome = "Batas " + Tag(), Codigo = Tag(), refSectorIRS = irs.ID };
+            Assert.True(livros.Insert() > 0 && batas.Insert() > 0);
+            Produto livro = NewProduto(8m, p => { p.refFamilia = livros.ID; p.Apoio_refProdutoPlanoProfile = p.refProdutoPlanoProfile; }), bata = NewProduto(15m, p => p.refFamilia = batas.ID);
+            var apoio = new ArtigoApoio(Db) { refUtilizador = ut.ID, refProduto = livro.ID, refFamilia = livros.ID, Quant = 3, Inicio = DateTime.Today.AddDays(-1), Periodicidade = Periodicidades.Mensal };
+            Assert.True(apoio.Insert() > 0, apoio.ErrorMsg());
+            var artigos = Utilizador.GetByID(ut.ID).GetArtigosApoio();
+            Assert.Equal(ArtigosApoioVendaResult.Ok().Result, artigos.CanBuy(livro, 3).Result);
+            Assert.Equal(ArtigosApoioVendaResult.Bloqueado().Result, artigos.CanBuy(bata, 1).Result);
+
+            var conta = new UtilizadorConta(Db) { refUtilizador = ut.ID, Plano = ut.Conta.Plano, Tipo = ContaTipos.Artigo };
+            Assert.True(conta.Insert() > 0, conta.ErrorMsg());
+            var doc = new Documento(Db);
+            doc.FillUtilizador(serie, Sige3AppBase.Now, conta);
+            doc.Linhas.AddNormal(livro, 2, livro.GetPrecoProduto(conta, ut, 0));
+            var r = doc.InsertAndIntegrate(true);
+            Assert.True(r.IsOk(), r.GetErrorMessage());
+            var io = new ArtigoApoioIOList(Db);
+            io.SelectByUtilizadorProduto(ut, livro);
+            Assert.Equal((-2d, doc.Linhas[0].ID), (io.Single().Quant, io.Single().refDocumentoLinha));
+            Assert.Equal(1d, apoio.GetSaldo());
+            Assert.Equal(ArtigosApoioVendaResult.Esgotado().Result, Utilizador.GetByID(ut.ID).GetArtigosApoio().CanBuy(livro, 2).Result);
         }
     }
 }

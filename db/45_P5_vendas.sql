@@ -1,0 +1,82 @@
+-- P5 sales to users: deposits (cauções), support articles (artigos de apoio), parked sales, baskets,
+-- requisitions. List and scalar procedures, from their names, arguments and callers.
+DELIMITER $$
+-- ProdutoCaucaoList.SelectForSale (CaucoesForSale, the deposits a user can buy): the live deposit
+-- products whose date range holds today, with a live product.
+CREATE PROCEDURE `tblProdutoCaucao_clist_SelectForSale`()
+BEGIN
+  SELECT c.* FROM `r_tblProdutoCaucao` c JOIN `tblProduto` p ON p.`ID` = c.`refProduto` AND p.`deleted` <> 1
+   WHERE c.`deleted` <> 1 AND DATE(c.`DataInicio`) <= CURDATE() AND DATE(c.`DataFim`) >= CURDATE()
+   ORDER BY c.`ID`;
+END$$
+-- CaucaoList.SelectByUser (ProdutoCaucaoList.SelectForSale: deposits the user already holds): the
+-- user's live deposits, the latest first.
+CREATE PROCEDURE `tblCaucao_clist_SelectByUser`(p_ID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCaucao` WHERE `refUtilizador` = p_ID AND `deleted` <> 1 ORDER BY `Data` DESC, `ID` DESC;
+END$$
+-- ArtigoApoioList.SelectByUtilizador (Utilizador_ArtigosApoio.CanBuy / GetSaldo, ArtigoApoio's
+-- overlap check): the user's live support-article allowances of the school year.
+CREATE PROCEDURE `tblUtilizadorArtigoApoio_clist_SelectRowByUtilizador`(p_ID BIGINT, p_anolectivo BIGINT)
+BEGIN
+  SELECT * FROM `r_tblUtilizadorArtigoApoio` WHERE `refUtilizador` = p_ID AND IFNULL(`refAnoLectivo`, 0) = p_anolectivo AND `deleted` <> 1
+   ORDER BY `Inicio`, `ID`;
+END$$
+-- ArtigoApoioList.SelectByProduto: the live allowances of the product in the school year.
+CREATE PROCEDURE `tblUtilizadorArtigoApoio_clist_SelectRowByProduto`(p_ID BIGINT, p_anolectivo BIGINT)
+BEGIN
+  SELECT * FROM `r_tblUtilizadorArtigoApoio` WHERE `refProduto` = p_ID AND IFNULL(`refAnoLectivo`, 0) = p_anolectivo AND `deleted` <> 1
+   ORDER BY `refUtilizador`, `ID`;
+END$$
+-- ArtigoApoioIOList.SelectByUtilizadorProduto: the user's live support-article movements of the
+-- product (InsertIn positive, InsertOut negative), in date order.
+CREATE PROCEDURE `tblUtilizadorArtigoApoioIO_clist_SelectRowByUtilizadorProduto`(p_UtID BIGINT, p_ProdID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblUtilizadorArtigoApoioIO` WHERE `refUtilizador` = p_UtID AND `refProduto` = p_ProdID AND `deleted` <> 1
+   ORDER BY `Data`, `ID`;
+END$$
+-- ArtigoApoioIOList.SelectByUtilizadorProdutoInPeriod: as above, dated from Inicio to Fim
+-- (tblUtilizadorArtigoApoioIO_clist_SelectRowByUtilizadorProdutoInPeriod, shortened).
+CREATE PROCEDURE `tblUtilizadorArtigoApoioIO_clist_SelectRowByUtilizadorP_7251b221`(p_UtID BIGINT, p_ProdID BIGINT, p_Inicio DATETIME(3), p_Fim DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblUtilizadorArtigoApoioIO` WHERE `refUtilizador` = p_UtID AND `refProduto` = p_ProdID AND `deleted` <> 1
+     AND `Data` >= p_Inicio AND `Data` <= p_Fim
+   ORDER BY `Data`, `ID`;
+END$$
+-- UtilizadorArtigoApoioIO_GetSaldoByUtilizadorProdutoInPeriod (ArtigoApoioIOList.GetTotal, the
+-- quantity consumed; read as double, NULL = no movement): the net quantity of the user's live
+-- movements of the product dated from Inicio to Fim.
+CREATE PROCEDURE `propUtilizadorArtigoApoioIO_GetSaldoByUtilizadorProdutoInPeriod`(p_UtID BIGINT, p_ProdID BIGINT, p_Inicio DATETIME(3), p_Fim DATETIME(3))
+BEGIN
+  DECLARE r DOUBLE;
+  SELECT SUM(`Quant`) INTO r FROM `tblUtilizadorArtigoApoioIO`
+   WHERE `refUtilizador` = p_UtID AND `refProduto` = p_ProdID AND `deleted` <> 1 AND `Data` >= p_Inicio AND `Data` <= p_Fim;
+  SELECT r;
+END$$
+-- GetSaldoArtigoApoio (ArtigoApoio.GetSaldo, read as double, NULL = no movement; CanBuy): the net
+-- quantity of the user's live support-article movements in the allowance's current window, of its
+-- product, or of any product of its family when it names one. The window starts as
+-- ArtigoApoio.GetInicioByPeriodicidade says (Periodicidades: Total 0 = the allowance's start,
+-- Diária 1 and Manha_Tarde 6 = today, Semanal 2 = the last Sunday, Mensal 3 = the month, Anual 4 =
+-- the year, Ano_Lectivo 5 = the school year's start), never before the allowance's start, up to now.
+CREATE PROCEDURE `propGetSaldoArtigoApoio`(p_userid BIGINT, p_tipo INT, p_artigoapoioid BIGINT, p_produtoid BIGINT, p_anolectivo BIGINT, p_refFamilia BIGINT)
+BEGIN
+  DECLARE r DOUBLE;
+  DECLARE v_ini DATETIME(3);
+  DECLARE v_inicio DATETIME(3);
+  SELECT `Inicio` INTO v_ini FROM `tblUtilizadorArtigoApoio` WHERE `ID` = p_artigoapoioid;
+  SET v_inicio = CASE p_tipo
+    WHEN 0 THEN v_ini
+    WHEN 2 THEN CURDATE() - INTERVAL (DAYOFWEEK(CURDATE()) - 1) DAY
+    WHEN 3 THEN CURDATE() - INTERVAL (DAYOFMONTH(CURDATE()) - 1) DAY
+    WHEN 4 THEN MAKEDATE(YEAR(CURDATE()), 1)
+    WHEN 5 THEN (SELECT `Inicio` FROM `tblAnoLectivo` WHERE `ID` = p_anolectivo)
+    ELSE CURDATE() END;
+  IF v_ini IS NOT NULL AND (v_inicio IS NULL OR v_inicio < v_ini) THEN SET v_inicio = v_ini; END IF;
+  SELECT SUM(io.`Quant`) INTO r FROM `tblUtilizadorArtigoApoioIO` io
+   WHERE io.`refUtilizador` = p_userid AND io.`deleted` <> 1 AND io.`Data` >= IFNULL(v_inicio, '1800-01-01') AND io.`Data` <= NOW(3)
+     AND (io.`refProduto` = p_produtoid
+          OR (p_refFamilia <> 0 AND io.`refProduto` IN (SELECT `ID` FROM `tblProduto` WHERE `refFamilia` = p_refFamilia)));
+  SELECT r;
+END$$
+DELIMITER ;
