@@ -79,4 +79,25 @@ BEGIN
           OR (p_refFamilia <> 0 AND io.`refProduto` IN (SELECT `ID` FROM `tblProduto` WHERE `refFamilia` = p_refFamilia)));
   SELECT r;
 END$$
+-- EntregaDetalhe_Saldo (EntregaIncrementalDetalhe.QuantidadeDisponivel / Intregar, incremental
+-- delivery; read as int, NULL = no such detail): what is still to deliver of an ordered detail, its
+-- quantity plus the live rows that point at it (deliveries and cancellations, stored negative).
+CREATE PROCEDURE `propEntregaDetalhe_Saldo`(p_EntregaID BIGINT)
+BEGIN
+  DECLARE r INT;
+  SELECT d.`Quantidade` + IFNULL((SELECT SUM(c.`Quantidade`) FROM `tblEntregaIncrementalDetalhe` c
+                                   WHERE c.`refEntregadetalhe` = d.`ID` AND c.`deleted` <> 1), 0) INTO r
+    FROM `tblEntregaIncrementalDetalhe` d WHERE d.`ID` = p_EntregaID AND d.`deleted` <> 1;
+  SELECT r;
+END$$
+-- EntregaIncrementalDetalheList.GetByParentID / EntregaIncremental.GetProdutosComSaldo: the delivery's
+-- live ordered details (Tipo Encomenda 3) that still have something to deliver.
+CREATE PROCEDURE `tblEntregaIncrementalDetalhe_clist_SelectByrefEntregaPaiComSaldo`(p_ID BIGINT)
+BEGIN
+  SELECT d.* FROM `r_tblEntregaIncrementalDetalhe` d
+   WHERE d.`refEntregaPai` = p_ID AND d.`Tipo` = 3 AND d.`deleted` <> 1
+     AND d.`Quantidade` + IFNULL((SELECT SUM(c.`Quantidade`) FROM `tblEntregaIncrementalDetalhe` c
+                                   WHERE c.`refEntregadetalhe` = d.`ID` AND c.`deleted` <> 1), 0) > 0
+   ORDER BY d.`ID`;
+END$$
 DELIMITER ;

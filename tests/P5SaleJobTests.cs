@@ -4,8 +4,12 @@ using QuabeLor.Business;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.ArtigosApoio;
+using QuabeLor.Business.EntregaIncrementalDetalhes;
+using QuabeLor.Business.EntregaIncrementals;
 using QuabeLor.Business.Familias;
 using QuabeLor.Business.Produtos;
+using QuabeLor.Business.Produtos.IOs;
+using QuabeLor.BusinessLayer.IOs;
 using QuabeLor.Sige3.ArtigosApoio;
 using QuabeLor.Sige3.Caucoes;
 using QuabeLor.Sige3.Encomendas;
@@ -137,6 +141,33 @@ namespace QuabeLor.Tests
             Assert.Equal((-2d, doc.Linhas[0].ID), (io.Single().Quant, io.Single().refDocumentoLinha));
             Assert.Equal(1d, apoio.GetSaldo());
             Assert.Equal(ArtigosApoioVendaResult.Esgotado().Result, Utilizador.GetByID(ut.ID).GetArtigosApoio().CanBuy(livro, 2).Result);
+        }
+
+        [Fact]
+        public void EntregaIncremental_DeliversPartOfTheOrder_MoreThanIsLeftIsRefused()
+        {
+            var ut = NewUser();
+            Produto sopa = NewProduto(2m, p => p.Tipo = ProdutoTipos.Normal), pao = NewProduto(0.5m, p => p.Tipo = ProdutoTipos.Normal);
+            Assert.True(new ProdutoIO(Db) { refProduto = sopa.ID, Data = Sige3AppBase.Now.AddMinutes(-1), Quant = 10, Tipo = ProdutoIOTipo.Entrada, Descricao = "Entrada" }.Insert() > 0);
+            var doc = new Documento(Db);
+            doc.FillUtilizador(NewSerie(TiposDocumento.FacturaRecibo), Sige3AppBase.Now, ut);
+            doc.Linhas.AddNormal(sopa, 3, sopa.GetPrecoProduto(null, ut, 0));
+            doc.Linhas.AddNormal(pao, 2, pao.GetPrecoProduto(null, ut, 0));
+            Assert.True(doc.InsertAndIntegrate(true).IsOk());
+            var entrega = EntregaIncremental.CreateFromDoc(doc);
+            // The restaurant pre-sale mode (the default) orders each unit on a detail of its own.
+            var detalhes = EntregaIncrementalDetalheList.GetByParentID(entrega.ID);
+            Assert.Equal((3, 2), (detalhes.Count(d => d.refProduto == sopa.ID), detalhes.Count(d => d.refProduto == pao.ID)));
+            var detalhe = detalhes.First(d => d.refProduto == sopa.ID);
+            Assert.Equal(1, detalhe.QuantidadeDisponivel);
+
+            detalhe.Intregar(1);
+            Assert.Equal("", detalhe.ErrorMsg());
+            Assert.Equal(4, EntregaIncrementalDetalheList.GetByParentID(entrega.ID).Count);
+            var again = EntregaIncrementalDetalhe.GetByID(detalhe.ID);
+            Assert.Equal(0, again.QuantidadeDisponivel);
+            again.Intregar(1);
+            Assert.Equal(QuabeLor.Strings.MioResources.Senha_ja_consumida, again.ErrorMsg());
         }
     }
 }

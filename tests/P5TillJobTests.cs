@@ -1,0 +1,96 @@
+using System;
+using System.Linq;
+using QuabeLor.Business;
+using QuabeLor.Business.Documentos;
+using QuabeLor.Business.Documentos.FechosCaixa;
+using QuabeLor.Business.Planos;
+using QuabeLor.Sige3.Business;
+using QuabeLor.Types.Enums;
+using QuabeLor.Types.Enums2;
+using Xunit;
+using static QuabeLor.Tests.P5Setup;
+
+namespace QuabeLor.Tests
+{
+    /// <summary>
+    /// P5 till jobs: opening with a withdrawal to the fund account, the close with its count and
+    /// transfer, deleting the last close; the till is a plan with movements of its own. The
+    /// transfers take money out of an account with a negative line, which a document holds only
+    /// with negative values allowed (Documento.ExistemNegativos): on while a test runs.
+    /// </summary>
+    [Collection("App")]
+    public class P5TillJobTests : IDisposable
+    {
+        public P5TillJobTests() { Setting("PermiteValorNegativoProduto", "1"); }
+        public void Dispose() { Setting("PermiteValorNegativoProduto", "0"); }
+
+        private static Plano Caixa(params decimal[] movimentos)
+        {
+            var caixa = NewPlano("Caixa " + Tag());
+            foreach (var v in movimentos)
+                Assert.True(new PlanoCC(Db) { refPlano = caixa.ID, Data = Sige3AppBase.Now.AddMinutes(-5), Descricao = "venda", Valor = v }.Insert() > 0);
+            return caixa;
+        }
+
+        private static PlanoCCList Movimentos(Documento d)
+        {
+            var l = new PlanoCCList(Db);
+            l.SelectByDocumento(d);
+            return l;
+        }
+
+        [Fact]
+        public void ExecutaAbertura_WithdrawsToTheFundAccountThroughAPostedTransfer_NoFundAccountIsRefused()
+        {
+            var op = Operador();
+            Serie(TipoConfiguracaoSerie.TransferenciaInternaContas, TiposDocumento.OperacoesDiversas);
+            var caixa = Caixa(30m, 20m);
+            Setting("FechoCaixaConta", "0");
+            Assert.Equal(FechoCaixaResult.Results.ErroFechoCaixaConta, FechoCaixa.ExecutaAbertura(true, caixa, Sige3AppBase.Now, op, 15m).Result);
+            Assert.Null(FechoCaixaList.SelectLastByPlanoTipo(Db, caixa, FechoCaixaTipos.AbrirCaixa));
+
+            var fundo = NewPlano("Fundo");
+            Setting("FechoCaixaConta", fundo.ID.ToString());
+            var r = FechoCaixa.ExecutaAbertura(true, caixa, Sige3AppBase.Now, op, 15m);
+            Assert.True(r.Ok, r.ToString());
+            var f = FechoCaixaList.SelectLastByPlanoTipo(Db, caixa, FechoCaixaTipos.AbrirCaixa);
+            Assert.Equal((50m, 35m), (f.Valor, f.ValorEmCaixa));
+            var transf = Documento.GetByID(Db, f.refDocumento);
+            Assert.Equal(DocumentoStatus.Integrado, transf.Status);
+            var cc = Movimentos(transf);
+            Assert.Equal((-15m, 15m, true), (cc.Where(c => c.refPlano == caixa.ID).Sum(c => c.Valor), cc.Where(c => c.refPlano == fundo.ID).Sum(c => c.Valor), cc.All(c => c.Igonar)));
+        }
+
+        [Fact]
+        public void Executa_ClosesTheTillsMovementsWithTheCountAndTransfer_OnlyTheLastCloseIsDeleted()
+        {
+            var op = Operador();
+            Serie(TipoConfiguracaoSerie.TransferenciaInternaContas, TiposDocumento.OperacoesDiversas);
+            Serie(TipoConfiguracaoSerie.Contabilidade, TiposDocumento.OperacoesDiversas);
+            var fundo = NewPlano("Fundo");
+            Setting("FechoCaixaConta", fundo.ID.ToString());
+            var caixa = Caixa(40m, 25m);
+            var contagem = new FechoCaixaNumerarioList(Db);
+            contagem.Add(FechoCaixaNumerario.InsertMoney(20m, 3, default(FechoCaixaNumerarioTipos)));
+            contagem.Add(FechoCaixaNumerario.InsertMoney(1m, 6, default(FechoCaixaNumerarioTipos)));
+            // 65.00 in the till, 66.00 counted, 10.00 stays as the fund: 55.00 and the 1.00 over go to the fund account.
+            var r1 = FechoCaixa.Executa(true, caixa, 10m, 65m, Sige3AppBase.Now, op, contagem, false, "SB1");
+            Assert.True(r1.Ok, r1.ToString());
+            var f1 = FechoCaixa.Select(Db, r1.FechoCaixa.ID);
+            Assert.Equal((1L, 65m, 10m, -1m, "SB1"), (f1.Numero, f1.Valor, f1.ValorEmCaixa, f1.Diferenca, f1.NumeroSafeBag));
+            var linked = new PlanoCCList(Db);
+            linked.SelectByFechoCaixa(f1);
+            Assert.Equal(65m, linked.Sum(c => c.Valor));
+            var cc = Movimentos(Documento.GetByID(Db, f1.refDocumento));
+            Assert.Equal((-55m, 56m), (cc.Where(c => c.refPlano == caixa.ID).Sum(c => c.Valor), cc.Where(c => c.refPlano == fundo.ID).Sum(c => c.Valor)));
+
+            var r2 = FechoCaixa.Executa(true, caixa, 0m, caixa.Saldo, Sige3AppBase.Now.AddSeconds(1), op, null, false, "");
+            Assert.True(r2.Ok, r2.ToString());
+            Assert.Equal(2, r2.FechoCaixa.Numero);
+            Assert.False(f1.Delete());
+            Assert.Equal(QuabeLor.Strings.MioResources.So_pode_apagar_o_ultimo_fecho_de_caixa, f1.ErrorMsg());
+            Assert.True(FechoCaixa.Select(Db, r2.FechoCaixa.ID).Delete());
+            Assert.Equal(DocumentoStatus.Anulado, Documento.GetByID(Db, r2.FechoCaixa.refDocumento).Status);
+        }
+    }
+}
