@@ -24,4 +24,22 @@ BEGIN
    GROUP BY l.`Descricao`, l.`PrecoUnitario`, l.`IvaTaxa`
    ORDER BY l.`Descricao`, l.`PrecoUnitario`;
 END$$
+-- VendaSuspensaList.GetActivaByNumero (a restaurant table's parked sale): the room's live parked sale
+-- at that table number still open (VendaSuspensaEstados Activa 0), the latest first.
+CREATE PROCEDURE `tblVendaSuspensa_clist_SelectRowActivaByNumero`(p_salaid BIGINT, p_numero INT)
+BEGIN
+  SELECT * FROM `r_tblVendaSuspensa` WHERE `refRestauranteSala` = p_salaid AND `NumeroMesa` = p_numero AND `Estado` = 0 AND `deleted` <> 1
+   ORDER BY `DataHora` DESC, `ID` DESC;
+END$$
+-- VendaSuspensaList.GetAllActiva: every live parked sale still open (Activa 0), in the order parked.
+CREATE PROCEDURE `tblVendaSuspensa_clist_SelectRowAllActiva`()
+BEGIN
+  SELECT * FROM `r_tblVendaSuspensa` WHERE `Estado` = 0 AND `deleted` <> 1 ORDER BY `DataHora`, `ID`;
+END$$
+-- VendaSuspensaLinhaDetalhesList.SelectByLinha (VendaSuspensaLinha.LinhaDetalhes: the menu components
+-- chosen for a parked line): the line's live details.
+CREATE PROCEDURE `tblVendaSuspensaLinhaDetalhes_clist_SelectRowByLinha`(p_id BIGINT)
+BEGIN
+  SELECT * FROM `r_tblVendaSuspensaLinhaDetalhes` WHERE `refVendaSuspensaLinha` = p_id AND `deleted` <> 1 ORDER BY `ID`;
+END$$
 DELIMITER ;

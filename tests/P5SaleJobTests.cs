@@ -15,6 +15,7 @@ using QuabeLor.Sige3.Caucoes;
 using QuabeLor.Sige3.Encomendas;
 using QuabeLor.Business.Requisicoes;
 using QuabeLor.Business.Utilizadores;
+using QuabeLor.Business.VendasSuspensas;
 using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.BusinessLayer.Apps.Facturacao;
 using QuabeLor.Sige3.Business;
@@ -168,6 +169,56 @@ namespace QuabeLor.Tests
             Assert.Equal(0, again.QuantidadeDisponivel);
             again.Intregar(1);
             Assert.Equal(QuabeLor.Strings.MioResources.Senha_ja_consumida, again.ErrorMsg());
+        }
+
+        [Fact]
+        public void PosSession_AddProductAndClose_ChargesTheUsersAccount_WithoutBalanceIsRefused()
+        {
+            Serie(TipoConfiguracaoSerie.KioskComDescontoDesktop, TiposDocumento.FacturaRecibo);
+            var ut = NewUser();
+            Produto sumo = NewProduto(1.2m), sande = NewProduto(2.3m);
+            var pos = new QuabeLor.Sige3.Pos.PosSession(QuabeLor.Sige3.Pos.PosSession.Modes.POS, ut.Conta);
+            pos.AddProduct(sumo);
+            pos.AddProduct(sande);
+            pos.AddProduct(sumo);
+            Assert.Equal(QuabeLor.Business.Pos.PosSessionResult.Results.AnaliseSaldoResultError, pos.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false).Result);
+
+            Saldo(ut, -10m);
+            var r = pos.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false);
+            Assert.True(r.IsOk(), r.GetErrorMessage());
+            var doc = Documento.GetByID(Db, ((QuabeLor.Data.IDBEntityBase)r.Doc).ID);
+            Assert.Equal((4.70m, 2, DocumentoStatus.Integrado), (doc.Total, doc.Linhas.Count, doc.Status));
+            Assert.Equal(-5.30m, Utilizador.GetByID(ut.ID).Conta.GetSaldo());
+        }
+
+        [Fact]
+        public void VendaSuspensa_ParkedAtATableIsOpenUntilItsSaleCloses_NoStockKeepsItOpen()
+        {
+            Serie(TipoConfiguracaoSerie.POSVendaDesktop, TiposDocumento.FacturaRecibo);
+            ClientePublico();
+            Produto prato = NewProduto(9m, p => p.ControlaStock = true), vinho = NewProduto(4m);
+            long sala = new Random().Next(1, int.MaxValue);
+            var mesa = new QuabeLor.Sige3.Pos.PosSession(QuabeLor.Sige3.Pos.PosSession.Modes.RESTAURANTE, new VendaSuspensa(Db) { refRestauranteSala = sala, NumeroMesa = 4, Nome = "Mesa 4", DataHora = Sige3AppBase.Now });
+            mesa.AddProduct(prato);
+            mesa.AddProduct(vinho);
+            mesa.AddProduct(vinho);
+            mesa.SaveVendaSuspensa();
+
+            var aberta = VendaSuspensaList.GetActivaByNumero(sala, 4);
+            Assert.Contains(VendaSuspensaList.GetAllActiva(), v => v.ID == aberta.ID);
+            var conta = new QuabeLor.Sige3.Pos.PosSession(QuabeLor.Sige3.Pos.PosSession.Modes.RESTAURANTE, aberta);
+            conta.SetSesaoRestaurante();
+            var semStock = conta.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false);
+            Assert.Equal(QuabeLor.Business.Pos.PosSessionResult.Results.Doc_Error, semStock.Result);
+            Assert.Contains(prato.Descricao, semStock.GetErrorMessage());
+            Assert.Equal(aberta.ID, VendaSuspensaList.GetActivaByNumero(sala, 4).ID);
+
+            Assert.True(new ProdutoIO(Db) { refProduto = prato.ID, Data = Sige3AppBase.Now.AddMinutes(-1), Quant = 5, Tipo = ProdutoIOTipo.Entrada, Descricao = "Entrada" }.Insert() > 0);
+            var r = conta.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false);
+            Assert.True(r.IsOk(), r.GetErrorMessage());
+            Assert.Equal(17m, Documento.GetByID(Db, ((QuabeLor.Data.IDBEntityBase)r.Doc).ID).Total);
+            Assert.Null(VendaSuspensaList.GetActivaByNumero(sala, 4));
+            Assert.Equal(VendaSuspensaEstados.Fechada, VendaSuspensa.GetByID(Db, aberta.ID).Estado);
         }
     }
 }

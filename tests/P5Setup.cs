@@ -156,5 +156,13 @@ namespace QuabeLor.Tests
             QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, chave, valor, false);
             QuabeLor.BusinessLayer.Config.ConfigParam.Refresh();
         }
+
+        /// <summary>The installation's public client (setting ClientePublico), made when none is set.</summary>
+        public static Terceiro ClientePublico()
+        {
+            if (MioApplication.SIGE.Params.ClientePublico == null)
+                Setting("ClientePublico", NewCliente().ID.ToString());
+            return MioApplication.SIGE.Params.ClientePublico;
+        }
     }
 }
