@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using QuabeLor.Business;
 using QuabeLor.Business.Documentos;
+using QuabeLor.Business.Documentos.MultasFaturacao;
+using QuabeLor.Enums;
 using QuabeLor.Business.Terceiros;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Avencas;
@@ -57,6 +59,45 @@ namespace QuabeLor.Tests
             Assert.Equal((cliente.ID, DocumentoStatus.Processado, 80m), (doc.refTerceiro, doc.Status, doc.Linhas.Where(l => l.Tipo == DocumentoLinhaTipos.Produto).Sum(l => l.TotalComIva)));
             var erro = stored.Single(p => p.refUtilizador == semCliente.ID);
             Assert.Equal((false, QuabeLor.Strings.MioResources.UtilizadorNaoLigadoCliente), (erro.Processado, erro.ErrorMessage));
+        }
+
+        [Fact]
+        public void CreateRecibo_PaysTheInvoice_AndALateFeeRuleBillsTheDaysOverdue_OverlappingRulesRefused()
+        {
+            Serie(TipoConfiguracaoSerie.Recibo, TiposDocumento.Recibo);
+            Serie(TipoConfiguracaoSerie.FacturacaoMultas, TiposDocumento.NotaDebito);
+            var cliente = NewCliente();
+            int dias = new Random().Next(20000, 300000);
+            var regra = new MultaFaturacao(Db) { DiaIni = dias, DiaFim = dias + 1, Tipo = MultaFaturacaoTipos.Percentagem, Valor = 2 };
+            Assert.True(regra.Insert() > 0, regra.ErrorMsg());
+            var sobreposta = new MultaFaturacao(Db) { DiaIni = dias + 1, DiaFim = dias + 5, Tipo = MultaFaturacaoTipos.Valor, Valor = 1 };
+            Assert.Equal(0, sobreposta.Insert());
+            Assert.Equal(QuabeLor.Strings.MioResources.Existe_sobreposicao_de_datas, sobreposta.ErrorMsg());
+            if (MioApplication.SIGE.Facturacao.Params.FacturaProdutoMulta == null)
+                Setting("FacturaProdutoMulta", NewProduto(0m).ID.ToString());
+
+            var produto = NewProduto(50m);
+            var fatura = new Documento(Db);
+            fatura.FillTerceiro(NewSerie(TiposDocumento.Fatura), Sige3AppBase.Now, cliente);
+            fatura.Linhas.AddNormal(produto, 2, produto.GetPrecoProduto(null, null, 0));
+            Assert.True(fatura.InsertAndIntegrate(true).IsOk());
+            fatura.DataVencimento = DateTime.Today.AddDays(-dias);
+            Assert.Equal(100m, fatura.GetPorPagar());
+
+            QuabeLor.Business.Planos.Plano caixa;
+            var r = Documento.CreateRecibo(fatura, Sige3AppBase.Now, Pagamento(100m, out caixa));
+            Assert.True(r.IsOk(), r.GetErrorMessage());
+            var recibo = Documento.GetByID(Db, r.Documento.ID);
+            Assert.Equal((100m, DocumentoStatus.Integrado), (recibo.Total, recibo.Status));
+            Assert.Equal(0m, Documento.GetByID(Db, fatura.ID).GetPorPagar());
+            Assert.Equal((-100m, 100m), (Movimento(recibo, cliente.Conta), Movimento(recibo, caixa)));
+
+            // Paid that many days late: the fee (2 % of 100.00) is billed and the receipt takes it.
+            var multa = new Documento(Db);
+            multa.FillTerceiro(recibo.Serie, Sige3AppBase.Now, cliente);
+            MultaFaturacao.ProcessarMulta(new System.Collections.Generic.List<Documento> { fatura }, multa, true);
+            Assert.Equal(2m, multa.DocumentoMulta.Totais.TotalComIva);
+            Assert.Equal(2m, multa.Linhas.Single().PrecoUnitario);
         }
     }
 }

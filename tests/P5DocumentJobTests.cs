@@ -127,6 +127,30 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void Restituir_RefundsTheCreditNoteFromTheTill_ASaleIsNotRefunded()
+        {
+            Shop();
+            P5Setup.Serie(QuabeLor.Types.Enums.TipoConfiguracaoSerie.Restituicao, TiposDocumento.ReciboClienteExtorno);
+            var venda = Sale(NewSerie(TiposDocumento.FacturaSimplificada), 3);
+            var rv = venda.InsertAndIntegrate(true);
+            Assert.True(rv.IsOk(), rv.GetErrorMessage());
+            Documento nc, restituicao;
+            var rn = venda.Extornar(true, out nc, Sige3AppBase.Now, false, null, true, NewSerie(TiposDocumento.NotaCredito));
+            Assert.True(rn.IsOk(), rn.ErrorMsg);
+            Assert.False(venda.Restituir(true, out restituicao, Sige3AppBase.Now, 30m, null).IsOk());
+
+            Plano caixa;
+            var pagamentos = new QuabeLor.Business.Documentos.Tipos.DocumentoPagamentoList(Db);
+            pagamentos.Add(P5Setup.Pagamento(30m, out caixa));
+            var r = nc.Restituir(true, out restituicao, Sige3AppBase.Now, 30m, pagamentos);
+            Assert.True(r.IsOk(), r.ErrorMsg);
+            var stored = Documento.GetByID(Db, restituicao.ID);
+            Assert.Equal((nc.ID, DocumentoStatus.Integrado), (stored.refDocumentoExtorno, stored.Status));
+            // The client's credit goes back to the client in cash: the till pays 30.00.
+            Assert.Equal((30m, -30m), (P5Setup.Movimento(stored, contaCliente), P5Setup.Movimento(stored, caixa)));
+        }
+
+        [Fact]
         public void Anular_RemovesTheLedgerAndStock_ASimplifiedInvoiceIsRefused()
         {
             Shop();

@@ -164,5 +164,12 @@ namespace QuabeLor.Tests
                 Setting("ClientePublico", NewCliente().ID.ToString());
             return MioApplication.SIGE.Params.ClientePublico;
         }
+
+        /// <summary>A payment of the value into a till of its own (a new plan, opened on first use).</summary>
+        public static DocumentoPagamento Pagamento(decimal valor, out Plano caixa)
+        {
+            caixa = NewPlano("Caixa");
+            return new DocumentoPagamento(Db) { refPlano = caixa.ID, ValorEntregue = valor, DataPagamento = Sige3AppBase.Now };
+        }
     }
 }

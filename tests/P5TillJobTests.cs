@@ -92,5 +92,19 @@ namespace QuabeLor.Tests
             Assert.True(FechoCaixa.Select(Db, r2.FechoCaixa.ID).Delete());
             Assert.Equal(DocumentoStatus.Anulado, Documento.GetByID(Db, r2.FechoCaixa.refDocumento).Status);
         }
+
+        [Fact]
+        public void TransferenciaDesc_MovesTheValueBetweenAccounts_NoValueIsRefused()
+        {
+            var op = Operador();
+            Serie(TipoConfiguracaoSerie.TransferenciaInternaContas, TiposDocumento.OperacoesDiversas);
+            Plano origem = Caixa(50m), destino = NewPlano("Banco");
+            Assert.Null(Documento.TransferenciaDesc(true, origem, destino, 0m, op, "nada", Sige3AppBase.Now));
+            var r = Documento.TransferenciaDesc(true, origem, destino, 20m, op, "Depósito", Sige3AppBase.Now);
+            Assert.True(r.IsOk(), r.GetErrorMessage());
+            var doc = Documento.GetByID(Db, r.Documento.ID);
+            Assert.Equal(("Depósito", DocumentoStatus.Integrado, MioApplication.PostoPC.ID), (doc.Descricao, doc.Status, doc.refPosto));
+            Assert.Equal((30m, 20m), (origem.Saldo, destino.Saldo));
+        }
     }
 }

@@ -1240,7 +1240,10 @@ namespace QuabeLor.Business.Documentos.Extornos{
                             // inner call passes false, so only this method's transaction bracket
                             // decides commit or rollback.
                             result = extorno.Recibo(false, out doc, data, true, (decimal)valor, dp);
-                            MioApplication.SIGE.Database.CommitIfStartedByMe(TransStart);
+                            if (result.IsOk())
+                                MioApplication.SIGE.Database.CommitIfStartedByMe(TransStart);
+                            else
+                                MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
                             return result;
     					}
     				default:
