@@ -87,3 +87,38 @@ BEGIN
   SELECT r;
 END$$
 DELIMITER ;
+DELIMITER $$
+-- Documento_Desintegra (IntegrarVenda.Desintegrar and the other posting handlers' Desintegracao, so
+-- Documento.Anular / UpdateAndIntegrate / Desintegrar): removes the document's postings, its live
+-- ledger entries (tblPlanoCC.refDocumento), as Delete does (deleted = 1); answers the rows removed.
+CREATE PROCEDURE `propDocumento_Desintegra`(p_ID BIGINT)
+BEGIN
+  DECLARE r INT;
+  UPDATE `tblPlanoCC` SET `deleted` = 1, `UPD` = NOW(3) WHERE `refDocumento` = p_ID AND `deleted` <> 1;
+  SET r = ROW_COUNT();
+  SELECT r;
+END$$
+-- Documento_DesintegraStock (IntegrarVenda.Desintegrar, VendaDinheiroCliente / DocumentoInternoEstorno
+-- .Desintegracao): removes the stock movements of the document's lines (tblProdutoIO.refDocumentoLinha);
+-- answers the rows removed.
+CREATE PROCEDURE `propDocumento_DesintegraStock`(p_ID BIGINT)
+BEGIN
+  DECLARE r INT;
+  UPDATE `tblProdutoIO` io JOIN `tblDocumentoLinha` l ON l.`ID` = io.`refDocumentoLinha`
+     SET io.`deleted` = 1, io.`UPD` = NOW(3)
+   WHERE l.`refDocumento` = p_ID AND io.`deleted` <> 1;
+  SET r = ROW_COUNT();
+  SELECT r;
+END$$
+DELIMITER ;
+DELIMITER $$
+-- DocumentoList.SelectToNewListZ (ListagemZ.Create, the Z report): the workstation's live documents
+-- issued up to the date that no Z report holds yet (refListagemZ 0 or NULL), posted or annulled
+-- (Status Integrado 6, Anulado 2), in the order they were issued.
+CREATE PROCEDURE `tblDocumento_clist_SelectRowByNewListZ`(p_postoID BIGINT, p_data DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblDocumento` WHERE `refPosto` = p_postoID AND IFNULL(`refListagemZ`, 0) = 0 AND `deleted` <> 1
+     AND `Status` IN (2, 6) AND `Data` <= p_data
+   ORDER BY `Data`, `ID`;
+END$$
+DELIMITER ;
