@@ -37,3 +37,20 @@ BEGIN
   SELECT * FROM `r_tblMenuRestricoes` WHERE `deleted` <> 1 AND `refMenu` = p_menuID AND `refClasseUtilizador` = p_classeID ORDER BY `ID`;
 END$$
 DELIMITER ;
+DELIMITER $$
+-- MenuDescontoPreVendaList.GetDesconto(menu): the menu's live pre-sale discounts.
+CREATE PROCEDURE `tblMenuDescontoPreVenda_clist_SelectByMeny`(p_menuID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblMenuDescontoPreVenda` WHERE `deleted` <> 1 AND `refMenu` = p_menuID ORDER BY `ID`;
+END$$
+-- MenuDescontoPreVendaList.GetDesconto(menu, escalão, class) (the pre-sale price at the till and in
+-- ProdutoRefeicao): the menu's live discounts for the escalão and the user class, 0 naming any; the one
+-- naming both first, then the one naming the escalão.
+CREATE PROCEDURE `tblMenuDescontoPreVenda_clist_SelectEscalaoClasse`(p_menuID BIGINT, p_escalaoID BIGINT, p_classeID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblMenuDescontoPreVenda`
+   WHERE `deleted` <> 1 AND `refMenu` = p_menuID
+     AND (IFNULL(`refEscalao`, 0) = 0 OR `refEscalao` = p_escalaoID) AND (IFNULL(`refClasse`, 0) = 0 OR `refClasse` = p_classeID)
+   ORDER BY (IFNULL(`refEscalao`, 0) <> 0) + (IFNULL(`refClasse`, 0) <> 0) DESC, IFNULL(`refEscalao`, 0) <> 0 DESC, `ID`;
+END$$
+DELIMITER ;

@@ -30,3 +30,22 @@ BEGIN
   SELECT r;
 END$$
 DELIMITER ;
+DELIMITER $$
+-- tblCustomSenhaList.SelectRowByCodigoDataPeriodo: the live custom tickets with that code for the period on
+-- the day of p_data.
+CREATE PROCEDURE `tblCustomSenha_clist_SelectRowByCodigoDataPeriodo`(p_codigo LONGTEXT, p_data DATETIME(3), p_periodo BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCustomSenha`
+   WHERE `deleted` <> 1 AND `Codigo` = p_codigo AND DATE(`Data`) = DATE(p_data) AND `refProdPeriodo` = p_periodo ORDER BY `ID`;
+END$$
+DELIMITER ;
+DELIMITER $$
+-- SenhaList.SelectByEstadoTipos: the live tickets of the processing type (SenhaTipos) in the state, issued
+-- from the day of p_datai to that of p_dataf.
+CREATE PROCEDURE `tblSenha_clist_SelectRowByEstadoTipos`(p_tipo INT, p_estado INT, p_datai DATETIME(3), p_dataf DATETIME(3))
+BEGIN
+  SELECT s.* FROM `r_tblSenha` s JOIN `tblSenhaProcessamento` p ON p.`ID` = s.`refSenhaProcessamento` AND p.`Tipo` = p_tipo
+   WHERE s.`deleted` <> 1 AND s.`Estado` = p_estado AND DATE(s.`DataEmissao`) BETWEEN DATE(p_datai) AND DATE(p_dataf)
+   ORDER BY s.`Numero`, s.`ID`;
+END$$
+DELIMITER ;

@@ -283,6 +283,23 @@ namespace QuabeLor.Data
         }
 
         /// <summary>
+        /// One saved row of one table is equal to itself however often it is loaded (StatsRefeicoes
+        /// matches the Produto each meal loads); unsaved rows only to themselves.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            DBEntityBase<TDb> o = obj as DBEntityBase<TDb>;
+            if (ReferenceEquals(this, o))
+                return true;
+            return o != null && ID != 0 && o.ID == ID && DataTypeName(GetType()) == DataTypeName(o.GetType());
+        }
+
+        public override int GetHashCode()
+        {
+            return ID.GetHashCode();
+        }
+
+        /// <summary>
         /// A reference column value: 0 (no reference) is stored as NULL.
         /// </summary>
         protected object SetReference(long value)
