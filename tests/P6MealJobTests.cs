@@ -171,6 +171,28 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void StatsRefeicoes_OneRowAProductOfTheWorkstationsCanteens_GetStatsMainByPeriod()
+        {
+            var c = new Cantina();
+            var fora = new Cantina();
+            var db = Sige3AppBase.Database;
+            var leitor = new QuabeLor.Business.MxReaders.MxReader(db) { Nome = Uniq("P6 leitor"), IP = "10.6." + (seq % 250 + 1) + "." + (c.Refeitorio.ID % 250 + 1), refPosto = Station().ID };
+            Assert.True(leitor.Insert() > 0, leitor.ErrorMsg());
+            Assert.True(new QuabeLor.Business.ControloAcessos.AcessoTerminal(db) { refMxReader = leitor.ID, refRefeitorio = c.Refeitorio.ID }.Insert() > 0);
+            var outro = new Utilizador(db) { Nome = Uniq("P6 aluno"), Tipo = UtilizadorTipos.funcionario, refRefeitorio = c.Refeitorio.ID, refFeriasPerfil = c.Ut.refFeriasPerfil };
+            Assert.True(outro.Insert() > 0, outro.ErrorMsg());
+            var est = Establecimento.GetByID(Establecimento.GetDefaultEntidade());
+            var dia = DateTime.Today.AddDays(400 + seq % 20000);
+            foreach (var (ut, cantina, n) in new[] { (c.Ut, c, 2), (outro, c, 1), (fora.Ut, fora, 1) })
+                Assert.NotNull(Refeicao.AddMarcacaoSemDocumento(ut, est, dia, cantina.Refeitorio, cantina.Periodo, cantina.Produto, n, 2.5m, false, 0, RefeicaoOrigem.Self, "", 0, c.Escalao));
+
+            var row = Assert.Single(QuabeLor.Business.SIGE3.Refeitorio.StatsRefeicoes.ByDates(dia, dia));
+            Assert.Equal((c.Produto.ID, 3, 0), (row.Produto.ID, row.Marcadas, row.Servidas));
+            var main = QuabeLor.BusinessLayer.Apps.Refeitorio.Refeitorio.GetStatsMain(c.Periodo, dia);
+            Assert.Equal((c.Produto.ID, 3), (Assert.Single(main).Produto.ID, main[0].Total));
+        }
+
+        [Fact]
         public void AgendaRefeicaoList_DaysOfTheScheduleWithTheUsersMeals()
         {
             var c = new Cantina();

@@ -276,6 +276,22 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void RelogioDias_WorkedTimePairsEachValidEntryWithItsExit_AgainstTheExpectedHours()
+        {
+            var d = NewDoor(false);
+            DateTime dia = new DateTime(2024, 3, 5);
+            foreach (var (h, io, valido) in new[] { (8.0, AccessTypes.Entrada, true), (12.0, AccessTypes.Saida, true), (13.0, AccessTypes.Entrada, true),
+                (16.5, AccessTypes.Saida, true), (17.0, AccessTypes.Entrada, false), (18.0, AccessTypes.Saida, false), (19.0, AccessTypes.Entrada, true) })
+                Assert.NotNull(QuabeLor.Business.TempoIO.RelogioRegisto.Registar(d.Ut.ID, dia.AddHours(h), d.Ponto.ID, io, valido, ""));
+
+            var dias = new QuabeLor.Business.TempoIO.RelogioDiasList();
+            dias.SelectByUtilizadorDatas(d.Ut.ID, dia.AddDays(-1), dia.AddDays(1));
+            Assert.Equal((450, dia), (Assert.Single(dias).tempo, dias[0].data));
+            Assert.Equal(QuabeLor.Strings.MioResources.Total_Dia + ": 07:30 " + QuabeLor.Strings.MioResources.Saldo + ": 00:30", dias.GetTempoTrabalho(7, dia));
+            Assert.Equal(QuabeLor.Strings.MioResources.Total_Dia + ": 00:00 " + QuabeLor.Strings.MioResources.Saldo + ": -08:00", dias.GetTempoTrabalho(8, dia.AddDays(1)));
+        }
+
+        [Fact]
         public void Ocorrencia_NumberIsTheSchoolYearsHighestPlusOne()
         {
             long ano = DateTime.UtcNow.Ticks % 1000000000 + 1000000000;
@@ -337,6 +353,34 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void MxReaderUPD_OneSyncRowAReader_SendsTheUsersCardsAndRulesChangedSinceTheLastSync()
+        {
+            var d = NewDoor();
+            var leitor = new QuabeLor.Business.MxReaders.MxReader(Db) { Nome = "MX" + Key(), IP = "10." + (d.Local.ID % 250 + 1) + "." + (DateTime.UtcNow.Ticks % 250 + 1) + ".9" };
+            Assert.True(leitor.Insert() > 0, leitor.ErrorMsg());
+            Assert.True(new AcessoTerminal(Db) { refMxReader = leitor.ID, refAcessoPonto = d.Ponto.ID }.Insert() > 0);
+            var upd = QuabeLor.Business.MxReaders.MxReaderUPD.GetByReader(leitor);
+            Assert.Equal(upd.ID, QuabeLor.Business.MxReaders.MxReaderUPD.GetByReader(leitor).ID);
+            var semCartao = new Utilizador(Db) { Nome = "U" + Key(), Tipo = UtilizadorTipos.aluno };
+            Assert.True(semCartao.InsertRow() > 0);
+            Cartao outro = Pessoa(d);
+
+            var todos = QuabeLor.Business.MxReaders.MxReaderUPD.CheckUsersTerminal(leitor.ID, upd, Sige3AppBase.Now);
+            Assert.Contains(todos, u => u.ID == d.Ut.ID);
+            Assert.DoesNotContain(todos, u => u.ID == semCartao.ID);
+            Assert.Contains(QuabeLor.Business.MxReaders.MxReaderUPD.CheckScheduleTerminal(leitor.ID, upd, Sige3AppBase.Now), r => r.ID == d.Regra.ID);
+
+            upd.UtilizadorUPD = Sige3AppBase.Now;
+            Assert.True(upd.Update());
+            System.Threading.Thread.Sleep(20);
+            Assert.True(d.Ut.UpdateRow());
+            Assert.True(new AcessoRegraUtilizador(Db) { refAcessoRegra = d.Regra.ID, refUtilizador = semCartao.ID }.Insert() > 0);
+            var novos = QuabeLor.Business.MxReaders.MxReaderUPD.CheckUsersTerminal(leitor.ID, QuabeLor.Business.MxReaders.MxReaderUPD.GetByReader(leitor), Sige3AppBase.Now);
+            Assert.Equal(new[] { d.Ut.ID, semCartao.ID }, novos.Select(u => u.ID).OrderBy(i => i));
+            Assert.DoesNotContain(novos, u => u.ID == outro.refUtilizador);
+        }
+
+        [Fact]
         public void CanAccess_TemporaryStay_ExitAfterTheAllowedMinutesIsRefused()
         {
             var d = NewDoor();
@@ -354,6 +398,39 @@ namespace QuabeLor.Tests
             }
             Assert.Equal(AccessResults.Results.Negado_Excedeu_tempo, d.Pass(AccessTypes.Saida).Result);
             Assert.Equal(AccessResults.Results.Autorizado_temporario, d.Pass(AccessTypes.Saida, null, false, depressa).Result);
+        }
+
+        [Fact]
+        public void Parque_PostPaidEntryOpensAStay_UnpaidExitIsRefused_PaidStayLetsOut()
+        {
+            var d = NewDoor(false);
+            Assert.True(new AcessoRegraUtilizador(Db) { refAcessoRegra = d.Regra.ID, refUtilizador = d.Ut.ID, tipoproduto = QuabeLor.Types.Enums.ParqueProdutoTipos.PosPago }.Insert() > 0);
+            var estadias = new AcessoParqueList(Db);
+            QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "UsaParque", "1", false);
+            try
+            {
+                var entra = d.Pass(AccessTypes.Entrada);
+                Assert.True(entra.Permit);
+                UtilizadorAcesso.RegisterAcesso(d.Cartao, AccessTypes.Entrada, entra.Data, entra.Data, d.Local.ID, false, entra, "", "", 0, d.Ponto, false);
+                estadias.SelectRowByUtilizadorNotPagas(d.Ut.ID);
+                Assert.Equal((d.Regra.ID, 0L), (Assert.Single(estadias).refAcessoRegra, estadias[0].refDocumentoLinha));
+
+                Assert.Equal(AccessResults.Results.NegadoParqueSemPosPagamento, d.Pass(AccessTypes.Saida).Result);
+                // Paid at the till, the stay lets its holder out within the exit tolerance.
+                QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "ToleranciaSaidaParque", "15", false);
+                var linha = new QuabeLor.Business.Documentos.DocumentoLinha(Db) { Descricao = "Parque" };
+                Assert.True(linha.InsertRow() > 0);
+                Assert.True(estadias.InsertPagamento(linha, Sige3AppBase.Now).IsOk());
+                Assert.True(d.Pass(AccessTypes.Saida).Permit);
+            }
+            finally
+            {
+                QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "UsaParque", "0", false);
+                QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "ToleranciaSaidaParque", "0", false);
+            }
+            estadias = new AcessoParqueList(Db);
+            estadias.SelectRowByUtilizadorNotPagas(d.Ut.ID);
+            Assert.Empty(estadias);
         }
 
         [Fact]
