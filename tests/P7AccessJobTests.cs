@@ -381,6 +381,21 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void BarcodeAcessos_DropsEveryCode_TheAccessCodeLayoutIsNotKnown()
+        {
+            var d = NewDoor();
+            var leitor = global::BusinessLayer.BarcodeAcessos.Start(r => Assert.Fail("no code lets anyone in"));
+            string consumo = null;
+            leitor.OnQRCodeRead += s => consumo = s;
+            foreach (var code in new[] { d.Ut.ID.ToString(), d.Cartao.CardNumber + ";" + Sige3AppBase.Now.ToString("yyyyMMddHHmmss") })
+            {
+                Assert.Throws<FormatException>(() => global::BusinessLayer.QRCode.QRCodeAccess.GetValues(code));
+                leitor.NewBarcode(code);
+            }
+            Assert.Null(consumo);
+        }
+
+        [Fact]
         public void CanAccess_TemporaryStay_ExitAfterTheAllowedMinutesIsRefused()
         {
             var d = NewDoor();

@@ -1,5 +1,7 @@
-// The layout of the access/consumption QR codes is the maker's and is not known: no code reads as
-// valid here (as with the licence keys), so nothing can be let in by a made-up code.
+// The layout of the access/consumption QR codes is the maker's and is not known: nothing in the tree
+// makes such a code or reads its fields (the one QR code the tree builds is a document's tax code,
+// Documento.QRCodeString). No code reads as valid here (as with the licence keys), so nothing can be
+// let in by a made-up code, and the barcode reader (BarcodeAcessos) drops every code it reads.
 using System;
 using System.Collections.Generic;
 
