@@ -43,20 +43,6 @@ BEGIN
      AND EXISTS (SELECT 1 FROM `corPostoPontoPorteiro` pp WHERE pp.`refPosto` = p_PostoID AND pp.`refAcessoPonto` = a.`refPontoAcesso` AND pp.`deleted` <> 1)
    ORDER BY a.`Data` DESC, a.`ID` DESC;
 END$$
--- RelatorioContexto.GetByLocal: the live report contexts of the report place named p_local (rptRelatorioLocal.Local).
-CREATE PROCEDURE `rptRelatorioContexto_clist_SelectByLocal`(p_local LONGTEXT)
-BEGIN
-  SELECT c.* FROM `r_rptRelatorioContexto` c JOIN `rptRelatorioLocal` l ON l.`ID` = c.`refRelatorioLocal` AND l.`deleted` <> 1 AND l.`Local` = p_local
-   WHERE c.`deleted` <> 1 ORDER BY c.`ID`;
-END$$
--- RelatorioList (the reports of a place): the live reports with a live context at the place named p_local.
-CREATE PROCEDURE `rptRelatorio_clist_SelectRowByLocal`(p_local LONGTEXT)
-BEGIN
-  SELECT r.* FROM `r_rptRelatorio` r
-   WHERE r.`deleted` <> 1 AND EXISTS (SELECT 1 FROM `rptRelatorioContexto` c JOIN `rptRelatorioLocal` l ON l.`ID` = c.`refRelatorioLocal` AND l.`deleted` <> 1
-     WHERE c.`refRelatorio` = r.`ID` AND c.`deleted` <> 1 AND l.`Local` = p_local)
-   ORDER BY r.`Ordem`, r.`ID`;
-END$$
 -- The operators' live links to the security profile.
 CREATE PROCEDURE `secOperadorProfile_clist_SelectRowByProfile`(p_ProfileID BIGINT)
 BEGIN
