@@ -176,11 +176,21 @@ public struct BS2Lift
     public byte alarmFlags;
 }
 
+/// <summary>A day off: its date (seconds since 1970) and whether it comes back every year.</summary>
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
+public struct BS2Holiday
+{
+    public uint date;
+    public byte recurrence;
+}
+
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 public struct BS2HolidayGroup
 {
     public uint id;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst = 144)] public byte[] name;
+    public byte numHolidays;
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)] public BS2Holiday[] holidays;
 }
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]

@@ -1,7 +1,8 @@
 // Stand-in for the BioStar 2 device SDK (Suprema): the calls the project makes on a context and a
 // device id. There is no device here: each address connected to gets a device kept in memory for
 // the life of the process (users, doors, access groups/levels/schedules, floors, lifts, holiday
-// groups, operators, clock, event log), so what is written can be read back.
+// groups with their days off, operators, clock, event log), so what is written can be read back;
+// Apresentar is a person showing a finger or card at a terminal.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -456,6 +457,7 @@ public static class SupremaAPI
 
     public static int BS2_SetHolidayGroup(IntPtr context, uint deviceID, IntPtr groups, uint count) { return Set(context, deviceID, "holiday", typeof(BS2HolidayGroup), groups, count); }
     public static int BS2_RemoveHolidayGroup(IntPtr context, uint deviceID, IntPtr ids, uint count) { return Remove(context, deviceID, "holiday", ids, count); }
+    public static int BS2_GetAllHolidayGroup(IntPtr context, uint deviceID, out IntPtr groups, out uint count) { return GetAll(context, deviceID, "holiday", out groups, out count); }
 
     /// <summary>Schedules are kept in the device layout (CXX_BS2Schedule).</summary>
     public static BS2ErrorCode CSP_BS2_SetAccessSchedule(IntPtr context, uint deviceID, CSP_BS2Schedule[] schedules, uint count)
@@ -579,6 +581,32 @@ public static class SupremaAPI
     private static int Clear(IntPtr context, uint deviceID, string table)
     {
         return With(context, deviceID, d => { d.Table(table).Clear(); return OK; });
+    }
+
+    #endregion
+
+    #region outside
+
+    /// <summary>
+    /// A person shows a finger or card at the terminal at address:port: a user on the device is
+    /// identified (IDENTIFY_SUCCESS with the T&amp;A key pressed), anyone else is refused
+    /// (IDENTIFY_FAIL with no user). False when no program ever connected to that address.
+    /// </summary>
+    public static bool Apresentar(string address, ushort port, string userID, byte tnaKey = 0)
+    {
+        lock (_lock)
+        {
+            Device d;
+            if (!_byAddress.TryGetValue(address + ":" + port, out d)) return false;
+            bool known = d.Users.ContainsKey(userID ?? "");
+            byte[] raw = new byte[UserIdSize];
+            if (known) Array.Copy(Encoding.UTF8.GetBytes(userID), raw, Encoding.UTF8.GetByteCount(userID));
+            d.AddEvent(known ? BS2EventCodeEnum.IDENTIFY_SUCCESS : BS2EventCodeEnum.IDENTIFY_FAIL, known ? raw : null);
+            BS2Event e = d.Log[d.Log.Count - 1];
+            e.param = tnaKey;
+            d.Log[d.Log.Count - 1] = e;
+            return known;
+        }
     }
 
     #endregion

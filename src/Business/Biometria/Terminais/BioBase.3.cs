@@ -502,7 +502,9 @@ namespace QuabeLor.Business.Biometria.Terminais
         {
             // FACESTATION is the only type that uses the extended V1 reader. Other first
             // generation terminals use V1, and second generation uses V2, which ignores notifica.
-            // Unknown types return false and nothing is read.
+            // Unknown types return false and nothing is read. The duplicate cache is loaded here
+            // when no LoadLogAcesso came first.
+            if (_logAcessoCache == null) LoadLogAcesso(terminal);
             switch (_tipo)
             {
                 case BioTerminalTipos.FACESTATION:
