@@ -125,6 +125,7 @@ namespace QuabeLor.Tests
             Utilizador a = Pessoa(), b = Pessoa(), c = Pessoa();
             var marcas = CreateUpdates.GetForcedDataActualizacoes(t.ID);
             marcas.UtilizadorUPD = Sige3AppBase.Now.AddSeconds(-1);
+            Assert.True(new BUtilizadorFace(Db) { refUtilizador = a.ID, FaceNumOfTemplates = 1, FaceImageLen = 9, FaceImageData = new byte[16384], FaceTemplateData = new byte[90240] }.Insert() > 0);
             foreach (Utilizador ut in new[] { a, b, a })
             {
                 var r = Enrol(bio, t, ut);
@@ -132,7 +133,7 @@ namespace QuabeLor.Tests
                 Assert.True(bio.RegistarInfoEnviado(r.Dados, t, ut, "ok").Ok);
             }
             var infos = BUtilizadorTerminalInfoList.SelectByTerminal(t);
-            Assert.Equal(new[] { (a.ID, 1), (b.ID, 1), (c.ID, 0) }, infos.Select(i => (i.refUtilizador, i.Enviado)).OrderBy(x => x.Item1));
+            Assert.Equal(new[] { (a.ID, 1, 1), (b.ID, 1, 0), (c.ID, 0, 0) }, infos.Select(i => (i.refUtilizador, i.Enviado, i.NumCaras)).OrderBy(x => x.Item1));
 
             var sige = new UtilizadorList(Db) { a, c };
             Assert.True(bio.RefreshUsersTerminalAcessos(t, sige).Ok);

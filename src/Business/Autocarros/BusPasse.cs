@@ -206,8 +206,16 @@ namespace QuabeLor.Business.Autocarros
         }
         
         
+        /// <summary>
+        /// The price tier of the pass: the zone group (PrecoEscola, PrecoComparticipado) its first
+        /// product-zone link names; 0 while it has none.
+        /// </summary>
         public long refTipoPreco {
-            get => throw new Exception(Strings.MioResources.TheMethodOrOperationIsNotImplemented);
+            get
+            {
+                BusProdutoZona z = BusProdutoZonaList.GetByProduto(this).Find(p => p.refGrupoZona > 0);
+                return z == null ? 0 : z.refGrupoZona;
+            }
             set => throw new Exception(Strings.MioResources.TheMethodOrOperationIsNotImplemented);
         }
 

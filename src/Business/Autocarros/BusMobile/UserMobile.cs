@@ -1,5 +1,10 @@
 using System;
+using QuabeLor.Business.Logs;
+using QuabeLor.Business.Pendentes.Vendas;
+using QuabeLor.Business.Utilizadores;
+using QuabeLor.Data.Sige3;
 using QuabeLor.Types;
+using QuabeLor.Types.Enums2;
 namespace QuabeLor.Business.Autocarros.BusMobile
 {
     /// <summary>
@@ -86,8 +91,25 @@ namespace QuabeLor.Business.Autocarros.BusMobile
             if (aut.Result != BusAutocarroUtilizador.Results.Ok)
                 return aut;
 
-
-            return new BusAutocarroUtilizador(BusAutocarroUtilizador.Results.Ok, _ut);
+            // The boarding takes one trip of the first pass of the day that has trips left; a pass
+            // bought for a period counts only while that period is active and covers the date.
+            Sige3Database db = Sige3.Business.Sige3AppBase.Database;
+            VendaPendenteBUSList vendas = new VendaPendenteBUSList(db);
+            vendas.SelectByUtilizadorData(_ut, data);
+            VendaPendenteBUS venda = vendas.Find(v => v.QuantInfinta || v.Entregas.GetBusiness().GetTotal() < v.Quant);
+            if (venda == null)
+                return new BusAutocarroUtilizador(BusAutocarroUtilizador.Results.SemPasse, _ut);
+            BusPeriodoList periodos = new BusPeriodoList(db);
+            if (venda.DocumentoLinha != null && venda.DocumentoLinha.refBusPeriodo > 0)
+            {
+                periodos.Add(BusPeriodo.GetByID(db, venda.DocumentoLinha.refBusPeriodo));
+                if (!ValidaPeriodoData(periodos, data))
+                    return new BusAutocarroUtilizador(BusAutocarroUtilizador.Results.SemPeriodo, _ut);
+            }
+            new VendaPendenteEntregaBUS(db).Save(venda.ID, 1);
+            new LogAcessoBus(db).Save(busvolta, busparagem, busvolta.BusAutocarro, Sige3.Business.Sige3AppBase.Info.Operator.OperadorID, _ut,
+                AccessTypes.Entrada, AccessValidation.Ok, BusLogViagemTipos.Normal, 0, "", false);
+            return new BusAutocarroUtilizador(BusAutocarroUtilizador.Results.Ok, _ut, busvolta.BusAutocarro);
         }
 
 
