@@ -1,7 +1,7 @@
 -- P9 buses: list and scalar procedures, from their names, arguments and callers.
 -- Conventions the code shows: a bus product is a product of type BilheteAutocarro (5, a ticket) or
 -- PasseAutocarro (6, a pass; PasseMensalBus names it), ProdutoTipos; a boarding or an exit is a
--- logAcesso row (TipoAcesso AccessTypes Entrada 5 / Saida 6, ValidacaoAcesso AccessValidation Ok 3
+-- logAcesso row (TipoAcesso AccessTypes Entrada 5 / Saida 6, ValidacaoAcesso AccessValidation Ok 5
 -- when let through) that a logAcessoBus row ties to the bus, the stop and the trip (Bus.GravarLog,
 -- LogAcessoBus.Save); a user is on a bus when his last let-through passage of the day on it is a
 -- boarding. A pending bus sale (tblVendaPendenteBUS) holds trips from Inicio (when InicioActivo) to
@@ -12,10 +12,10 @@
 CREATE VIEW `vBusDentro` AS
 SELECT b.`refAutocarroID` AS `refAutocarro`, a.`refUtilizador`, a.`ID` AS `refLogAcesso` FROM `logAcesso` a
   JOIN `logAcessoBus` b ON b.`refLogAcessoID` = a.`ID` AND b.`deleted` <> 1
- WHERE a.`deleted` <> 1 AND a.`TipoAcesso` = 5 AND a.`ValidacaoAcesso` = 3 AND DATE(a.`Data`) = CURDATE()
+ WHERE a.`deleted` <> 1 AND a.`TipoAcesso` = 5 AND a.`ValidacaoAcesso` = 5 AND DATE(a.`Data`) = CURDATE()
    AND a.`ID` = (SELECT a2.`ID` FROM `logAcesso` a2
         JOIN `logAcessoBus` b2 ON b2.`refLogAcessoID` = a2.`ID` AND b2.`refAutocarroID` = b.`refAutocarroID` AND b2.`deleted` <> 1
-       WHERE a2.`refUtilizador` = a.`refUtilizador` AND a2.`deleted` <> 1 AND a2.`ValidacaoAcesso` = 3 AND DATE(a2.`Data`) = CURDATE()
+       WHERE a2.`refUtilizador` = a.`refUtilizador` AND a2.`deleted` <> 1 AND a2.`ValidacaoAcesso` = 5 AND DATE(a2.`Data`) = CURDATE()
        ORDER BY a2.`Data` DESC, a2.`ID` DESC LIMIT 1);
 DELIMITER $$
 -- BusZona.Paragens, BusParagem.GetZonaID, Bus.VerificaParagem (BusZonaParagemList.SelectByZona/ByParagem
@@ -228,7 +228,7 @@ BEGIN
   SELECT IFNULL(u.`Processo`, 0) AS `Processo`, u.`Nome`, u.`ID` AS `UtilizadorID`,
          (SELECT COUNT(*) FROM `logAcesso` a
             JOIN `logAcessoBus` b ON b.`refLogAcessoID` = a.`ID` AND b.`refAutocarroID` = p_BusID AND b.`deleted` <> 1
-           WHERE a.`refUtilizador` = u.`ID` AND a.`deleted` <> 1 AND a.`TipoAcesso` = 5 AND a.`ValidacaoAcesso` = 3
+           WHERE a.`refUtilizador` = u.`ID` AND a.`deleted` <> 1 AND a.`TipoAcesso` = 5 AND a.`ValidacaoAcesso` = 5
              AND DATE(a.`Data`) = CURDATE()) AS `Quantidade`
     FROM `vBusDentro` d JOIN `tblUtilizador` u ON u.`ID` = d.`refUtilizador`
    WHERE d.`refAutocarro` = p_BusID ORDER BY u.`Nome`, u.`ID`;
