@@ -48,4 +48,41 @@ BEGIN
    WHERE `deleted` <> 1 AND `FicheiroData` <= p_data
    ORDER BY `FicheiroData` DESC, `FicheiroSequencia` DESC, `ID` DESC LIMIT 1;
 END$$
+-- MBProcessamento.GetErros: the header of the last error file (AEPE) received up to the date
+-- (file date, then file serial).
+CREATE PROCEDURE `tblMBErroHeader_clist_SelectLastReceived`(p_data DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblMBErroHeader`
+   WHERE `deleted` <> 1 AND `FicheiroData` <= p_data
+   ORDER BY `FicheiroData` DESC, `FicheiroSequencia` DESC, `ID` DESC LIMIT 1;
+END$$
+-- MBProcessamento.GetRegeicaos: the header of the last rejection file (AEPR) received up to the date
+-- (file date, then file serial).
+CREATE PROCEDURE `tblMBRejeicaoHeader_clist_SelectLastReceived`(p_data DATETIME(3))
+BEGIN
+  SELECT * FROM `r_tblMBRejeicaoHeader`
+   WHERE `deleted` <> 1 AND `FicheiroData` <= p_data
+   ORDER BY `FicheiroData` DESC, `FicheiroSequencia` DESC, `ID` DESC LIMIT 1;
+END$$
+-- MBReferencia.Documentos (MBReferenciaDocumentoList.SelectbyReferencia): the live links of a
+-- reference row (its ID) to the documents it pays.
+CREATE PROCEDURE `tblMBReferenciaDocumento_clist_SelectRowByReferencia`(p_refMBReferencia BIGINT)
+BEGIN
+  SELECT * FROM `r_tblMBReferenciaDocumento`
+   WHERE `deleted` <> 1 AND `refMBReferencia` = p_refMBReferencia ORDER BY `ID`;
+END$$
+-- MBReferenciaList.SelectByTerceiros: the live references that belong to a third party (client or
+-- supplier) rather than to a user.
+CREATE PROCEDURE `tblMBReferencia_clist_SelectRowByTerceiros`()
+BEGIN
+  SELECT * FROM `r_tblMBReferencia`
+   WHERE `deleted` <> 1 AND IFNULL(`refTerceiro`, 0) <> 0 ORDER BY `ID`;
+END$$
+-- ReferenciaUtilizador.InsertOrUpdate, ReferenciaUtilizadorList.GetByReferencia (MBServiceClient,
+-- the payment platform): the live user references with that reference number.
+CREATE PROCEDURE `tblReferenciaUtilizador_clist_SelectRowByReferencia`(p_referencia LONGTEXT)
+BEGIN
+  SELECT * FROM `r_tblReferenciaUtilizador`
+   WHERE `deleted` <> 1 AND `Referencia` = p_referencia ORDER BY `ID`;
+END$$
 DELIMITER ;

@@ -127,4 +127,127 @@ BEGIN
    WHERE `deleted` <> 1 AND IFNULL(`refAnoLectivo`, 0) = p_anoLectivo;
   SELECT n;
 END$$
+-- SMS outbox (SMSList.GetUnsent): the live messages approved and neither sent nor cancelled that have
+-- not expired (an expiry date is kept only when one was set), oldest first.
+CREATE PROCEDURE `tblSMS_clist_SelectUnsent`()
+BEGIN
+  SELECT * FROM `r_tblSMS`
+   WHERE `deleted` <> 1 AND IFNULL(`Enviada`, 0) = 0 AND IFNULL(`Cancelada`, 0) = 0 AND IFNULL(`Aprovada`, 0) = 1
+     AND (`ExpiraEm` IS NULL OR `ExpiraEm` > NOW(3))
+   ORDER BY `DataCriacao`, `ID`;
+END$$
+-- SMSAgenda.Processar: the messages of that agenda's processing runs made on the day of p_data for the user.
+CREATE PROCEDURE `tblSMS_clist_SelectByAgendaUtilizador`(p_refUtilizador BIGINT, p_refAgenda BIGINT, p_data DATETIME(3))
+BEGIN
+  SELECT s.* FROM `r_tblSMS` s JOIN `tblSMSProcessamento` p ON p.`ID` = s.`refProcessamento`
+   WHERE s.`deleted` <> 1 AND p.`deleted` <> 1 AND s.`refUtilizador` = p_refUtilizador
+     AND p.`refSMSAgenda` = p_refAgenda AND DATE(p.`Data`) = DATE(p_data)
+   ORDER BY s.`ID`;
+END$$
+-- SMSList.SelectByDatasTipo: the live messages created from the day of p_inicio to the day of p_fim by
+-- a processing run of a message template of that type (TipoSMS).
+CREATE PROCEDURE `tblSMS_clist_SelectByDatasMensagemTipo`(p_inicio DATETIME(3), p_fim DATETIME(3), p_tipo INT)
+BEGIN
+  SELECT s.* FROM `r_tblSMS` s
+    JOIN `tblSMSProcessamento` p ON p.`ID` = s.`refProcessamento`
+    JOIN `tblSMSMensagemTipo` m ON m.`ID` = p.`refSMSMensagemTipo`
+   WHERE s.`deleted` <> 1 AND DATE(s.`DataCriacao`) BETWEEN DATE(p_inicio) AND DATE(p_fim) AND m.`Tipo` = p_tipo
+   ORDER BY s.`DataCriacao`, s.`ID`;
+END$$
+-- SMSList.SelectByDatasRemetenteDestinatarios, one per kind of recipient set: the live messages
+-- created from the day of p_inicio to the day of p_fim by a processing run of the operator
+-- p_remetente (0: any operator) to the recipients of the set. The sender is the run's operator.
+-- ... to the user p_destinatario (0: to anyone).
+CREATE PROCEDURE `tblSMS_clist_ByDatasRemetenteUtilizador`(p_inicio DATETIME(3), p_fim DATETIME(3), p_remetente BIGINT, p_destinatario BIGINT)
+BEGIN
+  SELECT s.* FROM `r_tblSMS` s JOIN `tblSMSProcessamento` p ON p.`ID` = s.`refProcessamento`
+   WHERE s.`deleted` <> 1 AND DATE(s.`DataCriacao`) BETWEEN DATE(p_inicio) AND DATE(p_fim)
+     AND (p_remetente = 0 OR p.`refOperador` = p_remetente)
+     AND (p_destinatario = 0 OR s.`refUtilizador` = p_destinatario)
+   ORDER BY s.`DataCriacao`, s.`ID`;
+END$$
+-- ... to the live members of the user group p_grupo.
+CREATE PROCEDURE `tblSMS_clist_ByDatasRemetenteUtilizadorGrupo`(p_inicio DATETIME(3), p_fim DATETIME(3), p_remetente BIGINT, p_grupo BIGINT)
+BEGIN
+  SELECT s.* FROM `r_tblSMS` s JOIN `tblSMSProcessamento` p ON p.`ID` = s.`refProcessamento`
+   WHERE s.`deleted` <> 1 AND DATE(s.`DataCriacao`) BETWEEN DATE(p_inicio) AND DATE(p_fim)
+     AND (p_remetente = 0 OR p.`refOperador` = p_remetente)
+     AND EXISTS (SELECT 1 FROM `tblUtilizadorGrupos` g
+      WHERE g.`refUtilizador` = s.`refUtilizador` AND g.`refUtilizadorGrupo` = p_grupo AND g.`deleted` <> 1)
+   ORDER BY s.`DataCriacao`, s.`ID`;
+END$$
+-- ... to the users of that type (UtilizadorTipos).
+CREATE PROCEDURE `tblSMS_clist_ByDatasRemetenteUtilizadorTipo`(p_inicio DATETIME(3), p_fim DATETIME(3), p_remetente BIGINT, p_tipo INT)
+BEGIN
+  SELECT s.* FROM `r_tblSMS` s
+    JOIN `tblSMSProcessamento` p ON p.`ID` = s.`refProcessamento`
+    JOIN `tblUtilizador` u ON u.`ID` = s.`refUtilizador`
+   WHERE s.`deleted` <> 1 AND DATE(s.`DataCriacao`) BETWEEN DATE(p_inicio) AND DATE(p_fim)
+     AND (p_remetente = 0 OR p.`refOperador` = p_remetente) AND u.`Tipo` = p_tipo
+   ORDER BY s.`DataCriacao`, s.`ID`;
+END$$
+-- ... to the live members of the live class p_turma of the school year p_anoLectivo.
+CREATE PROCEDURE `tblSMS_clist_ByDatasRemetenteTurma`(p_inicio DATETIME(3), p_fim DATETIME(3), p_remetente BIGINT, p_turma BIGINT, p_anoLectivo BIGINT)
+BEGIN
+  SELECT s.* FROM `r_tblSMS` s JOIN `tblSMSProcessamento` p ON p.`ID` = s.`refProcessamento`
+   WHERE s.`deleted` <> 1 AND DATE(s.`DataCriacao`) BETWEEN DATE(p_inicio) AND DATE(p_fim)
+     AND (p_remetente = 0 OR p.`refOperador` = p_remetente)
+     AND EXISTS (SELECT 1 FROM `tblTurmaUtilizador` tu JOIN `tblTurma` t ON t.`ID` = tu.`refTurma`
+      WHERE tu.`refUtilizador` = s.`refUtilizador` AND tu.`deleted` <> 1 AND t.`deleted` <> 1
+        AND t.`ID` = p_turma AND IFNULL(t.`refAnoLectivo`, 0) = p_anoLectivo)
+   ORDER BY s.`DataCriacao`, s.`ID`;
+END$$
+-- ... to the live members of a live class of the grade (Ano) p_ano in the school year p_anoLectivo.
+CREATE PROCEDURE `tblSMS_clist_ByDatasRemetenteAno`(p_inicio DATETIME(3), p_fim DATETIME(3), p_remetente BIGINT, p_ano BIGINT, p_anoLectivo BIGINT)
+BEGIN
+  SELECT s.* FROM `r_tblSMS` s JOIN `tblSMSProcessamento` p ON p.`ID` = s.`refProcessamento`
+   WHERE s.`deleted` <> 1 AND DATE(s.`DataCriacao`) BETWEEN DATE(p_inicio) AND DATE(p_fim)
+     AND (p_remetente = 0 OR p.`refOperador` = p_remetente)
+     AND EXISTS (SELECT 1 FROM `tblTurmaUtilizador` tu JOIN `tblTurma` t ON t.`ID` = tu.`refTurma`
+      WHERE tu.`refUtilizador` = s.`refUtilizador` AND tu.`deleted` <> 1 AND t.`deleted` <> 1
+        AND t.`refAno` = p_ano AND IFNULL(t.`refAnoLectivo`, 0) = p_anoLectivo)
+   ORDER BY s.`DataCriacao`, s.`ID`;
+END$$
+-- ... to the live members of a live class of the cycle p_ciclo in the school year p_anoLectivo.
+CREATE PROCEDURE `tblSMS_clist_ByDatasRemetenteCiclo`(p_inicio DATETIME(3), p_fim DATETIME(3), p_remetente BIGINT, p_ciclo BIGINT, p_anoLectivo BIGINT)
+BEGIN
+  SELECT s.* FROM `r_tblSMS` s JOIN `tblSMSProcessamento` p ON p.`ID` = s.`refProcessamento`
+   WHERE s.`deleted` <> 1 AND DATE(s.`DataCriacao`) BETWEEN DATE(p_inicio) AND DATE(p_fim)
+     AND (p_remetente = 0 OR p.`refOperador` = p_remetente)
+     AND EXISTS (SELECT 1 FROM `tblTurmaUtilizador` tu JOIN `tblTurma` t ON t.`ID` = tu.`refTurma`
+      WHERE tu.`refUtilizador` = s.`refUtilizador` AND tu.`deleted` <> 1 AND t.`deleted` <> 1
+        AND t.`refCiclo` = p_ciclo AND IFNULL(t.`refAnoLectivo`, 0) = p_anoLectivo)
+   ORDER BY s.`DataCriacao`, s.`ID`;
+END$$
+-- OcorenciaUtilizadorSMSList: the live links of a user's occurrence (its ID) to the messages sent about it.
+CREATE PROCEDURE `tblOcorrenciaUtilizadorSMS_clist_SelectByOcorrencia`(p_refOcorrenciaUtilizador BIGINT)
+BEGIN
+  SELECT * FROM `r_tblOcorrenciaUtilizadorSMS`
+   WHERE `deleted` <> 1 AND `refOcorrenciaUtilizador` = p_refOcorrenciaUtilizador ORDER BY `ID`;
+END$$
+-- tblMensagemOrigemList.SelectByRemetenteEnviadas: the sender's live portal messages that have been
+-- sent (a send date set), the latest first.
+CREATE PROCEDURE `tblMensagemOrigem_clist_SelectByRemetenteEnviadas`(p_refRemetente BIGINT)
+BEGIN
+  SELECT * FROM `r_tblMensagemOrigem`
+   WHERE `deleted` <> 1 AND `refRemetente` = p_refRemetente AND `DataEnvio` IS NOT NULL
+   ORDER BY `DataEnvio` DESC, `ID` DESC;
+END$$
+-- Turma.Utilizadores (MensagemOrigem.Enviar(Turma): a portal message to a class; UtilizadoresConjunto,
+-- SMSAgenda): the live users who are live members of the class.
+CREATE PROCEDURE `tblUtilizador_clist_SelectRowByTurma`(p_refTurma BIGINT)
+BEGIN
+  SELECT u.* FROM `r_tblUtilizador` u
+   WHERE u.`deleted` <> 1 AND EXISTS (SELECT 1 FROM `tblTurmaUtilizador` tu
+      WHERE tu.`refUtilizador` = u.`ID` AND tu.`refTurma` = p_refTurma AND tu.`deleted` <> 1)
+   ORDER BY u.`Nome`, u.`ID`;
+END$$
+-- PropertiesProvider.LastEmailAlertaByTipo: when the last live e-mail alert of that type was sent
+-- (NULL when none was).
+CREATE PROCEDURE `propLastEmailAlertaByTipo`(p_tipo INT)
+BEGIN
+  DECLARE r DATETIME(3);
+  SELECT MAX(`Data`) INTO r FROM `regEmailAlerta` WHERE `deleted` <> 1 AND `Tipo` = p_tipo;
+  SELECT r;
+END$$
 DELIMITER ;
