@@ -1,6 +1,11 @@
 using System;
+using System.Collections.Specialized;
+using System.Configuration;
 using System.IO;
 using System.Linq;
+using QuabeLor.Business.Documentos;
+using QuabeLor.Business.Utilizadores.MB;
+using QuabeLor.PlataformaMB;
 using QuabeLor.Business;
 using QuabeLor.Business.Multibanco;
 using QuabeLor.Business.ProxyPay;
@@ -168,6 +173,99 @@ namespace QuabeLor.Tests
                 Assert.True(mb.Insert() > 0);
                 ProxyPayAPI.ProcessarPagamentos();
                 Assert.Equal(1, servidor.PagamentosPendentes);
+            }
+        }
+
+        /// <summary>A document row to issue a payment reference for (RegistarFactura reads its id and name).</summary>
+        private static Documento NovoDocumento()
+        {
+            var d = new Documento(Db) { Nome = "Cliente P10" };
+            Assert.True(d.InsertRow() > 0);
+            return d;
+        }
+
+        private static DocumentoMultibanco Referencia(Documento d)
+        {
+            var l = new DocumentoMultibancoList(Db);
+            l.SelectRowByDocumento(d.DocumentoID);
+            return l.SingleOrDefault();
+        }
+
+        [Fact]
+        public void Plataforma_RegistersTheUserAndIssuesADocumentsReference()
+        {
+            using (var plataforma = new Stubs.PlataformaMB.PlataformaServer("chave-plc", "10999"))
+            {
+                Set("ServidorMB", plataforma.Url);
+                Set("MBPassword", "chave-plc");
+                Set("PlataformaPagamentos", ((int)PlataformaPagamentosTipos.Multibanco).ToString());
+                Utilizador u = NovoUtilizador();
+
+                Result r = PlataformaCarregamento.RegistarUtilizador("Pai", "Rua 1", "Lisboa", "1000-001", "123", "pai@example.pt", u.ID);
+                Assert.True(r.Ok, r.Message);
+                Assert.Equal(QuabeLor.Strings.MioResources.UtilizadorInvalido, PlataformaCarregamento.RegistarUtilizador("X", "", "", "", "", "", -1).Message);
+                ReferenciaUtilizador ru = ReferenciaUtilizadorList.GetByUtilizadorID(u.ID).Single();
+                Assert.Equal(("10999", 9, 1m, "999999990", 1L), (ru.Entidade, ru.Referencia.Length, ru.MontanteMinimo, ru.NIFCliente, ru.Activa));
+
+                // Paid at a cash machine: the platform lists it among the user's movements.
+                Assert.NotNull(plataforma.Pagar(ru.Referencia, 20m));
+                Assert.Single((MovimentosResponseList)PlataformaCarregamento.GetListaMovimentosByUser(u.ID).Dados);
+
+                // A document's reference of its amount; a validity already past is refused before the platform.
+                Documento doc = NovoDocumento(), velho = NovoDocumento();
+                Assert.True(DocumentoMultibanco.RegistarFactura(doc, 12.5m, Sige3AppBase.Now.AddDays(10)).Ok);
+                Assert.Equal("Validade de pagamento inválida", DocumentoMultibanco.RegistarFactura(velho, 12.5m, Sige3AppBase.Now.AddDays(-1)).Message);
+                DocumentoMultibanco mb = Referencia(doc);
+                Assert.Equal(("10999", 12.5m, MultibancoEstados.Emitido), (mb.Entidade, mb.Valor, mb.Estado));
+                Assert.NotNull(plataforma.Pagar(mb.Referencia, 12.5m));
+                Assert.Null(Referencia(velho));
+            }
+        }
+
+        [Fact]
+        public void SIBS_GatewayGivesTheDocumentsReferenceOrRefusesTheSignIn()
+        {
+            var conta = new NameValueCollection(ConfigurationManager.AppSettings) { { "SIBSGatewayEntityId", "8ac7a4" }, { "SIBSGatewayAuthorizationToken", "token-p10" } };
+            using (var gateway = new Stubs.SIBS.SibsGateway(conta, TextWriter.Null))
+            {
+                Set("PlataformaPagamentos", ((int)PlataformaPagamentosTipos.SIBS).ToString());
+                Set("SIBSGatewayEntityId", "8ac7a4");
+                Set("SIBSGatewayAuthorizationToken", "token-p10");
+                Set("SIBSEntidade", "21800");
+                Documento doc = NovoDocumento(), recusado = NovoDocumento();
+
+                Result r = DocumentoMultibanco.RegistarFactura(doc, 30m, Sige3AppBase.Now.AddDays(5));
+
+                Assert.True(r.Ok, r.Message);
+                DocumentoMultibanco mb = Referencia(doc);
+                Assert.Equal(("21800", 9, 32, 30m), (mb.Entidade, mb.Referencia.Length, mb.TransactionId.Length, mb.Valor));
+                Assert.Equal(mb.ID, DocumentoMultibanco.GetByTransactionId(mb.TransactionId).ID);
+                Assert.True(gateway.Pagar(mb.Referencia, 30m));
+
+                Set("SIBSGatewayAuthorizationToken", "outro");
+                Assert.Equal("invalid authentication information", DocumentoMultibanco.RegistarFactura(recusado, 30m, Sige3AppBase.Now.AddDays(5)).Message);
+                Assert.Null(Referencia(recusado));
+            }
+        }
+
+        [Fact]
+        public void MeoWallet_GivesTheDocumentsReference()
+        {
+            using (var wallet = new Stubs.MeoWallet.WalletServer("chave-wallet", "11604"))
+            {
+                Set("PlataformaPagamentos", ((int)PlataformaPagamentosTipos.PTPay).ToString());
+                Set("WalletBaseUrl", wallet.Url);
+                Set("WalletApiKey", "chave-wallet");
+                Documento doc = NovoDocumento(), velho = NovoDocumento();
+
+                Assert.True(DocumentoMultibanco.RegistarFactura(doc, 8.75m, Sige3AppBase.Now.AddDays(3)).Ok);
+                Assert.Equal("Validade de pagamento inválida", DocumentoMultibanco.RegistarFactura(velho, 8.75m, Sige3AppBase.Now).Message);
+
+                DocumentoMultibanco mb = Referencia(doc);
+                Assert.Equal(("11604", 8.75m), (mb.Entidade, mb.Valor));
+                Assert.Equal(doc.DocumentoID.ToString(), wallet.Documento(mb.Referencia));
+                Assert.True(wallet.Pagar(mb.Referencia, 8.75m));
+                Assert.Null(Referencia(velho));
             }
         }
     }

@@ -376,7 +376,8 @@ namespace QuabeLor.Business.Documentos
                 case PlataformaMB.PlataformaPagamentosTipos.SIBS:
 
 
-                    var brand = new CGD_GateWay.CGD_Brand(valor);
+                    // valor is in euros, not in cents.
+                    var brand = new CGD_GateWay.CGD_Brand(valor, null, false);
 
 
 
