@@ -450,8 +450,10 @@ END$$
 -- dated in the month of p_dia, how many were sent, their total value, and how many were not.
 CREATE PROCEDURE `propSIGAMovimentosSincronizadosMes`(p_dia DATETIME(3))
 BEGIN
-  SELECT CAST(COUNT(*) AS INT) FROM `tblSIGADocumento`
+  DECLARE r INT;
+  SELECT COUNT(*) INTO r FROM `tblSIGADocumento`
    WHERE `deleted` <> 1 AND `Sincronizado` = 1 AND `Data` >= DATE_FORMAT(p_dia, '%Y-%m-01') AND `Data` < DATE_FORMAT(p_dia, '%Y-%m-01') + INTERVAL 1 MONTH;
+  SELECT r;
 END$$
 CREATE PROCEDURE `propSIGAMovimentosSincronizadosMesTotal`(p_dia DATETIME(3))
 BEGIN
@@ -462,7 +464,20 @@ BEGIN
 END$$
 CREATE PROCEDURE `propSIGAMovimentosNaoSincronizadosMes`(p_dia DATETIME(3))
 BEGIN
-  SELECT CAST(COUNT(*) AS INT) FROM `tblSIGADocumento`
+  DECLARE r INT;
+  SELECT COUNT(*) INTO r FROM `tblSIGADocumento`
    WHERE `deleted` <> 1 AND IFNULL(`Sincronizado`, 0) = 0 AND `Data` >= DATE_FORMAT(p_dia, '%Y-%m-01') AND `Data` < DATE_FORMAT(p_dia, '%Y-%m-01') + INTERVAL 1 MONTH;
+  SELECT r;
+END$$
+DELIMITER ;
+DELIMITER $$
+-- Plano.IsInCaixaAberta (the cash a web-service top-up posts to is opened when it is not): the type
+-- of the plan's latest live open (AbrirCaixa 2) or close (FechoCaixa 0) row; NULL when it has none.
+CREATE PROCEDURE `propFechoCaixaLastAbertoFechado`(p_planoID BIGINT)
+BEGIN
+  DECLARE r INT DEFAULT NULL;
+  SELECT `Tipo` INTO r FROM `tblFechoCaixa`
+   WHERE `deleted` <> 1 AND `refPlano` = p_planoID AND `Tipo` IN (0, 2) ORDER BY `Data` DESC, `ID` DESC LIMIT 1;
+  SELECT r;
 END$$
 DELIMITER ;

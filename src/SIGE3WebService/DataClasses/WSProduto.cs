@@ -124,7 +124,7 @@ namespace SIGE3WebService.DataClasses
         public decimal Preco
         {
             get { return Entity.PrecoBase; }
-            set { Entity.PrecoBase = value; }
+            set { Entity.PrecoBaseSemAlteracao = value; }
         }
 
         public bool IvaIncluido

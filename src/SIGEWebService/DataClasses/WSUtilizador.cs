@@ -965,8 +965,8 @@ namespace SIGEWebService.DataClasses {
 				}
 				Sige3AppBase.Database.StartTransaction();
 				var resRSaldo = UtilizadorConta.RetornarSaldo(false);
-				// JaExistePlanoNoFecho is tolerated, and the load proceeds.
-				if (!resRSaldo.IsOk() && resRSaldo.Result != RetornarSaldoResult.Results.JaExistePlanoNoFecho) {
+				// JaExistePlanoNoFecho and SaldoZero (nothing to return) are tolerated, and the load proceeds.
+				if (!resRSaldo.IsOk() && resRSaldo.Result != RetornarSaldoResult.Results.JaExistePlanoNoFecho && resRSaldo.Result != RetornarSaldoResult.Results.SaldoZero) {
 					Sige3AppBase.Database.Rollback();
 					MioApplicationBase.LogCustomInFile("webService", "SetSaldo | RetornarSaldo > " + resRSaldo.ErrorMsg);
 					return Result<bool>.Error(resRSaldo.ErrorMsg);
@@ -1009,6 +1009,10 @@ namespace SIGEWebService.DataClasses {
 			try {
 				Sige3AppBase.Database.StartTransaction();
 				var resRSaldo = UtilizadorConta.RetornarSaldo(false);
+				if (!resRSaldo.IsOk()) {
+					Sige3AppBase.Database.Rollback();
+					return Result<bool>.Error(resRSaldo.ErrorMsg);
+				}
 				Sige3AppBase.Database.Commit();
 				return Result<bool>.NewOk(true);
 			} catch (Exception ee) {

@@ -1,0 +1,264 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using QuabeLor.Business;
+using QuabeLor.Business.Config.Operadores;
+using QuabeLor.Business.Config.RedeSIGE.Postos;
+using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
+using QuabeLor.Business.Documentos.Tipos;
+using QuabeLor.Business.Entidades;
+using QuabeLor.Business.Escaloes;
+using QuabeLor.Business.Ferias;
+using QuabeLor.Business.Planos;
+using QuabeLor.Business.Produtos;
+using QuabeLor.Business.Produtos.PlanoProfiles;
+using QuabeLor.Business.Produtos.Refeicoes;
+using QuabeLor.Business.Refeicoes;
+using QuabeLor.Business.Taxes.IVA;
+using QuabeLor.Business.TipoDocumentoSeriePostoAplicacaos;
+using QuabeLor.Business.Utilizadores;
+using QuabeLor.BusinessLayer.Config;
+using QuabeLor.Data.Sige3;
+using QuabeLor.Sige3.Business;
+using QuabeLor.Sige3.Refeicoes;
+using QuabeLor.Sige3.Escaloes;
+using QuabeLor.Types.Enums;
+using QuabeLor.Types.Enums2;
+using QuabeLor.WebServices.DataClasses;
+using Xunit;
+
+namespace QuabeLor.Tests
+{
+    /// <summary>
+    /// Part P12: the web-method bodies (WS* classes), the directory and the partner platform, each
+    /// through the started application on rows of its own.
+    /// </summary>
+    [Collection("App")]
+    public class P12WebServiceJobTests
+    {
+        private static Sige3Database Db { get { return Sige3AppBase.Database; } }
+        private static long seq = DateTime.UtcNow.Ticks % 100000000;
+
+        private static string Uniq(string s) { return s + " " + Interlocked.Increment(ref seq); }
+
+        /// <summary>A loopback address of its own: a device's or workstation's address, never connected to.</summary>
+        private static string Ip()
+        {
+            long n = Interlocked.Increment(ref seq);
+            return "127." + (n >> 16 & 255) + "." + (n >> 8 & 255) + "." + (n & 255 | 1);
+        }
+
+        /// <summary>A canteen, a period, an escalão, a meal product and a pupil who eats there.</summary>
+        private sealed class Cantina
+        {
+            public Refeitorio Refeitorio;
+            public Periodo Periodo;
+            public EscalaoRefeicao Escalao;
+            public Produto Produto;
+            public Utilizador Ut;
+
+            public Cantina()
+            {
+                Refeitorio = new Refeitorio(Db) { Nome = Uniq("P12 cantina") };
+                Periodo = new Periodo(Db) { Nome = Uniq("P12 almoço"), HoraInicio = new DateTime(2000, 1, 1, 0, 0, 0), HoraFim = new DateTime(2000, 1, 1, 23, 59, 0) };
+                var escalao = new dbEscalao(Db) { Nome = Uniq("P12 escalão") };
+                var ferias = new FeriasPerfil(Db) { Nome = Uniq("P12 férias") };
+                Assert.True(Refeitorio.Insert() > 0 && Periodo.Insert() > 0 && escalao.Insert() > 0 && ferias.Insert() > 0);
+                Escalao = EscalaoRefeicao.GetByID(Db, escalao.ID);
+                Produto = NewProduto(ProdutoTipos.RefeicaoClassica, 2.5m);
+                Ut = new Utilizador(Db) { Nome = Uniq("P12 aluno"), Tipo = UtilizadorTipos.aluno, refRefeitorio = Refeitorio.ID, refFeriasPerfil = ferias.ID, ExternalID = Uniq("EXT") };
+                Ut.UtilizadorAnoLectivo.refEscalao = Escalao.ID;
+                Assert.True(Ut.Insert() > 0, Ut.ErrorMsg());
+            }
+        }
+
+        /// <summary>A product of its own VAT rate and sales plans.</summary>
+        private static Produto NewProduto(ProdutoTipos tipo, decimal preco)
+        {
+            var iva = new Iva(Db) { Nome = Uniq("P12 IVA"), Taxa100 = 13 };
+            var vendas = new Plano(Db) { Codigo = Uniq("P12V"), Nome = "Vendas" };
+            var ivas = new Plano(Db) { Codigo = Uniq("P12I"), Nome = "IVA" };
+            Assert.True(iva.Insert() > 0 && vendas.Insert() > 0 && ivas.Insert() > 0);
+            var perfil = new PlanoProfile(Db) { Nome = Uniq("P12 perfil"), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID };
+            Assert.True(perfil.Insert() > 0);
+            var p = new Produto(Db) { Iva = iva, Descricao = Uniq("P12 produto"), Codigo = Uniq("P12P"), Tipo = tipo, refProdutoPlanoProfile = perfil.ID, PrecoBaseSemAlteracao = preco, Activo = true, PodeVender = true };
+            Assert.True(p.Insert() > 0, p.ErrorMsg());
+            return p;
+        }
+
+        /// <summary>The principal entity and this workstation made current, as a started program has them.</summary>
+        private static Posto Station()
+        {
+            if (Db.EntidadeActual == null)
+            {
+                var e = EntidadeList.GetAll().FirstOrDefault(x => x.Principal) ?? new Entidade(Db) { Nome = "Escola", Principal = true };
+                if (e.ID == 0)
+                    e.Insert();
+                Sige3AppBase.MudarEntidade(e);
+            }
+            var posto = Posto.GetThisPC(Db);
+            if (posto == null)
+            {
+                posto = new Posto(Db) { Nome = Posto.GetThisHostName(), Descricao = "P12", IP = "127.0.3." + (seq % 250 + 1) };
+                Assert.True(posto.Insert() > 0);
+            }
+            Sige3AppBase.MudarPosto(posto);
+            // The installation's default canteen, which users imported without one get.
+            if (MioApplication.SIGE.Params.RefeitorioDefault == null)
+            {
+                var r = new Refeitorio(Db) { Nome = Uniq("P12 cantina geral") };
+                Assert.True(r.Insert() > 0);
+                ConfigParam.Save(null, null, "RefeitorioDefault", r.ID.ToString(), false);
+                ConfigParam.Refresh();
+            }
+            // The card kinds (normal, replacement, visitor) a card is given.
+            var tipos = QuabeLor.Business.Cartoes.CartaoTipoList.SelectAll(Db);
+            for (int t = 1; t <= 3; t++)
+                if (tipos.IndexOfTipo(t) < 0)
+                    Assert.True(new QuabeLor.Business.Cartoes.CartaoTipo(Db) { Tipo = t, Nome = ((QuabeLor.Business.Cartoes.CartaoTipo.eCartaoTipo)t).ToString() }.Insert() > 0);
+            if (MioApplication.Operador == null && Operador.GetDefault(Db) == null)
+                Assert.True(new Operador(Db) { refUtilizador = new Cantina().Ut.ID, refLanguage = 1, OperadorGeral = true, usern = Uniq("p12") }.Insert() > 0);
+            return posto;
+        }
+
+        /// <summary>A series of this workstation and application for the configuration type, unless it has one.</summary>
+        private static void Serie(TipoConfiguracaoSerie config, TiposDocumento tipo)
+        {
+            Station();
+            if (MioApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now, config, null) != null)
+                return;
+            var td = new TipoDocumento(Db) { Nome = tipo.ToString(), Codigo = Uniq("T"), Tipo = tipo, TerceiroTipo = TerceiroTipos.Cliente };
+            Assert.True(td.Insert() > 0, td.ErrorMsg());
+            var serie = new TipoDocumentoSerie(Db) { Nome = Uniq("P12 série"), Codigo = Uniq("S"), Sigla = Uniq("S").Replace(" ", ""), CodigoValidacao = "ABCD1234", Activa = true, DataInicio = new DateTime(2000, 1, 1), refTipoDocumento = td.ID, refEntidade = Db.EntidadeActual.ID, refEstablecimento = Sige3AppBase.Info.Computer.refEstablecimento };
+            Assert.True(serie.Insert() > 0, serie.ErrorMsg());
+            var link = new TipoDocumentoSeriePostoAplicacao(Db) { refTipoDocumentoSerie = serie.ID, refPosto = Sige3AppBase.Info.Computer.ID, refAplicacao = Sige3AppBase.Info.Application == null ? 0 : Sige3AppBase.Info.Application.ID, Tipo = config };
+            Assert.True(link.Insert() > 0, link.ErrorMsg());
+        }
+
+        [Fact]
+        public void WSMarcarRefeicao_BooksAtNoCost_ListsAndMarksExported_RefusesAnUnknownProduct()
+        {
+            var c = new Cantina();
+            Serie(TipoConfiguracaoSerie.Integração_Requisição_Refeição, TiposDocumento.FacturaRecibo);
+            var d1 = DateTime.Today.AddDays(1);
+            var pedidos = new List<WSMarcarRefeicao>
+            {
+                new WSMarcarRefeicao { Dia = d1, RefeitorioID = c.Refeitorio.ID, PeriodoID = c.Periodo.ID, ProdutoID = c.Produto.ID },
+                new WSMarcarRefeicao { Dia = d1.AddDays(1), RefeitorioID = c.Refeitorio.ID, PeriodoID = c.Periodo.ID, ProdutoID = -1 },
+            };
+            var res = WSMarcarRefeicao.CompraRefeicaoPeriodosSemCusto(c.Ut, pedidos);
+            Assert.True(res[0].Ok, res[0].Message);
+            Assert.False(res[1].Ok);
+            var r = Assert.Single(RefeicaoList.GetByUtilizadorDatas(c.Ut.ID, d1, d1.AddDays(1)));
+            Assert.Equal((1, 0m, c.Periodo.ID), (r.RefeicoesMarcadas, r.CustoRefeicao, r.refPeriodo));
+
+            // A meal booked elsewhere (not by the service) is listed until the service marks it exported.
+            var d3 = d1.AddDays(2);
+            var h = Refeicao.AddMarcacaoSemDocumento(c.Ut, Establecimento.GetByID(Establecimento.GetDefaultEntidade()), d3, c.Refeitorio, c.Periodo, c.Produto, 1, 2.5m, false, 0, RefeicaoOrigem.Self, "", 0, c.Escalao);
+            Func<List<long>> naoExportadas = () => WSMarcarRefeicao.GetRefeicaoNaoExportada(d1, d3).Where(m => m.UtilizadorID == c.Ut.ID).Select(m => m.Dia.Ticks).ToList();
+            Assert.Equal(new[] { d3.Ticks }, naoExportadas());
+            var exp = WSMarcarRefeicao.SetRefeicaoExportada(c.Ut, new List<WSMarcarRefeicao> { new WSMarcarRefeicao { Dia = d3, RefeitorioID = c.Refeitorio.ID, PeriodoID = c.Periodo.ID }, new WSMarcarRefeicao { Dia = d3, RefeitorioID = -1, PeriodoID = c.Periodo.ID } });
+            Assert.Equal(new[] { true, false }, exp.Select(x => x.Ok));
+            Assert.Empty(naoExportadas());
+        }
+            [Fact]
+        public void WSUtilizador_CopyInsertsThenUpdatesByExternalID_WithCard_SaldoLoadsAndRefunds()
+        {
+            Station();
+            string ext = Uniq("UT");
+            long numero = 300000 + Interlocked.Increment(ref seq) % 400000;
+            var ws = new SIGEWebService.DataClasses.WSUtilizador { ExternalID = ext, Nome = "Ana Silva", Processo = numero, Tipo = UtilizadorTipos.aluno, CardNumber = numero, CardSerial = "0A0B0C0D" };
+            var r = SIGE3WebService.ObjectCopy.Copy(ws, e => Utilizador.GetByExternalID(e));
+            Assert.True(r.Ok, r.Message);
+            var card = ws.UpdateCartao(r.Value);
+            Assert.True(card.Ok, card.Message);
+            var ut = Utilizador.GetByExternalID(ext);
+            Assert.Equal(("Ana Silva", numero, r.Value), (ut.NomeCompleto, ut.Processo, ut.ID));
+            Assert.Equal(numero, ut.CardNumber);
+
+            var again = new SIGEWebService.DataClasses.WSUtilizador { ExternalID = ext, Nome = "Ana Sousa", Tipo = UtilizadorTipos.aluno, Email = "ana@escola.pt" };
+            var r2 = SIGE3WebService.ObjectCopy.Copy(again, e => Utilizador.GetByExternalID(e));
+            Assert.True(r2.Ok, r2.Message);
+            Assert.Equal(r.Value, r2.Value);
+            Assert.Equal(("Ana Sousa", numero, "ana@escola.pt"), (Utilizador.GetByID(r.Value).NomeCompleto, Utilizador.GetByID(r.Value).Processo, Utilizador.GetByID(r.Value).Email));
+
+            // The top-up and refund series and the cash the textbook accounts are refunded to.
+            Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
+            Serie(TipoConfiguracaoSerie.Reembolso, TiposDocumento.OperacoesDiversas);
+            foreach (var chave in new[] { "PlanoCaixa", "CaixaManuais" })
+                if (ConfigParamList.GetByChave(chave) == null)
+                {
+                    var caixa = new Plano(Db) { Codigo = Uniq("P12C"), Nome = chave };
+                    Assert.True(caixa.Insert() > 0);
+                    ConfigParam.Save(null, null, chave, caixa.ID.ToString(), false);
+                    ConfigParam.Refresh();
+                }
+            var s = SIGEWebService.DataClasses.WSUtilizador.SetSaldo(r.Value, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais, 10m);
+            Assert.True(s.Ok, s.Message);
+            Assert.Equal(-10m, SIGEWebService.DataClasses.WSUtilizador.GetByID(r.Value).SaldoManuais);
+            // The refund is a journal entry (OperacoesDiversas) whose cash line is negative.
+            ConfigParam.Save(null, null, "PermiteValorNegativoProduto", "1", false);
+            Result<bool> rs;
+            try
+            {
+                rs = SIGEWebService.DataClasses.WSUtilizador.RetornarSaldo(r.Value, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais);
+            }
+            finally
+            {
+                ConfigParam.Save(null, null, "PermiteValorNegativoProduto", "0", false);
+            }
+            Assert.True(rs.Ok, rs.Message);
+            Assert.Equal(0m, SIGEWebService.DataClasses.WSUtilizador.GetByID(r.Value).SaldoManuais);
+            Assert.False(SIGEWebService.DataClasses.WSUtilizador.RetornarSaldo(r.Value, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais).Ok);
+        }
+            [Fact]
+        public void WSAcessoPonto_OpenDoorSendsTheFrameThroughTheRouterAndLogsThePassage_NotWithoutATerminal()
+        {
+            Station();
+            string k = Uniq("P12");
+            var est = new Establecimento(Db) { Nome = k, ServerName = "127.0.0.1" };
+            Assert.True(est.Insert() > 0, est.ErrorMsg());
+            var posto = new Posto(Db) { Nome = k, Descricao = k, IP = Ip(), refEstablecimento = est.ID };
+            Assert.True(posto.Insert() > 0, posto.ErrorMsg());
+            var placa = new QuabeLor.Business.Config.RedesEthernet.RedeEthernet(Db) { Nome = k, IP = Ip(), Porto = 1, refPosto = posto.ID };
+            var local = new QuabeLor.Business.ControloAcessos.AcessoLocal(Db) { Nome = k };
+            Assert.True(placa.Insert() > 0 && local.Insert() > 0);
+            var perfil = new QuabeLor.Business.ControloAcessos.AcessoRegraTimeProfile(Db) { Nome = k };
+            Assert.True(perfil.Insert() > 0);
+            long horario = perfil.ID;
+            var ponto = new QuabeLor.Business.ControloAcessos.AcessoPonto(Db) { Nome = k, refAcessoLocal = local.ID, refAcessoRegraTimeProfile = horario };
+            var semTerminal = new QuabeLor.Business.ControloAcessos.AcessoPonto(Db) { Nome = k + "b", refAcessoLocal = local.ID, refAcessoRegraTimeProfile = horario };
+            Assert.True(ponto.Insert() > 0 && semTerminal.Insert() > 0);
+            Assert.True(new QuabeLor.Business.ControloAcessos.AcessoTerminal(Db) { refAcessoPonto = ponto.ID, refRedeEthernet = placa.ID }.Insert() > 0);
+
+            var recebidas = new System.Collections.Concurrent.BlockingCollection<MioTcp.ConnectionFrame>();
+            string antes = MioApplication.Params.PortoClientes.ToString();
+            using (var router = new Stubs.Router.RouterStandIn())
+            {
+                ConfigParam.Save(null, null, "PortoClientes", router.Port.ToString(), false);
+                ConfigParam.Refresh();
+                var porta = new MioTcp.ConnectionRouterClient(posto.IP, "127.0.0.1", router.Port);
+                porta.OnFrameRecived = f => recebidas.Add(f);
+                try
+                {
+                    Assert.True(porta.Connect());
+                    Assert.True(new SIGE3WebService.DataClasses.WSAcessoPonto(ponto).OpenDoor("P12"));
+                    Assert.False(new SIGE3WebService.DataClasses.WSAcessoPonto(semTerminal).OpenDoor("P12"));
+                    MioTcp.ConnectionFrame frame;
+                    Assert.True(recebidas.TryTake(out frame, 10000));
+                    Assert.Equal("X" + ponto.ID + "|1", frame.Frame);
+                }
+                finally
+                {
+                    porta.Disconnect();
+                    ConfigParam.Save(null, null, "PortoClientes", antes, false);
+                    ConfigParam.Refresh();
+                }
+            }
+            var passagens = new UtilizadorAcessoList(Db);
+            passagens.SelectRowByLocalPeriodoAoSegundo(local.ID, Sige3AppBase.Now.AddMinutes(-5), Sige3AppBase.Now.AddMinutes(5));
+            Assert.Equal(new[] { ponto.ID }, passagens.Select(a => a.refPontoAcesso));
+        }
+    }
+}
