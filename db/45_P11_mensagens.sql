@@ -233,15 +233,6 @@ BEGIN
    WHERE `deleted` <> 1 AND `refRemetente` = p_refRemetente AND `DataEnvio` IS NOT NULL
    ORDER BY `DataEnvio` DESC, `ID` DESC;
 END$$
--- Turma.Utilizadores (MensagemOrigem.Enviar(Turma): a portal message to a class; UtilizadoresConjunto,
--- SMSAgenda): the live users who are live members of the class.
-CREATE PROCEDURE `tblUtilizador_clist_SelectRowByTurma`(p_refTurma BIGINT)
-BEGIN
-  SELECT u.* FROM `r_tblUtilizador` u
-   WHERE u.`deleted` <> 1 AND EXISTS (SELECT 1 FROM `tblTurmaUtilizador` tu
-      WHERE tu.`refUtilizador` = u.`ID` AND tu.`refTurma` = p_refTurma AND tu.`deleted` <> 1)
-   ORDER BY u.`Nome`, u.`ID`;
-END$$
 -- PropertiesProvider.LastEmailAlertaByTipo: when the last live e-mail alert of that type was sent
 -- (NULL when none was).
 CREATE PROCEDURE `propLastEmailAlertaByTipo`(p_tipo INT)

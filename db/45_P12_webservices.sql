@@ -86,32 +86,12 @@ BEGIN
                                AND ADDTIME(TIME(h.`Fim`), SEC_TO_TIME(p_tolerancia * 60)))
    ORDER BY s.`Data`, s.`ID`;
 END$$
--- BTerminalList.GetByLocal (WSBioRegisto, WSAcessoPonto.Save): the live terminals of the local.
-CREATE PROCEDURE `BioTerminal_clist_SelectRowByLocal`(p_localID BIGINT)
-BEGIN
-  SELECT t.* FROM `r_BioTerminal` t
-   WHERE t.`ID` IN (SELECT `refBioTerminal` FROM `BioTerminalLocal` WHERE `refAcessoLocal` = p_localID)
-   ORDER BY t.`ID`;
-END$$
 -- WSBioRegisto.ProcessarAcessosTerminais: the terminal's live requests of that type not yet processed.
 CREATE PROCEDURE `BioRegistoWS_clist_SelectRowNaoProcessados`(p_terminalID BIGINT, p_tipo INT)
 BEGIN
   SELECT * FROM `r_BioRegistoWS`
    WHERE `deleted` <> 1 AND `refBioTerminal` = p_terminalID AND `Tipo` = p_tipo AND IFNULL(`Processado`, 0) = 0
    ORDER BY `ID`;
-END$$
--- BScheduleList.GetByTerminalTipo / BRegistoWSList.clearUtilizadores: the terminal's live schedules of a type.
-CREATE PROCEDURE `BioSchedule_clist_SelectRowByTerminalTipo`(p_terminalID BIGINT, p_tipo INT)
-BEGIN
-  SELECT * FROM `r_BioSchedule` WHERE `deleted` <> 1 AND `refBioTerminal` = p_terminalID AND `Tipo` = p_tipo ORDER BY `numero`, `ID`;
-END$$
--- BRegistoWSList.clearUtilizadores: takes every user off the schedule on the terminal (its live
--- user links are deleted); the number of links deleted.
-CREATE PROCEDURE `propClearAllScheduleUser`(p_scheduleID BIGINT, p_terminalID BIGINT)
-BEGIN
-  UPDATE `BioScheduleUser` SET `deleted` = 1, `UPD` = NOW(3)
-   WHERE `refSchedule` = p_scheduleID AND `refBioTerminal` = p_terminalID AND `deleted` <> 1;
-  SELECT CAST(ROW_COUNT() AS INT);
 END$$
 -- UtilizadorRegistosList.Constroi: takes the user off the terminal's schedules of that type; the
 -- number of links deleted.
@@ -244,34 +224,7 @@ BEGIN
    ORDER BY u.`Nome`, r.`refPeriodo`, r.`ID`;
 END$$
 DELIMITER ;
--- The menu of each canteen a live, active schedule serves (its own canteen and those linked to it),
--- with its weekdays and dates, its product and period: tblRefeicaoInfo_clist_SelectByDatas makes
--- one row a day of it.
-CREATE VIEW `tblRefeicaoInfo` AS
-  SELECT a.`ID` AS `refRefeicaoAgenda`, c.`refRefeitorio`, a.`Inicio`, a.`Fim`, a.`Seg`, a.`Ter`, a.`Qua`, a.`Qui`, a.`Sex`, a.`Sab`, a.`Dom`,
-         a.`refEmentaPrato1`, a.`refEmentaSopa`, a.`refEmentaSobremesa`, p.`Descricao` AS `Titulo`, a.`refPeriodo` AS `PeriodoID`,
-         e.`IDMISI` AS `MISI`, p.`ExternalID` AS `ProdutoExternalID`, pe.`ExternalID` AS `PeriodoExternalID`, pe.`Tipo` AS `PeriodoTipo`
-    FROM `tblRefeicaoAgenda` a
-    JOIN (SELECT `ID` AS `refAgenda`, `refRefeitorio` FROM `tblRefeicaoAgenda`
-          UNION SELECT `refRefeicaoAgenda`, `refRefeitorio` FROM `tblRefeicaoAgendaRefeitorio` WHERE `deleted` <> 1) c ON c.`refAgenda` = a.`ID`
-    LEFT JOIN `tblRefeitorio` rf ON rf.`ID` = c.`refRefeitorio`
-    LEFT JOIN `tblEstablecimento` e ON e.`ID` = rf.`refEstabelecimento`
-    LEFT JOIN `tblProduto` p ON p.`ID` = a.`refProduto`
-    LEFT JOIN `tblProdPeriodo` pe ON pe.`ID` = a.`refPeriodo`
-   WHERE a.`deleted` <> 1 AND IFNULL(a.`Ativo`, 1) = 1;
 DELIMITER $$
--- RefeicaoInfoList.GetByDatas (WSEmenta.GetByDatas): the menus served each day from the day of
--- p_datai to that of p_dataf, by day, canteen and period. Columns in tblRefeicaoInfo.InitFromReader order.
-CREATE PROCEDURE `tblRefeicaoInfo_clist_SelectByDatas`(p_datai DATETIME(3), p_dataf DATETIME(3))
-BEGIN
-  WITH RECURSIVE d (dia) AS (
-    SELECT CAST(DATE(p_datai) AS DATETIME(3)) UNION ALL SELECT dia + INTERVAL 1 DAY FROM d WHERE dia + INTERVAL 1 DAY <= DATE(p_dataf))
-  SELECT d.dia AS `Dia`, i.`refRefeitorio`, i.`refEmentaPrato1`, i.`refEmentaSopa`, i.`refEmentaSobremesa`, i.`Titulo`,
-         i.`PeriodoID`, i.`MISI`, i.`ProdutoExternalID`, i.`PeriodoExternalID`, i.`PeriodoTipo`
-    FROM d JOIN `tblRefeicaoInfo` i ON d.dia BETWEEN DATE(i.`Inicio`) AND DATE(i.`Fim`)
-         AND ELT(DAYOFWEEK(d.dia), i.`Dom`, i.`Seg`, i.`Ter`, i.`Qua`, i.`Qui`, i.`Sex`, i.`Sab`) = 1
-   ORDER BY d.dia, i.`refRefeitorio`, i.`PeriodoID`, i.`refRefeicaoAgenda`;
-END$$
 -- TotaisExternalIDList (WSTotaisExternalID.GetTotais*): how many live rows of a kind have an external
 -- ID and how many have none: school years (tblAno), cycles (tblTurmaCiclo), user groups, timetable
 -- rows, classes, users, and the users of one group.
@@ -390,23 +343,6 @@ BEGIN
     JOIN `tblDocumento` d ON d.`ID` = l.`refDocumento` AND d.`deleted` <> 1
          AND DATE(d.`Data`) BETWEEN DATE(p_inicio) AND DATE(p_fim) AND (p_classeID = 0 OR d.`refUtilizadorClasse` = p_classeID)
    WHERE l.`deleted` <> 1 ORDER BY d.`Data`, l.`refDocumento`, l.`Ordem`, l.`ID`;
-END$$
--- FechoCaixaList.GetByDatasPosto (WSFechoCaixa.GetByDatasPosto): the workstation's live till closes
--- from the day of p_inicio to that of p_fim.
-CREATE PROCEDURE `tblFechoCaixa_clist_SelectByDatasPosto`(p_inicio DATETIME(3), p_fim DATETIME(3), p_posto BIGINT)
-BEGIN
-  SELECT * FROM `r_tblFechoCaixa`
-   WHERE `deleted` <> 1 AND `refPosto` = p_posto AND DATE(`Data`) BETWEEN DATE(p_inicio) AND DATE(p_fim) ORDER BY `Data`, `ID`;
-END$$
--- TurmaList.SelectAll (WSTurma.GetAll): the live classes of the school year.
-CREATE PROCEDURE `tblTurma_clist_SelectRowAll1`(p_anoLectivoID BIGINT)
-BEGIN
-  SELECT * FROM `r_tblTurma` WHERE `deleted` <> 1 AND `refAnoLectivo` = p_anoLectivoID ORDER BY `Nome`, `ID`;
-END$$
--- DisciplinaList / SalaList (WSDisciplina.GetAll, WSSala.GetAll): every live subject, every live room.
-CREATE PROCEDURE `tblDisciplina_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_tblDisciplina` WHERE `deleted` <> 1 ORDER BY `Nome`, `ID`;
 END$$
 CREATE PROCEDURE `tblSala_clist_SelectRowAll1`()
 BEGIN

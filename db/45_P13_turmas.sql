@@ -11,7 +11,7 @@ DELIMITER $$
 -- Turma.Utilizadores (CanDelete: a class with pupils stays), UtilizadorList.SelectByTurma, portal messages (also
 -- written on the messaging branch, hence OR REPLACE):
 -- the live users with a live membership of the class.
-CREATE OR REPLACE PROCEDURE `tblUtilizador_clist_SelectRowByTurma`(p_turma BIGINT)
+CREATE PROCEDURE `tblUtilizador_clist_SelectRowByTurma`(p_turma BIGINT)
 BEGIN
   SELECT u.* FROM `r_tblUtilizador` u
    WHERE u.`deleted` <> 1 AND EXISTS (SELECT 1 FROM `tblTurmaUtilizador` tu
@@ -94,7 +94,7 @@ BEGIN
    ORDER BY d.`Nome`, d.`ID`;
 END$$
 -- DisciplinaList.SelectAll: the live subjects (also on the web-service branch, hence OR REPLACE).
-CREATE OR REPLACE PROCEDURE `tblDisciplina_clist_SelectRowAll1`()
+CREATE PROCEDURE `tblDisciplina_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_tblDisciplina` WHERE `deleted` <> 1 ORDER BY `ID`;
 END$$
@@ -104,7 +104,7 @@ BEGIN
   SELECT * FROM `r_tblDisciplina` WHERE `deleted` <> 1 ORDER BY `Nome`, `ID`;
 END$$
 -- TurmaList.SelectAll / GetAll: the live classes of the school year (also on the web-service branch, hence OR REPLACE).
-CREATE OR REPLACE PROCEDURE `tblTurma_clist_SelectRowAll1`(p_anolectivo BIGINT)
+CREATE PROCEDURE `tblTurma_clist_SelectRowAll1`(p_anolectivo BIGINT)
 BEGIN
   SELECT * FROM `r_tblTurma` WHERE `deleted` <> 1 AND IFNULL(`refAnoLectivo`, 0) = p_anolectivo ORDER BY `Nome`, `ID`;
 END$$

@@ -94,13 +94,6 @@ BEGIN
 END$$
 DELIMITER ;
 DELIMITER $$
--- UtilizadorAvencaList.SelectByUtilizador (Utilizador's recurring fees, the billing run): the user's live fees of
--- the school year.
-CREATE PROCEDURE `tblUtilizadorAvenca_clist_SelectRowByUtilizador`(p_ID BIGINT, p_AnoLectivoID BIGINT)
-BEGIN
-  SELECT * FROM `r_tblUtilizadorAvenca` WHERE `refUtilizador` = p_ID AND `refAnoLectivo` = p_AnoLectivoID AND `deleted` <> 1
-   ORDER BY `Inicio`, `ID`;
-END$$
 CREATE PROCEDURE `tblUtilizadorAvenca_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_tblUtilizadorAvenca` WHERE `deleted` <> 1 ORDER BY `refUtilizador`, `Inicio`, `ID`;

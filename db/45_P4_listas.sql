@@ -166,41 +166,6 @@ CREATE PROCEDURE `logVending_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_logVending` WHERE `deleted` <> 1 ORDER BY `Data`, `ID`;
 END$$
--- rptCampoList.SelectRowAll1, which no business code calls yet: every live row, by Ordem.
-CREATE PROCEDURE `rptCampo_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_rptCampo` WHERE `deleted` <> 1 ORDER BY `Ordem`, `ID`;
-END$$
--- rptDesenhoList.SelectRowAll1, which no business code calls yet: every live row.
-CREATE PROCEDURE `rptDesenho_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_rptDesenho` WHERE `deleted` <> 1 ORDER BY `ID`;
-END$$
--- rptEspacamentoList.SelectRowAll1, which no business code calls yet: every live row.
-CREATE PROCEDURE `rptEspacamento_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_rptEspacamento` WHERE `deleted` <> 1 ORDER BY `ID`;
-END$$
--- rptFiltroSubRelatorioList.SelectRowAll1, which no business code calls yet: every live row.
-CREATE PROCEDURE `rptFiltroSubRelatorio_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_rptFiltroSubRelatorio` WHERE `deleted` <> 1 ORDER BY `ID`;
-END$$
--- rptFontList.SelectRowAll1, which no business code calls yet: every live row.
-CREATE PROCEDURE `rptFont_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_rptFont` WHERE `deleted` <> 1 ORDER BY `ID`;
-END$$
--- rptRelatorioFiltroList.SelectRowAll1, which no business code calls yet: every live row, by Ordem.
-CREATE PROCEDURE `rptRelatorioFiltro_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_rptRelatorioFiltro` WHERE `deleted` <> 1 ORDER BY `Ordem`, `ID`;
-END$$
--- RelatorioList.SelectByDesenhoList: every live row, by Ordem.
-CREATE PROCEDURE `rptRelatorio_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_rptRelatorio` WHERE `deleted` <> 1 ORDER BY `Ordem`, `ID`;
-END$$
 -- tblAcessoRegraUtilizadorGrupoList.SelectRowAll1, which no business code calls yet: every live row, by Ordem.
 CREATE PROCEDURE `tblAcessoRegraUtilizadorGrupo_clist_SelectRowAll1`()
 BEGIN
@@ -220,36 +185,6 @@ END$$
 CREATE PROCEDURE `tblAcessoZona_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_tblAcessoZona` WHERE `deleted` <> 1 ORDER BY `Nome`, `ID`;
-END$$
--- BusPeriodoPasseList.SelectAll, BusPeriodoPasseList.SelectByPasse, BusPeriodoPasseList.SelectByPeriodo: every live row.
-CREATE PROCEDURE `tblBusPeriodoPasse_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_tblBusPeriodoPasse` WHERE `deleted` <> 1 ORDER BY `ID`;
-END$$
--- BusPrecursoParagemList.SelectByParagem, BusPrecursoParagemList.SelectByPrecursoID: every live row, by Ordem.
-CREATE PROCEDURE `tblBusPrecursoParagem_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_tblBusPrecursoParagem` WHERE `deleted` <> 1 ORDER BY `Ordem`, `ID`;
-END$$
--- tblBusTipoVoltaList.SelectRowAll1, which no business code calls yet: every live row, by Designacao.
-CREATE PROCEDURE `tblBusTipoVolta_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_tblBusTipoVolta` WHERE `deleted` <> 1 ORDER BY `Designacao`, `ID`;
-END$$
--- tblBusVoltaList.SelectRowAll1, which no business code calls yet: every live row, by Designacao.
-CREATE PROCEDURE `tblBusVolta_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_tblBusVolta` WHERE `deleted` <> 1 ORDER BY `Designacao`, `ID`;
-END$$
--- BusZonaParagemList.SelectByParagem, BusZonaParagemList.SelectByZona: every live row.
-CREATE PROCEDURE `tblBusZonaParagem_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_tblBusZonaParagem` WHERE `deleted` <> 1 ORDER BY `ID`;
-END$$
--- tblBusZonaList.SelectRowAll1, which no business code calls yet: every live row, by Ordem.
-CREATE PROCEDURE `tblBusZona_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_tblBusZona` WHERE `deleted` <> 1 ORDER BY `Ordem`, `ID`;
 END$$
 -- tblCartaoPedidoLinhaList.SelectRowAll1, which no business code calls yet: every live row.
 CREATE PROCEDURE `tblCartaoPedidoLinha_clist_SelectRowAll1`()
@@ -301,11 +236,6 @@ CREATE PROCEDURE `tblCopier_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_tblCopier` WHERE `deleted` <> 1 ORDER BY `Nome`, `ID`;
 END$$
--- tblDisciplinaList.SelectRowAll1, which no business code calls yet: every live row, by Nome.
-CREATE PROCEDURE `tblDisciplina_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_tblDisciplina` WHERE `deleted` <> 1 ORDER BY `Nome`, `ID`;
-END$$
 -- tblDistritoList.SelectRowAll1, which no business code calls yet: every live row, by Descricao.
 CREATE PROCEDURE `tblDistrito_clist_SelectRowAll1`()
 BEGIN
@@ -326,16 +256,6 @@ CREATE PROCEDURE `tblEscaloes_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_tblEscaloes` WHERE `deleted` <> 1 ORDER BY `Nome`, `ID`;
 END$$
--- tblFaltasTipoList.SelectRowAll1, which no business code calls yet: every live row, by Nome.
-CREATE PROCEDURE `tblFaltasTipo_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_tblFaltasTipo` WHERE `deleted` <> 1 ORDER BY `Nome`, `ID`;
-END$$
--- tblFaltasUtilizadorList.SelectRowAll1, which no business code calls yet: every live row.
-CREATE PROCEDURE `tblFaltasUtilizador_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_tblFaltasUtilizador` WHERE `deleted` <> 1 ORDER BY `ID`;
-END$$
 -- tblFechoCaixaList.SelectRowAll1, which no business code calls yet: every live row, by Data.
 CREATE PROCEDURE `tblFechoCaixa_clist_SelectRowAll1`()
 BEGIN
@@ -350,16 +270,6 @@ END$$
 CREATE PROCEDURE `tblHabilitacaoAcademica_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_tblHabilitacaoAcademica` WHERE `deleted` <> 1 ORDER BY `Ordem`, `ID`;
-END$$
--- tblHorarioSalaProfessorList.SelectRowAll1, which no business code calls yet: every live row.
-CREATE PROCEDURE `tblHorarioSalaProfessor_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_tblHorarioSalaProfessor` WHERE `deleted` <> 1 ORDER BY `ID`;
-END$$
--- tblHorarioSalaList.SelectRowAll1, which no business code calls yet: every live row.
-CREATE PROCEDURE `tblHorarioSala_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_tblHorarioSala` WHERE `deleted` <> 1 ORDER BY `ID`;
 END$$
 -- tblImagemList.SelectRowAll1, which no business code calls yet: every live row, by Nome.
 CREATE PROCEDURE `tblImagem_clist_SelectRowAll1`()
@@ -436,16 +346,6 @@ CREATE PROCEDURE `tblNavisionExportConta_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_tblNavisionExportConta` WHERE `deleted` <> 1 ORDER BY `ID`;
 END$$
--- tblNotasPublicacaoList.SelectRowAll1, which no business code calls yet: every live row, by Data.
-CREATE PROCEDURE `tblNotasPublicacao_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_tblNotasPublicacao` WHERE `deleted` <> 1 ORDER BY `Data`, `ID`;
-END$$
--- tblNotasUtilizadorList.SelectRowAll1, which no business code calls yet: every live row.
-CREATE PROCEDURE `tblNotasUtilizador_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_tblNotasUtilizador` WHERE `deleted` <> 1 ORDER BY `ID`;
-END$$
 -- PlanoCCList.SelectAll: every live row, by Data.
 CREATE PROCEDURE `tblPlanoCC_clist_SelectRowAll1`()
 BEGIN
@@ -516,11 +416,6 @@ CREATE PROCEDURE `tblSalaBloco_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_tblSalaBloco` WHERE `deleted` <> 1 ORDER BY `Nome`, `ID`;
 END$$
--- tblSalaList.SelectRowAll1, which no business code calls yet: every live row, by Nome.
-CREATE PROCEDURE `tblSala_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_tblSala` WHERE `deleted` <> 1 ORDER BY `Nome`, `ID`;
-END$$
 -- tblSituacaoEmpregoList.SelectRowAll1, which no business code calls yet: every live row, by Descricao.
 CREATE PROCEDURE `tblSituacaoEmprego_clist_SelectRowAll1`()
 BEGIN
@@ -540,11 +435,6 @@ END$$
 CREATE PROCEDURE `tblTr2000ExportarLog_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_tblTr2000ExportarLog` WHERE `deleted` <> 1 ORDER BY `ID`;
-END$$
--- tblUtilizadorAnoLectivoList.SelectRowAll1, which no business code calls yet: every live row.
-CREATE PROCEDURE `tblUtilizadorAnoLectivo_clist_SelectRowAll1`()
-BEGIN
-  SELECT * FROM `r_tblUtilizadorAnoLectivo` WHERE `deleted` <> 1 ORDER BY `ID`;
 END$$
 -- tblUtilizadorArtigoApoioIOList.SelectRowAll1, which no business code calls yet: every live row, by Data.
 CREATE PROCEDURE `tblUtilizadorArtigoApoioIO_clist_SelectRowAll1`()

@@ -63,7 +63,7 @@ DELIMITER ;
 -- dated from the day of p_datai to that of p_dataf, of the user (NULL: all). Columns in
 -- LevantamentoProduto.InitFromReader order.
 DELIMITER $$
-CREATE OR REPLACE PROCEDURE `LevantamentoProduto_Rows`(p_datai DATETIME(3), p_dataf DATETIME(3), p_ut BIGINT)
+CREATE PROCEDURE `LevantamentoProduto_Rows`(p_datai DATETIME(3), p_dataf DATETIME(3), p_ut BIGINT)
 BEGIN
   SELECT l.`ID` AS `LinhaID`, v.`ID` AS `PrevendaID`, d.`ID` AS `DocumentoID`, IFNULL(d.`refUtilizador`, 0) AS `refutilizador`,
          IFNULL(pc.`Nome`, '') AS `PostoCompra`, IFNULL(e.`ID`, 0) AS `ID`, CAST(IFNULL(v.`Quant`, l.`Quant`) AS INT) AS `QtdCompra`,
@@ -80,15 +80,15 @@ BEGIN
      AND (p_ut IS NULL OR d.`refUtilizador` = p_ut)
    ORDER BY d.`Data`, l.`ID`, e.`Data`;
 END$$
-CREATE OR REPLACE PROCEDURE `LevantamentoProduto_clist_SelectAll`()
+CREATE PROCEDURE `LevantamentoProduto_clist_SelectAll`()
 BEGIN
   CALL `LevantamentoProduto_Rows`(NULL, NULL, NULL);
 END$$
-CREATE OR REPLACE PROCEDURE `LevantamentoProduto_clist_SelectByDatas`(p_datai DATETIME(3), p_dataf DATETIME(3))
+CREATE PROCEDURE `LevantamentoProduto_clist_SelectByDatas`(p_datai DATETIME(3), p_dataf DATETIME(3))
 BEGIN
   CALL `LevantamentoProduto_Rows`(p_datai, p_dataf, NULL);
 END$$
-CREATE OR REPLACE PROCEDURE `LevantamentoProduto_clist_SelectByDatasUtilizador`(p_datai DATETIME(3), p_dataf DATETIME(3), p_Utilizador BIGINT)
+CREATE PROCEDURE `LevantamentoProduto_clist_SelectByDatasUtilizador`(p_datai DATETIME(3), p_dataf DATETIME(3), p_Utilizador BIGINT)
 BEGIN
   CALL `LevantamentoProduto_Rows`(p_datai, p_dataf, p_Utilizador);
 END$$

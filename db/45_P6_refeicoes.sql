@@ -181,7 +181,7 @@ BEGIN
    ORDER BY `refPeriodo`, `ID`;
 END$$
 -- RefeicaoAgendaList.SelectByPeriod: the live schedules with a served day from the day of p_inicio to that of p_fim.
-CREATE OR REPLACE PROCEDURE `tblRefeicaoAgenda_clist_SelectRowByPeriod`(p_inicio DATETIME(3), p_fim DATETIME(3))
+CREATE PROCEDURE `tblRefeicaoAgenda_clist_SelectRowByPeriod`(p_inicio DATETIME(3), p_fim DATETIME(3))
 BEGIN
   SELECT a.* FROM `r_tblRefeicaoAgenda` a
    WHERE a.`deleted` <> 1 AND DATE(a.`Inicio`) <= DATE(p_fim) AND DATE(a.`Fim`) >= DATE(p_inicio)
@@ -287,7 +287,7 @@ DELIMITER $$
 -- escalão, class year, class, period and school year given (0: any), with the user's card (the latest live
 -- active or normal one), class, year and escalão names and the product's name
 -- (tblUtilizadoresComRefeicoes.InitFromReader order).
-CREATE OR REPLACE PROCEDURE `tblUtilizadoresComRefeicoes_Rows`(p_data DATETIME(3), p_escalao BIGINT, p_ano BIGINT, p_turma BIGINT, p_periodo BIGINT, p_anolectivo BIGINT, p_sem INT)
+CREATE PROCEDURE `tblUtilizadoresComRefeicoes_Rows`(p_data DATETIME(3), p_escalao BIGINT, p_ano BIGINT, p_turma BIGINT, p_periodo BIGINT, p_anolectivo BIGINT, p_sem INT)
 BEGIN
   SELECT IFNULL((SELECT c.`CardNumber` FROM `tblCartao` c WHERE c.`refUtilizador` = u.`ID` AND c.`deleted` <> 1 AND c.`Estado` IN (0, 4)
                   ORDER BY c.`ID` DESC LIMIT 1), 0) AS `CardNumber`,
@@ -307,7 +307,7 @@ BEGIN
      AND (p_periodo = 0 OR r.`refPeriodo` = p_periodo) AND (p_anolectivo = 0 OR r.`refAnoLectivo` = p_anolectivo)
    ORDER BY u.`Nome`, u.`ID`, r.`ID`;
 END$$
-CREATE OR REPLACE PROCEDURE `tblUtilizadoresComRefeicoes_clist_Select`(p_data DATETIME(3), p_escalao BIGINT, p_ano BIGINT, p_turma BIGINT, p_periodo BIGINT, p_anolectivo BIGINT)
+CREATE PROCEDURE `tblUtilizadoresComRefeicoes_clist_Select`(p_data DATETIME(3), p_escalao BIGINT, p_ano BIGINT, p_turma BIGINT, p_periodo BIGINT, p_anolectivo BIGINT)
 BEGIN
   CALL `tblUtilizadoresComRefeicoes_Rows`(p_data, p_escalao, p_ano, p_turma, p_periodo, p_anolectivo, 0);
 END$$
@@ -329,7 +329,7 @@ END$$
 -- RefeicoesDuplicadasList.All / AllConsumos: the users (but those allowed several meals, RefeicoesMultiplas)
 -- with more than one meal booked (p_consumos 0) or eaten (1) for one day, period and product in their live
 -- meals: Data, refProduto, refUtilizador, refPeriodo and that number (tblRefeicoesDuplicadas.InitFromReader order).
-CREATE OR REPLACE PROCEDURE `tblRefeicoesDuplicadas_Rows`(p_consumos INT)
+CREATE PROCEDURE `tblRefeicoesDuplicadas_Rows`(p_consumos INT)
 BEGIN
   SELECT CAST(DATE(r.`DataRefeicao`) AS DATETIME(3)) AS `Data`, r.`refProduto`, r.`refUtilizador`, r.`refPeriodo`,
          CAST(SUM(IF(p_consumos = 1, IFNULL(r.`RefeicoesConsumidas`, 0), IFNULL(r.`RefeicoesMarcadas`, 0))) AS INT) AS `TotalMarcadas`
@@ -339,7 +339,7 @@ BEGIN
   HAVING `TotalMarcadas` > 1
    ORDER BY 1, r.`refUtilizador`, r.`refPeriodo`;
 END$$
-CREATE OR REPLACE PROCEDURE `tblRefeicoesDuplicadas_clist_GetAll`()
+CREATE PROCEDURE `tblRefeicoesDuplicadas_clist_GetAll`()
 BEGIN
   CALL `tblRefeicoesDuplicadas_Rows`(0);
 END$$

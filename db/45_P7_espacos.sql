@@ -10,7 +10,7 @@ BEGIN
   SELECT * FROM `r_tblGestaoEspacoHorarioBase` WHERE `deleted` <> 1 AND `IsMensalidade` = 1 ORDER BY `nome`, `ID`;
 END$$
 -- GestaoEspacoHorarioList.SelectByBase: the series' live slots.
-CREATE OR REPLACE PROCEDURE `tblGestaoEspacoHorario_clist_SelectRowByBase`(p_baseid BIGINT)
+CREATE PROCEDURE `tblGestaoEspacoHorario_clist_SelectRowByBase`(p_baseid BIGINT)
 BEGIN
   SELECT * FROM `r_tblGestaoEspacoHorario` WHERE `deleted` <> 1 AND `refHorarioBase` = p_baseid ORDER BY `Data`, TIME(`HoraI`), `ID`;
 END$$

@@ -14,7 +14,7 @@ BEGIN
                  ORDER BY a.`Data` DESC, a.`ID` DESC LIMIT 1) = 5) AS INT) AS `UtilizadoresDentro`
     FROM `tblAcessoLocal` l WHERE l.`deleted` <> 1 ORDER BY l.`Nome`, l.`ID`;
 END$$
-CREATE OR REPLACE PROCEDURE `clsUtilizadoresDentro_clist_SelectAll`()
+CREATE PROCEDURE `clsUtilizadoresDentro_clist_SelectAll`()
 BEGIN
   CALL `clsUtilizadoresDentro_Rows`(NULL);
 END$$
@@ -141,22 +141,6 @@ BEGIN
      AND (`deleted` = 1) = (p_deleted = 1)
    ORDER BY IF(p_deleted = 1, `refTerminalID`, -`refTerminalID`), `ID` LIMIT 1;
 END$$
-CREATE PROCEDURE `tblAcessoRegraProfilesTranslation_clist_AccessLevelID`()
-BEGIN
-  CALL `tblAcessoRegraProfilesTranslation_Rows`(0, 0);
-END$$
-CREATE PROCEDURE `tblAcessoRegraProfilesTranslation_clist_AccessLevelIDdeleted`()
-BEGIN
-  CALL `tblAcessoRegraProfilesTranslation_Rows`(0, 1);
-END$$
-CREATE PROCEDURE `tblAcessoRegraProfilesTranslation_clist_FloorLevelID`()
-BEGIN
-  CALL `tblAcessoRegraProfilesTranslation_Rows`(1, 0);
-END$$
-CREATE PROCEDURE `tblAcessoRegraProfilesTranslation_clist_FloorLevelIDdeleted`()
-BEGIN
-  CALL `tblAcessoRegraProfilesTranslation_Rows`(1, 1);
-END$$
 -- tblAcessoRegraElevadorProfilesTranslationList: the same two live rows, read through a view that reads no column.
 CREATE PROCEDURE `tblAcessoRegraElevadorProfilesTranslation_clist_AccessLevelID`()
 BEGIN
@@ -165,23 +149,6 @@ END$$
 CREATE PROCEDURE `tblAcessoRegraElevadorProfilesTranslation_clist_FloorLevelID`()
 BEGIN
   CALL `tblAcessoRegraProfilesTranslation_Rows`(1, 0);
-END$$
--- AcessoRegraTimeProfileList.GetUpdates (CreateUpdates: a biometric terminal's timetables to send): the timetables,
--- removed ones too, that a profile (live or not) of a rule uses at the terminal's point (its own or that of a live
--- tblAcessoTerminal naming it), changed after p_data up to p_dataLimite (the timetable or one of its periods).
-CREATE PROCEDURE `tblAcessoRegraTimeProfile_clist_SelectRowByTerminalUpdates`(p_terminalID BIGINT, p_data DATETIME(3), p_dataLimite DATETIME(3))
-BEGIN
-  SELECT tp.* FROM `r_tblAcessoRegraTimeProfile` tp
-   WHERE EXISTS (SELECT 1 FROM `tblAcessoRegraProfiles` rp
-      WHERE rp.`refAcessoRegraTimeProfile` = tp.`ID`
-        AND (rp.`refAcessoPonto` IN (SELECT b.`refAcessoPonto` FROM `BioTerminal` b WHERE b.`ID` = p_terminalID
-                                     UNION SELECT t.`refAcessoPonto` FROM `tblAcessoTerminal` t WHERE t.`refBioterminal` = p_terminalID AND t.`deleted` <> 1)
-          OR EXISTS (SELECT 1 FROM `tblAcessoPontoGrupos` pg WHERE pg.`refAcessoPontoGrupo` = rp.`refAcessoPontoGrupo` AND pg.`deleted` <> 1
-               AND pg.`refAcessoPonto` IN (SELECT b.`refAcessoPonto` FROM `BioTerminal` b WHERE b.`ID` = p_terminalID
-                                           UNION SELECT t.`refAcessoPonto` FROM `tblAcessoTerminal` t WHERE t.`refBioterminal` = p_terminalID AND t.`deleted` <> 1))))
-     AND ((tp.`UPD` > p_data AND tp.`UPD` <= p_dataLimite) OR EXISTS (SELECT 1 FROM `tblAcessoRegraTime` t
-       WHERE t.`refAcessoTimeProfile` = tp.`ID` AND t.`UPD` > p_data AND t.`UPD` <= p_dataLimite))
-   ORDER BY tp.`ID`;
 END$$
 -- ChamadaList.GetByPostoActivas: the live escort calls in the state (Finalizado) at the points the workstation's
 -- gatekeeper shows, the oldest first.

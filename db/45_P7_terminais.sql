@@ -18,17 +18,11 @@ BEGIN
 END$$
 -- UtilizadorList.SelectByDateComCartao (MxReaderUPD.CheckUsersTerminal): the users, removed ones too, changed
 -- after p_UPD up to p_datalimite that have a card.
-CREATE OR REPLACE PROCEDURE `tblUtilizador_clist_GetUpdatesComCartao`(p_UPD DATETIME(3), p_datalimite DATETIME(3))
+CREATE PROCEDURE `tblUtilizador_clist_GetUpdatesComCartao`(p_UPD DATETIME(3), p_datalimite DATETIME(3))
 BEGIN
   SELECT u.* FROM `r_tblUtilizador` u
    WHERE u.`UPD` > p_UPD AND u.`UPD` <= p_datalimite AND EXISTS (SELECT 1 FROM `tblCartao` c WHERE c.`refUtilizador` = u.`ID`)
    ORDER BY u.`ID`;
-END$$
--- CartaoList.GetUpdatesComUser (MxReaderUPD.CheckUsersTerminal): the cards, removed ones too, changed after
--- p_UPD up to p_datalimite that belong to a user.
-CREATE OR REPLACE PROCEDURE `tblCartao_clist_GetUpdatesComUser`(p_UPD DATETIME(3), p_datalimite DATETIME(3))
-BEGIN
-  SELECT * FROM `r_tblCartao` WHERE `UPD` > p_UPD AND `UPD` <= p_datalimite AND IFNULL(`refUtilizador`, 0) <> 0 ORDER BY `ID`;
 END$$
 -- AcessosDatasList.SelectByMxReaderNew (MxReaderUPD.CheckUsersTerminal): the users' rule links changed after
 -- p_datai up to p_dataf for rules that apply at the reader: the direct links, and a group link (or a membership

@@ -324,7 +324,7 @@ BEGIN
 END$$
 -- BioBase.SetAccessSchedule / CreateUpdates.RefreshScheduleTerminal (AcessoRegraTimeProfileList.GetByTerminal):
 -- the live time profiles of the live rule profiles on the terminal's point (named or through a point group).
-CREATE PROCEDURE IF NOT EXISTS `tblAcessoRegraTimeProfile_clist_SelectRowByTerminal`(p_terminalID BIGINT)
+CREATE PROCEDURE `tblAcessoRegraTimeProfile_clist_SelectRowByTerminal`(p_terminalID BIGINT)
 BEGIN
   SELECT tp.* FROM `r_tblAcessoRegraTimeProfile` tp
    WHERE tp.`deleted` <> 1 AND EXISTS (SELECT 1 FROM `tblAcessoRegraProfiles` rp
@@ -336,7 +336,7 @@ BEGIN
 END$$
 -- CreateUpdates.RefreshScheduleTerminal(terminal, marker, limit): those time profiles changed in the window
 -- (deleted ones too).
-CREATE PROCEDURE IF NOT EXISTS `tblAcessoRegraTimeProfile_clist_SelectRowByTerminalUpdates`(p_terminalID BIGINT, p_data DATETIME(3), p_dataLimite DATETIME(3))
+CREATE PROCEDURE `tblAcessoRegraTimeProfile_clist_SelectRowByTerminalUpdates`(p_terminalID BIGINT, p_data DATETIME(3), p_dataLimite DATETIME(3))
 BEGIN
   SELECT tp.* FROM `r_tblAcessoRegraTimeProfile` tp
    WHERE tp.`UPD` > p_data AND tp.`UPD` <= p_dataLimite AND EXISTS (SELECT 1 FROM `tblAcessoRegraProfiles` rp
@@ -348,26 +348,26 @@ BEGIN
 END$$
 -- BioV2.SetAccessLevel (GetAccessLevelID): the access-level translation with the highest number on the
 -- terminals, deleted ones counted (their numbers stay taken until reused).
-CREATE PROCEDURE IF NOT EXISTS `tblAcessoRegraProfilesTranslation_clist_AccessLevelID`()
+CREATE PROCEDURE `tblAcessoRegraProfilesTranslation_clist_AccessLevelID`()
 BEGIN
   SELECT * FROM `r_tblAcessoRegraProfilesTranslation` WHERE IFNULL(`refAcessoRegraElevadorProfiles`, 0) = 0
    ORDER BY `refTerminalID` DESC, `ID` DESC LIMIT 1;
 END$$
 -- BioV2.SetAccessLevel (GetAccessLevelIDdeleted): a deleted access-level translation whose number is free
 -- again, the lowest first.
-CREATE PROCEDURE IF NOT EXISTS `tblAcessoRegraProfilesTranslation_clist_AccessLevelIDdeleted`()
+CREATE PROCEDURE `tblAcessoRegraProfilesTranslation_clist_AccessLevelIDdeleted`()
 BEGIN
   SELECT * FROM `r_tblAcessoRegraProfilesTranslation` WHERE IFNULL(`refAcessoRegraElevadorProfiles`, 0) = 0 AND `deleted` = 1
    ORDER BY `refTerminalID`, `ID` LIMIT 1;
 END$$
 -- BioV2.SetFloorLevel (GetFloorLevelID): the floor-level translation with the highest number.
-CREATE PROCEDURE IF NOT EXISTS `tblAcessoRegraProfilesTranslation_clist_FloorLevelID`()
+CREATE PROCEDURE `tblAcessoRegraProfilesTranslation_clist_FloorLevelID`()
 BEGIN
   SELECT * FROM `r_tblAcessoRegraProfilesTranslation` WHERE IFNULL(`refAcessoRegraElevadorProfiles`, 0) > 0
    ORDER BY `refTerminalID` DESC, `ID` DESC LIMIT 1;
 END$$
 -- BioV2.SetFloorLevel (GetFloorLevelIDdeleted): a deleted floor-level translation to reuse, the lowest first.
-CREATE PROCEDURE IF NOT EXISTS `tblAcessoRegraProfilesTranslation_clist_FloorLevelIDdeleted`()
+CREATE PROCEDURE `tblAcessoRegraProfilesTranslation_clist_FloorLevelIDdeleted`()
 BEGIN
   SELECT * FROM `r_tblAcessoRegraProfilesTranslation` WHERE IFNULL(`refAcessoRegraElevadorProfiles`, 0) > 0 AND `deleted` = 1
    ORDER BY `refTerminalID`, `ID` LIMIT 1;
@@ -380,7 +380,7 @@ BEGIN
 END$$
 -- CreateUpdates.CheckUsersTerminal: the users changed in the window (their row or their biometric
 -- settings) that have fingerprint templates.
-CREATE PROCEDURE IF NOT EXISTS `tblUtilizador_clist_GetUpdatesComFPI`(p_UPD DATETIME(3), p_datalimite DATETIME(3))
+CREATE PROCEDURE `tblUtilizador_clist_GetUpdatesComFPI`(p_UPD DATETIME(3), p_datalimite DATETIME(3))
 BEGIN
   SELECT u.* FROM `r_tblUtilizador` u
     LEFT JOIN `tblCustomUtilizador` c ON c.`refUtilizador` = u.`ID` AND c.`deleted` <> 1
@@ -389,7 +389,7 @@ BEGIN
    ORDER BY u.`ID`;
 END$$
 -- CreateUpdates.CheckUsersTerminal: the users changed in the window that have a terminal PIN (PassBio).
-CREATE PROCEDURE IF NOT EXISTS `tblUtilizador_clist_GetUpdatesComPIN`(p_UPD DATETIME(3), p_datalimite DATETIME(3))
+CREATE PROCEDURE `tblUtilizador_clist_GetUpdatesComPIN`(p_UPD DATETIME(3), p_datalimite DATETIME(3))
 BEGIN
   SELECT u.* FROM `r_tblUtilizador` u
     JOIN `tblCustomUtilizador` c ON c.`refUtilizador` = u.`ID` AND c.`deleted` <> 1 AND IFNULL(c.`PassBio`, '') <> ''
@@ -398,7 +398,7 @@ BEGIN
 END$$
 -- CreateUpdates.CheckUsersTerminal: the users changed in the window who hold a live rule with a lift
 -- (elevator) profile on the terminal's point.
-CREATE PROCEDURE IF NOT EXISTS `tblUtilizador_clist_GetUpdatesByElevadorProfile`(p_bioterminal BIGINT, p_UPD DATETIME(3), p_datalimite DATETIME(3))
+CREATE PROCEDURE `tblUtilizador_clist_GetUpdatesByElevadorProfile`(p_bioterminal BIGINT, p_UPD DATETIME(3), p_datalimite DATETIME(3))
 BEGIN
   SELECT u.* FROM `r_tblUtilizador` u
    WHERE u.`UPD` > p_UPD AND u.`UPD` <= p_datalimite AND EXISTS (SELECT 1 FROM `tblAcessoRegraUtilizador` ru

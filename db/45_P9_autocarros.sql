@@ -20,32 +20,32 @@ SELECT b.`refAutocarroID` AS `refAutocarro`, a.`refUtilizador`, a.`ID` AS `refLo
 DELIMITER $$
 -- BusZona.Paragens, BusParagem.GetZonaID, Bus.VerificaParagem (BusZonaParagemList.SelectByZona/ByParagem
 -- filter these in memory): every live zone-stop link.
-CREATE PROCEDURE IF NOT EXISTS `tblBusZonaParagem_clist_SelectRowAll1`()
+CREATE PROCEDURE `tblBusZonaParagem_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_tblBusZonaParagem` WHERE `deleted` <> 1 ORDER BY `refZona`, `ID`;
 END$$
 -- BusPrecurso.Paragens (BusPrecursoParagemList.SelectByPrecurso/ByParagem filter in memory): every live route-stop link.
-CREATE PROCEDURE IF NOT EXISTS `tblBusPrecursoParagem_clist_SelectRowAll1`()
+CREATE PROCEDURE `tblBusPrecursoParagem_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_tblBusPrecursoParagem` WHERE `deleted` <> 1 ORDER BY `refPrecurso`, `Ordem`, `ID`;
 END$$
 -- BusPeriodoPasseList.SelectAll/ByPeriodo/ByPasse (filtered in memory): every live pass-period link.
-CREATE PROCEDURE IF NOT EXISTS `tblBusPeriodoPasse_clist_SelectRowAll1`()
+CREATE PROCEDURE `tblBusPeriodoPasse_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_tblBusPeriodoPasse` WHERE `deleted` <> 1 ORDER BY `ID`;
 END$$
 -- tblBusTipoVoltaList.SelectRowAll1: the live trip kinds.
-CREATE PROCEDURE IF NOT EXISTS `tblBusTipoVolta_clist_SelectRowAll1`()
+CREATE PROCEDURE `tblBusTipoVolta_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_tblBusTipoVolta` WHERE `deleted` <> 1 ORDER BY `Designacao`, `ID`;
 END$$
 -- tblBusVoltaList.SelectRowAll1: the live trips, by hour.
-CREATE PROCEDURE IF NOT EXISTS `tblBusVolta_clist_SelectRowAll1`()
+CREATE PROCEDURE `tblBusVolta_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_tblBusVolta` WHERE `deleted` <> 1 ORDER BY `Hora`, `ID`;
 END$$
 -- tblBusZonaList.SelectRowAll1: the live zones, in their order.
-CREATE PROCEDURE IF NOT EXISTS `tblBusZona_clist_SelectRowAll1`()
+CREATE PROCEDURE `tblBusZona_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_tblBusZona` WHERE `deleted` <> 1 ORDER BY `Ordem`, `ID`;
 END$$
@@ -172,7 +172,7 @@ BEGIN
 END$$
 -- Bus.Consumir (VendaPendenteBUSList.SelectByUtilizadorData): the user's live pending bus sales usable on
 -- the date, their tolerance days counted (the caller checks the trips left).
-CREATE PROCEDURE IF NOT EXISTS `tblVendaPendenteBUS_clist_SelectRowByUtilizadorData`(p_Utilizador BIGINT, p_data DATETIME(3))
+CREATE PROCEDURE `tblVendaPendenteBUS_clist_SelectRowByUtilizadorData`(p_Utilizador BIGINT, p_data DATETIME(3))
 BEGIN
   SELECT * FROM `r_tblVendaPendenteBUS`
    WHERE `refUtilizador` = p_Utilizador AND `deleted` <> 1
@@ -181,17 +181,17 @@ BEGIN
    ORDER BY `ID`;
 END$$
 -- VendaPendenteBUS.Entregas (the trips taken from a pending bus sale): its live deliveries.
-CREATE PROCEDURE IF NOT EXISTS `tblVendaPendenteEntregaBUS_clist_SelectRowByVendaPendente`(p_ID BIGINT)
+CREATE PROCEDURE `tblVendaPendenteEntregaBUS_clist_SelectRowByVendaPendente`(p_ID BIGINT)
 BEGIN
   SELECT * FROM `r_tblVendaPendenteEntregaBUS` WHERE `refVendaPendenteBUS` = p_ID AND `deleted` <> 1 ORDER BY `ID`;
 END$$
 -- VendaBUS deliveries (a forced boarding's trips): the live deliveries of the bus sale.
-CREATE PROCEDURE IF NOT EXISTS `tblVendaPendenteEntregaBUS_clist_SelectRowByVenda`(p_ID BIGINT)
+CREATE PROCEDURE `tblVendaPendenteEntregaBUS_clist_SelectRowByVenda`(p_ID BIGINT)
 BEGIN
   SELECT * FROM `r_tblVendaPendenteEntregaBUS` WHERE `refVendaBUS` = p_ID AND `deleted` <> 1 ORDER BY `ID`;
 END$$
 -- Utilizador.GetBusUtilizadoresDentro (Bus.Consumir: already on board): 1 when the user is on the bus, else 0.
-CREATE PROCEDURE IF NOT EXISTS `propLotacaoBusByUtilizadorBus`(p_UtilizadorID BIGINT, p_BusID BIGINT)
+CREATE PROCEDURE `propLotacaoBusByUtilizadorBus`(p_UtilizadorID BIGINT, p_BusID BIGINT)
 BEGIN
   DECLARE r BIGINT;
   SELECT COUNT(*) INTO r FROM `vBusDentro` WHERE `refAutocarro` = p_BusID AND `refUtilizador` = p_UtilizadorID;
@@ -199,7 +199,7 @@ BEGIN
 END$$
 -- Utilizador.LastParagem (Bus.GravarLog: no garage entry after the test stop): the stop of the user's last
 -- passage on the bus; NULL when none.
-CREATE PROCEDURE IF NOT EXISTS `propGetLastParagemByUtilizadorBus`(p_UtilizadorID BIGINT, p_BusID BIGINT)
+CREATE PROCEDURE `propGetLastParagemByUtilizadorBus`(p_UtilizadorID BIGINT, p_BusID BIGINT)
 BEGIN
   DECLARE r BIGINT;
   SELECT b.`refParagemID` INTO r FROM `logAcessoBus` b
