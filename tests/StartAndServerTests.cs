@@ -188,6 +188,36 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void CentralBalance_TheClientSetsAndReadsItOnTheServersRemoteObject()
+        {
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int porta = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "UsaRemoting", "1", false);
+            QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "RemotingConnection", "127.0.0.1", false);
+            QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "RemotingPorto", porta.ToString(), false);
+            QuabeLor.BusinessLayer.Config.ConfigParam.Refresh();
+            long conta = DateTime.UtcNow.Ticks;
+
+            using (var host = new Host())
+            {
+                host["SIGEServerPort"] = ConfigurationManager.AppSettings["SIGEServerPort"];
+                host.Start("Sige3ServerApp", "Sige3Remoting: " + porta);
+                new QuabeLor.Business.Remoting.Sige3RemotingCliente();
+
+                Assert.True(QuabeLor.Business.Remoting.Sige3RemotingCliente.SetSaldo(conta, 12.5m));
+                Assert.True(QuabeLor.Business.Remoting.Sige3RemotingCliente.SetSaldo(conta, 20m));
+                decimal saldo = QuabeLor.Business.Remoting.Sige3RemotingCliente.GetSaldo(conta);
+                var end = host.Stop();
+
+                // The remote object answers a balance only for an account with one central row.
+                Assert.Equal(20m, saldo);
+                Assert.True(QuabeLor.Business.Remoting.Sige3RemotingCliente.IsConnected, end.Output);
+            }
+        }
+
+        [Fact]
         public void Setting_SavedForTheRunningApplication_IsReadBack()
         {
             string valor = Guid.NewGuid().ToString("N");
