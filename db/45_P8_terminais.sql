@@ -5,7 +5,8 @@
 -- included (a removal must reach the terminal as well); BioTerminalTransfer.Transferido 0 = not yet
 -- done (BioTransferStatus.NaoTransferido); BioUtilizadorTerminalInfo.Enviado 1 = sent, 0 = to send,
 -- 7 = removal under way (BTerminalTransfer.RegistarUtilizadorInfo*). A procedure that another
--- part's list names as well is created IF NOT EXISTS, so that part's own one stands.
+-- part's list names as well is created IF NOT EXISTS, so that part's own one stands; one of this
+-- part's that another part's caller reaches too is created OR REPLACE (the same query either way).
 DELIMITER $$
 -- CreateUpdates.GetForcedDataActualizacoes (BActualizarList.SelectbyTerminal): the terminal's sync markers.
 CREATE PROCEDURE `BioActualizar_clist_SelectRowByTerminal`(p_terminalID BIGINT)
@@ -182,7 +183,7 @@ BEGIN
 END$$
 -- BioBase.SetAccessSchedule / SetAccessGroup, BSchedule numbering (BScheduleList.GetByTerminalTipo):
 -- the terminal's live schedules of the type, by number.
-CREATE PROCEDURE `BioSchedule_clist_SelectRowByTerminalTipo`(p_terminalid BIGINT, p_tipo INT)
+CREATE OR REPLACE PROCEDURE `BioSchedule_clist_SelectRowByTerminalTipo`(p_terminalid BIGINT, p_tipo INT)
 BEGIN
   SELECT * FROM `r_BioSchedule` WHERE `refBioTerminal` = p_terminalid AND `Tipo` = p_tipo AND `deleted` <> 1 ORDER BY `numero`, `ID`;
 END$$
@@ -374,7 +375,7 @@ BEGIN
 END$$
 -- CreateUpdates.CheckUsersTerminal(+Refeitorio/Vending): the cards changed in the window that belong to a
 -- user (freed or deleted ones too: the terminal must drop them).
-CREATE PROCEDURE `tblCartao_clist_GetUpdatesComUser`(p_UPD DATETIME(3), p_datalimite DATETIME(3))
+CREATE OR REPLACE PROCEDURE `tblCartao_clist_GetUpdatesComUser`(p_UPD DATETIME(3), p_datalimite DATETIME(3))
 BEGIN
   SELECT * FROM `r_tblCartao` WHERE `UPD` > p_UPD AND `UPD` <= p_datalimite AND IFNULL(`refUtilizador`, 0) > 0 ORDER BY `ID`;
 END$$
@@ -419,7 +420,7 @@ BEGIN
 END$$
 -- BRegistoWSList (web registration of schedules): removes every user link of the terminal's schedule; the
 -- links removed.
-CREATE PROCEDURE `propClearAllScheduleUser`(p_Scheduleid BIGINT, p_terminalid BIGINT)
+CREATE OR REPLACE PROCEDURE `propClearAllScheduleUser`(p_Scheduleid BIGINT, p_terminalid BIGINT)
 BEGIN
   DECLARE r INT;
   UPDATE `BioScheduleUser` SET `deleted` = 1, `UPD` = NOW(3)
