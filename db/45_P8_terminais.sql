@@ -183,7 +183,7 @@ BEGIN
 END$$
 -- BioBase.SetAccessSchedule / SetAccessGroup, BSchedule numbering (BScheduleList.GetByTerminalTipo):
 -- the terminal's live schedules of the type, by number.
-CREATE OR REPLACE PROCEDURE `BioSchedule_clist_SelectRowByTerminalTipo`(p_terminalid BIGINT, p_tipo INT)
+CREATE PROCEDURE `BioSchedule_clist_SelectRowByTerminalTipo`(p_terminalid BIGINT, p_tipo INT)
 BEGIN
   SELECT * FROM `r_BioSchedule` WHERE `refBioTerminal` = p_terminalid AND `Tipo` = p_tipo AND `deleted` <> 1 ORDER BY `numero`, `ID`;
 END$$
@@ -375,7 +375,7 @@ BEGIN
 END$$
 -- CreateUpdates.CheckUsersTerminal(+Refeitorio/Vending): the cards changed in the window that belong to a
 -- user (freed or deleted ones too: the terminal must drop them).
-CREATE OR REPLACE PROCEDURE `tblCartao_clist_GetUpdatesComUser`(p_UPD DATETIME(3), p_datalimite DATETIME(3))
+CREATE PROCEDURE `tblCartao_clist_GetUpdatesComUser`(p_UPD DATETIME(3), p_datalimite DATETIME(3))
 BEGIN
   SELECT * FROM `r_tblCartao` WHERE `UPD` > p_UPD AND `UPD` <= p_datalimite AND IFNULL(`refUtilizador`, 0) > 0 ORDER BY `ID`;
 END$$
@@ -420,7 +420,7 @@ BEGIN
 END$$
 -- BRegistoWSList (web registration of schedules): removes every user link of the terminal's schedule; the
 -- links removed.
-CREATE OR REPLACE PROCEDURE `propClearAllScheduleUser`(p_Scheduleid BIGINT, p_terminalid BIGINT)
+CREATE PROCEDURE `propClearAllScheduleUser`(p_Scheduleid BIGINT, p_terminalid BIGINT)
 BEGIN
   DECLARE r INT;
   UPDATE `BioScheduleUser` SET `deleted` = 1, `UPD` = NOW(3)
