@@ -2,15 +2,6 @@
 -- A plan's movement (tblPlanoCC) is negative when money comes into a user's account, positive when it is spent;
 -- a movement belongs to a user's account through its document (tblDocumento.refUtilizadorConta).
 DELIMITER $$
--- Plano.IsInCaixaAberta (read as int; 2 = AbrirCaixa: the till is open): the kind of the plan's last live till
--- opening or close (FechoCaixaTipos FechoCaixa 0, AbrirCaixa 2); NULL when it never had one.
-CREATE PROCEDURE `propFechoCaixaLastAbertoFechado`(p_planoID BIGINT)
-BEGIN
-  DECLARE r INT;
-  SELECT `Tipo` INTO r FROM `tblFechoCaixa` WHERE `refPlano` = p_planoID AND `deleted` <> 1 AND `Tipo` IN (0, 2)
-   ORDER BY `Data` DESC, `ID` DESC LIMIT 1;
-  SELECT r;
-END$$
 -- Plano.GetSaldoCaixaAberto: the till's balance not yet in a cash close (its live movements with no close).
 CREATE PROCEDURE `propPlano_SaldoCaixaAberto`(p_ID BIGINT)
 BEGIN

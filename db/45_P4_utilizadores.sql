@@ -69,41 +69,6 @@ CREATE PROCEDURE `tblUtilizador_clist_GetUpdatesByTipo`(p_Upd DATETIME(3), p_Tip
 BEGIN
   SELECT * FROM `r_tblUtilizador` WHERE `UPD` > p_Upd AND `Tipo` = p_Tipo ORDER BY `UPD`, `ID`;
 END$$
--- UtilizadorList.SelectByDateComCartao (terminal sync): the users with a live card changed (they or a card of
--- theirs) after UPD up to datalimite.
-CREATE PROCEDURE `tblUtilizador_clist_GetUpdatesComCartao`(p_UPD DATETIME(3), p_datalimite DATETIME(3))
-BEGIN
-  SELECT u.* FROM `r_tblUtilizador` u
-   WHERE EXISTS (SELECT 1 FROM `tblCartao` c WHERE c.`refUtilizador` = u.`ID` AND c.`deleted` <> 1)
-     AND ((u.`UPD` > p_UPD AND u.`UPD` <= p_datalimite) OR EXISTS (SELECT 1 FROM `tblCartao` c
-          WHERE c.`refUtilizador` = u.`ID` AND c.`UPD` > p_UPD AND c.`UPD` <= p_datalimite))
-   ORDER BY u.`UPD`, u.`ID`;
-END$$
--- UtilizadorList.SelectByDateComFPI: the users with a fingerprint changed after UPD up to datalimite.
-CREATE PROCEDURE `tblUtilizador_clist_GetUpdatesComFPI`(p_UPD DATETIME(3), p_datalimite DATETIME(3))
-BEGIN
-  SELECT * FROM `r_tblUtilizador`
-   WHERE `UPD` > p_UPD AND `UPD` <= p_datalimite AND (IFNULL(`FingerPrintNumber`, 0) > 0 OR IFNULL(`FingerPrint`, '') <> '')
-   ORDER BY `UPD`, `ID`;
-END$$
--- UtilizadorList.SelectByUtilizadoresComPin: the users with a PIN changed after UPD up to datalimite.
-CREATE PROCEDURE `tblUtilizador_clist_GetUpdatesComPIN`(p_UPD DATETIME(3), p_datalimite DATETIME(3))
-BEGIN
-  SELECT * FROM `r_tblUtilizador` WHERE `UPD` > p_UPD AND `UPD` <= p_datalimite AND IFNULL(`Pin`, '') <> '' ORDER BY `UPD`, `ID`;
-END$$
--- UtilizadorList.SelectByElevadorProfile: the users changed after UPD up to datalimite with an access rule whose
--- profile opens a floor of the elevator at the biometric terminal's access point.
-CREATE PROCEDURE `tblUtilizador_clist_GetUpdatesByElevadorProfile`(p_bioterminal BIGINT, p_UPD DATETIME(3), p_datalimite DATETIME(3))
-BEGIN
-  SELECT u.* FROM `r_tblUtilizador` u
-   WHERE u.`UPD` > p_UPD AND u.`UPD` <= p_datalimite AND u.`ID` IN (SELECT ur.`refUtilizador` FROM `p4_UtilizadorRegra` ur
-      JOIN `tblAcessoRegraProfiles` rp ON rp.`refAcessoRegra` = ur.`refAcessoRegra` AND rp.`deleted` <> 1
-      JOIN `tblAcessoRegraElevadorProfiles` ep ON ep.`refAcessoRegraProfiles` = rp.`ID` AND ep.`deleted` <> 1
-      JOIN `tblAcessoPontoElevadorPiso` pi ON pi.`ID` = ep.`refAcessoPontoElevadorPiso` AND pi.`deleted` <> 1
-      JOIN `tblAcessoPontoElevador` el ON el.`ID` = pi.`refAcessoPontoElevador` AND el.`deleted` <> 1
-      JOIN `BioTerminal` bt ON bt.`refAcessoPonto` = el.`refAcessoPonto` AND bt.`ID` = p_bioterminal)
-   ORDER BY u.`UPD`, u.`ID`;
-END$$
 -- UtilizadorList.SelectByAutoConsumo: the live users with a live self-consumption account (ContaTipos.AutoConsumo 6).
 CREATE PROCEDURE `tblUtilizador_clist_SelectByRowAutoConsumo`()
 BEGIN
@@ -347,10 +312,6 @@ END$$
 CREATE PROCEDURE `tblUtilizador_clist_SelectRowByTipoTurma`(p_Tipo INT, p_Turma BIGINT)
 BEGIN
   SELECT u.* FROM `r_tblUtilizador` u WHERE u.`deleted` <> 1 AND u.`Tipo` = p_Tipo AND `p4_NaTurma`(u.`ID`, p_Turma) ORDER BY u.`Nome`, u.`ID`;
-END$$
-CREATE PROCEDURE `tblUtilizador_clist_SelectRowByTurma`(p_Turma BIGINT)
-BEGIN
-  SELECT u.* FROM `r_tblUtilizador` u WHERE u.`deleted` <> 1 AND `p4_NaTurma`(u.`ID`, p_Turma) ORDER BY u.`Nome`, u.`ID`;
 END$$
 -- UtilizadorList.SelectByTurno: the live users of the school year on the meal shift.
 CREATE PROCEDURE `tblUtilizador_clist_SelectRowByTurno`(p_Turno BIGINT, p_anolectivo BIGINT)

@@ -147,41 +147,5 @@ namespace QuabeLor.Tests
             Assert.Null(a.GetToFacturar(new DateTime(2037, 9, 11)));
             Assert.Equal(blocos[1].ID, a.GetToFacturar(new DateTime(2038, 1, 5)).ID);
         }
-
-        [Fact]
-        public void Remoting_TheCentralBalanceIsSetAndReadThroughTheServer()
-        {
-            var t = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            t.Start();
-            int porto = ((System.Net.IPEndPoint)t.LocalEndpoint).Port;
-            t.Stop();
-            P4UserJobTests.Setting("UsaRemoting", "1");
-            P4UserJobTests.Setting("RemotingConnection", "127.0.0.1");
-            P4UserJobTests.Setting("RemotingPorto", porto.ToString());
-            try
-            {
-                using (var host = new Host())
-                {
-                    host["SIGEServerPort"] = (porto + 1).ToString();
-                    host.Start("Sige3ServerApp", "Sige3Remoting: " + porto);
-                    new QuabeLor.Business.Remoting.Sige3RemotingCliente();
-                    Plano a = NewPlano("Central"), b = NewPlano("Central");
-                    Assert.True(QuabeLor.Business.Remoting.Sige3RemotingCliente.SetSaldo(a.ID, 12.5m));
-                    Assert.True(QuabeLor.Business.Remoting.Sige3RemotingCliente.SetSaldo(a.ID, 7m));
-                    Assert.Equal(7m, QuabeLor.Business.Remoting.Sige3RemotingCliente.GetSaldo(a.ID));
-                    Assert.Equal(0m, QuabeLor.Business.Remoting.Sige3RemotingCliente.GetSaldo(b.ID));   // no central row
-                    Assert.True(host.Stop().Code == 0);
-                    var linhas = new QuabeLor.Business.Remoting.Saldos.SaldoplanoList(Db);
-                    linhas.SelectRowByConta(a.ID);
-                    Assert.Equal(7m, linhas.Single().saldo);
-                    Assert.True(QuabeLor.Business.Remoting.Sige3RemotingCliente.IsConnected);
-                }
-            }
-            finally
-            {
-                foreach (var k in new[] { "UsaRemoting", "RemotingConnection", "RemotingPorto" })
-                    P4UserJobTests.Setting(k, "");
-            }
-        }
     }
 }

@@ -28,7 +28,7 @@ namespace QuabeLor.Tests
         private static Sige3Database Db { get { return Sige3AppBase.Database; } }
         private readonly Posto posto = P4AccountJobTests.Station();
         private readonly Plano caixa = P4AccountJobTests.NewPlano("Caixa");
-        private readonly string[] chaves = { "PlanoCaixa", "PermiteValorNegativoProduto", "ContaRegularizacaoCredito", "FactorPontos", "PlanoPontosUtilizadores", "CaixaMB", "FechoCaixaConta" };
+        private readonly System.Collections.Generic.List<QuabeLor.BusinessLayer.Config.ConfigParam> settings = new System.Collections.Generic.List<QuabeLor.BusinessLayer.Config.ConfigParam>();
 
         public P4MoneyJobTests()
         {
@@ -42,15 +42,17 @@ namespace QuabeLor.Tests
             P4AccountJobTests.Serie(TipoConfiguracaoSerie.TransferenciaInternaContas, TiposDocumento.OperacoesDiversas);
         }
 
+        /// <summary>The workstation's own settings are removed again: the installation's apply as before.</summary>
         public void Dispose()
         {
-            foreach (var c in chaves)
-                Setting(c, "");
+            foreach (var p in settings)
+                p.Delete();
+            QuabeLor.BusinessLayer.Config.ConfigParam.Refresh();
         }
 
         private void Setting(string chave, string valor)
         {
-            QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, posto, chave, valor, false);
+            settings.Add(QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, posto, chave, valor, false));
             QuabeLor.BusinessLayer.Config.ConfigParam.Refresh();
         }
 
