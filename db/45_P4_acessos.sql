@@ -259,16 +259,7 @@ CREATE PROCEDURE `tblMotivoAcesso_clist_SelectAll1`()
 BEGIN
   SELECT DISTINCT `Motivo` FROM `tblUtilizadorAcesso` WHERE `deleted` <> 1 AND IFNULL(`Motivo`, '') <> '' ORDER BY `Motivo`;
 END$$
--- UtilizadoresDentro (occupancy screen): each live local with how many users are inside it now (their last passage
--- let through there is an entry).
-CREATE PROCEDURE `clsUtilizadoresDentro_clist_SelectAll`()
-BEGIN
-  SELECT l.`ID` AS `refAcessoLocal`, l.`Nome`, CAST((SELECT COUNT(*) FROM `tblUtilizadorAcesso` a
-      WHERE a.`refLocal` = l.`ID` AND a.`deleted` <> 1 AND a.`InOut` = 5 AND (a.`Manual` = 1 OR a.`TipoAcesso` = 5)
-        AND NOT EXISTS (SELECT 1 FROM `tblUtilizadorAcesso` b WHERE b.`refUtilizador` = a.`refUtilizador` AND b.`refLocal` = l.`ID` AND b.`deleted` <> 1
-            AND b.`InOut` IN (5, 6) AND (b.`Manual` = 1 OR b.`TipoAcesso` = 5) AND (b.`Data` > a.`Data` OR (b.`Data` = a.`Data` AND b.`ID` > a.`ID`)))) AS SIGNED) AS `UtilizadoresDentro`
-    FROM `tblAcessoLocal` l WHERE l.`deleted` <> 1 ORDER BY l.`Nome`, l.`ID`;
-END$$
+-- The same rows as UtilizadoresDentroList's (each live local with how many users are inside it now).
 CREATE PROCEDURE `tblUtilizadoresDentro_clist_SelectAll`()
 BEGIN
   CALL `clsUtilizadoresDentro_clist_SelectAll`();
