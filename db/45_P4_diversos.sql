@@ -8,18 +8,8 @@ DELIMITER $$
 CREATE PROCEDURE `tblUtilizadorInfo_clist_Select`(p_GrupoID BIGINT, p_TurmaID BIGINT, p_SemTurma TINYINT(1), p_Establecimento BIGINT, p_Regime BIGINT,
   p_Ciclo BIGINT, p_Ano BIGINT, p_TipoGrupo INT, p_ComCartao TINYINT(1), p_TipoIn TINYINT(1), p_anolectivo BIGINT)
 BEGIN
-  SELECT IFNULL(u.`Codigo`, '') AS `Codigo`, IFNULL(u.`BI`, '') AS `BI`, u.`ID` AS `UtilizadorID`, IFNULL(u.`Processo`, 0) AS `Processo`,
-         IFNULL((SELECT c.`CardNumber` FROM `tblCartao` c WHERE c.`refUtilizador` = u.`ID` AND c.`deleted` <> 1 ORDER BY c.`ID` LIMIT 1), 0) AS `CardNumber`,
-         IFNULL(u.`NomeCompleto`, u.`Nome`) AS `NomeCompleto`,
-         IFNULL((SELECT g.`Nome` FROM `tblUtilizadorGrupos` l JOIN `tblUtilizadorGrupo` g ON g.`ID` = l.`refUtilizadorGrupo` AND g.`deleted` <> 1
-                  WHERE l.`refUtilizador` = u.`ID` AND l.`deleted` <> 1 ORDER BY l.`ID` LIMIT 1), '') AS `Grupo`,
-         IFNULL((SELECT t.`Codigo` FROM `tblTerceiroDependente` d JOIN `tblTerceiro` t ON t.`ID` = d.`refTerceiro` AND t.`deleted` <> 1
-                  WHERE d.`refUtilizador` = u.`ID` AND d.`deleted` <> 1 ORDER BY d.`ID` LIMIT 1), '') AS `TerceiroCodigo`,
-         IFNULL((SELECT e.`Nome` FROM `tblUtilizadorAnoLectivo` a JOIN `tblEscaloes` e ON e.`ID` = a.`refEscalao`
-                  WHERE a.`refUtilizador` = u.`ID` AND a.`deleted` <> 1 AND (p_anolectivo = 0 OR a.`refAnoLectivo` = p_anolectivo) ORDER BY a.`ID` DESC LIMIT 1), '') AS `Escalao`,
-         IFNULL(u.`refGestorConta`, 0) AS `refGestorConta`,
-         IFNULL((SELECT GROUP_CONCAT(DISTINCT r.`Nome` ORDER BY r.`Nome` SEPARATOR ', ') FROM `p4_UtilizadorRegra` ur
-                  JOIN `tblAcessoRegra` r ON r.`ID` = ur.`refAcessoRegra` AND r.`deleted` <> 1 WHERE ur.`refUtilizador` = u.`ID`), '') AS `Regras`
+  CALL `p4_NovosIds`();
+  INSERT INTO `p4_ids` SELECT u.`ID`
     FROM `tblUtilizador` u
    WHERE u.`deleted` <> 1 AND `p4_NoAno`(u.`ID`, p_anolectivo)
      AND (p_GrupoID = 0 OR `p4_NoGrupo`(u.`ID`, p_GrupoID))
@@ -33,8 +23,8 @@ BEGIN
             AND (p_Ciclo = 0 OR tt.`refCiclo` = p_Ciclo) AND (p_Ano = 0 OR tt.`refAno` = p_Ano)))
      AND (p_TipoGrupo = 0 OR (EXISTS (SELECT 1 FROM `tblUtilizadorGrupos` l JOIN `tblUtilizadorGrupo` g ON g.`ID` = l.`refUtilizadorGrupo` AND g.`deleted` <> 1
           WHERE l.`refUtilizador` = u.`ID` AND l.`deleted` <> 1 AND g.`Tipo` = p_TipoGrupo)) = (p_TipoIn = 1))
-     AND (p_ComCartao = 0 OR EXISTS (SELECT 1 FROM `tblCartao` c WHERE c.`refUtilizador` = u.`ID` AND c.`deleted` <> 1))
-   ORDER BY u.`Nome`, u.`ID`;
+     AND (p_ComCartao = 0 OR EXISTS (SELECT 1 FROM `tblCartao` c WHERE c.`refUtilizador` = u.`ID` AND c.`deleted` <> 1));
+  CALL `p4_UtilizadorInfoIds`(p_anolectivo);
 END$$
 -- UtilizadorInfoList.GetAll / GetByGrupo / GetByEstado / GetByTipo: every live user's row / the group's / those in
 -- the state / of the type (any school year).
@@ -48,64 +38,64 @@ BEGIN
 END$$
 CREATE PROCEDURE `tblUtilizadorInfo_clist_SelectByUserEstado`(p_Estado INT)
 BEGIN
-  CREATE TEMPORARY TABLE IF NOT EXISTS `p4_ids` (`ID` BIGINT PRIMARY KEY);
-  DELETE FROM `p4_ids`;
+  CALL `p4_NovosIds`();
   INSERT INTO `p4_ids` SELECT `ID` FROM `tblUtilizador` WHERE `deleted` <> 1 AND IFNULL(`Estado`, 0) = p_Estado;
-  CALL `p4_UtilizadorInfoIds`();
+  CALL `p4_UtilizadorInfoIds`(0);
 END$$
 CREATE PROCEDURE `tblUtilizadorInfo_clist_SelectByUserTipo`(p_Tipo INT)
 BEGIN
-  CREATE TEMPORARY TABLE IF NOT EXISTS `p4_ids` (`ID` BIGINT PRIMARY KEY);
-  DELETE FROM `p4_ids`;
+  CALL `p4_NovosIds`();
   INSERT INTO `p4_ids` SELECT `ID` FROM `tblUtilizador` WHERE `deleted` <> 1 AND `Tipo` = p_Tipo;
-  CALL `p4_UtilizadorInfoIds`();
+  CALL `p4_UtilizadorInfoIds`(0);
 END$$
 -- The users of the local's access point that may pass it (an access rule whose profile covers the point; 0: any
 -- point of the local).
 CREATE PROCEDURE `tblUtilizadorInfo_clist_SelectAllByLocalPonto`(p_LocalID BIGINT, p_PontoID BIGINT)
 BEGIN
-  CREATE TEMPORARY TABLE IF NOT EXISTS `p4_ids` (`ID` BIGINT PRIMARY KEY);
-  DELETE FROM `p4_ids`;
+  CALL `p4_NovosIds`();
   INSERT IGNORE INTO `p4_ids` SELECT ur.`refUtilizador` FROM `p4_UtilizadorRegra` ur
     JOIN `tblAcessoRegraProfiles` rp ON rp.`refAcessoRegra` = ur.`refAcessoRegra` AND rp.`deleted` <> 1
     JOIN `tblAcessoPonto` p ON p.`ID` = rp.`refAcessoPonto` AND p.`deleted` <> 1 AND p.`refAcessoLocal` = p_LocalID
    WHERE p_PontoID = 0 OR p.`ID` = p_PontoID;
-  CALL `p4_UtilizadorInfoIds`();
+  CALL `p4_UtilizadorInfoIds`(0);
 END$$
 -- Former users of the establishment: live users with a school year there but none in the current (latest active) year.
 CREATE PROCEDURE `tblUtilizadorInfo_clist_SelectByExUtilizadores`(p_Establecimento BIGINT)
 BEGIN
-  CREATE TEMPORARY TABLE IF NOT EXISTS `p4_ids` (`ID` BIGINT PRIMARY KEY);
-  DELETE FROM `p4_ids`;
+  CALL `p4_NovosIds`();
   INSERT IGNORE INTO `p4_ids` SELECT a.`refUtilizador` FROM `tblUtilizadorAnoLectivo` a
    WHERE a.`deleted` <> 1 AND (p_Establecimento = 0 OR a.`refEstabelecimento` = p_Establecimento)
      AND NOT EXISTS (SELECT 1 FROM `tblUtilizadorAnoLectivo` b WHERE b.`refUtilizador` = a.`refUtilizador` AND b.`deleted` <> 1
           AND b.`refAnoLectivo` = (SELECT MAX(al.`ID`) FROM `tblAnoLectivo` al WHERE al.`deleted` <> 1 AND al.`Activo` = 1));
-  CALL `p4_UtilizadorInfoIds`();
+  CALL `p4_UtilizadorInfoIds`(0);
 END$$
 -- The users of the establishment in the school year without a fingerprint.
 CREATE PROCEDURE `tblUtilizadorInfo_clist_SelectByUserSemBiometria`(p_Establecimento BIGINT, p_anolectivo BIGINT)
 BEGIN
-  CREATE TEMPORARY TABLE IF NOT EXISTS `p4_ids` (`ID` BIGINT PRIMARY KEY);
-  DELETE FROM `p4_ids`;
+  CALL `p4_NovosIds`();
   INSERT IGNORE INTO `p4_ids` SELECT u.`ID` FROM `tblUtilizador` u JOIN `tblUtilizadorAnoLectivo` a ON a.`refUtilizador` = u.`ID` AND a.`deleted` <> 1
       AND (p_anolectivo = 0 OR a.`refAnoLectivo` = p_anolectivo) AND (p_Establecimento = 0 OR a.`refEstabelecimento` = p_Establecimento)
    WHERE u.`deleted` <> 1 AND IFNULL(u.`FingerPrintNumber`, 0) = 0 AND IFNULL(u.`FingerPrint`, '') = ''
      AND NOT EXISTS (SELECT 1 FROM `BioTerminalFinger` f WHERE f.`refUtilizador` = u.`ID` AND f.`deleted` <> 1);
-  CALL `p4_UtilizadorInfoIds`();
+  CALL `p4_UtilizadorInfoIds`(0);
 END$$
 -- The users of the entity (tblUtilizadorEntidade, or their own) in the school year.
 CREATE PROCEDURE `tblUtilizadorInfo_clist_SelectRowByEntidadeAnolectivo`(p_EntidadeID BIGINT, p_AnoLectivoID BIGINT)
 BEGIN
-  CREATE TEMPORARY TABLE IF NOT EXISTS `p4_ids` (`ID` BIGINT PRIMARY KEY);
-  DELETE FROM `p4_ids`;
+  CALL `p4_NovosIds`();
   INSERT IGNORE INTO `p4_ids` SELECT u.`ID` FROM `tblUtilizador` u
    WHERE u.`deleted` <> 1 AND `p4_NoAno`(u.`ID`, p_AnoLectivoID) AND (u.`refEntidade` = p_EntidadeID
       OR EXISTS (SELECT 1 FROM `tblUtilizadorEntidade` e WHERE e.`refUtilizador` = u.`ID` AND e.`refEntidade` = p_EntidadeID AND e.`deleted` <> 1));
-  CALL `p4_UtilizadorInfoIds`();
+  CALL `p4_UtilizadorInfoIds`(0);
 END$$
--- The users' grid rows of the users in p4_ids.
-CREATE PROCEDURE `p4_UtilizadorInfoIds`()
+-- A fresh p4_ids (the users a grid procedure selects).
+CREATE PROCEDURE `p4_NovosIds`()
+BEGIN
+  CREATE TEMPORARY TABLE IF NOT EXISTS `p4_ids` (`ID` BIGINT PRIMARY KEY);
+  DELETE FROM `p4_ids`;
+END$$
+-- The users' grid rows of the users in p4_ids (the tier of the school year; 0: of the latest).
+CREATE PROCEDURE `p4_UtilizadorInfoIds`(p_anolectivo BIGINT)
 BEGIN
   SELECT IFNULL(u.`Codigo`, '') AS `Codigo`, IFNULL(u.`BI`, '') AS `BI`, u.`ID` AS `UtilizadorID`, IFNULL(u.`Processo`, 0) AS `Processo`,
          IFNULL((SELECT c.`CardNumber` FROM `tblCartao` c WHERE c.`refUtilizador` = u.`ID` AND c.`deleted` <> 1 ORDER BY c.`ID` LIMIT 1), 0) AS `CardNumber`,
@@ -115,7 +105,7 @@ BEGIN
          IFNULL((SELECT t.`Codigo` FROM `tblTerceiroDependente` d JOIN `tblTerceiro` t ON t.`ID` = d.`refTerceiro` AND t.`deleted` <> 1
                   WHERE d.`refUtilizador` = u.`ID` AND d.`deleted` <> 1 ORDER BY d.`ID` LIMIT 1), '') AS `TerceiroCodigo`,
          IFNULL((SELECT e.`Nome` FROM `tblUtilizadorAnoLectivo` a JOIN `tblEscaloes` e ON e.`ID` = a.`refEscalao`
-                  WHERE a.`refUtilizador` = u.`ID` AND a.`deleted` <> 1 ORDER BY a.`ID` DESC LIMIT 1), '') AS `Escalao`,
+                  WHERE a.`refUtilizador` = u.`ID` AND a.`deleted` <> 1 AND (p_anolectivo = 0 OR a.`refAnoLectivo` = p_anolectivo) ORDER BY a.`ID` DESC LIMIT 1), '') AS `Escalao`,
          IFNULL(u.`refGestorConta`, 0) AS `refGestorConta`,
          IFNULL((SELECT GROUP_CONCAT(DISTINCT r.`Nome` ORDER BY r.`Nome` SEPARATOR ', ') FROM `p4_UtilizadorRegra` ur
                   JOIN `tblAcessoRegra` r ON r.`ID` = ur.`refAcessoRegra` AND r.`deleted` <> 1 WHERE ur.`refUtilizador` = u.`ID`), '') AS `Regras`
