@@ -34,7 +34,7 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
-        public void Grupos_AUsersGroupsAreHisLiveMemberships()
+        public void Grupos_AUsersGroupsAreHisLiveMemberships_NameSearchByGroupAndClass()
         {
             var ut = P4UserJobTests.NewUser();
             UtilizadorGrupo a = NewGrupo(UtilizadorGrupoTipos.funcionario), b = NewGrupo(UtilizadorGrupoTipos.outro), c = NewGrupo(UtilizadorGrupoTipos.outro);
@@ -49,6 +49,15 @@ namespace QuabeLor.Tests
             var ligacoes = new UtilizadorGruposList(Db);
             ligacoes.SelectByUtilizador(u);
             Assert.Equal(2, ligacoes.Count);
+
+            var turma = new QuabeLor.Business.Turmas.Turma(Db) { Nome = "T" + Tag(), refAnoLectivo = Sige3AppBase.AnoLectivoID };
+            Assert.True(turma.InsertRow() > 0);
+            Assert.True(new QuabeLor.Business.Turmas.TurmaUtilizador(Db) { refTurma = turma.ID, refUtilizador = ut.ID }.Insert() > 0);
+            string nome = ut.Nome.Replace("P4 ", "p4 ");    // the words, in order, any case
+            Assert.Equal(new[] { ut.ID }, UtilizadorList.SelectByNomes(nome).Select(x => x.ID).ToArray());
+            Assert.Equal(new[] { ut.ID }, UtilizadorList.SelectByNomesGrupo(nome, b.ID).Select(x => x.ID).ToArray());
+            Assert.Equal(new[] { ut.ID }, UtilizadorList.SelectByNomesTurma(nome, turma.ID, a.ID).Select(x => x.ID).ToArray());
+            Assert.Empty(UtilizadorList.SelectByNomesTurma(nome, turma.ID, c.ID));   // no longer in that group
         }
 
         [Fact]
