@@ -21,7 +21,8 @@ namespace QuabeLor.Business.Documentos
     /// of its cancellation, which the order postings (NotaEncomenda, NotaEncomendaExtorno) take as
     /// LinhaEncomemnda. Carregamento_Conta is Produto: AddCarregamento makes the top-up issued as a
     /// simplified invoice a sale of the top-up product, which the sale's posting (IntegrarVenda)
-    /// takes as a Produto line.
+    /// takes as a Produto line. Parcelas (VendaDinheiroCliente) is Parcela (Integracao), the
+    /// instalment line.
     /// </remarks>
     public enum DocumentoLinhaTipos
     {
@@ -84,7 +85,7 @@ namespace QuabeLor.Business.Documentos
         DocumentoLinha = 56,
         Mensagem = 57,
         Resumo = 58,
-        Parcelas = 59,
+        Parcelas = Parcela,
         Oferta = 60
     }
 }

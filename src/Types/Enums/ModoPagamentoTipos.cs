@@ -5,7 +5,11 @@ namespace QuabeLor.Types.Enums
     /// </summary>
     /// <remarks>
     /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use.
+    /// first use. ModoPagamentoList casts 5, 6, 7 and 9, so no member takes these. The payment modes
+    /// an operator picks are the ones EnumList.GetModoPagamento labels; the code names three of
+    /// them otherwise: TPA (ModoPagamento.getDefaultTPA) is CartaoCredito, which is labelled TPA;
+    /// Outros (getDefaultOutros) is Outro; MultiBanco (MoneySession's card payments) is MB,
+    /// labelled Multibanco.
     /// </remarks>
     public enum ModoPagamentoTipos
     {
@@ -13,14 +17,14 @@ namespace QuabeLor.Types.Enums
         Cheque = 1,
         Diferido = 2,
         Numerario = 3,
-        TPA = 4,
+        TPA = CartaoCredito,
         MBWAY = 8,
-        Outros = 10,
+        Outros = Outro,
         MB = 11,
         SENHA = 12,
         SemPagamento = 13,
         Debito = 14,
-        MultiBanco = 15,
+        MultiBanco = MB,
         Dinheiro = 16,
         Outro = 17,
         DebitoDiretoMensal = 18,
