@@ -171,7 +171,7 @@ END$$
 -- applicant's live sibling links, to a pupil or to another applicant (the callers tell them apart).
 CREATE PROCEDURE `tblPIUtilizadorIrmaos_clist_SelectUtilizadorRowByPreInscrito`(p_base BIGINT)
 BEGIN
-  SELECT * FROM `r_tblPIUtilizadorIrmaos` WHERE `deleted` <> 1 AND `refPIUtilizadorBase` = p_base ORDER BY `ID`;
+  CALL `tblPIUtilizadorIrmaos_clist_SelectRowByBase`(p_base);
 END$$
 -- PIVagasList.SelectByVagas: the live place settings that offer places, by school year and grade.
 CREATE PROCEDURE `tblPIVagas_clist_SelectRowByVagas`()

@@ -8,8 +8,7 @@ CREATE VIEW `tblEstablecimentoRegimeEnsino` AS
          `refRegime`, IFNULL(`refCiclo`, 0) AS `refCiclo`, `refAno`
     FROM `tblTurma` WHERE `deleted` <> 1;
 DELIMITER $$
--- Turma.Utilizadores (CanDelete: a class with pupils stays), UtilizadorList.SelectByTurma, portal messages (also
--- written on the messaging branch, hence OR REPLACE):
+-- Turma.Utilizadores (CanDelete: a class with pupils stays), UtilizadorList.SelectByTurma, portal messages:
 -- the live users with a live membership of the class.
 CREATE PROCEDURE `tblUtilizador_clist_SelectRowByTurma`(p_turma BIGINT)
 BEGIN
@@ -93,7 +92,7 @@ BEGIN
         AND IFNULL(h.`refAnoLectivo`, 0) = p_anolectivo)
    ORDER BY d.`Nome`, d.`ID`;
 END$$
--- DisciplinaList.SelectAll: the live subjects (also on the web-service branch, hence OR REPLACE).
+-- DisciplinaList.SelectAll: the live subjects.
 CREATE PROCEDURE `tblDisciplina_clist_SelectRowAll1`()
 BEGIN
   SELECT * FROM `r_tblDisciplina` WHERE `deleted` <> 1 ORDER BY `ID`;
@@ -103,7 +102,7 @@ CREATE PROCEDURE `tblDisciplina_clist_SelectRowAllOrderByNome`()
 BEGIN
   SELECT * FROM `r_tblDisciplina` WHERE `deleted` <> 1 ORDER BY `Nome`, `ID`;
 END$$
--- TurmaList.SelectAll / GetAll: the live classes of the school year (also on the web-service branch, hence OR REPLACE).
+-- TurmaList.SelectAll / GetAll: the live classes of the school year.
 CREATE PROCEDURE `tblTurma_clist_SelectRowAll1`(p_anolectivo BIGINT)
 BEGIN
   SELECT * FROM `r_tblTurma` WHERE `deleted` <> 1 AND IFNULL(`refAnoLectivo`, 0) = p_anolectivo ORDER BY `Nome`, `ID`;

@@ -15,7 +15,7 @@ END$$
 -- corConfigParamList.SelectRowbyChave, the older loader: the same rows.
 CREATE PROCEDURE `corConfigParam_clist_SelectRowbyChave`(p_Chave LONGTEXT)
 BEGIN
-  SELECT * FROM `r_corConfigParam` WHERE `deleted` <> 1 AND `Chave` = p_Chave ORDER BY `ID`;
+  CALL `corConfigParam_clist_SelectRowbyChave2`(p_Chave);
 END$$
 -- corLanguageTranslateKeyList.SelectByLanguage: every live key with its live translation in the language
 -- (none yet: no text, not confirmed, translation 0). Columns in corLanguageTranslateKey.InitFromReader order.

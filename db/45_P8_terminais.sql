@@ -4,9 +4,7 @@
 -- window "UpdateDatas"/"Update"(data, datalimite) is UPD after data up to datalimite, deleted rows
 -- included (a removal must reach the terminal as well); BioTerminalTransfer.Transferido 0 = not yet
 -- done (BioTransferStatus.NaoTransferido); BioUtilizadorTerminalInfo.Enviado 1 = sent, 0 = to send,
--- 7 = removal under way (BTerminalTransfer.RegistarUtilizadorInfo*). A procedure that another
--- part's list names as well is created IF NOT EXISTS, so that part's own one stands; one of this
--- part's that another part's caller reaches too is created OR REPLACE (the same query either way).
+-- 7 = removal under way (BTerminalTransfer.RegistarUtilizadorInfo*).
 DELIMITER $$
 -- CreateUpdates.GetForcedDataActualizacoes (BActualizarList.SelectbyTerminal): the terminal's sync markers.
 CREATE PROCEDURE `BioActualizar_clist_SelectRowByTerminal`(p_terminalID BIGINT)

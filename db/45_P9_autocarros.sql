@@ -6,8 +6,6 @@
 -- LogAcessoBus.Save); a user is on a bus when his last let-through passage of the day on it is a
 -- boarding. A pending bus sale (tblVendaPendenteBUS) holds trips from Inicio (when InicioActivo) to
 -- Fim (when FimActivo) plus Tolerancia days (Bus.IsInTolerancia). "SelectRowAll1" is every live row.
--- A procedure that another part's list names as well is created IF NOT EXISTS, so that part's own
--- one stands.
 -- Who is on each bus now: the user's last let-through passage of the day on the bus is a boarding.
 CREATE VIEW `vBusDentro` AS
 SELECT b.`refAutocarroID` AS `refAutocarro`, a.`refUtilizador`, a.`ID` AS `refLogAcesso` FROM `logAcesso` a

@@ -221,8 +221,8 @@ namespace QuabeLor.Tests
             Assert.Equal((l.CodigoInstuituicao, l.TipoRegisto, l.CodigoEntidadeDesconto, l.Data, l.Valor, l.CentroCusto, l.NumeroProcesso, l.CodigoEscala, l.DataFim, l.UnidadesProducao, l.AnoPrc, l.MesPrc, l.DiasCRSSCGA),
                 (r.CodigoInstuituicao, r.TipoRegisto, r.CodigoEntidadeDesconto, r.Data, r.Valor, r.CentroCusto, r.NumeroProcesso, r.CodigoEscala, r.DataFim, r.UnidadesProducao, r.AnoPrc, r.MesPrc, r.DiasCRSSCGA));
             // A line cut short inside a field reads what is there; the fields past its end stay empty.
-            var c = RHVLinha.TryParse(s.Substring(0, 20));
-            Assert.Equal(("001", "", 0, DateTime.MinValue), (c.CodigoTipoAbono, c.SubCodigoTipoAbono, c.AnoPrc, c.Data));
+            var c = RHVLinha.TryParse(s.Substring(0, 19));
+            Assert.Equal(("00", "", 0, DateTime.MinValue), (c.CodigoTipoAbono, c.SubCodigoTipoAbono, c.AnoPrc, c.Data));
         }
 
         [Fact]

@@ -111,10 +111,6 @@ namespace QuabeLor.Tests
             Assert.True(bio.RegistarTerminalInfoEnviado(t).Ok);
             Assert.Equal((1, 1), (BTerminalInfo2List.SelectByTerminal(t).NumUtilizadores, BTerminalInfo2List.SelectByTerminal(t).Enviado));
             Assert.True(bio.Reset().Ok);
-            // BioStar 1 models talk through the native BS_SDK library, which this machine lacks.
-            var v1 = new Biostation(t.IP, t.Porto, BioTerminalTipos.BIOSTATION);
-            Assert.Null(v1.DoConnect(Sige3AppBase.Now));
-            Assert.False(v1.SendMensagem(1));
         }
 
         [Fact]

@@ -82,13 +82,21 @@ namespace QuabeLor.Tests
             using (var smtp = new StandInProcess("smtp", ("SMTPServer", "127.0.0.1:" + port)))
             {
                 var server = ConfigEmailServerList.GetDefault() ?? new ConfigEmailServer(Sige3AppBase.Database);
+                var antes = (server.SMTP, server.Porta, server.DE);
                 server.SMTP = "127.0.0.1";
                 server.Porta = port;
                 server.DE = "secretaria@example.pt";
                 if (server.ID == 0) server.Insert(); else server.Update();
-
-                Assert.True(EmailSend.EmSendNoThread("pai@example.pt;mae@example.pt", "Reunião", "Dia 3", null).Ok);
-                smtp.WaitFor("MAIL FROM secretaria@example.pt TO pai@example.pt, mae@example.pt");
+                try
+                {
+                    Assert.True(EmailSend.EmSendNoThread("pai@example.pt;mae@example.pt", "Reunião", "Dia 3", null).Ok);
+                    smtp.WaitFor("MAIL FROM secretaria@example.pt TO pai@example.pt, mae@example.pt");
+                }
+                finally
+                {
+                    (server.SMTP, server.Porta, server.DE) = antes;
+                    server.Update();
+                }
             }
         }
 
@@ -98,18 +106,26 @@ namespace QuabeLor.Tests
             string url = "http://127.0.0.1:" + StandInProcess.FreePort();
             using (var proxypay = new StandInProcess("proxypay", ("ServidorMB", url), ("MBPassword", "chave-start"), ("MBEntidade", "20456")))
             {
+                var antes = (QuabeLor.Business.MioApplication.SIGE.Params.ServidorMB, QuabeLor.Business.MioApplication.Params.MBPassword);
                 BusinessLayer.Config.ConfigParam.Save(null, null, "ServidorMB", url, false);
                 BusinessLayer.Config.ConfigParam.Save(null, null, "MBPassword", "chave-start", false);
+                try
+                {
+                    var r = ProxyPayAPI.RegistarPagamento("Cliente", "", "", "", "912345678", "a@b.pt", "K2", 7.5m, new DateTime(2030, 6, 30), "FT S/" + Guid.NewGuid().ToString("N"));
+                    Assert.True(r.Ok, r.Message);
+                    string numero = ((ProxyReferenceResponse)r.Dados).reference.number;
+                    proxypay.WaitFor("POST /references");
 
-                var r = ProxyPayAPI.RegistarPagamento("Cliente", "", "", "", "912345678", "a@b.pt", "K2", 7.5m, new DateTime(2030, 6, 30), "FT S/" + Guid.NewGuid().ToString("N"));
-                Assert.True(r.Ok, r.Message);
-                string numero = ((ProxyReferenceResponse)r.Dados).reference.number;
-                proxypay.WaitFor("POST /references");
-
-                proxypay.Type("pagar 999 1");
-                proxypay.WaitFor("nothing unpaid of 1 at 999");
-                proxypay.Type("pagar " + numero + " 7.5");
-                proxypay.WaitFor("paid " + numero);
+                    proxypay.Type("pagar 999 1");
+                    proxypay.WaitFor("nothing unpaid of 1 at 999");
+                    proxypay.Type("pagar " + numero + " 7.5");
+                    proxypay.WaitFor("paid " + numero);
+                }
+                finally
+                {
+                    BusinessLayer.Config.ConfigParam.Save(null, null, "ServidorMB", antes.Item1, false);
+                    BusinessLayer.Config.ConfigParam.Save(null, null, "MBPassword", antes.Item2, false);
+                }
             }
         }
     }

@@ -166,10 +166,11 @@ namespace QuabeLor.Tests
                 Assert.True(GestaoComercial(out posto).Insert() > 0);
             // Entities without connection data: the start selects each in turn, the server still
             // hands out this machine's connection.
-            for (int i = 0; i < 2; i++)
-                Assert.True(new QuabeLor.Business.Entidades.Entidade(Db) { Nome = "Escola " + Guid.NewGuid().ToString("N"), Principal = true }.Insert() > 0);
+            var entidades = Enumerable.Range(0, 2).Select(i => new QuabeLor.Business.Entidades.Entidade(Db) { Nome = "Escola " + Guid.NewGuid().ToString("N"), Principal = true }).ToList();
+            entidades.ForEach(e => Assert.True(e.Insert() > 0));
 
             using (var host = new Host())
+            try
             {
                 host["SIGEServerPort"] = ConfigurationManager.AppSettings["SIGEServerPort"];
                 string password = host["DBPassword"];
@@ -185,15 +186,16 @@ namespace QuabeLor.Tests
                 Assert.Contains("Sem licença", end.Output);
                 Assert.True(end.Code == 0, end.Output);
             }
+            finally
+            {
+                entidades.ForEach(e => e.Delete());
+            }
         }
 
         [Fact]
         public void CentralBalance_TheClientSetsAndReadsItOnTheServersRemoteObject()
         {
-            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            l.Start();
-            int porta = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int porta = StandInProcess.FreePort();
             QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "UsaRemoting", "1", false);
             QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "RemotingConnection", "127.0.0.1", false);
             QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "RemotingPorto", porta.ToString(), false);
@@ -210,6 +212,8 @@ namespace QuabeLor.Tests
                 Assert.True(QuabeLor.Business.Remoting.Sige3RemotingCliente.SetSaldo(conta, 20m));
                 decimal saldo = QuabeLor.Business.Remoting.Sige3RemotingCliente.GetSaldo(conta);
                 var end = host.Stop();
+
+                QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "UsaRemoting", "0", false);
 
                 // The remote object answers a balance only for an account with one central row.
                 Assert.Equal(20m, saldo);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Processamentos;
 using QuabeLor.Business.Documentos.FechosCaixa;
@@ -1045,6 +1046,14 @@ namespace QuabeLor.BusinessLayer.Enums
     }
 
     /// <summary>
+    /// The first declared name of an enum value (its aliases are declared after it).
+    /// </summary>
+    private static string PrimeiroNome(object value)
+    {
+      return value.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static).First(f => f.GetValue(null).Equals(value)).Name;
+    }
+
+    /// <summary>
     /// Builds a drop-down list from any enum type. The text comes from the member name through
     /// FormatEnumItem, not from resources, so these labels are not translated. The cast to int
     /// throws InvalidCastException for enums whose underlying type is not int, because unboxing
@@ -1058,9 +1067,10 @@ namespace QuabeLor.BusinessLayer.Enums
       for (int i = 0; i < a.Length; i++)
       {
         var value = a.GetValue(i);
-        // Two names for one value (an enum's aliases, adjacent in GetValues' order) are one entry.
+        // Two names for one value (an enum's aliases, adjacent in GetValues' order) are one entry,
+        // named by the first declared (the aliases follow the name they stand for).
         if (i > 0 && a.GetValue(i - 1).Equals(value)) continue;
-        var ei = new EnumItem(FormatEnumItem(value.ToString()), (int)value);
+        var ei = new EnumItem(FormatEnumItem(PrimeiroNome(value)), (int)value);
         // Every enum value whose integer is -1000 is inserted at index 0, so the "not set" entry
         // always heads the list whatever its declared position. If an enum has several members at
         // -1000, each later one is inserted ahead of the earlier, so they end up in reverse order.
@@ -1087,9 +1097,10 @@ namespace QuabeLor.BusinessLayer.Enums
       for (int i = 0; i < a.Length; i++)
       {
         var value = a.GetValue(i);
-        // Two names for one value (an enum's aliases, adjacent in GetValues' order) are one entry.
+        // Two names for one value (an enum's aliases, adjacent in GetValues' order) are one entry,
+        // named by the first declared (the aliases follow the name they stand for).
         if (i > 0 && a.GetValue(i - 1).Equals(value)) continue;
-        var ei = new EnumItem(FormatEnumItem(value.ToString()), (int)value);
+        var ei = new EnumItem(FormatEnumItem(PrimeiroNome(value)), (int)value);
         if ((int)value == -1000)
           t.Insert(0, ei);
         else
