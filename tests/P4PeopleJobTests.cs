@@ -12,7 +12,6 @@ using QuabeLor.Business.Utilizadores.Visitantes;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types.Enums2;
-using Stubs.Acompanhantes;
 using Xunit;
 
 namespace QuabeLor.Tests
@@ -115,17 +114,15 @@ namespace QuabeLor.Tests
             var tia = new QuabeLor.Business.Parentescos.Parentesco(Db) { Nome = "Tia" };
             Assert.True(tia.Insert() > 0);
             Assert.True(new AcessosAcompanhados(Db) { refParentesco = tia.ID, refUtilizadorAcompanhante = v.ID, refUtilizadorAcompanhado = filho.ID, DataValidade = Sige3AppBase.Now.AddDays(1) }.Insert() > 0);
-            using (var recetor = new AcompanhantesStandIn())
+            string url = "http://127.0.0.1:" + StandInProcess.FreePort() + "/";
+            using (var recetor = new StandInProcess("acompanhantes", ("EnderecoNotificacaoAcompanhantes", url)))
             {
-                P4UserJobTests.Setting("EnderecoNotificacaoAcompanhantes", recetor.Url);
+                P4UserJobTests.Setting("EnderecoNotificacaoAcompanhantes", url);
                 try
                 {
                     Assert.False(NotificacaoVisitantes.Post(null));
                     Assert.True(NotificacaoVisitantes.Post(v));
-                    var post = recetor.Esperar(1, 10000);
-                    Assert.NotNull(post);
-                    Assert.Equal(v.ID.ToString(), (string)post.Root.Element("ID"));
-                    Assert.Equal(new[] { filho.Nome }, post.Descendants("Crianca").Select(k => (string)k.Element("Nome")).ToArray());
+                    recetor.WaitFor(v.ID + " " + v.Nome + " collects " + filho.Nome + " (" + filho.Processo + ")");
                 }
                 finally
                 {

@@ -10,7 +10,6 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
@@ -23,13 +22,7 @@ namespace Stubs.Acompanhantes
         private readonly HttpListener listener = new HttpListener();
         private readonly TextWriter log = TextWriter.Null;
         /// <summary>The bodies received, as XML.</summary>
-        public readonly List<XDocument> Posts = new List<XDocument>();
-
-        /// <summary>Listens on a free port of 127.0.0.1.</summary>
-        public AcompanhantesStandIn()
-            : this(null)
-        {
-        }
+        private readonly List<XDocument> Posts = new List<XDocument>();
 
         /// <summary>The stand-in start's: listens at the setting EnderecoNotificacaoAcompanhantes.</summary>
         public AcompanhantesStandIn(NameValueCollection settings, TextWriter log)
@@ -40,13 +33,6 @@ namespace Stubs.Acompanhantes
 
         private AcompanhantesStandIn(string url)
         {
-            if (url == null)
-            {
-                var t = new TcpListener(IPAddress.Loopback, 0);
-                t.Start();
-                url = "http://127.0.0.1:" + ((IPEndPoint)t.LocalEndpoint).Port + "/";
-                t.Stop();
-            }
             Url = url;
             listener.Prefixes.Add(url.EndsWith("/") ? url : url + "/");
             listener.Start();
@@ -59,17 +45,6 @@ namespace Stubs.Acompanhantes
         public string Comando(string linha)
         {
             lock (Posts) return Posts.Count + " notification(s)";
-        }
-
-        /// <summary>Waits up to ms for the n-th notification; null when it doesn't come.</summary>
-        public XDocument Esperar(int n, int ms)
-        {
-            for (int i = 0; i < ms / 50; i++)
-            {
-                lock (Posts) if (Posts.Count >= n) return Posts[n - 1];
-                Thread.Sleep(50);
-            }
-            return null;
         }
 
         private void Ciclo()
