@@ -122,3 +122,21 @@ BEGIN
    ORDER BY `Data`, `ID`;
 END$$
 DELIMITER ;
+DELIMITER $$
+-- DocumentoList.SelectByTerceiroPeriod (Terceiro.GetTotalIRS, IRSTotal.GetByTerceiro): the client's
+-- live documents dated from Inicio to Fim (whole days), in date order.
+CREATE PROCEDURE `tblDocumento_clist_SelectRowByPeriodoTerceiro`(p_Inicio DATETIME(3), p_Fim DATETIME(3), p_Terceiro BIGINT)
+BEGIN
+  SELECT * FROM `r_tblDocumento` WHERE `refTerceiro` = p_Terceiro AND `deleted` <> 1
+     AND DATE(`Data`) >= DATE(p_Inicio) AND DATE(`Data`) <= DATE(p_Fim)
+   ORDER BY `Data`, `ID`;
+END$$
+-- DocumentoList.SelectByUtilizadorPeriod (Utilizador.GetTotalIRS, IRSTotal.GetByUtilizador): the
+-- user's live documents dated from Inicio to Fim (whole days), in date order.
+CREATE PROCEDURE `tblDocumento_clist_SelectRowByPeriodoUtilizador`(p_Inicio DATETIME(3), p_Fim DATETIME(3), p_utilizador BIGINT)
+BEGIN
+  SELECT * FROM `r_tblDocumento` WHERE `refUtilizador` = p_utilizador AND `deleted` <> 1
+     AND DATE(`Data`) >= DATE(p_Inicio) AND DATE(`Data`) <= DATE(p_Fim)
+   ORDER BY `Data`, `ID`;
+END$$
+DELIMITER ;

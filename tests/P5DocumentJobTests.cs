@@ -11,6 +11,7 @@ using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Produtos.IOs;
 using QuabeLor.Business.Produtos.PlanoProfiles;
 using QuabeLor.BusinessLayer.IOs;
+using QuabeLor.Business.Taxes.IRS;
 using QuabeLor.Business.Taxes.IVA;
 using QuabeLor.Business.Terceiros;
 using QuabeLor.Business.Terceiros.CondicoesPagamentos;
@@ -208,6 +209,27 @@ namespace QuabeLor.Tests
             Assert.Equal(new[] { a.ID, b.ID }, r.ListagemZ.Documentos.Select(d => d.ID).Where(id => id == a.ID || id == b.ID));
             Assert.Equal(r.ListagemZ.ID, Documento.GetByID(Db, b.ID).refListagemZ);
             Assert.Equal(QuabeLor.Business.Documentos.ListagensZ.ListagemZResult.Results.DocumentoListNull, QuabeLor.Business.Documentos.ListagensZ.ListagemZ.Create(true).Result);
+        }
+
+        [Fact]
+        public void GetTotalIRS_CountsThePaidIRSProductsOfThePeriod_MealsNotForTransport()
+        {
+            Shop();
+            var refeicao = P5Setup.NewProduto(4m, p => { p.IRS = true; p.Tipo = ProdutoTipos.Refeicao; });
+            var livro = P5Setup.NewProduto(6m, p => p.IRS = true);
+            P5Setup.Serie(QuabeLor.Types.Enums.TipoConfiguracaoSerie.Recibo, TiposDocumento.Recibo);
+            var doc = Sale(NewSerie(TiposDocumento.FacturaRecibo), 1);
+            doc.Linhas.AddNormal(refeicao, 2, refeicao.GetPrecoProduto(null, null, 0));
+            doc.Linhas.AddNormal(livro, 1, livro.GetPrecoProduto(null, null, 0));
+            var rd = doc.InsertAndIntegrate(true);
+            Assert.True(rd.IsOk(), rd.GetErrorMessage());
+            Plano caixa;
+            var rr = Documento.CreateRecibo(doc, Sige3AppBase.Now, P5Setup.Pagamento(doc.Total, out caixa));
+            Assert.True(rr.IsOk(), rr.GetErrorMessage());
+            var ano = new QuabeLor.DatePeriod(DateTime.Today.AddDays(-1), DateTime.Today);
+            // The pen (no IRS) never counts; the meals count but for transport, the book for any kind.
+            Assert.Equal((14m, 14m, 6m), (cliente.GetTotalIRS(ano, IRSTipo.Ambos), cliente.GetTotalIRS(ano, IRSTipo.Refeicao), cliente.GetTotalIRS(ano, IRSTipo.Transportes)));
+            Assert.Equal(0m, cliente.GetTotalIRS(new QuabeLor.DatePeriod(DateTime.Today.AddDays(-9), DateTime.Today.AddDays(-1)), IRSTipo.Ambos));
         }
 
         [Fact]

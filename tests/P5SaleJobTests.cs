@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using QuabeLor.Business;
+using QuabeLor.Business.Chuveiros;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.ArtigosApoio;
@@ -219,6 +220,30 @@ namespace QuabeLor.Tests
             Assert.Equal(17m, Documento.GetByID(Db, ((QuabeLor.Data.IDBEntityBase)r.Doc).ID).Total);
             Assert.Null(VendaSuspensaList.GetActivaByNumero(sala, 4));
             Assert.Equal(VendaSuspensaEstados.Fechada, VendaSuspensa.GetByID(Db, aberta.ID).Estado);
+        }
+
+        [Fact]
+        public void Chuveiro_CanBuyWithTheBalance_BuyChargesTheProgram()
+        {
+            if (MioApplication.SIGE.Sistema.Params.EntidadePorDefeito == null)
+                Setting("EntidadePorDefeito", Db.EntidadeActual.ID.ToString());
+            var ut = NewUser();
+            var controlador = new ChuveiroControlador(Db) { Descricao = "Balneário " + Tag(), Nome = Tag(), refTipoDocumentoSerie = NewSerie(TiposDocumento.FacturaRecibo).ID };
+            var chuveiro = new Chuveiro(Db) { Numero = 1 };
+            Assert.True(controlador.Insert() > 0, controlador.ErrorMsg());
+            chuveiro.refChuveiroControlador = controlador.ID;
+            Assert.True(chuveiro.Insert() > 0, chuveiro.ErrorMsg());
+            var programas = new ChuveiroProgramaList(Db);
+            programas.Add(new ChuveiroPrograma(Db) { Nome = "5 min", Tempo = 5, refProduto = NewProduto(1.5m).ID });
+            Assert.Equal("SemSaldo", controlador.CanBuy(ut, programas));
+
+            Saldo(ut, -2m);
+            Assert.Equal("", controlador.CanBuy(ut, programas));
+            Assert.Equal("", controlador.Buy(ut, chuveiro, programas));
+            var docs = new DocumentoList(Db);
+            docs.SelectByrefUtilizador(ut.ID);
+            Assert.Equal((1.5m, DocumentoStatus.Integrado), (docs.Single().Total, docs.Single().Status));
+            Assert.Equal(-0.5m, Utilizador.GetByID(ut.ID).Conta.GetSaldo());
         }
     }
 }
