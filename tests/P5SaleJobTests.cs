@@ -15,7 +15,9 @@ using QuabeLor.Sige3.ArtigosApoio;
 using QuabeLor.Sige3.Caucoes;
 using QuabeLor.Sige3.Encomendas;
 using QuabeLor.Business.Requisicoes;
+using QuabeLor.Business.Turmas;
 using QuabeLor.Business.Utilizadores;
+using QuabeLor.Business.Utilizadores.Horarios;
 using QuabeLor.Business.VendasSuspensas;
 using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.BusinessLayer.Apps.Facturacao;
@@ -244,6 +246,35 @@ namespace QuabeLor.Tests
             docs.SelectByrefUtilizador(ut.ID);
             Assert.Equal((1.5m, DocumentoStatus.Integrado), (docs.Single().Total, docs.Single().Status));
             Assert.Equal(-0.5m, Utilizador.GetByID(ut.ID).Conta.GetSaldo());
+        }
+
+        /// <summary>A pupil with extensions who left at the hour, in a class ending at fim today (none: -1).</summary>
+        private static Utilizador Aluno(int saida, int fim)
+        {
+            var ut = NewUser();
+            ut.ProlongamentosActive = true;
+            Assert.True(ut.Update(), ut.ErrorMsg());
+            var dia = DateTime.Today.AddHours(saida);
+            Assert.True(new UtilizadorAcesso(Db) { refUtilizador = ut.ID, Data = dia, Hora = dia, InOut = AccessTypes.Saida, Manual = true }.Insert() > 0);
+            var t = new Turma(Db) { Nome = "T" + Tag(), refAnoLectivo = Sige3AppBase.AnoLectivoID };
+            t.InsertRow();
+            new TurmaUtilizador(Db) { refTurma = t.ID, refUtilizador = ut.ID }.Insert();
+            var d = new QuabeLor.Business.Disciplinas.Disciplina(Db) { Nome = "D" + Tag() };
+            d.Insert();
+            Assert.True(new Horario(Db) { refTurma = t.ID, refDisciplina = d.ID, DiaDaSemanaAsInt = (int)DateTime.Today.DayOfWeek, Inicio = new DateTime(1800, 1, 1, 8, 0, 0), Fim = new DateTime(1800, 1, 1, fim, 0, 0) }.Insert() > 0);
+            return ut;
+        }
+
+        [Fact]
+        public void GerirProlongamento_ListsWhoStayedAfterClass_NotWithinToleranceNorWhileASiblingIsInClass()
+        {
+            Utilizador a = Aluno(18, 16), b = Aluno(16, 16), c = Aluno(17, 15), irmao = Aluno(8, 17);
+            Assert.True(new QuabeLor.Business.Utilizadores.UtilizadorFiliacaoIrmao(Db) { refUtilizador = c.ID, refUtilizadorIrmao = irmao.ID }.Insert() > 0);
+            var lista = GerirProlongamentoList.GetByDataHoraInicioTolerancia(DateTime.Today, 10, DateTime.Today.AddHours(15));
+            var p = lista.Single(x => x.refutilizador == a.ID);
+            Assert.Equal(("16:00", "18:00", "02:00"), (p.FimAula, p.HoraSaida, p.Tempo));
+            // b left when class ended; c waited for a sibling whose class ended at 17:00.
+            Assert.DoesNotContain(lista, x => x.refutilizador == b.ID || x.refutilizador == c.ID);
         }
     }
 }
