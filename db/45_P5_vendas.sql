@@ -101,3 +101,122 @@ BEGIN
    ORDER BY d.`ID`;
 END$$
 DELIMITER ;
+DELIMITER $$
+-- CRequisicaoList.GetByDocumento (the products a requisition document asks for, CRequisicao: refProduto,
+-- Quant): the document's live product lines, quantity summed by product.
+CREATE PROCEDURE `Requisicao_clist_SelectByDocumento`(p_DocumentoID BIGINT)
+BEGIN
+  SELECT l.`refProduto`, CAST(SUM(l.`Quant`) AS DOUBLE) AS `Quant` FROM `tblDocumentoLinha` l
+   WHERE l.`refDocumento` = p_DocumentoID AND l.`deleted` <> 1 AND IFNULL(l.`refProduto`, 0) <> 0
+   GROUP BY l.`refProduto` ORDER BY MIN(l.`ID`);
+END$$
+-- RequisicaoList.GetByUtilizadorEstado: the live requisitions the user has a live request for in that
+-- state (refRequisicaoUtilizadorEstado: Pedida 1, Pronta 2, Levantada 3).
+CREATE PROCEDURE `tblRequisicao_clist_SelectByUtilizadorEstado`(p_UtilizadorID BIGINT, p_Estado BIGINT)
+BEGIN
+  SELECT r.* FROM `r_tblRequisicao` r WHERE r.`deleted` <> 1
+     AND EXISTS (SELECT 1 FROM `tblRequisicaoUtilizador` u WHERE u.`refRequisicao` = r.`ID` AND u.`refUtilizador` = p_UtilizadorID
+                  AND u.`deleted` <> 1 AND u.`refRequisicaoUtilizadorEstado` = p_Estado)
+   ORDER BY r.`Nome`, r.`ID`;
+END$$
+-- RequisicaoList.GetByUtilizadorComValidade: the live, active requisitions whose validity holds today.
+CREATE PROCEDURE `tblRequisicao_clist_SelectComValidade`()
+BEGIN
+  SELECT * FROM `r_tblRequisicao` WHERE `deleted` <> 1 AND `Activa` = 1 AND DATE(`ValidadeInicio`) <= CURDATE() AND DATE(`ValidadeFim`) >= CURDATE()
+   ORDER BY `Nome`, `ID`;
+END$$
+-- RequisicaoList.GetByUtilizador (what the user may request): as above, less those the user has a live
+-- request for not yet collected (Pedida 1, Pronta 2).
+CREATE PROCEDURE `tblRequisicao_clist_SelectComValidadeByUtilizador`(p_UtilizadorID BIGINT)
+BEGIN
+  SELECT r.* FROM `r_tblRequisicao` r WHERE r.`deleted` <> 1 AND r.`Activa` = 1 AND DATE(r.`ValidadeInicio`) <= CURDATE() AND DATE(r.`ValidadeFim`) >= CURDATE()
+     AND NOT EXISTS (SELECT 1 FROM `tblRequisicaoUtilizador` u WHERE u.`refRequisicao` = r.`ID` AND u.`refUtilizador` = p_UtilizadorID
+                      AND u.`deleted` <> 1 AND u.`refRequisicaoUtilizadorEstado` IN (1, 2))
+   ORDER BY r.`Nome`, r.`ID`;
+END$$
+-- UpdateEstadoRequisicao (an entry document closes the requisition it comes from): marks the live links
+-- between the requisition (OrigemID) and the entry (DestinoID) closed, stamped with PC and USR; a link
+-- is made when none exists. Answers the links closed.
+CREATE PROCEDURE `propUpdateEstadoRequisicao`(p_DestinoID BIGINT, p_OrigemID BIGINT, p_PC BIGINT, p_USR BIGINT)
+BEGIN
+  DECLARE r INT;
+  UPDATE `tblDocumentoRequisicao` SET `Fechada` = 1, `PC` = p_PC, `USR` = p_USR, `UPD` = NOW(3)
+   WHERE `refDocumentoRequisicao` = p_OrigemID AND `refDocumentoEntrada` = p_DestinoID AND `deleted` <> 1;
+  SET r = ROW_COUNT();
+  IF r = 0 THEN
+    INSERT INTO `tblDocumentoRequisicao` (`deleted`, `Fechada`, `PC`, `refDocumentoEntrada`, `refDocumentoRequisicao`, `USR`, `UPD`)
+      VALUES (0, 1, p_PC, p_DestinoID, p_OrigemID, p_USR, NOW(3));
+    SET r = 1;
+  END IF;
+  SELECT r;
+END$$
+-- CestoCompraProdutosList.GetByDocumento (Documento.ProdutosCesto): the live basket products invoiced in
+-- the document.
+CREATE PROCEDURE `tblCestoCompraProdutos_clist_SelectByDocumento`(p_documentoID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCestoCompraProdutos` WHERE `deleted` <> 1 AND `refFactura` = p_documentoID ORDER BY `Data`, `ID`;
+END$$
+-- CestoCompraProdutosList.GetByUtilizadorDataProduto: the user's live basket products of the product
+-- bought that day.
+CREATE PROCEDURE `tblCestoCompraProdutos_clist_SelectByrefUtilizadorDatarefProduto`(p_userID BIGINT, p_data DATETIME(3), p_produtoID BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCestoCompraProdutos` WHERE `deleted` <> 1 AND `refUtilizador` = p_userID AND `refProduto` = p_produtoID AND DATE(`Data`) = DATE(p_data)
+   ORDER BY `Data`, `ID`;
+END$$
+-- CestoCompraProdutosList.SelectEmCestoNaoFacturado (the billing run, up to the basket date): the user's
+-- live basket products not yet invoiced, bought before the date.
+CREATE PROCEDURE `tblCestoCompraProdutos_clist_SelectEmCestoNaoFacturado`(p_data DATETIME(3), p_userid BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCestoCompraProdutos` WHERE `deleted` <> 1 AND `refUtilizador` = p_userid AND IFNULL(`Facturado`, 0) = 0 AND `Data` < p_data
+   ORDER BY `Data`, `ID`;
+END$$
+-- CestoCompraProdutosList.GetNaoFaturadoByUser: the user's live basket products not yet invoiced.
+CREATE PROCEDURE `tblCestoCompraProdutos_clist_SelectNaoFacturadoByUser`(p_userid BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCestoCompraProdutos` WHERE `deleted` <> 1 AND `refUtilizador` = p_userid AND IFNULL(`Facturado`, 0) = 0 ORDER BY `Data`, `ID`;
+END$$
+-- CestoCompraProdutosTerceiroList.GetNaoFaturadoByTerceiroData: the client's live basket products not
+-- yet invoiced, dated before the date.
+CREATE PROCEDURE `tblCestoCompraProdutosTerceiro_clist_SelectEmCestoNaoFacturado`(p_data DATETIME(3), p_terceiroid BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCestoCompraProdutosTerceiro` WHERE `deleted` <> 1 AND `refTerceiro` = p_terceiroid AND IFNULL(`Facturado`, 0) = 0 AND `Data` < p_data
+   ORDER BY `Data`, `ID`;
+END$$
+-- CestoCompraProdutosTerceiroList.GetNaoFaturadoByTerceiro: the client's live basket products not yet
+-- invoiced (tblCestoCompraProdutosTerceiro_clist_SelectNaoFacturadoByTerceiro, shortened).
+CREATE PROCEDURE `tblCestoCompraProdutosTerceiro_clist_SelectNaoFacturado_4ae2ee0e`(p_terceiroid BIGINT)
+BEGIN
+  SELECT * FROM `r_tblCestoCompraProdutosTerceiro` WHERE `deleted` <> 1 AND `refTerceiro` = p_terceiroid AND IFNULL(`Facturado`, 0) = 0 ORDER BY `Data`, `ID`;
+END$$
+-- CestoCompraList: the live baskets the user bought (an authorised purchase), their internal document
+-- dated from dataInicio to dataFim.
+CREATE PROCEDURE `tblCestoCompra_clist_SelectByrefUtilizadorComprouDatas`(p_refUtilizadorComprou BIGINT, p_dataInicio DATETIME(3), p_dataFim DATETIME(3))
+BEGIN
+  SELECT c.* FROM `r_tblCestoCompra` c JOIN `tblDocumento` d ON d.`ID` = c.`refDocumentoInterno` AND d.`deleted` <> 1
+   WHERE c.`deleted` <> 1 AND c.`refUtilizadorComprou` = p_refUtilizadorComprou AND d.`Data` >= p_dataInicio AND d.`Data` <= p_dataFim
+   ORDER BY d.`Data`, c.`ID`;
+END$$
+-- LevaProdutoList.SelectDatasUtilizador (pre-sale pickups): the deliveries (EntregaIncrementalDetalhe
+-- Tipo Entrega 1) made from datai to dataf of the user's pre-sales, in LevantamentoProduto.InitFromReader
+-- order: the ordered line, the pre-sale, its document, the user, the workstation it was bought at, the
+-- delivery, the quantity ordered, the product's description and ID, the purchase date, the quantity
+-- delivered, the delivery date and the workstation it was delivered at.
+CREATE PROCEDURE `LevantamentoProduto_clist_SelectByDatasUtilizador`(p_datai DATETIME(3), p_dataf DATETIME(3), p_Utilizador BIGINT)
+BEGIN
+  SELECT IFNULL(o.`refDocumentoLinha`, 0) AS `LinhaID`, e.`ID` AS `PrevendaID`, d.`ID` AS `DocumentoID`, IFNULL(d.`refUtilizador`, 0) AS `refutilizador`,
+         IFNULL(pc.`Nome`, '') AS `PostoCompra`, x.`ID`, CAST(IFNULL(o.`Quantidade`, 0) AS SIGNED) AS `QtdCompra`, IFNULL(p.`Descricao`, '') AS `Descricao`,
+         IFNULL(x.`refProduto`, 0) AS `refProduto`, d.`Data` AS `DataCompra`, CAST(-x.`Quantidade` AS SIGNED) AS `QtdEntrega`, x.`Data` AS `DataEntrega`,
+         IFNULL(pe.`Nome`, '') AS `PostoEntrega`
+    FROM `tblEntregaIncrementalDetalhe` x
+    JOIN `tblEntregaIncremental` e ON e.`ID` = x.`refEntregaPai`
+    JOIN `tblDocumento` d ON d.`ID` = e.`refDocumento`
+    LEFT JOIN `tblEntregaIncrementalDetalhe` o ON o.`ID` = x.`refEntregadetalhe`
+    LEFT JOIN `tblProduto` p ON p.`ID` = x.`refProduto`
+    LEFT JOIN `corPosto` pc ON pc.`ID` = d.`refPosto`
+    LEFT JOIN `tblDocumentoLinha` dl ON dl.`ID` = x.`refDocumentoLinha`
+    LEFT JOIN `tblDocumento` de ON de.`ID` = dl.`refDocumento`
+    LEFT JOIN `corPosto` pe ON pe.`ID` = de.`refPosto`
+   WHERE x.`deleted` <> 1 AND x.`Tipo` = 1 AND d.`refUtilizador` = p_Utilizador AND x.`Data` >= p_datai AND x.`Data` <= p_dataf
+   ORDER BY x.`Data`, x.`ID`;
+END$$
+DELIMITER ;
