@@ -14,12 +14,6 @@ BEGIN
   RETURN (SELECT d.`Total` - IFNULL((SELECT SUM(r.`Valor`) FROM `tblDocumentoRecibo` r WHERE r.`refDocumento` = d.`ID` AND r.`deleted` <> 1), 0)
             FROM `tblDocumento` d WHERE d.`ID` = p_ID);
 END$$
--- DocumentoList.SelectByPeriodo / SelectByPeriod / GetByAnoMes (the monthly accounting close's
--- documents): the live documents dated from Inicio to Fim (whole days).
-CREATE PROCEDURE `tblDocumento_clist_SelectRowByPeriodo`(p_Inicio DATETIME(3), p_Fim DATETIME(3))
-BEGIN
-  SELECT * FROM `r_tblDocumento` WHERE `deleted` <> 1 AND DATE(`Data`) >= DATE(p_Inicio) AND DATE(`Data`) <= DATE(p_Fim) ORDER BY `Data`, `ID`;
-END$$
 -- DocumentoList.SelectByPeriodoPosto: as above, issued at the workstation.
 CREATE PROCEDURE `tblDocumento_clist_SelectRowByPeriodoPosto`(p_Inicio DATETIME(3), p_Fim DATETIME(3), p_Posto BIGINT)
 BEGIN
@@ -35,13 +29,6 @@ END$$
 CREATE PROCEDURE `tblDocumento_clist_SelectRowByPeriodoTipoConta`(p_Inicio DATETIME(3), p_Fim DATETIME(3), p_tipoconta INT)
 BEGIN
   SELECT d.* FROM `r_tblDocumento` d JOIN `tblUtilizadorConta` c ON c.`ID` = d.`refUtilizadorConta` AND c.`Tipo` = p_tipoconta
-   WHERE d.`deleted` <> 1 AND DATE(d.`Data`) >= DATE(p_Inicio) AND DATE(d.`Data`) <= DATE(p_Fim) ORDER BY d.`Data`, d.`ID`;
-END$$
--- DocumentoList.SelectByPeriodoSubsidiada (the subsidised sales): the live documents of the period
--- charged to a subsidised account (ContaTipos Subsidiada 1).
-CREATE PROCEDURE `tblDocumento_clist_SelectRowByPeriodoSubsidiada`(p_Inicio DATETIME(3), p_Fim DATETIME(3))
-BEGIN
-  SELECT d.* FROM `r_tblDocumento` d JOIN `tblUtilizadorConta` c ON c.`ID` = d.`refUtilizadorConta` AND c.`Tipo` = 1
    WHERE d.`deleted` <> 1 AND DATE(d.`Data`) >= DATE(p_Inicio) AND DATE(d.`Data`) <= DATE(p_Fim) ORDER BY d.`Data`, d.`ID`;
 END$$
 -- DocumentoList.SelectRowByPesquisa (document search): the live documents dated from DataI to DataF,

@@ -257,19 +257,6 @@ BEGIN
      AND NOT EXISTS (SELECT 1 FROM `tblGestaoEspacoPagamento` g WHERE g.`refGestaoEspacoHorario` = h.`ID` AND g.`refutilizador` = p_utilidor AND g.`deleted` <> 1)
    GROUP BY h.`ID`, p.`PrecoBase` ORDER BY h.`ID`;
 END$$
--- PIInscricaoList (pre-enrolment): the school year's live enrolments whose latest state is estado /
--- the live enrolments of a processing run.
-CREATE PROCEDURE `tblPIInscricao_clist_SelectRowByEstado`(p_estado INT, p_anolectivo BIGINT)
-BEGIN
-  SELECT i.* FROM `r_tblPIInscricao` i WHERE i.`deleted` <> 1 AND IFNULL(i.`refAnoLectivo`, 0) = p_anolectivo
-     AND (SELECT e.`Estado` FROM `tblPIInscricaoEstado` e WHERE e.`refPIInscricao` = i.`ID` AND e.`deleted` <> 1 ORDER BY e.`ID` DESC LIMIT 1) = p_estado
-   ORDER BY i.`Num`, i.`ID`;
-END$$
-CREATE PROCEDURE `tblPIInscricao_clist_SelectRowByProcessamento`(p_procid BIGINT)
-BEGIN
-  SELECT i.* FROM `r_tblPIInscricao` i JOIN `tblPIProcessamentoInscricao` p ON p.`refPInscricao` = i.`ID` AND p.`refPIProcessamento` = p_procid AND p.`deleted` <> 1
-   WHERE i.`deleted` <> 1 ORDER BY i.`Num`, i.`ID`;
-END$$
 -- REAPTransactionList: the live recycling-machine transactions dated from dataInicio to dataFim.
 CREATE PROCEDURE `tblREAPTransaction_clist_SelectRowByDatas`(p_dataInicio DATETIME(3), p_dataFim DATETIME(3))
 BEGIN
@@ -329,17 +316,8 @@ BEGIN
   SELECT * FROM `r_tblVendaPendenteBUS` WHERE `deleted` <> 1 AND `refUtilizador` = p_utilizadorid AND `refBusZona` = p_zonaid
      AND (`InicioActivo` <> 1 OR DATE(`Inicio`) <= DATE(p_dataf)) AND (`FimActivo` <> 1 OR DATE(`Fim`) >= DATE(p_datai)) ORDER BY `Inicio`, `ID`;
 END$$
--- The deliveries of a bus sale / of a pending bus sale.
-CREATE PROCEDURE `tblVendaPendenteEntregaBUS_clist_SelectRowByVenda`(p_ID BIGINT)
-BEGIN
-  SELECT * FROM `r_tblVendaPendenteEntregaBUS` WHERE `deleted` <> 1 AND `refVendaBUS` = p_ID ORDER BY `Data`, `ID`;
-END$$
-CREATE PROCEDURE `tblVendaPendenteEntregaBUS_clist_SelectRowByVendaPendente`(p_ID BIGINT)
-BEGIN
-  SELECT * FROM `r_tblVendaPendenteEntregaBUS` WHERE `deleted` <> 1 AND `refVendaPendenteBUS` = p_ID ORDER BY `Data`, `ID`;
-END$$
--- Meals (RefeicaoList): of a document line / of a document (a live history record of the line); of the
--- period on the day; booked and not all eaten of the period on the day (ConsumoGeral); of the canteen
+-- Meals (RefeicaoList): of a document line (a live history record of the line); booked and not all
+-- eaten of the period on the day (ConsumoGeral); of the canteen
 -- and period on the day with dietary restrictions; the extensions (Prolongamento 3, 4) of the day; with a
 -- fine on the day; the user's of the day and period not eaten; the user's, the latest first; the user's
 -- from today on still booked and not yet cancelled (no record of that type).
@@ -348,17 +326,6 @@ BEGIN
   SELECT r.* FROM `r_tblRefeicao` r WHERE r.`deleted` <> 1
      AND EXISTS (SELECT 1 FROM `tblRefeicaoHistorico` h WHERE h.`refRefeicao` = r.`ID` AND h.`refDocumentoLinha` = p_ID AND h.`deleted` <> 1)
    ORDER BY r.`DataRefeicao`, r.`ID`;
-END$$
-CREATE PROCEDURE `tblRefeicao_clist_SelectRowByDocumento`(p_ID BIGINT)
-BEGIN
-  SELECT r.* FROM `r_tblRefeicao` r WHERE r.`deleted` <> 1
-     AND EXISTS (SELECT 1 FROM `tblRefeicaoHistorico` h JOIN `tblDocumentoLinha` l ON l.`ID` = h.`refDocumentoLinha` AND l.`refDocumento` = p_ID
-                  WHERE h.`refRefeicao` = r.`ID` AND h.`deleted` <> 1)
-   ORDER BY r.`DataRefeicao`, r.`ID`;
-END$$
-CREATE PROCEDURE `tblRefeicao_clist_SelectRowByPeriodoData`(p_ID BIGINT, p_Data DATETIME(3))
-BEGIN
-  SELECT * FROM `r_tblRefeicao` WHERE `deleted` <> 1 AND `refPeriodo` = p_ID AND DATE(`DataRefeicao`) = DATE(p_Data) ORDER BY `refUtilizador`, `ID`;
 END$$
 CREATE PROCEDURE `tblRefeicao_clist_SelectForConsumoGeralPeriodoData`(p_Data DATETIME(3), p_PeriodoID BIGINT)
 BEGIN
@@ -425,11 +392,6 @@ BEGIN
    WHERE h.`deleted` <> 1 AND h.`Tipo` = p_tipo AND r.`refUtilizador` = p_utid AND DATE(r.`DataRefeicao`) >= CURDATE()
    ORDER BY r.`DataRefeicao`, h.`ID`;
 END$$
--- RefeicaoAgendaList: the live meal schedules in force at some time from inicio to fim.
-CREATE PROCEDURE `tblRefeicaoAgenda_clist_SelectRowByPeriod`(p_inicio DATETIME(3), p_fim DATETIME(3))
-BEGIN
-  SELECT * FROM `r_tblRefeicaoAgenda` WHERE `deleted` <> 1 AND DATE(`Inicio`) <= DATE(p_fim) AND DATE(`Fim`) >= DATE(p_inicio) ORDER BY `Inicio`, `ID`;
-END$$
 -- RefeitorioAgendaList: the canteens (RefeitorioID) each live schedule in force from datai to dataf
 -- serves (AgendaID): its own and those linked to it.
 CREATE PROCEDURE `tblRefeitorioAgenda_clist_SelectRowByDatas`(p_datai DATETIME(3), p_dataf DATETIME(3))
@@ -440,14 +402,5 @@ BEGIN
     UNION SELECT l.`refRefeitorio`, a.`ID` FROM `tblRefeicaoAgenda` a JOIN `tblRefeicaoAgendaRefeitorio` l ON l.`refRefeicaoAgenda` = a.`ID` AND l.`deleted` <> 1
      WHERE a.`deleted` <> 1 AND DATE(a.`Inicio`) <= DATE(p_dataf) AND DATE(a.`Fim`) >= DATE(p_datai)) x
    ORDER BY x.`AgendaID`, x.`RefeitorioID`;
-END$$
--- RefeicoesDuplicadasList.GetAll: the user's meals booked twice: day, product, user, period and how
--- many live meals hold them (more than one).
-CREATE PROCEDURE `tblRefeicoesDuplicadas_clist_GetAll`()
-BEGIN
-  SELECT CAST(DATE(`DataRefeicao`) AS DATETIME(3)) AS `Data`, `refProduto`, `refUtilizador`, `refPeriodo`, CAST(COUNT(*) AS SIGNED) AS `TotalMarcadas`
-    FROM `tblRefeicao` WHERE `deleted` <> 1 AND IFNULL(`RefeicoesMarcadas`, 0) > 0
-   GROUP BY DATE(`DataRefeicao`), `refProduto`, `refUtilizador`, `refPeriodo` HAVING COUNT(*) > 1
-   ORDER BY `Data`, `refUtilizador`;
 END$$
 DELIMITER ;

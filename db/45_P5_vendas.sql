@@ -196,27 +196,4 @@ BEGIN
    WHERE c.`deleted` <> 1 AND c.`refUtilizadorComprou` = p_refUtilizadorComprou AND d.`Data` >= p_dataInicio AND d.`Data` <= p_dataFim
    ORDER BY d.`Data`, c.`ID`;
 END$$
--- LevaProdutoList.SelectDatasUtilizador (pre-sale pickups): the deliveries (EntregaIncrementalDetalhe
--- Tipo Entrega 1) made from datai to dataf of the user's pre-sales, in LevantamentoProduto.InitFromReader
--- order: the ordered line, the pre-sale, its document, the user, the workstation it was bought at, the
--- delivery, the quantity ordered, the product's description and ID, the purchase date, the quantity
--- delivered, the delivery date and the workstation it was delivered at.
-CREATE PROCEDURE `LevantamentoProduto_clist_SelectByDatasUtilizador`(p_datai DATETIME(3), p_dataf DATETIME(3), p_Utilizador BIGINT)
-BEGIN
-  SELECT IFNULL(o.`refDocumentoLinha`, 0) AS `LinhaID`, e.`ID` AS `PrevendaID`, d.`ID` AS `DocumentoID`, IFNULL(d.`refUtilizador`, 0) AS `refutilizador`,
-         IFNULL(pc.`Nome`, '') AS `PostoCompra`, x.`ID`, CAST(IFNULL(o.`Quantidade`, 0) AS SIGNED) AS `QtdCompra`, IFNULL(p.`Descricao`, '') AS `Descricao`,
-         IFNULL(x.`refProduto`, 0) AS `refProduto`, d.`Data` AS `DataCompra`, CAST(-x.`Quantidade` AS SIGNED) AS `QtdEntrega`, x.`Data` AS `DataEntrega`,
-         IFNULL(pe.`Nome`, '') AS `PostoEntrega`
-    FROM `tblEntregaIncrementalDetalhe` x
-    JOIN `tblEntregaIncremental` e ON e.`ID` = x.`refEntregaPai`
-    JOIN `tblDocumento` d ON d.`ID` = e.`refDocumento`
-    LEFT JOIN `tblEntregaIncrementalDetalhe` o ON o.`ID` = x.`refEntregadetalhe`
-    LEFT JOIN `tblProduto` p ON p.`ID` = x.`refProduto`
-    LEFT JOIN `corPosto` pc ON pc.`ID` = d.`refPosto`
-    LEFT JOIN `tblDocumentoLinha` dl ON dl.`ID` = x.`refDocumentoLinha`
-    LEFT JOIN `tblDocumento` de ON de.`ID` = dl.`refDocumento`
-    LEFT JOIN `corPosto` pe ON pe.`ID` = de.`refPosto`
-   WHERE x.`deleted` <> 1 AND x.`Tipo` = 1 AND d.`refUtilizador` = p_Utilizador AND x.`Data` >= p_datai AND x.`Data` <= p_dataf
-   ORDER BY x.`Data`, x.`ID`;
-END$$
 DELIMITER ;
