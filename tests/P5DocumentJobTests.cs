@@ -233,6 +233,64 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void UpdateAndIntegrate_RepostsTheChangedDocumentOnce_ANegativeQuantityKeepsThePostedOne()
+        {
+            Shop();
+            var doc = Sale(NewSerie(TiposDocumento.FacturaRecibo), 2);
+            Assert.True(doc.InsertAndIntegrate(true).IsOk());
+            doc.Linhas[0].Quant = 3;
+            var r = doc.UpdateAndIntegrate(true);
+            Assert.True(r.IsOk(), r.GetErrorMessage());
+            Assert.Equal((30.00m, DocumentoStatus.Integrado), (Ledger(doc)[0], Documento.GetByID(Db, doc.ID).Status));
+            doc.Linhas[0].Quant = -1;
+            Assert.Equal(QuabeLor.Strings.MioResources.Existem_quantidades_negativas_no_documento, doc.UpdateAndIntegrate(true).GetErrorMessage());
+            Assert.Equal((30.00m, DocumentoStatus.Integrado), (Ledger(doc)[0], Documento.GetByID(Db, doc.ID).Status));
+        }
+
+        [Fact]
+        public void IntegrarDocumentos_PostsTheListsDocuments_OneWithoutStockStaysUnposted()
+        {
+            Shop();
+            var semStock = P5Setup.NewProduto(5m, p => p.ControlaStock = true);
+            var serie = NewSerie(TiposDocumento.FacturaRecibo);
+            Documento a = Sale(serie, 1), b = Sale(serie, 2), c = Sale(serie, 1);
+            c.Linhas.AddNormal(semStock, 1, semStock.GetPrecoProduto(null, null, 0));
+            var lista = new DocumentoList(Db);
+            foreach (var d in new[] { a, b, c })
+            {
+                Assert.True(d.Insert() > 0, d.ErrorMsg());
+                lista.Add(d);
+            }
+            lista.IntegrarDocumentos(true);
+            Assert.Equal(new[] { DocumentoStatus.Integrado, DocumentoStatus.Integrado, DocumentoStatus.NotIntegrated }, lista.Select(d => d.Status).ToArray());
+            Assert.Equal(new[] { 10.00m, 20.00m, 0m }, lista.Select(d => Ledger(d)[0]).ToArray());
+        }
+
+        [Fact]
+        public void InsertAndIntegrateExtorno_PostsACreditNoteAgainstTheSale_ASecondOneIsRefused()
+        {
+            Shop();
+            var venda = Sale(NewSerie(TiposDocumento.FacturaSimplificada), 2);
+            Assert.True(venda.InsertAndIntegrate(true).IsOk());
+            var ncSerie = NewSerie(TiposDocumento.NotaCredito);
+            Func<Documento> credito = () =>
+            {
+                var nc = new Documento(Db) { refDocumentoExtorno = venda.ID };
+                nc.FillTerceiro(ncSerie, Sige3AppBase.Now, cliente);
+                nc.Linhas.AddNormal(produto, 2, produto.GetPrecoProduto(null, null, 0));
+                return nc;
+            };
+            var um = credito();
+            var r = um.InsertAndIntegrateExtorno(true, venda);
+            Assert.True(r.IsOk(), r.GetErrorMessage());
+            Assert.Equal(new[] { -20.00m, 0, 3.74m, 16.26m }, Ledger(um));
+            Assert.True(Documento.GetByID(Db, venda.ID).IsExtornado());
+            var dois = credito();
+            Assert.False(dois.InsertAndIntegrateExtorno(true, venda).IsOk());
+            Assert.Null(Documento.GetByID(Db, dois.ID));
+        }
+
+        [Fact]
         public void IsEsgotado_FollowsTheStockThatEntriesAndSalesMove()
         {
             Shop();
