@@ -182,7 +182,7 @@ namespace QuabeLor.Tests
             // The licence is refused: no region, so not Lisboa, and the address is required.
             Assert.Equal(-1, QuabeLor.Business.Licences.Licenca.Regiao);
             var t = new Terceiro(Db) { Tipo = TerceiroTipos.Cliente, Codigo = Terceiro.GetNewCodigo(), Nome = "Cliente " + Tag(), NIF = "999999990", Morada = "Rua 2", refCondicaoPagamento = cliente.refCondicaoPagamento };
-            t.refPlano = t.CreateNewPlano().ID;
+            t.refPlano = NewPlano("Cliente").ID;
             Assert.Equal(0, t.Insert());
             Assert.Equal(QuabeLor.Strings.MioResources.Os_campos_morada_codigo_postal_e_localidade_nao_podem_ser_vazios, t.ErrorMsg());
             t.CodigoPostal = "4000-001";
