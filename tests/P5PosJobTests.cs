@@ -1,0 +1,100 @@
+using System;
+using System.Linq;
+using QuabeLor.Business;
+using QuabeLor.Business.Armazems;
+using QuabeLor.Business.Documentos;
+using QuabeLor.Business.Produtos;
+using QuabeLor.BusinessLayer.IOs;
+using QuabeLor.Sige3.Business;
+using QuabeLor.Sige3.Pos;
+using QuabeLor.Types.Enums;
+using QuabeLor.Types.Enums2;
+using Xunit;
+using static QuabeLor.Tests.P5Setup;
+using PosResults = QuabeLor.Business.Pos.PosSessionResult.Results;
+
+namespace QuabeLor.Tests
+{
+    /// <summary>
+    /// P5 till-session close modes other than the sale on an account: stock entry and warehouse
+    /// transfer, the cash sale and the direct sale with its change voucher.
+    /// </summary>
+    [Collection("App")]
+    public class P5PosJobTests
+    {
+        private static Documento Doc(QuabeLor.Business.Pos.PosSessionResult r)
+        {
+            Assert.True(r.IsOk(), r.GetErrorMessage());
+            return Documento.GetByID(Db, ((QuabeLor.Data.IDBEntityBase)r.Doc).ID);
+        }
+
+        [Fact]
+        public void PosEntrada_EntersStockAndTransfersBetweenWarehouses_WithoutAKindIsRefused()
+        {
+            Serie(TipoConfiguracaoSerie.POSEntrada, TiposDocumento.NotaEntrada);
+            Serie(TipoConfiguracaoSerie.POSSaida, TiposDocumento.NotaEntrada);
+            Produto papel = NewProduto(3m, p => p.ControlaStock = true), tinta = NewProduto(7m, p => p.ControlaStock = true);
+            var entrada = new PosSession(PosSession.Modes.POSEntrada);
+            entrada.AddProduct(papel);
+            entrada.AddProduct(papel);
+            entrada.AddProduct(tinta);
+            Assert.Equal(PosResults.POSMode_desconhecido, entrada.Close(PosSession.CloseSessionMode.Ok, false).Result);
+            entrada.TipoIO = ProdutoIOTipo.RegularizacaoEntrada;
+            var doc = Doc(entrada.Close(PosSession.CloseSessionMode.Ok, false));
+            Assert.Equal((2d, 1d), (papel.GetStock(MioApplication.PostoPC), tinta.GetStock(MioApplication.PostoPC)));
+
+            // A transfer moves stock between the workstation's warehouse and another: the
+            // workstation gets one while the transfer runs.
+            Armazem loja = new Armazem(Db) { Nome = "Loja " + Tag() }, armazem = new Armazem(Db) { Nome = "Armazém " + Tag() };
+            Assert.True(loja.Insert() > 0 && armazem.Insert() > 0);
+            var posto = MioApplication.PostoPC;
+            posto.refArmazem = loja.ID;
+            try
+            {
+                var transf = new PosSession(PosSession.Modes.POSEntrada) { ArmazemOrigem = armazem };
+                transf.AddProduct(papel);
+                var rt = transf.Close(PosSession.CloseSessionMode.Ok, false);
+                Assert.True(rt.IsOk(), rt.GetErrorMessage());
+            }
+            finally { posto.refArmazem = 0; }
+            // One unit comes from the other warehouse into the workstation's; the total stays.
+            Assert.Equal((-1d, 1d, 2d), (papel.GetStockByArmazem(armazem.ID), papel.GetStockByArmazem(loja.ID), papel.GetStockByArmazem(0)));
+        }
+
+        [Fact]
+        public void PosVD_SellsToThePublicClientForCash_AndTheDirectSaleGivesAChangeVoucher()
+        {
+            Serie(TipoConfiguracaoSerie.POSVendaDesktop, TiposDocumento.FacturaRecibo);
+            Serie(TipoConfiguracaoSerie.ComprovativoOperacao, TiposDocumento.Vale);
+            Serie(TipoConfiguracaoSerie.Recibo, TiposDocumento.Recibo);
+            var publico = ClientePublico();
+            Produto cafe = NewProduto(0.8m), bolo = NewProduto(1.7m);
+            QuabeLor.Business.Planos.Plano caixa;
+            var vd = new PosSession(PosSession.Modes.POSVD) { DocumentoPagamento = Pagamento(3.3m, out caixa) };
+            vd.AddProduct(cafe);
+            vd.AddProduct(bolo);
+            vd.AddProduct(cafe);
+            var doc = Doc(vd.Close(PosSession.CloseSessionMode.Ok, false));
+            // The kiosk's cash sale is not made: answered as an error.
+            Assert.Equal(PosResults.Error, new PosSession(PosSession.Modes.KIOSKVD).Close(PosSession.CloseSessionMode.Ok, false).Result);
+            Assert.Equal((3.30m, publico.ID, DocumentoStatus.Integrado), (doc.Total, doc.refTerceiro, doc.Status));
+            // The sale is receipted apart: the receipt takes the cash into the till.
+            Assert.Equal((doc.ID, 3.30m), (vd.DocumentoDePagamento.Linhas.Single().RecRefDocumento, Movimento(vd.DocumentoDePagamento, caixa)));
+
+            // A direct sale paid with 5.00 for 2.50 leaves a change voucher of 2.50 (its line
+            // taking the sale off is negative: negative values allowed while it runs).
+            if (MioApplication.SIGE.Params.Contabilidade.ContaVales == null)
+                Setting("ContaVales", NewPlano("Vales").ID.ToString());
+            var direta = new PosSession(PosSession.Modes.POSVD) { TotalCarregamentoPendente = 5m, DocumentoPagamento = Pagamento(5m, out caixa) };
+            direta.AddProduct(bolo);
+            direta.AddProduct(cafe);
+            Setting("PermiteValorNegativoProduto", "1");
+            QuabeLor.Business.Pos.PosSessionResult r;
+            try { r = direta.Close(PosSession.CloseSessionMode.VendaDirecta, true); }
+            finally { Setting("PermiteValorNegativoProduto", "0"); }
+            Assert.Equal(2.50m, Doc(r).Total);
+            var vale = Documento.GetByID(Db, ((QuabeLor.Data.IDBEntityBase)r.Doc2).ID);
+            Assert.Equal((TiposDocumento.Vale, 2.50m, DocumentoStatus.Integrado), (vale.TipoDocumentoTipo, vale.Total, vale.Status));
+        }
+    }
+}
