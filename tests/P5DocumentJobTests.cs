@@ -11,6 +11,7 @@ using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Produtos.IOs;
 using QuabeLor.Business.Produtos.PlanoProfiles;
 using QuabeLor.BusinessLayer.IOs;
+using QuabeLor.Business.Taxes.IRS;
 using QuabeLor.Business.Taxes.IVA;
 using QuabeLor.Business.Terceiros;
 using QuabeLor.Business.Terceiros.CondicoesPagamentos;
@@ -181,7 +182,7 @@ namespace QuabeLor.Tests
             // The licence is refused: no region, so not Lisboa, and the address is required.
             Assert.Equal(-1, QuabeLor.Business.Licences.Licenca.Regiao);
             var t = new Terceiro(Db) { Tipo = TerceiroTipos.Cliente, Codigo = Terceiro.GetNewCodigo(), Nome = "Cliente " + Tag(), NIF = "999999990", Morada = "Rua 2", refCondicaoPagamento = cliente.refCondicaoPagamento };
-            t.refPlano = t.CreateNewPlano().ID;
+            t.refPlano = NewPlano("Cliente").ID;
             Assert.Equal(0, t.Insert());
             Assert.Equal(QuabeLor.Strings.MioResources.Os_campos_morada_codigo_postal_e_localidade_nao_podem_ser_vazios, t.ErrorMsg());
             t.CodigoPostal = "4000-001";
@@ -208,6 +209,85 @@ namespace QuabeLor.Tests
             Assert.Equal(new[] { a.ID, b.ID }, r.ListagemZ.Documentos.Select(d => d.ID).Where(id => id == a.ID || id == b.ID));
             Assert.Equal(r.ListagemZ.ID, Documento.GetByID(Db, b.ID).refListagemZ);
             Assert.Equal(QuabeLor.Business.Documentos.ListagensZ.ListagemZResult.Results.DocumentoListNull, QuabeLor.Business.Documentos.ListagensZ.ListagemZ.Create(true).Result);
+        }
+
+        [Fact]
+        public void GetTotalIRS_CountsThePaidIRSProductsOfThePeriod_MealsNotForTransport()
+        {
+            Shop();
+            var refeicao = P5Setup.NewProduto(4m, p => { p.IRS = true; p.Tipo = ProdutoTipos.Refeicao; });
+            var livro = P5Setup.NewProduto(6m, p => p.IRS = true);
+            P5Setup.Serie(QuabeLor.Types.Enums.TipoConfiguracaoSerie.Recibo, TiposDocumento.Recibo);
+            var doc = Sale(NewSerie(TiposDocumento.FacturaRecibo), 1);
+            doc.Linhas.AddNormal(refeicao, 2, refeicao.GetPrecoProduto(null, null, 0));
+            doc.Linhas.AddNormal(livro, 1, livro.GetPrecoProduto(null, null, 0));
+            var rd = doc.InsertAndIntegrate(true);
+            Assert.True(rd.IsOk(), rd.GetErrorMessage());
+            Plano caixa;
+            var rr = Documento.CreateRecibo(doc, Sige3AppBase.Now, P5Setup.Pagamento(doc.Total, out caixa));
+            Assert.True(rr.IsOk(), rr.GetErrorMessage());
+            var ano = new QuabeLor.DatePeriod(DateTime.Today.AddDays(-1), DateTime.Today);
+            // The pen (no IRS) never counts; the meals count but for transport, the book for any kind.
+            Assert.Equal((14m, 14m, 6m), (cliente.GetTotalIRS(ano, IRSTipo.Ambos), cliente.GetTotalIRS(ano, IRSTipo.Refeicao), cliente.GetTotalIRS(ano, IRSTipo.Transportes)));
+            Assert.Equal(0m, cliente.GetTotalIRS(new QuabeLor.DatePeriod(DateTime.Today.AddDays(-9), DateTime.Today.AddDays(-1)), IRSTipo.Ambos));
+        }
+
+        [Fact]
+        public void UpdateAndIntegrate_RepostsTheChangedDocumentOnce_ANegativeQuantityKeepsThePostedOne()
+        {
+            Shop();
+            var doc = Sale(NewSerie(TiposDocumento.FacturaRecibo), 2);
+            Assert.True(doc.InsertAndIntegrate(true).IsOk());
+            doc.Linhas[0].Quant = 3;
+            var r = doc.UpdateAndIntegrate(true);
+            Assert.True(r.IsOk(), r.GetErrorMessage());
+            Assert.Equal((30.00m, DocumentoStatus.Integrado), (Ledger(doc)[0], Documento.GetByID(Db, doc.ID).Status));
+            doc.Linhas[0].Quant = -1;
+            Assert.Equal(QuabeLor.Strings.MioResources.Existem_quantidades_negativas_no_documento, doc.UpdateAndIntegrate(true).GetErrorMessage());
+            Assert.Equal((30.00m, DocumentoStatus.Integrado), (Ledger(doc)[0], Documento.GetByID(Db, doc.ID).Status));
+        }
+
+        [Fact]
+        public void IntegrarDocumentos_PostsTheListsDocuments_OneWithoutStockStaysUnposted()
+        {
+            Shop();
+            var semStock = P5Setup.NewProduto(5m, p => p.ControlaStock = true);
+            var serie = NewSerie(TiposDocumento.FacturaRecibo);
+            Documento a = Sale(serie, 1), b = Sale(serie, 2), c = Sale(serie, 1);
+            c.Linhas.AddNormal(semStock, 1, semStock.GetPrecoProduto(null, null, 0));
+            var lista = new DocumentoList(Db);
+            foreach (var d in new[] { a, b, c })
+            {
+                Assert.True(d.Insert() > 0, d.ErrorMsg());
+                lista.Add(d);
+            }
+            lista.IntegrarDocumentos(true);
+            Assert.Equal(new[] { DocumentoStatus.Integrado, DocumentoStatus.Integrado, DocumentoStatus.NotIntegrated }, lista.Select(d => d.Status).ToArray());
+            Assert.Equal(new[] { 10.00m, 20.00m, 0m }, lista.Select(d => Ledger(d)[0]).ToArray());
+        }
+
+        [Fact]
+        public void InsertAndIntegrateExtorno_PostsACreditNoteAgainstTheSale_ASecondOneIsRefused()
+        {
+            Shop();
+            var venda = Sale(NewSerie(TiposDocumento.FacturaSimplificada), 2);
+            Assert.True(venda.InsertAndIntegrate(true).IsOk());
+            var ncSerie = NewSerie(TiposDocumento.NotaCredito);
+            Func<Documento> credito = () =>
+            {
+                var nc = new Documento(Db) { refDocumentoExtorno = venda.ID };
+                nc.FillTerceiro(ncSerie, Sige3AppBase.Now, cliente);
+                nc.Linhas.AddNormal(produto, 2, produto.GetPrecoProduto(null, null, 0));
+                return nc;
+            };
+            var um = credito();
+            var r = um.InsertAndIntegrateExtorno(true, venda);
+            Assert.True(r.IsOk(), r.GetErrorMessage());
+            Assert.Equal(new[] { -20.00m, 0, 3.74m, 16.26m }, Ledger(um));
+            Assert.True(Documento.GetByID(Db, venda.ID).IsExtornado());
+            var dois = credito();
+            Assert.False(dois.InsertAndIntegrateExtorno(true, venda).IsOk());
+            Assert.Null(Documento.GetByID(Db, dois.ID));
         }
 
         [Fact]
