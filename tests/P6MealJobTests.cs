@@ -6,6 +6,7 @@ using QuabeLor.Business.Config.Operadores;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
 using QuabeLor.Business.Agenda;
+using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Entidades;
 using QuabeLor.Business.TipoDocumentoSeriePostoAplicacaos;
@@ -143,7 +144,7 @@ namespace QuabeLor.Tests
             var res = QuabeLor.Sige3.Gestor.Gestor.CompraRefeicao(true, c.Ut, c.Produto, refeitorios, c.Periodo, DateTime.Today.AddDays(1), 1);
             Assert.Equal(RefeicaoVendaResult.Results.AnaliseSaldoError, res.Result);
 
-            Serie(TipoConfiguracaoSerie.TipoDocRefeicao, TiposDocumento.FacturaRecibo);
+            Serie(TipoConfiguracaoSerie.TipoDocRefeicao, TiposDocumento.FaturaCliente);
             var of = QuabeLor.Sige3.Refeitorios.RefeitorioApp.Oferta(true, c.Ut, c.Produto, refeitorios, c.Periodo, DateTime.Today.AddDays(1), c.Escalao, 1);
             Assert.True(of.IsOk(), of.Result + " " + of.ErrorMsg);
             var r = Assert.Single(RefeicaoList.GetByUtilizadorDatas(c.Ut.ID, DateTime.Today.AddDays(1), DateTime.Today.AddDays(1)));
@@ -152,6 +153,58 @@ namespace QuabeLor.Tests
             var con = QuabeLor.Sige3.Gestor.Gestor.ConsumirRefeicao(c.Ut, refeitorios, c.Periodo, DateTime.Today.AddDays(1), 1, c.Produto, null);
             Assert.True(con.IsOk(), con.Result + " " + con.ErrorMsg);
             Assert.Equal(1, Refeicao.GetByID(r.ID).RefeicoesConsumidas);
+        }
+
+        [Fact]
+        public void Gestor_TopUpPaysABoughtMeal_TheRestIsReturned_PointsConvertToBalance()
+        {
+            var c = new Cantina();
+            var db = Sige3AppBase.Database;
+            Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
+            Serie(TipoConfiguracaoSerie.TipoDocRefeicao, TiposDocumento.FaturaCliente);
+            Serie(TipoConfiguracaoSerie.Devolucoes, TiposDocumento.CarregamentoExtorno);
+            var caixa = new Plano(db) { Codigo = Uniq("P6C"), Nome = "Caixa" };
+            Assert.True(caixa.Insert() > 0);
+            var conta = c.Ut.GetConta();
+            var pagamento = new DocumentoPagamentoList(db) { new DocumentoPagamento(db) { refPlano = caixa.ID, ValorEntregue = 10 } };
+            Assert.False(QuabeLor.Sige3.Gestor.Gestor.Carregar(true, conta, 0, pagamento).Ok);
+            var carga = QuabeLor.Sige3.Gestor.Gestor.Carregar(true, conta, 10, pagamento);
+            Assert.True(carga.Ok, carga.Message);
+            Assert.Equal(-10m, c.Ut.GetConta().Saldo);
+
+            var refeitorios = new RefeitorioList(db) { c.Refeitorio };
+            var amanha = DateTime.Today.AddDays(1);
+            var compra = QuabeLor.Sige3.Gestor.Gestor.CompraRefeicao(true, c.Ut, c.Produto, refeitorios, c.Periodo, amanha, 1);
+            Assert.True(compra.IsOk(), compra.Result + " " + compra.ErrorMsg);
+            Assert.Equal(-7.5m, c.Ut.GetConta().Saldo);
+            Assert.Equal(1, Assert.Single(RefeicaoList.GetByUtilizadorDatas(c.Ut.ID, amanha, amanha)).RefeicoesMarcadas);
+
+            ConfigParam.Save(null, null, "PlanoCaixa", caixa.ID.ToString(), false);
+            try
+            {
+                var devolve = QuabeLor.Sige3.Gestor.Gestor.RetornarSaldo(true, c.Ut.GetConta());
+                Assert.True(devolve.IsOk(), devolve.Result + " " + devolve.ErrorMsg);
+            }
+            finally
+            {
+                ConfigParam.Save(null, null, "PlanoCaixa", "", false);
+            }
+            Assert.Equal(0m, c.Ut.GetConta().Saldo);
+
+            // The conversion moves the value between two accounts, one line negative: a setting allows it.
+            Serie(TipoConfiguracaoSerie.Reembolso, TiposDocumento.OperacoesDiversas);
+            Assert.Equal(QuabeLor.Sige3.Users.Pontos.ConverterResult.Results.ValorNegativo, QuabeLor.Sige3.Gestor.Gestor.ConverterPontos(true, c.Ut.GetConta(), 0, caixa).Result);
+            ConfigParam.Save(null, null, "PermiteValorNegativoProduto", "1", false);
+            try
+            {
+                var pontos = QuabeLor.Sige3.Gestor.Gestor.ConverterPontos(true, c.Ut.GetConta(), 2, caixa);
+                Assert.True(pontos.IsOk(), pontos.GetErrorMsg());
+            }
+            finally
+            {
+                ConfigParam.Save(null, null, "PermiteValorNegativoProduto", "0", false);
+            }
+            Assert.Equal(-2m, c.Ut.GetConta().Saldo);
         }
 
         [Fact]

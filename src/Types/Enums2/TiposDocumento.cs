@@ -10,6 +10,11 @@ namespace QuabeLor.Types.Enums2
     /// other member takes these.
     /// Recibo/ReciboCliente, Fatura/FaturaCliente and FaturaSimplificada/FacturaConsumidorFinal are
     /// one type each: the documents name it one way and their posting (Integracao) the other.
+    /// Recargas/Carregamento and RecargaEstorno/CarregamentoExtorno are one type each for the same
+    /// reason: a top-up and its reversal are posted (Integracao) as Carregamento/CarregamentoExtorno
+    /// and read as Recargas/RecargaEstorno where the document is shown and signed (ShowHash,
+    /// IsExtorno, PodeSerPago), so a balance refund (RetornarSaldo) in a CarregamentoExtorno series
+    /// posts with the reversal's sign.
     /// The IRS totals (IRSTotal.AddLine) name the sales documents by their SAF-T kinds:
     /// SAFT_INVOICE_RECEIPT is FacturaRecibo (FR), SAFT_SIMPLIFIED_INVOICE is FaturaSimplificada
     /// (FS), LANCHEIRA_FACTURA is Fatura (FT) and SAFT_CREDIT_NOTE is NotaCredito (NC), the types
@@ -70,7 +75,7 @@ namespace QuabeLor.Types.Enums2
         VendaDinheiro = 1,
         Factura = Fatura,
         Ticket = 57,
-        Carregamento = 58,
+        Carregamento = Recargas,
         Proforma = 59,
         Encomenda = 60,
         Orcamento = 61,
@@ -126,7 +131,7 @@ namespace QuabeLor.Types.Enums2
         VendaDinheiroClienteExtorno = 108,
         DevolucaoLinhas = 109,
         EntregaNumerarioExtorno = 110,
-        CarregamentoExtorno = 111,
+        CarregamentoExtorno = RecargaEstorno,
         InternoExtorno = 112,
         DocumentoInternoExtorno = 113,
         RegClienteFornecedor = 114,
