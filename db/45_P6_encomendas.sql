@@ -17,7 +17,7 @@ BEGIN
 END$$
 -- EncomendasForSale (PosEncomendasOrderSession): the live products of the live, active schedules on sale
 -- today, but those the user already holds a pending order of.
-CREATE OR REPLACE PROCEDURE `tblEncomendaScheduleProduto_clist_SelectRowByForSale`(p_UtilizadorID BIGINT)
+CREATE PROCEDURE `tblEncomendaScheduleProduto_clist_SelectRowByForSale`(p_UtilizadorID BIGINT)
 BEGIN
   SELECT sp.* FROM `r_tblEncomendaScheduleProduto` sp
     JOIN `tblEncomendaSchedule` s ON s.`ID` = sp.`refEncomendaSchedule` AND s.`deleted` <> 1 AND s.`Activo` = 1
@@ -30,7 +30,7 @@ BEGIN
 END$$
 -- EncomendasForDeliver (PosEncomendasDeliverSession.DeliverOrder / CancelOrder): the user's pending orders;
 -- to deliver (p_Cancel 0) only those of a product whose live schedule is marked Entregar.
-CREATE OR REPLACE PROCEDURE `tblEncomendaOrder_clist_SelectRowByUtilizadorForDeliver`(p_UtilizadorID BIGINT, p_Cancel TINYINT(1))
+CREATE PROCEDURE `tblEncomendaOrder_clist_SelectRowByUtilizadorForDeliver`(p_UtilizadorID BIGINT, p_Cancel TINYINT(1))
 BEGIN
   SELECT o.* FROM `r_tblEncomendaOrder` o
    WHERE o.`refUtilizador` = p_UtilizadorID AND o.`deleted` <> 1 AND o.`Quant` > 0 AND IFNULL(o.`refExtornado`, 0) = 0

@@ -114,7 +114,7 @@ DELIMITER ;
 DELIMITER $$
 -- RefeicaoList.SelectByPeriodoData (StatsMain.ActualizaTotais, Refeitorio.GetStatsMain): the live meals of the
 -- period on the day of p_data.
-CREATE OR REPLACE PROCEDURE `tblRefeicao_clist_SelectRowByPeriodoData`(p_periodoID BIGINT, p_data DATETIME(3))
+CREATE PROCEDURE `tblRefeicao_clist_SelectRowByPeriodoData`(p_periodoID BIGINT, p_data DATETIME(3))
 BEGIN
   SELECT * FROM `r_tblRefeicao`
    WHERE `deleted` <> 1 AND `refPeriodo` = p_periodoID AND DATE(`DataRefeicao`) = DATE(p_data) ORDER BY `refProduto`, `ID`;
@@ -200,7 +200,36 @@ BEGIN
    ORDER BY `Inicio` DESC, `ID` DESC;
 END$$
 DELIMITER ;
+-- tblRefeicaoInfo: the day menus' source, one row a live schedule and canteen it serves (its own and those
+-- linked to it): its days (Inicio..Fim, weekdays Dom..Sab), dishes, the product's name as the title, the
+-- period, and the MISI code of the establishment (the schedule's, else the canteen's).
+CREATE VIEW `tblRefeicaoInfo` AS
+  SELECT a.`ID` AS `refRefeicaoAgenda`, c.`refRefeitorio`, a.`Inicio`, a.`Fim`, a.`Dom`, a.`Seg`, a.`Ter`, a.`Qua`, a.`Qui`, a.`Sex`, a.`Sab`,
+         IFNULL(a.`refEmentaPrato1`, 0) AS `refEmentaPrato1`, IFNULL(a.`refEmentaSopa`, 0) AS `refEmentaSopa`,
+         IFNULL(a.`refEmentaSobremesa`, 0) AS `refEmentaSobremesa`, IFNULL(p.`Descricao`, '') AS `Titulo`,
+         CAST(IFNULL(a.`refPeriodo`, 0) AS INT) AS `PeriodoID`, IFNULL(e.`IDMISI`, 0) AS `MISI`,
+         IFNULL(p.`ExternalID`, '') AS `ProdutoExternalID`, IFNULL(pp.`ExternalID`, '') AS `PeriodoExternalID`, IFNULL(pp.`Tipo`, 0) AS `PeriodoTipo`
+    FROM `tblRefeicaoAgenda` a
+    JOIN (SELECT `ID` AS `agenda`, `refRefeitorio` FROM `tblRefeicaoAgenda` WHERE IFNULL(`refRefeitorio`, 0) <> 0
+          UNION SELECT `refRefeicaoAgenda`, `refRefeitorio` FROM `tblRefeicaoAgendaRefeitorio` WHERE `deleted` <> 1) c ON c.`agenda` = a.`ID`
+    LEFT JOIN `tblRefeitorio` r ON r.`ID` = c.`refRefeitorio`
+    LEFT JOIN `tblEstablecimento` e ON e.`ID` = IFNULL(NULLIF(a.`refEstabelecimento`, 0), r.`refEstabelecimento`)
+    LEFT JOIN `tblProduto` p ON p.`ID` = a.`refProduto`
+    LEFT JOIN `tblProdPeriodo` pp ON pp.`ID` = a.`refPeriodo`
+   WHERE a.`deleted` <> 1;
 DELIMITER $$
+-- RefeicaoInfoList.GetByDatas (WSEmenta.GetByDatas: the day menus): one row a day from the day of
+-- p_datainicial to that of p_datafinal and canteen a schedule serves then (tblRefeicaoInfo.InitFromReader order).
+CREATE PROCEDURE `tblRefeicaoInfo_clist_SelectByDatas`(p_datainicial DATETIME(3), p_datafinal DATETIME(3))
+BEGIN
+  WITH RECURSIVE d (dia) AS (
+    SELECT CAST(DATE(p_datainicial) AS DATETIME(3)) UNION ALL SELECT dia + INTERVAL 1 DAY FROM d WHERE dia + INTERVAL 1 DAY <= DATE(p_datafinal))
+  SELECT d.dia AS `Dia`, i.`refRefeitorio`, i.`refEmentaPrato1`, i.`refEmentaSopa`, i.`refEmentaSobremesa`, i.`Titulo`, i.`PeriodoID`,
+         i.`MISI`, i.`ProdutoExternalID`, i.`PeriodoExternalID`, i.`PeriodoTipo`
+    FROM d JOIN `tblRefeicaoInfo` i ON d.dia BETWEEN DATE(i.`Inicio`) AND DATE(i.`Fim`)
+         AND ELT(DAYOFWEEK(d.dia), i.`Dom`, i.`Seg`, i.`Ter`, i.`Qua`, i.`Qui`, i.`Sex`, i.`Sab`) = 1
+   ORDER BY d.dia, i.`refRefeitorio`, i.`PeriodoID`, i.`refRefeicaoAgenda`;
+END$$
 -- RefeicaoEmentaList.GetByAgenda (RefeicaoAgenda's total calories): the live dishes the schedule names.
 CREATE PROCEDURE `tblRefeicaoEmenta_clist_SelectRowByAgenda`(p_agendaid BIGINT)
 BEGIN

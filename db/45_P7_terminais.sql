@@ -96,6 +96,12 @@ BEGIN
      WHERE t.`refRedeEthernet` = e.`ID` AND t.`deleted` <> 1 AND p.`refAcessoLocal` = p_Local)
    ORDER BY e.`ID`;
 END$$
+-- BTerminalList (the biometric terminals of a local): the live terminals whose point is a live point of the local.
+CREATE PROCEDURE `BioTerminal_clist_SelectRowByLocal`(p_localID BIGINT)
+BEGIN
+  SELECT b.* FROM `r_BioTerminal` b JOIN `tblAcessoPonto` p ON p.`ID` = b.`refAcessoPonto` AND p.`deleted` <> 1
+   WHERE b.`deleted` <> 1 AND p.`refAcessoLocal` = p_localID ORDER BY b.`ID`;
+END$$
 -- BioLogSuprema (the logs already pulled from a terminal): the terminal's log numbers, the latest first.
 CREATE PROCEDURE `BioLogSuprema_clist_GetByTerminal`(p_TerminalID BIGINT)
 BEGIN

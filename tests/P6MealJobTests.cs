@@ -163,8 +163,15 @@ namespace QuabeLor.Tests
             Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
             Serie(TipoConfiguracaoSerie.TipoDocRefeicao, TiposDocumento.FaturaCliente);
             Serie(TipoConfiguracaoSerie.Devolucoes, TiposDocumento.CarregamentoExtorno);
-            var caixa = new Plano(db) { Codigo = Uniq("P6C"), Nome = "Caixa" };
-            Assert.True(caixa.Insert() > 0);
+            // The cash desk the refund pays out of, as an installation has one.
+            var caixa = QuabeLor.Business.MioApplication.SIGE.Params.Caixa;
+            if (caixa == null)
+            {
+                caixa = new Plano(db) { Codigo = Uniq("P6C"), Nome = "Caixa" };
+                Assert.True(caixa.Insert() > 0);
+                ConfigParam.Save(null, null, "PlanoCaixa", caixa.ID.ToString(), false);
+                ConfigParam.Refresh();
+            }
             var conta = c.Ut.GetConta();
             var pagamento = new DocumentoPagamentoList(db) { new DocumentoPagamento(db) { refPlano = caixa.ID, ValorEntregue = 10 } };
             Assert.False(QuabeLor.Sige3.Gestor.Gestor.Carregar(true, conta, 0, pagamento).Ok);
@@ -179,16 +186,8 @@ namespace QuabeLor.Tests
             Assert.Equal(-7.5m, c.Ut.GetConta().Saldo);
             Assert.Equal(1, Assert.Single(RefeicaoList.GetByUtilizadorDatas(c.Ut.ID, amanha, amanha)).RefeicoesMarcadas);
 
-            ConfigParam.Save(null, null, "PlanoCaixa", caixa.ID.ToString(), false);
-            try
-            {
-                var devolve = QuabeLor.Sige3.Gestor.Gestor.RetornarSaldo(true, c.Ut.GetConta());
-                Assert.True(devolve.IsOk(), devolve.Result + " " + devolve.ErrorMsg);
-            }
-            finally
-            {
-                ConfigParam.Save(null, null, "PlanoCaixa", "", false);
-            }
+            var devolve = QuabeLor.Sige3.Gestor.Gestor.RetornarSaldo(true, c.Ut.GetConta());
+            Assert.True(devolve.IsOk(), devolve.Result + " " + devolve.ErrorMsg);
             Assert.Equal(0m, c.Ut.GetConta().Saldo);
 
             // The conversion moves the value between two accounts, one line negative: a setting allows it.
