@@ -123,7 +123,7 @@ namespace QuabeLor.Tests
         /// A series of this workstation and application for the configuration type (the principal
         /// entity and this workstation made current, as a started program has them).
         /// </summary>
-        private static void Serie(TipoConfiguracaoSerie config, TiposDocumento tipo)
+        private static TipoDocumentoSerie Serie(TipoConfiguracaoSerie config, TiposDocumento tipo)
         {
             var db = Sige3AppBase.Database;
             Station();
@@ -133,6 +133,7 @@ namespace QuabeLor.Tests
             Assert.True(serie.Insert() > 0, serie.ErrorMsg());
             var link = new TipoDocumentoSeriePostoAplicacao(db) { refTipoDocumentoSerie = serie.ID, refPosto = Sige3AppBase.Info.Computer.ID, refAplicacao = Sige3AppBase.Info.Application == null ? 0 : Sige3AppBase.Info.Application.ID, Tipo = config };
             Assert.True(link.Insert() > 0, link.ErrorMsg());
+            return serie;
         }
 
         [Fact]
@@ -260,7 +261,7 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
-        public void TakeawayEncomendas_Encomendar_RefusesAPastDayAnEndedPeriodAndASecondOrder()
+        public void TakeawayEncomendas_Encomendar_QueuesTheOrderAndItsDocument_RefusesAPastDayAnEndedPeriodAndASecondOrder()
         {
             var c = new Cantina();
             var pratos = new ProdutoQuantidadeList { new ProdutoQuantidade { Produto = c.Produto, ProdutoID = c.Produto.ID, Quantidade = 1, Peso = 1 } };
@@ -277,6 +278,21 @@ namespace QuabeLor.Tests
             Assert.True(new TakeawayEncomendas(Sige3AppBase.Database) { refUtilizador = c.Ut.ID, refPeriodo = c.Periodo.ID, refPosto = c.Refeitorio.ID, Data = amanha, HoraRecolha = hora }.Insert() > 0);
             var outra = TakeawayEncomendas.Encomendar(pratos, null, null, c.Ut, hora, c.Refeitorio.ID, c.Periodo.ID, false, amanha);
             Assert.Equal(MioResources.Ja_efectuou_encomendas_para_esta_data, outra.ErrorMsg);
+
+            // The web orders' series and the take-away weight limit, as an installation has them.
+            if (QuabeLor.Business.MioApplication.SIGE.Web.Params.WebTipoDocumentoSerie == null)
+                ConfigParam.Save(null, null, "WebTipoDocumentoSerie", Serie(TipoConfiguracaoSerie.TipoDocRefeicao, TiposDocumento.FaturaCliente).ID.ToString(), false);
+            if (QuabeLor.Business.MioApplication.SIGE.Web.Params.WeTakeAwayPesoMax < 5)
+                ConfigParam.Save(null, null, "WeTakeAwayPesoMax", "5", false);
+            var depois = amanha.AddDays(1);
+            pratos.Add(new ProdutoQuantidade { Produto = c.Produto, ProdutoID = c.Produto.ID, Quantidade = 1, Peso = 1 });
+            var ok = TakeawayEncomendas.Encomendar(pratos, null, null, c.Ut, hora, c.Refeitorio.ID, c.Periodo.ID, false, depois);
+            Assert.True(ok.IsOk(), ok.ErrorMsg);
+            var fila = new TakeawayEncomendasList(Sige3AppBase.Database);
+            fila.SelectNotEntreguesPosto(c.Refeitorio.ID, depois);
+            var e = Assert.Single(fila);
+            Assert.Equal((ok.ID, c.Ut.ID, ((Documento)ok.Doc).ID, TakeawayEncomendasEstados.Encomendado), (e.ID, e.refUtilizador, e.refDocumento, e.Estado));
+            Assert.Equal(5m, Documento.GetByID(Sige3AppBase.Database, e.refDocumento).Total);
         }
 
         [Fact]
