@@ -1,9 +1,20 @@
 -- P6 pre-orders (SIGE3/Encomendas, SIGE3/Books): list procedures, from their names, arguments and callers.
--- An order (tblEncomendaOrder, posted by NotaEncomenda) is pending while its live deliveries
--- (tblEncomendaDeliver: a delivery or a cancellation adds its quantity, the reversal of a delivery
--- takes it off) sum to less than its quantity; a reversed order (refExtornado) or the negative row of
--- a reversal is not. A schedule (tblEncomendaSchedule) sells its products from Inicio to Fim while
--- Activo, and its orders are handed out once it is marked Entregar.
+-- An order (tblEncomendaOrder, posted by NotaEncomenda) is pending while what is left of it is above 0: its
+-- quantity less its live deliveries (tblEncomendaDeliver, by refEncomendaOrder: a delivery adds its quantity,
+-- the reversal of a delivery takes it off) and less its cancellations (the negative order rows NotaEncomendaExtorno
+-- posts for a cancel line, whose tblDocumentoLinha.refEncomendaOrder names the order); a reversed order
+-- (refExtornado) is not. A schedule (tblEncomendaSchedule) sells its products from Inicio to Fim while Activo,
+-- and its orders are handed out once it is marked Entregar.
+DELIMITER $$
+CREATE FUNCTION `fnEncomendaPorEntregar`(p_order BIGINT) RETURNS INT READS SQL DATA
+BEGIN
+  RETURN (SELECT CASE WHEN o.`deleted` = 1 OR IFNULL(o.`refExtornado`, 0) <> 0 OR o.`Quant` <= 0 THEN 0 ELSE
+            o.`Quant` - (SELECT IFNULL(SUM(d.`Quant`), 0) FROM `tblEncomendaDeliver` d WHERE d.`refEncomendaOrder` = o.`ID` AND d.`deleted` <> 1)
+                      + (SELECT IFNULL(SUM(n.`Quant`), 0) FROM `tblEncomendaOrder` n JOIN `tblDocumentoLinha` l ON l.`ID` = n.`refDocumentoLinha`
+                          WHERE l.`refEncomendaOrder` = o.`ID` AND n.`Quant` < 0 AND n.`deleted` <> 1) END
+            FROM `tblEncomendaOrder` o WHERE o.`ID` = p_order);
+END$$
+DELIMITER ;
 DELIMITER $$
 -- EncomendaScheduleProdutoList.SelectByEncomenda: the schedule's live products.
 CREATE PROCEDURE `tblEncomendaScheduleProduto_clist_SelectRowByEncomenda`(p_EncomendaID BIGINT)
@@ -23,9 +34,7 @@ BEGIN
     JOIN `tblEncomendaSchedule` s ON s.`ID` = sp.`refEncomendaSchedule` AND s.`deleted` <> 1 AND s.`Activo` = 1
          AND CURDATE() BETWEEN DATE(s.`Inicio`) AND DATE(s.`Fim`)
    WHERE sp.`deleted` <> 1 AND NOT EXISTS (SELECT 1 FROM `tblEncomendaOrder` o
-      WHERE o.`refUtilizador` = p_UtilizadorID AND o.`refProduto` = sp.`refProduto` AND o.`deleted` <> 1
-        AND o.`Quant` > 0 AND IFNULL(o.`refExtornado`, 0) = 0
-        AND o.`Quant` > (SELECT IFNULL(SUM(d.`Quant`), 0) FROM `tblEncomendaDeliver` d WHERE d.`refEncomendaOrder` = o.`ID` AND d.`deleted` <> 1))
+      WHERE o.`refUtilizador` = p_UtilizadorID AND o.`refProduto` = sp.`refProduto` AND `fnEncomendaPorEntregar`(o.`ID`) > 0)
    ORDER BY sp.`ID`;
 END$$
 -- EncomendasForDeliver (PosEncomendasDeliverSession.DeliverOrder / CancelOrder): the user's pending orders;
@@ -33,8 +42,7 @@ END$$
 CREATE PROCEDURE `tblEncomendaOrder_clist_SelectRowByUtilizadorForDeliver`(p_UtilizadorID BIGINT, p_Cancel TINYINT(1))
 BEGIN
   SELECT o.* FROM `r_tblEncomendaOrder` o
-   WHERE o.`refUtilizador` = p_UtilizadorID AND o.`deleted` <> 1 AND o.`Quant` > 0 AND IFNULL(o.`refExtornado`, 0) = 0
-     AND o.`Quant` > (SELECT IFNULL(SUM(d.`Quant`), 0) FROM `tblEncomendaDeliver` d WHERE d.`refEncomendaOrder` = o.`ID` AND d.`deleted` <> 1)
+   WHERE o.`refUtilizador` = p_UtilizadorID AND `fnEncomendaPorEntregar`(o.`ID`) > 0
      AND (p_Cancel = 1 OR EXISTS (SELECT 1 FROM `tblEncomendaScheduleProduto` sp
        JOIN `tblEncomendaSchedule` s ON s.`ID` = sp.`refEncomendaSchedule` AND s.`deleted` <> 1 AND s.`Entregar` = 1
       WHERE sp.`refProduto` = o.`refProduto` AND sp.`deleted` <> 1))
@@ -52,8 +60,7 @@ BEGIN
          JOIN `tblEncomendaSchedule` s2 ON s2.`ID` = sp.`refEncomendaSchedule` AND s2.`deleted` <> 1
         WHERE sp.`refProduto` = o.`refProduto` AND sp.`deleted` <> 1
         ORDER BY (DATE(o.`Data`) BETWEEN DATE(s2.`Inicio`) AND DATE(s2.`Fim`)) DESC, s2.`Inicio` DESC LIMIT 1)
-   WHERE o.`refUtilizador` = p_utilizador AND o.`deleted` <> 1 AND o.`Quant` > 0 AND IFNULL(o.`refExtornado`, 0) = 0
-     AND o.`Quant` > (SELECT IFNULL(SUM(d.`Quant`), 0) FROM `tblEncomendaDeliver` d WHERE d.`refEncomendaOrder` = o.`ID` AND d.`deleted` <> 1)
+   WHERE o.`refUtilizador` = p_utilizador AND `fnEncomendaPorEntregar`(o.`ID`) > 0
    ORDER BY o.`Data`, o.`ID`;
 END$$
 DELIMITER ;

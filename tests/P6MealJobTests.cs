@@ -61,6 +61,8 @@ namespace QuabeLor.Tests
             public Utilizador Ut;
             public RefeicaoRegra Regra;
             public RefeicaoAgenda Agenda;
+            public Iva Iva;
+            public PlanoProfile Perfil;
 
             public Cantina()
             {
@@ -76,12 +78,12 @@ namespace QuabeLor.Tests
                 Escalao = EscalaoRefeicao.GetByID(db, escalao.ID);
                 var ferias = new FeriasPerfil(db) { Nome = Uniq("P6 férias") };
                 Assert.True(ferias.Insert() > 0);
-                var iva = new Iva(db) { Nome = Uniq("P6 IVA"), Taxa100 = 13 };
+                var iva = Iva = new Iva(db) { Nome = Uniq("P6 IVA"), Taxa100 = 13 };
                 Assert.True(iva.Insert() > 0);
                 var vendas = new Plano(db) { Codigo = Uniq("P6V"), Nome = "Vendas" };
                 var ivas = new Plano(db) { Codigo = Uniq("P6I"), Nome = "IVA" };
                 Assert.True(vendas.Insert() > 0 && ivas.Insert() > 0);
-                var perfil = new PlanoProfile(db) { Nome = Uniq("P6 perfil"), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID };
+                var perfil = Perfil = new PlanoProfile(db) { Nome = Uniq("P6 perfil"), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID };
                 Assert.True(perfil.Insert() > 0);
                 Produto = new Produto(db) { Iva = iva, Descricao = Uniq("P6 almoço"), Codigo = Uniq("P6A"), Tipo = ProdutoTipos.RefeicaoClassica, refProdutoPlanoProfile = perfil.ID, PrecoBase = 2.5m, Activo = true, PodeVender = true };
                 Assert.True(Produto.Insert() > 0, Produto.ErrorMsg());
@@ -136,6 +138,22 @@ namespace QuabeLor.Tests
             return serie;
         }
 
+        /// <summary>
+        /// An account an installation's setting names (the cash desk, the users' advances): the one set,
+        /// else a new one, set for good.
+        /// </summary>
+        private static Plano Instalacao(string chave, Func<Plano> lido)
+        {
+            if (lido() == null)
+            {
+                var p = new Plano(Sige3AppBase.Database) { Codigo = Uniq("P6" + chave), Nome = chave };
+                Assert.True(p.Insert() > 0);
+                ConfigParam.Save(null, null, chave, p.ID.ToString(), false);
+                ConfigParam.Refresh();
+            }
+            return lido();
+        }
+
         [Fact]
         public void Gestor_CompraRefusedWithoutBalance_OfertaIssuesTheMealDocumentAndBooks_ThenConsumed()
         {
@@ -164,15 +182,7 @@ namespace QuabeLor.Tests
             Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
             Serie(TipoConfiguracaoSerie.TipoDocRefeicao, TiposDocumento.FaturaCliente);
             Serie(TipoConfiguracaoSerie.Devolucoes, TiposDocumento.CarregamentoExtorno);
-            // The cash desk the refund pays out of, as an installation has one.
-            var caixa = QuabeLor.Business.MioApplication.SIGE.Params.Caixa;
-            if (caixa == null)
-            {
-                caixa = new Plano(db) { Codigo = Uniq("P6C"), Nome = "Caixa" };
-                Assert.True(caixa.Insert() > 0);
-                ConfigParam.Save(null, null, "PlanoCaixa", caixa.ID.ToString(), false);
-                ConfigParam.Refresh();
-            }
+            var caixa = Instalacao("PlanoCaixa", () => QuabeLor.Business.MioApplication.SIGE.Params.Caixa);
             var conta = c.Ut.GetConta();
             var pagamento = new DocumentoPagamentoList(db) { new DocumentoPagamento(db) { refPlano = caixa.ID, ValorEntregue = 10 } };
             Assert.False(QuabeLor.Sige3.Gestor.Gestor.Carregar(true, conta, 0, pagamento).Ok);
@@ -205,6 +215,65 @@ namespace QuabeLor.Tests
                 ConfigParam.Save(null, null, "PermiteValorNegativoProduto", "0", false);
             }
             Assert.Equal(-2m, c.Ut.GetConta().Saldo);
+        }
+
+        [Fact]
+        public void Encomendas_OrderPaysInAdvance_DeliveredOnceTheScheduleDelivers_TheOtherCancelled()
+        {
+            var c = new Cantina();
+            var db = Sige3AppBase.Database;
+            var plano = new Plano(db) { Codigo = Uniq("P6L"), Nome = "Livros" };
+            Assert.True(plano.Insert() > 0);
+            var caixa = Instalacao("PlanoCaixa", () => QuabeLor.Business.MioApplication.SIGE.Params.Caixa);
+            Instalacao("PlanoAdiatamentosUtilizadores", () => QuabeLor.Business.MioApplication.SIGE.Params.AdiatamentosUtilizadores);
+            Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
+            Serie(TipoConfiguracaoSerie.Encomendas, TiposDocumento.NotaEncomenda);
+            Serie(TipoConfiguracaoSerie.FacturarComAgente, TiposDocumento.FaturaCliente);
+            Serie(TipoConfiguracaoSerie.FacturarComAgente_Cancel, TiposDocumento.NotaEncomendaExtorno);
+            var pedido = new QuabeLor.Sige3.Encomendas.EncomendaSchedule(db) { Nome = Uniq("P6 livros"), Activo = true, Inicio = DateTime.Today.AddDays(-1), Fim = DateTime.Today.AddDays(10) };
+            Assert.True(pedido.Insert() > 0, pedido.ErrorMsg());
+            var livros = new[] { "P6 manual", "P6 caderno" }.Select(n =>
+            {
+                var p = new Produto(db) { Iva = c.Iva, Descricao = Uniq(n), Codigo = Uniq("P6P"), Tipo = ProdutoTipos.Produto, refProdutoPlanoProfile = c.Perfil.ID, PrecoBase = 9m, Activo = true, PodeVender = true, ControlaStock = false, Sub_Active = true, Sub_refProdutoPlanoProfile = c.Perfil.ID };
+                Assert.True(p.Insert() > 0, p.ErrorMsg());
+                var sp = new QuabeLor.Sige3.Encomendas.EncomendaScheduleProduto(db) { refEncomendaSchedule = pedido.ID, refProduto = p.ID };
+                Assert.True(sp.Insert() > 0);
+                Assert.True(new QuabeLor.Sige3.Encomendas.EncomendaScheduleEscalao(db) { refEncomendaScheduleProduto = sp.ID, refEscalao = c.Escalao.ID, Preco = 4m }.Insert() > 0);
+                return p;
+            }).ToList();
+            var pagamento = new DocumentoPagamentoList(db) { new DocumentoPagamento(db) { refPlano = caixa.ID, ValorEntregue = 10 } };
+            Assert.True(QuabeLor.Sige3.Gestor.Gestor.Carregar(true, c.Ut.GetConta(), 10, pagamento).Ok);
+
+            var venda = new QuabeLor.Sige3.Encomendas.PosEncomendasOrderSession(c.Ut, c.Ut.GetConta());
+            var meus = venda.Encomendas.FindAll(e => livros.Contains(e.Produto));
+            Assert.Equal(livros.Select(p => (p.ID, 4m)), meus.Select(e => (e.Produto.ID, e.Preco.Valor)));
+            Assert.Equal(QuabeLor.Sige3.Encomendas.PosEncomendasOrderSessionResult.Results.NenhumLivroSeleccionado, venda.Order(true).Result);
+            meus.ForEach(e => e.Selected = true);
+            var ordem = venda.Order(true);
+            Assert.True(ordem.Ok, ordem.GetErrorMsg());
+            Assert.Equal(-2m, c.Ut.GetConta().Saldo);
+            Assert.DoesNotContain(new QuabeLor.Sige3.Encomendas.PosEncomendasOrderSession(c.Ut, c.Ut.GetConta()).Encomendas, e => livros.Contains(e.Produto));
+            Assert.Equal(2, QuabeLor.Sige3.Books.EncomendaUtList.GetByUser(c.Ut).Count);
+
+            Assert.Empty(new QuabeLor.Sige3.Encomendas.PosEncomendasDeliverSession(c.Ut, c.Ut.GetConta(), false).Encomendas);
+            // What a delivery still costs is drawn from the user's treasury account.
+            Assert.NotNull(c.Ut.EnsureContaBySectorTipo(QuabeLor.Business.Utilizadores.Contas.ContaTipos.Tesouraria));
+            pedido.Entregar = true;
+            Assert.True(pedido.Update());
+            var entrega = new QuabeLor.Sige3.Encomendas.PosEncomendasDeliverSession(c.Ut, c.Ut.GetConta(), false);
+            Assert.Equal(2, entrega.Encomendas.Count);
+            entrega.Encomendas.First(e => e.Produto.ID == livros[0].ID).Selected = true;
+            var entregue = entrega.DeliverOrder(true);
+            Assert.True(entregue.Ok, entregue.GetErrorMsg());
+            decimal saldo = c.Ut.GetConta().Saldo;
+
+            var anula = new QuabeLor.Sige3.Encomendas.PosEncomendasDeliverSession(c.Ut, c.Ut.GetConta(), true);
+            Assert.Equal(livros[1].ID, Assert.Single(anula.Encomendas).Produto.ID);
+            anula.Encomendas[0].Selected = true;
+            var anulada = anula.CancelOrder(true);
+            Assert.True(anulada.Ok, anulada.GetErrorMsg());
+            Assert.Empty(QuabeLor.Sige3.Books.EncomendaUtList.GetByUser(c.Ut));
+            Assert.Equal(saldo - 4m, c.Ut.GetConta().Saldo);
         }
 
         [Fact]

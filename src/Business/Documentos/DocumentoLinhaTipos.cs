@@ -21,7 +21,9 @@ namespace QuabeLor.Business.Documentos
     /// of its cancellation, which the order postings (NotaEncomenda, NotaEncomendaExtorno) take as
     /// LinhaEncomemnda. Carregamento_Conta is Produto: AddCarregamento makes the top-up issued as a
     /// simplified invoice a sale of the top-up product, which the sale's posting (IntegrarVenda)
-    /// takes as a Produto line.
+    /// takes as a Produto line. AdiantamentoUtilizadores is Adiantamento: AddAdiantamento makes the
+    /// line of what a pre-order already paid, which the sale (IntegrarVenda) posts as
+    /// AdiantamentoUtilizadores and its reversal (IntegrarVendaDevolucao) as Adiantamento, alike.
     /// </remarks>
     public enum DocumentoLinhaTipos
     {
@@ -68,7 +70,7 @@ namespace QuabeLor.Business.Documentos
         Recibo = Valor,
         Extorno = 41,
         ReciboRegularizacao = 42,
-        AdiantamentoUtilizadores = 43,
+        AdiantamentoUtilizadores = Adiantamento,
         Conta = 44,
         TesourariaCaixa = 45,
         Acrescimo = 46,
