@@ -175,7 +175,7 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
-        public void Gestor_TopUpPaysABoughtMeal_TheRestIsReturned_PointsConvertToBalance()
+        public void Gestor_TopUpPaysABoughtMeal_CancelGivesItBack_BalanceReturned_PointsConvertToBalance()
         {
             var c = new Cantina();
             var db = Sige3AppBase.Database;
@@ -195,7 +195,12 @@ namespace QuabeLor.Tests
             var compra = QuabeLor.Sige3.Gestor.Gestor.CompraRefeicao(true, c.Ut, c.Produto, refeitorios, c.Periodo, amanha, 1);
             Assert.True(compra.IsOk(), compra.Result + " " + compra.ErrorMsg);
             Assert.Equal(-7.5m, c.Ut.GetConta().Saldo);
-            Assert.Equal(1, Assert.Single(RefeicaoList.GetByUtilizadorDatas(c.Ut.ID, amanha, amanha)).RefeicoesMarcadas);
+            var r = Assert.Single(RefeicaoList.GetByUtilizadorDatas(c.Ut.ID, amanha, amanha));
+            var anula = QuabeLor.Sige3.Gestor.GestorRefeicoes.Anula(true, c.Ut, r, 1);
+            Assert.True(anula.IsOk(), anula.Result + " " + anula.ErrorMsg);
+            Assert.Equal((0, 1), (Refeicao.GetByID(r.ID).RefeicoesMarcadas, Refeicao.GetByID(r.ID).RefeicoesAnuladas));
+            Assert.Equal(-10m, c.Ut.GetConta().Saldo);
+            Assert.Equal(RefeicaoAnulacaoResult.MarcacoesInsuficientes().Result, QuabeLor.Sige3.Gestor.GestorRefeicoes.Anula(true, c.Ut, Refeicao.GetByID(r.ID), 1).Result);
 
             var devolve = QuabeLor.Sige3.Gestor.Gestor.RetornarSaldo(true, c.Ut.GetConta());
             Assert.True(devolve.IsOk(), devolve.Result + " " + devolve.ErrorMsg);
@@ -274,6 +279,33 @@ namespace QuabeLor.Tests
             Assert.True(anulada.Ok, anulada.GetErrorMsg());
             Assert.Empty(QuabeLor.Sige3.Books.EncomendaUtList.GetByUser(c.Ut));
             Assert.Equal(saldo - 4m, c.Ut.GetConta().Saldo);
+        }
+
+        [Fact]
+        public void Refeitorio_BookableDays_ConsumeTest_ConsumptionReversed_DuplicatesAndDinersListed()
+        {
+            var c = new Cantina();
+            var est = Establecimento.GetByID(Establecimento.GetDefaultEntidade());
+            var amanha = DateTime.Today.AddDays(1);
+            var livres = QuabeLor.Sige3.Refeitorios.RefeitorioApp.GetDisponiveis(c.Ut, c.Periodo, amanha);
+            Assert.Contains(livres, d => d.Agenda.ID == c.Agenda.ID);
+
+            var refeitorios = new RefeitorioList(Sige3AppBase.Database) { c.Refeitorio };
+            Assert.False(QuabeLor.Sige3.Refeitorios.RefeitorioApp.ConsumirTeste(c.Ut, Sige3AppBase.Now, refeitorios, c.Periodo).IsOk());
+            var h = Refeicao.AddMarcacaoSemDocumento(c.Ut, est, DateTime.Today, c.Refeitorio, c.Periodo, c.Produto, 2, 2.5m, false, 0, RefeicaoOrigem.Self, "", 0, c.Escalao);
+            var teste = QuabeLor.Sige3.Refeitorios.RefeitorioApp.ConsumirTeste(c.Ut, Sige3AppBase.Now, refeitorios, c.Periodo);
+            Assert.True(teste.IsOk(), teste.Result + " " + teste.ErrorMsg);
+
+            var r = Refeicao.GetByID(h.refRefeicao);
+            Assert.NotNull(Refeicao.AddConsumo(Sige3AppBase.Database, r, c.Ut, DateTime.Today, c.Refeitorio, c.Periodo, c.Produto, 2));
+            var anula = QuabeLor.Sige3.Gestor.GestorRefeicoes.AnulaConsumo(true, c.Ut, Refeicao.GetByID(r.ID), 1, RefeicaoOrigem.Self);
+            Assert.True(anula.IsOk(), anula.Result + " " + anula.ErrorMsg);
+            Assert.Equal(1, Refeicao.GetByID(r.ID).RefeicoesConsumidas);
+
+            var duplicadas = QuabeLor.Business.RefeicoesDuplicadass.RefeicoesDuplicadasList.All();
+            Assert.Contains(duplicadas, d => d.refUtilizador == c.Ut.ID && d.TotalMarcadas == 2);
+            var comeram = QuabeLor.Business.UtilizadoresComRefeicoess.UtilizadoresComRefeicoesList.Select(DateTime.Today, null, null, null, c.Periodo);
+            Assert.Contains(comeram, u => u.UtilizadorID == c.Ut.ID && u.refRefeitorio == c.Refeitorio.ID);
         }
 
         [Fact]

@@ -828,7 +828,7 @@ namespace QuabeLor.Business.Documentos.Integracoes {
                     break;
 
                 case TiposDocumento.FaturaCliente:
-                    result = FacturaCliente.Integrar(this, this.doc, integraStock);
+                    result = FacturaClienteExtorno.Integrar(this, this.doc, this.docorigem);
                     break;
 
                 case TiposDocumento.NotaCredito:
