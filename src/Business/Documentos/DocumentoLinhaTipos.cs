@@ -21,9 +21,10 @@ namespace QuabeLor.Business.Documentos
     /// of its cancellation, which the order postings (NotaEncomenda, NotaEncomendaExtorno) take as
     /// LinhaEncomemnda. Carregamento_Conta is Produto: AddCarregamento makes the top-up issued as a
     /// simplified invoice a sale of the top-up product, which the sale's posting (IntegrarVenda)
-    /// takes as a Produto line. AdiantamentoUtilizadores is Adiantamento: AddAdiantamento makes the
-    /// line of what a pre-order already paid, which the sale (IntegrarVenda) posts as
-    /// AdiantamentoUtilizadores and its reversal (IntegrarVendaDevolucao) as Adiantamento, alike.
+    /// takes as a Produto line. Parcelas (VendaDinheiroCliente) is Parcela (Integracao), the
+    /// instalment line. AdiantamentoUtilizadores is Adiantamento: AddAdiantamento makes the line of
+    /// what a pre-order already paid, which the sale (IntegrarVenda) posts as AdiantamentoUtilizadores
+    /// and its reversal (IntegrarVendaDevolucao) as Adiantamento, alike.
     /// </remarks>
     public enum DocumentoLinhaTipos
     {
@@ -86,7 +87,7 @@ namespace QuabeLor.Business.Documentos
         DocumentoLinha = 56,
         Mensagem = 57,
         Resumo = 58,
-        Parcelas = 59,
+        Parcelas = Parcela,
         Oferta = 60
     }
 }
