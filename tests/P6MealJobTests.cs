@@ -6,6 +6,7 @@ using QuabeLor.Business.Config.Operadores;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
 using QuabeLor.Business.Agenda;
+using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Entidades;
 using QuabeLor.Business.TipoDocumentoSeriePostoAplicacaos;
@@ -60,6 +61,8 @@ namespace QuabeLor.Tests
             public Utilizador Ut;
             public RefeicaoRegra Regra;
             public RefeicaoAgenda Agenda;
+            public Iva Iva;
+            public PlanoProfile Perfil;
 
             public Cantina()
             {
@@ -75,12 +78,12 @@ namespace QuabeLor.Tests
                 Escalao = EscalaoRefeicao.GetByID(db, escalao.ID);
                 var ferias = new FeriasPerfil(db) { Nome = Uniq("P6 férias") };
                 Assert.True(ferias.Insert() > 0);
-                var iva = new Iva(db) { Nome = Uniq("P6 IVA"), Taxa100 = 13 };
+                var iva = Iva = new Iva(db) { Nome = Uniq("P6 IVA"), Taxa100 = 13 };
                 Assert.True(iva.Insert() > 0);
                 var vendas = new Plano(db) { Codigo = Uniq("P6V"), Nome = "Vendas" };
                 var ivas = new Plano(db) { Codigo = Uniq("P6I"), Nome = "IVA" };
                 Assert.True(vendas.Insert() > 0 && ivas.Insert() > 0);
-                var perfil = new PlanoProfile(db) { Nome = Uniq("P6 perfil"), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID };
+                var perfil = Perfil = new PlanoProfile(db) { Nome = Uniq("P6 perfil"), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID };
                 Assert.True(perfil.Insert() > 0);
                 Produto = new Produto(db) { Iva = iva, Descricao = Uniq("P6 almoço"), Codigo = Uniq("P6A"), Tipo = ProdutoTipos.RefeicaoClassica, refProdutoPlanoProfile = perfil.ID, PrecoBase = 2.5m, Activo = true, PodeVender = true };
                 Assert.True(Produto.Insert() > 0, Produto.ErrorMsg());
@@ -122,7 +125,7 @@ namespace QuabeLor.Tests
         /// A series of this workstation and application for the configuration type (the principal
         /// entity and this workstation made current, as a started program has them).
         /// </summary>
-        private static void Serie(TipoConfiguracaoSerie config, TiposDocumento tipo)
+        private static TipoDocumentoSerie Serie(TipoConfiguracaoSerie config, TiposDocumento tipo)
         {
             var db = Sige3AppBase.Database;
             Station();
@@ -132,6 +135,23 @@ namespace QuabeLor.Tests
             Assert.True(serie.Insert() > 0, serie.ErrorMsg());
             var link = new TipoDocumentoSeriePostoAplicacao(db) { refTipoDocumentoSerie = serie.ID, refPosto = Sige3AppBase.Info.Computer.ID, refAplicacao = Sige3AppBase.Info.Application == null ? 0 : Sige3AppBase.Info.Application.ID, Tipo = config };
             Assert.True(link.Insert() > 0, link.ErrorMsg());
+            return serie;
+        }
+
+        /// <summary>
+        /// An account an installation's setting names (the cash desk, the users' advances): the one set,
+        /// else a new one, set for good.
+        /// </summary>
+        private static Plano Instalacao(string chave, Func<Plano> lido)
+        {
+            if (lido() == null)
+            {
+                var p = new Plano(Sige3AppBase.Database) { Codigo = Uniq("P6" + chave), Nome = chave };
+                Assert.True(p.Insert() > 0);
+                ConfigParam.Save(null, null, chave, p.ID.ToString(), false);
+                ConfigParam.Refresh();
+            }
+            return lido();
         }
 
         [Fact]
@@ -143,7 +163,7 @@ namespace QuabeLor.Tests
             var res = QuabeLor.Sige3.Gestor.Gestor.CompraRefeicao(true, c.Ut, c.Produto, refeitorios, c.Periodo, DateTime.Today.AddDays(1), 1);
             Assert.Equal(RefeicaoVendaResult.Results.AnaliseSaldoError, res.Result);
 
-            Serie(TipoConfiguracaoSerie.TipoDocRefeicao, TiposDocumento.FacturaRecibo);
+            Serie(TipoConfiguracaoSerie.TipoDocRefeicao, TiposDocumento.FaturaCliente);
             var of = QuabeLor.Sige3.Refeitorios.RefeitorioApp.Oferta(true, c.Ut, c.Produto, refeitorios, c.Periodo, DateTime.Today.AddDays(1), c.Escalao, 1);
             Assert.True(of.IsOk(), of.Result + " " + of.ErrorMsg);
             var r = Assert.Single(RefeicaoList.GetByUtilizadorDatas(c.Ut.ID, DateTime.Today.AddDays(1), DateTime.Today.AddDays(1)));
@@ -152,6 +172,140 @@ namespace QuabeLor.Tests
             var con = QuabeLor.Sige3.Gestor.Gestor.ConsumirRefeicao(c.Ut, refeitorios, c.Periodo, DateTime.Today.AddDays(1), 1, c.Produto, null);
             Assert.True(con.IsOk(), con.Result + " " + con.ErrorMsg);
             Assert.Equal(1, Refeicao.GetByID(r.ID).RefeicoesConsumidas);
+        }
+
+        [Fact]
+        public void Gestor_TopUpPaysABoughtMeal_CancelGivesItBack_BalanceReturned_PointsConvertToBalance()
+        {
+            var c = new Cantina();
+            var db = Sige3AppBase.Database;
+            Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
+            Serie(TipoConfiguracaoSerie.TipoDocRefeicao, TiposDocumento.FaturaCliente);
+            Serie(TipoConfiguracaoSerie.Devolucoes, TiposDocumento.CarregamentoExtorno);
+            var caixa = Instalacao("PlanoCaixa", () => QuabeLor.Business.MioApplication.SIGE.Params.Caixa);
+            var conta = c.Ut.GetConta();
+            var pagamento = new DocumentoPagamentoList(db) { new DocumentoPagamento(db) { refPlano = caixa.ID, ValorEntregue = 10 } };
+            Assert.False(QuabeLor.Sige3.Gestor.Gestor.Carregar(true, conta, 0, pagamento).Ok);
+            var carga = QuabeLor.Sige3.Gestor.Gestor.Carregar(true, conta, 10, pagamento);
+            Assert.True(carga.Ok, carga.Message);
+            Assert.Equal(-10m, c.Ut.GetConta().Saldo);
+
+            var refeitorios = new RefeitorioList(db) { c.Refeitorio };
+            var amanha = DateTime.Today.AddDays(1);
+            var compra = QuabeLor.Sige3.Gestor.Gestor.CompraRefeicao(true, c.Ut, c.Produto, refeitorios, c.Periodo, amanha, 1);
+            Assert.True(compra.IsOk(), compra.Result + " " + compra.ErrorMsg);
+            Assert.Equal(-7.5m, c.Ut.GetConta().Saldo);
+            var r = Assert.Single(RefeicaoList.GetByUtilizadorDatas(c.Ut.ID, amanha, amanha));
+            var anula = QuabeLor.Sige3.Gestor.GestorRefeicoes.Anula(true, c.Ut, r, 1);
+            Assert.True(anula.IsOk(), anula.Result + " " + anula.ErrorMsg);
+            Assert.Equal((0, 1), (Refeicao.GetByID(r.ID).RefeicoesMarcadas, Refeicao.GetByID(r.ID).RefeicoesAnuladas));
+            Assert.Equal(-10m, c.Ut.GetConta().Saldo);
+            Assert.Equal(RefeicaoAnulacaoResult.MarcacoesInsuficientes().Result, QuabeLor.Sige3.Gestor.GestorRefeicoes.Anula(true, c.Ut, Refeicao.GetByID(r.ID), 1).Result);
+
+            var devolve = QuabeLor.Sige3.Gestor.Gestor.RetornarSaldo(true, c.Ut.GetConta());
+            Assert.True(devolve.IsOk(), devolve.Result + " " + devolve.ErrorMsg);
+            Assert.Equal(0m, c.Ut.GetConta().Saldo);
+
+            // The conversion moves the value between two accounts, one line negative: a setting allows it.
+            Serie(TipoConfiguracaoSerie.Reembolso, TiposDocumento.OperacoesDiversas);
+            Assert.Equal(QuabeLor.Sige3.Users.Pontos.ConverterResult.Results.ValorNegativo, QuabeLor.Sige3.Gestor.Gestor.ConverterPontos(true, c.Ut.GetConta(), 0, caixa).Result);
+            ConfigParam.Save(null, null, "PermiteValorNegativoProduto", "1", false);
+            try
+            {
+                var pontos = QuabeLor.Sige3.Gestor.Gestor.ConverterPontos(true, c.Ut.GetConta(), 2, caixa);
+                Assert.True(pontos.IsOk(), pontos.GetErrorMsg());
+            }
+            finally
+            {
+                ConfigParam.Save(null, null, "PermiteValorNegativoProduto", "0", false);
+            }
+            Assert.Equal(-2m, c.Ut.GetConta().Saldo);
+        }
+
+        [Fact]
+        public void Encomendas_OrderPaysInAdvance_DeliveredOnceTheScheduleDelivers_TheOtherCancelled()
+        {
+            var c = new Cantina();
+            var db = Sige3AppBase.Database;
+            var plano = new Plano(db) { Codigo = Uniq("P6L"), Nome = "Livros" };
+            Assert.True(plano.Insert() > 0);
+            var caixa = Instalacao("PlanoCaixa", () => QuabeLor.Business.MioApplication.SIGE.Params.Caixa);
+            Instalacao("PlanoAdiatamentosUtilizadores", () => QuabeLor.Business.MioApplication.SIGE.Params.AdiatamentosUtilizadores);
+            Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
+            Serie(TipoConfiguracaoSerie.Encomendas, TiposDocumento.NotaEncomenda);
+            Serie(TipoConfiguracaoSerie.FacturarComAgente, TiposDocumento.FaturaCliente);
+            Serie(TipoConfiguracaoSerie.FacturarComAgente_Cancel, TiposDocumento.NotaEncomendaExtorno);
+            var pedido = new QuabeLor.Sige3.Encomendas.EncomendaSchedule(db) { Nome = Uniq("P6 livros"), Activo = true, Inicio = DateTime.Today.AddDays(-1), Fim = DateTime.Today.AddDays(10) };
+            Assert.True(pedido.Insert() > 0, pedido.ErrorMsg());
+            var livros = new[] { "P6 manual", "P6 caderno" }.Select(n =>
+            {
+                var p = new Produto(db) { Iva = c.Iva, Descricao = Uniq(n), Codigo = Uniq("P6P"), Tipo = ProdutoTipos.Produto, refProdutoPlanoProfile = c.Perfil.ID, PrecoBase = 9m, Activo = true, PodeVender = true, ControlaStock = false, Sub_Active = true, Sub_refProdutoPlanoProfile = c.Perfil.ID };
+                Assert.True(p.Insert() > 0, p.ErrorMsg());
+                var sp = new QuabeLor.Sige3.Encomendas.EncomendaScheduleProduto(db) { refEncomendaSchedule = pedido.ID, refProduto = p.ID };
+                Assert.True(sp.Insert() > 0);
+                Assert.True(new QuabeLor.Sige3.Encomendas.EncomendaScheduleEscalao(db) { refEncomendaScheduleProduto = sp.ID, refEscalao = c.Escalao.ID, Preco = 4m }.Insert() > 0);
+                return p;
+            }).ToList();
+            var pagamento = new DocumentoPagamentoList(db) { new DocumentoPagamento(db) { refPlano = caixa.ID, ValorEntregue = 10 } };
+            Assert.True(QuabeLor.Sige3.Gestor.Gestor.Carregar(true, c.Ut.GetConta(), 10, pagamento).Ok);
+
+            var venda = new QuabeLor.Sige3.Encomendas.PosEncomendasOrderSession(c.Ut, c.Ut.GetConta());
+            var meus = venda.Encomendas.FindAll(e => livros.Contains(e.Produto));
+            Assert.Equal(livros.Select(p => (p.ID, 4m)), meus.Select(e => (e.Produto.ID, e.Preco.Valor)));
+            Assert.Equal(QuabeLor.Sige3.Encomendas.PosEncomendasOrderSessionResult.Results.NenhumLivroSeleccionado, venda.Order(true).Result);
+            meus.ForEach(e => e.Selected = true);
+            var ordem = venda.Order(true);
+            Assert.True(ordem.Ok, ordem.GetErrorMsg());
+            Assert.Equal(-2m, c.Ut.GetConta().Saldo);
+            Assert.DoesNotContain(new QuabeLor.Sige3.Encomendas.PosEncomendasOrderSession(c.Ut, c.Ut.GetConta()).Encomendas, e => livros.Contains(e.Produto));
+            Assert.Equal(2, QuabeLor.Sige3.Books.EncomendaUtList.GetByUser(c.Ut).Count);
+
+            Assert.Empty(new QuabeLor.Sige3.Encomendas.PosEncomendasDeliverSession(c.Ut, c.Ut.GetConta(), false).Encomendas);
+            // What a delivery still costs is drawn from the user's treasury account.
+            Assert.NotNull(c.Ut.EnsureContaBySectorTipo(QuabeLor.Business.Utilizadores.Contas.ContaTipos.Tesouraria));
+            pedido.Entregar = true;
+            Assert.True(pedido.Update());
+            var entrega = new QuabeLor.Sige3.Encomendas.PosEncomendasDeliverSession(c.Ut, c.Ut.GetConta(), false);
+            Assert.Equal(2, entrega.Encomendas.Count);
+            entrega.Encomendas.First(e => e.Produto.ID == livros[0].ID).Selected = true;
+            var entregue = entrega.DeliverOrder(true);
+            Assert.True(entregue.Ok, entregue.GetErrorMsg());
+            decimal saldo = c.Ut.GetConta().Saldo;
+
+            var anula = new QuabeLor.Sige3.Encomendas.PosEncomendasDeliverSession(c.Ut, c.Ut.GetConta(), true);
+            Assert.Equal(livros[1].ID, Assert.Single(anula.Encomendas).Produto.ID);
+            anula.Encomendas[0].Selected = true;
+            var anulada = anula.CancelOrder(true);
+            Assert.True(anulada.Ok, anulada.GetErrorMsg());
+            Assert.Empty(QuabeLor.Sige3.Books.EncomendaUtList.GetByUser(c.Ut));
+            Assert.Equal(saldo - 4m, c.Ut.GetConta().Saldo);
+        }
+
+        [Fact]
+        public void Refeitorio_BookableDays_ConsumeTest_ConsumptionReversed_DuplicatesAndDinersListed()
+        {
+            var c = new Cantina();
+            var est = Establecimento.GetByID(Establecimento.GetDefaultEntidade());
+            var amanha = DateTime.Today.AddDays(1);
+            var livres = QuabeLor.Sige3.Refeitorios.RefeitorioApp.GetDisponiveis(c.Ut, c.Periodo, amanha);
+            Assert.Contains(livres, d => d.Agenda.ID == c.Agenda.ID);
+
+            var refeitorios = new RefeitorioList(Sige3AppBase.Database) { c.Refeitorio };
+            Assert.False(QuabeLor.Sige3.Refeitorios.RefeitorioApp.ConsumirTeste(c.Ut, Sige3AppBase.Now, refeitorios, c.Periodo).IsOk());
+            var h = Refeicao.AddMarcacaoSemDocumento(c.Ut, est, DateTime.Today, c.Refeitorio, c.Periodo, c.Produto, 2, 2.5m, false, 0, RefeicaoOrigem.Self, "", 0, c.Escalao);
+            var teste = QuabeLor.Sige3.Refeitorios.RefeitorioApp.ConsumirTeste(c.Ut, Sige3AppBase.Now, refeitorios, c.Periodo);
+            Assert.True(teste.IsOk(), teste.Result + " " + teste.ErrorMsg);
+
+            var r = Refeicao.GetByID(h.refRefeicao);
+            Assert.NotNull(Refeicao.AddConsumo(Sige3AppBase.Database, r, c.Ut, DateTime.Today, c.Refeitorio, c.Periodo, c.Produto, 2));
+            var anula = QuabeLor.Sige3.Gestor.GestorRefeicoes.AnulaConsumo(true, c.Ut, Refeicao.GetByID(r.ID), 1, RefeicaoOrigem.Self);
+            Assert.True(anula.IsOk(), anula.Result + " " + anula.ErrorMsg);
+            Assert.Equal(1, Refeicao.GetByID(r.ID).RefeicoesConsumidas);
+
+            var duplicadas = QuabeLor.Business.RefeicoesDuplicadass.RefeicoesDuplicadasList.All();
+            Assert.Contains(duplicadas, d => d.refUtilizador == c.Ut.ID && d.TotalMarcadas == 2);
+            var comeram = QuabeLor.Business.UtilizadoresComRefeicoess.UtilizadoresComRefeicoesList.Select(DateTime.Today, null, null, null, c.Periodo);
+            Assert.Contains(comeram, u => u.UtilizadorID == c.Ut.ID && u.refRefeitorio == c.Refeitorio.ID);
         }
 
         [Fact]
@@ -208,7 +362,7 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
-        public void TakeawayEncomendas_Encomendar_RefusesAPastDayAnEndedPeriodAndASecondOrder()
+        public void TakeawayEncomendas_Encomendar_QueuesTheOrderAndItsDocument_RefusesAPastDayAnEndedPeriodAndASecondOrder()
         {
             var c = new Cantina();
             var pratos = new ProdutoQuantidadeList { new ProdutoQuantidade { Produto = c.Produto, ProdutoID = c.Produto.ID, Quantidade = 1, Peso = 1 } };
@@ -225,6 +379,21 @@ namespace QuabeLor.Tests
             Assert.True(new TakeawayEncomendas(Sige3AppBase.Database) { refUtilizador = c.Ut.ID, refPeriodo = c.Periodo.ID, refPosto = c.Refeitorio.ID, Data = amanha, HoraRecolha = hora }.Insert() > 0);
             var outra = TakeawayEncomendas.Encomendar(pratos, null, null, c.Ut, hora, c.Refeitorio.ID, c.Periodo.ID, false, amanha);
             Assert.Equal(MioResources.Ja_efectuou_encomendas_para_esta_data, outra.ErrorMsg);
+
+            // The web orders' series and the take-away weight limit, as an installation has them.
+            if (QuabeLor.Business.MioApplication.SIGE.Web.Params.WebTipoDocumentoSerie == null)
+                ConfigParam.Save(null, null, "WebTipoDocumentoSerie", Serie(TipoConfiguracaoSerie.TipoDocRefeicao, TiposDocumento.FaturaCliente).ID.ToString(), false);
+            if (QuabeLor.Business.MioApplication.SIGE.Web.Params.WeTakeAwayPesoMax < 5)
+                ConfigParam.Save(null, null, "WeTakeAwayPesoMax", "5", false);
+            var depois = amanha.AddDays(1);
+            pratos.Add(new ProdutoQuantidade { Produto = c.Produto, ProdutoID = c.Produto.ID, Quantidade = 1, Peso = 1 });
+            var ok = TakeawayEncomendas.Encomendar(pratos, null, null, c.Ut, hora, c.Refeitorio.ID, c.Periodo.ID, false, depois);
+            Assert.True(ok.IsOk(), ok.ErrorMsg);
+            var fila = new TakeawayEncomendasList(Sige3AppBase.Database);
+            fila.SelectNotEntreguesPosto(c.Refeitorio.ID, depois);
+            var e = Assert.Single(fila);
+            Assert.Equal((ok.ID, c.Ut.ID, ((Documento)ok.Doc).ID, TakeawayEncomendasEstados.Encomendado), (e.ID, e.refUtilizador, e.refDocumento, e.Estado));
+            Assert.Equal(5m, Documento.GetByID(Sige3AppBase.Database, e.refDocumento).Total);
         }
 
         [Fact]

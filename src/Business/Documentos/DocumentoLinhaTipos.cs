@@ -22,7 +22,9 @@ namespace QuabeLor.Business.Documentos
     /// LinhaEncomemnda. Carregamento_Conta is Produto: AddCarregamento makes the top-up issued as a
     /// simplified invoice a sale of the top-up product, which the sale's posting (IntegrarVenda)
     /// takes as a Produto line. Parcelas (VendaDinheiroCliente) is Parcela (Integracao), the
-    /// instalment line.
+    /// instalment line. AdiantamentoUtilizadores is Adiantamento: AddAdiantamento makes the line of
+    /// what a pre-order already paid, which the sale (IntegrarVenda) posts as AdiantamentoUtilizadores
+    /// and its reversal (IntegrarVendaDevolucao) as Adiantamento, alike.
     /// </remarks>
     public enum DocumentoLinhaTipos
     {
@@ -69,7 +71,7 @@ namespace QuabeLor.Business.Documentos
         Recibo = Valor,
         Extorno = 41,
         ReciboRegularizacao = 42,
-        AdiantamentoUtilizadores = 43,
+        AdiantamentoUtilizadores = Adiantamento,
         Conta = 44,
         TesourariaCaixa = 45,
         Acrescimo = 46,
