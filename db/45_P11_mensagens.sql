@@ -128,12 +128,12 @@ BEGIN
   SELECT n;
 END$$
 -- SMS outbox (SMSList.GetUnsent): the live messages approved and neither sent nor cancelled that have
--- not expired (an expiry date is kept only when one was set), oldest first.
+-- not expired (an expiry date before 1900 is the data class's "none set"), oldest first.
 CREATE PROCEDURE `tblSMS_clist_SelectUnsent`()
 BEGIN
   SELECT * FROM `r_tblSMS`
    WHERE `deleted` <> 1 AND IFNULL(`Enviada`, 0) = 0 AND IFNULL(`Cancelada`, 0) = 0 AND IFNULL(`Aprovada`, 0) = 1
-     AND (`ExpiraEm` IS NULL OR `ExpiraEm` > NOW(3))
+     AND (IFNULL(YEAR(`ExpiraEm`), 0) < 1900 OR `ExpiraEm` > NOW(3))
    ORDER BY `DataCriacao`, `ID`;
 END$$
 -- SMSAgenda.Processar: the messages of that agenda's processing runs made on the day of p_data for the user.
@@ -226,11 +226,12 @@ BEGIN
    WHERE `deleted` <> 1 AND `refOcorrenciaUtilizador` = p_refOcorrenciaUtilizador ORDER BY `ID`;
 END$$
 -- tblMensagemOrigemList.SelectByRemetenteEnviadas: the sender's live portal messages that have been
--- sent (a send date set), the latest first.
+-- sent (a send date set: from 1900 on, as MensagemOrigemList.SelectEnviadasByRemetente reads it), the
+-- latest first.
 CREATE PROCEDURE `tblMensagemOrigem_clist_SelectByRemetenteEnviadas`(p_refRemetente BIGINT)
 BEGIN
   SELECT * FROM `r_tblMensagemOrigem`
-   WHERE `deleted` <> 1 AND `refRemetente` = p_refRemetente AND `DataEnvio` IS NOT NULL
+   WHERE `deleted` <> 1 AND `refRemetente` = p_refRemetente AND YEAR(`DataEnvio`) >= 1900
    ORDER BY `DataEnvio` DESC, `ID` DESC;
 END$$
 -- Turma.Utilizadores (MensagemOrigem.Enviar(Turma): a portal message to a class; UtilizadoresConjunto,

@@ -3,7 +3,15 @@ using System.Collections.Specialized;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Documentos;
+using QuabeLor.Business.Documentos.Tipos;
+using QuabeLor.Business.Entidades;
+using QuabeLor.Business.DebitosDirectos;
+using QuabeLor.Business.Licences;
+using QuabeLor.Business.Terceiros;
+using QuabeLor.Business.Terceiros.CondicoesPagamentos;
+using QuabeLor.DebitosDirectos.Data;
 using QuabeLor.Business.Utilizadores.MB;
 using QuabeLor.PlataformaMB;
 using QuabeLor.Business;
@@ -12,6 +20,8 @@ using QuabeLor.Business.ProxyPay;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
+using QuabeLor.Types.Enums;
+using QuabeLor.Types.Enums2;
 using Xunit;
 
 namespace QuabeLor.Tests
@@ -267,6 +277,170 @@ namespace QuabeLor.Tests
                 Assert.True(wallet.Pagar(mb.Referencia, 8.75m));
                 Assert.Null(Referencia(velho));
             }
+        }
+
+        private static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        private static QuabeLor.Business.Planos.Plano Plano(string nome)
+        {
+            var p = new QuabeLor.Business.Planos.Plano(Db) { Codigo = Tag(), Nome = nome };
+            Assert.True(p.Insert() > 0, p.ErrorMsg());
+            return p;
+        }
+
+        /// <summary>The principal entity and this workstation current, as a started program has them.</summary>
+        private static Posto Estacao()
+        {
+            if (Db.EntidadeActual == null)
+            {
+                Entidade e = EntidadeList.GetAll().FirstOrDefault(x => x.Principal) ?? new Entidade(Db) { Nome = "Escola", Principal = true };
+                if (e.ID == 0) e.Insert();
+                Sige3AppBase.MudarEntidade(e);
+            }
+            Posto p = Posto.GetThisPC(Db) ?? new Posto(Db) { Nome = Posto.GetThisHostName(), Descricao = "P10", IP = "127.0.3.1" };
+            if (p.ID == 0) Assert.True(p.Insert() > 0);
+            Sige3AppBase.MudarPosto(p);
+            return p;
+        }
+
+        /// <summary>A series of that document type for this workstation, and a Multibanco payment mode and cash account.</summary>
+        private static TipoDocumentoSerie Serie(TiposDocumento tipo, TerceiroTipos terceiros = TerceiroTipos.Cliente)
+        {
+            Posto p = Estacao();
+            if (ModoPagamento.getDefaultMB() == null)
+                Assert.True(new ModoPagamento(Db) { Nome = "Multibanco", Codigo = Tag(), TipoEnum = ModoPagamentoTipos.MB }.Insert() > 0);
+            Set("CaixaMB", Plano("Caixa MB").ID.ToString());
+            var td = new TipoDocumento(Db) { Nome = tipo.ToString(), Codigo = Tag(), Tipo = tipo, TerceiroTipo = terceiros };
+            Assert.True(td.Insert() > 0, td.ErrorMsg());
+            var serie = new TipoDocumentoSerie(Db) { Nome = "P10 " + Tag(), Codigo = Tag(), Sigla = "M" + Tag(), CodigoValidacao = "ABCD1234", Activa = true, DataInicio = new DateTime(2000, 1, 1), refTipoDocumento = td.ID, refEntidade = Db.EntidadeActual.ID, refEstablecimento = p.refEstablecimento };
+            Assert.True(serie.Insert() > 0, serie.ErrorMsg());
+            return serie;
+        }
+
+        [Fact]
+        public void MultibancoWebService_RegistersUsersPostsTheirTopUpsAndKeepsTheirReferences()
+        {
+            if (string.IsNullOrEmpty(Licenca.SYSID)) Licenca.SYSID = "ESCOLA";
+            using (var ws = new Stubs.Multibanco.MultibancoSoapServer("chave-ws", "10777"))
+            {
+                // The client is made once a process, at the address the setting has then.
+                Set("ServidorMB", ws.Url);
+                Set("MBPassword", "chave-ws");
+                Set("SerieCarregamentoMB", Serie(TiposDocumento.Carregamento).ID.ToString());
+                MBServiceClient cliente = GlobalMB.WebServer;
+                Utilizador a = NovoUtilizador(), b = NovoUtilizador();
+                var referencias = new[] { a, b, new Utilizador(Db) { Nome = "Sem ficha" } }.Select(u => cliente.RegistaAdesao(u, u.Nome, "", "", "", Licenca.SYSID)).ToArray();
+                cliente.AddReferencia(referencias[1], b.ID);
+                Assert.Equal(("10777", 9), (referencias[0].Entidade, referencias[0].Referencia.Length));
+
+                Assert.True(ws.Pagar(referencias[0].Referencia, 20m) && ws.Pagar(referencias[2].Referencia, 7m));
+                Assert.True(cliente.Carregamentos());
+                // Posted to the user's account; the payment of no user in the program stays at the service.
+                Assert.Equal(20m, Utilizador.GetByID(a.ID).Conta.SaldoInv);
+                Assert.Equal(1, ws.Pendentes);
+
+                ws.Desactivar(referencias[1].Referencia);
+                MBReferenciasUpdate.ActualizaReferencias(Licenca.SYSID);
+                Assert.Equal(1L, ReferenciaUtilizadorList.GetByUtilizadorID(a.ID).Single().Activa);
+                Assert.Equal(0L, ReferenciaUtilizadorList.GetByUtilizadorID(b.ID).Single().Activa);
+            }
+        }
+
+        /// <summary>A client paying by direct debit in that payment mode, owing divida on its account.</summary>
+        private static Terceiro ClienteDD(ModoPagamento modo, decimal divida, string nib = "PT50000201231234567890154")
+        {
+            Estacao();
+            var cond = new CondicaoPagamento(Db) { Codigo = Tag(), Nome = "Pronto", Dias = 0 };
+            Assert.True(cond.Insert() > 0);
+            var t = new Terceiro(Db) { Tipo = TerceiroTipos.Cliente, refCondicaoPagamento = cond.ID, Codigo = Tag(), Nome = "Cliente " + Tag(), NIF = "999999990", Morada = "Rua 1", CodigoPostal = "1000-001", Localidade = "Lisboa", refPlano = Plano("Cliente").ID, refModoPagamentoPorDefeito = modo.ID };
+            Assert.True(t.Insert() > 0, t.ErrorMsg());
+            t.DebitoDirectoActivo = true;
+            t.DDUtilizador.NIB = nib;
+            t.DDUtilizador.ADC = t.Codigo;
+            t.DDUtilizador.ADCData = new DateTime(2024, 1, 15);
+            if (t.Update() && divida != 0)
+                Assert.True(new QuabeLor.Business.Planos.PlanoCC(Db) { refPlano = t.refPlano, Data = Sige3AppBase.Now, Descricao = "P10", Valor = divida }.Insert() > 0);
+            return t;
+        }
+
+        [Fact]
+        public void DebitosDirectos_DebitTheMonthlyClientsInDebtAndReadTheBanksSEPAReport()
+        {
+            string raiz = Path.Combine(Path.GetTempPath(), "p10dd" + Tag());
+            Directory.CreateDirectory(raiz);
+            if (ConfigDebitoDirecto.GetDefault().ID == 0)
+                Assert.True(new ConfigDebitoDirecto(Db) { NIB = "PT50003506510000000000033", TipoOperacao = 64, CodEntidadeCredora = "PT12ZZZ100000" }.Insert() > 0);
+            var mensal = new ModoPagamento(Db) { Nome = "DD mensal " + Tag(), Codigo = Tag(), TipoEnum = ModoPagamentoTipos.DebitoDiretoMensal };
+            var trimestral = new ModoPagamento(Db) { Nome = "DD trimestral " + Tag(), Codigo = Tag(), TipoEnum = ModoPagamentoTipos.DebitoDiretoTrimestral };
+            Assert.True(mensal.Insert() > 0 && trimestral.Insert() > 0);
+            Terceiro a = ClienteDD(mensal, 40m), b = ClienteDD(mensal, 15.5m), pago = ClienteDD(mensal, 0m), outro = ClienteDD(trimestral, 9m);
+            // An account number the bank can't take is refused with the client.
+            Terceiro errado = ClienteDD(mensal, 0m, "PT5012");
+            Assert.Equal(QuabeLor.Strings.MioResources.NIBInvalido, errado.ErrorMsg());
+
+            Result r = DDProcessamento.Processar(DDBusiness.TipoProcessamentoCleinte.Mensal, Path.Combine(raiz, "ps2.txt"));
+
+            Assert.True(r.Ok, r.Message);
+            var todos = DDMovimentoPedidoList.SelectAll(Db);
+            var pedidos = todos.Where(p => p.refDebitoDirectoProcessamento == todos.First(x => x.refTerceiro == a.ID).refDebitoDirectoProcessamento).ToList();
+            Assert.Equal(new[] { (a.ID, 40m), (b.ID, 15.5m) }, pedidos.Where(p => new[] { a.ID, b.ID, pago.ID, outro.ID }.Contains(p.refTerceiro)).Select(p => (p.refTerceiro, p.Importancia)));
+            // Header, a line a client, footer.
+            Assert.Equal(pedidos.Count + 2, File.ReadAllLines(Path.Combine(raiz, "ps2.txt")).Length);
+
+            // The SEPA file of the same clients, and the bank's report on it: one paid, one refused.
+            Assert.True(DDProcessamento.ProcessarSEPA(DDBusiness.TipoProcessamentoCleinte.Mensal, Path.Combine(raiz, "pain008.xml"), Sige3AppBase.Now.AddDays(5)).Ok);
+            var xml = System.Xml.Linq.XDocument.Load(Path.Combine(raiz, "pain008.xml"));
+            string msgId = xml.Descendants().First(e => e.Name.LocalName == "MsgId").Value;
+            Func<Terceiro, string, string> tx = (t, cd) => "<TxInfAndSts><OrgnlEndToEndId>" + msgId + "-" + t.ID + "</OrgnlEndToEndId><StsRsnInf><Rsn><Cd>" + cd + "</Cd></Rsn></StsRsnInf><OrgnlTxRef><Amt><InstdAmt Ccy=\"EUR\">" + (t == a ? "40.00" : "15.50") + "</InstdAmt></Amt><MndtRltdInf><MndtId>" + t.Codigo + "</MndtId></MndtRltdInf><Dbtr><Nm>" + t.Nome + "</Nm></Dbtr><DbtrAcct><Id><IBAN>PT50000201231234567890154</IBAN></Id></DbtrAcct></OrgnlTxRef></TxInfAndSts>";
+            Func<string, string> relatorio = id => "<Document xmlns=\"urn:iso:std:iso:20022:tech:xsd:pain.002.001.03\"><CstmrPmtStsRpt><OrgnlGrpInfAndSts><OrgnlMsgId>" + id + "</OrgnlMsgId></OrgnlGrpInfAndSts><OrgnlPmtInfAndSts>" + tx(a, "0000") + tx(b, "AM04") + "</OrgnlPmtInfAndSts></CstmrPmtStsRpt></Document>";
+            File.WriteAllText(Path.Combine(raiz, "pain002.xml"), relatorio(msgId));
+            File.WriteAllText(Path.Combine(raiz, "outro.xml"), relatorio("DD0"));
+
+            Result retorno = DDProcessamentoRetornoList.ProcessarSEPA(Path.Combine(raiz, "pain002.xml"));
+
+            Assert.True(retorno.Ok, retorno.Message);
+            var info = (DDProcessamentoRetornoInfo)retorno.Dados;
+            Assert.Equal(msgId, info.Sepa.FicheiroID);
+            Assert.Equal(new[] { (a.Codigo, 40m, ""), (b.Codigo, 15.5m, "Saldo insuficiente") }, info.Lista.Select(l => (l.AutorizacaoDebito, l.Montante, l.Erro)));
+            var clientes = DebitosDirectosSEPAClienteList.SelectAll(Db).Where(c => c.refDDSepa == info.Sepa.ID).Select(c => (c.refTerceiro, c.TotalValor));
+            Assert.Equal(new[] { (a.ID, 40m), (b.ID, 15.5m) }, clientes.Where(c => c.refTerceiro == a.ID || c.refTerceiro == b.ID));
+            // A report on no file sent is refused.
+            Assert.False(DDProcessamentoRetornoList.ProcessarSEPA(Path.Combine(raiz, "outro.xml")).Ok);
+        }
+
+        [Fact]
+        public void Processar_RecordsTheBanksRejectionAndErrorFilesOnlyOnce()
+        {
+            string raiz = Pastas();
+            // A file id the day after every rejection and error file already received, serial 1.
+            var dias = MBRejeicaoHeaderList.SelectAll(Db).Select(h => h.FicheiroData).Concat(MBErroHeaderList.SelectAll(Db).Select(h => h.FicheiroData));
+            string id = (dias.Any() ? dias.Max().AddDays(1) : Sige3AppBase.Now.Date).ToString("yyyyMMdd") + "1";
+            Func<string, string, string> cabecalho = (tipo, origem) => Linha("0" + tipo + "12345678" + "87654321" + id + id + "12345" + origem + id);
+            Func<string, string, string> registo = (referencia, erro) => Linha("1" + ("1" + referencia).PadRight(50) + erro + "REFERENCIA INVALIDA".PadRight(33));
+            File.WriteAllText(Path.Combine(raiz, "rej", id + ".AEPR"), cabecalho("AEPR", "AEPS") + registo("123456789", "105") + registo("987654321", "106") + Linha("900000002"));
+            File.WriteAllText(Path.Combine(raiz, "err", id + ".AEPE"), cabecalho("AEPE", "MEPS") + registo("555555555", "201") + Linha("900000001"));
+
+            Assert.True(AgendaProcessamentoMB.Processar().IsOK);
+
+            var rejeicao = new MBRejeicaoHeaderList(Db);
+            rejeicao.SelectRowByIDFicheiro(id);
+            var rejeitados = new MBRejeicaoList(Db);
+            rejeitados.SelectByMBProcessamento(rejeicao.Single().refMBProcessamento);
+            Assert.Equal(new[] { "105", "106" }, rejeitados.OrderBy(x => x.ID).Select(x => x.CodigoErro));
+            var erro = new MBErroHeaderList(Db);
+            erro.SelectRowByIDFicheiro(id);
+            var erros = new MBErroList(Db);
+            erros.SelectByMBProcessamento(erro.Single().refMBProcessamento);
+            Assert.Equal("201", erros.Single().CodigoErro);
+            Assert.False(File.Exists(Path.Combine(raiz, "rej", id + ".AEPR")));
+
+            // The same rejection file again is put aside, not recorded twice.
+            File.WriteAllText(Path.Combine(raiz, "rej", id + ".AEPR"), cabecalho("AEPR", "AEPS") + registo("123456789", "105") + Linha("900000001"));
+            Assert.True(AgendaProcessamentoMB.Processar().IsOK);
+            rejeicao = new MBRejeicaoHeaderList(Db);
+            rejeicao.SelectRowByIDFicheiro(id);
+            Assert.Single(rejeicao);
+            Assert.True(File.Exists(Path.Combine(raiz, "errada", id + ".AEPR")));
         }
     }
 }

@@ -8,6 +8,7 @@ using QuabeLor.Business.Mensagens2;
 using QuabeLor.Business.NotasFaltas;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.SMSAgendas;
+using QuabeLor.Business.SMSProcessamentos;
 using QuabeLor.Business.Turmas;
 using QuabeLor.Business.SMSMensagemTipos;
 using QuabeLor.Business.SMSs;
@@ -168,6 +169,56 @@ namespace QuabeLor.Tests
             EmailAlerta.Registar(email, dia.AddHours(5), EmailAlertaTipos.Documentos_Pendentes);
 
             Assert.Equal(dia.AddHours(2), EmailAlertaList.GetLastAlerta(email, (int)EmailAlertaTipos.Terminais_offline).Data);
+        }
+
+        [Fact]
+        public void MensagemOrigem_Enviar_GivesEachLiveMemberOfTheClassItsCopy()
+        {
+            Utilizador a = NewPupil(), b = NewPupil(), saiu = NewPupil();
+            Turma turma = a.Turma;
+            new TurmaUtilizador(Db) { refTurma = turma.ID, refUtilizador = b.ID }.Insert();
+            var antiga = new TurmaUtilizador(Db) { refTurma = turma.ID, refUtilizador = saiu.ID };
+            antiga.Insert();
+            antiga.Delete();
+            var m = new MensagemOrigem(Db) { Assunto = "Visita de estudo", Text = "Sexta-feira às 9h", refRemetente = a.ID, DataEnvio = DateTime.Now };
+
+            Assert.True(m.Enviar(Turma.GetByID(Db, turma.ID)));
+
+            var destinos = new MensagemDestinoList(Db);
+            destinos.SelectByrefMensagemOrigem(m.ID);
+            Assert.Equal(new[] { a.ID, b.ID }.OrderBy(x => x), destinos.Select(d => d.refDestinatario).OrderBy(x => x));
+            // No receiver: nothing is sent or saved.
+            var nada = new MensagemOrigem(Db) { Assunto = "Nada" };
+            Assert.False(nada.Enviar((Utilizador)null));
+            Assert.Equal(0, nada.ID);
+        }
+
+        [Fact]
+        public void SMS_Send_KeepsApprovedMessagesInTheOutboxUntilSent()
+        {
+            Utilizador a = NewPupil(), b = NewPupil();
+            Func<bool, SMSProcessamento> run = aprovar =>
+            {
+                var tp = new SMSMensagemTipo(Db) { Nome = "T" + a.Nome, Tipo = TipoSMS.Aviso, Texto = "", Assunto = "Aviso", RequerAprovacao = aprovar };
+                tp.Insert();
+                var p = new SMSProcessamento(Db) { SMSMensagemTipo = tp, Data = DateTime.Now };
+                p.Insert();
+                return SMSProcessamento.GetByID(p.ID);
+            };
+            SMSProcessamento livre = run(false), aprovacao = run(true);
+            SMS.Send(livre, a, "Aviso", "Reunião amanhã", QuabeLor.Business.SMS.NotificacaoTipo.SMS);
+            SMS.Send(livre, b, "Aviso", "Reunião amanhã", QuabeLor.Business.SMS.NotificacaoTipo.SMS);
+            // A template that needs approval keeps its messages out of the outbox.
+            SMS.Send(aprovacao, a, "Aviso", "Por aprovar", QuabeLor.Business.SMS.NotificacaoTipo.SMS);
+
+            Func<SMS[]> saida = () => SMSList.GetUnsent().Where(x => x.refUtilizador == a.ID || x.refUtilizador == b.ID).ToArray();
+            Assert.Equal(new[] { (a.ID, "910000000", "Reunião amanhã"), (b.ID, "910000000", "Reunião amanhã") }, saida().Select(x => (x.refUtilizador, x.Numero, x.Text)));
+
+            SMS enviada = saida()[0];
+            enviada.Enviada = true;
+            enviada.DataEnvio = DateTime.Now;
+            Assert.True(enviada.Update());
+            Assert.Equal(new[] { b.ID }, saida().Select(x => x.refUtilizador));
         }
     }
 }

@@ -20,7 +20,9 @@ namespace Stubs.Http
     {
         private readonly HttpListener _listener = new HttpListener();
         private readonly string _caminhoBase;
-        private long _seq;
+        // Each start numbers its references from a point of its own, so that two starts don't make
+        // the same references.
+        private long _seq = new Random().Next(0, 900000000);
         protected readonly object Lock = new object();
         protected readonly TextWriter Log;
         /// <summary>The key (password) that the callers must send, and the Multibanco entity of the references made.</summary>
@@ -30,7 +32,7 @@ namespace Stubs.Http
         /// Listens at url (http://127.0.0.1:port[/path]; null: a free port of 127.0.0.1); requests
         /// reach Responder with their path below url's path.
         /// </summary>
-        protected HttpStandIn(string url, TextWriter log, string chave = null, string entidade = null, AuthenticationSchemes autenticacao = AuthenticationSchemes.Anonymous)
+        protected HttpStandIn(string url, TextWriter log, string chave = null, string entidade = null)
         {
             Log = log ?? TextWriter.Null;
             Chave = chave;
@@ -45,7 +47,6 @@ namespace Stubs.Http
             Url = url.TrimEnd('/');
             Uri u = new Uri(Url);
             _caminhoBase = u.AbsolutePath.TrimEnd('/');
-            _listener.AuthenticationSchemes = autenticacao;
             _listener.Prefixes.Add(u.GetLeftPart(UriPartial.Authority) + "/");
             _listener.Start();
             new Thread(Ciclo) { IsBackground = true }.Start();

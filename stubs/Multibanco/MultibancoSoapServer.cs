@@ -5,7 +5,8 @@
 // installation's SYSID, password: MBPassword) and keeps, per installation, the users registered
 // (RegistaAdesao gives each a reference of the entity MBEntidade), the top-ups paid to those
 // references (GetCarregamentos), the third-party payments (GetPagamentos) until they are marked as
-// processed (MarcarCarregamentosComoProcessados), and the references with their details
+// processed (MarcarCarregamentosComoProcessados; an amount paid goes out negative, as its caller
+// negates it to post it), and the references with their details
 // (GetReferenciaListByEntidade). On the stand-in start a person pays: "pagar <reference> <amount>"
 // (a top-up of the reference's user), "pagar-terceiro <number> <amount>" (a payment of the third
 // party with that number, for the installation last signed in) and ends a reference:
@@ -17,6 +18,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 
@@ -52,13 +54,13 @@ namespace Stubs.Multibanco
 
         /// <summary>Starts on a free port of 127.0.0.1, accepting password and making references of entidade.</summary>
         public MultibancoSoapServer(string password, string entidade)
-            : base(null, TextWriter.Null, password, entidade, AuthenticationSchemes.Basic)
+            : base(null, TextWriter.Null, password, entidade)
         {
         }
 
         /// <summary>The stand-in start's: listens at ServidorMB, accepts MBPassword, entity MBEntidade.</summary>
         public MultibancoSoapServer(NameValueCollection settings, TextWriter log)
-            : base(StandInSettings.Get(settings, "ServidorMB"), log, StandInSettings.Get(settings, "MBPassword"), StandInSettings.Get(settings, "MBEntidade"), AuthenticationSchemes.Basic)
+            : base(StandInSettings.Get(settings, "ServidorMB"), log, StandInSettings.Get(settings, "MBPassword"), StandInSettings.Get(settings, "MBEntidade"))
         {
         }
 
@@ -123,14 +125,15 @@ namespace Stubs.Multibanco
 
         protected override void Responder(HttpListenerContext c, string caminho, string corpo)
         {
-            HttpListenerBasicIdentity id = c.User == null ? null : c.User.Identity as HttpListenerBasicIdentity;
-            if (id == null || id.Password != Chave)
+            // Basic sign-in, read here (the body is read already, so the caller can send it again).
+            string[] id = Encoding.UTF8.GetString(Convert.FromBase64String(((c.Request.Headers["Authorization"] ?? "").Replace("Basic ", "")))).Split(new[] { ':' }, 2);
+            if (id.Length != 2 || id[1] != Chave)
             {
                 c.Response.StatusCode = 401;
                 c.Response.AddHeader("WWW-Authenticate", "Basic realm=\"multibanco\"");
                 return;
             }
-            _ultimaInstalacao = id.Name;
+            _ultimaInstalacao = id[0];
             XElement pedido = XDocument.Parse(corpo).Root.Element(Soap + "Body").Elements().First();
             string metodo = pedido.Name.LocalName, sysid = (string)pedido.Element(T + "sysid");
             object resultado;
@@ -145,11 +148,11 @@ namespace Stubs.Multibanco
                     resultado = _movimentos.Where(m => m.SysID == sysid && m.Terceiro == terceiros && !m.Processado)
                         .Select(m => new XElement(T + (terceiros ? "Pagamentos" : "Carregamentos"),
                             new XElement(T + "ID", m.ID), new XElement(T + "Processo", m.Processo),
-                            new XElement(T + "Montante", m.Montante.ToString(CultureInfo.InvariantCulture)))).ToList();
+                            new XElement(T + "Montante", (-m.Montante).ToString(CultureInfo.InvariantCulture)))).ToList();
                     break;
                 case "MarcarCarregamentosComoProcessados":
                     List<long> ids = pedido.Element(T + "ids").Elements().Select(e => (long)e).ToList();
-                    List<Movimento> marcar = _movimentos.Where(m => m.SysID == id.Name && ids.Contains(m.ID)).ToList();
+                    List<Movimento> marcar = _movimentos.Where(m => m.SysID == id[0] && ids.Contains(m.ID)).ToList();
                     marcar.ForEach(m => m.Processado = true);
                     resultado = (marcar.Count == ids.Count).ToString().ToLowerInvariant();
                     break;

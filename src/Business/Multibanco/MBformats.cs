@@ -320,7 +320,7 @@ namespace QuabeLor.Business.Multibanco
         }
 
         /// <summary>
-        /// Takes the name between the last '\\' and the following '$' (or '.') when it is exactly 9
+        /// Takes the name between the last '\\' (or '/') and the following '$' (or '.') when it is exactly 9
         /// characters; otherwise returns "".
         /// </summary>
         internal static string GetIDFicheiro(string ficheiro)
@@ -341,7 +341,7 @@ namespace QuabeLor.Business.Multibanco
             {
                 if (ficheiro[i] == target)
                     end = i;
-                else if (ficheiro[i] == '\\')
+                else if (ficheiro[i] == '\\' || ficheiro[i] == '/')
                 {
                     start = i;
                     break;
@@ -356,7 +356,7 @@ namespace QuabeLor.Business.Multibanco
         }
 
         /// <summary>
-        /// Returns the text after the last '\\'. A path with no backslash, or one only at index 0,
+        /// Returns the text after the last '\\' (or '/'). A path with no separator, or one only at index 0,
         /// gives "".
         /// </summary>
         public static string GetNomeFicheiro(string ficheiro)
@@ -365,7 +365,7 @@ namespace QuabeLor.Business.Multibanco
 
             for (int i = ficheiro.Length - 1; i >= 0; i--)
             {
-                if (ficheiro[i] == '\\')
+                if (ficheiro[i] == '\\' || ficheiro[i] == '/')
                 {
                     start = i;
                     break;

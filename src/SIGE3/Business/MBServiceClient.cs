@@ -113,8 +113,8 @@ namespace QuabeLor.Sige3.Business
 
                 try
                 {
-                    // Montante is negated before posting, so a top-up lowers Saldo, matching the
-                    // sign used by the balance check in sales.
+                    // The service gives an amount paid as a negative Montante: negated, it posts
+                    // as a top-up.
                     if (CarregarMB(car.Processo, -car.Montante))
                     {
 

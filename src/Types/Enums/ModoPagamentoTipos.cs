@@ -4,8 +4,10 @@ namespace QuabeLor.Types.Enums
     /// The ModoPagamentoTipos values the tree uses.
     /// </summary>
     /// <remarks>
-    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use.
+    /// Stored as an int. The code shows no numbers for most of these members, so they follow the order of
+    /// first use. DebitoDiretoMensal = 5 and DebitoDiretoTrimestral = 6: the direct-debit runs
+    /// (DDProcessamento) select the monthly and the quarterly customers by the payment types 5 and 6,
+    /// and ModoPagamentoList.GetAllPOS keeps types 5, 6, 7 and 9 off the till.
     /// </remarks>
     public enum ModoPagamentoTipos
     {
@@ -23,8 +25,8 @@ namespace QuabeLor.Types.Enums
         MultiBanco = 15,
         Dinheiro = 16,
         Outro = 17,
-        DebitoDiretoMensal = 18,
-        DebitoDiretoTrimestral = 19,
+        DebitoDiretoMensal = 5,
+        DebitoDiretoTrimestral = 6,
         TransferenciaBancaria = 20,
         CartaoCredito = 21,
         Voucher = 22,
