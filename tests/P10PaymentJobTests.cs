@@ -9,6 +9,12 @@ using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Entidades;
 using QuabeLor.Business.DebitosDirectos;
 using QuabeLor.Business.Licences;
+using QuabeLor.Business.Produtos;
+using QuabeLor.Business.Produtos.PlanoProfiles;
+using QuabeLor.Business.SectorEquitracs;
+using QuabeLor.Business.EquitracCarregamentoPendentes;
+using QuabeLor.Business.Taxes.IVA;
+using QuabeLor.Business.TipoDocumentoSeriePostoAplicacaos;
 using QuabeLor.Business.Terceiros;
 using QuabeLor.Business.Terceiros.CondicoesPagamentos;
 using QuabeLor.DebitosDirectos.Data;
@@ -441,6 +447,70 @@ namespace QuabeLor.Tests
             rejeicao.SelectRowByIDFicheiro(id);
             Assert.Single(rejeicao);
             Assert.True(File.Exists(Path.Combine(raiz, "errada", id + ".AEPR")));
+        }
+
+        /// <summary>The balance of a print account in the sector's Equitrac database (null: no account).</summary>
+        private static decimal? SaldoEquitrac(SectorEquitrac sector, string codigo)
+        {
+            using (var cn = QuabeLor.DataAccess.DatabaseHelper.Open(QuabeLor.DataAccess.DatabaseHelper.BuildConnectionString(sector.Server, sector.DatabaseName, sector.Username, sector.Password)))
+            using (var cmd = cn.CreateCommand())
+            {
+                cmd.CommandText = "SELECT Saldo FROM Conta WHERE Codigo = @c";
+                var c = cmd.CreateParameter();
+                c.ParameterName = "@c";
+                c.Value = codigo;
+                cmd.Parameters.Add(c);
+                object v = cmd.ExecuteScalar();
+                return v == null ? (decimal?)null : Convert.ToDecimal(v);
+            }
+        }
+
+        [Fact]
+        public void CarregaContaEquitrac_SellsTheTopUpAndLoadsThePrintAccountOrLeavesItPending()
+        {
+            Posto posto = Estacao();
+            var serie = Serie(TiposDocumento.FaturaSimplificada);
+            Assert.True(new TipoDocumentoSeriePostoAplicacao(Db) { refTipoDocumentoSerie = serie.ID, refPosto = posto.ID, refAplicacao = Sige3AppBase.Info.Application == null ? 0 : Sige3AppBase.Info.Application.ID, Tipo = TipoConfiguracaoSerie.VendaSimplificada }.Insert() > 0);
+            var iva = new Iva(Db) { Nome = "Normal " + Tag(), Taxa100 = 23 };
+            var perfil = new PlanoProfile(Db) { Nome = "P10 " + Tag(), refPlanoVenda = Plano("Vendas").ID, refPlanoVendaIva = Plano("IVA").ID };
+            Assert.True(iva.Insert() > 0 && perfil.Insert() > 0);
+            var produto = new Produto(Db) { Iva = iva, Descricao = "Impressões " + Tag(), Codigo = Tag(), refProdutoPlanoProfile = perfil.ID, PrecoBase = 1, Activo = true, PodeVender = true };
+            Assert.True(produto.Insert() > 0, produto.ErrorMsg());
+            Set("ProdutoCarregamentoEquitrac", produto.ID.ToString());
+            Set("PlanoCaixa", Plano("Caixa").ID.ToString());
+            Utilizador semConta = NovoUtilizador("E" + Tag());
+
+            // The sector's print-accounting database on this machine (.ci/run makes <database>_equitrac).
+            var bd = QuabeLor.Applications.SIGE3.SIGE3WebServiceApp.ODBConnectionString("Sige3");
+            var sector = new SectorEquitrac(Db) { Nome = "Reprografia", Server = bd.Server, DatabaseName = bd.Database + "_equitrac", Username = bd.UserID, Password = bd.Password };
+            Assert.True(sector.Insert() > 0);
+            try
+            {
+                // With a sector, a new user gets a print account.
+                Utilizador u = NovoUtilizador("E" + Tag());
+                Assert.Equal(0m, SaldoEquitrac(sector, u.Codigo));
+
+                var r = u.Conta.CarregaContaEquitrac(2.5m, Sige3AppBase.Now, sector);
+
+                Assert.True(r.Ok, r.Message);
+                Assert.Equal(2.5m, SaldoEquitrac(sector, u.Codigo));
+                Assert.Equal(2.5m, Documento.GetByID(Db, r.Value.ID).Total);
+                // The sale comes back with the print account's new balance as its last line.
+                Assert.EndsWith(" :" + MioConv.MoneyToStr(2.5m), r.Value.Linhas.Last().Descricao);
+
+                // A user with no print account: the sale stands and the top-up waits as pending.
+                Assert.Null(SaldoEquitrac(sector, semConta.Codigo));
+                Set("PlanoCaixa", Plano("Caixa").ID.ToString());
+                var p = semConta.Conta.CarregaContaEquitrac(1m, Sige3AppBase.Now, sector);
+                Assert.True(p.Ok, p.Message);
+                var pendentes = new EquitracCarregamentoPendenteList(Db);
+                pendentes.SelectPendentes();
+                Assert.Equal(sector.ID, pendentes.Single(x => x.refDocumento == p.Value.ID).refSector);
+            }
+            finally
+            {
+                sector.Delete();
+            }
         }
     }
 }
