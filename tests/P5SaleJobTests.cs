@@ -1,0 +1,224 @@
+using System;
+using System.Linq;
+using QuabeLor.Business;
+using QuabeLor.Business.Documentos;
+using QuabeLor.Business.Documentos.Tipos;
+using QuabeLor.Business.ArtigosApoio;
+using QuabeLor.Business.EntregaIncrementalDetalhes;
+using QuabeLor.Business.EntregaIncrementals;
+using QuabeLor.Business.Familias;
+using QuabeLor.Business.Produtos;
+using QuabeLor.Business.Produtos.IOs;
+using QuabeLor.BusinessLayer.IOs;
+using QuabeLor.Sige3.ArtigosApoio;
+using QuabeLor.Sige3.Caucoes;
+using QuabeLor.Sige3.Encomendas;
+using QuabeLor.Business.Requisicoes;
+using QuabeLor.Business.Utilizadores;
+using QuabeLor.Business.VendasSuspensas;
+using QuabeLor.Business.Utilizadores.Contas;
+using QuabeLor.BusinessLayer.Apps.Facturacao;
+using QuabeLor.Sige3.Business;
+using QuabeLor.Types.Enums;
+using QuabeLor.Types.Enums2;
+using Xunit;
+using static QuabeLor.Tests.P5Setup;
+
+namespace QuabeLor.Tests
+{
+    /// <summary>
+    /// P5 jobs that sell to a user (the user's account is charged): requisitions, batch sales,
+    /// parked sales, deposits, support articles, the till sale.
+    /// </summary>
+    [Collection("App")]
+    public class P5SaleJobTests
+    {
+        [Fact]
+        public void Requisicao_Requerer_RecordsTheRequestAndChargesTheUsersAccount_NoStockUndoesIt()
+        {
+            Serie(TipoConfiguracaoSerie.DocVendaUtilizador, TiposDocumento.FacturaRecibo);
+            var ut = NewUser();
+            var livro = NewProduto(12.5m);
+            var esgotado = NewProduto(3m, p => p.ControlaStock = true);
+            Requisicao a = new Requisicao(Db) { Nome = "Livro " + Tag(), Activa = 1, refProduto = livro.ID, ValidadeFim = DateTime.Today.AddDays(9) },
+                b = new Requisicao(Db) { Nome = "Bata " + Tag(), Activa = 1, refProduto = esgotado.ID, ValidadeFim = DateTime.Today.AddDays(9) };
+            Assert.True(a.Insert() > 0 && b.Insert() > 0);
+
+            var r = a.Requerer(ut);
+            Assert.True(r.IsOk, r.ErrorMsg);
+            Assert.Equal(ut.ID, a.Pedidos.Single().refUtilizador);
+            var venda = new DocumentoList(Db);
+            venda.SelectByrefUtilizador(ut.ID);
+            Assert.Equal((12.50m, ut.Conta.ID, 12.50m), (venda.Single().Total, venda.Single().refUtilizadorConta, Movimento(venda.Single(), ut.Conta.Plano)));
+            // The product has no stock: the sale is refused and the request with it.
+            Assert.False(b.Requerer(ut).IsOk);
+            Assert.Empty(Requisicao.GetByID(b.ID).Pedidos);
+        }
+
+        [Fact]
+        public void VendaMultipla_Processar_IssuesOneDocumentPerUserWithTheProducts_ASeriesOfAnotherTypeIsRefused()
+        {
+            var serie = NewSerie(TiposDocumento.FacturaRecibo);
+            Utilizador a = NewUser(), b = NewUser();
+            Produto caneta = NewProduto(1.5m), caderno = NewProduto(4m);
+            var venda = new VendaMultipla(Db) { TipoDocumento = NewSerie(TiposDocumento.NotaCredito).TipoDocumento, Data = Sige3AppBase.Now, DataVencimento = Sige3AppBase.Now };
+            venda.Serie = serie;
+            venda.Utilizadores.Add(a);
+            venda.Utilizadores.Add(b);
+            venda.Produtos.AddRow(caneta, 2);
+            venda.Produtos.AddRow(caderno, 1);
+            venda.Produtos.AddRow(caneta, 1);
+            var erros = new System.Collections.Generic.List<ErrorsVendaMultipla>();
+            venda.OnError += e => erros.Add(e);
+            Assert.False(venda.Processar(true));
+            Assert.Equal(ErrorsVendaMultipla.Série_não_é_deste_tipo_Documento, erros.Single());
+
+            venda.TipoDocumento = serie.TipoDocumento;
+            venda.Serie = serie;
+            Assert.True(venda.Processar(true));
+            foreach (var ut in new[] { a, b })
+            {
+                var docs = new DocumentoList(Db);
+                docs.SelectByrefUtilizador(ut.ID);
+                var d = docs.Single();
+                Assert.Equal((8.50m, 2, 8.50m), (d.Total, d.Linhas.Count, Movimento(d, ut.Conta.Plano)));
+            }
+        }
+
+        [Fact]
+        public void CaucoesForSale_Order_ChargesTheDepositAndRecordsIt_NothingSelectedOrNoBalanceIsRefused()
+        {
+            Serie(TipoConfiguracaoSerie.VendaCaucoesDevolverCaucoes, TiposDocumento.FacturaRecibo);
+            var ut = NewUser();
+            Produto cacifo = NewProduto(20m), bata = NewProduto(35m);
+            foreach (var p in new[] { cacifo, bata })
+                Assert.True(new ProdutoCaucao(Db) { refProduto = p.ID, DataInicio = DateTime.Today.AddDays(-1), DataFim = DateTime.Today.AddDays(1) }.Insert() > 0);
+            Saldo(ut, -30m);
+            var venda = new CaucoesForSale(ut, ut.Conta);
+            var items = venda.Where(c => c.Produto.ID == cacifo.ID || c.Produto.ID == bata.ID).ToList();
+            Assert.Equal(2, items.Count);
+            Assert.Equal(PosCaucaoOrderSessionResult.Results.NenhumaCaucaoSeleccionada, venda.Order(true).Result);
+            items.Single(c => c.Produto.ID == bata.ID).Selected = true;
+            Assert.Equal(PosCaucaoOrderSessionResult.Results.SaldoInsuficiente, venda.Order(true).Result);
+            items.Single(c => c.Produto.ID == bata.ID).UnSelected();
+            items.Single(c => c.Produto.ID == cacifo.ID).Selected = true;
+
+            var r = venda.Order(true);
+            Assert.True(r.Ok, r.Result.ToString());
+            var caucoes = new CaucaoList(Db);
+            caucoes.SelectByUser(ut.ID);
+            var cau = caucoes.Single();
+            Assert.Equal((20m, 20m), (cau.ValorEntregue, Documento.GetByID(Db, cau.refDocumento).Total));
+            Assert.Equal(-10m, Utilizador.GetByID(ut.ID).Conta.GetSaldo());
+            // The deposit held is no longer on sale to the user.
+            Assert.DoesNotContain(new CaucoesForSale(ut, ut.Conta), c => c.Produto.ID == cacifo.ID);
+        }
+
+        [Fact]
+        public void ArtigosApoio_CanBuyWithinTheAllowance_TheSaleOnItsAccountMovesIt()
+        {
+            var serie = NewSerie(TiposDocumento.FacturaRecibo);
+            var ut = NewUser();
+            var irs = new QuabeLor.Business.Produtos.IRS.SectorIRS(Db) { Nome = "Educação" };
+            Assert.True(irs.Insert() > 0);
+            Familia livros = new Familia(Db) { Nome = "Livros " + Tag(), Codigo = Tag(), refSectorIRS = irs.ID }, batas = new Familia(Db) { Nome = "Batas " + Tag(), Codigo = Tag(), refSectorIRS = irs.ID };
+            Assert.True(livros.Insert() > 0 && batas.Insert() > 0);
+            Produto livro = NewProduto(8m, p => { p.refFamilia = livros.ID; p.Apoio_refProdutoPlanoProfile = p.refProdutoPlanoProfile; }), bata = NewProduto(15m, p => p.refFamilia = batas.ID);
+            var apoio = new ArtigoApoio(Db) { refUtilizador = ut.ID, refProduto = livro.ID, refFamilia = livros.ID, Quant = 3, Inicio = DateTime.Today.AddDays(-1), Periodicidade = Periodicidades.Mensal };
+            Assert.True(apoio.Insert() > 0, apoio.ErrorMsg());
+            var artigos = Utilizador.GetByID(ut.ID).GetArtigosApoio();
+            Assert.Equal(ArtigosApoioVendaResult.Ok().Result, artigos.CanBuy(livro, 3).Result);
+            Assert.Equal(ArtigosApoioVendaResult.Bloqueado().Result, artigos.CanBuy(bata, 1).Result);
+
+            var conta = new UtilizadorConta(Db) { refUtilizador = ut.ID, Plano = ut.Conta.Plano, Tipo = ContaTipos.Artigo };
+            Assert.True(conta.Insert() > 0, conta.ErrorMsg());
+            var doc = new Documento(Db);
+            doc.FillUtilizador(serie, Sige3AppBase.Now, conta);
+            doc.Linhas.AddNormal(livro, 2, livro.GetPrecoProduto(conta, ut, 0));
+            var r = doc.InsertAndIntegrate(true);
+            Assert.True(r.IsOk(), r.GetErrorMessage());
+            var io = new ArtigoApoioIOList(Db);
+            io.SelectByUtilizadorProduto(ut, livro);
+            Assert.Equal((-2d, doc.Linhas[0].ID), (io.Single().Quant, io.Single().refDocumentoLinha));
+            Assert.Equal(1d, apoio.GetSaldo());
+            Assert.Equal(ArtigosApoioVendaResult.Esgotado().Result, Utilizador.GetByID(ut.ID).GetArtigosApoio().CanBuy(livro, 2).Result);
+        }
+
+        [Fact]
+        public void EntregaIncremental_DeliversPartOfTheOrder_MoreThanIsLeftIsRefused()
+        {
+            var ut = NewUser();
+            Produto sopa = NewProduto(2m, p => p.Tipo = ProdutoTipos.Normal), pao = NewProduto(0.5m, p => p.Tipo = ProdutoTipos.Normal);
+            Assert.True(new ProdutoIO(Db) { refProduto = sopa.ID, Data = Sige3AppBase.Now.AddMinutes(-1), Quant = 10, Tipo = ProdutoIOTipo.Entrada, Descricao = "Entrada" }.Insert() > 0);
+            var doc = new Documento(Db);
+            doc.FillUtilizador(NewSerie(TiposDocumento.FacturaRecibo), Sige3AppBase.Now, ut);
+            doc.Linhas.AddNormal(sopa, 3, sopa.GetPrecoProduto(null, ut, 0));
+            doc.Linhas.AddNormal(pao, 2, pao.GetPrecoProduto(null, ut, 0));
+            Assert.True(doc.InsertAndIntegrate(true).IsOk());
+            var entrega = EntregaIncremental.CreateFromDoc(doc);
+            // The restaurant pre-sale mode (the default) orders each unit on a detail of its own.
+            var detalhes = EntregaIncrementalDetalheList.GetByParentID(entrega.ID);
+            Assert.Equal((3, 2), (detalhes.Count(d => d.refProduto == sopa.ID), detalhes.Count(d => d.refProduto == pao.ID)));
+            var detalhe = detalhes.First(d => d.refProduto == sopa.ID);
+            Assert.Equal(1, detalhe.QuantidadeDisponivel);
+
+            detalhe.Intregar(1);
+            Assert.Equal("", detalhe.ErrorMsg());
+            Assert.Equal(4, EntregaIncrementalDetalheList.GetByParentID(entrega.ID).Count);
+            var again = EntregaIncrementalDetalhe.GetByID(detalhe.ID);
+            Assert.Equal(0, again.QuantidadeDisponivel);
+            again.Intregar(1);
+            Assert.Equal(QuabeLor.Strings.MioResources.Senha_ja_consumida, again.ErrorMsg());
+        }
+
+        [Fact]
+        public void PosSession_AddProductAndClose_ChargesTheUsersAccount_WithoutBalanceIsRefused()
+        {
+            Serie(TipoConfiguracaoSerie.KioskComDescontoDesktop, TiposDocumento.FacturaRecibo);
+            var ut = NewUser();
+            Produto sumo = NewProduto(1.2m), sande = NewProduto(2.3m);
+            var pos = new QuabeLor.Sige3.Pos.PosSession(QuabeLor.Sige3.Pos.PosSession.Modes.POS, ut.Conta);
+            pos.AddProduct(sumo);
+            pos.AddProduct(sande);
+            pos.AddProduct(sumo);
+            Assert.Equal(QuabeLor.Business.Pos.PosSessionResult.Results.AnaliseSaldoResultError, pos.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false).Result);
+
+            Saldo(ut, -10m);
+            var r = pos.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false);
+            Assert.True(r.IsOk(), r.GetErrorMessage());
+            var doc = Documento.GetByID(Db, ((QuabeLor.Data.IDBEntityBase)r.Doc).ID);
+            Assert.Equal((4.70m, 2, DocumentoStatus.Integrado), (doc.Total, doc.Linhas.Count, doc.Status));
+            Assert.Equal(-5.30m, Utilizador.GetByID(ut.ID).Conta.GetSaldo());
+        }
+
+        [Fact]
+        public void VendaSuspensa_ParkedAtATableIsOpenUntilItsSaleCloses_NoStockKeepsItOpen()
+        {
+            Serie(TipoConfiguracaoSerie.POSVendaDesktop, TiposDocumento.FacturaRecibo);
+            ClientePublico();
+            Produto prato = NewProduto(9m, p => p.ControlaStock = true), vinho = NewProduto(4m);
+            long sala = new Random().Next(1, int.MaxValue);
+            var mesa = new QuabeLor.Sige3.Pos.PosSession(QuabeLor.Sige3.Pos.PosSession.Modes.RESTAURANTE, new VendaSuspensa(Db) { refRestauranteSala = sala, NumeroMesa = 4, Nome = "Mesa 4", DataHora = Sige3AppBase.Now });
+            mesa.AddProduct(prato);
+            mesa.AddProduct(vinho);
+            mesa.AddProduct(vinho);
+            mesa.SaveVendaSuspensa();
+
+            var aberta = VendaSuspensaList.GetActivaByNumero(sala, 4);
+            Assert.Contains(VendaSuspensaList.GetAllActiva(), v => v.ID == aberta.ID);
+            var conta = new QuabeLor.Sige3.Pos.PosSession(QuabeLor.Sige3.Pos.PosSession.Modes.RESTAURANTE, aberta);
+            conta.SetSesaoRestaurante();
+            var semStock = conta.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false);
+            Assert.Equal(QuabeLor.Business.Pos.PosSessionResult.Results.Doc_Error, semStock.Result);
+            Assert.Contains(prato.Descricao, semStock.GetErrorMessage());
+            Assert.Equal(aberta.ID, VendaSuspensaList.GetActivaByNumero(sala, 4).ID);
+
+            Assert.True(new ProdutoIO(Db) { refProduto = prato.ID, Data = Sige3AppBase.Now.AddMinutes(-1), Quant = 5, Tipo = ProdutoIOTipo.Entrada, Descricao = "Entrada" }.Insert() > 0);
+            var r = conta.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false);
+            Assert.True(r.IsOk(), r.GetErrorMessage());
+            Assert.Equal(17m, Documento.GetByID(Db, ((QuabeLor.Data.IDBEntityBase)r.Doc).ID).Total);
+            Assert.Null(VendaSuspensaList.GetActivaByNumero(sala, 4));
+            Assert.Equal(VendaSuspensaEstados.Fechada, VendaSuspensa.GetByID(Db, aberta.ID).Estado);
+        }
+    }
+}
