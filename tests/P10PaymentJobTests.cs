@@ -3,20 +3,13 @@ using System.Collections.Specialized;
 using System.Configuration;
 using System.IO;
 using System.Linq;
-using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Tipos;
-using QuabeLor.Business.Entidades;
 using QuabeLor.Business.DebitosDirectos;
 using QuabeLor.Business.Licences;
-using QuabeLor.Business.Produtos;
-using QuabeLor.Business.Produtos.PlanoProfiles;
 using QuabeLor.Business.SectorEquitracs;
 using QuabeLor.Business.EquitracCarregamentoPendentes;
-using QuabeLor.Business.Taxes.IVA;
-using QuabeLor.Business.TipoDocumentoSeriePostoAplicacaos;
 using QuabeLor.Business.Terceiros;
-using QuabeLor.Business.Terceiros.CondicoesPagamentos;
 using QuabeLor.DebitosDirectos.Data;
 using QuabeLor.Business.Utilizadores.MB;
 using QuabeLor.PlataformaMB;
@@ -116,6 +109,40 @@ namespace QuabeLor.Tests
             Assert.True(fila.Single().refMBProcessamento > 0);
         }
 
+        /// <summary>
+        /// A bank movement file (MEPS) in the reception folder, to the destination institution, of
+        /// payments (reference, amount in cents); it follows the last one received: the day after
+        /// every file, serial 1. Returns the file's id.
+        /// </summary>
+        private static string Movimentos(string raiz, string destino, params (string referencia, int centimos)[] pagamentos)
+        {
+            var ficheiros = MBMovimentoHeaderList.SelectAll(Db);
+            DateTime dia = ficheiros.Count > 0 ? ficheiros.Max(f => f.FicheiroData).AddDays(1) : Sige3AppBase.Now.Date;
+            string id = dia.ToString("yyyyMMdd") + "1", hora = dia.ToString("yyyyMMdd") + "1030";
+            int n = 0;
+            File.WriteAllText(Path.Combine(raiz, "rec", id + ".MEPS"),
+                Linha("0MEPS00000001" + destino + id + id + "12345978000001")
+                + string.Concat(pagamentos.Select(m => Linha("1000001" + (++n).ToString("00000000") + hora + m.centimos.ToString("0000000000") + "00000A0" + "0000000001" + n.ToString("00000") + "LISBOA".PadRight(15) + m.referencia + "10" + n.ToString("000000000000"))))
+                + Linha("9" + n.ToString("00000000") + pagamentos.Sum(m => m.centimos).ToString().PadLeft(17, '0') + "".PadLeft(24, '0')));
+            return id;
+        }
+
+        private static MBMovimento[] MovimentosDoFicheiro(string id)
+        {
+            var cab = new MBMovimentoHeaderList(Db);
+            cab.SelectRowByIDFicheiro(id);
+            var movs = new MBMovimentoList(Db);
+            if (cab.Count > 0) movs.SelectByMBProcessamento(cab.Single().refMBProcessamento);
+            return movs.OrderBy(m => m.ID).ToArray();
+        }
+
+        private static long[] Erros(MBMovimento[] movs)
+        {
+            var erros = new MBMovimentoErroList(Db);
+            erros.SelectAll();
+            return erros.Where(e => movs.Any(m => m.ID == e.refMBMovimentoID)).Select(e => e.refMBMovimentoID).ToArray();
+        }
+
         [Theory]
         [InlineData("12345678", true)]
         [InlineData("87654321", false)]
@@ -123,72 +150,69 @@ namespace QuabeLor.Tests
         {
             string raiz = Pastas();
             Set("IdentificacaoInstituicaoOrigem", "12345678");
-            Set("SerieCarregamentoMB", "0");
+            Set("SerieCarregamentoMB", SerieCarregamento().ID.ToString());
             Utilizador u = NovoUtilizador();
             Assert.True(u.UpdateReferencia());
-            string referencia = MBReferenciaList.SelectByUtilizador(Db, u.ID).Referencia;
-
-            // The file must follow the last one received: the day after every file, serial 1.
-            var ficheiros = MBMovimentoHeaderList.SelectAll(Db);
-            DateTime dia = ficheiros.Count > 0 ? ficheiros.Max(f => f.FicheiroData).AddDays(1) : Sige3AppBase.Now.Date;
-            string id = dia.ToString("yyyyMMdd") + "1", hora = dia.ToString("yyyyMMdd") + "1030";
-            File.WriteAllText(Path.Combine(raiz, "rec", id + ".MEPS"),
-                Linha("0MEPS00000001" + destino + id + id + "12345978000001")
-                + Linha("1000001" + "00000001" + hora + "0000002500" + "00000A0" + "0000000001" + "00001" + "LISBOA".PadRight(15) + referencia + "10" + "000000000001")
-                + Linha("1000001" + "00000002" + hora + "0000001000" + "00000A0" + "0000000001" + "00002" + "LISBOA".PadRight(15) + "000000000" + "10" + "000000000002")
-                + Linha("9" + "00000002" + "3500".PadLeft(17, '0') + "".PadLeft(24, '0')));
+            string id = Movimentos(raiz, destino, (MBReferenciaList.SelectByUtilizador(Db, u.ID).Referencia, 2500), ("000000000", 1000));
 
             MBProcessamentoResults r = new AgendaProcessamentoMB().ProcessarMovimentos();
 
             Assert.True(File.Exists(Path.Combine(raiz, "copias", id + ".MEPS")));
-            var cab = new MBMovimentoHeaderList(Db);
-            cab.SelectRowByIDFicheiro(id);
+            MBMovimento[] movs = MovimentosDoFicheiro(id);
             if (!aceite)
             {
                 // An unknown destination institution rolls the whole file back.
                 Assert.Equal(QuabeLor.Business.Multibanco.Enums.MBResults.ErroMovimentos, r.Result);
-                Assert.Empty(cab);
+                Assert.Empty(movs);
                 return;
             }
             Assert.True(r.IsOK, r.MensagemErro);
             Assert.False(File.Exists(Path.Combine(raiz, "rec", id + ".MEPS")));
-            var movs = new MBMovimentoList(Db);
-            movs.SelectByMBProcessamento(cab.Single().refMBProcessamento);
-            Assert.Equal(new[] { 25m, 10m }, movs.OrderBy(m => m.ID).Select(m => m.MontantePago));
-            // No top-up series: the user's payment is an error; an unknown reference too.
-            var erros = new MBMovimentoErroList(Db);
-            erros.SelectAll();
-            Assert.Equal(2, erros.Count(e => movs.Any(m => m.ID == e.refMBMovimentoID)));
+            Assert.Equal(new[] { 25m, 10m }, movs.Select(m => m.MontantePago));
+            // The user's payment tops up the account (its document on the movement); an unknown reference is an error.
+            Assert.Equal(25m, Utilizador.GetByID(u.ID).Conta.SaldoInv);
+            Assert.Equal(25m, Documento.GetByID(Db, movs[0].refDocumento).Total);
+            Assert.Equal(new[] { movs[1].ID }, Erros(movs));
+        }
+
+        /// <summary>An invoice of the client, posted, of one product of that price.</summary>
+        private static Documento Fatura(Terceiro cliente, decimal valor)
+        {
+            var produto = P5Setup.NewProduto(valor);
+            var fatura = new Documento(Db);
+            fatura.FillTerceiro(P5Setup.NewSerie(TiposDocumento.Fatura), Sige3AppBase.Now, cliente);
+            fatura.Linhas.AddNormal(produto, 1, produto.GetPrecoProduto(null, null, 0));
+            Assert.True(fatura.InsertAndIntegrate(true).IsOk());
+            return fatura;
         }
 
         [Fact]
-        public void ProxyPay_RegistersAReferenceAndAcknowledgesOnlySettledPayments()
+        public void ProxyPay_SettlesTheInvoicePaidAtItsReferenceAndAcknowledgesOnlyThatPayment()
         {
+            P5Setup.Serie(TipoConfiguracaoSerie.Recibo, TiposDocumento.Recibo);
+            Documento fatura = Fatura(P5Setup.NewCliente(), 12.5m);
             using (var servidor = new global::ProxyPay.ProxyPayServer("chave-p10", 10123))
             {
                 Set("ServidorMB", servidor.Url);
                 Set("MBPassword", "chave-p10");
+                Set("PlataformaPagamentos", ((int)PlataformaPagamentosTipos.ProxyPay).ToString());
 
-                Result r = ProxyPayAPI.RegistarPagamento("Cliente", "", "", "", "912345678", "a@b.pt", "K1", 12.5m, new DateTime(2030, 1, 31), "FT P10/" + Guid.NewGuid().ToString("N"));
+                Assert.True(DocumentoMultibanco.RegistarFactura(fatura, 12.5m, Sige3AppBase.Now.AddDays(10)).Ok);
+                DocumentoMultibanco mb = Referencia(fatura);
+                Assert.Equal(("10123", 9, MultibancoEstados.Emitido), (mb.Entidade, mb.Referencia.Length, mb.Estado));
+                // A reference for an invoice number no document has: its payment stays at the gateway.
+                Result outra = ProxyPayAPI.RegistarPagamento("Cliente", "", "", "", "912345678", "a@b.pt", "K1", 5m, new DateTime(2030, 1, 31), "FT P10/" + Tag());
+                Assert.True(outra.Ok, outra.Message);
+                Assert.NotNull(servidor.Pagar(((ProxyReferenceResponse)outra.Dados).reference.number, 5m));
+                Assert.NotNull(servidor.Pagar(mb.Referencia, 12.5m));
 
-                Assert.True(r.Ok, r.Message);
-                ProxyReference referencia = ((ProxyReferenceResponse)r.Dados).reference;
-                Assert.Equal(9, referencia.number.Length);
-                Assert.Equal((10123L, 12.5m, new DateTime(2030, 1, 31)), (referencia.entity_id, referencia.amount, referencia.expiry_date));
-
-                Assert.NotNull(servidor.Pagar(referencia.number, 12.5m));
                 ProxyPayAPI.ProcessarPagamentos();
-                // No document has that invoice number: the payment is not acknowledged.
-                Assert.Equal(1, servidor.PagamentosPendentes);
 
-                // A payment already settled on a document is acknowledged without a second receipt.
-                string pago = servidor.Pagar(referencia.number, 12.5m);
-                var doc = new QuabeLor.Business.Documentos.Documento(Db);
-                long docid = doc.InsertRow();
-                var mb = new QuabeLor.Business.Documentos.DocumentoMultibanco(Db) { refDocumento = docid, TransactionId = pago, Estado = QuabeLor.Business.Documentos.MultibancoEstados.Recebido, Valor = 12.5m };
-                Assert.True(mb.Insert() > 0);
-                ProxyPayAPI.ProcessarPagamentos();
                 Assert.Equal(1, servidor.PagamentosPendentes);
+                Assert.Equal(0m, Documento.GetByID(Db, fatura.ID).GetPorPagar());
+                mb = Referencia(fatura);
+                Assert.Equal(MultibancoEstados.Recebido, mb.Estado);
+                Assert.Equal(32, mb.TransactionId.Length);
             }
         }
 
@@ -287,39 +311,13 @@ namespace QuabeLor.Tests
 
         private static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
 
-        private static QuabeLor.Business.Planos.Plano Plano(string nome)
+        /// <summary>A top-up series of this workstation, and a Multibanco payment mode and cash account of its own.</summary>
+        private static TipoDocumentoSerie SerieCarregamento()
         {
-            var p = new QuabeLor.Business.Planos.Plano(Db) { Codigo = Tag(), Nome = nome };
-            Assert.True(p.Insert() > 0, p.ErrorMsg());
-            return p;
-        }
-
-        /// <summary>The principal entity and this workstation current, as a started program has them.</summary>
-        private static Posto Estacao()
-        {
-            if (Db.EntidadeActual == null)
-            {
-                Entidade e = EntidadeList.GetAll().FirstOrDefault(x => x.Principal) ?? new Entidade(Db) { Nome = "Escola", Principal = true };
-                if (e.ID == 0) e.Insert();
-                Sige3AppBase.MudarEntidade(e);
-            }
-            Posto p = Posto.GetThisPC(Db) ?? new Posto(Db) { Nome = Posto.GetThisHostName(), Descricao = "P10", IP = "127.0.3.1" };
-            if (p.ID == 0) Assert.True(p.Insert() > 0);
-            Sige3AppBase.MudarPosto(p);
-            return p;
-        }
-
-        /// <summary>A series of that document type for this workstation, and a Multibanco payment mode and cash account.</summary>
-        private static TipoDocumentoSerie Serie(TiposDocumento tipo, TerceiroTipos terceiros = TerceiroTipos.Cliente)
-        {
-            Posto p = Estacao();
+            var serie = P5Setup.NewSerie(TiposDocumento.Carregamento);
             if (ModoPagamento.getDefaultMB() == null)
                 Assert.True(new ModoPagamento(Db) { Nome = "Multibanco", Codigo = Tag(), TipoEnum = ModoPagamentoTipos.MB }.Insert() > 0);
-            Set("CaixaMB", Plano("Caixa MB").ID.ToString());
-            var td = new TipoDocumento(Db) { Nome = tipo.ToString(), Codigo = Tag(), Tipo = tipo, TerceiroTipo = terceiros };
-            Assert.True(td.Insert() > 0, td.ErrorMsg());
-            var serie = new TipoDocumentoSerie(Db) { Nome = "P10 " + Tag(), Codigo = Tag(), Sigla = "M" + Tag(), CodigoValidacao = "ABCD1234", Activa = true, DataInicio = new DateTime(2000, 1, 1), refTipoDocumento = td.ID, refEntidade = Db.EntidadeActual.ID, refEstablecimento = p.refEstablecimento };
-            Assert.True(serie.Insert() > 0, serie.ErrorMsg());
+            Set("CaixaMB", P5Setup.NewPlano("Caixa MB").ID.ToString());
             return serie;
         }
 
@@ -332,17 +330,17 @@ namespace QuabeLor.Tests
                 // The client is made once a process, at the address the setting has then.
                 Set("ServidorMB", ws.Url);
                 Set("MBPassword", "chave-ws");
-                Set("SerieCarregamentoMB", Serie(TiposDocumento.Carregamento).ID.ToString());
+                Set("SerieCarregamentoMB", SerieCarregamento().ID.ToString());
                 MBServiceClient cliente = GlobalMB.WebServer;
                 Utilizador a = NovoUtilizador(), b = NovoUtilizador();
                 var referencias = new[] { a, b, new Utilizador(Db) { Nome = "Sem ficha" } }.Select(u => cliente.RegistaAdesao(u, u.Nome, "", "", "", Licenca.SYSID)).ToArray();
                 cliente.AddReferencia(referencias[1], b.ID);
                 Assert.Equal(("10777", 9), (referencias[0].Entidade, referencias[0].Referencia.Length));
 
-                Assert.True(ws.Pagar(referencias[0].Referencia, 20m) && ws.Pagar(referencias[2].Referencia, 7m));
+                Assert.True(ws.Pagar(referencias[0].Referencia, 20m) && ws.Pagar(referencias[0].Referencia, 5m) && ws.Pagar(referencias[2].Referencia, 7m));
                 Assert.True(cliente.Carregamentos());
                 // Posted to the user's account; the payment of no user in the program stays at the service.
-                Assert.Equal(20m, Utilizador.GetByID(a.ID).Conta.SaldoInv);
+                Assert.Equal(25m, Utilizador.GetByID(a.ID).Conta.SaldoInv);
                 Assert.Equal(1, ws.Pendentes);
 
                 ws.Desactivar(referencias[1].Referencia);
@@ -355,11 +353,8 @@ namespace QuabeLor.Tests
         /// <summary>A client paying by direct debit in that payment mode, owing divida on its account.</summary>
         private static Terceiro ClienteDD(ModoPagamento modo, decimal divida, string nib = "PT50000201231234567890154")
         {
-            Estacao();
-            var cond = new CondicaoPagamento(Db) { Codigo = Tag(), Nome = "Pronto", Dias = 0 };
-            Assert.True(cond.Insert() > 0);
-            var t = new Terceiro(Db) { Tipo = TerceiroTipos.Cliente, refCondicaoPagamento = cond.ID, Codigo = Tag(), Nome = "Cliente " + Tag(), NIF = "999999990", Morada = "Rua 1", CodigoPostal = "1000-001", Localidade = "Lisboa", refPlano = Plano("Cliente").ID, refModoPagamentoPorDefeito = modo.ID };
-            Assert.True(t.Insert() > 0, t.ErrorMsg());
+            Terceiro t = P5Setup.NewCliente();
+            t.refModoPagamentoPorDefeito = modo.ID;
             t.DebitoDirectoActivo = true;
             t.DDUtilizador.NIB = nib;
             t.DDUtilizador.ADC = t.Codigo;
@@ -468,16 +463,9 @@ namespace QuabeLor.Tests
         [Fact]
         public void CarregaContaEquitrac_SellsTheTopUpAndLoadsThePrintAccountOrLeavesItPending()
         {
-            Posto posto = Estacao();
-            var serie = Serie(TiposDocumento.FaturaSimplificada);
-            Assert.True(new TipoDocumentoSeriePostoAplicacao(Db) { refTipoDocumentoSerie = serie.ID, refPosto = posto.ID, refAplicacao = Sige3AppBase.Info.Application == null ? 0 : Sige3AppBase.Info.Application.ID, Tipo = TipoConfiguracaoSerie.VendaSimplificada }.Insert() > 0);
-            var iva = new Iva(Db) { Nome = "Normal " + Tag(), Taxa100 = 23 };
-            var perfil = new PlanoProfile(Db) { Nome = "P10 " + Tag(), refPlanoVenda = Plano("Vendas").ID, refPlanoVendaIva = Plano("IVA").ID };
-            Assert.True(iva.Insert() > 0 && perfil.Insert() > 0);
-            var produto = new Produto(Db) { Iva = iva, Descricao = "Impressões " + Tag(), Codigo = Tag(), refProdutoPlanoProfile = perfil.ID, PrecoBase = 1, Activo = true, PodeVender = true };
-            Assert.True(produto.Insert() > 0, produto.ErrorMsg());
-            Set("ProdutoCarregamentoEquitrac", produto.ID.ToString());
-            Set("PlanoCaixa", Plano("Caixa").ID.ToString());
+            P5Setup.Serie(TipoConfiguracaoSerie.VendaSimplificada, TiposDocumento.FaturaSimplificada);
+            Set("ProdutoCarregamentoEquitrac", P5Setup.NewProduto(1m).ID.ToString());
+            Set("PlanoCaixa", P5Setup.NewPlano("Caixa").ID.ToString());
             Utilizador semConta = NovoUtilizador("E" + Tag());
 
             // The sector's print-accounting database on this machine (.ci/run makes <database>_equitrac).
@@ -500,7 +488,6 @@ namespace QuabeLor.Tests
 
                 // A user with no print account: the sale stands and the top-up waits as pending.
                 Assert.Null(SaldoEquitrac(sector, semConta.Codigo));
-                Set("PlanoCaixa", Plano("Caixa").ID.ToString());
                 var p = semConta.Conta.CarregaContaEquitrac(1m, Sige3AppBase.Now, sector);
                 Assert.True(p.Ok, p.Message);
                 var pendentes = new EquitracCarregamentoPendenteList(Db);
