@@ -30,13 +30,24 @@ namespace QuabeLor.Tests
     /// through the started application (settings saved with ConfigParam.Save, as an operator does).
     /// </summary>
     [Collection("App")]
-    public class P10PaymentJobTests
+    public class P10PaymentJobTests : IDisposable
     {
         private static Sige3Database Db { get { return Sige3AppBase.Database; } }
+        private static readonly System.Collections.Generic.List<(string chave, string antes)> mudadas = new System.Collections.Generic.List<(string, string)>();
 
+        /// <summary>An installation-wide setting, put back when the test ends.</summary>
         private static void Set(string chave, string valor)
         {
+            P5Setup.Station();
+            if (!mudadas.Any(m => m.chave == chave))
+                mudadas.Add((chave, BusinessLayer.Config.ConfigParam.GetAll1(chave, MioApplication.PostoPC).AsString));
             BusinessLayer.Config.ConfigParam.Save(null, null, chave, valor, false);
+        }
+
+        public void Dispose()
+        {
+            mudadas.ForEach(m => BusinessLayer.Config.ConfigParam.Save(null, null, m.chave, m.antes, false));
+            mudadas.Clear();
         }
 
         private static Utilizador NovoUtilizador(string codigo = "")
@@ -324,8 +335,11 @@ namespace QuabeLor.Tests
         [Fact]
         public void MultibancoWebService_RegistersUsersPostsTheirTopUpsAndKeepsTheirReferences()
         {
-            if (string.IsNullOrEmpty(Licenca.SYSID)) Licenca.SYSID = "ESCOLA";
+            // The installation signs in with its licence's SYSID (put back after).
+            string sysid = Licenca.SYSID;
+            if (string.IsNullOrEmpty(sysid)) Licenca.SYSID = "ESCOLA";
             using (var ws = new Stubs.Multibanco.MultibancoSoapServer("chave-ws", "10777"))
+            try
             {
                 // The client is made once a process, at the address the setting has then.
                 Set("ServidorMB", ws.Url);
@@ -347,6 +361,10 @@ namespace QuabeLor.Tests
                 MBReferenciasUpdate.ActualizaReferencias(Licenca.SYSID);
                 Assert.Equal(1L, ReferenciaUtilizadorList.GetByUtilizadorID(a.ID).Single().Activa);
                 Assert.Equal(0L, ReferenciaUtilizadorList.GetByUtilizadorID(b.ID).Single().Activa);
+            }
+            finally
+            {
+                Licenca.SYSID = sysid;
             }
         }
 

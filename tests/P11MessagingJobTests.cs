@@ -142,19 +142,27 @@ namespace QuabeLor.Tests
             {
                 // The first server row is the default one: point it at the stand-in.
                 var server = ConfigEmailServerList.GetDefault() ?? new ConfigEmailServer(Db);
+                var antes = (server.SMTP, server.Porta, server.DE, server.Utilizador);
                 server.SMTP = "127.0.0.1";
                 server.Porta = smtp.Port;
                 server.DE = "escola@example.pt";
                 server.Utilizador = "escola";
                 if (server.ID == 0) server.Insert(); else server.Update();
+                try
+                {
+                    var r = EmailSend.EmSendNoThread("pai@example.pt;mae@example.pt", "Faltas", "Linha 1\nLinha 2", null);
 
-                var r = EmailSend.EmSendNoThread("pai@example.pt;mae@example.pt", "Faltas", "Linha 1\nLinha 2", null);
-
-                Assert.True(r.Ok, r.Message);
-                var m = smtp.Messages.Single();
-                Assert.Equal(("escola@example.pt", "pai@example.pt,mae@example.pt"), (m.From, string.Join(",", m.To)));
-                Assert.Contains("Subject: Faltas", m.Data);
-                Assert.Equal(smtp.Port, EmailSend.PORT);
+                    Assert.True(r.Ok, r.Message);
+                    var m = smtp.Messages.Single();
+                    Assert.Equal(("escola@example.pt", "pai@example.pt,mae@example.pt"), (m.From, string.Join(",", m.To)));
+                    Assert.Contains("Subject: Faltas", m.Data);
+                    Assert.Equal(smtp.Port, EmailSend.PORT);
+                }
+                finally
+                {
+                    (server.SMTP, server.Porta, server.DE, server.Utilizador) = antes;
+                    server.Update();
+                }
             }
         }
 
