@@ -4,6 +4,13 @@ using System.Configuration;
 using System.IO;
 using System.Linq;
 using QuabeLor.Business.Documentos;
+using QuabeLor.Business.Documentos.Tipos;
+using QuabeLor.Business.DebitosDirectos;
+using QuabeLor.Business.Licences;
+using QuabeLor.Business.SectorEquitracs;
+using QuabeLor.Business.EquitracCarregamentoPendentes;
+using QuabeLor.Business.Terceiros;
+using QuabeLor.DebitosDirectos.Data;
 using QuabeLor.Business.Utilizadores.MB;
 using QuabeLor.PlataformaMB;
 using QuabeLor.Business;
@@ -12,6 +19,8 @@ using QuabeLor.Business.ProxyPay;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
+using QuabeLor.Types.Enums;
+using QuabeLor.Types.Enums2;
 using Xunit;
 
 namespace QuabeLor.Tests
@@ -21,13 +30,24 @@ namespace QuabeLor.Tests
     /// through the started application (settings saved with ConfigParam.Save, as an operator does).
     /// </summary>
     [Collection("App")]
-    public class P10PaymentJobTests
+    public class P10PaymentJobTests : IDisposable
     {
         private static Sige3Database Db { get { return Sige3AppBase.Database; } }
+        private static readonly System.Collections.Generic.List<(string chave, string antes)> mudadas = new System.Collections.Generic.List<(string, string)>();
 
+        /// <summary>An installation-wide setting, put back when the test ends.</summary>
         private static void Set(string chave, string valor)
         {
+            P5Setup.Station();
+            if (!mudadas.Any(m => m.chave == chave))
+                mudadas.Add((chave, BusinessLayer.Config.ConfigParam.GetAll1(chave, MioApplication.PostoPC).AsString));
             BusinessLayer.Config.ConfigParam.Save(null, null, chave, valor, false);
+        }
+
+        public void Dispose()
+        {
+            mudadas.ForEach(m => BusinessLayer.Config.ConfigParam.Save(null, null, m.chave, m.antes, false));
+            mudadas.Clear();
         }
 
         private static Utilizador NovoUtilizador(string codigo = "")
@@ -100,6 +120,40 @@ namespace QuabeLor.Tests
             Assert.True(fila.Single().refMBProcessamento > 0);
         }
 
+        /// <summary>
+        /// A bank movement file (MEPS) in the reception folder, to the destination institution, of
+        /// payments (reference, amount in cents); it follows the last one received: the day after
+        /// every file, serial 1. Returns the file's id.
+        /// </summary>
+        private static string Movimentos(string raiz, string destino, params (string referencia, int centimos)[] pagamentos)
+        {
+            var ficheiros = MBMovimentoHeaderList.SelectAll(Db);
+            DateTime dia = ficheiros.Count > 0 ? ficheiros.Max(f => f.FicheiroData).AddDays(1) : Sige3AppBase.Now.Date;
+            string id = dia.ToString("yyyyMMdd") + "1", hora = dia.ToString("yyyyMMdd") + "1030";
+            int n = 0;
+            File.WriteAllText(Path.Combine(raiz, "rec", id + ".MEPS"),
+                Linha("0MEPS00000001" + destino + id + id + "12345978000001")
+                + string.Concat(pagamentos.Select(m => Linha("1000001" + (++n).ToString("00000000") + hora + m.centimos.ToString("0000000000") + "00000A0" + "0000000001" + n.ToString("00000") + "LISBOA".PadRight(15) + m.referencia + "10" + n.ToString("000000000000"))))
+                + Linha("9" + n.ToString("00000000") + pagamentos.Sum(m => m.centimos).ToString().PadLeft(17, '0') + "".PadLeft(24, '0')));
+            return id;
+        }
+
+        private static MBMovimento[] MovimentosDoFicheiro(string id)
+        {
+            var cab = new MBMovimentoHeaderList(Db);
+            cab.SelectRowByIDFicheiro(id);
+            var movs = new MBMovimentoList(Db);
+            if (cab.Count > 0) movs.SelectByMBProcessamento(cab.Single().refMBProcessamento);
+            return movs.OrderBy(m => m.ID).ToArray();
+        }
+
+        private static long[] Erros(MBMovimento[] movs)
+        {
+            var erros = new MBMovimentoErroList(Db);
+            erros.SelectAll();
+            return erros.Where(e => movs.Any(m => m.ID == e.refMBMovimentoID)).Select(e => e.refMBMovimentoID).ToArray();
+        }
+
         [Theory]
         [InlineData("12345678", true)]
         [InlineData("87654321", false)]
@@ -107,72 +161,69 @@ namespace QuabeLor.Tests
         {
             string raiz = Pastas();
             Set("IdentificacaoInstituicaoOrigem", "12345678");
-            Set("SerieCarregamentoMB", "0");
+            Set("SerieCarregamentoMB", SerieCarregamento().ID.ToString());
             Utilizador u = NovoUtilizador();
             Assert.True(u.UpdateReferencia());
-            string referencia = MBReferenciaList.SelectByUtilizador(Db, u.ID).Referencia;
-
-            // The file must follow the last one received: the day after every file, serial 1.
-            var ficheiros = MBMovimentoHeaderList.SelectAll(Db);
-            DateTime dia = ficheiros.Count > 0 ? ficheiros.Max(f => f.FicheiroData).AddDays(1) : Sige3AppBase.Now.Date;
-            string id = dia.ToString("yyyyMMdd") + "1", hora = dia.ToString("yyyyMMdd") + "1030";
-            File.WriteAllText(Path.Combine(raiz, "rec", id + ".MEPS"),
-                Linha("0MEPS00000001" + destino + id + id + "12345978000001")
-                + Linha("1000001" + "00000001" + hora + "0000002500" + "00000A0" + "0000000001" + "00001" + "LISBOA".PadRight(15) + referencia + "10" + "000000000001")
-                + Linha("1000001" + "00000002" + hora + "0000001000" + "00000A0" + "0000000001" + "00002" + "LISBOA".PadRight(15) + "000000000" + "10" + "000000000002")
-                + Linha("9" + "00000002" + "3500".PadLeft(17, '0') + "".PadLeft(24, '0')));
+            string id = Movimentos(raiz, destino, (MBReferenciaList.SelectByUtilizador(Db, u.ID).Referencia, 2500), ("000000000", 1000));
 
             MBProcessamentoResults r = new AgendaProcessamentoMB().ProcessarMovimentos();
 
             Assert.True(File.Exists(Path.Combine(raiz, "copias", id + ".MEPS")));
-            var cab = new MBMovimentoHeaderList(Db);
-            cab.SelectRowByIDFicheiro(id);
+            MBMovimento[] movs = MovimentosDoFicheiro(id);
             if (!aceite)
             {
                 // An unknown destination institution rolls the whole file back.
                 Assert.Equal(QuabeLor.Business.Multibanco.Enums.MBResults.ErroMovimentos, r.Result);
-                Assert.Empty(cab);
+                Assert.Empty(movs);
                 return;
             }
             Assert.True(r.IsOK, r.MensagemErro);
             Assert.False(File.Exists(Path.Combine(raiz, "rec", id + ".MEPS")));
-            var movs = new MBMovimentoList(Db);
-            movs.SelectByMBProcessamento(cab.Single().refMBProcessamento);
-            Assert.Equal(new[] { 25m, 10m }, movs.OrderBy(m => m.ID).Select(m => m.MontantePago));
-            // No top-up series: the user's payment is an error; an unknown reference too.
-            var erros = new MBMovimentoErroList(Db);
-            erros.SelectAll();
-            Assert.Equal(2, erros.Count(e => movs.Any(m => m.ID == e.refMBMovimentoID)));
+            Assert.Equal(new[] { 25m, 10m }, movs.Select(m => m.MontantePago));
+            // The user's payment tops up the account (its document on the movement); an unknown reference is an error.
+            Assert.Equal(25m, Utilizador.GetByID(u.ID).Conta.SaldoInv);
+            Assert.Equal(25m, Documento.GetByID(Db, movs[0].refDocumento).Total);
+            Assert.Equal(new[] { movs[1].ID }, Erros(movs));
+        }
+
+        /// <summary>An invoice of the client, posted, of one product of that price.</summary>
+        private static Documento Fatura(Terceiro cliente, decimal valor)
+        {
+            var produto = P5Setup.NewProduto(valor);
+            var fatura = new Documento(Db);
+            fatura.FillTerceiro(P5Setup.NewSerie(TiposDocumento.Fatura), Sige3AppBase.Now, cliente);
+            fatura.Linhas.AddNormal(produto, 1, produto.GetPrecoProduto(null, null, 0));
+            Assert.True(fatura.InsertAndIntegrate(true).IsOk());
+            return fatura;
         }
 
         [Fact]
-        public void ProxyPay_RegistersAReferenceAndAcknowledgesOnlySettledPayments()
+        public void ProxyPay_SettlesTheInvoicePaidAtItsReferenceAndAcknowledgesOnlyThatPayment()
         {
+            P5Setup.Serie(TipoConfiguracaoSerie.Recibo, TiposDocumento.Recibo);
+            Documento fatura = Fatura(P5Setup.NewCliente(), 12.5m);
             using (var servidor = new global::ProxyPay.ProxyPayServer("chave-p10", 10123))
             {
                 Set("ServidorMB", servidor.Url);
                 Set("MBPassword", "chave-p10");
+                Set("PlataformaPagamentos", ((int)PlataformaPagamentosTipos.ProxyPay).ToString());
 
-                Result r = ProxyPayAPI.RegistarPagamento("Cliente", "", "", "", "912345678", "a@b.pt", "K1", 12.5m, new DateTime(2030, 1, 31), "FT P10/" + Guid.NewGuid().ToString("N"));
+                Assert.True(DocumentoMultibanco.RegistarFactura(fatura, 12.5m, Sige3AppBase.Now.AddDays(10)).Ok);
+                DocumentoMultibanco mb = Referencia(fatura);
+                Assert.Equal(("10123", 9, MultibancoEstados.Emitido), (mb.Entidade, mb.Referencia.Length, mb.Estado));
+                // A reference for an invoice number no document has: its payment stays at the gateway.
+                Result outra = ProxyPayAPI.RegistarPagamento("Cliente", "", "", "", "912345678", "a@b.pt", "K1", 5m, new DateTime(2030, 1, 31), "FT P10/" + Tag());
+                Assert.True(outra.Ok, outra.Message);
+                Assert.NotNull(servidor.Pagar(((ProxyReferenceResponse)outra.Dados).reference.number, 5m));
+                Assert.NotNull(servidor.Pagar(mb.Referencia, 12.5m));
 
-                Assert.True(r.Ok, r.Message);
-                ProxyReference referencia = ((ProxyReferenceResponse)r.Dados).reference;
-                Assert.Equal(9, referencia.number.Length);
-                Assert.Equal((10123L, 12.5m, new DateTime(2030, 1, 31)), (referencia.entity_id, referencia.amount, referencia.expiry_date));
-
-                Assert.NotNull(servidor.Pagar(referencia.number, 12.5m));
                 ProxyPayAPI.ProcessarPagamentos();
-                // No document has that invoice number: the payment is not acknowledged.
-                Assert.Equal(1, servidor.PagamentosPendentes);
 
-                // A payment already settled on a document is acknowledged without a second receipt.
-                string pago = servidor.Pagar(referencia.number, 12.5m);
-                var doc = new QuabeLor.Business.Documentos.Documento(Db);
-                long docid = doc.InsertRow();
-                var mb = new QuabeLor.Business.Documentos.DocumentoMultibanco(Db) { refDocumento = docid, TransactionId = pago, Estado = QuabeLor.Business.Documentos.MultibancoEstados.Recebido, Valor = 12.5m };
-                Assert.True(mb.Insert() > 0);
-                ProxyPayAPI.ProcessarPagamentos();
                 Assert.Equal(1, servidor.PagamentosPendentes);
+                Assert.Equal(0m, Documento.GetByID(Db, fatura.ID).GetPorPagar());
+                mb = Referencia(fatura);
+                Assert.Equal(MultibancoEstados.Recebido, mb.Estado);
+                Assert.Equal(32, mb.TransactionId.Length);
             }
         }
 
@@ -266,6 +317,204 @@ namespace QuabeLor.Tests
                 Assert.Equal(doc.DocumentoID.ToString(), wallet.Documento(mb.Referencia));
                 Assert.True(wallet.Pagar(mb.Referencia, 8.75m));
                 Assert.Null(Referencia(velho));
+            }
+        }
+
+        private static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        /// <summary>A top-up series of this workstation, and a Multibanco payment mode and cash account of its own.</summary>
+        private static TipoDocumentoSerie SerieCarregamento()
+        {
+            var serie = P5Setup.NewSerie(TiposDocumento.Carregamento);
+            if (ModoPagamento.getDefaultMB() == null)
+                Assert.True(new ModoPagamento(Db) { Nome = "Multibanco", Codigo = Tag(), TipoEnum = ModoPagamentoTipos.MB }.Insert() > 0);
+            Set("CaixaMB", P5Setup.NewPlano("Caixa MB").ID.ToString());
+            return serie;
+        }
+
+        [Fact]
+        public void MultibancoWebService_RegistersUsersPostsTheirTopUpsAndKeepsTheirReferences()
+        {
+            // The installation signs in with its licence's SYSID (put back after).
+            string sysid = Licenca.SYSID;
+            if (string.IsNullOrEmpty(sysid)) Licenca.SYSID = "ESCOLA";
+            using (var ws = new Stubs.Multibanco.MultibancoSoapServer("chave-ws", "10777"))
+            try
+            {
+                // The client is made once a process, at the address the setting has then.
+                Set("ServidorMB", ws.Url);
+                Set("MBPassword", "chave-ws");
+                Set("SerieCarregamentoMB", SerieCarregamento().ID.ToString());
+                MBServiceClient cliente = GlobalMB.WebServer;
+                Utilizador a = NovoUtilizador(), b = NovoUtilizador();
+                var referencias = new[] { a, b, new Utilizador(Db) { Nome = "Sem ficha" } }.Select(u => cliente.RegistaAdesao(u, u.Nome, "", "", "", Licenca.SYSID)).ToArray();
+                cliente.AddReferencia(referencias[1], b.ID);
+                Assert.Equal(("10777", 9), (referencias[0].Entidade, referencias[0].Referencia.Length));
+
+                Assert.True(ws.Pagar(referencias[0].Referencia, 20m) && ws.Pagar(referencias[0].Referencia, 5m) && ws.Pagar(referencias[2].Referencia, 7m));
+                Assert.True(cliente.Carregamentos());
+                // Posted to the user's account; the payment of no user in the program stays at the service.
+                Assert.Equal(25m, Utilizador.GetByID(a.ID).Conta.SaldoInv);
+                Assert.Equal(1, ws.Pendentes);
+
+                ws.Desactivar(referencias[1].Referencia);
+                MBReferenciasUpdate.ActualizaReferencias(Licenca.SYSID);
+                Assert.Equal(1L, ReferenciaUtilizadorList.GetByUtilizadorID(a.ID).Single().Activa);
+                Assert.Equal(0L, ReferenciaUtilizadorList.GetByUtilizadorID(b.ID).Single().Activa);
+            }
+            finally
+            {
+                Licenca.SYSID = sysid;
+            }
+        }
+
+        /// <summary>A client paying by direct debit in that payment mode, owing divida on its account.</summary>
+        private static Terceiro ClienteDD(ModoPagamento modo, decimal divida, string nib = "PT50000201231234567890154")
+        {
+            Terceiro t = P5Setup.NewCliente();
+            t.refModoPagamentoPorDefeito = modo.ID;
+            t.DebitoDirectoActivo = true;
+            t.DDUtilizador.NIB = nib;
+            t.DDUtilizador.ADC = t.Codigo;
+            t.DDUtilizador.ADCData = new DateTime(2024, 1, 15);
+            if (t.Update() && divida != 0)
+                Assert.True(new QuabeLor.Business.Planos.PlanoCC(Db) { refPlano = t.refPlano, Data = Sige3AppBase.Now, Descricao = "P10", Valor = divida }.Insert() > 0);
+            return t;
+        }
+
+        [Fact]
+        public void DebitosDirectos_DebitTheMonthlyClientsInDebtAndReadTheBanksSEPAReport()
+        {
+            string raiz = Path.Combine(Path.GetTempPath(), "p10dd" + Tag());
+            Directory.CreateDirectory(raiz);
+            if (ConfigDebitoDirecto.GetDefault().ID == 0)
+                Assert.True(new ConfigDebitoDirecto(Db) { NIB = "PT50003506510000000000033", TipoOperacao = 64, CodEntidadeCredora = "PT12ZZZ100000" }.Insert() > 0);
+            var mensal = new ModoPagamento(Db) { Nome = "DD mensal " + Tag(), Codigo = Tag(), TipoEnum = ModoPagamentoTipos.DebitoDiretoMensal };
+            var trimestral = new ModoPagamento(Db) { Nome = "DD trimestral " + Tag(), Codigo = Tag(), TipoEnum = ModoPagamentoTipos.DebitoDiretoTrimestral };
+            Assert.True(mensal.Insert() > 0 && trimestral.Insert() > 0);
+            Terceiro a = ClienteDD(mensal, 40m), b = ClienteDD(mensal, 15.5m), pago = ClienteDD(mensal, 0m), outro = ClienteDD(trimestral, 9m);
+            // An account number the bank can't take is refused with the client.
+            Terceiro errado = ClienteDD(mensal, 0m, "PT5012");
+            Assert.Equal(QuabeLor.Strings.MioResources.NIBInvalido, errado.ErrorMsg());
+
+            Result r = DDProcessamento.Processar(DDBusiness.TipoProcessamentoCleinte.Mensal, Path.Combine(raiz, "ps2.txt"));
+
+            Assert.True(r.Ok, r.Message);
+            var todos = DDMovimentoPedidoList.SelectAll(Db);
+            var pedidos = todos.Where(p => p.refDebitoDirectoProcessamento == todos.First(x => x.refTerceiro == a.ID).refDebitoDirectoProcessamento).ToList();
+            Assert.Equal(new[] { (a.ID, 40m), (b.ID, 15.5m) }, pedidos.Where(p => new[] { a.ID, b.ID, pago.ID, outro.ID }.Contains(p.refTerceiro)).Select(p => (p.refTerceiro, p.Importancia)));
+            // Header, a line a client, footer.
+            Assert.Equal(pedidos.Count + 2, File.ReadAllLines(Path.Combine(raiz, "ps2.txt")).Length);
+
+            // The SEPA file of the same clients, and the bank's report on it: one paid, one refused.
+            Assert.True(DDProcessamento.ProcessarSEPA(DDBusiness.TipoProcessamentoCleinte.Mensal, Path.Combine(raiz, "pain008.xml"), Sige3AppBase.Now.AddDays(5)).Ok);
+            var xml = System.Xml.Linq.XDocument.Load(Path.Combine(raiz, "pain008.xml"));
+            string msgId = xml.Descendants().First(e => e.Name.LocalName == "MsgId").Value;
+            Func<Terceiro, string, string> tx = (t, cd) => "<TxInfAndSts><OrgnlEndToEndId>" + msgId + "-" + t.ID + "</OrgnlEndToEndId><StsRsnInf><Rsn><Cd>" + cd + "</Cd></Rsn></StsRsnInf><OrgnlTxRef><Amt><InstdAmt Ccy=\"EUR\">" + (t == a ? "40.00" : "15.50") + "</InstdAmt></Amt><MndtRltdInf><MndtId>" + t.Codigo + "</MndtId></MndtRltdInf><Dbtr><Nm>" + t.Nome + "</Nm></Dbtr><DbtrAcct><Id><IBAN>PT50000201231234567890154</IBAN></Id></DbtrAcct></OrgnlTxRef></TxInfAndSts>";
+            Func<string, string> relatorio = id => "<Document xmlns=\"urn:iso:std:iso:20022:tech:xsd:pain.002.001.03\"><CstmrPmtStsRpt><OrgnlGrpInfAndSts><OrgnlMsgId>" + id + "</OrgnlMsgId></OrgnlGrpInfAndSts><OrgnlPmtInfAndSts>" + tx(a, "0000") + tx(b, "AM04") + "</OrgnlPmtInfAndSts></CstmrPmtStsRpt></Document>";
+            File.WriteAllText(Path.Combine(raiz, "pain002.xml"), relatorio(msgId));
+            File.WriteAllText(Path.Combine(raiz, "outro.xml"), relatorio("DD0"));
+
+            Result retorno = DDProcessamentoRetornoList.ProcessarSEPA(Path.Combine(raiz, "pain002.xml"));
+
+            Assert.True(retorno.Ok, retorno.Message);
+            var info = (DDProcessamentoRetornoInfo)retorno.Dados;
+            Assert.Equal(msgId, info.Sepa.FicheiroID);
+            Assert.Equal(new[] { (a.Codigo, 40m, ""), (b.Codigo, 15.5m, "Saldo insuficiente") }, info.Lista.Select(l => (l.AutorizacaoDebito, l.Montante, l.Erro)));
+            var clientes = DebitosDirectosSEPAClienteList.SelectAll(Db).Where(c => c.refDDSepa == info.Sepa.ID).Select(c => (c.refTerceiro, c.TotalValor));
+            Assert.Equal(new[] { (a.ID, 40m), (b.ID, 15.5m) }, clientes.Where(c => c.refTerceiro == a.ID || c.refTerceiro == b.ID));
+            // A report on no file sent is refused.
+            Assert.False(DDProcessamentoRetornoList.ProcessarSEPA(Path.Combine(raiz, "outro.xml")).Ok);
+        }
+
+        [Fact]
+        public void Processar_RecordsTheBanksRejectionAndErrorFilesOnlyOnce()
+        {
+            string raiz = Pastas();
+            // A file id the day after every rejection and error file already received, serial 1.
+            var dias = MBRejeicaoHeaderList.SelectAll(Db).Select(h => h.FicheiroData).Concat(MBErroHeaderList.SelectAll(Db).Select(h => h.FicheiroData));
+            string id = (dias.Any() ? dias.Max().AddDays(1) : Sige3AppBase.Now.Date).ToString("yyyyMMdd") + "1";
+            Func<string, string, string> cabecalho = (tipo, origem) => Linha("0" + tipo + "12345678" + "87654321" + id + id + "12345" + origem + id);
+            Func<string, string, string> registo = (referencia, erro) => Linha("1" + ("1" + referencia).PadRight(50) + erro + "REFERENCIA INVALIDA".PadRight(33));
+            File.WriteAllText(Path.Combine(raiz, "rej", id + ".AEPR"), cabecalho("AEPR", "AEPS") + registo("123456789", "105") + registo("987654321", "106") + Linha("900000002"));
+            File.WriteAllText(Path.Combine(raiz, "err", id + ".AEPE"), cabecalho("AEPE", "MEPS") + registo("555555555", "201") + Linha("900000001"));
+
+            Assert.True(AgendaProcessamentoMB.Processar().IsOK);
+
+            var rejeicao = new MBRejeicaoHeaderList(Db);
+            rejeicao.SelectRowByIDFicheiro(id);
+            var rejeitados = new MBRejeicaoList(Db);
+            rejeitados.SelectByMBProcessamento(rejeicao.Single().refMBProcessamento);
+            Assert.Equal(new[] { "105", "106" }, rejeitados.OrderBy(x => x.ID).Select(x => x.CodigoErro));
+            var erro = new MBErroHeaderList(Db);
+            erro.SelectRowByIDFicheiro(id);
+            var erros = new MBErroList(Db);
+            erros.SelectByMBProcessamento(erro.Single().refMBProcessamento);
+            Assert.Equal("201", erros.Single().CodigoErro);
+            Assert.False(File.Exists(Path.Combine(raiz, "rej", id + ".AEPR")));
+
+            // The same rejection file again is put aside, not recorded twice.
+            File.WriteAllText(Path.Combine(raiz, "rej", id + ".AEPR"), cabecalho("AEPR", "AEPS") + registo("123456789", "105") + Linha("900000001"));
+            Assert.True(AgendaProcessamentoMB.Processar().IsOK);
+            rejeicao = new MBRejeicaoHeaderList(Db);
+            rejeicao.SelectRowByIDFicheiro(id);
+            Assert.Single(rejeicao);
+            Assert.True(File.Exists(Path.Combine(raiz, "errada", id + ".AEPR")));
+        }
+
+        /// <summary>The balance of a print account in the sector's Equitrac database (null: no account).</summary>
+        private static decimal? SaldoEquitrac(SectorEquitrac sector, string codigo)
+        {
+            using (var cn = QuabeLor.DataAccess.DatabaseHelper.Open(QuabeLor.DataAccess.DatabaseHelper.BuildConnectionString(sector.Server, sector.DatabaseName, sector.Username, sector.Password)))
+            using (var cmd = cn.CreateCommand())
+            {
+                cmd.CommandText = "SELECT Saldo FROM Conta WHERE Codigo = @c";
+                var c = cmd.CreateParameter();
+                c.ParameterName = "@c";
+                c.Value = codigo;
+                cmd.Parameters.Add(c);
+                object v = cmd.ExecuteScalar();
+                return v == null ? (decimal?)null : Convert.ToDecimal(v);
+            }
+        }
+
+        [Fact]
+        public void CarregaContaEquitrac_SellsTheTopUpAndLoadsThePrintAccountOrLeavesItPending()
+        {
+            P5Setup.Serie(TipoConfiguracaoSerie.VendaSimplificada, TiposDocumento.FaturaSimplificada);
+            Set("ProdutoCarregamentoEquitrac", P5Setup.NewProduto(1m).ID.ToString());
+            Set("PlanoCaixa", P5Setup.NewPlano("Caixa").ID.ToString());
+            Utilizador semConta = NovoUtilizador("E" + Tag());
+
+            // The sector's print-accounting database on this machine (.ci/run makes <database>_equitrac).
+            var bd = QuabeLor.Applications.SIGE3.SIGE3WebServiceApp.ODBConnectionString("Sige3");
+            var sector = new SectorEquitrac(Db) { Nome = "Reprografia", Server = bd.Server, DatabaseName = bd.Database + "_equitrac", Username = bd.UserID, Password = bd.Password };
+            Assert.True(sector.Insert() > 0);
+            try
+            {
+                // With a sector, a new user gets a print account.
+                Utilizador u = NovoUtilizador("E" + Tag());
+                Assert.Equal(0m, SaldoEquitrac(sector, u.Codigo));
+
+                var r = u.Conta.CarregaContaEquitrac(2.5m, Sige3AppBase.Now, sector);
+
+                Assert.True(r.Ok, r.Message);
+                Assert.Equal(2.5m, SaldoEquitrac(sector, u.Codigo));
+                Assert.Equal(2.5m, Documento.GetByID(Db, r.Value.ID).Total);
+                // The sale comes back with the print account's new balance as its last line.
+                Assert.EndsWith(" :" + MioConv.MoneyToStr(2.5m), r.Value.Linhas.Last().Descricao);
+
+                // A user with no print account: the sale stands and the top-up waits as pending.
+                Assert.Null(SaldoEquitrac(sector, semConta.Codigo));
+                var p = semConta.Conta.CarregaContaEquitrac(1m, Sige3AppBase.Now, sector);
+                Assert.True(p.Ok, p.Message);
+                var pendentes = new EquitracCarregamentoPendenteList(Db);
+                pendentes.SelectPendentes();
+                Assert.Equal(sector.ID, pendentes.Single(x => x.refDocumento == p.Value.ID).refSector);
+            }
+            finally
+            {
+                sector.Delete();
             }
         }
     }
