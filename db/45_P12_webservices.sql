@@ -100,19 +100,6 @@ BEGIN
    WHERE `deleted` <> 1 AND `refBioTerminal` = p_terminalID AND `Tipo` = p_tipo AND IFNULL(`Processado`, 0) = 0
    ORDER BY `ID`;
 END$$
--- BScheduleList.GetByTerminalTipo / BRegistoWSList.clearUtilizadores: the terminal's live schedules of a type.
-CREATE PROCEDURE `BioSchedule_clist_SelectRowByTerminalTipo`(p_terminalID BIGINT, p_tipo INT)
-BEGIN
-  SELECT * FROM `r_BioSchedule` WHERE `deleted` <> 1 AND `refBioTerminal` = p_terminalID AND `Tipo` = p_tipo ORDER BY `numero`, `ID`;
-END$$
--- BRegistoWSList.clearUtilizadores: takes every user off the schedule on the terminal (its live
--- user links are deleted); the number of links deleted.
-CREATE PROCEDURE `propClearAllScheduleUser`(p_scheduleID BIGINT, p_terminalID BIGINT)
-BEGIN
-  UPDATE `BioScheduleUser` SET `deleted` = 1, `UPD` = NOW(3)
-   WHERE `refSchedule` = p_scheduleID AND `refBioTerminal` = p_terminalID AND `deleted` <> 1;
-  SELECT CAST(ROW_COUNT() AS INT);
-END$$
 -- UtilizadorRegistosList.Constroi: takes the user off the terminal's schedules of that type; the
 -- number of links deleted.
 CREATE PROCEDURE `propClearScheduleUtilizador`(p_userID BIGINT, p_terminalID BIGINT, p_tipo INT)
@@ -191,13 +178,13 @@ BEGIN
     WHERE h.`refRefeicao` = r.`ID` AND h.`deleted` <> 1)
    ORDER BY r.`DataRefeicao`, r.`ID`;
 END$$
--- IntegracaoSIGA.GetRefeicoes: the user's live meal of that day, period, canteen and product, the
--- latest first. (tblRefeicao_clist_SelectRowByUtilizadorDataPeriodoRefeitorioProdutoParaAnular, shortened)
+-- IntegracaoSIGA.GetRefeicoes, RefeicaoList.GetParaAnulacao (ProdutoRefeicao.Anula: WSCancelarRefeicao):
+-- the user's live meals of that day, period, canteen (0: any) and product, the latest first. (tblRefeicao_clist_SelectRowByUtilizadorDataPeriodoRefeitorioProdutoParaAnular, shortened)
 CREATE PROCEDURE `tblRefeicao_clist_SelectRowByUtilizadorDataPeriodoRefei_150d3a79`(p_ID BIGINT, p_data DATETIME(3), p_periodoID BIGINT, p_refeitorioID BIGINT, p_produtoID BIGINT)
 BEGIN
   SELECT * FROM `r_tblRefeicao`
    WHERE `deleted` <> 1 AND `refUtilizador` = p_ID AND DATE(`DataRefeicao`) = DATE(p_data)
-     AND `refPeriodo` = p_periodoID AND `refRefeitorio` = p_refeitorioID AND `refProduto` = p_produtoID
+     AND `refPeriodo` = p_periodoID AND (p_refeitorioID = 0 OR `refRefeitorio` = p_refeitorioID) AND `refProduto` = p_produtoID
    ORDER BY `ID` DESC;
 END$$
 -- IntegracaoSIGA.GetRefeicoes (users with several meals a day): the user's live meal the platform

@@ -80,7 +80,7 @@ namespace QuabeLor.Tests
             var vendas = new Plano(Db) { Codigo = Uniq("P12V"), Nome = "Vendas" };
             var ivas = new Plano(Db) { Codigo = Uniq("P12I"), Nome = "IVA" };
             Assert.True(iva.Insert() > 0 && vendas.Insert() > 0 && ivas.Insert() > 0);
-            var perfil = new PlanoProfile(Db) { Nome = Uniq("P12 perfil"), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID };
+            var perfil = new PlanoProfile(Db) { Nome = Uniq("P12 perfil"), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID, refPlanoVendaDev = vendas.ID };
             Assert.True(perfil.Insert() > 0);
             var p = new Produto(Db) { Iva = iva, Descricao = Uniq("P12 produto"), Codigo = Uniq("P12P"), Tipo = tipo, refProdutoPlanoProfile = perfil.ID, PrecoBaseSemAlteracao = preco, Activo = true, PodeVender = true };
             Assert.True(p.Insert() > 0, p.ErrorMsg());
@@ -259,6 +259,170 @@ namespace QuabeLor.Tests
             var passagens = new UtilizadorAcessoList(Db);
             passagens.SelectRowByLocalPeriodoAoSegundo(local.ID, Sige3AppBase.Now.AddMinutes(-5), Sige3AppBase.Now.AddMinutes(5));
             Assert.Equal(new[] { ponto.ID }, passagens.Select(a => a.refPontoAcesso));
+        }
+            [Fact]
+        public void WSCancelarRefeicao_CancelsTheBookedDay_RefusesAnUnknownCanteen()
+        {
+            var c = new Cantina();
+            Serie(TipoConfiguracaoSerie.Integração_Requisição_Refeição, TiposDocumento.FacturaRecibo);
+            Serie(TipoConfiguracaoSerie.Integração_Cancelar_Refeição, TiposDocumento.NotaCredito);
+            var d1 = DateTime.Today.AddDays(2);
+            var marcar = new List<WSMarcarRefeicao> { new WSMarcarRefeicao { Dia = d1, RefeitorioID = c.Refeitorio.ID, PeriodoID = c.Periodo.ID, ProdutoID = c.Produto.ID } };
+            Assert.True(WSMarcarRefeicao.CompraRefeicaoPeriodosSemCusto(c.Ut, marcar)[0].Ok);
+
+            var res = WSCancelarRefeicao.CancelarRefeicaoPeriodos(c.Ut, new List<WSCancelarRefeicao>
+            {
+                new WSCancelarRefeicao { Dia = d1, RefeitorioID = c.Refeitorio.ID, PeriodoID = c.Periodo.ID },
+                new WSCancelarRefeicao { Dia = d1, RefeitorioID = -1, PeriodoID = c.Periodo.ID },
+            });
+            Assert.True(res[0].Ok, res[0].Message);
+            Assert.False(res[1].Ok);
+            var r = Assert.Single(RefeicaoList.GetByUtilizadorDatas(c.Ut.ID, d1, d1));
+            Assert.Equal((0, 1), (r.RefeicoesMarcadas, r.RefeicoesAnuladas));
+        }
+            [Fact]
+        public void WSBioRegisto_GrantsTheLocalsEntryTerminalsAndBuildsTheirSchedules_WSBioUtilizadorAcessoTerminal_RemovesAUser()
+        {
+            Station();
+            string k = Uniq("P12B");
+            var local = new QuabeLor.Business.ControloAcessos.AcessoLocal(Db) { Nome = k, ExternalID = k };
+            var perfil = new QuabeLor.Business.ControloAcessos.AcessoRegraTimeProfile(Db) { Nome = k };
+            Assert.True(local.Insert() > 0 && perfil.Insert() > 0);
+            var ponto = new QuabeLor.Business.ControloAcessos.AcessoPonto(Db) { Nome = k, refAcessoLocal = local.ID, refAcessoRegraTimeProfile = perfil.ID };
+            Assert.True(ponto.Insert() > 0);
+            var terminal = new QuabeLor.Business.Biometria.BTerminal(Db) { Nome = k, IP = Ip(), Porto = 1471, Modo = QuabeLor.Hardware.CanCardModes.Entrada, refAcessoPonto = ponto.ID, refPosto = Station().ID };
+            Assert.True(terminal.Insert() > 0, terminal.ErrorMsg());
+            var a = new Cantina().Ut;
+            var b = new Cantina().Ut;
+            var dias = new List<DiasSemana> { DiasSemana.Segunda, DiasSemana.Quarta };
+            var de = DateTime.Today.AddHours(8);
+            var ate = DateTime.Today.AddDays(30).AddHours(17);
+
+            Assert.False(WSBioRegisto.DarAcesso(k + "?", new List<string> { a.ExternalID }, de, ate, dias, AccessType2.Entrada).Ok);
+            Assert.True(WSBioRegisto.DarAcesso(k, new List<string> { a.ExternalID, b.ExternalID, k + "?" }, de, ate, dias, AccessType2.Entrada).Ok);
+            Assert.True(WSBioRegisto.ProcessarAcessos(k).Ok);
+            var horario = Assert.Single(QuabeLor.Business.Biometria.BScheduleList.GetByTerminalTipo(terminal.ID, (int)AccessType2.Entrada));
+            Assert.Equal(new[] { a.ID, b.ID }, horario.Utilizadores.Select(u => u.refUtilizador).OrderBy(x => x));
+            var janela = Assert.Single(horario.Horarios);
+            Assert.Equal((true, false, true), (janela.Seg, janela.Ter, janela.Qua));
+            Assert.Empty(WSBioRegisto.GetAll().Where(r => r.Entity.refBioTerminal == terminal.ID && !r.Entity.Processado));
+
+            var rem = WSBioUtilizadorAcessoTerminal.Remove(k, new List<string> { a.ExternalID, k + "?" });
+            Assert.False(rem.Ok);
+            Assert.EndsWith(": " + k + "?", rem.Message);
+            horario = Assert.Single(QuabeLor.Business.Biometria.BScheduleList.GetByTerminalTipo(terminal.ID, (int)AccessType2.Entrada));
+            Assert.Equal(new[] { b.ID }, horario.Utilizadores.Select(u => u.refUtilizador));
+
+            // Joined without clearing: the user goes back into the schedule of the same windows.
+            Assert.True(WSBioRegisto.JuntarAcesso(k, new List<string> { a.ExternalID }, de, ate, dias, AccessType2.Entrada).Ok);
+            Assert.True(WSBioRegisto.ProcessarAcessos(k, false).Ok);
+            horario = Assert.Single(QuabeLor.Business.Biometria.BScheduleList.GetByTerminalTipo(terminal.ID, (int)AccessType2.Entrada));
+            Assert.Equal(new[] { a.ID, b.ID }, horario.Utilizadores.Select(u => u.refUtilizador).OrderBy(x => x));
+        }
+            /// <summary>A local of the service saved by external ID with its points, each point's terminal configured.</summary>
+        private static SIGE3WebService.DataClasses.WSLocal NewLocal(string k, params SIGE3WebService.DataClasses.TipoTerminal[] tipos)
+        {
+            var local = new SIGE3WebService.DataClasses.WSLocal { Nome = k, ExternalID = k };
+            var r = SIGE3WebService.ObjectCopy.Copy(local, e => QuabeLor.Business.ControloAcessos.AcessoLocal.GetByExternalID(e));
+            Assert.True(r.Ok, r.Message);
+            for (int i = 0; i < tipos.Length; i++)
+            {
+                var res = new SIGE3WebService.DataClasses.WSAcessoPonto { Nome = k + " p" + i, IP = Ip(), Tipo = tipos[i] }.Save(local);
+                Assert.True(res.Ok, res.Message);
+            }
+            return SIGE3WebService.DataClasses.WSLocal.GetByID(r.Value);
+        }
+
+        [Fact]
+        public void WSLocal_SavesTheLocalAndItsPointsWithTheirTerminals_ClearPontosAnterioresDropsAPointNoLongerSent()
+        {
+            Station();
+            if (MioApplication.SIGE.Params.Integracoes.PostoTerminaisBiometricos == 0)
+            {
+                var semPosto = new SIGE3WebService.DataClasses.WSAcessoPonto { Nome = "x", IP = Ip() }.Save(new SIGE3WebService.DataClasses.WSLocal());
+                Assert.Equal(QuabeLor.Strings.MioResources.ENecessarioConfigurarPostoServidor, semPosto.Message);
+                ConfigParam.Save(null, null, "PostoTerminaisBiometricos", Station().ID.ToString(), false);
+                ConfigParam.Refresh();
+            }
+            string k = Uniq("P12L");
+            var local = NewLocal(k, SIGE3WebService.DataClasses.TipoTerminal.Acesso, SIGE3WebService.DataClasses.TipoTerminal.Assiduidade);
+            var pontos = local.PontosAcesso.OrderBy(p => p.Nome).ToList();
+            Assert.Equal(new[] { k + " p0", k + " p1" }, pontos.Select(p => p.Nome));
+            var terminais = QuabeLor.Business.Biometria.BTerminalList.SelectAll(Db).Where(t => t.Nome.StartsWith(k)).OrderBy(t => t.Nome).ToList();
+            Assert.Equal(new[] { ((int)QuabeLor.Hardware.CanCardModes.Acesso, 1471), ((int)QuabeLor.Hardware.CanCardModes.TempoPresenca, 1471) }, terminais.Select(t => ((int)t.Modo, t.Porto)));
+
+            var reenviado = new SIGE3WebService.DataClasses.WSLocal { Nome = k, ExternalID = k, PontosAcesso = new List<SIGE3WebService.DataClasses.WSAcessoPonto> { pontos[0] } };
+            reenviado.ClearPontosAnteriores();
+            Assert.Equal(new[] { k + " p0" }, SIGE3WebService.DataClasses.WSLocal.GetByID(local.ID).PontosAcesso.Select(p => p.Nome));
+        }
+
+        [Fact]
+        public void WSUtilizadorAcesso_PassagesByLocalPeriodAndTerminalType_WSAcessoContagemAndWSUltimoAcesso_ByClass()
+        {
+            string k = Uniq("P12A");
+            if (MioApplication.SIGE.Params.Integracoes.PostoTerminaisBiometricos == 0)
+            {
+                ConfigParam.Save(null, null, "PostoTerminaisBiometricos", Station().ID.ToString(), false);
+                ConfigParam.Refresh();
+            }
+            var local = NewLocal(k, SIGE3WebService.DataClasses.TipoTerminal.Acesso, SIGE3WebService.DataClasses.TipoTerminal.Assiduidade);
+            var pontos = local.PontosAcesso.OrderBy(p => p.Nome).ToList();
+            var turma = new QuabeLor.Business.Turmas.Turma(Db) { Nome = k, refAnoLectivo = Sige3AppBase.AnoLectivoID, Ano = QuabeLor.Business.NotasFaltas.Ano.GetFromNome("7") };
+            Assert.True(turma.Insert() > 0, turma.ErrorMsg());
+            var a = new Cantina().Ut;
+            var b = new Cantina().Ut;
+            a.Processo = 700000 + seq % 100000;
+            Assert.True(a.Update(), a.ErrorMsg());
+            foreach (var u in new[] { a, b })
+                Assert.True(new QuabeLor.Business.Turmas.TurmaUtilizador(Db) { refTurma = turma.ID, refUtilizador = u.ID }.Insert() > 0);
+            var hoje = DateTime.Today;
+            Func<Utilizador, DateTime, int, bool, long> passa = (u, quando, ponto, deixou) =>
+            {
+                var p = new UtilizadorAcesso(Db) { refUtilizador = u.ID, Data = quando, Hora = quando, refLocal = local.ID, refPontoAcesso = pontos[ponto].ID, InOut = AccessTypes.Entrada, Manual = deixou, TipoAcesso = deixou ? AccessValidation.Invalid : AccessValidation.AcessoNegado };
+                Assert.True(p.Insert() > 0);
+                return p.ID;
+            };
+            long primeira = passa(a, hoje.AddHours(8), 0, true);
+            passa(a, hoje.AddHours(16), 1, true);
+            passa(a, hoje.AddDays(-1).AddHours(9), 0, true);
+            passa(b, hoje.AddHours(10), 0, false);
+
+            var doDia = SIGE3WebService.DataClasses.WSUtilizadorAcesso.GetByLocalPeriodo(local, hoje, hoje.AddHours(16));
+            Assert.Equal(new[] { a.ID, b.ID, a.ID }, doDia.Select(x => x.Utilizador.ID));
+            Assert.Equal(2, SIGE3WebService.DataClasses.WSUtilizadorAcesso.GetByLocalPeriodo(local, hoje, hoje.AddHours(16).AddSeconds(-1)).Count);
+            Assert.Equal(new[] { hoje.AddHours(16) }, SIGE3WebService.DataClasses.WSUtilizadorAcesso.GetByLocalPeriodoTipo(local, hoje, hoje.AddDays(1), SIGE3WebService.DataClasses.TipoTerminal.Assiduidade).Select(x => x.Data));
+            Assert.Equal(2, SIGE3WebService.DataClasses.WSUtilizadorAcesso.GetByID(primeira, 2).Count);
+
+            var dias = WSAcessoContagem.GetUltimoAcessoByTurmaDia(turma.ID, hoje.AddDays(-1), hoje);
+            Assert.Equal(new[] { (a.Processo, 2) }, dias.Select(d => (d.Processo, d.Dias)));
+            var ultimo = WSUltimoAcesso.GetUltimoAcessoByTurmaDia(turma.ID, hoje);
+            Assert.Equal(new[] { (a.Processo, hoje.AddHours(16)) }, ultimo.Select(d => (d.Processo, d.Data)));
+        }
+            [Fact]
+        public void WSUtilizador_SalvarBySalaProcessorLista_ImportsALessonOfEachPupil_WSAcessoSala_AttendanceInTheTeachersLessons()
+        {
+            Station();
+            string k = Uniq("P12H");
+            var prof = new Cantina().Ut;
+            var a = new Cantina().Ut;
+            var b = new Cantina().Ut;
+            var hoje = DateTime.Today;
+            var dia = (DiasSemana)(int)hoje.DayOfWeek;
+            var disciplina = new SIGEWebService.DataClasses.WSDisciplina { ExternalID = k, Nome = "Historia " + k };
+            var sala = new WSSala { ExternalID = k, Nome = "Sala " + k };
+            var alunos = new List<string> { a.ExternalID, b.ExternalID, k + "?" };
+            Assert.False(SIGEWebService.DataClasses.WSUtilizador.SalvarBySalaProcessorLista(disciplina, hoje.AddHours(10), hoje.AddHours(11), dia, sala, k + "?", alunos).Ok);
+            var r = SIGEWebService.DataClasses.WSUtilizador.SalvarBySalaProcessorLista(disciplina, hoje.AddHours(10), hoje.AddHours(11), dia, sala, prof.ExternalID, alunos);
+            Assert.True(r.Ok, r.Message);
+            var horarios = new QuabeLor.Business.Utilizadores.Horarios.HorarioList(Db);
+            horarios.SelectAll();
+            Assert.Equal(new[] { a.ID, b.ID }, horarios.Where(h => h.refDisciplina == disciplina.ID && h.refUtilizador != 0).Select(h => h.refUtilizador).Distinct().OrderBy(x => x));
+
+            foreach (var (u, hora) in new[] { (a, 10.5), (b, 12.5) })
+                Assert.True(new QuabeLor.Business.Utilizadores.Acessos.AcessoSala(Db) { refUtilizador = u.ID, refSala = sala.ID, Data = hoje.AddHours(hora), Valid = true }.Insert() > 0);
+            var presencas = WSAcessoSala.GetAssiduidade(prof, hoje, hoje.AddDays(1));
+            Assert.Equal(new[] { a.ID }, presencas.Select(p => p.UtilizadorID));
+            Assert.Equal(sala.ID, presencas[0].LocalID);
         }
     }
 }

@@ -86,6 +86,9 @@ namespace QuabeLor.WebServices.DataClasses
             BRegistoWSUtilizadores registoutilizador;
             BTerminalList listaterminais = BTerminalList.GetByLocal(local.ID);
             BRegistoWSUtilizadoresList listautilizadores;
+
+            // Refreshes the cached user list before the external ID lookups below.
+            Utilizador.InitList();
             for (int i = 0; i < listaterminais.Count; i++)
             {
                 // Only terminals in Entrada or Entrada_e_Saida mode get a request, whatever the
