@@ -19,14 +19,14 @@ BEGIN
    ORDER BY `Data`, `ID`;
 END$$
 -- WSUtilizadorAcesso.GetByLocalPeriodoTipo: the same, at the local's points whose terminal reads
--- for access (p_modo 1: BioTerminal.Modo Acesso, 27) or for attendance (p_modo 0: TempoPresenca,
--- 28), as WSAcessoPonto.Save sets them; a point's terminal is linked by tblAcessoTerminal.
+-- for access (p_modo 1: BioTerminal.Modo Acesso, 0) or for attendance (p_modo 0: TempoPresenca,
+-- 3), as WSAcessoPonto.Save sets them; a point's terminal is linked by tblAcessoTerminal.
 CREATE PROCEDURE `tblUtilizadorAcesso_clist_SelectRowByLocalPeriodoTipoAoSegundo`(p_localID BIGINT, p_inicio DATETIME(3), p_fim DATETIME(3), p_modo INT)
 BEGIN
   SELECT a.* FROM `r_tblUtilizadorAcesso` a
    WHERE a.`deleted` <> 1 AND a.`refLocal` = p_localID AND a.`Data` BETWEEN p_inicio AND p_fim
      AND EXISTS (SELECT 1 FROM `BioTerminal` t
-       WHERE t.`deleted` <> 1 AND t.`Modo` = IF(p_modo = 1, 27, 28)
+       WHERE t.`deleted` <> 1 AND t.`Modo` = IF(p_modo = 1, 0, 3)
          AND (t.`refAcessoPonto` = a.`refPontoAcesso` OR EXISTS (SELECT 1 FROM `tblAcessoTerminal` l
               WHERE l.`refBioterminal` = t.`ID` AND l.`refAcessoPonto` = a.`refPontoAcesso` AND l.`deleted` <> 1)))
    ORDER BY a.`Data`, a.`ID`;

@@ -217,8 +217,13 @@ namespace QuabeLor.Tests
         {
             Station();
             string k = Uniq("P12");
-            var est = new Establecimento(Db) { Nome = k, ServerName = "127.0.0.1" };
-            Assert.True(est.Insert() > 0, est.ErrorMsg());
+            // The establishment's SIGE server (its router) is this machine.
+            var est = Establecimento.GetByID(Establecimento.GetDefaultEntidade());
+            if (string.IsNullOrEmpty(est.ServerName))
+            {
+                est.ServerName = "127.0.0.1";
+                Assert.True(est.Update(), est.ErrorMsg());
+            }
             var posto = new Posto(Db) { Nome = k, Descricao = k, IP = Ip(), refEstablecimento = est.ID };
             Assert.True(posto.Insert() > 0, posto.ErrorMsg());
             var placa = new QuabeLor.Business.Config.RedesEthernet.RedeEthernet(Db) { Nome = k, IP = Ip(), Porto = 1, refPosto = posto.ID };
@@ -423,6 +428,67 @@ namespace QuabeLor.Tests
             var presencas = WSAcessoSala.GetAssiduidade(prof, hoje, hoje.AddDays(1));
             Assert.Equal(new[] { a.ID }, presencas.Select(p => p.UtilizadorID));
             Assert.Equal(sala.ID, presencas[0].LocalID);
+        }
+            [Fact]
+        public void WSProduto_UpdatesTheProductByExternalIDWithItsPriceAndRate_RefusesAnUnknownRate_WSProdutoIO_StockAtADate()
+        {
+            Station();
+            var p = NewProduto(ProdutoTipos.Produto, 1m);
+            string ext = Uniq("ERP");
+            var sector = new QuabeLor.Business.Produtos.IRS.SectorIRS(Db) { Nome = Uniq("P12 setor") };
+            Assert.True(sector.Insert() > 0, sector.ErrorMsg());
+            var familia = new QuabeLor.Business.Familias.Familia(Db) { Nome = Uniq("P12 família"), refSectorIRS = sector.ID };
+            Assert.True(familia.Insert() > 0, familia.ErrorMsg());
+            p.ExternalID = ext;
+            p.ControlaStock = true;
+            p.refFamilia = familia.ID;
+            Assert.True(p.Update(), p.ErrorMsg());
+            var ws = new SIGE3WebService.DataClasses.WSProduto { ExternalID = ext, Codigo = p.Codigo, Nome = "Caderno A4", Tipo = ProdutoTipos.Produto, Familia = new SIGE3WebService.DataClasses.WSFamilia(familia), IvaTaxa = 0.13, Preco = 1.25m, PodeVender = true, ControlaStock = true };
+            var r = SIGE3WebService.ObjectCopy.Copy(ws, e => Produto.GetByExternalID(e));
+            Assert.True(r.Ok, r.Message);
+            var gravado = Produto.Select(Db, p.ID);
+            Assert.Equal(("Caderno A4", 1.25m, 0.13), (gravado.Descricao, gravado.PrecoBaseSemAlteracao, Math.Round(gravado.IvaTaxa, 2)));
+            Assert.ThrowsAny<Exception>(() => new SIGE3WebService.DataClasses.WSProduto { IvaTaxa = 0.987 });
+
+            // Stock: movements in and a correction to a count, read back at dates.
+            var armazem = new QuabeLor.Business.Armazems.Armazem(Db) { Nome = Uniq("P12 armazém") };
+            Assert.True(armazem.Insert() > 0, armazem.ErrorMsg());
+            var ontem = DateTime.Today.AddDays(-1);
+            Assert.True(new QuabeLor.Business.Produtos.IOs.ProdutoIO(Db) { refProduto = p.ID, refArmazem = armazem.ID, Tipo = QuabeLor.BusinessLayer.IOs.ProdutoIOTipo.Entrada, Quant = 10, Data = ontem, Descricao = "entrada" }.Insert() > 0);
+            Assert.False(SIGE3WebService.DataClasses.WSProdutoIO.SetStockDataArmazem(NewProduto(ProdutoTipos.Produto, 1m).ID, armazem.ID, "contagem", 4, DateTime.Today));
+            Assert.True(SIGE3WebService.DataClasses.WSProdutoIO.SetStockDataArmazem(p.ID, armazem.ID, "contagem", 7, DateTime.Today));
+            Assert.Equal((10d, 7d, 7d), (SIGE3WebService.DataClasses.WSProdutoIO.GetStock(ws, ontem), SIGE3WebService.DataClasses.WSProdutoIO.GetStock(ws, armazem.ID, DateTime.Today), SIGE3WebService.DataClasses.WSProdutoIO.GetStock(ws, DateTime.Today)));
+            var movimentos = SIGE3WebService.DataClasses.WSProdutoIO.GetByProdutoDatas(ws, ontem, DateTime.Today);
+            Assert.Equal(new[] { 10d }, movimentos.Select(m => m.Quant));
+            Assert.Equal(new[] { 10d }, SIGE3WebService.DataClasses.WSProdutoIO.GetByFamiliaDatas(new SIGE3WebService.DataClasses.WSFamilia(familia), ontem, DateTime.Today).Where(m => m.ProdutoID == p.ID).Select(m => m.Quant));
+        }
+            [Fact]
+        public void WSUtilizador_Multar_IssuesTheFine_WSDocumento_ListsItUntilExported_WSFechoCaixa_ByWorkstation()
+        {
+            var posto = Station();
+            Serie(TipoConfiguracaoSerie.DefaultMultas, TiposDocumento.FaturaSimplificada);
+            if (MioApplication.SIGE.Params.Integracoes.ProdutoMulta == null)
+            {
+                ConfigParam.Save(null, null, "ProdutoMulta", NewProduto(ProdutoTipos.Servico, 0m).ID.ToString(), false);
+                ConfigParam.Refresh();
+            }
+            var ut = new Cantina().Ut;
+            var multa = SIGEWebService.DataClasses.WSUtilizador.GetByID(ut.ID).Multar(3.5m, "Cartão perdido");
+            Assert.True(multa.Ok, multa.Message);
+            var hoje = DateTime.Today;
+            var docs = SIGE3WebService.DataClasses.WSDocumento.GetAllNotExported(hoje, hoje, ut.ID, 0);
+            var doc = Assert.Single(docs);
+            Assert.Equal((3.5m, MioApplication.SIGE.Params.Integracoes.ProdutoMulta.Descricao), (doc.Total, doc.Linhas.Single().ProdutoNome));
+            Assert.Contains(SIGE3WebService.DataClasses.WSDocumento.GetDocumentosVendasByDatas(hoje, hoje), d => d.ID == doc.ID);
+            QuabeLor.Business.Documentos.Exportacoes.DocumentoTransferido.InsertTransferencia(doc.ID);
+            Assert.Empty(SIGE3WebService.DataClasses.WSDocumento.GetAllNotExported(hoje, hoje, ut.ID, 0));
+            Assert.DoesNotContain(SIGE3WebService.DataClasses.WSDocumento.GetSubsidiadosByDatas(hoje, hoje), d => d.ID == doc.ID);
+
+            var caixa = new Plano(Db) { Codigo = Uniq("P12F"), Nome = "Caixa" };
+            Assert.True(caixa.Insert() > 0);
+            Assert.True(QuabeLor.Business.Documentos.FechosCaixa.FechoCaixa.ExecutaAbertura(true, caixa, Sige3AppBase.Now, Sige3AppBase.Info.Operator, 0).Ok);
+            Assert.Contains(WSFechoCaixa.GetByDatasPosto(hoje, hoje.AddDays(1), posto.ID), f => f.Entity.refPlano == caixa.ID);
+            Assert.DoesNotContain(WSFechoCaixa.GetByDatasPosto(hoje, hoje.AddDays(1), posto.ID + 100000), f => f.Entity.refPlano == caixa.ID);
         }
     }
 }
