@@ -417,3 +417,10 @@ BEGIN
   SELECT r;
 END$$
 DELIMITER ;
+DELIMITER $$
+-- SalaList.GetAll (WSSala.GetAll): every live room, by name.
+CREATE PROCEDURE `tblSala_clist_SelectRowAllOrderByNome`()
+BEGIN
+  SELECT * FROM `r_tblSala` WHERE `deleted` <> 1 ORDER BY `Nome`, `ID`;
+END$$
+DELIMITER ;

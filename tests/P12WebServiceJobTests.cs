@@ -122,6 +122,19 @@ namespace QuabeLor.Tests
             return posto;
         }
 
+        /// <summary>The installation's cash and the cash the textbook accounts are refunded to.</summary>
+        private static void Caixas()
+        {
+            foreach (var chave in new[] { "PlanoCaixa", "CaixaManuais" })
+                if (ConfigParamList.GetByChave(chave) == null)
+                {
+                    var caixa = new Plano(Db) { Codigo = Uniq("P12C"), Nome = chave };
+                    Assert.True(caixa.Insert() > 0);
+                    ConfigParam.Save(null, null, chave, caixa.ID.ToString(), false);
+                    ConfigParam.Refresh();
+                }
+        }
+
         /// <summary>A series of this workstation and application for the configuration type, unless it has one.</summary>
         private static void Serie(TipoConfiguracaoSerie config, TiposDocumento tipo)
         {
@@ -186,14 +199,7 @@ namespace QuabeLor.Tests
             // The top-up and refund series and the cash the textbook accounts are refunded to.
             Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
             Serie(TipoConfiguracaoSerie.Reembolso, TiposDocumento.OperacoesDiversas);
-            foreach (var chave in new[] { "PlanoCaixa", "CaixaManuais" })
-                if (ConfigParamList.GetByChave(chave) == null)
-                {
-                    var caixa = new Plano(Db) { Codigo = Uniq("P12C"), Nome = chave };
-                    Assert.True(caixa.Insert() > 0);
-                    ConfigParam.Save(null, null, chave, caixa.ID.ToString(), false);
-                    ConfigParam.Refresh();
-                }
+            Caixas();
             var s = SIGEWebService.DataClasses.WSUtilizador.SetSaldo(r.Value, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais, 10m);
             Assert.True(s.Ok, s.Message);
             Assert.Equal(-10m, SIGEWebService.DataClasses.WSUtilizador.GetByID(r.Value).SaldoManuais);
@@ -218,11 +224,11 @@ namespace QuabeLor.Tests
             Station();
             string k = Uniq("P12");
             // The establishment's SIGE server (its router) is this machine.
-            var est = Establecimento.GetByID(Establecimento.GetDefaultEntidade());
+            var est = EstablecimentoList.GetAll().FirstOrDefault() ?? new Establecimento(Db) { Nome = "Escola" };
             if (string.IsNullOrEmpty(est.ServerName))
             {
                 est.ServerName = "127.0.0.1";
-                Assert.True(est.Update(), est.ErrorMsg());
+                Assert.True(est.UpdateOrInsert() > 0, est.ErrorMsg());
             }
             var posto = new Posto(Db) { Nome = k, Descricao = k, IP = Ip(), refEstablecimento = est.ID };
             Assert.True(posto.Insert() > 0, posto.ErrorMsg());
@@ -489,6 +495,167 @@ namespace QuabeLor.Tests
             Assert.True(QuabeLor.Business.Documentos.FechosCaixa.FechoCaixa.ExecutaAbertura(true, caixa, Sige3AppBase.Now, Sige3AppBase.Info.Operator, 0).Ok);
             Assert.Contains(WSFechoCaixa.GetByDatasPosto(hoje, hoje.AddDays(1), posto.ID), f => f.Entity.refPlano == caixa.ID);
             Assert.DoesNotContain(WSFechoCaixa.GetByDatasPosto(hoje, hoje.AddDays(1), posto.ID + 100000), f => f.Entity.refPlano == caixa.ID);
+        }
+            [Fact]
+        public void WSEmenta_TheDaysMenu_WSTotaisRefeicao_ThePupilsMealsOfTheDay_WSRefeicao_ByUserAndByEscalao()
+        {
+            var c = new Cantina();
+            var dia = DateTime.Today.AddDays(3);
+            var prato = new QuabeLor.Sige3.Refeicoes.RefeicaoEmenta(Db) { Titulo = Uniq("Arroz de pato") };
+            var sopa = new QuabeLor.Sige3.Refeicoes.RefeicaoEmenta(Db) { Titulo = Uniq("Sopa") };
+            var regra = new RefeicaoRegra(Db) { Nome = Uniq("P12 regra"), Activa = true };
+            Assert.True(prato.Insert() > 0 && sopa.Insert() > 0 && regra.Insert() > 0);
+            var agenda = new QuabeLor.Sige3.Refeicoes.RefeicaoAgenda(Db) { refRefeitorio = c.Refeitorio.ID, refPeriodo = c.Periodo.ID, refProduto = c.Produto.ID, refRefeicaoRegra = regra.ID, Inicio = dia, Fim = dia, Seg = true, Ter = true, Qua = true, Qui = true, Sex = true, Sab = true, Dom = true, refEmentaPrato1 = prato.ID, refEmentaSopa = sopa.ID };
+            Assert.True(agenda.Insert() > 0);
+            var menu = Assert.Single(SIGEWebService.DataClasses.WSEmenta.GetByDatas(dia.AddDays(-1), dia.AddDays(1)), m => m.RefeitorioID == c.Refeitorio.ID);
+            Assert.Equal((dia, prato.Titulo, sopa.Titulo, "", c.Produto.Descricao), (menu.Dia, menu.Prato, menu.Sopa, menu.Sobremesa, menu.Titulo));
+
+            var est = Establecimento.GetByID(Establecimento.GetDefaultEntidade());
+            var h = Refeicao.AddMarcacaoSemDocumento(c.Ut, est, dia, c.Refeitorio, c.Periodo, c.Produto, 2, 2.5m, false, 0, RefeicaoOrigem.Self, "", 0, c.Escalao);
+            Assert.NotNull(Refeicao.AddConsumo(Db, Refeicao.GetByID(h.refRefeicao), c.Ut, dia, c.Refeitorio, c.Periodo, c.Produto, 1));
+            var t = Assert.Single(WSTotaisRefeicao.GetByDia(dia), x => x.UtilizadorID == c.Ut.ID);
+            Assert.Equal((2, 1, c.Ut.ExternalID, c.Escalao.Nome, est.Nome, c.Produto.Descricao, 2.5m, c.Periodo.ID), (t.Marcadas, t.Consumidas, t.UtilizadorExternalID, t.EscalaoNome, t.Escola, t.ProdutoNome, t.PrecoUnitario, t.PeriodoID));
+            Assert.Empty(WSTotaisRefeicao.GetByDia(dia.AddDays(1)).Where(x => x.UtilizadorID == c.Ut.ID));
+
+            var r = Assert.Single(SIGEWebService.DataClasses.WSRefeicao.GetByDates(c.Ut.ID, dia, dia));
+            Assert.Equal((2, 1, 1, c.Refeitorio.Nome, c.Periodo.Nome), (r.Marcadas, r.Consumidas, r.Saldo, r.NomeRefeitorio, r.NomePeriodo));
+            Assert.Single(SIGEWebService.DataClasses.WSRefeicao.GetByDatesEscalaoCiclo(dia, c.Escalao.ID, 0));
+            Assert.Empty(SIGEWebService.DataClasses.WSRefeicao.GetByDatesEscalaoCiclo(dia, c.Escalao.ID, -1));
+            Assert.ThrowsAny<Exception>(() => SIGEWebService.DataClasses.WSRefeicao.GetByDates(-1, dia, dia));
+        }
+            [Fact]
+        public void WSUtilizadorZona_SetsEachUsersBusZone_WSUtilizadorFiliacao_SavesTheParentsAndTheGuardian_WSMovimento_TheAccountsMovements()
+        {
+            Station();
+            var a = new Cantina().Ut;
+            var b = new Cantina().Ut;
+            var zona = new WSZona { Nome = Uniq("P12 zona"), ExternalID = Uniq("Z") };
+            Assert.True(zona.Insert().Ok);
+            var res = WSUtilizadorZona.SalvarLista(new List<WSUtilizadorZona>
+            {
+                new WSUtilizadorZona { ZonaID = zona.ID, UtilizadorExternalID = a.ExternalID },
+                new WSUtilizadorZona { ZonaID = zona.ID, UtilizadorExternalID = a.ExternalID + "?" },
+                new WSUtilizadorZona { ZonaID = zona.ID, UtilizadorExternalID = b.ExternalID },
+            });
+            Assert.Equal(new[] { true, false, true }, res.Select(x => x.Ok));
+            Assert.Equal((zona.ID, zona.ID), (Utilizador.GetByID(a.ID).refBusZona, Utilizador.GetByID(b.ID).refBusZona));
+
+            var f = new SIGEWebService.DataClasses.WSUtilizadorFiliacao(Utilizador.GetByID(a.ID).Filiacao) { Pai = "Rui Silva", Mae = "Eva Silva", EmailMae = "eva@casa.pt", EncEducacao = "Eva Silva", EncEmail = "eva@casa.pt", Telemovel = "912345678" };
+            var fr = f.InsertOrUpdate(f.ID == 0);
+            Assert.True(fr.Ok, fr.Message);
+            var ut = Utilizador.GetByID(a.ID);
+            Assert.Equal(("Rui Silva", "Eva Silva", "eva@casa.pt", "912345678"), (ut.Filiacao.Pai, ut.EncEducacao, ut.Email, ut.Telemovel));
+
+            // The account's movements in the period, as the account's statement has them.
+            Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
+            Caixas();
+            Assert.True(SIGEWebService.DataClasses.WSUtilizador.SetSaldo(b.ID, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais, 4m).Ok);
+            var movimentos = SIGEWebService.DataClasses.WSMovimento.GetMovimentos(b.ID, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais, DateTime.Today, DateTime.Today.AddDays(1));
+            Assert.Equal(new[] { 4m }, movimentos.Select(m => m.Valor));
+            Assert.Empty(SIGEWebService.DataClasses.WSMovimento.GetMovimentos(a.ID, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais, DateTime.Today, DateTime.Today.AddDays(1)));
+        }
+
+        [Fact]
+        public void WSTotaisExternalID_CountsWithAndWithoutExternalIDByKind()
+        {
+            Station();
+            Func<List<WSTotaisExternalID>, (int, int)> par = l => (l.Single().ComExternalID, l.Single().SemExternalID);
+            var antes = par(WSTotaisExternalID.GetTotaisTurma());
+            var ano = Sige3AppBase.AnoLectivoID;
+            var setimo = QuabeLor.Business.NotasFaltas.Ano.GetFromNome("7");
+            Assert.True(new QuabeLor.Business.Turmas.Turma(Db) { Nome = Uniq("P12T"), ExternalID = Uniq("T"), refAnoLectivo = ano, Ano = setimo }.Insert() > 0);
+            Assert.True(new QuabeLor.Business.Turmas.Turma(Db) { Nome = Uniq("P12T"), refAnoLectivo = ano, Ano = setimo }.Insert() > 0);
+            Assert.Equal((antes.Item1 + 1, antes.Item2 + 1), par(WSTotaisExternalID.GetTotaisTurma()));
+
+            var grupo = new QuabeLor.Business.Utilizadores.Grupos.UtilizadorGrupo(Db) { Nome = Uniq("P12 grupo"), Tipo = UtilizadorGrupoTipos.aluno };
+            Assert.True(grupo.Insert() > 0, grupo.ErrorMsg());
+            var a = new Cantina().Ut;
+            var b = new Cantina().Ut;
+            b.ExternalID = "";
+            Assert.True(b.Update(), b.ErrorMsg());
+            foreach (var u in new[] { a, b })
+                Assert.True(new QuabeLor.Business.Utilizadores.Grupos.UtilizadorGrupos(Db) { refUtilizador = u.ID, refUtilizadorGrupo = grupo.ID }.Insert() > 0);
+            Assert.Equal((1, 1), par(WSTotaisExternalID.GetTotaisUtilizadorByGrupo(grupo.ID)));
+            foreach (var l in new[] { WSTotaisExternalID.GetTotaisAno(), WSTotaisExternalID.GetTotaisCiclo(), WSTotaisExternalID.GetTotaisGrupo(), WSTotaisExternalID.GetTotaisHorario(), WSTotaisExternalID.GetTotaisUtilizador() })
+                Assert.Single(l);
+        }
+            [Fact]
+        public void WSActividade_ActivityLevelGroupTimetableAndEnrolment_ListedWithTheirNames_ThenTheTimetableRemoved()
+        {
+            Station();
+            string k = Uniq("P12 natação");
+            var act = new WSActividade { Nome = k };
+            Gravou(act.Insert());
+            var nivel = new WSActividadeNivel { Nome = "Iniciados", refActividade = act.ID };
+            Gravou(nivel.Insert());
+            var turma = new WSActividadeTurma { Nome = "Turma A", refActividadeNivel = nivel.ID, refProduto = NewProduto(ProdutoTipos.Servico, 12m).ID, NumeroVagas = 10 };
+            Gravou(turma.Insert());
+            var sala = new WSSala { Nome = k, ExternalID = k };
+            Gravou(sala.Insert());
+            var horario = new WSActividadeTurmaHorario { refActividadeTurma = turma.ID, refSala = sala.ID, DiaSemana = 3, HoraInicio = new DateTime(2000, 1, 1, 17, 0, 0), HoraFim = new DateTime(2000, 1, 1, 18, 0, 0) };
+            Gravou(horario.Insert());
+            var ut = new Cantina().Ut;
+            var inscricao = new WSUtilizadorActividade { refUtilizador = ut.ID, refActividade = act.ID, refActividadeTurma = turma.ID, refAnoLectivo = Sige3AppBase.AnoLectivoID, Inscrito = true, DataInscricao = DateTime.Today };
+            Gravou(inscricao.Insert());
+
+            Assert.Equal(k, Assert.Single(WSActividadeNivel.GetAll(), n => n.ID == nivel.ID).ActividadeNome);
+            Assert.Equal("Iniciados", Assert.Single(WSActividadeTurma.GetAll(), t => t.ID == turma.ID).ActividadeNivelNome);
+            Assert.Equal("Turma A", Assert.Single(WSActividadeTurmaHorario.GetAll(), h => h.ID == horario.ID).ActividadeTurmaNome);
+            Assert.Single(WSUtilizadorActividade.GetAll(), i => i.refUtilizador == ut.ID && i.refActividadeTurma == turma.ID);
+            Assert.True(horario.Apagar().Ok);
+            Assert.DoesNotContain(WSActividadeTurmaHorario.GetAll(), h => h.ID == horario.ID);
+        }
+
+        private static void Gravou(Result<long> r)
+        {
+            Assert.True(r.Ok, r.Message);
+        }
+
+        /// <summary>What the service sends of an object: every property it exposes, read.</summary>
+        private static void Ler(System.Collections.IEnumerable lista)
+        {
+            foreach (var o in lista)
+                foreach (var p in o.GetType().GetProperties())
+                    if (p.GetIndexParameters().Length == 0 && p.Name != "Entity")
+                        p.GetValue(o, null);
+        }
+
+        [Fact]
+        public void LookUps_ListTheSchoolsCanteensAndAccountsRowsWithEveryField_CopyNeedsAnExternalID()
+        {
+            var posto = Station();
+            string k = Uniq("P12X");
+            var ano = new SIGEWebService.DataClasses.WSAno { Nome = k, ExternalID = k };
+            var ciclo = new SIGEWebService.DataClasses.WSCiclo { Nome = k, ExternalID = k };
+            var armazem = new SIGEWebService.DataClasses.WSArmazem { Nome = k, ExternalID = k };
+            foreach (var r in new[] { ano.Insert(), ciclo.Insert(), armazem.Insert() })
+                Assert.True(r.Ok, r.Message);
+            Assert.Throws<Exception>(() => SIGE3WebService.ObjectCopy.Copy(new SIGEWebService.DataClasses.WSAno { Nome = k }, e => null));
+            var semTurma = new Cantina().Ut;
+
+            Assert.Contains(SIGEWebService.DataClasses.WSAno.GetAll(), x => x.ID == ano.ID && x.Nome == k);
+            Assert.Contains(SIGEWebService.DataClasses.WSCiclo.GetAll(), x => x.ID == ciclo.ID);
+            Assert.Contains(SIGEWebService.DataClasses.WSArmazem.GetAll(), x => x.ID == armazem.ID);
+            Assert.Contains(WSPosto.GetAll(), x => x.ID == posto.ID);
+            Assert.Contains(SIGEWebService.DataClasses.WSCartao.SelectAtribuidosAfterDate(DateTime.Today), x => x.Entity.refUtilizador != 0);
+            Assert.Equal("", Assert.Single(SIGE3WebService.DataClasses.WSNavAluno.GetAll(), x => x.Entity.ID == semTurma.ID).Turma);
+            Ler(SIGE3WebService.DataClasses.WSNavAluno.GetAll());
+            Ler(SIGE3WebService.DataClasses.WSNavUtilizador.GetProfessoresFuncionarios());
+            Ler(SIGEWebService.DataClasses.WSEscalao.GetAll());
+            Ler(SIGEWebService.DataClasses.WSPeriodo.GetAllPeriodos());
+            Ler(SIGEWebService.DataClasses.WSRefeitorio.GetAll());
+            Ler(SIGEWebService.DataClasses.WSDisciplina.GetAll());
+            Ler(SIGEWebService.DataClasses.WSHorario.GetAll());
+            Ler(SIGEWebService.DataClasses.WSTurma.GetAll());
+            Ler(SIGE3WebService.DataClasses.WSUtilizadorGrupo.GetAll());
+            Ler(WSSala.GetAll());
+            Ler(WSZona.GetAll());
+            Ler(WSPosto.GetAll());
+            Ler(WSPlanoCC.GetAll());
+            Ler(SIGE3WebService.DataClasses.WSEstablecimento.GetAll());
+            Ler(SIGE3WebService.DataClasses.WSLocal.GetAll());
+            Ler(SIGE3WebService.DataClasses.WSRegimeEnsino.GetAll());
+            Ler(SIGE3WebService.DataClasses.WSProduto.GetWithExternalID());
         }
     }
 }

@@ -79,9 +79,9 @@ namespace SIGE3WebService.DataClasses
 
         public string Ano { get { return Entity.Ano; } }
         /// <summary>
-        /// This throws when the student has no Turma, because Nome is read without a null check.
+        /// Empty when the student has no Turma.
         /// </summary>
-        public string Turma { get { return Entity.Turma.Nome; } }
+        public string Turma { get { return Entity.Turma == null ? "" : Entity.Turma.Nome; } }
 
         /// <summary>
         /// The guardian fields map onto the student's own contact fields, so setting EE_Mail
