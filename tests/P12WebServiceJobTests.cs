@@ -657,5 +657,71 @@ namespace QuabeLor.Tests
             Ler(SIGE3WebService.DataClasses.WSRegimeEnsino.GetAll());
             Ler(SIGE3WebService.DataClasses.WSProduto.GetWithExternalID());
         }
+            /// <summary>
+        /// The school's directory as the README starts it (stubs/Ldap: slapadd, then slapd), in a
+        /// folder of its own at a free port; stopped when disposed.
+        /// </summary>
+        private sealed class Diretorio : IDisposable
+        {
+            private readonly string pasta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p12-ldap-" + Guid.NewGuid().ToString("N"));
+            public readonly string Url;
+
+            public Diretorio()
+            {
+                string raiz = AppDomain.CurrentDomain.BaseDirectory;
+                while (!System.IO.File.Exists(System.IO.Path.Combine(raiz, "stubs/Ldap/slapd.conf")))
+                    raiz = System.IO.Path.GetDirectoryName(raiz.TrimEnd('/'));
+                System.IO.Directory.CreateDirectory(pasta);
+                string conf = System.IO.Path.Combine(pasta, "slapd.conf");
+                System.IO.File.WriteAllText(conf, System.IO.File.ReadAllText(System.IO.Path.Combine(raiz, "stubs/Ldap/slapd.conf")).Replace("/tmp/sige3-ldap", pasta));
+                var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                l.Start();
+                int porto = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+                l.Stop();
+                Correr(raiz, "slapadd", "-f " + conf + " -l stubs/Ldap/escola.ldif");
+                Correr(raiz, "slapd", "-f " + conf + " -h ldap://127.0.0.1:" + porto + "/");
+                Url = "LDAP://127.0.0.1:" + porto + "/dc=escola,dc=local";
+                for (int i = 0; i < 50 && !System.IO.File.Exists(System.IO.Path.Combine(pasta, "slapd.pid")); i++)
+                    Thread.Sleep(100);
+            }
+
+            private static void Correr(string pasta, string programa, string args)
+            {
+                using (var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(programa, args) { WorkingDirectory = pasta, UseShellExecute = false }))
+                    Assert.True(p.WaitForExit(20000) && p.ExitCode == 0, programa + " " + args);
+            }
+
+            public void Dispose()
+            {
+                string pid = System.IO.Path.Combine(pasta, "slapd.pid");
+                if (System.IO.File.Exists(pid))
+                    using (var p = System.Diagnostics.Process.GetProcessById(int.Parse(System.IO.File.ReadAllText(pid).Trim())))
+                    {
+                        p.Kill();
+                        p.WaitForExit(5000);
+                    }
+                System.IO.Directory.Delete(pasta, true);
+            }
+        }
+
+        [Fact]
+        public void LDAP_IsAuthenticated_BindsAndGivesTheAccountsProcessNumber_RefusesAWrongPasswordAndAnAccountWithoutOne_SyncStopsAtTheLicence()
+        {
+            Station();
+            using (var dir = new Diretorio())
+            {
+                ConfigParam.Save(null, null, "LDAPLoginServer", dir.Url, false);
+                ConfigParam.Refresh();
+                var ana = QuabeLor.WebServices.LDAP.IsAuthenticated("cn=Ana Silva,ou=alunos,dc=escola,dc=local", "ana-2024");
+                Assert.True(ana.Ok, ana.Message);
+                Assert.Equal(4711L, ana.Dados);
+                Assert.False(QuabeLor.WebServices.LDAP.IsAuthenticated("cn=Ana Silva,ou=alunos,dc=escola,dc=local", "errada").Ok);
+                Assert.False(QuabeLor.WebServices.LDAP.IsAuthenticated("cn=Rui Costa,ou=professores,dc=escola,dc=local", "rui-2024").Ok);
+
+                // The import is only this licence's (SYSID): with the licence as it reads here, no one is imported.
+                QuabeLor.WebServices.LDAP.Sync(new List<string> { dir.Url.Replace("/dc=escola", "/ou=alunos,dc=escola") });
+                Assert.Null(Utilizador.GetByExternalID("ana.silva@escola.local"));
+            }
+        }
     }
 }

@@ -48,7 +48,7 @@ namespace QuabeLor.WebServices
             try
             {
                 DirectoryEntry dn = new DirectoryEntry(MioApplication.SIGE.Params.Integracoes.LDAPLoginServer, usr, pwd);
-                dynamic dir = dn.NativeObject;
+                dn.RefreshCache();
 
                 int idx = usr.IndexOf('@');
                 if (idx != -1)

@@ -27,7 +27,7 @@ namespace QuabeLor.WebServices
                     Dominio dm = Dominio.GetByID(item.Custom.refDominio);
 
                     DirectoryEntry dn = new DirectoryEntry(dm.Dominio+" /"+dm.Caminho, usr, pwd);
-                    dynamic dir = dn.NativeObject;
+                    dn.RefreshCache();
 
                     DirectorySearcher sc = new DirectorySearcher(dn);
                     sc.Filter = "(mail=" + LDAP.EscapeFilter(usr) + ")";

@@ -54,9 +54,9 @@ namespace QuabeLor.WebServices
             try
             {
                 DirectoryEntry dn = new DirectoryEntry(MioApplication.SIGE.Params.Integracoes.LDAPLoginServer, usr, pwd);
-                // Reading NativeObject forces the bind, so bad credentials throw here and reach
-                // the catch blocks.
-                dynamic dir = dn.NativeObject;
+                // Loading the entry forces the bind, so bad credentials throw here and reach the
+                // catch blocks.
+                dn.RefreshCache();
 
                 // Strips a domain suffix so "name@domain" is searched as "name".
                 int idx = usr.IndexOf('@');
