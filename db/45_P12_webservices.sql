@@ -19,14 +19,14 @@ BEGIN
    ORDER BY `Data`, `ID`;
 END$$
 -- WSUtilizadorAcesso.GetByLocalPeriodoTipo: the same, at the local's points whose terminal reads
--- for access (p_modo 1: BioTerminal.Modo Acesso, 27) or for attendance (p_modo 0: TempoPresenca,
--- 28), as WSAcessoPonto.Save sets them; a point's terminal is linked by tblAcessoTerminal.
+-- for access (p_modo 1: BioTerminal.Modo Acesso, 0) or for attendance (p_modo 0: TempoPresenca,
+-- 3), as WSAcessoPonto.Save sets them; a point's terminal is linked by tblAcessoTerminal.
 CREATE PROCEDURE `tblUtilizadorAcesso_clist_SelectRowByLocalPeriodoTipoAoSegundo`(p_localID BIGINT, p_inicio DATETIME(3), p_fim DATETIME(3), p_modo INT)
 BEGIN
   SELECT a.* FROM `r_tblUtilizadorAcesso` a
    WHERE a.`deleted` <> 1 AND a.`refLocal` = p_localID AND a.`Data` BETWEEN p_inicio AND p_fim
      AND EXISTS (SELECT 1 FROM `BioTerminal` t
-       WHERE t.`deleted` <> 1 AND t.`Modo` = IF(p_modo = 1, 27, 28)
+       WHERE t.`deleted` <> 1 AND t.`Modo` = IF(p_modo = 1, 0, 3)
          AND (t.`refAcessoPonto` = a.`refPontoAcesso` OR EXISTS (SELECT 1 FROM `tblAcessoTerminal` l
               WHERE l.`refBioterminal` = t.`ID` AND l.`refAcessoPonto` = a.`refPontoAcesso` AND l.`deleted` <> 1)))
    ORDER BY a.`Data`, a.`ID`;
@@ -171,13 +171,13 @@ BEGIN
     WHERE h.`refRefeicao` = r.`ID` AND h.`deleted` <> 1)
    ORDER BY r.`DataRefeicao`, r.`ID`;
 END$$
--- IntegracaoSIGA.GetRefeicoes: the user's live meal of that day, period, canteen and product, the
--- latest first. (tblRefeicao_clist_SelectRowByUtilizadorDataPeriodoRefeitorioProdutoParaAnular, shortened)
+-- IntegracaoSIGA.GetRefeicoes, RefeicaoList.GetParaAnulacao (ProdutoRefeicao.Anula: WSCancelarRefeicao):
+-- the user's live meals of that day, period, canteen (0: any) and product, the latest first. (tblRefeicao_clist_SelectRowByUtilizadorDataPeriodoRefeitorioProdutoParaAnular, shortened)
 CREATE PROCEDURE `tblRefeicao_clist_SelectRowByUtilizadorDataPeriodoRefei_150d3a79`(p_ID BIGINT, p_data DATETIME(3), p_periodoID BIGINT, p_refeitorioID BIGINT, p_produtoID BIGINT)
 BEGIN
   SELECT * FROM `r_tblRefeicao`
    WHERE `deleted` <> 1 AND `refUtilizador` = p_ID AND DATE(`DataRefeicao`) = DATE(p_data)
-     AND `refPeriodo` = p_periodoID AND `refRefeitorio` = p_refeitorioID AND `refProduto` = p_produtoID
+     AND `refPeriodo` = p_periodoID AND (p_refeitorioID = 0 OR `refRefeitorio` = p_refeitorioID) AND `refProduto` = p_produtoID
    ORDER BY `ID` DESC;
 END$$
 -- IntegracaoSIGA.GetRefeicoes (users with several meals a day): the user's live meal the platform
@@ -415,5 +415,12 @@ BEGIN
   SELECT `Tipo` INTO r FROM `tblFechoCaixa`
    WHERE `deleted` <> 1 AND `refPlano` = p_planoID AND `Tipo` IN (0, 2) ORDER BY `Data` DESC, `ID` DESC LIMIT 1;
   SELECT r;
+END$$
+DELIMITER ;
+DELIMITER $$
+-- SalaList.GetAll (WSSala.GetAll): every live room, by name.
+CREATE PROCEDURE `tblSala_clist_SelectRowAllOrderByNome`()
+BEGIN
+  SELECT * FROM `r_tblSala` WHERE `deleted` <> 1 ORDER BY `Nome`, `ID`;
 END$$
 DELIMITER ;
