@@ -82,7 +82,11 @@ namespace QuabeLor.Tests
             Assert.True(iva.Insert() > 0 && vendas.Insert() > 0 && ivas.Insert() > 0);
             var perfil = new PlanoProfile(Db) { Nome = Uniq("P12 perfil"), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID, refPlanoVendaDev = vendas.ID };
             Assert.True(perfil.Insert() > 0);
-            var p = new Produto(Db) { Iva = iva, Descricao = Uniq("P12 produto"), Codigo = Uniq("P12P"), Tipo = tipo, refProdutoPlanoProfile = perfil.ID, PrecoBaseSemAlteracao = preco, Activo = true, PodeVender = true };
+            var sector = new QuabeLor.Business.Produtos.IRS.SectorIRS(Db) { Nome = Uniq("P12 setor") };
+            Assert.True(sector.Insert() > 0, sector.ErrorMsg());
+            var familia = new QuabeLor.Business.Familias.Familia(Db) { Nome = Uniq("P12 família"), refSectorIRS = sector.ID };
+            Assert.True(familia.Insert() > 0, familia.ErrorMsg());
+            var p = new Produto(Db) { Iva = iva, Descricao = Uniq("P12 produto"), Codigo = Uniq("P12P"), Tipo = tipo, refProdutoPlanoProfile = perfil.ID, refFamilia = familia.ID, PrecoBaseSemAlteracao = preco, Activo = true, PodeVender = true };
             Assert.True(p.Insert() > 0, p.ErrorMsg());
             return p;
         }
@@ -441,13 +445,9 @@ namespace QuabeLor.Tests
             Station();
             var p = NewProduto(ProdutoTipos.Produto, 1m);
             string ext = Uniq("ERP");
-            var sector = new QuabeLor.Business.Produtos.IRS.SectorIRS(Db) { Nome = Uniq("P12 setor") };
-            Assert.True(sector.Insert() > 0, sector.ErrorMsg());
-            var familia = new QuabeLor.Business.Familias.Familia(Db) { Nome = Uniq("P12 família"), refSectorIRS = sector.ID };
-            Assert.True(familia.Insert() > 0, familia.ErrorMsg());
+            var familia = p.Familia;
             p.ExternalID = ext;
             p.ControlaStock = true;
-            p.refFamilia = familia.ID;
             Assert.True(p.Update(), p.ErrorMsg());
             var ws = new SIGE3WebService.DataClasses.WSProduto { ExternalID = ext, Codigo = p.Codigo, Nome = "Caderno A4", Tipo = ProdutoTipos.Produto, Familia = new SIGE3WebService.DataClasses.WSFamilia(familia), IvaTaxa = 0.13, Preco = 1.25m, PodeVender = true, ControlaStock = true };
             var r = SIGE3WebService.ObjectCopy.Copy(ws, e => Produto.GetByExternalID(e));
@@ -722,6 +722,94 @@ namespace QuabeLor.Tests
                 QuabeLor.WebServices.LDAP.Sync(new List<string> { dir.Url.Replace("/dc=escola", "/ou=alunos,dc=escola") });
                 Assert.Null(Utilizador.GetByExternalID("ana.silva@escola.local"));
             }
+        }
+            private static void Definir(string chave, string valor)
+        {
+            ConfigParam.Save(null, null, chave, valor, false);
+            ConfigParam.Refresh();
+        }
+
+        [Fact]
+        public void IntegracaoSIGA_LinksAUserReadsTheWalletImportsTheDaysMealsAndSendsConsumptionsAndDocuments_ReportsToTheLogReceiver()
+        {
+            var posto = Station();
+            var c = new Cantina();
+            var est = EstablecimentoList.GetAll().FirstOrDefault() ?? new Establecimento(Db) { Nome = "Escola", ServerName = "127.0.0.1" };
+            if (est.IDMISI == 0)
+                est.IDMISI = 400000 + (int)(seq % 100000);
+            est.refRefeitorioDefault = c.Refeitorio.ID;
+            Assert.True(est.UpdateOrInsert() > 0, est.ErrorMsg());
+            long postoEst = posto.refEstablecimento;
+            var siga = new Stubs.Siga.SigaStandIn("cliente-p12", "segredo-p12");
+            var logs = new Stubs.Siga.LogsStandIn();
+            try
+            {
+                posto.refEstablecimento = est.ID;
+                Assert.True(posto.Update(), posto.ErrorMsg());
+                siga.Escola(est.IDMISI, new KeyValuePair<int, string>(2, "Refeitório"), new KeyValuePair<int, string>(248, "Bar"));
+                Definir("UrlServicoEdubox", siga.Url + "/");
+                Definir("ClientKey", "cliente-p12");
+                Definir("ClientSecret", "segredo-p12");
+                Definir("ServidorLogs", logs.Url);
+                Definir("SIGAUmRefeitorioPorAgendamento", "1");
+                if (MioApplication.SIGE.Params.Integracoes.ProdutoMarcacao == null)
+                    Definir("ProdutoMarcacao", NewProduto(ProdutoTipos.Refeicao, 0m).ID.ToString());
+                if (RefeicaoRegraList.SelectAll(Db).Count == 0)
+                    Assert.True(new RefeicaoRegra(Db) { Nome = Uniq("P12 regra"), Activa = true }.Insert() > 0);
+                c.Ut.Nome = "Ana Sousa " + seq;
+                c.Ut.UtilizadorAnoLectivo.refEstabelecimento = est.ID;
+                Assert.True(c.Ut.Update(), c.Ut.ErrorMsg());
+                SigaJobs(siga, logs, Utilizador.GetByID(c.Ut.ID), est, c);
+            }
+            finally
+            {
+                posto.refEstablecimento = postoEst;
+                posto.Update();
+                siga.Dispose();
+                logs.Dispose();
+            }
+        }
+
+        /// <summary>Apart from the settings it reads, so that the integration's type starts with them.</summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void SigaJobs(Stubs.Siga.SigaStandIn siga, Stubs.Siga.LogsStandIn logs, Utilizador ut, Establecimento est, Cantina c)
+        {
+            var integracao = new QuabeLor.Partners.IntegracaoSIGA();
+            var so = new Cantina().Ut;
+            so.Nome = "Ana";
+            Assert.Equal("Utilizador só com um nome", integracao.AssociarUtilizador(so).Message);
+            var id = integracao.AssociarUtilizador(ut);
+            Assert.True(id.Ok, id.Message);
+            Assert.Equal(id.Value, QuabeLor.Business.SIGAUtilizadores.SIGAUtilizador.GetByIDUtilizador(ut.ID).IDSiga);
+
+            siga.Carregar(long.Parse(id.Value), 20m);
+            Assert.Equal(20m, integracao.GetSaldoByUtilizadorEGuarda(Utilizador.GetByID(ut.ID)));
+            Assert.True(integracao.GetSaldos().Ok);
+
+            // The platform's booking of today becomes a meal; eaten, it goes back as a consumption.
+            siga.Refeicao(long.Parse(id.Value), est.IDMISI, DateTime.Today, 2, 1, 1, 57, "A", "Almoço SIGA");
+            Assert.True(integracao.GetRefeicoes(DateTime.Today, est).Ok);
+            var r = Assert.Single(RefeicaoList.GetByUtilizadorDatas(ut.ID, DateTime.Today, DateTime.Today));
+            Assert.Equal(("REF_SIGA57", 1, c.Refeitorio.ID), (Produto.Select(Db, r.refProduto).Codigo, r.RefeicoesMarcadas, r.refRefeitorio));
+            Assert.NotNull(Refeicao.AddConsumo(Db, r, ut, DateTime.Today, c.Refeitorio, Periodo.GetByID(r.refPeriodo), Produto.Select(Db, r.refProduto), 1));
+            Assert.True(integracao.SendRefeicoes(DateTime.Today).Ok);
+            Assert.Contains(siga.Movimentos, m => (string)m.Element("MovementPickType") == "3" && (string)m.Element("IdUserSIGA") == id.Value);
+
+            // A document queued for the platform is sent, marked sent, and the wallet's new balance kept.
+            Serie(TipoConfiguracaoSerie.DefaultMultas, TiposDocumento.FaturaSimplificada);
+            if (MioApplication.SIGE.Params.Integracoes.ProdutoMulta == null)
+                Definir("ProdutoMulta", NewProduto(ProdutoTipos.Servico, 0m).ID.ToString());
+            Assert.True(SIGEWebService.DataClasses.WSUtilizador.GetByID(ut.ID).Multar(3.5m, "Cartão").Ok);
+            var doc = Assert.Single(SIGE3WebService.DataClasses.WSDocumento.GetAllNotExported(DateTime.Today, DateTime.Today, ut.ID, 0));
+            var fila = new QuabeLor.Business.SIGADocumentoS.SIGADocumento(Db) { refDocumento = doc.ID, Data = Sige3AppBase.Now, Valor = 3.5m, Tipo = (int)doc.TipoDocumento };
+            Assert.True(fila.Insert() > 0);
+            Assert.True(integracao.SendMovimentos().Ok);
+            var enviado = new QuabeLor.Business.SIGADocumentoS.SIGADocumento(Db);
+            Assert.True(enviado.Select(fila.ID) && enviado.Sincronizado);
+            Assert.Equal(16.5m, QuabeLor.Business.SIGAUtilizadores.SIGAUtilizador.GetByIDUtilizador(ut.ID).Saldo);
+
+            integracao.SendPing("P12");
+            Assert.Contains(logs.Relatorios, l => l.Key["tipo"] == "P12" && l.Key["Status"] == ((int)QuabeLor.Partners.Status.Ping).ToString());
         }
     }
 }

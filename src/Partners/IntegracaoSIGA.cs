@@ -988,7 +988,9 @@ namespace QuabeLor.Partners
         public Result<long> SendLog<T>(string tipo, T value, string message, Status status)
         {
             try {
-                var url = $"https://updates.quabelor.pt/api/WSMain/AddLog?sysID={Licenca.SYSID}&tipo={tipo}&message={message}&posto={Environment.MachineName}&Status={((int)status).ToString()}";
+                // The receiver is the setting ServidorLogs, when an installation gives one.
+                var servidor = ConfigParamList.GetByChave("ServidorLogs");
+                var url = $"{(servidor == null || string.IsNullOrEmpty(servidor.Valor) ? "https://updates.quabelor.pt" : servidor.Valor.TrimEnd('/'))}/api/WSMain/AddLog?sysID={Licenca.SYSID}&tipo={tipo}&message={message}&posto={Environment.MachineName}&Status={((int)status).ToString()}";
                 WebRequest request = WebRequest.CreateDefault(new Uri(url));
                 request.Method = "POST";
                 request.ContentType = "application/json; charset=UTF-8";
