@@ -478,6 +478,14 @@ namespace QuabeLor.Tests
                 ConfigParam.Save(null, null, "ProdutoMulta", NewProduto(ProdutoTipos.Servico, 0m).ID.ToString(), false);
                 ConfigParam.Refresh();
             }
+            // The fines product's family's sales of the day (Inovar's export).
+            Func<decimal> Multas = () =>
+            {
+                var familias = new QuabeLor.WebServices.Inovar.InovarMovimentosPorFamiliaList();
+                familias.Select(DateTime.Today, DateTime.Today.AddDays(1));
+                return familias.Where(f => f.refFamilia == MioApplication.SIGE.Params.Integracoes.ProdutoMulta.refFamilia).Sum(f => f.Total);
+            };
+            decimal multas = Multas();
             var ut = new Cantina().Ut;
             var multa = SIGEWebService.DataClasses.WSUtilizador.GetByID(ut.ID).Multar(3.5m, "Cartão perdido");
             Assert.True(multa.Ok, multa.Message);
@@ -489,6 +497,7 @@ namespace QuabeLor.Tests
             QuabeLor.Business.Documentos.Exportacoes.DocumentoTransferido.InsertTransferencia(doc.ID);
             Assert.Empty(SIGE3WebService.DataClasses.WSDocumento.GetAllNotExported(hoje, hoje, ut.ID, 0));
             Assert.DoesNotContain(SIGE3WebService.DataClasses.WSDocumento.GetSubsidiadosByDatas(hoje, hoje), d => d.ID == doc.ID);
+            Assert.Equal(multas + 3.5m, Multas());
 
             var caixa = new Plano(Db) { Codigo = Uniq("P12F"), Nome = "Caixa" };
             Assert.True(caixa.Insert() > 0);
@@ -808,8 +817,16 @@ namespace QuabeLor.Tests
             Assert.True(enviado.Select(fila.ID) && enviado.Sincronizado);
             Assert.Equal(16.5m, QuabeLor.Business.SIGAUtilizadores.SIGAUtilizador.GetByIDUtilizador(ut.ID).Saldo);
 
+            // The batch calls: families given the platform's unit codes, and the month's totals reported.
+            var refeicoes = QuabeLor.Business.Familias.FamiliaList.GetAll().Find(f => f.Nome == "Refeições") ?? new QuabeLor.Business.Familias.Familia(Db) { Nome = "Refeições", refSectorIRS = Produto.Select(Db, r.refProduto).Familia.refSectorIRS };
+            refeicoes.Codigo = "";
+            Assert.True(refeicoes.UpdateOrInsert() > 0, refeicoes.ErrorMsg());
+            Assert.True(integracao.GetFamilias().Ok);
+            Assert.Equal("2", QuabeLor.Business.Familias.Familia.GetByID(refeicoes.ID).Codigo);
             integracao.SendPing("P12");
+            integracao.EnviaTotais();
             Assert.Contains(logs.Relatorios, l => l.Key["tipo"] == "P12" && l.Key["Status"] == ((int)QuabeLor.Partners.Status.Ping).ToString());
+            Assert.Contains(logs.Relatorios, l => l.Key["tipo"] == "Totais" && l.Value.Contains("\"UtilizadorErros\":0"));
         }
     }
 }
