@@ -687,8 +687,8 @@ namespace QuabeLor.Tests
                 l.Start();
                 int porto = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
                 l.Stop();
-                Correr(raiz, "slapadd", "-f " + conf + " -l stubs/Ldap/escola.ldif");
-                Correr(raiz, "slapd", "-f " + conf + " -h ldap://127.0.0.1:" + porto + "/");
+                Correr(raiz, "/usr/sbin/slapadd", "-f " + conf + " -l stubs/Ldap/escola.ldif");
+                Correr(raiz, "/usr/sbin/slapd", "-f " + conf + " -h ldap://127.0.0.1:" + porto + "/");
                 Url = "LDAP://127.0.0.1:" + porto + "/dc=escola,dc=local";
                 for (int i = 0; i < 50 && !System.IO.File.Exists(System.IO.Path.Combine(pasta, "slapd.pid")); i++)
                     Thread.Sleep(100);
