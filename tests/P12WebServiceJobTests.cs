@@ -113,8 +113,7 @@ namespace QuabeLor.Tests
             {
                 var r = new Refeitorio(Db) { Nome = Uniq("P12 cantina geral") };
                 Assert.True(r.Insert() > 0);
-                ConfigParam.Save(null, null, "RefeitorioDefault", r.ID.ToString(), false);
-                ConfigParam.Refresh();
+                Definir("RefeitorioDefault", r.ID.ToString());
             }
             // The card kinds (normal, replacement, visitor) a card is given.
             var tipos = QuabeLor.Business.Cartoes.CartaoTipoList.SelectAll(Db);
@@ -134,8 +133,7 @@ namespace QuabeLor.Tests
                 {
                     var caixa = new Plano(Db) { Codigo = Uniq("P12C"), Nome = chave };
                     Assert.True(caixa.Insert() > 0);
-                    ConfigParam.Save(null, null, chave, caixa.ID.ToString(), false);
-                    ConfigParam.Refresh();
+                    Definir(chave, caixa.ID.ToString());
                 }
         }
 
@@ -179,7 +177,8 @@ namespace QuabeLor.Tests
             Assert.Equal(new[] { true, false }, exp.Select(x => x.Ok));
             Assert.Empty(naoExportadas());
         }
-            [Fact]
+
+        [Fact]
         public void WSUtilizador_CopyInsertsThenUpdatesByExternalID_WithCard_SaldoLoadsAndRefunds()
         {
             Station();
@@ -208,7 +207,7 @@ namespace QuabeLor.Tests
             Assert.True(s.Ok, s.Message);
             Assert.Equal(-10m, SIGEWebService.DataClasses.WSUtilizador.GetByID(r.Value).SaldoManuais);
             // The refund is a journal entry (OperacoesDiversas) whose cash line is negative.
-            ConfigParam.Save(null, null, "PermiteValorNegativoProduto", "1", false);
+            Definir("PermiteValorNegativoProduto", "1");
             Result<bool> rs;
             try
             {
@@ -216,13 +215,14 @@ namespace QuabeLor.Tests
             }
             finally
             {
-                ConfigParam.Save(null, null, "PermiteValorNegativoProduto", "0", false);
+                Definir("PermiteValorNegativoProduto", "0");
             }
             Assert.True(rs.Ok, rs.Message);
             Assert.Equal(0m, SIGEWebService.DataClasses.WSUtilizador.GetByID(r.Value).SaldoManuais);
             Assert.False(SIGEWebService.DataClasses.WSUtilizador.RetornarSaldo(r.Value, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais).Ok);
         }
-            [Fact]
+
+        [Fact]
         public void WSAcessoPonto_OpenDoorSendsTheFrameThroughTheRouterAndLogsThePassage_NotWithoutATerminal()
         {
             Station();
@@ -251,8 +251,7 @@ namespace QuabeLor.Tests
             string antes = MioApplication.Params.PortoClientes.ToString();
             using (var router = new Stubs.Router.RouterStandIn())
             {
-                ConfigParam.Save(null, null, "PortoClientes", router.Port.ToString(), false);
-                ConfigParam.Refresh();
+                Definir("PortoClientes", router.Port.ToString());
                 var porta = new MioTcp.ConnectionRouterClient(posto.IP, "127.0.0.1", router.Port);
                 porta.OnFrameRecived = f => recebidas.Add(f);
                 try
@@ -267,15 +266,15 @@ namespace QuabeLor.Tests
                 finally
                 {
                     porta.Disconnect();
-                    ConfigParam.Save(null, null, "PortoClientes", antes, false);
-                    ConfigParam.Refresh();
+                    Definir("PortoClientes", antes);
                 }
             }
             var passagens = new UtilizadorAcessoList(Db);
             passagens.SelectRowByLocalPeriodoAoSegundo(local.ID, Sige3AppBase.Now.AddMinutes(-5), Sige3AppBase.Now.AddMinutes(5));
             Assert.Equal(new[] { ponto.ID }, passagens.Select(a => a.refPontoAcesso));
         }
-            [Fact]
+
+        [Fact]
         public void WSCancelarRefeicao_CancelsTheBookedDay_RefusesAnUnknownCanteen()
         {
             var c = new Cantina();
@@ -295,7 +294,8 @@ namespace QuabeLor.Tests
             var r = Assert.Single(RefeicaoList.GetByUtilizadorDatas(c.Ut.ID, d1, d1));
             Assert.Equal((0, 1), (r.RefeicoesMarcadas, r.RefeicoesAnuladas));
         }
-            [Fact]
+
+        [Fact]
         public void WSBioRegisto_GrantsTheLocalsEntryTerminalsAndBuildsTheirSchedules_WSBioUtilizadorAcessoTerminal_RemovesAUser()
         {
             Station();
@@ -334,7 +334,8 @@ namespace QuabeLor.Tests
             horario = Assert.Single(QuabeLor.Business.Biometria.BScheduleList.GetByTerminalTipo(terminal.ID, (int)AccessType2.Entrada));
             Assert.Equal(new[] { a.ID, b.ID }, horario.Utilizadores.Select(u => u.refUtilizador).OrderBy(x => x));
         }
-            /// <summary>A local of the service saved by external ID with its points, each point's terminal configured.</summary>
+
+        /// <summary>A local of the service saved by external ID with its points, each point's terminal configured.</summary>
         private static SIGE3WebService.DataClasses.WSLocal NewLocal(string k, params SIGE3WebService.DataClasses.TipoTerminal[] tipos)
         {
             var local = new SIGE3WebService.DataClasses.WSLocal { Nome = k, ExternalID = k };
@@ -356,8 +357,7 @@ namespace QuabeLor.Tests
             {
                 var semPosto = new SIGE3WebService.DataClasses.WSAcessoPonto { Nome = "x", IP = Ip() }.Save(new SIGE3WebService.DataClasses.WSLocal());
                 Assert.Equal(QuabeLor.Strings.MioResources.ENecessarioConfigurarPostoServidor, semPosto.Message);
-                ConfigParam.Save(null, null, "PostoTerminaisBiometricos", Station().ID.ToString(), false);
-                ConfigParam.Refresh();
+                Definir("PostoTerminaisBiometricos", Station().ID.ToString());
             }
             string k = Uniq("P12L");
             var local = NewLocal(k, SIGE3WebService.DataClasses.TipoTerminal.Acesso, SIGE3WebService.DataClasses.TipoTerminal.Assiduidade);
@@ -377,8 +377,7 @@ namespace QuabeLor.Tests
             string k = Uniq("P12A");
             if (MioApplication.SIGE.Params.Integracoes.PostoTerminaisBiometricos == 0)
             {
-                ConfigParam.Save(null, null, "PostoTerminaisBiometricos", Station().ID.ToString(), false);
-                ConfigParam.Refresh();
+                Definir("PostoTerminaisBiometricos", Station().ID.ToString());
             }
             var local = NewLocal(k, SIGE3WebService.DataClasses.TipoTerminal.Acesso, SIGE3WebService.DataClasses.TipoTerminal.Assiduidade);
             var pontos = local.PontosAcesso.OrderBy(p => p.Nome).ToList();
@@ -413,7 +412,8 @@ namespace QuabeLor.Tests
             var ultimo = WSUltimoAcesso.GetUltimoAcessoByTurmaDia(turma.ID, hoje);
             Assert.Equal(new[] { (a.Processo, hoje.AddHours(16)) }, ultimo.Select(d => (d.Processo, d.Data)));
         }
-            [Fact]
+
+        [Fact]
         public void WSUtilizador_SalvarBySalaProcessorLista_ImportsALessonOfEachPupil_WSAcessoSala_AttendanceInTheTeachersLessons()
         {
             Station();
@@ -439,7 +439,8 @@ namespace QuabeLor.Tests
             Assert.Equal(new[] { a.ID }, presencas.Select(p => p.UtilizadorID));
             Assert.Equal(sala.ID, presencas[0].LocalID);
         }
-            [Fact]
+
+        [Fact]
         public void WSProduto_UpdatesTheProductByExternalIDWithItsPriceAndRate_RefusesAnUnknownRate_WSProdutoIO_StockAtADate()
         {
             Station();
@@ -468,15 +469,15 @@ namespace QuabeLor.Tests
             Assert.Equal(new[] { 10d }, movimentos.Select(m => m.Quant));
             Assert.Equal(new[] { 10d }, SIGE3WebService.DataClasses.WSProdutoIO.GetByFamiliaDatas(new SIGE3WebService.DataClasses.WSFamilia(familia), ontem, DateTime.Today).Where(m => m.ProdutoID == p.ID).Select(m => m.Quant));
         }
-            [Fact]
+
+        [Fact]
         public void WSUtilizador_Multar_IssuesTheFine_WSDocumento_ListsItUntilExported_WSFechoCaixa_ByWorkstation()
         {
             var posto = Station();
             Serie(TipoConfiguracaoSerie.DefaultMultas, TiposDocumento.FaturaSimplificada);
             if (MioApplication.SIGE.Params.Integracoes.ProdutoMulta == null)
             {
-                ConfigParam.Save(null, null, "ProdutoMulta", NewProduto(ProdutoTipos.Servico, 0m).ID.ToString(), false);
-                ConfigParam.Refresh();
+                Definir("ProdutoMulta", NewProduto(ProdutoTipos.Servico, 0m).ID.ToString());
             }
             // The fines product's family's sales of the day (Inovar's export).
             Func<decimal> Multas = () =>
@@ -505,7 +506,8 @@ namespace QuabeLor.Tests
             Assert.Contains(WSFechoCaixa.GetByDatasPosto(hoje, hoje.AddDays(1), posto.ID), f => f.Entity.refPlano == caixa.ID);
             Assert.DoesNotContain(WSFechoCaixa.GetByDatasPosto(hoje, hoje.AddDays(1), posto.ID + 100000), f => f.Entity.refPlano == caixa.ID);
         }
-            [Fact]
+
+        [Fact]
         public void WSEmenta_TheDaysMenu_WSTotaisRefeicao_ThePupilsMealsOfTheDay_WSRefeicao_ByUserAndByEscalao()
         {
             var c = new Cantina();
@@ -532,7 +534,8 @@ namespace QuabeLor.Tests
             Assert.Empty(SIGEWebService.DataClasses.WSRefeicao.GetByDatesEscalaoCiclo(dia, c.Escalao.ID, -1));
             Assert.ThrowsAny<Exception>(() => SIGEWebService.DataClasses.WSRefeicao.GetByDates(-1, dia, dia));
         }
-            [Fact]
+
+        [Fact]
         public void WSUtilizadorZona_SetsEachUsersBusZone_WSUtilizadorFiliacao_SavesTheParentsAndTheGuardian_WSMovimento_TheAccountsMovements()
         {
             Station();
@@ -588,7 +591,8 @@ namespace QuabeLor.Tests
             foreach (var l in new[] { WSTotaisExternalID.GetTotaisAno(), WSTotaisExternalID.GetTotaisCiclo(), WSTotaisExternalID.GetTotaisGrupo(), WSTotaisExternalID.GetTotaisHorario(), WSTotaisExternalID.GetTotaisUtilizador() })
                 Assert.Single(l);
         }
-            [Fact]
+
+        [Fact]
         public void WSActividade_ActivityLevelGroupTimetableAndEnrolment_ListedWithTheirNames_ThenTheTimetableRemoved()
         {
             Station();
@@ -666,7 +670,8 @@ namespace QuabeLor.Tests
             Ler(SIGE3WebService.DataClasses.WSRegimeEnsino.GetAll());
             Ler(SIGE3WebService.DataClasses.WSProduto.GetWithExternalID());
         }
-            /// <summary>
+
+        /// <summary>
         /// The school's directory as the README starts it (stubs/Ldap: slapadd, then slapd), in a
         /// folder of its own at a free port; stopped when disposed.
         /// </summary>
@@ -719,8 +724,7 @@ namespace QuabeLor.Tests
             Station();
             using (var dir = new Diretorio())
             {
-                ConfigParam.Save(null, null, "LDAPLoginServer", dir.Url, false);
-                ConfigParam.Refresh();
+                Definir("LDAPLoginServer", dir.Url);
                 var ana = QuabeLor.WebServices.LDAP.IsAuthenticated("cn=Ana Silva,ou=alunos,dc=escola,dc=local", "ana-2024");
                 Assert.True(ana.Ok, ana.Message);
                 Assert.Equal(4711L, ana.Dados);
@@ -732,7 +736,8 @@ namespace QuabeLor.Tests
                 Assert.Null(Utilizador.GetByExternalID("ana.silva@escola.local"));
             }
         }
-            private static void Definir(string chave, string valor)
+
+        private static void Definir(string chave, string valor)
         {
             ConfigParam.Save(null, null, chave, valor, false);
             ConfigParam.Refresh();
