@@ -333,6 +333,8 @@ namespace QuabeLor.Tests
             Assert.True(WSBioRegisto.ProcessarAcessos(k, false).Ok);
             horario = Assert.Single(QuabeLor.Business.Biometria.BScheduleList.GetByTerminalTipo(terminal.ID, (int)AccessType2.Entrada));
             Assert.Equal(new[] { a.ID, b.ID }, horario.Utilizadores.Select(u => u.refUtilizador).OrderBy(x => x));
+            Assert.True(WSBioUtilizadorAcessoTerminal.RemoveTodos(k).Ok);
+            Assert.Empty(Assert.Single(QuabeLor.Business.Biometria.BScheduleList.GetByTerminalTipo(terminal.ID, (int)AccessType2.Entrada)).Utilizadores);
         }
 
         /// <summary>A local of the service saved by external ID with its points, each point's terminal configured.</summary>
