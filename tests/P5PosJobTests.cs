@@ -96,5 +96,32 @@ namespace QuabeLor.Tests
             var vale = Documento.GetByID(Db, ((QuabeLor.Data.IDBEntityBase)r.Doc2).ID);
             Assert.Equal((TiposDocumento.Vale, 2.50m, DocumentoStatus.Integrado), (vale.TipoDocumentoTipo, vale.Total, vale.Status));
         }
+
+        [Fact]
+        public void PosEntrega_DeliversPartOfAnOrderPaidWithTheTicket_MoreThanItsBalanceIsRefused()
+        {
+            Serie(TipoConfiguracaoSerie.POSEntregaDesktop, TiposDocumento.FacturaRecibo);
+            ClientePublico();
+            if (ModoPagamento.getDefaultSenha() == null)
+                Assert.True(new ModoPagamento(Db) { Nome = "Senha", Codigo = Tag(), TipoEnum = ModoPagamentoTipos.SENHA }.Insert() > 0);
+            var ut = NewUser();
+            var sopa = NewProduto(2m, p => p.Tipo = ProdutoTipos.Normal);
+            var encomenda = new Documento(Db);
+            encomenda.FillUtilizador(NewSerie(TiposDocumento.FacturaRecibo), Sige3AppBase.Now, ut);
+            encomenda.Linhas.AddNormal(sopa, 2, sopa.GetPrecoProduto(null, ut, 0));
+            Assert.True(encomenda.InsertAndIntegrate(true).IsOk());
+            var entrega = QuabeLor.Business.EntregaIncrementals.EntregaIncremental.CreateFromDoc(encomenda);
+
+            var pos = new PosSession(PosSession.Modes.POSEntrega) { EntregaIncremental = entrega };
+            pos.AddProduct(sopa);
+            var doc = Doc(pos.Close(PosSession.CloseSessionMode.Ok, false));
+            Assert.Equal((2.00m, MioApplication.SIGE.Params.ClientePublico.ID, ModoPagamentoTipos.SENHA), (doc.Total, doc.refTerceiro, doc.Pagamentos.Single().Modo.TipoEnum));
+            entrega = QuabeLor.Business.EntregaIncrementals.EntregaIncremental.GetByID(entrega.ID);
+            Assert.Equal(2.00m, entrega.GetSaldo());
+            var mais = new PosSession(PosSession.Modes.POSEntrega) { EntregaIncremental = entrega };
+            mais.AddProduct(sopa);
+            mais.AddProduct(sopa);
+            Assert.Equal(PosResults.AnaliseSaldoResultError, mais.Close(PosSession.CloseSessionMode.Ok, false).Result);
+        }
     }
 }
