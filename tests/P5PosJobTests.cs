@@ -123,5 +123,30 @@ namespace QuabeLor.Tests
             mais.AddProduct(sopa);
             Assert.Equal(PosResults.AnaliseSaldoResultError, mais.Close(PosSession.CloseSessionMode.Ok, false).Result);
         }
+
+        [Fact]
+        public void PosSenha_ATicketPaysTheBasket_MoreThanItsValueIsRefused()
+        {
+            Serie(TipoConfiguracaoSerie.POSEntregaDesktop, TiposDocumento.FacturaRecibo);
+            Serie(TipoConfiguracaoSerie.Recibo, TiposDocumento.Recibo);
+            ClientePublico();
+            Operador();
+            var proc = new QuabeLor.Business.Senhas.SenhaProcessamento(Db) { Nome = "Senhas " + Tag(), Tipo = QuabeLor.Business.Senhas.SenhaTipos.PrevF, DataEmissao = DateTime.Today };
+            Assert.True(proc.Insert() > 0);
+            var senha = new QuabeLor.Business.Senhas.Senha(Db) { refSenhaProcessamento = proc.ID, DataInicio = DateTime.Today, IsDiaUnico = true, Valor = 3m };
+            Assert.True(senha.Insert() > 0, senha.ErrorMsg());
+            Produto sopa = NewProduto(1m), prato = NewProduto(2m);
+            var caro = new PosSession(PosSession.Modes.SENHA) { Senha = senha };
+            caro.AddProduct(prato);
+            caro.AddProduct(prato);
+            Assert.Equal(PosResults.AnaliseSaldoResultError, caro.Close(PosSession.CloseSessionMode.Ok, false).Result);
+
+            var pos = new PosSession(PosSession.Modes.SENHA) { Senha = senha };
+            pos.AddProduct(sopa);
+            pos.AddProduct(prato);
+            var doc = Doc(pos.Close(PosSession.CloseSessionMode.Ok, false));
+            var usada = QuabeLor.Business.Senhas.Senha.GetByCodigo(senha.CodigoBarras);
+            Assert.Equal((3.00m, doc.ID, QuabeLor.Business.Documentos.SenhaEstados.Utilizada), (doc.Total, usada.refDocumento, usada.Estado));
+        }
     }
 }

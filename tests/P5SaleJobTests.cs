@@ -185,6 +185,10 @@ namespace QuabeLor.Tests
             pos.AddProduct(sande);
             pos.AddProduct(sumo);
             Assert.Equal(QuabeLor.Business.Pos.PosSessionResult.Results.AnaliseSaldoResultError, pos.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false).Result);
+            // A take-away order needs its period.
+            pos.IsTakeaway = true;
+            Assert.Equal(QuabeLor.Strings.MioResources.ENecessarioEscolherPeriodo, pos.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false).GetErrorMessage());
+            pos.IsTakeaway = false;
 
             Saldo(ut, -10m);
             var r = pos.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false);

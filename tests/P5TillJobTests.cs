@@ -59,6 +59,9 @@ namespace QuabeLor.Tests
             Assert.Equal(DocumentoStatus.Integrado, transf.Status);
             var cc = Movimentos(transf);
             Assert.Equal((-15m, 15m, true), (cc.Where(c => c.refPlano == caixa.ID).Sum(c => c.Valor), cc.Where(c => c.refPlano == fundo.ID).Sum(c => c.Valor), cc.All(c => c.Igonar)));
+            // A withdrawal record keeps the till's balance then.
+            var l = FechoCaixa.ExecutaLevantamento(caixa, Sige3AppBase.Now, op).FechoCaixa;
+            Assert.Equal((35m, FechoCaixaTipos.Levantamento), (FechoCaixa.Select(Db, l.ID).Valor, FechoCaixa.Select(Db, l.ID).Tipo));
         }
 
         [Fact]
