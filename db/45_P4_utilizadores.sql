@@ -357,12 +357,12 @@ BEGIN
   SELECT u.* FROM `r_tblUtilizador` u
    WHERE u.`deleted` <> 1 AND u.`Tipo` = p_Tipo AND u.`ID` IN (SELECT d.`refUtilizador` FROM `p4_UtilizadorDentro` d) ORDER BY u.`Nome`, u.`ID`;
 END$$
--- UtilizadorList.GetNewToMB (AgendaProcessamentoMB.CheckNovosClientes, which gives each one a reference): the live
--- users with no live Multibanco reference yet.
+-- UtilizadorList.GetNewToMB (AgendaProcessamentoMB.CheckNovosClientes, which gives each one a reference through
+-- Utilizador.UpdateReferencia): the live users with no Multibanco reference (tblMBReferencia) yet.
 CREATE PROCEDURE `tblUtilizador_clist_SelectRowNewToMB`()
 BEGIN
   SELECT u.* FROM `r_tblUtilizador` u
-   WHERE u.`deleted` <> 1 AND NOT EXISTS (SELECT 1 FROM `tblReferenciaUtilizador` r WHERE r.`refUtilizador` = u.`ID` AND r.`deleted` <> 1)
+   WHERE u.`deleted` <> 1 AND NOT EXISTS (SELECT 1 FROM `tblMBReferencia` r WHERE r.`refUtilizador` = u.`ID`)
    ORDER BY u.`ID`;
 END$$
 DELIMITER ;
