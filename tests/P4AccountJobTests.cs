@@ -147,5 +147,23 @@ namespace QuabeLor.Tests
             Assert.Null(a.GetToFacturar(new DateTime(2037, 9, 11)));
             Assert.Equal(blocos[1].ID, a.GetToFacturar(new DateTime(2038, 1, 5)).ID);
         }
+
+        [Fact]
+        public void PlanoCC_StatementOfAPeriodCarriesTheEarlierBalance_CalcularSaldosRunsFromZero()
+        {
+            var plano = NewPlano("Extrato");
+            foreach (var (dias, valor) in new[] { (-5, -10m), (-2, 4m), (0, -2m) })
+                Assert.True(new PlanoCC(Db) { refPlano = plano.ID, Data = Sige3AppBase.Now.AddDays(dias), Descricao = "P4", Valor = valor }.Insert() > 0);
+            var extrato = new PlanoCCList(Db);
+            extrato.SelectByPlanoPeriodo(plano, Sige3AppBase.Now.AddDays(-3), Sige3AppBase.Now);
+            Assert.Equal(new[] { -6m, -8m }, extrato.Select(c => c.Saldo).ToArray());
+            extrato.CalcularSaldos();                          // from zero, in the list's (date) order
+            Assert.Equal(new[] { 4m, 2m }, extrato.Select(c => c.Saldo).ToArray());
+            extrato.CalcularSaldosDesc();
+            Assert.Equal(new[] { 2m, -2m }, extrato.Select(c => c.Saldo).ToArray());
+            extrato.SelectByPlanoPeriodo(plano, Sige3AppBase.Now.AddDays(-9), Sige3AppBase.Now.AddDays(-8));
+            Assert.Empty(extrato);
+        }
+
     }
 }
