@@ -80,7 +80,7 @@ namespace QuabeLor.Tests
             var vendas = new Plano(Db) { Codigo = Uniq("P12V"), Nome = "Vendas" };
             var ivas = new Plano(Db) { Codigo = Uniq("P12I"), Nome = "IVA" };
             Assert.True(iva.Insert() > 0 && vendas.Insert() > 0 && ivas.Insert() > 0);
-            var perfil = new PlanoProfile(Db) { Nome = Uniq("P12 perfil"), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID };
+            var perfil = new PlanoProfile(Db) { Nome = Uniq("P12 perfil"), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID, refPlanoVendaDev = vendas.ID };
             Assert.True(perfil.Insert() > 0);
             var p = new Produto(Db) { Iva = iva, Descricao = Uniq("P12 produto"), Codigo = Uniq("P12P"), Tipo = tipo, refProdutoPlanoProfile = perfil.ID, PrecoBaseSemAlteracao = preco, Activo = true, PodeVender = true };
             Assert.True(p.Insert() > 0, p.ErrorMsg());
@@ -120,6 +120,19 @@ namespace QuabeLor.Tests
             if (MioApplication.Operador == null && Operador.GetDefault(Db) == null)
                 Assert.True(new Operador(Db) { refUtilizador = new Cantina().Ut.ID, refLanguage = 1, OperadorGeral = true, usern = Uniq("p12") }.Insert() > 0);
             return posto;
+        }
+
+        /// <summary>The installation's cash and the cash the textbook accounts are refunded to.</summary>
+        private static void Caixas()
+        {
+            foreach (var chave in new[] { "PlanoCaixa", "CaixaManuais" })
+                if (ConfigParamList.GetByChave(chave) == null)
+                {
+                    var caixa = new Plano(Db) { Codigo = Uniq("P12C"), Nome = chave };
+                    Assert.True(caixa.Insert() > 0);
+                    ConfigParam.Save(null, null, chave, caixa.ID.ToString(), false);
+                    ConfigParam.Refresh();
+                }
         }
 
         /// <summary>A series of this workstation and application for the configuration type, unless it has one.</summary>
@@ -186,14 +199,7 @@ namespace QuabeLor.Tests
             // The top-up and refund series and the cash the textbook accounts are refunded to.
             Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
             Serie(TipoConfiguracaoSerie.Reembolso, TiposDocumento.OperacoesDiversas);
-            foreach (var chave in new[] { "PlanoCaixa", "CaixaManuais" })
-                if (ConfigParamList.GetByChave(chave) == null)
-                {
-                    var caixa = new Plano(Db) { Codigo = Uniq("P12C"), Nome = chave };
-                    Assert.True(caixa.Insert() > 0);
-                    ConfigParam.Save(null, null, chave, caixa.ID.ToString(), false);
-                    ConfigParam.Refresh();
-                }
+            Caixas();
             var s = SIGEWebService.DataClasses.WSUtilizador.SetSaldo(r.Value, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais, 10m);
             Assert.True(s.Ok, s.Message);
             Assert.Equal(-10m, SIGEWebService.DataClasses.WSUtilizador.GetByID(r.Value).SaldoManuais);
@@ -217,8 +223,13 @@ namespace QuabeLor.Tests
         {
             Station();
             string k = Uniq("P12");
-            var est = new Establecimento(Db) { Nome = k, ServerName = "127.0.0.1" };
-            Assert.True(est.Insert() > 0, est.ErrorMsg());
+            // The establishment's SIGE server (its router) is this machine.
+            var est = EstablecimentoList.GetAll().FirstOrDefault() ?? new Establecimento(Db) { Nome = "Escola" };
+            if (string.IsNullOrEmpty(est.ServerName))
+            {
+                est.ServerName = "127.0.0.1";
+                Assert.True(est.UpdateOrInsert() > 0, est.ErrorMsg());
+            }
             var posto = new Posto(Db) { Nome = k, Descricao = k, IP = Ip(), refEstablecimento = est.ID };
             Assert.True(posto.Insert() > 0, posto.ErrorMsg());
             var placa = new QuabeLor.Business.Config.RedesEthernet.RedeEthernet(Db) { Nome = k, IP = Ip(), Porto = 1, refPosto = posto.ID };
@@ -259,6 +270,458 @@ namespace QuabeLor.Tests
             var passagens = new UtilizadorAcessoList(Db);
             passagens.SelectRowByLocalPeriodoAoSegundo(local.ID, Sige3AppBase.Now.AddMinutes(-5), Sige3AppBase.Now.AddMinutes(5));
             Assert.Equal(new[] { ponto.ID }, passagens.Select(a => a.refPontoAcesso));
+        }
+            [Fact]
+        public void WSCancelarRefeicao_CancelsTheBookedDay_RefusesAnUnknownCanteen()
+        {
+            var c = new Cantina();
+            Serie(TipoConfiguracaoSerie.Integração_Requisição_Refeição, TiposDocumento.FacturaRecibo);
+            Serie(TipoConfiguracaoSerie.Integração_Cancelar_Refeição, TiposDocumento.NotaCredito);
+            var d1 = DateTime.Today.AddDays(2);
+            var marcar = new List<WSMarcarRefeicao> { new WSMarcarRefeicao { Dia = d1, RefeitorioID = c.Refeitorio.ID, PeriodoID = c.Periodo.ID, ProdutoID = c.Produto.ID } };
+            Assert.True(WSMarcarRefeicao.CompraRefeicaoPeriodosSemCusto(c.Ut, marcar)[0].Ok);
+
+            var res = WSCancelarRefeicao.CancelarRefeicaoPeriodos(c.Ut, new List<WSCancelarRefeicao>
+            {
+                new WSCancelarRefeicao { Dia = d1, RefeitorioID = c.Refeitorio.ID, PeriodoID = c.Periodo.ID },
+                new WSCancelarRefeicao { Dia = d1, RefeitorioID = -1, PeriodoID = c.Periodo.ID },
+            });
+            Assert.True(res[0].Ok, res[0].Message);
+            Assert.False(res[1].Ok);
+            var r = Assert.Single(RefeicaoList.GetByUtilizadorDatas(c.Ut.ID, d1, d1));
+            Assert.Equal((0, 1), (r.RefeicoesMarcadas, r.RefeicoesAnuladas));
+        }
+            [Fact]
+        public void WSBioRegisto_GrantsTheLocalsEntryTerminalsAndBuildsTheirSchedules_WSBioUtilizadorAcessoTerminal_RemovesAUser()
+        {
+            Station();
+            string k = Uniq("P12B");
+            var local = new QuabeLor.Business.ControloAcessos.AcessoLocal(Db) { Nome = k, ExternalID = k };
+            var perfil = new QuabeLor.Business.ControloAcessos.AcessoRegraTimeProfile(Db) { Nome = k };
+            Assert.True(local.Insert() > 0 && perfil.Insert() > 0);
+            var ponto = new QuabeLor.Business.ControloAcessos.AcessoPonto(Db) { Nome = k, refAcessoLocal = local.ID, refAcessoRegraTimeProfile = perfil.ID };
+            Assert.True(ponto.Insert() > 0);
+            var terminal = new QuabeLor.Business.Biometria.BTerminal(Db) { Nome = k, IP = Ip(), Porto = 1471, Modo = QuabeLor.Hardware.CanCardModes.Entrada, refAcessoPonto = ponto.ID, refPosto = Station().ID };
+            Assert.True(terminal.Insert() > 0, terminal.ErrorMsg());
+            var a = new Cantina().Ut;
+            var b = new Cantina().Ut;
+            var dias = new List<DiasSemana> { DiasSemana.Segunda, DiasSemana.Quarta };
+            var de = DateTime.Today.AddHours(8);
+            var ate = DateTime.Today.AddDays(30).AddHours(17);
+
+            Assert.False(WSBioRegisto.DarAcesso(k + "?", new List<string> { a.ExternalID }, de, ate, dias, AccessType2.Entrada).Ok);
+            Assert.True(WSBioRegisto.DarAcesso(k, new List<string> { a.ExternalID, b.ExternalID, k + "?" }, de, ate, dias, AccessType2.Entrada).Ok);
+            Assert.True(WSBioRegisto.ProcessarAcessos(k).Ok);
+            var horario = Assert.Single(QuabeLor.Business.Biometria.BScheduleList.GetByTerminalTipo(terminal.ID, (int)AccessType2.Entrada));
+            Assert.Equal(new[] { a.ID, b.ID }, horario.Utilizadores.Select(u => u.refUtilizador).OrderBy(x => x));
+            var janela = Assert.Single(horario.Horarios);
+            Assert.Equal((true, false, true), (janela.Seg, janela.Ter, janela.Qua));
+            Assert.Empty(WSBioRegisto.GetAll().Where(r => r.Entity.refBioTerminal == terminal.ID && !r.Entity.Processado));
+
+            var rem = WSBioUtilizadorAcessoTerminal.Remove(k, new List<string> { a.ExternalID, k + "?" });
+            Assert.False(rem.Ok);
+            Assert.EndsWith(": " + k + "?", rem.Message);
+            horario = Assert.Single(QuabeLor.Business.Biometria.BScheduleList.GetByTerminalTipo(terminal.ID, (int)AccessType2.Entrada));
+            Assert.Equal(new[] { b.ID }, horario.Utilizadores.Select(u => u.refUtilizador));
+
+            // Joined without clearing: the user goes back into the schedule of the same windows.
+            Assert.True(WSBioRegisto.JuntarAcesso(k, new List<string> { a.ExternalID }, de, ate, dias, AccessType2.Entrada).Ok);
+            Assert.True(WSBioRegisto.ProcessarAcessos(k, false).Ok);
+            horario = Assert.Single(QuabeLor.Business.Biometria.BScheduleList.GetByTerminalTipo(terminal.ID, (int)AccessType2.Entrada));
+            Assert.Equal(new[] { a.ID, b.ID }, horario.Utilizadores.Select(u => u.refUtilizador).OrderBy(x => x));
+        }
+            /// <summary>A local of the service saved by external ID with its points, each point's terminal configured.</summary>
+        private static SIGE3WebService.DataClasses.WSLocal NewLocal(string k, params SIGE3WebService.DataClasses.TipoTerminal[] tipos)
+        {
+            var local = new SIGE3WebService.DataClasses.WSLocal { Nome = k, ExternalID = k };
+            var r = SIGE3WebService.ObjectCopy.Copy(local, e => QuabeLor.Business.ControloAcessos.AcessoLocal.GetByExternalID(e));
+            Assert.True(r.Ok, r.Message);
+            for (int i = 0; i < tipos.Length; i++)
+            {
+                var res = new SIGE3WebService.DataClasses.WSAcessoPonto { Nome = k + " p" + i, IP = Ip(), Tipo = tipos[i] }.Save(local);
+                Assert.True(res.Ok, res.Message);
+            }
+            return SIGE3WebService.DataClasses.WSLocal.GetByID(r.Value);
+        }
+
+        [Fact]
+        public void WSLocal_SavesTheLocalAndItsPointsWithTheirTerminals_ClearPontosAnterioresDropsAPointNoLongerSent()
+        {
+            Station();
+            if (MioApplication.SIGE.Params.Integracoes.PostoTerminaisBiometricos == 0)
+            {
+                var semPosto = new SIGE3WebService.DataClasses.WSAcessoPonto { Nome = "x", IP = Ip() }.Save(new SIGE3WebService.DataClasses.WSLocal());
+                Assert.Equal(QuabeLor.Strings.MioResources.ENecessarioConfigurarPostoServidor, semPosto.Message);
+                ConfigParam.Save(null, null, "PostoTerminaisBiometricos", Station().ID.ToString(), false);
+                ConfigParam.Refresh();
+            }
+            string k = Uniq("P12L");
+            var local = NewLocal(k, SIGE3WebService.DataClasses.TipoTerminal.Acesso, SIGE3WebService.DataClasses.TipoTerminal.Assiduidade);
+            var pontos = local.PontosAcesso.OrderBy(p => p.Nome).ToList();
+            Assert.Equal(new[] { k + " p0", k + " p1" }, pontos.Select(p => p.Nome));
+            var terminais = QuabeLor.Business.Biometria.BTerminalList.SelectAll(Db).Where(t => t.Nome.StartsWith(k)).OrderBy(t => t.Nome).ToList();
+            Assert.Equal(new[] { ((int)QuabeLor.Hardware.CanCardModes.Acesso, 1471), ((int)QuabeLor.Hardware.CanCardModes.TempoPresenca, 1471) }, terminais.Select(t => ((int)t.Modo, t.Porto)));
+
+            var reenviado = new SIGE3WebService.DataClasses.WSLocal { Nome = k, ExternalID = k, PontosAcesso = new List<SIGE3WebService.DataClasses.WSAcessoPonto> { pontos[0] } };
+            reenviado.ClearPontosAnteriores();
+            Assert.Equal(new[] { k + " p0" }, SIGE3WebService.DataClasses.WSLocal.GetByID(local.ID).PontosAcesso.Select(p => p.Nome));
+        }
+
+        [Fact]
+        public void WSUtilizadorAcesso_PassagesByLocalPeriodAndTerminalType_WSAcessoContagemAndWSUltimoAcesso_ByClass()
+        {
+            string k = Uniq("P12A");
+            if (MioApplication.SIGE.Params.Integracoes.PostoTerminaisBiometricos == 0)
+            {
+                ConfigParam.Save(null, null, "PostoTerminaisBiometricos", Station().ID.ToString(), false);
+                ConfigParam.Refresh();
+            }
+            var local = NewLocal(k, SIGE3WebService.DataClasses.TipoTerminal.Acesso, SIGE3WebService.DataClasses.TipoTerminal.Assiduidade);
+            var pontos = local.PontosAcesso.OrderBy(p => p.Nome).ToList();
+            var turma = new QuabeLor.Business.Turmas.Turma(Db) { Nome = k, refAnoLectivo = Sige3AppBase.AnoLectivoID, Ano = QuabeLor.Business.NotasFaltas.Ano.GetFromNome("7") };
+            Assert.True(turma.Insert() > 0, turma.ErrorMsg());
+            var a = new Cantina().Ut;
+            var b = new Cantina().Ut;
+            a.Processo = 700000 + seq % 100000;
+            Assert.True(a.Update(), a.ErrorMsg());
+            foreach (var u in new[] { a, b })
+                Assert.True(new QuabeLor.Business.Turmas.TurmaUtilizador(Db) { refTurma = turma.ID, refUtilizador = u.ID }.Insert() > 0);
+            var hoje = DateTime.Today;
+            Func<Utilizador, DateTime, int, bool, long> passa = (u, quando, ponto, deixou) =>
+            {
+                var p = new UtilizadorAcesso(Db) { refUtilizador = u.ID, Data = quando, Hora = quando, refLocal = local.ID, refPontoAcesso = pontos[ponto].ID, InOut = AccessTypes.Entrada, Manual = deixou, TipoAcesso = deixou ? AccessValidation.Invalid : AccessValidation.AcessoNegado };
+                Assert.True(p.Insert() > 0);
+                return p.ID;
+            };
+            long primeira = passa(a, hoje.AddHours(8), 0, true);
+            passa(a, hoje.AddHours(16), 1, true);
+            passa(a, hoje.AddDays(-1).AddHours(9), 0, true);
+            passa(b, hoje.AddHours(10), 0, false);
+
+            var doDia = SIGE3WebService.DataClasses.WSUtilizadorAcesso.GetByLocalPeriodo(local, hoje, hoje.AddHours(16));
+            Assert.Equal(new[] { a.ID, b.ID, a.ID }, doDia.Select(x => x.Utilizador.ID));
+            Assert.Equal(2, SIGE3WebService.DataClasses.WSUtilizadorAcesso.GetByLocalPeriodo(local, hoje, hoje.AddHours(16).AddSeconds(-1)).Count);
+            Assert.Equal(new[] { hoje.AddHours(16) }, SIGE3WebService.DataClasses.WSUtilizadorAcesso.GetByLocalPeriodoTipo(local, hoje, hoje.AddDays(1), SIGE3WebService.DataClasses.TipoTerminal.Assiduidade).Select(x => x.Data));
+            Assert.Equal(2, SIGE3WebService.DataClasses.WSUtilizadorAcesso.GetByID(primeira, 2).Count);
+
+            var dias = WSAcessoContagem.GetUltimoAcessoByTurmaDia(turma.ID, hoje.AddDays(-1), hoje);
+            Assert.Equal(new[] { (a.Processo, 2) }, dias.Select(d => (d.Processo, d.Dias)));
+            var ultimo = WSUltimoAcesso.GetUltimoAcessoByTurmaDia(turma.ID, hoje);
+            Assert.Equal(new[] { (a.Processo, hoje.AddHours(16)) }, ultimo.Select(d => (d.Processo, d.Data)));
+        }
+            [Fact]
+        public void WSUtilizador_SalvarBySalaProcessorLista_ImportsALessonOfEachPupil_WSAcessoSala_AttendanceInTheTeachersLessons()
+        {
+            Station();
+            string k = Uniq("P12H");
+            var prof = new Cantina().Ut;
+            var a = new Cantina().Ut;
+            var b = new Cantina().Ut;
+            var hoje = DateTime.Today;
+            var dia = (DiasSemana)(int)hoje.DayOfWeek;
+            var disciplina = new SIGEWebService.DataClasses.WSDisciplina { ExternalID = k, Nome = "Historia " + k };
+            var sala = new WSSala { ExternalID = k, Nome = "Sala " + k };
+            var alunos = new List<string> { a.ExternalID, b.ExternalID, k + "?" };
+            Assert.False(SIGEWebService.DataClasses.WSUtilizador.SalvarBySalaProcessorLista(disciplina, hoje.AddHours(10), hoje.AddHours(11), dia, sala, k + "?", alunos).Ok);
+            var r = SIGEWebService.DataClasses.WSUtilizador.SalvarBySalaProcessorLista(disciplina, hoje.AddHours(10), hoje.AddHours(11), dia, sala, prof.ExternalID, alunos);
+            Assert.True(r.Ok, r.Message);
+            var horarios = new QuabeLor.Business.Utilizadores.Horarios.HorarioList(Db);
+            horarios.SelectAll();
+            Assert.Equal(new[] { a.ID, b.ID }, horarios.Where(h => h.refDisciplina == disciplina.ID && h.refUtilizador != 0).Select(h => h.refUtilizador).Distinct().OrderBy(x => x));
+
+            foreach (var (u, hora) in new[] { (a, 10.5), (b, 12.5) })
+                Assert.True(new QuabeLor.Business.Utilizadores.Acessos.AcessoSala(Db) { refUtilizador = u.ID, refSala = sala.ID, Data = hoje.AddHours(hora), Valid = true }.Insert() > 0);
+            var presencas = WSAcessoSala.GetAssiduidade(prof, hoje, hoje.AddDays(1));
+            Assert.Equal(new[] { a.ID }, presencas.Select(p => p.UtilizadorID));
+            Assert.Equal(sala.ID, presencas[0].LocalID);
+        }
+            [Fact]
+        public void WSProduto_UpdatesTheProductByExternalIDWithItsPriceAndRate_RefusesAnUnknownRate_WSProdutoIO_StockAtADate()
+        {
+            Station();
+            var p = NewProduto(ProdutoTipos.Produto, 1m);
+            string ext = Uniq("ERP");
+            var sector = new QuabeLor.Business.Produtos.IRS.SectorIRS(Db) { Nome = Uniq("P12 setor") };
+            Assert.True(sector.Insert() > 0, sector.ErrorMsg());
+            var familia = new QuabeLor.Business.Familias.Familia(Db) { Nome = Uniq("P12 família"), refSectorIRS = sector.ID };
+            Assert.True(familia.Insert() > 0, familia.ErrorMsg());
+            p.ExternalID = ext;
+            p.ControlaStock = true;
+            p.refFamilia = familia.ID;
+            Assert.True(p.Update(), p.ErrorMsg());
+            var ws = new SIGE3WebService.DataClasses.WSProduto { ExternalID = ext, Codigo = p.Codigo, Nome = "Caderno A4", Tipo = ProdutoTipos.Produto, Familia = new SIGE3WebService.DataClasses.WSFamilia(familia), IvaTaxa = 0.13, Preco = 1.25m, PodeVender = true, ControlaStock = true };
+            var r = SIGE3WebService.ObjectCopy.Copy(ws, e => Produto.GetByExternalID(e));
+            Assert.True(r.Ok, r.Message);
+            var gravado = Produto.Select(Db, p.ID);
+            Assert.Equal(("Caderno A4", 1.25m, 0.13), (gravado.Descricao, gravado.PrecoBaseSemAlteracao, Math.Round(gravado.IvaTaxa, 2)));
+            Assert.ThrowsAny<Exception>(() => new SIGE3WebService.DataClasses.WSProduto { IvaTaxa = 0.987 });
+
+            // Stock: movements in and a correction to a count, read back at dates.
+            var armazem = new QuabeLor.Business.Armazems.Armazem(Db) { Nome = Uniq("P12 armazém") };
+            Assert.True(armazem.Insert() > 0, armazem.ErrorMsg());
+            var ontem = DateTime.Today.AddDays(-1);
+            Assert.True(new QuabeLor.Business.Produtos.IOs.ProdutoIO(Db) { refProduto = p.ID, refArmazem = armazem.ID, Tipo = QuabeLor.BusinessLayer.IOs.ProdutoIOTipo.Entrada, Quant = 10, Data = ontem, Descricao = "entrada" }.Insert() > 0);
+            Assert.False(SIGE3WebService.DataClasses.WSProdutoIO.SetStockDataArmazem(NewProduto(ProdutoTipos.Produto, 1m).ID, armazem.ID, "contagem", 4, DateTime.Today));
+            Assert.True(SIGE3WebService.DataClasses.WSProdutoIO.SetStockDataArmazem(p.ID, armazem.ID, "contagem", 7, DateTime.Today));
+            Assert.Equal((10d, 7d, 7d), (SIGE3WebService.DataClasses.WSProdutoIO.GetStock(ws, ontem), SIGE3WebService.DataClasses.WSProdutoIO.GetStock(ws, armazem.ID, DateTime.Today), SIGE3WebService.DataClasses.WSProdutoIO.GetStock(ws, DateTime.Today)));
+            var movimentos = SIGE3WebService.DataClasses.WSProdutoIO.GetByProdutoDatas(ws, ontem, DateTime.Today);
+            Assert.Equal(new[] { 10d }, movimentos.Select(m => m.Quant));
+            Assert.Equal(new[] { 10d }, SIGE3WebService.DataClasses.WSProdutoIO.GetByFamiliaDatas(new SIGE3WebService.DataClasses.WSFamilia(familia), ontem, DateTime.Today).Where(m => m.ProdutoID == p.ID).Select(m => m.Quant));
+        }
+            [Fact]
+        public void WSUtilizador_Multar_IssuesTheFine_WSDocumento_ListsItUntilExported_WSFechoCaixa_ByWorkstation()
+        {
+            var posto = Station();
+            Serie(TipoConfiguracaoSerie.DefaultMultas, TiposDocumento.FaturaSimplificada);
+            if (MioApplication.SIGE.Params.Integracoes.ProdutoMulta == null)
+            {
+                ConfigParam.Save(null, null, "ProdutoMulta", NewProduto(ProdutoTipos.Servico, 0m).ID.ToString(), false);
+                ConfigParam.Refresh();
+            }
+            var ut = new Cantina().Ut;
+            var multa = SIGEWebService.DataClasses.WSUtilizador.GetByID(ut.ID).Multar(3.5m, "Cartão perdido");
+            Assert.True(multa.Ok, multa.Message);
+            var hoje = DateTime.Today;
+            var docs = SIGE3WebService.DataClasses.WSDocumento.GetAllNotExported(hoje, hoje, ut.ID, 0);
+            var doc = Assert.Single(docs);
+            Assert.Equal((3.5m, MioApplication.SIGE.Params.Integracoes.ProdutoMulta.Descricao), (doc.Total, doc.Linhas.Single().ProdutoNome));
+            Assert.Contains(SIGE3WebService.DataClasses.WSDocumento.GetDocumentosVendasByDatas(hoje, hoje), d => d.ID == doc.ID);
+            QuabeLor.Business.Documentos.Exportacoes.DocumentoTransferido.InsertTransferencia(doc.ID);
+            Assert.Empty(SIGE3WebService.DataClasses.WSDocumento.GetAllNotExported(hoje, hoje, ut.ID, 0));
+            Assert.DoesNotContain(SIGE3WebService.DataClasses.WSDocumento.GetSubsidiadosByDatas(hoje, hoje), d => d.ID == doc.ID);
+
+            var caixa = new Plano(Db) { Codigo = Uniq("P12F"), Nome = "Caixa" };
+            Assert.True(caixa.Insert() > 0);
+            Assert.True(QuabeLor.Business.Documentos.FechosCaixa.FechoCaixa.ExecutaAbertura(true, caixa, Sige3AppBase.Now, Sige3AppBase.Info.Operator, 0).Ok);
+            Assert.Contains(WSFechoCaixa.GetByDatasPosto(hoje, hoje.AddDays(1), posto.ID), f => f.Entity.refPlano == caixa.ID);
+            Assert.DoesNotContain(WSFechoCaixa.GetByDatasPosto(hoje, hoje.AddDays(1), posto.ID + 100000), f => f.Entity.refPlano == caixa.ID);
+        }
+            [Fact]
+        public void WSEmenta_TheDaysMenu_WSTotaisRefeicao_ThePupilsMealsOfTheDay_WSRefeicao_ByUserAndByEscalao()
+        {
+            var c = new Cantina();
+            var dia = DateTime.Today.AddDays(3);
+            var prato = new QuabeLor.Sige3.Refeicoes.RefeicaoEmenta(Db) { Titulo = Uniq("Arroz de pato") };
+            var sopa = new QuabeLor.Sige3.Refeicoes.RefeicaoEmenta(Db) { Titulo = Uniq("Sopa") };
+            var regra = new RefeicaoRegra(Db) { Nome = Uniq("P12 regra"), Activa = true };
+            Assert.True(prato.Insert() > 0 && sopa.Insert() > 0 && regra.Insert() > 0);
+            var agenda = new QuabeLor.Sige3.Refeicoes.RefeicaoAgenda(Db) { refRefeitorio = c.Refeitorio.ID, refPeriodo = c.Periodo.ID, refProduto = c.Produto.ID, refRefeicaoRegra = regra.ID, Inicio = dia, Fim = dia, Seg = true, Ter = true, Qua = true, Qui = true, Sex = true, Sab = true, Dom = true, refEmentaPrato1 = prato.ID, refEmentaSopa = sopa.ID };
+            Assert.True(agenda.Insert() > 0);
+            var menu = Assert.Single(SIGEWebService.DataClasses.WSEmenta.GetByDatas(dia.AddDays(-1), dia.AddDays(1)), m => m.RefeitorioID == c.Refeitorio.ID);
+            Assert.Equal((dia, prato.Titulo, sopa.Titulo, "", c.Produto.Descricao), (menu.Dia, menu.Prato, menu.Sopa, menu.Sobremesa, menu.Titulo));
+
+            var est = Establecimento.GetByID(Establecimento.GetDefaultEntidade());
+            var h = Refeicao.AddMarcacaoSemDocumento(c.Ut, est, dia, c.Refeitorio, c.Periodo, c.Produto, 2, 2.5m, false, 0, RefeicaoOrigem.Self, "", 0, c.Escalao);
+            Assert.NotNull(Refeicao.AddConsumo(Db, Refeicao.GetByID(h.refRefeicao), c.Ut, dia, c.Refeitorio, c.Periodo, c.Produto, 1));
+            var t = Assert.Single(WSTotaisRefeicao.GetByDia(dia), x => x.UtilizadorID == c.Ut.ID);
+            Assert.Equal((2, 1, c.Ut.ExternalID, c.Escalao.Nome, est.Nome, c.Produto.Descricao, 2.5m, c.Periodo.ID), (t.Marcadas, t.Consumidas, t.UtilizadorExternalID, t.EscalaoNome, t.Escola, t.ProdutoNome, t.PrecoUnitario, t.PeriodoID));
+            Assert.Empty(WSTotaisRefeicao.GetByDia(dia.AddDays(1)).Where(x => x.UtilizadorID == c.Ut.ID));
+
+            var r = Assert.Single(SIGEWebService.DataClasses.WSRefeicao.GetByDates(c.Ut.ID, dia, dia));
+            Assert.Equal((2, 1, 1, c.Refeitorio.Nome, c.Periodo.Nome), (r.Marcadas, r.Consumidas, r.Saldo, r.NomeRefeitorio, r.NomePeriodo));
+            Assert.Single(SIGEWebService.DataClasses.WSRefeicao.GetByDatesEscalaoCiclo(dia, c.Escalao.ID, 0));
+            Assert.Empty(SIGEWebService.DataClasses.WSRefeicao.GetByDatesEscalaoCiclo(dia, c.Escalao.ID, -1));
+            Assert.ThrowsAny<Exception>(() => SIGEWebService.DataClasses.WSRefeicao.GetByDates(-1, dia, dia));
+        }
+            [Fact]
+        public void WSUtilizadorZona_SetsEachUsersBusZone_WSUtilizadorFiliacao_SavesTheParentsAndTheGuardian_WSMovimento_TheAccountsMovements()
+        {
+            Station();
+            var a = new Cantina().Ut;
+            var b = new Cantina().Ut;
+            var zona = new WSZona { Nome = Uniq("P12 zona"), ExternalID = Uniq("Z") };
+            Assert.True(zona.Insert().Ok);
+            var res = WSUtilizadorZona.SalvarLista(new List<WSUtilizadorZona>
+            {
+                new WSUtilizadorZona { ZonaID = zona.ID, UtilizadorExternalID = a.ExternalID },
+                new WSUtilizadorZona { ZonaID = zona.ID, UtilizadorExternalID = a.ExternalID + "?" },
+                new WSUtilizadorZona { ZonaID = zona.ID, UtilizadorExternalID = b.ExternalID },
+            });
+            Assert.Equal(new[] { true, false, true }, res.Select(x => x.Ok));
+            Assert.Equal((zona.ID, zona.ID), (Utilizador.GetByID(a.ID).refBusZona, Utilizador.GetByID(b.ID).refBusZona));
+
+            var f = new SIGEWebService.DataClasses.WSUtilizadorFiliacao(Utilizador.GetByID(a.ID).Filiacao) { Pai = "Rui Silva", Mae = "Eva Silva", EmailMae = "eva@casa.pt", EncEducacao = "Eva Silva", EncEmail = "eva@casa.pt", Telemovel = "912345678" };
+            var fr = f.InsertOrUpdate(f.ID == 0);
+            Assert.True(fr.Ok, fr.Message);
+            var ut = Utilizador.GetByID(a.ID);
+            Assert.Equal(("Rui Silva", "Eva Silva", "eva@casa.pt", "912345678"), (ut.Filiacao.Pai, ut.EncEducacao, ut.Email, ut.Telemovel));
+
+            // The account's movements in the period, as the account's statement has them.
+            Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
+            Caixas();
+            Assert.True(SIGEWebService.DataClasses.WSUtilizador.SetSaldo(b.ID, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais, 4m).Ok);
+            var movimentos = SIGEWebService.DataClasses.WSMovimento.GetMovimentos(b.ID, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais, DateTime.Today, DateTime.Today.AddDays(1));
+            Assert.Equal(new[] { 4m }, movimentos.Select(m => m.Valor));
+            Assert.Empty(SIGEWebService.DataClasses.WSMovimento.GetMovimentos(a.ID, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais, DateTime.Today, DateTime.Today.AddDays(1)));
+        }
+
+        [Fact]
+        public void WSTotaisExternalID_CountsWithAndWithoutExternalIDByKind()
+        {
+            Station();
+            Func<List<WSTotaisExternalID>, (int, int)> par = l => (l.Single().ComExternalID, l.Single().SemExternalID);
+            var antes = par(WSTotaisExternalID.GetTotaisTurma());
+            var ano = Sige3AppBase.AnoLectivoID;
+            var setimo = QuabeLor.Business.NotasFaltas.Ano.GetFromNome("7");
+            Assert.True(new QuabeLor.Business.Turmas.Turma(Db) { Nome = Uniq("P12T"), ExternalID = Uniq("T"), refAnoLectivo = ano, Ano = setimo }.Insert() > 0);
+            Assert.True(new QuabeLor.Business.Turmas.Turma(Db) { Nome = Uniq("P12T"), refAnoLectivo = ano, Ano = setimo }.Insert() > 0);
+            Assert.Equal((antes.Item1 + 1, antes.Item2 + 1), par(WSTotaisExternalID.GetTotaisTurma()));
+
+            var grupo = new QuabeLor.Business.Utilizadores.Grupos.UtilizadorGrupo(Db) { Nome = Uniq("P12 grupo"), Tipo = UtilizadorGrupoTipos.aluno };
+            Assert.True(grupo.Insert() > 0, grupo.ErrorMsg());
+            var a = new Cantina().Ut;
+            var b = new Cantina().Ut;
+            b.ExternalID = "";
+            Assert.True(b.Update(), b.ErrorMsg());
+            foreach (var u in new[] { a, b })
+                Assert.True(new QuabeLor.Business.Utilizadores.Grupos.UtilizadorGrupos(Db) { refUtilizador = u.ID, refUtilizadorGrupo = grupo.ID }.Insert() > 0);
+            Assert.Equal((1, 1), par(WSTotaisExternalID.GetTotaisUtilizadorByGrupo(grupo.ID)));
+            foreach (var l in new[] { WSTotaisExternalID.GetTotaisAno(), WSTotaisExternalID.GetTotaisCiclo(), WSTotaisExternalID.GetTotaisGrupo(), WSTotaisExternalID.GetTotaisHorario(), WSTotaisExternalID.GetTotaisUtilizador() })
+                Assert.Single(l);
+        }
+            [Fact]
+        public void WSActividade_ActivityLevelGroupTimetableAndEnrolment_ListedWithTheirNames_ThenTheTimetableRemoved()
+        {
+            Station();
+            string k = Uniq("P12 natação");
+            var act = new WSActividade { Nome = k };
+            Gravou(act.Insert());
+            var nivel = new WSActividadeNivel { Nome = "Iniciados", refActividade = act.ID };
+            Gravou(nivel.Insert());
+            var turma = new WSActividadeTurma { Nome = "Turma A", refActividadeNivel = nivel.ID, refProduto = NewProduto(ProdutoTipos.Servico, 12m).ID, NumeroVagas = 10 };
+            Gravou(turma.Insert());
+            var sala = new WSSala { Nome = k, ExternalID = k };
+            Gravou(sala.Insert());
+            var horario = new WSActividadeTurmaHorario { refActividadeTurma = turma.ID, refSala = sala.ID, DiaSemana = 3, HoraInicio = new DateTime(2000, 1, 1, 17, 0, 0), HoraFim = new DateTime(2000, 1, 1, 18, 0, 0) };
+            Gravou(horario.Insert());
+            var ut = new Cantina().Ut;
+            var inscricao = new WSUtilizadorActividade { refUtilizador = ut.ID, refActividade = act.ID, refActividadeTurma = turma.ID, refAnoLectivo = Sige3AppBase.AnoLectivoID, Inscrito = true, DataInscricao = DateTime.Today };
+            Gravou(inscricao.Insert());
+
+            Assert.Equal(k, Assert.Single(WSActividadeNivel.GetAll(), n => n.ID == nivel.ID).ActividadeNome);
+            Assert.Equal("Iniciados", Assert.Single(WSActividadeTurma.GetAll(), t => t.ID == turma.ID).ActividadeNivelNome);
+            Assert.Equal("Turma A", Assert.Single(WSActividadeTurmaHorario.GetAll(), h => h.ID == horario.ID).ActividadeTurmaNome);
+            Assert.Single(WSUtilizadorActividade.GetAll(), i => i.refUtilizador == ut.ID && i.refActividadeTurma == turma.ID);
+            Assert.True(horario.Apagar().Ok);
+            Assert.DoesNotContain(WSActividadeTurmaHorario.GetAll(), h => h.ID == horario.ID);
+        }
+
+        private static void Gravou(Result<long> r)
+        {
+            Assert.True(r.Ok, r.Message);
+        }
+
+        /// <summary>What the service sends of an object: every property it exposes, read.</summary>
+        private static void Ler(System.Collections.IEnumerable lista)
+        {
+            foreach (var o in lista)
+                foreach (var p in o.GetType().GetProperties())
+                    if (p.GetIndexParameters().Length == 0 && p.Name != "Entity")
+                        p.GetValue(o, null);
+        }
+
+        [Fact]
+        public void LookUps_ListTheSchoolsCanteensAndAccountsRowsWithEveryField_CopyNeedsAnExternalID()
+        {
+            var posto = Station();
+            string k = Uniq("P12X");
+            var ano = new SIGEWebService.DataClasses.WSAno { Nome = k, ExternalID = k };
+            var ciclo = new SIGEWebService.DataClasses.WSCiclo { Nome = k, ExternalID = k };
+            var armazem = new SIGEWebService.DataClasses.WSArmazem { Nome = k, ExternalID = k };
+            foreach (var r in new[] { ano.Insert(), ciclo.Insert(), armazem.Insert() })
+                Assert.True(r.Ok, r.Message);
+            Assert.Throws<Exception>(() => SIGE3WebService.ObjectCopy.Copy(new SIGEWebService.DataClasses.WSAno { Nome = k }, e => null));
+            var semTurma = new Cantina().Ut;
+
+            Assert.Contains(SIGEWebService.DataClasses.WSAno.GetAll(), x => x.ID == ano.ID && x.Nome == k);
+            Assert.Contains(SIGEWebService.DataClasses.WSCiclo.GetAll(), x => x.ID == ciclo.ID);
+            Assert.Contains(SIGEWebService.DataClasses.WSArmazem.GetAll(), x => x.ID == armazem.ID);
+            Assert.Contains(WSPosto.GetAll(), x => x.ID == posto.ID);
+            Assert.Contains(SIGEWebService.DataClasses.WSCartao.SelectAtribuidosAfterDate(DateTime.Today), x => x.Entity.refUtilizador != 0);
+            Assert.Equal("", Assert.Single(SIGE3WebService.DataClasses.WSNavAluno.GetAll(), x => x.Entity.ID == semTurma.ID).Turma);
+            Ler(SIGE3WebService.DataClasses.WSNavAluno.GetAll());
+            Ler(SIGE3WebService.DataClasses.WSNavUtilizador.GetProfessoresFuncionarios());
+            Ler(SIGEWebService.DataClasses.WSEscalao.GetAll());
+            Ler(SIGEWebService.DataClasses.WSPeriodo.GetAllPeriodos());
+            Ler(SIGEWebService.DataClasses.WSRefeitorio.GetAll());
+            Ler(SIGEWebService.DataClasses.WSDisciplina.GetAll());
+            Ler(SIGEWebService.DataClasses.WSHorario.GetAll());
+            Ler(SIGEWebService.DataClasses.WSTurma.GetAll());
+            Ler(SIGE3WebService.DataClasses.WSUtilizadorGrupo.GetAll());
+            Ler(WSSala.GetAll());
+            Ler(WSZona.GetAll());
+            Ler(WSPosto.GetAll());
+            Ler(WSPlanoCC.GetAll());
+            Ler(SIGE3WebService.DataClasses.WSEstablecimento.GetAll());
+            Ler(SIGE3WebService.DataClasses.WSLocal.GetAll());
+            Ler(SIGE3WebService.DataClasses.WSRegimeEnsino.GetAll());
+            Ler(SIGE3WebService.DataClasses.WSProduto.GetWithExternalID());
+        }
+            /// <summary>
+        /// The school's directory as the README starts it (stubs/Ldap: slapadd, then slapd), in a
+        /// folder of its own at a free port; stopped when disposed.
+        /// </summary>
+        private sealed class Diretorio : IDisposable
+        {
+            private readonly string pasta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p12-ldap-" + Guid.NewGuid().ToString("N"));
+            public readonly string Url;
+
+            public Diretorio()
+            {
+                string raiz = AppDomain.CurrentDomain.BaseDirectory;
+                while (!System.IO.File.Exists(System.IO.Path.Combine(raiz, "stubs/Ldap/slapd.conf")))
+                    raiz = System.IO.Path.GetDirectoryName(raiz.TrimEnd('/'));
+                System.IO.Directory.CreateDirectory(pasta);
+                string conf = System.IO.Path.Combine(pasta, "slapd.conf");
+                System.IO.File.WriteAllText(conf, System.IO.File.ReadAllText(System.IO.Path.Combine(raiz, "stubs/Ldap/slapd.conf")).Replace("/tmp/sige3-ldap", pasta));
+                var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                l.Start();
+                int porto = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+                l.Stop();
+                Correr(raiz, "slapadd", "-f " + conf + " -l stubs/Ldap/escola.ldif");
+                Correr(raiz, "slapd", "-f " + conf + " -h ldap://127.0.0.1:" + porto + "/");
+                Url = "LDAP://127.0.0.1:" + porto + "/dc=escola,dc=local";
+                for (int i = 0; i < 50 && !System.IO.File.Exists(System.IO.Path.Combine(pasta, "slapd.pid")); i++)
+                    Thread.Sleep(100);
+            }
+
+            private static void Correr(string pasta, string programa, string args)
+            {
+                using (var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(programa, args) { WorkingDirectory = pasta, UseShellExecute = false }))
+                    Assert.True(p.WaitForExit(20000) && p.ExitCode == 0, programa + " " + args);
+            }
+
+            public void Dispose()
+            {
+                string pid = System.IO.Path.Combine(pasta, "slapd.pid");
+                if (System.IO.File.Exists(pid))
+                    using (var p = System.Diagnostics.Process.GetProcessById(int.Parse(System.IO.File.ReadAllText(pid).Trim())))
+                    {
+                        p.Kill();
+                        p.WaitForExit(5000);
+                    }
+                System.IO.Directory.Delete(pasta, true);
+            }
+        }
+
+        [Fact]
+        public void LDAP_IsAuthenticated_BindsAndGivesTheAccountsProcessNumber_RefusesAWrongPasswordAndAnAccountWithoutOne_SyncStopsAtTheLicence()
+        {
+            Station();
+            using (var dir = new Diretorio())
+            {
+                ConfigParam.Save(null, null, "LDAPLoginServer", dir.Url, false);
+                ConfigParam.Refresh();
+                var ana = QuabeLor.WebServices.LDAP.IsAuthenticated("cn=Ana Silva,ou=alunos,dc=escola,dc=local", "ana-2024");
+                Assert.True(ana.Ok, ana.Message);
+                Assert.Equal(4711L, ana.Dados);
+                Assert.False(QuabeLor.WebServices.LDAP.IsAuthenticated("cn=Ana Silva,ou=alunos,dc=escola,dc=local", "errada").Ok);
+                Assert.False(QuabeLor.WebServices.LDAP.IsAuthenticated("cn=Rui Costa,ou=professores,dc=escola,dc=local", "rui-2024").Ok);
+
+                // The import is only this licence's (SYSID): with the licence as it reads here, no one is imported.
+                QuabeLor.WebServices.LDAP.Sync(new List<string> { dir.Url.Replace("/dc=escola", "/ou=alunos,dc=escola") });
+                Assert.Null(Utilizador.GetByExternalID("ana.silva@escola.local"));
+            }
         }
     }
 }

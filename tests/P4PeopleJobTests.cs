@@ -12,7 +12,6 @@ using QuabeLor.Business.Utilizadores.Visitantes;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Sige3.Business;
 using QuabeLor.Types.Enums2;
-using Stubs.Acompanhantes;
 using Xunit;
 
 namespace QuabeLor.Tests
@@ -34,7 +33,7 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
-        public void Grupos_AUsersGroupsAreHisLiveMemberships()
+        public void Grupos_AUsersGroupsAreHisLiveMemberships_NameSearchByGroupAndClass()
         {
             var ut = P4UserJobTests.NewUser();
             UtilizadorGrupo a = NewGrupo(UtilizadorGrupoTipos.funcionario), b = NewGrupo(UtilizadorGrupoTipos.outro), c = NewGrupo(UtilizadorGrupoTipos.outro);
@@ -49,6 +48,15 @@ namespace QuabeLor.Tests
             var ligacoes = new UtilizadorGruposList(Db);
             ligacoes.SelectByUtilizador(u);
             Assert.Equal(2, ligacoes.Count);
+
+            var turma = new QuabeLor.Business.Turmas.Turma(Db) { Nome = "T" + Tag(), refAnoLectivo = Sige3AppBase.AnoLectivoID };
+            Assert.True(turma.InsertRow() > 0);
+            Assert.True(new QuabeLor.Business.Turmas.TurmaUtilizador(Db) { refTurma = turma.ID, refUtilizador = ut.ID }.Insert() > 0);
+            string nome = ut.Nome.Replace("P4 ", "p4 ");    // the words, in order, any case
+            Assert.Equal(new[] { ut.ID }, UtilizadorList.SelectByNomes(nome).Select(x => x.ID).ToArray());
+            Assert.Equal(new[] { ut.ID }, UtilizadorList.SelectByNomesGrupo(nome, b.ID).Select(x => x.ID).ToArray());
+            Assert.Equal(new[] { ut.ID }, UtilizadorList.SelectByNomesTurma(nome, turma.ID, a.ID).Select(x => x.ID).ToArray());
+            Assert.Empty(UtilizadorList.SelectByNomesTurma(nome, turma.ID, c.ID));   // no longer in that group
         }
 
         [Fact]
@@ -106,23 +114,29 @@ namespace QuabeLor.Tests
             var tia = new QuabeLor.Business.Parentescos.Parentesco(Db) { Nome = "Tia" };
             Assert.True(tia.Insert() > 0);
             Assert.True(new AcessosAcompanhados(Db) { refParentesco = tia.ID, refUtilizadorAcompanhante = v.ID, refUtilizadorAcompanhado = filho.ID, DataValidade = Sige3AppBase.Now.AddDays(1) }.Insert() > 0);
-            using (var recetor = new AcompanhantesStandIn())
+            string url = "http://127.0.0.1:" + StandInProcess.FreePort() + "/";
+            using (var recetor = new StandInProcess("acompanhantes", ("EnderecoNotificacaoAcompanhantes", url)))
             {
-                P4UserJobTests.Setting("EnderecoNotificacaoAcompanhantes", recetor.Url);
+                P4UserJobTests.Setting("EnderecoNotificacaoAcompanhantes", url);
                 try
                 {
                     Assert.False(NotificacaoVisitantes.Post(null));
                     Assert.True(NotificacaoVisitantes.Post(v));
-                    var post = recetor.Esperar(1, 10000);
-                    Assert.NotNull(post);
-                    Assert.Equal(v.ID.ToString(), (string)post.Root.Element("ID"));
-                    Assert.Equal(new[] { filho.Nome }, post.Descendants("Crianca").Select(k => (string)k.Element("Nome")).ToArray());
+                    recetor.WaitFor(v.ID + " " + v.Nome + " collects " + filho.Nome + " (" + filho.Processo + ")");
                 }
                 finally
                 {
                     P4UserJobTests.Setting("EnderecoNotificacaoAcompanhantes", "");
                 }
             }
+        }
+
+        [Fact]
+        public void Update_WithNoUpdateAddressInstallsNothingAndSaysSo()
+        {
+            string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", "Update.log");
+            Assert.False(Sige3AppBase.Instance.Update());
+            Assert.Contains("Sem endereço de atualizações", File.ReadAllText(log));
         }
     }
 }
