@@ -198,6 +198,30 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void ProcessarMovimentos_PaysTheClientsOpenInvoicesAndCreditsTheRest()
+        {
+            string raiz = Pastas();
+            Set("IdentificacaoInstituicaoOrigem", "12345678");
+            Set("SerieReciboMB", P5Setup.NewSerie(TiposDocumento.Recibo).ID.ToString());
+            // The credit is a Valor line, as an advance (a credit note takes product lines only).
+            Set("SerieNotaCreditoMB", P5Setup.NewSerie(TiposDocumento.AdiantamentoCliente).ID.ToString());
+            Terceiro cliente = P5Setup.NewCliente();
+            Documento a = Fatura(cliente, 12.5m), b = Fatura(cliente, 10m);
+            var referencia = new MBReferencia(Db) { Terceiro = cliente, MontanteMaximo = 500 };
+            Assert.True(referencia.GeraReferencia(true) && referencia.Insert() > 0);
+            string id = Movimentos(raiz, "12345678", (referencia.Referencia, 3000));
+
+            Assert.True(new AgendaProcessamentoMB().ProcessarMovimentos().IsOK);
+
+            // One receipt pays both invoices; the 7.50 left over is the client's credit.
+            Assert.Equal(new[] { 0m, 0m }, new[] { a, b }.Select(d => Documento.GetByID(Db, d.ID).GetPorPagar()));
+            MBMovimento mov = MovimentosDoFicheiro(id).Single();
+            Documento credito = Documento.GetByID(Db, mov.refDocumento);
+            Assert.Equal((cliente.ID, 7.5m), (credito.refTerceiro, credito.Total));
+            Assert.Empty(Erros(new[] { mov }));
+        }
+
+        [Fact]
         public void ProxyPay_SettlesTheInvoicePaidAtItsReferenceAndAcknowledgesOnlyThatPayment()
         {
             P5Setup.Serie(TipoConfiguracaoSerie.Recibo, TiposDocumento.Recibo);
