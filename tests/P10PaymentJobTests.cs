@@ -357,7 +357,7 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
-        public void MultibancoWebService_RegistersUsersPostsTheirTopUpsAndKeepsTheirReferences()
+        public void MultibancoWebService_PostsTopUpsAndClientPaymentsAndKeepsTheReferences()
         {
             // The installation signs in with its licence's SYSID (put back after).
             string sysid = Licenca.SYSID;
@@ -369,16 +369,28 @@ namespace QuabeLor.Tests
                 Set("ServidorMB", ws.Url);
                 Set("MBPassword", "chave-ws");
                 Set("SerieCarregamentoMB", SerieCarregamento().ID.ToString());
-                MBServiceClient cliente = GlobalMB.WebServer;
+                MBServiceClient servico = GlobalMB.WebServer;
                 Utilizador a = NovoUtilizador(), b = NovoUtilizador();
-                var referencias = new[] { a, b, new Utilizador(Db) { Nome = "Sem ficha" } }.Select(u => cliente.RegistaAdesao(u, u.Nome, "", "", "", Licenca.SYSID)).ToArray();
-                cliente.AddReferencia(referencias[1], b.ID);
+                var referencias = new[] { a, b, new Utilizador(Db) { Nome = "Sem ficha" } }.Select(u => servico.RegistaAdesao(u, u.Nome, "", "", "", Licenca.SYSID)).ToArray();
+                servico.AddReferencia(referencias[1], b.ID);
                 Assert.Equal(("10777", 9), (referencias[0].Entidade, referencias[0].Referencia.Length));
 
                 Assert.True(ws.Pagar(referencias[0].Referencia, 20m) && ws.Pagar(referencias[0].Referencia, 5m) && ws.Pagar(referencias[2].Referencia, 7m));
-                Assert.True(cliente.Carregamentos());
+                Assert.True(servico.Carregamentos());
                 // Posted to the user's account; the payment of no user in the program stays at the service.
                 Assert.Equal(25m, Utilizador.GetByID(a.ID).Conta.SaldoInv);
+                Assert.Equal(1, ws.Pendentes);
+
+                // A client pays the invoice that bears its printed reference: a receipt settles it.
+                P5Setup.Serie(TipoConfiguracaoSerie.MoloniRecibo, TiposDocumento.Recibo);
+                Terceiro cliente = P5Setup.NewCliente();
+                cliente.ReferenciaMB = new Random().Next(100000000, 999999999).ToString();
+                Assert.True(cliente.Update());
+                Documento fatura = Fatura(cliente, 7m);
+                Assert.True(DocumentoMultibancoList.InsertOrUpdateReferenciaMB(fatura));
+                Assert.True(ws.PagarTerceiro(cliente.ID, 7m));
+                Assert.True(servico.Pagamentos());
+                Assert.Equal((0m, MultibancoEstados.Recebido), (Documento.GetByID(Db, fatura.ID).GetPorPagar(), Referencia(fatura).Estado));
                 Assert.Equal(1, ws.Pendentes);
 
                 ws.Desactivar(referencias[1].Referencia);

@@ -4,13 +4,15 @@ namespace QuabeLor.Business.Documentos
     /// The MultibancoEstados values the tree uses.
     /// </summary>
     /// <remarks>
-    /// Stored as an int. The code shows no numbers for these members, so they follow the order of
-    /// first use.
+    /// Stored as an int. Impresso = 1: Terceiro.PagarByMultibanco pays the documents whose reference
+    /// is in state 1, the client references printed on them (Impresso,
+    /// DocumentoMultibancoList.InsertOrUpdateReferenciaMB), and marks them Recebido. The other
+    /// members follow the order of first use.
     /// </remarks>
     public enum MultibancoEstados
     {
         Emitido = 0,
-        Recebido = 1,
-        Impresso = 2
+        Impresso = 1,
+        Recebido = 2
     }
 }
