@@ -79,12 +79,12 @@ BEGIN
   SELECT COUNT(*) INTO r FROM `tblDocumento` WHERE `refTerceiro` = p_ClienteID AND `deleted` <> 1;
   SELECT r;
 END$$
--- Terceiro_SaldoReferencias (read as decimal): what the live clients with an MB reference still owe on
--- their live posted documents.
+-- Terceiro_SaldoReferencias (TerceiroList/TerceiroFornecedorList, read as int): what the live clients with an MB
+-- reference still owe on their live posted documents, in whole euros.
 CREATE PROCEDURE `propTerceiro_SaldoReferencias`()
 BEGIN
-  DECLARE r DECIMAL(19,6);
-  SELECT SUM(`p5_DocPorPagar`(d.`ID`)) INTO r FROM `tblDocumento` d JOIN `tblTerceiro` t ON t.`ID` = d.`refTerceiro`
+  DECLARE r INT;
+  SELECT CAST(ROUND(SUM(`p5_DocPorPagar`(d.`ID`))) AS SIGNED) INTO r FROM `tblDocumento` d JOIN `tblTerceiro` t ON t.`ID` = d.`refTerceiro`
    WHERE t.`deleted` <> 1 AND IFNULL(t.`ReferenciaMB`, '') <> '' AND d.`deleted` <> 1 AND d.`Anulado` = 0 AND d.`Status` = 6
      AND d.`TipoDocumentoTipo` <> 7 AND `p5_DocPorPagar`(d.`ID`) > 0;
   SELECT r;

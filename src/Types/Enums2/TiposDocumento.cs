@@ -19,10 +19,6 @@ namespace QuabeLor.Types.Enums2
     /// SAFT_INVOICE_RECEIPT is FacturaRecibo (FR), SAFT_SIMPLIFIED_INVOICE is FaturaSimplificada
     /// (FS), LANCHEIRA_FACTURA is Fatura (FT) and SAFT_CREDIT_NOTE is NotaCredito (NC), the types
     /// the sales and their credit notes are issued and posted as.
-    /// Recargas/Carregamento and RecargaEstorno/CarregamentoExtorno are one type each (a top-up and
-    /// its reversal): the posting (Integracao) names them Carregamento/CarregamentoExtorno, the
-    /// document's own rules (IsExtorno, which posts a reversal with the opposite sign, PodeSerPago,
-    /// RegistaModoPagamento, ShowHash) Recargas/RecargaEstorno.
     /// </remarks>
     public enum TiposDocumento
     {
