@@ -185,6 +185,10 @@ namespace QuabeLor.Tests
             pos.AddProduct(sande);
             pos.AddProduct(sumo);
             Assert.Equal(QuabeLor.Business.Pos.PosSessionResult.Results.AnaliseSaldoResultError, pos.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false).Result);
+            // A take-away order needs its period.
+            pos.IsTakeaway = true;
+            Assert.Equal(QuabeLor.Strings.MioResources.ENecessarioEscolherPeriodo, pos.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false).GetErrorMessage());
+            pos.IsTakeaway = false;
 
             Saldo(ut, -10m);
             var r = pos.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false);
@@ -192,6 +196,11 @@ namespace QuabeLor.Tests
             var doc = Documento.GetByID(Db, ((QuabeLor.Data.IDBEntityBase)r.Doc).ID);
             Assert.Equal((4.70m, 2, DocumentoStatus.Integrado), (doc.Total, doc.Linhas.Count, doc.Status));
             Assert.Equal(-5.30m, Utilizador.GetByID(ut.ID).Conta.GetSaldo());
+            // The kiosk sells on the user's account the same way.
+            var kiosk = new QuabeLor.Sige3.Pos.PosSession(QuabeLor.Sige3.Pos.PosSession.Modes.KIOSK, Utilizador.GetByID(ut.ID).Conta);
+            kiosk.AddProduct(sumo);
+            Assert.True(kiosk.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false).IsOk());
+            Assert.Equal(-4.10m, Utilizador.GetByID(ut.ID).Conta.GetSaldo());
         }
 
         [Fact]
