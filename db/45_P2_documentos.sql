@@ -228,7 +228,7 @@ BEGIN
   SELECT r;
 END$$
 -- PropertiesProvider.CarregamentosByTipoContaEstabelecimento (read as decimal; NULL = none): the top-ups
--- (TiposDocumento.Recargas, 2) into accounts of that type of the users enrolled at the establishment in the school
+-- (TiposDocumento.Recargas, 48) into accounts of that type of the users enrolled at the establishment in the school
 -- year, dated within that year.
 CREATE PROCEDURE `propCarregamentosByTipoContaEstabelecimento`(p_contaTipo INT, p_estabelecimentoID BIGINT, p_anoLectivoId BIGINT)
 BEGIN
@@ -236,7 +236,7 @@ BEGIN
   SELECT SUM(d.`Total`) INTO r FROM `tblDocumento` d
     JOIN `tblUtilizadorConta` c ON c.`ID` = d.`refUtilizadorConta` AND c.`Tipo` = p_contaTipo
     JOIN `tblAnoLectivo` a ON a.`ID` = p_anoLectivoId
-   WHERE d.`deleted` <> 1 AND IFNULL(d.`Anulado`, 0) = 0 AND d.`TipoDocumentoTipo` = 2
+   WHERE d.`deleted` <> 1 AND IFNULL(d.`Anulado`, 0) = 0 AND d.`TipoDocumentoTipo` = 48
      AND DATE(d.`Data`) BETWEEN DATE(a.`Inicio`) AND DATE(a.`Fim`)
      AND EXISTS (SELECT 1 FROM `tblUtilizadorAnoLectivo` ua WHERE ua.`refUtilizador` = c.`refUtilizador` AND ua.`deleted` <> 1
         AND ua.`refAnoLectivo` = p_anoLectivoId AND ua.`refEstabelecimento` = p_estabelecimentoID);

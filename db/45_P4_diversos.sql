@@ -183,13 +183,13 @@ CREATE PROCEDURE `tblDistinctAno_clist_SelectAll`(p_anolectivo BIGINT)
 BEGIN
   SELECT DISTINCT `Ano` FROM `tblTurma` WHERE `deleted` <> 1 AND (p_anolectivo = 0 OR `refAnoLectivo` = p_anolectivo) AND IFNULL(`Ano`, '') <> '' ORDER BY `Ano`;
 END$$
--- Inovar exports for a period: the staff's top-ups (the documents of top-up type Carregamento/Recargas 2 of users of
+-- Inovar exports for a period: the staff's top-ups (the documents of top-up type Carregamento/Recargas 48 of users of
 -- type funcionario 3), each product family's sales, and the canteen's meal revenue split into meals and fines.
 CREATE PROCEDURE `tblInovarCarregamentosPorFuncionario_clist_Select`(p_Inicio DATETIME(3), p_fim DATETIME(3))
 BEGIN
   SELECT CAST(IFNULL(SUM(d.`Total`), 0) AS DECIMAL(19,6)) AS `Total`
     FROM `tblDocumento` d JOIN `tblUtilizador` u ON u.`ID` = d.`refUtilizador` AND u.`Tipo` = 3
-   WHERE d.`deleted` <> 1 AND IFNULL(d.`Anulado`, 0) = 0 AND d.`TipoDocumentoTipo` = 2 AND d.`Data` >= p_Inicio AND d.`Data` <= p_fim;
+   WHERE d.`deleted` <> 1 AND IFNULL(d.`Anulado`, 0) = 0 AND d.`TipoDocumentoTipo` = 48 AND d.`Data` >= p_Inicio AND d.`Data` <= p_fim;
 END$$
 CREATE PROCEDURE `tblInovarMovimentosPorFamilia_clist_Select`(p_Inicio DATETIME(3), p_fim DATETIME(3))
 BEGIN

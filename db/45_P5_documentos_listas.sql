@@ -3,7 +3,7 @@
 -- when a live, not annulled, posted document points at it (refDocumentoExtorno), as
 -- propDocumento_IsExtornado reads it. What a document still owes is its total less the live receipt
 -- allocations against it (tblDocumentoRecibo), as Documento.GetPorPagar counts the receipts.
--- TiposDocumento numbers named below: Requisição 3, Recibo 7, Ticket 57.
+-- TiposDocumento numbers named below: Requisição 16, Recibo 6, Ticket 5.
 DELIMITER $$
 CREATE FUNCTION `p5_DocExtornado`(p_ID BIGINT) RETURNS TINYINT(1) READS SQL DATA
 BEGIN
@@ -102,13 +102,13 @@ BEGIN
 END$$
 -- DocumentoList.SelectByUtilizadorNaoExtornadosConta(dia): the user's live, not annulled, not reversed
 -- documents of that day charged to an account of that kind; recibos (receipts printed apart) keeps the
--- receipts (Recibo 7), else they are left out. The latest first.
+-- receipts (Recibo 6), else they are left out. The latest first.
 -- (tblDocumento_clist_SelectRowByUtilizadorNaoExtornadosTipoContaDia, shortened)
 CREATE PROCEDURE `tblDocumento_clist_SelectRowByUtilizadorNaoExtornadosTi_01c8ff80`(p_UtilizadorID BIGINT, p_tipoconta INT, p_dia DATETIME(3), p_recibos TINYINT(1))
 BEGIN
   SELECT d.* FROM `r_tblDocumento` d JOIN `tblUtilizadorConta` c ON c.`ID` = d.`refUtilizadorConta` AND c.`Tipo` = p_tipoconta
    WHERE d.`deleted` <> 1 AND d.`Anulado` = 0 AND d.`refUtilizador` = p_UtilizadorID AND DATE(d.`Data`) = DATE(p_dia)
-     AND (p_recibos = 1 OR d.`TipoDocumentoTipo` <> 7) AND NOT `p5_DocExtornado`(d.`ID`)
+     AND (p_recibos = 1 OR d.`TipoDocumentoTipo` <> 6) AND NOT `p5_DocExtornado`(d.`ID`)
    ORDER BY d.`Data` DESC, d.`ID` DESC;
 END$$
 -- As above, in the last dias days (tblDocumento_clist_SelectRowByUtilizadorNaoExtornadosTipoContaDias, shortened).
@@ -116,7 +116,7 @@ CREATE PROCEDURE `tblDocumento_clist_SelectRowByUtilizadorNaoExtornadosTi_9e8365
 BEGIN
   SELECT d.* FROM `r_tblDocumento` d JOIN `tblUtilizadorConta` c ON c.`ID` = d.`refUtilizadorConta` AND c.`Tipo` = p_tipoconta
    WHERE d.`deleted` <> 1 AND d.`Anulado` = 0 AND d.`refUtilizador` = p_UtilizadorID AND d.`Data` >= CURDATE() - INTERVAL p_dias DAY
-     AND (p_recibos = 1 OR d.`TipoDocumentoTipo` <> 7) AND NOT `p5_DocExtornado`(d.`ID`)
+     AND (p_recibos = 1 OR d.`TipoDocumentoTipo` <> 6) AND NOT `p5_DocExtornado`(d.`ID`)
    ORDER BY d.`Data` DESC, d.`ID` DESC;
 END$$
 -- As the Dia one, issued at the workstation (tblDocumento_clist_SelectRowByUtilizadorNaoExtornadosTipoContaPostoDia, shortened).
@@ -124,7 +124,7 @@ CREATE PROCEDURE `tblDocumento_clist_SelectRowByUtilizadorNaoExtornadosTi_ebaa61
 BEGIN
   SELECT d.* FROM `r_tblDocumento` d JOIN `tblUtilizadorConta` c ON c.`ID` = d.`refUtilizadorConta` AND c.`Tipo` = p_tipoconta
    WHERE d.`deleted` <> 1 AND d.`Anulado` = 0 AND d.`refUtilizador` = p_UtilizadorID AND d.`refPosto` = p_posto AND DATE(d.`Data`) = DATE(p_dia)
-     AND (p_recibo = 1 OR d.`TipoDocumentoTipo` <> 7) AND NOT `p5_DocExtornado`(d.`ID`)
+     AND (p_recibo = 1 OR d.`TipoDocumentoTipo` <> 6) AND NOT `p5_DocExtornado`(d.`ID`)
    ORDER BY d.`Data` DESC, d.`ID` DESC;
 END$$
 -- As the Dias one, issued at the workstation (tblDocumento_clist_SelectRowByUtilizadorNaoExtornadosTipoContaPostoDias, shortened).
@@ -132,7 +132,7 @@ CREATE PROCEDURE `tblDocumento_clist_SelectRowByUtilizadorNaoExtornadosTi_f7e88a
 BEGIN
   SELECT d.* FROM `r_tblDocumento` d JOIN `tblUtilizadorConta` c ON c.`ID` = d.`refUtilizadorConta` AND c.`Tipo` = p_tipoconta
    WHERE d.`deleted` <> 1 AND d.`Anulado` = 0 AND d.`refUtilizador` = p_UtilizadorID AND d.`refPosto` = p_posto AND d.`Data` >= CURDATE() - INTERVAL p_dias DAY
-     AND (p_recibo = 1 OR d.`TipoDocumentoTipo` <> 7) AND NOT `p5_DocExtornado`(d.`ID`)
+     AND (p_recibo = 1 OR d.`TipoDocumentoTipo` <> 6) AND NOT `p5_DocExtornado`(d.`ID`)
    ORDER BY d.`Data` DESC, d.`ID` DESC;
 END$$
 -- DocumentoList.SelectByUtilizadorOrderSerie: the user's live documents by series and number.
@@ -265,16 +265,16 @@ BEGIN
      AND NOT EXISTS (SELECT 1 FROM `tblDocumentoTransferido` t WHERE t.`refDocumento` = d.`ID` AND t.`deleted` <> 1 AND t.`UltimaDataEnvioConfirmada` IS NOT NULL)
    ORDER BY d.`Data`, d.`ID`;
 END$$
--- As above, the receipts (Recibo 7) with a value.
+-- As above, the receipts (Recibo 6) with a value.
 CREATE PROCEDURE `tblDocumento_clist_SelectByNotTransferidosRecibosComValor`()
 BEGIN
-  SELECT d.* FROM `r_tblDocumento` d WHERE d.`deleted` <> 1 AND d.`Status` = 6 AND d.`TipoDocumentoTipo` = 7 AND d.`Total` <> 0
+  SELECT d.* FROM `r_tblDocumento` d WHERE d.`deleted` <> 1 AND d.`Status` = 6 AND d.`TipoDocumentoTipo` = 6 AND d.`Total` <> 0
      AND NOT EXISTS (SELECT 1 FROM `tblDocumentoTransferido` t WHERE t.`refDocumento` = d.`ID` AND t.`deleted` <> 1 AND t.`UltimaDataEnvioConfirmada` IS NOT NULL)
    ORDER BY d.`Data`, d.`ID`;
 END$$
 -- The ERP exports (DocumentoList.GetToPrimavera, GetToPrimaveraMais, GetToSendysZalsaLia, the SAP and
 -- Zalreno exports, the export without filter): the live posted documents whose send is not confirmed
--- (tblDocumentoPrimavera), in date order; the ticket export takes the tickets (Ticket 57) only.
+-- (tblDocumentoPrimavera), in date order; the ticket export takes the tickets (Ticket 5) only.
 CREATE PROCEDURE `tblDocumento_clist_SelectToPrimavera`()
 BEGIN
   SELECT d.* FROM `r_tblDocumento` d WHERE d.`deleted` <> 1 AND d.`Status` = 6
@@ -303,7 +303,7 @@ BEGIN
 END$$
 CREATE PROCEDURE `tblDocumento_clist_SelectTicketsToPrimaveraMais`()
 BEGIN
-  SELECT d.* FROM `r_tblDocumento` d WHERE d.`deleted` <> 1 AND d.`Status` = 6 AND d.`TipoDocumentoTipo` = 57
+  SELECT d.* FROM `r_tblDocumento` d WHERE d.`deleted` <> 1 AND d.`Status` = 6 AND d.`TipoDocumentoTipo` = 5
      AND NOT EXISTS (SELECT 1 FROM `tblDocumentoPrimavera` p WHERE p.`refDocumento` = d.`ID` AND p.`deleted` <> 1 AND p.`UltimaDataEnvioConfirmada` IS NOT NULL)
    ORDER BY d.`Data`, d.`ID`;
 END$$
@@ -315,18 +315,18 @@ BEGIN
    WHERE d.`deleted` <> 1 AND d.`refTerceiro` = p_Fornecedor AND DATE(d.`Data`) >= DATE(p_dataInicio) AND DATE(d.`Data`) <= DATE(p_dataFim)
    ORDER BY d.`Data`, d.`ID`;
 END$$
--- DocumentoList.GetByRequisicaoFornecedorDatas: the supplier's live requisitions (Requisição 3) dated
+-- DocumentoList.GetByRequisicaoFornecedorDatas: the supplier's live requisitions (Requisição 16) dated
 -- from dataInicio to dataFim.
 CREATE PROCEDURE `tblDocumento_clist_SelectByRequisicaoFornecedorDatas`(p_Fornecedor BIGINT, p_dataInicio DATETIME(3), p_dataFim DATETIME(3))
 BEGIN
-  SELECT * FROM `r_tblDocumento` WHERE `deleted` <> 1 AND `refTerceiro` = p_Fornecedor AND `TipoDocumentoTipo` = 3
+  SELECT * FROM `r_tblDocumento` WHERE `deleted` <> 1 AND `refTerceiro` = p_Fornecedor AND `TipoDocumentoTipo` = 16
      AND DATE(`Data`) >= DATE(p_dataInicio) AND DATE(`Data`) <= DATE(p_dataFim) ORDER BY `Data`, `ID`;
 END$$
--- DocumentoList.SelectRequisicoesPorFechar: the live, not annulled requisitions (Requisição 3) that no
+-- DocumentoList.SelectRequisicoesPorFechar: the live, not annulled requisitions (Requisição 16) that no
 -- closed entry link (tblDocumentoRequisicao.Fechada) settles.
 CREATE PROCEDURE `tblDocumento_clist_SelectByRequisicoesPorFechar`()
 BEGIN
-  SELECT d.* FROM `r_tblDocumento` d WHERE d.`deleted` <> 1 AND d.`Anulado` = 0 AND d.`TipoDocumentoTipo` = 3
+  SELECT d.* FROM `r_tblDocumento` d WHERE d.`deleted` <> 1 AND d.`Anulado` = 0 AND d.`TipoDocumentoTipo` = 16
      AND NOT EXISTS (SELECT 1 FROM `tblDocumentoRequisicao` r WHERE r.`refDocumentoRequisicao` = d.`ID` AND r.`deleted` <> 1 AND r.`Fechada` = 1)
    ORDER BY d.`Data`, d.`ID`;
 END$$
@@ -399,7 +399,7 @@ END$$
 CREATE PROCEDURE `tblDocumentoPorPagar_clist_SelectByTerceiro`(p_TerceiroID BIGINT)
 BEGIN
   SELECT d.`ID` AS `DocumentoID`, `p5_DocPorPagar`(d.`ID`) AS `PorPagar` FROM `tblDocumento` d
-   WHERE d.`refTerceiro` = p_TerceiroID AND d.`deleted` <> 1 AND d.`Anulado` = 0 AND d.`Status` = 6 AND d.`TipoDocumentoTipo` <> 7
+   WHERE d.`refTerceiro` = p_TerceiroID AND d.`deleted` <> 1 AND d.`Anulado` = 0 AND d.`Status` = 6 AND d.`TipoDocumentoTipo` <> 6
      AND `p5_DocPorPagar`(d.`ID`) > 0
    ORDER BY d.`DataVencimento`, d.`ID`;
 END$$
@@ -408,7 +408,7 @@ END$$
 CREATE PROCEDURE `tblDocumentoPorPagar_clist_SelectByTerceiroTotal`(p_TerceiroID BIGINT, p_tolerancia INT)
 BEGIN
   SELECT d.`ID` AS `DocumentoID`, `p5_DocPorPagar`(d.`ID`) AS `PorPagar` FROM `tblDocumento` d
-   WHERE d.`refTerceiro` = p_TerceiroID AND d.`deleted` <> 1 AND d.`Anulado` = 0 AND d.`Status` = 6 AND d.`TipoDocumentoTipo` <> 7
+   WHERE d.`refTerceiro` = p_TerceiroID AND d.`deleted` <> 1 AND d.`Anulado` = 0 AND d.`Status` = 6 AND d.`TipoDocumentoTipo` <> 6
      AND DATE(d.`DataVencimento`) + INTERVAL p_tolerancia DAY <= CURDATE() AND `p5_DocPorPagar`(d.`ID`) > 0
    ORDER BY d.`DataVencimento`, d.`ID`;
 END$$
@@ -420,7 +420,7 @@ BEGIN
   SELECT t.`ID` AS `TerceiroID`, t.`Codigo`, t.`Nome`, IFNULL(t.`Telefone`, '') AS `Telefone`,
          SUM(`p5_DocPorPagar`(d.`ID`)) AS `Divida`, CAST(MAX(DATEDIFF(CURDATE(), DATE(d.`DataVencimento`))) AS SIGNED) AS `Dias`
     FROM `tblTerceiro` t JOIN `tblDocumento` d ON d.`refTerceiro` = t.`ID`
-   WHERE t.`deleted` <> 1 AND d.`deleted` <> 1 AND d.`Anulado` = 0 AND d.`Status` = 6 AND d.`TipoDocumentoTipo` <> 7
+   WHERE t.`deleted` <> 1 AND d.`deleted` <> 1 AND d.`Anulado` = 0 AND d.`Status` = 6 AND d.`TipoDocumentoTipo` <> 6
      AND DATE(d.`DataVencimento`) + INTERVAL p_tolerancia DAY <= CURDATE() AND `p5_DocPorPagar`(d.`ID`) > 0
    GROUP BY t.`ID`, t.`Codigo`, t.`Nome`, t.`Telefone`
    ORDER BY t.`Nome`, t.`ID`;

@@ -60,7 +60,7 @@ CREATE PROCEDURE `tblTerceiro_clist_SelectRowByTipoDocsAbertos`(p_tipo INT)
 BEGIN
   SELECT t.* FROM `r_tblTerceiro` t WHERE t.`deleted` <> 1 AND t.`Tipo` = p_tipo
      AND EXISTS (SELECT 1 FROM `tblDocumento` d WHERE d.`refTerceiro` = t.`ID` AND d.`deleted` <> 1 AND d.`Anulado` = 0 AND d.`Status` = 6
-                  AND d.`TipoDocumentoTipo` <> 7 AND `p5_DocPorPagar`(d.`ID`) > 0)
+                  AND d.`TipoDocumentoTipo` <> 6 AND `p5_DocPorPagar`(d.`ID`) > 0)
    ORDER BY t.`Nome`, t.`ID`;
 END$$
 -- Terceiro_TemMovimentos (Terceiro.CanDelete, read as bool): the client's account has live ledger
@@ -86,7 +86,7 @@ BEGIN
   DECLARE r DECIMAL(19,6);
   SELECT SUM(`p5_DocPorPagar`(d.`ID`)) INTO r FROM `tblDocumento` d JOIN `tblTerceiro` t ON t.`ID` = d.`refTerceiro`
    WHERE t.`deleted` <> 1 AND IFNULL(t.`ReferenciaMB`, '') <> '' AND d.`deleted` <> 1 AND d.`Anulado` = 0 AND d.`Status` = 6
-     AND d.`TipoDocumentoTipo` <> 7 AND `p5_DocPorPagar`(d.`ID`) > 0;
+     AND d.`TipoDocumentoTipo` <> 6 AND `p5_DocPorPagar`(d.`ID`) > 0;
   SELECT r;
 END$$
 DELIMITER ;

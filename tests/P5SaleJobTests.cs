@@ -257,6 +257,28 @@ namespace QuabeLor.Tests
             Assert.Equal(-0.5m, Utilizador.GetByID(ut.ID).Conta.GetSaldo());
         }
 
+        [Fact]
+        public void ListagemVendas_NovaListagem_GivesTheProfilesSalesReturnsAndReceipts_AReversedRangeIsRefused()
+        {
+            Produto a = NewProduto(10m), b = NewProduto(4m, p => p.refProdutoPlanoProfile = a.refProdutoPlanoProfile);
+            var ut = NewUser();
+            Saldo(ut, -50m);
+            foreach (var (tipo, p, q, fr) in new[] { (TiposDocumento.Fatura, a, 2, false), (TiposDocumento.FaturaSimplificada, b, 1, true), (TiposDocumento.NotaCredito, a, 1, false) })
+            {
+                var d = new Documento(Db) { IsFacturaRecibo = fr };
+                d.FillUtilizador(NewSerie(tipo), Sige3AppBase.Now, ut);
+                d.Linhas.AddNormal(p, q, p.GetPrecoProduto(null, ut, 0));
+                var r = d.InsertAndIntegrate(true);
+                Assert.True(r.IsOk(), r.GetErrorMessage());
+            }
+            var listas = QuabeLor.Business.POS.ListagemVendasList.NovaListagem(a.GetPlanoProfile(), DateTime.Today, DateTime.Today).ListagemVendas
+                .Select(l => string.Join(" ", l.Select(x => $"{(x.Descricao == a.Descricao ? "a" : "b")}{x.Qtd}:{x.Total}").OrderBy(x => x))).ToArray();
+            // Sales (invoices 2, simplified 3), returns (credit notes 7), receipts (the invoice-receipt), receipt returns.
+            Assert.Equal(new[] { "a2:20 b1:4", "a1:10", "b1:4", "" }, listas);
+            Assert.Equal(QuabeLor.Business.POS.ListagemVendasResult.Results.DatasInvalidas,
+                QuabeLor.Business.POS.ListagemVendasList.NovaListagem(a.GetPlanoProfile(), DateTime.Today.AddDays(-1), DateTime.Today).Result);
+        }
+
         /// <summary>A pupil with extensions who left at the hour, in a class ending at fim today (none: -1).</summary>
         private static Utilizador Aluno(int saida, int fim)
         {

@@ -4,10 +4,16 @@ namespace QuabeLor.Types.Enums2
     /// The TiposDocumento values the tree uses.
     /// </summary>
     /// <remarks>
-    /// Stored as an int.
-    /// VendaDinheiro = 1: TipoDocumento.GetTipoAsStr labels (TiposDocumento)1 with VendaDinheiro.
-    /// DocumentoPagamentoList.ValidaTipo casts -35, -12, -6, -1, 1, 5, 6, 12, 26, 27, 34, 35, so no
-    /// other member takes these.
+    /// Stored as an int; 0 is no type (Documento.TipoDocumentoTipo then reads the series' type).
+    /// The sales listing (ListagemVendasList.NovaListagem) asks for raw numbers: sales 5, 2, 3,
+    /// returns -5 and 7, receipts 1 (and 2, 3 as invoice-receipts), receipt returns -1 (and 7).
+    /// These are the kinds EnumList.Format and DocExtorno.Extornar name in this order: VendaDinheiro
+    /// 1 (TipoDocumento.GetTipoAsStr labels (TiposDocumento)1 so), Factura 2, FacturaSimplificada 3,
+    /// Ticket 5, NotaCredito 7, a reversal the negative of its kind (VendaDinheiroEstorno -1,
+    /// EstornoTicket -5). DocumentoPagamentoList.ValidaTipo (documents paid when issued) casts -1,
+    /// 1, 5 and 6, Recibo 6; its other numbers (-35, -12, -6, 12, 26, 27, 34, 35) have no name.
+    /// The posting (Integracao) names the cash sale VendaDinheiroCliente, its reversal
+    /// VendaDinheiroClienteExtorno and the ticket's TicketExtorno: one type each.
     /// Recibo/ReciboCliente, Fatura/FaturaCliente and FaturaSimplificada/FacturaConsumidorFinal are
     /// one type each: the documents name it one way and their posting (Integracao) the other.
     /// Recargas/Carregamento and RecargaEstorno/CarregamentoExtorno are one type each for the same
@@ -19,18 +25,14 @@ namespace QuabeLor.Types.Enums2
     /// SAFT_INVOICE_RECEIPT is FacturaRecibo (FR), SAFT_SIMPLIFIED_INVOICE is FaturaSimplificada
     /// (FS), LANCHEIRA_FACTURA is Fatura (FT) and SAFT_CREDIT_NOTE is NotaCredito (NC), the types
     /// the sales and their credit notes are issued and posted as.
-    /// Recargas/Carregamento and RecargaEstorno/CarregamentoExtorno are one type each (a top-up and
-    /// its reversal): the posting (Integracao) names them Carregamento/CarregamentoExtorno, the
-    /// document's own rules (IsExtorno, which posts a reversal with the opposite sign, PodeSerPago,
-    /// RegistaModoPagamento, ShowHash) Recargas/RecargaEstorno.
     /// </remarks>
     public enum TiposDocumento
     {
-        NotaCredito = 0,
-        Recargas = 2,
-        Requisição = 3,
+        NotaCredito = 7,
+        Recargas = 48,
+        Requisição = 16,
         RecargaEstorno = 4,
-        Recibo = 7,
+        Recibo = 6,
         FaturaReciboEstornado = 8,
         ReciboExtornado = 9,
         NotaCreditoExtornado = 10,
@@ -38,7 +40,7 @@ namespace QuabeLor.Types.Enums2
         FaturaReciboExtornado = 13,
         FaturaConsumidorFinal = 14,
         FaturaeEstornado = 15,
-        Fatura = 16,
+        Fatura = 2,
         FacturaConsumidorFinal = FaturaSimplificada,
         NotaDebito = 18,
         FaturaInterna = 19,
@@ -66,7 +68,7 @@ namespace QuabeLor.Types.Enums2
         FR = 45,
         Devolucao1 = 46,
         Devolucao2 = 47,
-        FaturaSimplificada = 48,
+        FaturaSimplificada = 3,
         Troco = 49,
         Vale = 50,
         FaturaReciboDinheiro = 51,
@@ -78,7 +80,7 @@ namespace QuabeLor.Types.Enums2
         FacturaSimplificada = FaturaSimplificada,
         VendaDinheiro = 1,
         Factura = Fatura,
-        Ticket = 57,
+        Ticket = 5,
         Carregamento = Recargas,
         Proforma = 59,
         Encomenda = 60,
@@ -129,10 +131,10 @@ namespace QuabeLor.Types.Enums2
         ReciboCliente = Recibo,
         ReciboClienteExtorno = 103,
         ReciboFornecedorExtorno = 104,
-        TicketExtorno = 105,
+        TicketExtorno = -5,
         ValeExtorno = 106,
-        VendaDinheiroCliente = 107,
-        VendaDinheiroClienteExtorno = 108,
+        VendaDinheiroCliente = VendaDinheiro,
+        VendaDinheiroClienteExtorno = -1,
         DevolucaoLinhas = 109,
         EntregaNumerarioExtorno = 110,
         CarregamentoExtorno = RecargaEstorno,
@@ -144,7 +146,7 @@ namespace QuabeLor.Types.Enums2
         NotaCreditoParcial = 117,
         FaturaSimples = 118,
         EstornoCarregamento = 119,
-        EstornoTicket = 120,
+        EstornoTicket = TicketExtorno,
         FacturaReciboTicket = 121,
         ReciboTicket = 122,
         ReciboCarregamento = 123,
@@ -177,7 +179,7 @@ namespace QuabeLor.Types.Enums2
         NotificacaoExtorno = 150,
         ConferenciaCaixaExtorno = 151,
         ValePrepagoExtorno = 152,
-        VendaDinheiroExtorno = 153,
+        VendaDinheiroExtorno = VendaDinheiroClienteExtorno,
         VendaDinheiroNCExtorno = 154,
         VendaFactura = 155,
         VendaFacturaNC = 156,
