@@ -279,6 +279,28 @@ namespace QuabeLor.Tests
                 QuabeLor.Business.POS.ListagemVendasList.NovaListagem(a.GetPlanoProfile(), DateTime.Today.AddDays(-1), DateTime.Today).Result);
         }
 
+        [Fact]
+        public void Lavandaria_CanBuyInADebitNoteSeries_BuyChargesTheProgramme_AnotherSeriesIsRefused()
+        {
+            if (MioApplication.SIGE.Sistema.Params.EntidadePorDefeito == null)
+                Setting("EntidadePorDefeito", Db.EntidadeActual.ID.ToString());
+            var ut = NewUser();
+            var lav = new QuabeLor.Business.Config.RedeSIGE.Lavandarias.Lavandaria(Db) { Nome = "Lavandaria " + Tag(), IP = "127.0.0.1", refTipoDocumentoSerie = NewSerie(TiposDocumento.FacturaRecibo).ID };
+            Assert.True(lav.Insert() > 0, lav.ErrorMsg());
+            var maquina = new QuabeLor.Business.Config.RedeSIGE.Lavandarias.LavandariaMaquina(Db) { refLavandaria = lav.ID, Numero = 1 };
+            var programa = new QuabeLor.Business.Config.RedeSIGE.Lavandarias.LavandariaPrograma(Db) { Nome = "40º", refProduto = NewProduto(3m).ID, Numero = 1 };
+            Saldo(ut, -5m);
+            Assert.Equal("Série errada", lav.CanBuy(ut, maquina, false, programa));
+
+            lav.Serie = NewSerie(TiposDocumento.NotaDebito);
+            Assert.Equal("", lav.CanBuy(ut, maquina, false, programa));
+            Assert.Equal("", lav.Buy(ut, maquina, false, programa));
+            var docs = new DocumentoList(Db);
+            docs.SelectByrefUtilizador(ut.ID);
+            Assert.Equal((3m, DocumentoStatus.Integrado, TiposDocumento.NotaDebito), (docs.Single().Total, docs.Single().Status, docs.Single().TipoDocumentoTipo));
+            Assert.Equal(-2m, Utilizador.GetByID(ut.ID).Conta.GetSaldo());
+        }
+
         /// <summary>A pupil with extensions who left at the hour, in a class ending at fim today (none: -1).</summary>
         private static Utilizador Aluno(int saida, int fim)
         {

@@ -313,7 +313,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Lavandarias
                 return "SemSaldo";
 
             // Verifica o tipo de documento:
-            if (Serie == null || Serie.TipoDocumento.Tipo != QuabeLor.Types.Enums2.TiposDocumento.NotaCredito)
+            if (Serie == null || Serie.TipoDocumento.Tipo != QuabeLor.Types.Enums2.TiposDocumento.NotaDebito)
                 return "Série errada";
 
             var doc = new Documento(Sige3.Business.Sige3AppBase.Database);
