@@ -82,7 +82,11 @@ namespace QuabeLor.Tests
             Assert.True(iva.Insert() > 0 && vendas.Insert() > 0 && ivas.Insert() > 0);
             var perfil = new PlanoProfile(Db) { Nome = Uniq("P12 perfil"), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID, refPlanoVendaDev = vendas.ID };
             Assert.True(perfil.Insert() > 0);
-            var p = new Produto(Db) { Iva = iva, Descricao = Uniq("P12 produto"), Codigo = Uniq("P12P"), Tipo = tipo, refProdutoPlanoProfile = perfil.ID, PrecoBaseSemAlteracao = preco, Activo = true, PodeVender = true };
+            var sector = new QuabeLor.Business.Produtos.IRS.SectorIRS(Db) { Nome = Uniq("P12 setor") };
+            Assert.True(sector.Insert() > 0, sector.ErrorMsg());
+            var familia = new QuabeLor.Business.Familias.Familia(Db) { Nome = Uniq("P12 família"), refSectorIRS = sector.ID };
+            Assert.True(familia.Insert() > 0, familia.ErrorMsg());
+            var p = new Produto(Db) { Iva = iva, Descricao = Uniq("P12 produto"), Codigo = Uniq("P12P"), Tipo = tipo, refProdutoPlanoProfile = perfil.ID, refFamilia = familia.ID, PrecoBaseSemAlteracao = preco, Activo = true, PodeVender = true };
             Assert.True(p.Insert() > 0, p.ErrorMsg());
             return p;
         }
@@ -109,8 +113,7 @@ namespace QuabeLor.Tests
             {
                 var r = new Refeitorio(Db) { Nome = Uniq("P12 cantina geral") };
                 Assert.True(r.Insert() > 0);
-                ConfigParam.Save(null, null, "RefeitorioDefault", r.ID.ToString(), false);
-                ConfigParam.Refresh();
+                Definir("RefeitorioDefault", r.ID.ToString());
             }
             // The card kinds (normal, replacement, visitor) a card is given.
             var tipos = QuabeLor.Business.Cartoes.CartaoTipoList.SelectAll(Db);
@@ -130,8 +133,7 @@ namespace QuabeLor.Tests
                 {
                     var caixa = new Plano(Db) { Codigo = Uniq("P12C"), Nome = chave };
                     Assert.True(caixa.Insert() > 0);
-                    ConfigParam.Save(null, null, chave, caixa.ID.ToString(), false);
-                    ConfigParam.Refresh();
+                    Definir(chave, caixa.ID.ToString());
                 }
         }
 
@@ -175,7 +177,8 @@ namespace QuabeLor.Tests
             Assert.Equal(new[] { true, false }, exp.Select(x => x.Ok));
             Assert.Empty(naoExportadas());
         }
-            [Fact]
+
+        [Fact]
         public void WSUtilizador_CopyInsertsThenUpdatesByExternalID_WithCard_SaldoLoadsAndRefunds()
         {
             Station();
@@ -204,7 +207,7 @@ namespace QuabeLor.Tests
             Assert.True(s.Ok, s.Message);
             Assert.Equal(-10m, SIGEWebService.DataClasses.WSUtilizador.GetByID(r.Value).SaldoManuais);
             // The refund is a journal entry (OperacoesDiversas) whose cash line is negative.
-            ConfigParam.Save(null, null, "PermiteValorNegativoProduto", "1", false);
+            Definir("PermiteValorNegativoProduto", "1");
             Result<bool> rs;
             try
             {
@@ -212,13 +215,14 @@ namespace QuabeLor.Tests
             }
             finally
             {
-                ConfigParam.Save(null, null, "PermiteValorNegativoProduto", "0", false);
+                Definir("PermiteValorNegativoProduto", "0");
             }
             Assert.True(rs.Ok, rs.Message);
             Assert.Equal(0m, SIGEWebService.DataClasses.WSUtilizador.GetByID(r.Value).SaldoManuais);
             Assert.False(SIGEWebService.DataClasses.WSUtilizador.RetornarSaldo(r.Value, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais).Ok);
         }
-            [Fact]
+
+        [Fact]
         public void WSAcessoPonto_OpenDoorSendsTheFrameThroughTheRouterAndLogsThePassage_NotWithoutATerminal()
         {
             Station();
@@ -247,8 +251,7 @@ namespace QuabeLor.Tests
             string antes = MioApplication.Params.PortoClientes.ToString();
             using (var router = new Stubs.Router.RouterStandIn())
             {
-                ConfigParam.Save(null, null, "PortoClientes", router.Port.ToString(), false);
-                ConfigParam.Refresh();
+                Definir("PortoClientes", router.Port.ToString());
                 var porta = new MioTcp.ConnectionRouterClient(posto.IP, "127.0.0.1", router.Port);
                 porta.OnFrameRecived = f => recebidas.Add(f);
                 try
@@ -263,15 +266,15 @@ namespace QuabeLor.Tests
                 finally
                 {
                     porta.Disconnect();
-                    ConfigParam.Save(null, null, "PortoClientes", antes, false);
-                    ConfigParam.Refresh();
+                    Definir("PortoClientes", antes);
                 }
             }
             var passagens = new UtilizadorAcessoList(Db);
             passagens.SelectRowByLocalPeriodoAoSegundo(local.ID, Sige3AppBase.Now.AddMinutes(-5), Sige3AppBase.Now.AddMinutes(5));
             Assert.Equal(new[] { ponto.ID }, passagens.Select(a => a.refPontoAcesso));
         }
-            [Fact]
+
+        [Fact]
         public void WSCancelarRefeicao_CancelsTheBookedDay_RefusesAnUnknownCanteen()
         {
             var c = new Cantina();
@@ -291,7 +294,8 @@ namespace QuabeLor.Tests
             var r = Assert.Single(RefeicaoList.GetByUtilizadorDatas(c.Ut.ID, d1, d1));
             Assert.Equal((0, 1), (r.RefeicoesMarcadas, r.RefeicoesAnuladas));
         }
-            [Fact]
+
+        [Fact]
         public void WSBioRegisto_GrantsTheLocalsEntryTerminalsAndBuildsTheirSchedules_WSBioUtilizadorAcessoTerminal_RemovesAUser()
         {
             Station();
@@ -329,8 +333,11 @@ namespace QuabeLor.Tests
             Assert.True(WSBioRegisto.ProcessarAcessos(k, false).Ok);
             horario = Assert.Single(QuabeLor.Business.Biometria.BScheduleList.GetByTerminalTipo(terminal.ID, (int)AccessType2.Entrada));
             Assert.Equal(new[] { a.ID, b.ID }, horario.Utilizadores.Select(u => u.refUtilizador).OrderBy(x => x));
+            Assert.True(WSBioUtilizadorAcessoTerminal.RemoveTodos(k).Ok);
+            Assert.Empty(Assert.Single(QuabeLor.Business.Biometria.BScheduleList.GetByTerminalTipo(terminal.ID, (int)AccessType2.Entrada)).Utilizadores);
         }
-            /// <summary>A local of the service saved by external ID with its points, each point's terminal configured.</summary>
+
+        /// <summary>A local of the service saved by external ID with its points, each point's terminal configured.</summary>
         private static SIGE3WebService.DataClasses.WSLocal NewLocal(string k, params SIGE3WebService.DataClasses.TipoTerminal[] tipos)
         {
             var local = new SIGE3WebService.DataClasses.WSLocal { Nome = k, ExternalID = k };
@@ -352,8 +359,7 @@ namespace QuabeLor.Tests
             {
                 var semPosto = new SIGE3WebService.DataClasses.WSAcessoPonto { Nome = "x", IP = Ip() }.Save(new SIGE3WebService.DataClasses.WSLocal());
                 Assert.Equal(QuabeLor.Strings.MioResources.ENecessarioConfigurarPostoServidor, semPosto.Message);
-                ConfigParam.Save(null, null, "PostoTerminaisBiometricos", Station().ID.ToString(), false);
-                ConfigParam.Refresh();
+                Definir("PostoTerminaisBiometricos", Station().ID.ToString());
             }
             string k = Uniq("P12L");
             var local = NewLocal(k, SIGE3WebService.DataClasses.TipoTerminal.Acesso, SIGE3WebService.DataClasses.TipoTerminal.Assiduidade);
@@ -373,8 +379,7 @@ namespace QuabeLor.Tests
             string k = Uniq("P12A");
             if (MioApplication.SIGE.Params.Integracoes.PostoTerminaisBiometricos == 0)
             {
-                ConfigParam.Save(null, null, "PostoTerminaisBiometricos", Station().ID.ToString(), false);
-                ConfigParam.Refresh();
+                Definir("PostoTerminaisBiometricos", Station().ID.ToString());
             }
             var local = NewLocal(k, SIGE3WebService.DataClasses.TipoTerminal.Acesso, SIGE3WebService.DataClasses.TipoTerminal.Assiduidade);
             var pontos = local.PontosAcesso.OrderBy(p => p.Nome).ToList();
@@ -409,7 +414,8 @@ namespace QuabeLor.Tests
             var ultimo = WSUltimoAcesso.GetUltimoAcessoByTurmaDia(turma.ID, hoje);
             Assert.Equal(new[] { (a.Processo, hoje.AddHours(16)) }, ultimo.Select(d => (d.Processo, d.Data)));
         }
-            [Fact]
+
+        [Fact]
         public void WSUtilizador_SalvarBySalaProcessorLista_ImportsALessonOfEachPupil_WSAcessoSala_AttendanceInTheTeachersLessons()
         {
             Station();
@@ -435,19 +441,16 @@ namespace QuabeLor.Tests
             Assert.Equal(new[] { a.ID }, presencas.Select(p => p.UtilizadorID));
             Assert.Equal(sala.ID, presencas[0].LocalID);
         }
-            [Fact]
+
+        [Fact]
         public void WSProduto_UpdatesTheProductByExternalIDWithItsPriceAndRate_RefusesAnUnknownRate_WSProdutoIO_StockAtADate()
         {
             Station();
             var p = NewProduto(ProdutoTipos.Produto, 1m);
             string ext = Uniq("ERP");
-            var sector = new QuabeLor.Business.Produtos.IRS.SectorIRS(Db) { Nome = Uniq("P12 setor") };
-            Assert.True(sector.Insert() > 0, sector.ErrorMsg());
-            var familia = new QuabeLor.Business.Familias.Familia(Db) { Nome = Uniq("P12 família"), refSectorIRS = sector.ID };
-            Assert.True(familia.Insert() > 0, familia.ErrorMsg());
+            var familia = p.Familia;
             p.ExternalID = ext;
             p.ControlaStock = true;
-            p.refFamilia = familia.ID;
             Assert.True(p.Update(), p.ErrorMsg());
             var ws = new SIGE3WebService.DataClasses.WSProduto { ExternalID = ext, Codigo = p.Codigo, Nome = "Caderno A4", Tipo = ProdutoTipos.Produto, Familia = new SIGE3WebService.DataClasses.WSFamilia(familia), IvaTaxa = 0.13, Preco = 1.25m, PodeVender = true, ControlaStock = true };
             var r = SIGE3WebService.ObjectCopy.Copy(ws, e => Produto.GetByExternalID(e));
@@ -468,16 +471,24 @@ namespace QuabeLor.Tests
             Assert.Equal(new[] { 10d }, movimentos.Select(m => m.Quant));
             Assert.Equal(new[] { 10d }, SIGE3WebService.DataClasses.WSProdutoIO.GetByFamiliaDatas(new SIGE3WebService.DataClasses.WSFamilia(familia), ontem, DateTime.Today).Where(m => m.ProdutoID == p.ID).Select(m => m.Quant));
         }
-            [Fact]
+
+        [Fact]
         public void WSUtilizador_Multar_IssuesTheFine_WSDocumento_ListsItUntilExported_WSFechoCaixa_ByWorkstation()
         {
             var posto = Station();
             Serie(TipoConfiguracaoSerie.DefaultMultas, TiposDocumento.FaturaSimplificada);
             if (MioApplication.SIGE.Params.Integracoes.ProdutoMulta == null)
             {
-                ConfigParam.Save(null, null, "ProdutoMulta", NewProduto(ProdutoTipos.Servico, 0m).ID.ToString(), false);
-                ConfigParam.Refresh();
+                Definir("ProdutoMulta", NewProduto(ProdutoTipos.Servico, 0m).ID.ToString());
             }
+            // The fines product's family's sales of the day (Inovar's export).
+            Func<decimal> Multas = () =>
+            {
+                var familias = new QuabeLor.WebServices.Inovar.InovarMovimentosPorFamiliaList();
+                familias.Select(DateTime.Today, DateTime.Today.AddDays(1));
+                return familias.Where(f => f.refFamilia == MioApplication.SIGE.Params.Integracoes.ProdutoMulta.refFamilia).Sum(f => f.Total);
+            };
+            decimal multas = Multas();
             var ut = new Cantina().Ut;
             var multa = SIGEWebService.DataClasses.WSUtilizador.GetByID(ut.ID).Multar(3.5m, "Cartão perdido");
             Assert.True(multa.Ok, multa.Message);
@@ -489,6 +500,7 @@ namespace QuabeLor.Tests
             QuabeLor.Business.Documentos.Exportacoes.DocumentoTransferido.InsertTransferencia(doc.ID);
             Assert.Empty(SIGE3WebService.DataClasses.WSDocumento.GetAllNotExported(hoje, hoje, ut.ID, 0));
             Assert.DoesNotContain(SIGE3WebService.DataClasses.WSDocumento.GetSubsidiadosByDatas(hoje, hoje), d => d.ID == doc.ID);
+            Assert.Equal(multas + 3.5m, Multas());
 
             var caixa = new Plano(Db) { Codigo = Uniq("P12F"), Nome = "Caixa" };
             Assert.True(caixa.Insert() > 0);
@@ -496,7 +508,8 @@ namespace QuabeLor.Tests
             Assert.Contains(WSFechoCaixa.GetByDatasPosto(hoje, hoje.AddDays(1), posto.ID), f => f.Entity.refPlano == caixa.ID);
             Assert.DoesNotContain(WSFechoCaixa.GetByDatasPosto(hoje, hoje.AddDays(1), posto.ID + 100000), f => f.Entity.refPlano == caixa.ID);
         }
-            [Fact]
+
+        [Fact]
         public void WSEmenta_TheDaysMenu_WSTotaisRefeicao_ThePupilsMealsOfTheDay_WSRefeicao_ByUserAndByEscalao()
         {
             var c = new Cantina();
@@ -523,7 +536,8 @@ namespace QuabeLor.Tests
             Assert.Empty(SIGEWebService.DataClasses.WSRefeicao.GetByDatesEscalaoCiclo(dia, c.Escalao.ID, -1));
             Assert.ThrowsAny<Exception>(() => SIGEWebService.DataClasses.WSRefeicao.GetByDates(-1, dia, dia));
         }
-            [Fact]
+
+        [Fact]
         public void WSUtilizadorZona_SetsEachUsersBusZone_WSUtilizadorFiliacao_SavesTheParentsAndTheGuardian_WSMovimento_TheAccountsMovements()
         {
             Station();
@@ -579,7 +593,8 @@ namespace QuabeLor.Tests
             foreach (var l in new[] { WSTotaisExternalID.GetTotaisAno(), WSTotaisExternalID.GetTotaisCiclo(), WSTotaisExternalID.GetTotaisGrupo(), WSTotaisExternalID.GetTotaisHorario(), WSTotaisExternalID.GetTotaisUtilizador() })
                 Assert.Single(l);
         }
-            [Fact]
+
+        [Fact]
         public void WSActividade_ActivityLevelGroupTimetableAndEnrolment_ListedWithTheirNames_ThenTheTimetableRemoved()
         {
             Station();
@@ -657,7 +672,8 @@ namespace QuabeLor.Tests
             Ler(SIGE3WebService.DataClasses.WSRegimeEnsino.GetAll());
             Ler(SIGE3WebService.DataClasses.WSProduto.GetWithExternalID());
         }
-            /// <summary>
+
+        /// <summary>
         /// The school's directory as the README starts it (stubs/Ldap: slapadd, then slapd), in a
         /// folder of its own at a free port; stopped when disposed.
         /// </summary>
@@ -678,8 +694,8 @@ namespace QuabeLor.Tests
                 l.Start();
                 int porto = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
                 l.Stop();
-                Correr(raiz, "slapadd", "-f " + conf + " -l stubs/Ldap/escola.ldif");
-                Correr(raiz, "slapd", "-f " + conf + " -h ldap://127.0.0.1:" + porto + "/");
+                Correr(raiz, "/usr/sbin/slapadd", "-f " + conf + " -l stubs/Ldap/escola.ldif");
+                Correr(raiz, "/usr/sbin/slapd", "-f " + conf + " -h ldap://127.0.0.1:" + porto + "/");
                 Url = "LDAP://127.0.0.1:" + porto + "/dc=escola,dc=local";
                 for (int i = 0; i < 50 && !System.IO.File.Exists(System.IO.Path.Combine(pasta, "slapd.pid")); i++)
                     Thread.Sleep(100);
@@ -710,8 +726,7 @@ namespace QuabeLor.Tests
             Station();
             using (var dir = new Diretorio())
             {
-                ConfigParam.Save(null, null, "LDAPLoginServer", dir.Url, false);
-                ConfigParam.Refresh();
+                Definir("LDAPLoginServer", dir.Url);
                 var ana = QuabeLor.WebServices.LDAP.IsAuthenticated("cn=Ana Silva,ou=alunos,dc=escola,dc=local", "ana-2024");
                 Assert.True(ana.Ok, ana.Message);
                 Assert.Equal(4711L, ana.Dados);
@@ -722,6 +737,103 @@ namespace QuabeLor.Tests
                 QuabeLor.WebServices.LDAP.Sync(new List<string> { dir.Url.Replace("/dc=escola", "/ou=alunos,dc=escola") });
                 Assert.Null(Utilizador.GetByExternalID("ana.silva@escola.local"));
             }
+        }
+
+        private static void Definir(string chave, string valor)
+        {
+            ConfigParam.Save(null, null, chave, valor, false);
+            ConfigParam.Refresh();
+        }
+
+        [Fact]
+        public void IntegracaoSIGA_LinksAUserReadsTheWalletImportsTheDaysMealsAndSendsConsumptionsAndDocuments_ReportsToTheLogReceiver()
+        {
+            var posto = Station();
+            var c = new Cantina();
+            var est = EstablecimentoList.GetAll().FirstOrDefault() ?? new Establecimento(Db) { Nome = "Escola", ServerName = "127.0.0.1" };
+            if (est.IDMISI == 0)
+                est.IDMISI = 400000 + (int)(seq % 100000);
+            est.refRefeitorioDefault = c.Refeitorio.ID;
+            Assert.True(est.UpdateOrInsert() > 0, est.ErrorMsg());
+            long postoEst = posto.refEstablecimento;
+            var siga = new Stubs.Siga.SigaStandIn("cliente-p12", "segredo-p12");
+            var logs = new Stubs.Siga.LogsStandIn();
+            try
+            {
+                posto.refEstablecimento = est.ID;
+                Assert.True(posto.Update(), posto.ErrorMsg());
+                siga.Escola(est.IDMISI, new KeyValuePair<int, string>(2, "Refeitório"), new KeyValuePair<int, string>(248, "Bar"));
+                Definir("UrlServicoEdubox", siga.Url + "/");
+                Definir("ClientKey", "cliente-p12");
+                Definir("ClientSecret", "segredo-p12");
+                Definir("ServidorLogs", logs.Url);
+                Definir("SIGAUmRefeitorioPorAgendamento", "1");
+                if (MioApplication.SIGE.Params.Integracoes.ProdutoMarcacao == null)
+                    Definir("ProdutoMarcacao", NewProduto(ProdutoTipos.Refeicao, 0m).ID.ToString());
+                if (RefeicaoRegraList.SelectAll(Db).Count == 0)
+                    Assert.True(new RefeicaoRegra(Db) { Nome = Uniq("P12 regra"), Activa = true }.Insert() > 0);
+                c.Ut.Nome = "Ana Sousa " + seq;
+                c.Ut.UtilizadorAnoLectivo.refEstabelecimento = est.ID;
+                Assert.True(c.Ut.Update(), c.Ut.ErrorMsg());
+                SigaJobs(siga, logs, Utilizador.GetByID(c.Ut.ID), est, c);
+            }
+            finally
+            {
+                posto.refEstablecimento = postoEst;
+                posto.Update();
+                siga.Dispose();
+                logs.Dispose();
+            }
+        }
+
+        /// <summary>Apart from the settings it reads, so that the integration's type starts with them.</summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void SigaJobs(Stubs.Siga.SigaStandIn siga, Stubs.Siga.LogsStandIn logs, Utilizador ut, Establecimento est, Cantina c)
+        {
+            var integracao = new QuabeLor.Partners.IntegracaoSIGA();
+            var so = new Cantina().Ut;
+            so.Nome = "Ana";
+            Assert.Equal("Utilizador só com um nome", integracao.AssociarUtilizador(so).Message);
+            var id = integracao.AssociarUtilizador(ut);
+            Assert.True(id.Ok, id.Message);
+            Assert.Equal(id.Value, QuabeLor.Business.SIGAUtilizadores.SIGAUtilizador.GetByIDUtilizador(ut.ID).IDSiga);
+
+            siga.Carregar(long.Parse(id.Value), 20m);
+            Assert.Equal(20m, integracao.GetSaldoByUtilizadorEGuarda(Utilizador.GetByID(ut.ID)));
+            Assert.True(integracao.GetSaldos().Ok);
+
+            // The platform's booking of today becomes a meal; eaten, it goes back as a consumption.
+            siga.Refeicao(long.Parse(id.Value), est.IDMISI, DateTime.Today, 2, 1, 1, 57, "A", "Almoço SIGA");
+            Assert.True(integracao.GetRefeicoes(DateTime.Today, est).Ok);
+            var r = Assert.Single(RefeicaoList.GetByUtilizadorDatas(ut.ID, DateTime.Today, DateTime.Today));
+            Assert.Equal(("REF_SIGA57", 1, c.Refeitorio.ID), (Produto.Select(Db, r.refProduto).Codigo, r.RefeicoesMarcadas, r.refRefeitorio));
+            Assert.NotNull(Refeicao.AddConsumo(Db, r, ut, DateTime.Today, c.Refeitorio, Periodo.GetByID(r.refPeriodo), Produto.Select(Db, r.refProduto), 1));
+            Assert.True(integracao.SendRefeicoes(DateTime.Today).Ok);
+            Assert.Contains(siga.Movimentos, m => (string)m.Element("MovementPickType") == "3" && (string)m.Element("IdUserSIGA") == id.Value);
+
+            // A document queued for the platform is sent, marked sent, and the wallet's new balance kept.
+            Serie(TipoConfiguracaoSerie.DefaultMultas, TiposDocumento.FaturaSimplificada);
+            if (MioApplication.SIGE.Params.Integracoes.ProdutoMulta == null)
+                Definir("ProdutoMulta", NewProduto(ProdutoTipos.Servico, 0m).ID.ToString());
+            Assert.True(SIGEWebService.DataClasses.WSUtilizador.GetByID(ut.ID).Multar(3.5m, "Cartão").Ok);
+            var doc = Assert.Single(SIGE3WebService.DataClasses.WSDocumento.GetAllNotExported(DateTime.Today, DateTime.Today, ut.ID, 0));
+            var fila = new QuabeLor.Business.SIGADocumentoS.SIGADocumento(Db) { refDocumento = doc.ID, Data = Sige3AppBase.Now, Valor = 3.5m, Tipo = (int)doc.TipoDocumento };
+            Assert.True(fila.Insert() > 0);
+            Assert.True(integracao.SendMovimentos().Ok);
+            var enviado = new QuabeLor.Business.SIGADocumentoS.SIGADocumento(Db);
+            Assert.True(enviado.Select(fila.ID) && enviado.Sincronizado);
+            Assert.Equal(16.5m, QuabeLor.Business.SIGAUtilizadores.SIGAUtilizador.GetByIDUtilizador(ut.ID).Saldo);
+
+            // The batch calls: families given the platform's unit codes, and the month's totals reported.
+            var refeicoes = QuabeLor.Business.Familias.FamiliaList.GetAll().Find(f => f.Nome == "Refeições") ?? new QuabeLor.Business.Familias.Familia(Db) { Nome = "Refeições", refSectorIRS = Produto.Select(Db, r.refProduto).Familia.refSectorIRS };
+            refeicoes.Codigo = "";
+            Assert.True(refeicoes.UpdateOrInsert() > 0, refeicoes.ErrorMsg());
+            Assert.True(integracao.GetFamilias().Ok);
+            Assert.Equal("2", QuabeLor.Business.Familias.Familia.GetByID(refeicoes.ID).Codigo);
+            integracao.SendPing("P12");
+            integracao.EnviaTotais();
+            Assert.Contains(logs.Relatorios, l => l.Key["tipo"] == "P12" && l.Key["Status"] == ((int)QuabeLor.Partners.Status.Ping).ToString());
+            Assert.Contains(logs.Relatorios, l => l.Key["tipo"] == "Totais" && l.Value.Contains("\"UtilizadorErros\":0"));
         }
     }
 }
