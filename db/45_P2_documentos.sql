@@ -108,12 +108,14 @@ BEGIN
 END$$
 -- PropertiesProvider.Documento_ValorPago (read as decimal; NULL = nothing): what the live, not annulled receipts
 -- settled of the document (tblDocumentoRecibo).
+CREATE FUNCTION `fnDocumentoValorPago`(p_ID BIGINT) RETURNS DECIMAL(19,6) READS SQL DATA
+BEGIN
+  RETURN (SELECT SUM(dr.`Valor`) FROM `tblDocumentoRecibo` dr JOIN `tblDocumento` rc ON rc.`ID` = dr.`refRecibo`
+   WHERE dr.`refDocumento` = p_ID AND dr.`deleted` <> 1 AND rc.`deleted` <> 1 AND IFNULL(rc.`Anulado`, 0) = 0);
+END$$
 CREATE PROCEDURE `propDocumento_ValorPago`(p_ID BIGINT)
 BEGIN
-  DECLARE r DECIMAL(19,6);
-  SELECT SUM(dr.`Valor`) INTO r FROM `tblDocumentoRecibo` dr JOIN `tblDocumento` rc ON rc.`ID` = dr.`refRecibo`
-   WHERE dr.`refDocumento` = p_ID AND dr.`deleted` <> 1 AND rc.`deleted` <> 1 AND IFNULL(rc.`Anulado`, 0) = 0;
-  SELECT r;
+  SELECT `fnDocumentoValorPago`(p_ID);
 END$$
 -- PropertiesProvider.ExisteDocumentoManual: how many other live documents carry that control hash (a manual
 -- document entered twice).

@@ -147,8 +147,11 @@ BEGIN
    WHERE c.`deleted` <> 1 AND EXISTS (SELECT 1 FROM `tblCentroCustoPosto` l WHERE l.`refCentroCusto` = c.`ID` AND l.`refPosto` = p_postoid AND l.`deleted` <> 1)
    ORDER BY c.`Codigo`, c.`ID`;
 END$$
--- The product lines of the cash close's live documents issued at the workstation (as
--- tblFechoCaixaDetalhe_clist_SelectByFechoCaixa gives them for the whole close).
+-- FechoCaixaDetalheList.SelectByPosto: the product lines of the cash close's live documents issued at the
+-- workstation (0: at any, tblFechoCaixaDetalhe_clist_SelectByFechoCaixa), in FechoCaixaDetalhe.InitFromReader
+-- order: Preco1 (net of the first price), Preco2 (net of the second), the product's family name and ID, the
+-- product, the line's description, IVA1 and IVA2 (their VAT), the product's VAT rate (ID and rate as text), the
+-- document's type, the quantity and whether the line books meals.
 CREATE PROCEDURE `tblFechoCaixaDetalhe_clist_SelectByPosto`(p_FechoCaixaID BIGINT, p_PostoID BIGINT)
 BEGIN
   SELECT IFNULL(l.`TotalSemIva`, 0) AS `Preco1`, IFNULL(l.`Total2SemIva`, 0) AS `Preco2`, IFNULL(f.`Nome`, '') AS `Familia`,
@@ -158,7 +161,7 @@ BEGIN
          d.`TipoDocumentoTipo`, IFNULL(l.`Quant`, 0) AS `Quant`, IFNULL(l.`MarcacaoActiva`, 0) AS `MarcacaoActiva`
     FROM `tblDocumentoLinha` l JOIN `tblDocumento` d ON d.`ID` = l.`refDocumento`
     JOIN `tblProduto` p ON p.`ID` = l.`refProduto` LEFT JOIN `tblFamilia` f ON f.`ID` = p.`refFamilia`
-   WHERE d.`refFechoCaixa` = p_FechoCaixaID AND d.`refPosto` = p_PostoID AND d.`deleted` <> 1 AND l.`deleted` <> 1
+   WHERE d.`refFechoCaixa` = p_FechoCaixaID AND (p_PostoID = 0 OR d.`refPosto` = p_PostoID) AND d.`deleted` <> 1 AND l.`deleted` <> 1
    ORDER BY d.`Data`, l.`ID`;
 END$$
 -- The live print jobs' products of the printer (tblImpressoraProduto) as print documents.

@@ -63,24 +63,10 @@ BEGIN
   SELECT MAX(`Numero`) + 1 INTO r FROM `tblFechoCaixa` WHERE `refPosto` = p_postoID AND `Tipo` = p_fechoTipo AND `deleted` <> 1;
   SELECT r;
 END$$
--- FechoCaixaDetalheList.SelectByFechoCaixa: the product lines of the live documents in the close,
--- in FechoCaixaDetalhe.InitFromReader order: Preco1 (net of the first price), Preco2 (net of the
--- second), the product's family name and ID, the product, the line's description, IVA1 and IVA2
--- (their VAT), the product's VAT rate (ID and rate as text), the document's type, the quantity and
--- whether the line books meals.
+-- FechoCaixaDetalheList.SelectByFechoCaixa: the product lines of the live documents in the close.
 CREATE PROCEDURE `tblFechoCaixaDetalhe_clist_SelectByFechoCaixa`(p_FechoCaixaID BIGINT)
 BEGIN
-  SELECT IFNULL(l.`TotalSemIva`, 0) AS `Preco1`, IFNULL(l.`Total2SemIva`, 0) AS `Preco2`, IFNULL(f.`Nome`, '') AS `Familia`,
-         IFNULL(p.`refFamilia`, 0) AS `FamiliaID`, l.`refProduto` AS `ProdutoID`, IFNULL(l.`Descricao`, '') AS `Descricao`,
-         IFNULL(l.`TotalIva`, 0) AS `IVA1`, CAST(ROUND(IFNULL(l.`Total2SemIva`, 0) * IFNULL(l.`IvaTaxa`, 0), 2) AS DECIMAL(19,6)) AS `IVA2`,
-         IFNULL(p.`refIva`, 0) AS `IvaID`, CONCAT(ROUND(IFNULL(l.`IvaTaxa`, 0) * 100), '%') AS `TaxaIva`,
-         d.`TipoDocumentoTipo`, IFNULL(l.`Quant`, 0) AS `Quant`, IFNULL(l.`MarcacaoActiva`, 0) AS `MarcacaoActiva`
-    FROM `tblDocumentoLinha` l
-    JOIN `tblDocumento` d ON d.`ID` = l.`refDocumento`
-    JOIN `tblProduto` p ON p.`ID` = l.`refProduto`
-    LEFT JOIN `tblFamilia` f ON f.`ID` = p.`refFamilia`
-   WHERE d.`refFechoCaixa` = p_FechoCaixaID AND d.`deleted` <> 1 AND l.`deleted` <> 1
-   ORDER BY d.`Data`, l.`ID`;
+  CALL `tblFechoCaixaDetalhe_clist_SelectByPosto`(p_FechoCaixaID, 0);
 END$$
 -- DocumentoList.SelectByFechoCaixaData(fc, data) / (data): the live documents of the close (0: of no
 -- close yet) dated up to the date.

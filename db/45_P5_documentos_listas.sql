@@ -11,8 +11,7 @@ BEGIN
 END$$
 CREATE FUNCTION `p5_DocPorPagar`(p_ID BIGINT) RETURNS DECIMAL(19,6) READS SQL DATA
 BEGIN
-  RETURN (SELECT d.`Total` - IFNULL((SELECT SUM(r.`Valor`) FROM `tblDocumentoRecibo` r WHERE r.`refDocumento` = d.`ID` AND r.`deleted` <> 1), 0)
-            FROM `tblDocumento` d WHERE d.`ID` = p_ID);
+  RETURN (SELECT d.`Total` - IFNULL(`fnDocumentoValorPago`(d.`ID`), 0) FROM `tblDocumento` d WHERE d.`ID` = p_ID);
 END$$
 -- DocumentoList.SelectByPeriodoPosto: as above, issued at the workstation.
 CREATE PROCEDURE `tblDocumento_clist_SelectRowByPeriodoPosto`(p_Inicio DATETIME(3), p_Fim DATETIME(3), p_Posto BIGINT)
