@@ -123,6 +123,19 @@ namespace QuabeLor.Tests
                 Assert.Equal(stored, host["DBPassword"]);
             }
         }
+
+        [Fact]
+        public void DatabaseError_ShowsInTheOutput_TheStartFails()
+        {
+            using (var host = new Host())
+            {
+                host["DBdatabase"] = "sem_base";
+                var run = host.Run("SIGE3WebServiceApp");
+
+                Assert.Contains("Error Sige3Database Sige3: SELECT NOW(3): MySqlException", run.Output);
+                Assert.Equal(1, run.Code);
+            }
+        }
     }
 
     [Collection("App")]
