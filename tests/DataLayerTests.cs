@@ -1,12 +1,8 @@
-using System;
-using System.Linq;
 using System.Threading;
 using QuabeLor.Business.PortalInformacao;
 using QuabeLor.Business.Utilizadores.Suspensoes;
 using QuabeLor.Data;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business;
-using Xunit;
 
 namespace QuabeLor.Tests
 {

@@ -1,9 +1,7 @@
 using System.Collections;
-using System.Linq;
 using QuabeLor.Business.Biometria;
 using QuabeLor.BusinessLayer.Enums;
 using QuabeLor.Strings;
-using Xunit;
 
 namespace QuabeLor.Tests
 {

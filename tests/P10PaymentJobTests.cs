@@ -1,8 +1,6 @@
-using System;
 using System.Collections.Specialized;
 using System.Configuration;
 using System.IO;
-using System.Linq;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.DebitosDirectos;
@@ -18,10 +16,6 @@ using QuabeLor.Business.Multibanco;
 using QuabeLor.Business.ProxyPay;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business;
-using QuabeLor.Types.Enums;
-using QuabeLor.Types.Enums2;
-using Xunit;
 
 namespace QuabeLor.Tests
 {
@@ -30,25 +24,8 @@ namespace QuabeLor.Tests
     /// through the started application (settings saved with ConfigParam.Save, as an operator does).
     /// </summary>
     [Collection("App")]
-    public class P10PaymentJobTests : IDisposable
+    public class P10PaymentJobTests : JobTest
     {
-        private static Sige3Database Db { get { return Sige3AppBase.Database; } }
-        private static readonly System.Collections.Generic.List<(string chave, string antes)> mudadas = new System.Collections.Generic.List<(string, string)>();
-
-        /// <summary>An installation-wide setting, put back when the test ends.</summary>
-        private static void Set(string chave, string valor)
-        {
-            P5Setup.Station();
-            if (!mudadas.Any(m => m.chave == chave))
-                mudadas.Add((chave, BusinessLayer.Config.ConfigParam.GetAll1(chave, MioApplication.PostoPC).AsString));
-            BusinessLayer.Config.ConfigParam.Save(null, null, chave, valor, false);
-        }
-
-        public void Dispose()
-        {
-            mudadas.ForEach(m => BusinessLayer.Config.ConfigParam.Save(null, null, m.chave, m.antes, false));
-            mudadas.Clear();
-        }
 
         private static Utilizador NovoUtilizador(string codigo = "")
         {
@@ -63,10 +40,10 @@ namespace QuabeLor.Tests
         [Fact]
         public void UpdateReferencia_GivesTheUserACheckedReferenceAndQueuesIt()
         {
-            Set("UsaCheckReferencia", "1");
-            Set("ReferenciaMBTipo", "1");
-            Set("FormatarReferenciaTipo", "5");
-            Set("MontanteMaximo", "500");
+            Setting("UsaCheckReferencia", "1");
+            Setting("ReferenciaMBTipo", "1");
+            Setting("FormatarReferenciaTipo", "5");
+            Setting("MontanteMaximo", "500");
             Utilizador u = NovoUtilizador("427");
 
             Assert.True(u.UpdateReferencia());
@@ -87,15 +64,15 @@ namespace QuabeLor.Tests
             string raiz = Path.Combine(Path.GetTempPath(), "p10mb" + Guid.NewGuid().ToString("N").Substring(0, 8));
             foreach (string d in new[] { "rec", "rej", "err", "errada", "copias", "envio" })
                 Directory.CreateDirectory(Path.Combine(raiz, d));
-            Set("CaminhoTransferenciasRecepcao", Path.Combine(raiz, "rec"));
-            Set("CaminhoTransferenciasRecepcaoRejeicao", Path.Combine(raiz, "rej"));
-            Set("CaminhoTransferenciasRecepcaoErros", Path.Combine(raiz, "err"));
-            Set("CaminhoTransferenciasRecepcaoErrada", Path.Combine(raiz, "errada"));
-            Set("CaminhoCopiasFicheirosTransferencia", Path.Combine(raiz, "copias"));
-            Set("CaminhoTransferenciasEnvio", Path.Combine(raiz, "envio"));
-            Set("UsaCheckReferencia", "1");
-            Set("ReferenciaMBTipo", "2");
-            Set("MontanteMaximo", "500");
+            Setting("CaminhoTransferenciasRecepcao", Path.Combine(raiz, "rec"));
+            Setting("CaminhoTransferenciasRecepcaoRejeicao", Path.Combine(raiz, "rej"));
+            Setting("CaminhoTransferenciasRecepcaoErros", Path.Combine(raiz, "err"));
+            Setting("CaminhoTransferenciasRecepcaoErrada", Path.Combine(raiz, "errada"));
+            Setting("CaminhoCopiasFicheirosTransferencia", Path.Combine(raiz, "copias"));
+            Setting("CaminhoTransferenciasEnvio", Path.Combine(raiz, "envio"));
+            Setting("UsaCheckReferencia", "1");
+            Setting("ReferenciaMBTipo", "2");
+            Setting("MontanteMaximo", "500");
             return raiz;
         }
 
@@ -103,7 +80,7 @@ namespace QuabeLor.Tests
         public void ProcessarClientes_WritesTheQueuedReferencesToTheCustomerFile()
         {
             string raiz = Pastas();
-            Set("Entidade", "12345");
+            Setting("Entidade", "12345");
             Utilizador u = NovoUtilizador();
             Assert.True(u.UpdateReferencia());
             MBReferencia r = MBReferenciaList.SelectByUtilizador(Db, u.ID);
@@ -160,8 +137,8 @@ namespace QuabeLor.Tests
         public void ProcessarMovimentos_ReadsTheBankFileAndAppliesOrRejectsTheBatch(string destino, bool aceite)
         {
             string raiz = Pastas();
-            Set("IdentificacaoInstituicaoOrigem", "12345678");
-            Set("SerieCarregamentoMB", SerieCarregamento().ID.ToString());
+            Setting("IdentificacaoInstituicaoOrigem", "12345678");
+            Setting("SerieCarregamentoMB", SerieCarregamento().ID.ToString());
             Utilizador u = NovoUtilizador();
             Assert.True(u.UpdateReferencia());
             string id = Movimentos(raiz, destino, (MBReferenciaList.SelectByUtilizador(Db, u.ID).Referencia, 2500), ("000000000", 1000));
@@ -186,12 +163,13 @@ namespace QuabeLor.Tests
             Assert.Equal(new[] { movs[1].ID }, Erros(movs));
         }
 
-        /// <summary>An invoice of the client, posted, of one product of that price.</summary>
+        /// <summary>An invoice of the client, posted, of one product of that price (and the till its receipt takes the payment into).</summary>
         private static Documento Fatura(Terceiro cliente, decimal valor)
         {
-            var produto = P5Setup.NewProduto(valor);
+            Conta("PlanoCaixa");
+            var produto = NewProduto(valor);
             var fatura = new Documento(Db);
-            fatura.FillTerceiro(P5Setup.NewSerie(TiposDocumento.Fatura), Sige3AppBase.Now, cliente);
+            fatura.FillTerceiro(NewSerie(TiposDocumento.Fatura), Sige3AppBase.Now, cliente);
             fatura.Linhas.AddNormal(produto, 1, produto.GetPrecoProduto(null, null, 0));
             Assert.True(fatura.InsertAndIntegrate(true).IsOk());
             return fatura;
@@ -201,11 +179,11 @@ namespace QuabeLor.Tests
         public void ProcessarMovimentos_PaysTheClientsOpenInvoicesAndCreditsTheRest()
         {
             string raiz = Pastas();
-            Set("IdentificacaoInstituicaoOrigem", "12345678");
-            Set("SerieReciboMB", P5Setup.NewSerie(TiposDocumento.Recibo).ID.ToString());
+            Setting("IdentificacaoInstituicaoOrigem", "12345678");
+            Setting("SerieReciboMB", NewSerie(TiposDocumento.Recibo).ID.ToString());
             // The credit is a Valor line, as an advance (a credit note takes product lines only).
-            Set("SerieNotaCreditoMB", P5Setup.NewSerie(TiposDocumento.AdiantamentoCliente).ID.ToString());
-            Terceiro cliente = P5Setup.NewCliente();
+            Setting("SerieNotaCreditoMB", NewSerie(TiposDocumento.AdiantamentoCliente).ID.ToString());
+            Terceiro cliente = NewCliente();
             Documento a = Fatura(cliente, 12.5m), b = Fatura(cliente, 10m);
             var referencia = new MBReferencia(Db) { Terceiro = cliente, MontanteMaximo = 500 };
             Assert.True(referencia.GeraReferencia(true) && referencia.Insert() > 0);
@@ -224,13 +202,13 @@ namespace QuabeLor.Tests
         [Fact]
         public void ProxyPay_SettlesTheInvoicePaidAtItsReferenceAndAcknowledgesOnlyThatPayment()
         {
-            P5Setup.Serie(TipoConfiguracaoSerie.Recibo, TiposDocumento.Recibo);
-            Documento fatura = Fatura(P5Setup.NewCliente(), 12.5m);
+            Serie(TipoConfiguracaoSerie.Recibo, TiposDocumento.Recibo);
+            Documento fatura = Fatura(NewCliente(), 12.5m);
             using (var servidor = new global::ProxyPay.ProxyPayServer("chave-p10", 10123))
             {
-                Set("ServidorMB", servidor.Url);
-                Set("MBPassword", "chave-p10");
-                Set("PlataformaPagamentos", ((int)PlataformaPagamentosTipos.ProxyPay).ToString());
+                Setting("ServidorMB", servidor.Url);
+                Setting("MBPassword", "chave-p10");
+                Setting("PlataformaPagamentos", ((int)PlataformaPagamentosTipos.ProxyPay).ToString());
 
                 Assert.True(DocumentoMultibanco.RegistarFactura(fatura, 12.5m, Sige3AppBase.Now.AddDays(10)).Ok);
                 DocumentoMultibanco mb = Referencia(fatura);
@@ -271,9 +249,9 @@ namespace QuabeLor.Tests
         {
             using (var plataforma = new Stubs.PlataformaMB.PlataformaServer("chave-plc", "10999"))
             {
-                Set("ServidorMB", plataforma.Url);
-                Set("MBPassword", "chave-plc");
-                Set("PlataformaPagamentos", ((int)PlataformaPagamentosTipos.Multibanco).ToString());
+                Setting("ServidorMB", plataforma.Url);
+                Setting("MBPassword", "chave-plc");
+                Setting("PlataformaPagamentos", ((int)PlataformaPagamentosTipos.Multibanco).ToString());
                 Utilizador u = NovoUtilizador();
 
                 Result r = PlataformaCarregamento.RegistarUtilizador("Pai", "Rua 1", "Lisboa", "1000-001", "123", "pai@example.pt", u.ID);
@@ -303,10 +281,10 @@ namespace QuabeLor.Tests
             var conta = new NameValueCollection(ConfigurationManager.AppSettings) { { "SIBSGatewayEntityId", "8ac7a4" }, { "SIBSGatewayAuthorizationToken", "token-p10" } };
             using (var gateway = new Stubs.SIBS.SibsGateway(conta, TextWriter.Null))
             {
-                Set("PlataformaPagamentos", ((int)PlataformaPagamentosTipos.SIBS).ToString());
-                Set("SIBSGatewayEntityId", "8ac7a4");
-                Set("SIBSGatewayAuthorizationToken", "token-p10");
-                Set("SIBSEntidade", "21800");
+                Setting("PlataformaPagamentos", ((int)PlataformaPagamentosTipos.SIBS).ToString());
+                Setting("SIBSGatewayEntityId", "8ac7a4");
+                Setting("SIBSGatewayAuthorizationToken", "token-p10");
+                Setting("SIBSEntidade", "21800");
                 Documento doc = NovoDocumento(), recusado = NovoDocumento();
 
                 Result r = DocumentoMultibanco.RegistarFactura(doc, 30m, Sige3AppBase.Now.AddDays(5));
@@ -317,7 +295,7 @@ namespace QuabeLor.Tests
                 Assert.Equal(mb.ID, DocumentoMultibanco.GetByTransactionId(mb.TransactionId).ID);
                 Assert.True(gateway.Pagar(mb.Referencia, 30m));
 
-                Set("SIBSGatewayAuthorizationToken", "outro");
+                Setting("SIBSGatewayAuthorizationToken", "outro");
                 Assert.Equal("invalid authentication information", DocumentoMultibanco.RegistarFactura(recusado, 30m, Sige3AppBase.Now.AddDays(5)).Message);
                 Assert.Null(Referencia(recusado));
             }
@@ -328,9 +306,9 @@ namespace QuabeLor.Tests
         {
             using (var wallet = new Stubs.MeoWallet.WalletServer("chave-wallet", "11604"))
             {
-                Set("PlataformaPagamentos", ((int)PlataformaPagamentosTipos.PTPay).ToString());
-                Set("WalletBaseUrl", wallet.Url);
-                Set("WalletApiKey", "chave-wallet");
+                Setting("PlataformaPagamentos", ((int)PlataformaPagamentosTipos.PTPay).ToString());
+                Setting("WalletBaseUrl", wallet.Url);
+                Setting("WalletApiKey", "chave-wallet");
                 Documento doc = NovoDocumento(), velho = NovoDocumento();
 
                 Assert.True(DocumentoMultibanco.RegistarFactura(doc, 8.75m, Sige3AppBase.Now.AddDays(3)).Ok);
@@ -349,10 +327,10 @@ namespace QuabeLor.Tests
         /// <summary>A top-up series of this workstation, and a Multibanco payment mode and cash account of its own.</summary>
         private static TipoDocumentoSerie SerieCarregamento()
         {
-            var serie = P5Setup.NewSerie(TiposDocumento.Carregamento);
+            var serie = NewSerie(TiposDocumento.Carregamento);
             if (ModoPagamento.getDefaultMB() == null)
                 Assert.True(new ModoPagamento(Db) { Nome = "Multibanco", Codigo = Tag(), TipoEnum = ModoPagamentoTipos.MB }.Insert() > 0);
-            Set("CaixaMB", P5Setup.NewPlano("Caixa MB").ID.ToString());
+            Setting("CaixaMB", NewPlano("Caixa MB").ID.ToString());
             return serie;
         }
 
@@ -366,9 +344,9 @@ namespace QuabeLor.Tests
             try
             {
                 // The client is made once a process, at the address the setting has then.
-                Set("ServidorMB", ws.Url);
-                Set("MBPassword", "chave-ws");
-                Set("SerieCarregamentoMB", SerieCarregamento().ID.ToString());
+                Setting("ServidorMB", ws.Url);
+                Setting("MBPassword", "chave-ws");
+                Setting("SerieCarregamentoMB", SerieCarregamento().ID.ToString());
                 MBServiceClient servico = GlobalMB.WebServer;
                 Utilizador a = NovoUtilizador(), b = NovoUtilizador();
                 var referencias = new[] { a, b, new Utilizador(Db) { Nome = "Sem ficha" } }.Select(u => servico.RegistaAdesao(u, u.Nome, "", "", "", Licenca.SYSID)).ToArray();
@@ -382,8 +360,8 @@ namespace QuabeLor.Tests
                 Assert.Equal(1, ws.Pendentes);
 
                 // A client pays the invoice that bears its printed reference: a receipt settles it.
-                P5Setup.Serie(TipoConfiguracaoSerie.MoloniRecibo, TiposDocumento.Recibo);
-                Terceiro cliente = P5Setup.NewCliente();
+                Serie(TipoConfiguracaoSerie.MoloniRecibo, TiposDocumento.Recibo);
+                Terceiro cliente = NewCliente();
                 cliente.ReferenciaMB = new Random().Next(100000000, 999999999).ToString();
                 Assert.True(cliente.Update());
                 Documento fatura = Fatura(cliente, 7m);
@@ -407,7 +385,7 @@ namespace QuabeLor.Tests
         /// <summary>A client paying by direct debit in that payment mode, owing divida on its account.</summary>
         private static Terceiro ClienteDD(ModoPagamento modo, decimal divida, string nib = "PT50000201231234567890154")
         {
-            Terceiro t = P5Setup.NewCliente();
+            Terceiro t = NewCliente();
             t.refModoPagamentoPorDefeito = modo.ID;
             t.DebitoDirectoActivo = true;
             t.DDUtilizador.NIB = nib;
@@ -517,9 +495,9 @@ namespace QuabeLor.Tests
         [Fact]
         public void CarregaContaEquitrac_SellsTheTopUpAndLoadsThePrintAccountOrLeavesItPending()
         {
-            P5Setup.Serie(TipoConfiguracaoSerie.VendaSimplificada, TiposDocumento.FaturaSimplificada);
-            Set("ProdutoCarregamentoEquitrac", P5Setup.NewProduto(1m).ID.ToString());
-            Set("PlanoCaixa", P5Setup.NewPlano("Caixa").ID.ToString());
+            Serie(TipoConfiguracaoSerie.VendaSimplificada, TiposDocumento.FaturaSimplificada);
+            Setting("ProdutoCarregamentoEquitrac", NewProduto(1m).ID.ToString());
+            Setting("PlanoCaixa", NewPlano("Caixa").ID.ToString());
             Utilizador semConta = NovoUtilizador("E" + Tag());
 
             // The sector's print-accounting database on this machine (.ci/run makes <database>_equitrac).

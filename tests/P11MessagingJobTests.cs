@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using System.Threading;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.BusinessLayer.Config;
@@ -17,11 +15,7 @@ using QuabeLor.Business.Utilizadores.Horarios;
 using QuabeLor.Business.UtilizadoresConjuntos;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Emails;
-using QuabeLor.Sige3.Business;
-using QuabeLor.Types.Enums;
-using QuabeLor.Types.Enums2;
 using Stubs.Smtp;
-using Xunit;
 
 namespace QuabeLor.Tests
 {

@@ -1,12 +1,9 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading;
 using QuabeLor.Business;
 using QuabeLor.Business.Config.Operadores;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
-using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Entidades;
 using QuabeLor.Business.Escaloes;
 using QuabeLor.Business.Ferias;
@@ -16,17 +13,10 @@ using QuabeLor.Business.Produtos.PlanoProfiles;
 using QuabeLor.Business.Produtos.Refeicoes;
 using QuabeLor.Business.Refeicoes;
 using QuabeLor.Business.Taxes.IVA;
-using QuabeLor.Business.TipoDocumentoSeriePostoAplicacaos;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.BusinessLayer.Config;
-using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business;
 using QuabeLor.Sige3.Refeicoes;
 using QuabeLor.Sige3.Escaloes;
-using QuabeLor.Types.Enums;
-using QuabeLor.Types.Enums2;
 using QuabeLor.WebServices.DataClasses;
-using Xunit;
 
 namespace QuabeLor.Tests
 {
@@ -35,20 +25,8 @@ namespace QuabeLor.Tests
     /// through the started application on rows of its own.
     /// </summary>
     [Collection("App")]
-    public class P12WebServiceJobTests
+    public class P12WebServiceJobTests : JobTest
     {
-        private static Sige3Database Db { get { return Sige3AppBase.Database; } }
-        private static long seq = DateTime.UtcNow.Ticks % 100000000;
-
-        private static string Uniq(string s) { return s + " " + Interlocked.Increment(ref seq); }
-
-        /// <summary>A loopback address of its own: a device's or workstation's address, never connected to.</summary>
-        private static string Ip()
-        {
-            long n = Interlocked.Increment(ref seq);
-            return "127." + (n >> 16 & 255) + "." + (n >> 8 & 255) + "." + (n & 255 | 1);
-        }
-
         /// <summary>A canteen, a period, an escalão, a meal product and a pupil who eats there.</summary>
         private sealed class Cantina
         {
@@ -60,6 +38,7 @@ namespace QuabeLor.Tests
 
             public Cantina()
             {
+                Station();
                 Refeitorio = new Refeitorio(Db) { Nome = Uniq("P12 cantina") };
                 Periodo = new Periodo(Db) { Nome = Uniq("P12 almoço"), HoraInicio = new DateTime(2000, 1, 1, 0, 0, 0), HoraFim = new DateTime(2000, 1, 1, 23, 59, 0) };
                 var escalao = new dbEscalao(Db) { Nome = Uniq("P12 escalão") };
@@ -91,64 +70,22 @@ namespace QuabeLor.Tests
             return p;
         }
 
-        /// <summary>The principal entity and this workstation made current, as a started program has them.</summary>
+        /// <summary>
+        /// This workstation (JobSetup.Station) with what the web methods need: the installation's default
+        /// canteen (users imported without one get it), the card kinds, an operator.
+        /// </summary>
         private static Posto Station()
         {
-            if (Db.EntidadeActual == null)
-            {
-                var e = EntidadeList.GetAll().FirstOrDefault(x => x.Principal) ?? new Entidade(Db) { Nome = "Escola", Principal = true };
-                if (e.ID == 0)
-                    e.Insert();
-                Sige3AppBase.MudarEntidade(e);
-            }
-            var posto = Posto.GetThisPC(Db);
-            if (posto == null)
-            {
-                posto = new Posto(Db) { Nome = Posto.GetThisHostName(), Descricao = "P12", IP = "127.0.3." + (seq % 250 + 1) };
-                Assert.True(posto.Insert() > 0);
-            }
-            Sige3AppBase.MudarPosto(posto);
-            // The installation's default canteen, which users imported without one get.
+            var posto = JobSetup.Station();
             if (MioApplication.SIGE.Params.RefeitorioDefault == null)
             {
                 var r = new Refeitorio(Db) { Nome = Uniq("P12 cantina geral") };
                 Assert.True(r.Insert() > 0);
-                Definir("RefeitorioDefault", r.ID.ToString());
+                Setting("RefeitorioDefault", r.ID.ToString());
             }
-            // The card kinds (normal, replacement, visitor) a card is given.
-            var tipos = QuabeLor.Business.Cartoes.CartaoTipoList.SelectAll(Db);
-            for (int t = 1; t <= 3; t++)
-                if (tipos.IndexOfTipo(t) < 0)
-                    Assert.True(new QuabeLor.Business.Cartoes.CartaoTipo(Db) { Tipo = t, Nome = ((QuabeLor.Business.Cartoes.CartaoTipo.eCartaoTipo)t).ToString() }.Insert() > 0);
-            if (MioApplication.Operador == null && Operador.GetDefault(Db) == null)
-                Assert.True(new Operador(Db) { refUtilizador = new Cantina().Ut.ID, refLanguage = 1, OperadorGeral = true, usern = Uniq("p12") }.Insert() > 0);
+            TiposCartao();
+            Operador();
             return posto;
-        }
-
-        /// <summary>The installation's cash and the cash the textbook accounts are refunded to.</summary>
-        private static void Caixas()
-        {
-            foreach (var chave in new[] { "PlanoCaixa", "CaixaManuais" })
-                if (ConfigParamList.GetByChave(chave) == null)
-                {
-                    var caixa = new Plano(Db) { Codigo = Uniq("P12C"), Nome = chave };
-                    Assert.True(caixa.Insert() > 0);
-                    Definir(chave, caixa.ID.ToString());
-                }
-        }
-
-        /// <summary>A series of this workstation and application for the configuration type, unless it has one.</summary>
-        private static void Serie(TipoConfiguracaoSerie config, TiposDocumento tipo)
-        {
-            Station();
-            if (MioApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now, config, null) != null)
-                return;
-            var td = new TipoDocumento(Db) { Nome = tipo.ToString(), Codigo = Uniq("T"), Tipo = tipo, TerceiroTipo = TerceiroTipos.Cliente };
-            Assert.True(td.Insert() > 0, td.ErrorMsg());
-            var serie = new TipoDocumentoSerie(Db) { Nome = Uniq("P12 série"), Codigo = Uniq("S"), Sigla = Uniq("S").Replace(" ", ""), CodigoValidacao = "ABCD1234", Activa = true, DataInicio = new DateTime(2000, 1, 1), refTipoDocumento = td.ID, refEntidade = Db.EntidadeActual.ID, refEstablecimento = Sige3AppBase.Info.Computer.refEstablecimento };
-            Assert.True(serie.Insert() > 0, serie.ErrorMsg());
-            var link = new TipoDocumentoSeriePostoAplicacao(Db) { refTipoDocumentoSerie = serie.ID, refPosto = Sige3AppBase.Info.Computer.ID, refAplicacao = Sige3AppBase.Info.Application == null ? 0 : Sige3AppBase.Info.Application.ID, Tipo = config };
-            Assert.True(link.Insert() > 0, link.ErrorMsg());
         }
 
         [Fact]
@@ -183,7 +120,7 @@ namespace QuabeLor.Tests
         {
             Station();
             string ext = Uniq("UT");
-            long numero = 300000 + Interlocked.Increment(ref seq) % 400000;
+            long numero = 300000 + Numero() % 400000;
             var ws = new SIGEWebService.DataClasses.WSUtilizador { ExternalID = ext, Nome = "Ana Silva", Processo = numero, Tipo = UtilizadorTipos.aluno, CardNumber = numero, CardSerial = "0A0B0C0D" };
             var r = SIGE3WebService.ObjectCopy.Copy(ws, e => Utilizador.GetByExternalID(e));
             Assert.True(r.Ok, r.Message);
@@ -202,21 +139,14 @@ namespace QuabeLor.Tests
             // The top-up and refund series and the cash the textbook accounts are refunded to.
             Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
             Serie(TipoConfiguracaoSerie.Reembolso, TiposDocumento.OperacoesDiversas);
-            Caixas();
+            Conta("PlanoCaixa");
+            Conta("CaixaManuais");
             var s = SIGEWebService.DataClasses.WSUtilizador.SetSaldo(r.Value, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais, 10m);
             Assert.True(s.Ok, s.Message);
             Assert.Equal(-10m, SIGEWebService.DataClasses.WSUtilizador.GetByID(r.Value).SaldoManuais);
             // The refund is a journal entry (OperacoesDiversas) whose cash line is negative.
-            Definir("PermiteValorNegativoProduto", "1");
-            Result<bool> rs;
-            try
-            {
-                rs = SIGEWebService.DataClasses.WSUtilizador.RetornarSaldo(r.Value, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais);
-            }
-            finally
-            {
-                Definir("PermiteValorNegativoProduto", "0");
-            }
+            Setting("PermiteValorNegativoProduto", "1");
+            var rs = SIGEWebService.DataClasses.WSUtilizador.RetornarSaldo(r.Value, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais);
             Assert.True(rs.Ok, rs.Message);
             Assert.Equal(0m, SIGEWebService.DataClasses.WSUtilizador.GetByID(r.Value).SaldoManuais);
             Assert.False(SIGEWebService.DataClasses.WSUtilizador.RetornarSaldo(r.Value, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais).Ok);
@@ -227,13 +157,10 @@ namespace QuabeLor.Tests
         {
             Station();
             string k = Uniq("P12");
-            // The establishment's SIGE server (its router) is this machine.
-            var est = EstablecimentoList.GetAll().FirstOrDefault() ?? new Establecimento(Db) { Nome = "Escola" };
-            if (string.IsNullOrEmpty(est.ServerName))
-            {
-                est.ServerName = "127.0.0.1";
-                Assert.True(est.UpdateOrInsert() > 0, est.ErrorMsg());
-            }
+            // The workstation's establishment (one of its own) has its SIGE server (its router) on this machine.
+            var est = new Establecimento(Db) { Nome = k, ServerName = "127.0.0.1" };
+            Assert.True(est.Insert() > 0, est.ErrorMsg());
+            Undo(() => est.Delete());
             var posto = new Posto(Db) { Nome = k, Descricao = k, IP = Ip(), refEstablecimento = est.ID };
             Assert.True(posto.Insert() > 0, posto.ErrorMsg());
             var placa = new QuabeLor.Business.Config.RedesEthernet.RedeEthernet(Db) { Nome = k, IP = Ip(), Porto = 1, refPosto = posto.ID };
@@ -248,10 +175,9 @@ namespace QuabeLor.Tests
             Assert.True(new QuabeLor.Business.ControloAcessos.AcessoTerminal(Db) { refAcessoPonto = ponto.ID, refRedeEthernet = placa.ID }.Insert() > 0);
 
             var recebidas = new System.Collections.Concurrent.BlockingCollection<MioTcp.ConnectionFrame>();
-            string antes = MioApplication.Params.PortoClientes.ToString();
             using (var router = new Stubs.Router.RouterStandIn())
             {
-                Definir("PortoClientes", router.Port.ToString());
+                Setting("PortoClientes", router.Port.ToString());
                 var porta = new MioTcp.ConnectionRouterClient(posto.IP, "127.0.0.1", router.Port);
                 porta.OnFrameRecived = f => recebidas.Add(f);
                 try
@@ -266,7 +192,6 @@ namespace QuabeLor.Tests
                 finally
                 {
                     porta.Disconnect();
-                    Definir("PortoClientes", antes);
                 }
             }
             var passagens = new UtilizadorAcessoList(Db);
@@ -359,7 +284,7 @@ namespace QuabeLor.Tests
             {
                 var semPosto = new SIGE3WebService.DataClasses.WSAcessoPonto { Nome = "x", IP = Ip() }.Save(new SIGE3WebService.DataClasses.WSLocal());
                 Assert.Equal(QuabeLor.Strings.MioResources.ENecessarioConfigurarPostoServidor, semPosto.Message);
-                Definir("PostoTerminaisBiometricos", Station().ID.ToString());
+                Setting("PostoTerminaisBiometricos", Station().ID.ToString());
             }
             string k = Uniq("P12L");
             var local = NewLocal(k, SIGE3WebService.DataClasses.TipoTerminal.Acesso, SIGE3WebService.DataClasses.TipoTerminal.Assiduidade);
@@ -378,16 +303,14 @@ namespace QuabeLor.Tests
         {
             string k = Uniq("P12A");
             if (MioApplication.SIGE.Params.Integracoes.PostoTerminaisBiometricos == 0)
-            {
-                Definir("PostoTerminaisBiometricos", Station().ID.ToString());
-            }
+                Setting("PostoTerminaisBiometricos", Station().ID.ToString());
             var local = NewLocal(k, SIGE3WebService.DataClasses.TipoTerminal.Acesso, SIGE3WebService.DataClasses.TipoTerminal.Assiduidade);
             var pontos = local.PontosAcesso.OrderBy(p => p.Nome).ToList();
             var turma = new QuabeLor.Business.Turmas.Turma(Db) { Nome = k, refAnoLectivo = Sige3AppBase.AnoLectivoID, Ano = QuabeLor.Business.NotasFaltas.Ano.GetFromNome("7") };
             Assert.True(turma.Insert() > 0, turma.ErrorMsg());
             var a = new Cantina().Ut;
             var b = new Cantina().Ut;
-            a.Processo = 700000 + seq % 100000;
+            a.Processo = Numero() % 1000000000;
             Assert.True(a.Update(), a.ErrorMsg());
             foreach (var u in new[] { a, b })
                 Assert.True(new QuabeLor.Business.Turmas.TurmaUtilizador(Db) { refTurma = turma.ID, refUtilizador = u.ID }.Insert() > 0);
@@ -477,10 +400,7 @@ namespace QuabeLor.Tests
         {
             var posto = Station();
             Serie(TipoConfiguracaoSerie.DefaultMultas, TiposDocumento.FaturaSimplificada);
-            if (MioApplication.SIGE.Params.Integracoes.ProdutoMulta == null)
-            {
-                Definir("ProdutoMulta", NewProduto(ProdutoTipos.Servico, 0m).ID.ToString());
-            }
+            Setting("ProdutoMulta", NewProduto(ProdutoTipos.Servico, 0m).ID.ToString());
             // The fines product's family's sales of the day (Inovar's export).
             Func<decimal> Multas = () =>
             {
@@ -562,7 +482,8 @@ namespace QuabeLor.Tests
 
             // The account's movements in the period, as the account's statement has them.
             Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
-            Caixas();
+            Conta("PlanoCaixa");
+            Conta("CaixaManuais");
             Assert.True(SIGEWebService.DataClasses.WSUtilizador.SetSaldo(b.ID, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais, 4m).Ok);
             var movimentos = SIGEWebService.DataClasses.WSMovimento.GetMovimentos(b.ID, QuabeLor.Business.Utilizadores.Contas.ContaTipos.Manuais, DateTime.Today, DateTime.Today.AddDays(1));
             Assert.Equal(new[] { 4m }, movimentos.Select(m => m.Valor));
@@ -726,7 +647,7 @@ namespace QuabeLor.Tests
             Station();
             using (var dir = new Diretorio())
             {
-                Definir("LDAPLoginServer", dir.Url);
+                Setting("LDAPLoginServer", dir.Url);
                 var ana = QuabeLor.WebServices.LDAP.IsAuthenticated("cn=Ana Silva,ou=alunos,dc=escola,dc=local", "ana-2024");
                 Assert.True(ana.Ok, ana.Message);
                 Assert.Equal(4711L, ana.Dados);
@@ -739,50 +660,35 @@ namespace QuabeLor.Tests
             }
         }
 
-        private static void Definir(string chave, string valor)
-        {
-            ConfigParam.Save(null, null, chave, valor, false);
-            ConfigParam.Refresh();
-        }
-
         [Fact]
         public void IntegracaoSIGA_LinksAUserReadsTheWalletImportsTheDaysMealsAndSendsConsumptionsAndDocuments_ReportsToTheLogReceiver()
         {
             var posto = Station();
             var c = new Cantina();
-            var est = EstablecimentoList.GetAll().FirstOrDefault() ?? new Establecimento(Db) { Nome = "Escola", ServerName = "127.0.0.1" };
-            if (est.IDMISI == 0)
-                est.IDMISI = 400000 + (int)(seq % 100000);
-            est.refRefeitorioDefault = c.Refeitorio.ID;
-            Assert.True(est.UpdateOrInsert() > 0, est.ErrorMsg());
+            // The workstation's establishment: one of its own, known to the platform by its MISI code.
+            var est = new Establecimento(Db) { Nome = Uniq("P12 escola"), ServerName = "127.0.0.1", IDMISI = (int)(Numero() % 1000000000), refRefeitorioDefault = c.Refeitorio.ID };
+            Assert.True(est.Insert() > 0, est.ErrorMsg());
+            Undo(() => est.Delete());
             long postoEst = posto.refEstablecimento;
-            var siga = new Stubs.Siga.SigaStandIn("cliente-p12", "segredo-p12");
-            var logs = new Stubs.Siga.LogsStandIn();
-            try
+            posto.refEstablecimento = est.ID;
+            Assert.True(posto.Update(), posto.ErrorMsg());
+            Undo(() => { posto.refEstablecimento = postoEst; Assert.True(posto.UpdateRow()); });   // as it was, even none
+            using (var siga = new Stubs.Siga.SigaStandIn("cliente-p12", "segredo-p12"))
+            using (var logs = new Stubs.Siga.LogsStandIn())
             {
-                posto.refEstablecimento = est.ID;
-                Assert.True(posto.Update(), posto.ErrorMsg());
                 siga.Escola(est.IDMISI, new KeyValuePair<int, string>(2, "Refeitório"), new KeyValuePair<int, string>(248, "Bar"));
-                Definir("UrlServicoEdubox", siga.Url + "/");
-                Definir("ClientKey", "cliente-p12");
-                Definir("ClientSecret", "segredo-p12");
-                Definir("ServidorLogs", logs.Url);
-                Definir("SIGAUmRefeitorioPorAgendamento", "1");
-                if (MioApplication.SIGE.Params.Integracoes.ProdutoMarcacao == null)
-                    Definir("ProdutoMarcacao", NewProduto(ProdutoTipos.Refeicao, 0m).ID.ToString());
+                Setting("UrlServicoEdubox", siga.Url + "/");
+                Setting("ClientKey", "cliente-p12");
+                Setting("ClientSecret", "segredo-p12");
+                Setting("ServidorLogs", logs.Url, false);   // read as the installation's (ConfigParamList.GetByChave)
+                Setting("SIGAUmRefeitorioPorAgendamento", "1");
+                Setting("ProdutoMarcacao", NewProduto(ProdutoTipos.Refeicao, 0m).ID.ToString());
                 if (RefeicaoRegraList.SelectAll(Db).Count == 0)
                     Assert.True(new RefeicaoRegra(Db) { Nome = Uniq("P12 regra"), Activa = true }.Insert() > 0);
-                c.Ut.Nome = "Ana Sousa " + seq;
+                c.Ut.Nome = "Ana Sousa " + Numero();
                 c.Ut.UtilizadorAnoLectivo.refEstabelecimento = est.ID;
                 Assert.True(c.Ut.Update(), c.Ut.ErrorMsg());
                 SigaJobs(siga, logs, Utilizador.GetByID(c.Ut.ID), est, c);
-            }
-            finally
-            {
-                posto.refEstablecimento = postoEst;
-                posto.Update();
-                siga.Dispose();
-                logs.Dispose();
             }
         }
 
@@ -813,8 +719,7 @@ namespace QuabeLor.Tests
 
             // A document queued for the platform is sent, marked sent, and the wallet's new balance kept.
             Serie(TipoConfiguracaoSerie.DefaultMultas, TiposDocumento.FaturaSimplificada);
-            if (MioApplication.SIGE.Params.Integracoes.ProdutoMulta == null)
-                Definir("ProdutoMulta", NewProduto(ProdutoTipos.Servico, 0m).ID.ToString());
+            Setting("ProdutoMulta", NewProduto(ProdutoTipos.Servico, 0m).ID.ToString());
             Assert.True(SIGEWebService.DataClasses.WSUtilizador.GetByID(ut.ID).Multar(3.5m, "Cartão").Ok);
             var doc = Assert.Single(SIGE3WebService.DataClasses.WSDocumento.GetAllNotExported(DateTime.Today, DateTime.Today, ut.ID, 0));
             var fila = new QuabeLor.Business.SIGADocumentoS.SIGADocumento(Db) { refDocumento = doc.ID, Data = Sige3AppBase.Now, Valor = 3.5m, Tipo = (int)doc.TipoDocumento };

@@ -1,13 +1,9 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
-using QuabeLor.Applications.SIGE3;
 using QuabeLor.Business.Armazems;
 using QuabeLor.Business.Config.Operadores;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.DashBoards;
 using QuabeLor.Business.Documentos;
-using QuabeLor.Business.Entidades;
 using QuabeLor.Business.Escaloes;
 using QuabeLor.Business.Planos;
 using QuabeLor.Business.ProfileActions;
@@ -25,12 +21,7 @@ using QuabeLor.Business.Turmas.Ciclos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.Data.Reports;
-using QuabeLor.Data.Sige3;
 using QuabeLor.Relatorios.FilterForm;
-using QuabeLor.Sige3.Business;
-using QuabeLor.Types.Enums;
-using QuabeLor.Types.Enums2;
-using Xunit;
 
 namespace QuabeLor.Tests
 {
@@ -42,26 +33,10 @@ namespace QuabeLor.Tests
     [Collection("App")]
     public class P13ReportJobTests
     {
-        private static Sige3Database Db
-        {
-            get { return Sige3AppBase.Database; }
-        }
-
-        private static string Tag()
-        {
-            return Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
-        private static DateTime Dia()
-        {
-            long t = DateTime.UtcNow.Ticks / 10000;
-            return new DateTime(2200 + (int)(t % 7000), 1 + (int)(t / 7000 % 12), 10);
-        }
-
         [Fact]
         public void Query_GetListaCampos_FillsItsMarkersAndListsTheFields()
         {
-            var tipo = (QueryTipos)(900000 + (int)(DateTime.UtcNow.Ticks % 90000));
+            var tipo = (QueryTipos)(1000000 + (int)(Numero() % 1000000000));
             var q = new Query(Db) { Nome = "Alunos " + Tag(), VersaoQuery = 1, Tipo = tipo, QuerySQL = "SELECT `ID` AS `Ent<#0?Entidade#>`, `Nome` FROM `tblUtilizador` WHERE `ID` IN (<#7?ID!#>) AND `refEntidade` <> <#0?Operador#>" };
             Assert.True(q.Insert() > 0, q.ErrorMsg());
             var semSql = new Query(Db) { Nome = "Vazia", VersaoQuery = 1, Tipo = tipo };
@@ -74,32 +49,13 @@ namespace QuabeLor.Tests
             Assert.Equal(q.ID, Assert.Single(porTipo).ID);
             Assert.Equal(extra.ID, Assert.Single(porTipo[0].FiltrosExtra).ID);
 
-            // The principal entity the start selects, with this machine's connection data; put back after.
-            Entidade antes = Db.EntidadeActual, minha = null;
-            if (antes == null)
-            {
-                var c = SIGE3WebServiceApp.ODBConnectionString("P13");
-                minha = new Entidade(Db) { Nome = "P13 " + Tag(), Principal = true, Server = c.Server, DatabaseName = c.Database, Username = c.UserID, Password = c.Password };
-                Assert.True(minha.Insert() > 0);
-                Db.EntidadeActual = minha;
-            }
-            try
-            {
-                var filtro = new FiltrosParametros { ID = 7, CampoChave = "ID" };
-                filtro.Linhas.Add(new Dictionary<string, object> { { "ID", 1 } });
-                filtro.Linhas.Add(new Dictionary<string, object> { { "ID", 2 } });
-                var campos = q.GetListaCampos(new FiltrosParametrosList { filtro }).Cast<ReportField>().ToList();
-                Assert.Equal(new[] { "Ent" + Db.EntidadeActual.ID, "Nome" }, campos.Select(f => f.Name));
-                Assert.Empty(new Query(Db).GetListaCampos(new FiltrosParametrosList { filtro }));
-            }
-            finally
-            {
-                if (minha != null)
-                {
-                    Db.EntidadeActual = antes;
-                    minha.Delete();
-                }
-            }
+            Station();                          // the principal entity the start selects
+            var filtro = new FiltrosParametros { ID = 7, CampoChave = "ID" };
+            filtro.Linhas.Add(new Dictionary<string, object> { { "ID", 1 } });
+            filtro.Linhas.Add(new Dictionary<string, object> { { "ID", 2 } });
+            var campos = q.GetListaCampos(new FiltrosParametrosList { filtro }).Cast<ReportField>().ToList();
+            Assert.Equal(new[] { "Ent" + Db.EntidadeActual.ID, "Nome" }, campos.Select(f => f.Name));
+            Assert.Empty(new Query(Db).GetListaCampos(new FiltrosParametrosList { filtro }));
         }
 
         /// <summary>A live user with an account on a plan of his own.</summary>
@@ -219,8 +175,7 @@ namespace QuabeLor.Tests
         public void RelatorioContexto_AScreensReportMenu_TheReportsTheOperatorMayOpen()
         {
             Func<Utilizador> pessoa = () => { var u = new Utilizador(Db) { Nome = "Op " + Tag() }; u.InsertRow(); return u; };
-            if (Operador.GetDefault(Db) == null)
-                Assert.True(new Operador(Db) { refUtilizador = pessoa().ID, refLanguage = 1, OperadorAdmin = true }.Insert() > 0);
+            Operador();
             var op = new Operador(Db) { refUtilizador = pessoa().ID, refLanguage = 1 };
             Assert.True(op.Insert() > 0, op.ErrorMsg());
             var perfil = new Profile(Db) { Nome = "P13 " + Tag(), CustomProfile = true };
@@ -230,7 +185,7 @@ namespace QuabeLor.Tests
             var loc = new RelatorioLocal(Db) { Local = local };
             var outro = new RelatorioLocal(Db) { Local = "frmOutro" + Tag() };
             Assert.True(loc.Insert() > 0 && outro.Insert() > 0);
-            int numero = (int)(DateTime.UtcNow.Ticks % 1000000) * 10;
+            int numero = (int)(Numero() % 200000000) * 10;
             Func<string, int, RelatorioLocal, bool, Relatorio> relatorio = (nome, ordem, l, pode) =>
             {
                 var r = new Relatorio(Db) { Nome = nome, Ordem = ordem, NumeroRelatorio = numero + ordem };

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
 using QuabeLor.Business.ActividadeNivels;
 using QuabeLor.Business.Actividades;
 using QuabeLor.Business.ActividadeTurmas;
@@ -22,13 +20,8 @@ using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Grupos;
 using QuabeLor.Business.Utilizadores.Horarios;
 using QuabeLor.Data.Reports;
-using QuabeLor.Data.Sige3;
 using QuabeLor.Relatorios.FilterForm;
-using QuabeLor.Sige3.Business;
 using QuabeLor.SIGE3.Gestor.PreInscricoes2;
-using QuabeLor.Types.Enums;
-using QuabeLor.Types.Enums2;
-using Xunit;
 
 namespace QuabeLor.Tests
 {
@@ -37,17 +30,18 @@ namespace QuabeLor.Tests
     /// pre-enrolment, the payroll-deduction line and the report runtime.
     /// </summary>
     [Collection("App")]
-    public class P13SchoolJobTests
+    public class P13SchoolJobTests : JobTest
     {
-        private static Sige3Database Db
-        {
-            get { return Sige3AppBase.Database; }
-        }
-
         /// <summary>A new database registers its default (active, current) year at the first read, which still gives 0.</summary>
         private static long AnoActivo()
         {
             return Sige3AppBase.AnoLectivoID == 0 ? Sige3AppBase.AnoLectivoID : Sige3AppBase.AnoLectivoID;
+        }
+
+        /// <summary>A year after every school year there is: a new one there overlaps none.</summary>
+        private static int NovoAno()
+        {
+            return AnoLectivoList.SelectAll(Db).Select(a => a.Fim.Year).DefaultIfEmpty(2100).Max() + 1;
         }
 
         private static AnoLectivo NewAno(int ano, DateTime inicio, DateTime fim)
@@ -59,7 +53,7 @@ namespace QuabeLor.Tests
         public void AnoLectivo_NoOverlapNextYearAndNoRemovalWithPupils()
         {
             AnoActivo();
-            int y = 1900 + (int)(DateTime.UtcNow.Ticks / 10000 % 50) * 2;
+            int y = NovoAno();
             var a = NewAno(y, new DateTime(y, 9, 1), new DateTime(y + 1, 7, 31));
             Assert.True(a.Insert() > 0, a.ErrorMsg());
             // Touching ends overlap.
@@ -84,7 +78,7 @@ namespace QuabeLor.Tests
         public void AnoLectivo_ActivatingAYearLeavesItTheOnlyActiveOne()
         {
             long antes = AnoActivo();
-            int y = 2301 + (int)(DateTime.UtcNow.Ticks / 10000 % 3000) * 2;
+            int y = NovoAno();
             var novo = NewAno(y, new DateTime(y, 9, 1), new DateTime(y + 1, 7, 31));
             novo.Activo = true;
             try
@@ -106,15 +100,16 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
-        public void ImportacaoHorarioAssociacaoTurma_MapsOutsideClassesUntilCleared()
+        public void ImportacaoHorarioAssociacaoTurma_MapsOutsideClassesUntilDeleted()
         {
             string k = DateTime.UtcNow.Ticks.ToString();
             var turmas = new[] { "7A", "7B" }.Select(n => { var t = new Turma(Db) { Nome = n + k }; t.InsertRow(); return t; }).ToArray();
             foreach (var t in turmas)
                 Assert.True(new ImportacaoHorarioAssociacaoTurma(Db) { TurmaExterna = "X" + t.Nome, DescricaoTurmaExterna = "Turma " + t.Nome, TurmaSige = t.ID }.Insert() > 0);
-            Assert.Equal(turmas.Select(t => t.ID), ImportacaoHorarioAssociacaoTurmaList.GetAll().Where(a => a.TurmaExterna.EndsWith(k)).Select(a => a.TurmaSige));
-            ImportacaoHorarioAssociacaoTurmaList.DeleteAll();
-            Assert.Empty(ImportacaoHorarioAssociacaoTurmaList.GetAll());
+            var minhas = ImportacaoHorarioAssociacaoTurmaList.GetAll().Where(a => a.TurmaExterna.EndsWith(k)).ToList();
+            Assert.Equal(turmas.Select(t => t.ID), minhas.Select(a => a.TurmaSige));
+            Assert.All(minhas, a => Assert.True(a.Delete()));
+            Assert.DoesNotContain(ImportacaoHorarioAssociacaoTurmaList.GetAll(), a => a.TurmaExterna.EndsWith(k));
         }
 
         [Fact]
@@ -265,6 +260,7 @@ namespace QuabeLor.Tests
             var outra = new Establecimento(Db) { Nome = "Outra " + k };
             est.InsertRow();
             outra.InsertRow();
+            Undo(() => { est.Delete(); outra.Delete(); });   // no establishments left for the other tests
             var regimes = new[] { "Diurno", "Nocturno", "Modular" }.Select(n => { var r = new RegimeEnsino(Db) { Nome = n + k }; r.Insert(); return r; }).ToArray();
             Func<RegimeEnsino, long, long> turma = (r, e) => new Turma(Db) { Nome = r.Nome, Ano = Ano.GetFromNome("8"), refRegime = r.ID, refEstablecimento = e }.Insert();
             Assert.True(turma(regimes[1], est.ID) > 0 && turma(regimes[0], est.ID) > 0 && turma(regimes[0], est.ID) > 0);
@@ -320,7 +316,7 @@ namespace QuabeLor.Tests
         [Fact]
         public void PIProcessamento_RunNumbersPerYear_ApplicantsByStateGradeAndYear()
         {
-            int y = 2300 + (int)(DateTime.UtcNow.Ticks / 10000 % 3000) * 2;
+            int y = NovoAno();
             var al = NewAno(y, new DateTime(y, 9, 1), new DateTime(y + 1, 7, 31));
             Assert.True(al.Insert() > 0, al.ErrorMsg());
             Assert.Equal(1, PIProcessamentoList.GetNextProcessamento(al));
@@ -351,6 +347,9 @@ namespace QuabeLor.Tests
         [Fact]
         public void ClsImportacaoProdesis_KeepsTheLastImportDate()
         {
+            // The installation's date comes back after (before the first import there is none to put back).
+            if (Db.PropertiesProvider.ImportacaoProdesisGetData() is DateTime antes)
+                Undo(() => ClsImportacaoProdesis.SetLastData(antes));
             var d1 = new DateTime(2024, 5, 6, 10, 30, 0);
             ClsImportacaoProdesis.SetLastData(d1);
             ClsImportacaoProdesis.SetLastData(d1.AddDays(1));

@@ -1,4 +1,3 @@
-using System;
 using QuabeLor.Business.Armazems;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Planos;
@@ -9,8 +8,6 @@ using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.Business.Utilizadores.Suplementos;
 using QuabeLor.BusinessLayer.IOs;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business;
-using Xunit;
 
 namespace QuabeLor.Tests
 {

@@ -1,20 +1,8 @@
-using System;
-using System.Linq;
-using QuabeLor.Business;
-using QuabeLor.Business.Config.RedeSIGE.Postos;
-using QuabeLor.Business.Documentos.Tipos;
-using QuabeLor.Business.Entidades;
 using QuabeLor.Business.Planos;
 using QuabeLor.Business.Produtos;
-using QuabeLor.Business.TipoDocumentoSeriePostoAplicacaos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Avencas;
 using QuabeLor.Business.Utilizadores.Avencas.Periodicidade;
-using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business;
-using QuabeLor.Types.Enums;
-using QuabeLor.Types.Enums2;
-using Xunit;
 
 namespace QuabeLor.Tests
 {
@@ -22,79 +10,20 @@ namespace QuabeLor.Tests
     /// P4 jobs on accounts and money: photocopy billing, recurring-fee periods, the automatic cash close.
     /// </summary>
     [Collection("App")]
-    public class P4AccountJobTests
+    public class P4AccountJobTests : JobTest
     {
-        private static Sige3Database Db { get { return Sige3AppBase.Database; } }
-        private static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
-
-        /// <summary>The principal entity and this workstation made current, as a started program has them.</summary>
-        internal static Posto Station()
-        {
-            if (Db.EntidadeActual == null)
-            {
-                var e = EntidadeList.GetAll().FirstOrDefault(x => x.Principal) ?? new Entidade(Db) { Nome = "Escola", Principal = true };
-                if (e.ID == 0)
-                    Assert.True(e.Insert() > 0);
-                Sige3AppBase.MudarEntidade(e);
-            }
-            var posto = Posto.GetThisPC(Db);
-            if (posto == null)
-                Assert.True((posto = new Posto(Db) { Nome = Posto.GetThisHostName(), Descricao = "P4", IP = "127.0.0.1" }).Insert() > 0);
-            Sige3AppBase.MudarPosto(posto);
-            return posto;
-        }
-
-        /// <summary>A series of this workstation and application for the configuration type.</summary>
-        internal static TipoDocumentoSerie Serie(TipoConfiguracaoSerie config, TiposDocumento tipo)
-        {
-            Station();
-            var td = new TipoDocumento(Db) { Nome = tipo.ToString(), Codigo = Tag(), Tipo = tipo, TerceiroTipo = TerceiroTipos.Cliente };
-            Assert.True(td.Insert() > 0, td.ErrorMsg());
-            var serie = new TipoDocumentoSerie(Db) { Nome = "P4 " + Tag(), Codigo = Tag(), Sigla = "P" + Tag(), CodigoValidacao = "ABCD1234", Activa = true, DataInicio = new DateTime(2000, 1, 1), refTipoDocumento = td.ID, refEntidade = Db.EntidadeActual.ID, refEstablecimento = Sige3AppBase.Info.Computer.refEstablecimento };
-            Assert.True(serie.Insert() > 0, serie.ErrorMsg());
-            var link = new TipoDocumentoSeriePostoAplicacao(Db) { refTipoDocumentoSerie = serie.ID, refPosto = Sige3AppBase.Info.Computer.ID, refAplicacao = Sige3AppBase.Info.Application == null ? 0 : Sige3AppBase.Info.Application.ID, Tipo = config };
-            Assert.True(link.Insert() > 0, link.ErrorMsg());
-            return serie;
-        }
-
-        /// <summary>A product at the price, 23 % VAT, with its sales accounts.</summary>
-        internal static Produto NewProduto(string nome, decimal preco)
-        {
-            var iva = new QuabeLor.Business.Taxes.IVA.Iva(Db) { Nome = "P4 " + Tag(), Codigo = Tag(), Taxa = 0.23, TipoCodigo = (int)QuabeLor.Business.Taxes.IVA.IvaTipoCodigoTipos.Normal };
-            Assert.True(iva.Insert() > 0);
-            var prof = new QuabeLor.Business.Produtos.PlanoProfiles.PlanoProfile(Db) { Nome = "p" + Tag(), refPlanoVenda = NewPlano("Vendas").ID, refPlanoVendaIva = NewPlano("IVA").ID, refPlanoVendaDev = NewPlano("Dev").ID };
-            Assert.True(prof.Insert() > 0);
-            var p = new Produto(Db) { Descricao = nome + " " + Tag(), Codigo = Tag(), PrecoBaseSemAlteracao = preco, refIva = iva.ID, refProdutoPlanoProfile = prof.ID, Activo = true, PodeVender = true };
-            Assert.True(p.Insert() > 0, p.ErrorMsg());
-            return p;
-        }
-
-        internal static Plano NewPlano(string nome)
-        {
-            var p = new Plano(Db) { Codigo = Tag(), Nome = nome };
-            Assert.True(p.Insert() > 0);
-            return p;
-        }
-
-        /// <summary>A movement on the plan, as a posted document leaves it (negative: money in the account).</summary>
-        internal static void Movimento(Plano plano, decimal valor)
-        {
-            var cc = new PlanoCC(Db) { refPlano = plano.ID, Data = Sige3AppBase.Now, Descricao = "P4", Valor = valor };
-            Assert.True(cc.Insert() > 0, cc.ErrorMsg());
-        }
-
         [Fact]
         public void Copier_TheSessionIsBilledAsOneDocument()
         {
             Serie(TipoConfiguracaoSerie.SerieFotocopias, TiposDocumento.FacturaRecibo);
-            Produto a4 = NewProduto("Cópia A4", 0.10m), cor = NewProduto("Cópia A4 cor", 0.50m);
+            Produto a4 = NewProduto(0.10m), cor = NewProduto(0.50m);
             var hard = new QuabeLor.Business.Hardware.Copiers.Copier(Db) { Nome = "Reprografia " + Tag(), refProduto = a4.ID, EnderecoIP = "127.0.0.1" };
             Assert.False(hard.CanUpdate());                    // no port
             hard.PortaTCP = 9100;
             Assert.True(hard.Insert() > 0, hard.ErrorMsg());
             Assert.True(new QuabeLor.Business.Hardware.Copiers.CopierProduto(Db) { refCopier = hard.ID, refProduto = cor.ID, Tamanho = TamanhosCopia.A4, TipoCopia = TiposCopia.Cores }.Insert() > 0);
-            var ut = P4UserJobTests.NewUser();
-            Movimento(ut.Conta.Plano, -2m);                    // 2.00 in the account
+            var ut = NewUser();
+            Saldo(ut.Conta.Plano, -2m);                        // 2.00 in the account
 
             var sessao = new QuabeLor.Business.Utilizadores.Copiers.Copier(ut);
             Assert.False(sessao.AddCopy(TamanhosCopia.A4, TiposCopia.Preto));   // no session yet
@@ -133,7 +62,7 @@ namespace QuabeLor.Tests
             Assert.Equal(0, errado.Insert());
             Assert.Equal(AvencaPeriodicidadeBloco.Errors.FimDiaInvalid, errado.Error);   // 31 June
 
-            var ut = P4UserJobTests.NewUser();
+            var ut = NewUser();
             var avenca = new UtilizadorAvenca(Db) { refUtilizador = ut.ID, refAvencaPeriodicidade = per.ID, refAnoLectivo = Sige3AppBase.AnoLectivoID, Inicio = new DateTime(2037, 1, 1), Seg = true, Qua = true };
             Assert.True(avenca.Insert() > 0, avenca.ErrorMsg());
             var lida = new UtilizadorAvencaList(Db);

@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using QuabeLor.Business;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Documentos;
@@ -10,10 +8,6 @@ using QuabeLor.Business.Pontos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business;
-using QuabeLor.Types.Enums;
-using QuabeLor.Types.Enums2;
-using Xunit;
 
 namespace QuabeLor.Tests
 {
@@ -23,37 +17,21 @@ namespace QuabeLor.Tests
     /// workstation with its till (PlanoCaixa) and the other settings it needs set for the workstation only.
     /// </summary>
     [Collection("App")]
-    public class P4MoneyJobTests : IDisposable
+    public class P4MoneyJobTests : JobTest
     {
-        private static Sige3Database Db { get { return Sige3AppBase.Database; } }
-        private readonly Posto posto = P4AccountJobTests.Station();
-        private readonly Plano caixa = P4AccountJobTests.NewPlano("Caixa");
-        private readonly System.Collections.Generic.List<QuabeLor.BusinessLayer.Config.ConfigParam> settings = new System.Collections.Generic.List<QuabeLor.BusinessLayer.Config.ConfigParam>();
+        private readonly Posto posto = Station();
+        private readonly Plano caixa = NewPlano("Caixa");
 
         public P4MoneyJobTests()
         {
-            P4UserJobTests.AdminSetup();
+            Operador();
             // Journal entries (regularisation, points, till transfers) carry negative account lines.
             Setting("PlanoCaixa", caixa.ID.ToString());
             Setting("PermiteValorNegativoProduto", "1");
-            P4AccountJobTests.Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
-            P4AccountJobTests.Serie(TipoConfiguracaoSerie.Devolucoes, TiposDocumento.CarregamentoExtorno);
-            P4AccountJobTests.Serie(TipoConfiguracaoSerie.Reembolso, TiposDocumento.OperacoesDiversas);
-            P4AccountJobTests.Serie(TipoConfiguracaoSerie.TransferenciaInternaContas, TiposDocumento.OperacoesDiversas);
-        }
-
-        /// <summary>The workstation's own settings are removed again: the installation's apply as before.</summary>
-        public void Dispose()
-        {
-            foreach (var p in settings)
-                p.Delete();
-            QuabeLor.BusinessLayer.Config.ConfigParam.Refresh();
-        }
-
-        private void Setting(string chave, string valor)
-        {
-            settings.Add(QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, posto, chave, valor, false));
-            QuabeLor.BusinessLayer.Config.ConfigParam.Refresh();
+            Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
+            Serie(TipoConfiguracaoSerie.Devolucoes, TiposDocumento.CarregamentoExtorno);
+            Serie(TipoConfiguracaoSerie.Reembolso, TiposDocumento.OperacoesDiversas);
+            Serie(TipoConfiguracaoSerie.TransferenciaInternaContas, TiposDocumento.OperacoesDiversas);
         }
 
         private static decimal Saldo(Utilizador ut) { return Utilizador.GetByID(ut.ID).Conta.GetSaldo(); }
@@ -70,7 +48,7 @@ namespace QuabeLor.Tests
         [Fact]
         public void Carregamento_TopsUpTheAccount_RetornarSaldoGivesItBack_RegularizarWritesOffADebt()
         {
-            var ut = P4UserJobTests.NewUser();
+            var ut = NewUser();
             Assert.Equal(RetornarSaldoResult.Results.SaldoZero, ut.Conta.RetornarSaldo(true).Result);
             var r = ut.Conta.Carregamento(true, 15m, null);
             Assert.True(r.IsOk, r.Message);
@@ -82,8 +60,8 @@ namespace QuabeLor.Tests
             Assert.Equal((0m, 0m), (Saldo(ut), Saldo(caixa)));
             Assert.NotEqual(r.Value.ID, d.Documento.ID);
 
-            P4AccountJobTests.Movimento(ut.Conta.Plano, 4m);                // then 4.00 spent on credit, written off
-            var regularizacao = P4AccountJobTests.NewPlano("Regularização");
+            JobSetup.Saldo(ut.Conta.Plano, 4m);                // then 4.00 spent on credit, written off
+            var regularizacao = NewPlano("Regularização");
             Setting("ContaRegularizacaoCredito", regularizacao.ID.ToString());
             Assert.Equal(RetornarSaldoResult.Results.Ok, Utilizador.GetByID(ut.ID).Conta.Regularizar(4m).Result);
             Assert.Equal((0m, 4m), (Saldo(ut), Saldo(regularizacao)));
@@ -92,10 +70,10 @@ namespace QuabeLor.Tests
         [Fact]
         public void CarregamentoMB_IsPaidByTheMBModeIntoItsTill()
         {
-            Plano caixaMB = P4AccountJobTests.NewPlano("Caixa MB");
+            Plano caixaMB = NewPlano("Caixa MB");
             Setting("CaixaMB", caixaMB.ID.ToString());
             var mb = Modo(ModoPagamentoTipos.MB);
-            var ut = P4UserJobTests.NewUser();
+            var ut = NewUser();
             var serie = QuabeLor.Business.MioApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now, TipoConfiguracaoSerie.Carregamento, null);
             Assert.Null(ut.Conta.CarregamentoMB(true, 20m, Sige3AppBase.Now, null));      // no series given
             var doc = ut.Conta.CarregamentoMB(true, 20m, Sige3AppBase.Now, serie);
@@ -107,11 +85,11 @@ namespace QuabeLor.Tests
         [Fact]
         public void PontosConverter_CreditsThePointsValueAndSpendsThePoints()
         {
-            var ut = P4UserJobTests.NewUser();
+            var ut = NewUser();
             var pontos = new PontosUtilizador(Db) { refUtilizador = ut.ID, Pontos = 40, Descricao = "Compras", Data = Sige3AppBase.Now };
             Assert.True(pontos.Insert() > 0);
             Assert.Equal(QuabeLor.Sige3.Users.Pontos.ConverterResult.Results.FactorConversaoZero, pontos.Converter(true).Result);
-            var planoPontos = P4AccountJobTests.NewPlano("Pontos");
+            var planoPontos = NewPlano("Pontos");
             Setting("FactorPontos", "0.05");
             Setting("PlanoPontosUtilizadores", planoPontos.ID.ToString());
             var r = pontos.Converter(true);
@@ -126,7 +104,7 @@ namespace QuabeLor.Tests
         public void MoneySession_TheMoneyPutInIsToppedUpWhenItCloses()
         {
             Modo(ModoPagamentoTipos.Numerario);
-            var ut = P4UserJobTests.NewUser();
+            var ut = NewUser();
             var vazia = MoneySession.Create(ut, null);
             var r0 = vazia.EmitirDoc(ut.Conta, null, posto, null, Sige3AppBase.Now);
             Assert.True(r0.IsOk && r0.Value == null);                     // nothing put in: closed, no document
@@ -148,7 +126,7 @@ namespace QuabeLor.Tests
         public void MoneySession_OfflineMoneyIsReplayedIntoATopUp()
         {
             Modo(ModoPagamentoTipos.Numerario);
-            var ut = P4UserJobTests.NewUser();
+            var ut = NewUser();
             Sige3AppBase.FuncionaOffline = true;
             try
             {
@@ -172,8 +150,8 @@ namespace QuabeLor.Tests
         [Fact]
         public void FecharCaixaAuto_ClosesTheWorkstationsTillForItsBalance()
         {
-            Plano cofre = P4AccountJobTests.NewPlano("Cofre");
-            P4AccountJobTests.Movimento(caixa, 12.5m);
+            Plano cofre = NewPlano("Cofre");
+            JobSetup.Saldo(caixa, 12.5m);
             Setting("PlanoCaixa", "0");
             Assert.False(posto.FecharCaixaAuto(Sige3AppBase.Now));   // names no till
             Setting("PlanoCaixa", caixa.ID.ToString());

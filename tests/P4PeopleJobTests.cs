@@ -1,7 +1,5 @@
-using System;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using QuabeLor.Business.Acessos.Acompanhados;
 using QuabeLor.Business.ControloAcessos;
 using QuabeLor.Business.Images;
@@ -9,10 +7,6 @@ using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Acessos;
 using QuabeLor.Business.Utilizadores.Grupos;
 using QuabeLor.Business.Utilizadores.Visitantes;
-using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business;
-using QuabeLor.Types.Enums2;
-using Xunit;
 
 namespace QuabeLor.Tests
 {
@@ -20,11 +14,8 @@ namespace QuabeLor.Tests
     /// P4 jobs on people: groups, imported photos, visitors and the escorts' notification.
     /// </summary>
     [Collection("App")]
-    public class P4PeopleJobTests
+    public class P4PeopleJobTests : JobTest
     {
-        private static Sige3Database Db { get { return Sige3AppBase.Database; } }
-        private static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
-
         private static UtilizadorGrupo NewGrupo(UtilizadorGrupoTipos tipo)
         {
             var g = new UtilizadorGrupo(Db) { Nome = "P4 " + Tag(), Tipo = tipo, Ativo = true };
@@ -35,7 +26,7 @@ namespace QuabeLor.Tests
         [Fact]
         public void Grupos_AUsersGroupsAreHisLiveMemberships_NameSearchByGroupAndClass()
         {
-            var ut = P4UserJobTests.NewUser();
+            var ut = NewUser();
             UtilizadorGrupo a = NewGrupo(UtilizadorGrupoTipos.funcionario), b = NewGrupo(UtilizadorGrupoTipos.outro), c = NewGrupo(UtilizadorGrupoTipos.outro);
             ut.Grupos.AddGrupo(a);
             ut.Grupos.AddGrupo(b);
@@ -52,7 +43,7 @@ namespace QuabeLor.Tests
             var turma = new QuabeLor.Business.Turmas.Turma(Db) { Nome = "T" + Tag(), refAnoLectivo = Sige3AppBase.AnoLectivoID };
             Assert.True(turma.InsertRow() > 0);
             Assert.True(new QuabeLor.Business.Turmas.TurmaUtilizador(Db) { refTurma = turma.ID, refUtilizador = ut.ID }.Insert() > 0);
-            string nome = ut.Nome.Replace("P4 ", "p4 ");    // the words, in order, any case
+            string nome = ut.Nome.Replace("Aluno ", "aluno ");    // the words, in order, any case
             Assert.Equal(new[] { ut.ID }, UtilizadorList.SelectByNomes(nome).Select(x => x.ID).ToArray());
             Assert.Equal(new[] { ut.ID }, UtilizadorList.SelectByNomesGrupo(nome, b.ID).Select(x => x.ID).ToArray());
             Assert.Equal(new[] { ut.ID }, UtilizadorList.SelectByNomesTurma(nome, turma.ID, a.ID).Select(x => x.ID).ToArray());
@@ -94,12 +85,9 @@ namespace QuabeLor.Tests
         {
             if (UtilizadorGrupoList.GetByTipo(Db, UtilizadorGrupoTipos.Visitantes).Count == 0)
                 NewGrupo(UtilizadorGrupoTipos.Visitantes);
-            if (QuabeLor.Business.MioApplication.SIGE.Params.Acessos.RegraAcessosDefault == null)
-            {
-                var regra = new AcessoRegra(Db) { Nome = "P4 " + Tag() };
-                Assert.True(regra.Insert() > 0);
-                P4UserJobTests.Setting("RegraAcessosDefault", regra.ID.ToString());
-            }
+            var regra = new AcessoRegra(Db) { Nome = "P4 " + Tag() };
+            Assert.True(regra.Insert() > 0);
+            Setting("RegraAcessosDefault", regra.ID.ToString());
             string bi = "BI" + Tag();
             var visitante = new Utilizador(Db);
             var r = visitante.InsertVisitante("Rosa " + Tag(), "Empresa", bi, "Lisboa", new DateTime(2020, 1, 1), "912345678", "Rua 1", "123456789", "Lisboa", "1000", "001", "rosa@example.org");
@@ -110,24 +98,17 @@ namespace QuabeLor.Tests
             Assert.Equal(VisitanteInsertResult.Results.JaExisteBI,   // the same ID card
                 new Utilizador(Db).InsertVisitante("Outra", "", bi, "", DateTime.Today, "", "", "", "", "", "", "").Result);
 
-            var filho = P4UserJobTests.NewUser();
+            var filho = NewUser();
             var tia = new QuabeLor.Business.Parentescos.Parentesco(Db) { Nome = "Tia" };
             Assert.True(tia.Insert() > 0);
             Assert.True(new AcessosAcompanhados(Db) { refParentesco = tia.ID, refUtilizadorAcompanhante = v.ID, refUtilizadorAcompanhado = filho.ID, DataValidade = Sige3AppBase.Now.AddDays(1) }.Insert() > 0);
             string url = "http://127.0.0.1:" + StandInProcess.FreePort() + "/";
             using (var recetor = new StandInProcess("acompanhantes", ("EnderecoNotificacaoAcompanhantes", url)))
             {
-                P4UserJobTests.Setting("EnderecoNotificacaoAcompanhantes", url);
-                try
-                {
-                    Assert.False(NotificacaoVisitantes.Post(null));
-                    Assert.True(NotificacaoVisitantes.Post(v));
-                    recetor.WaitFor(v.ID + " " + v.Nome + " collects " + filho.Nome + " (" + filho.Processo + ")");
-                }
-                finally
-                {
-                    P4UserJobTests.Setting("EnderecoNotificacaoAcompanhantes", "");
-                }
+                Setting("EnderecoNotificacaoAcompanhantes", url);
+                Assert.False(NotificacaoVisitantes.Post(null));
+                Assert.True(NotificacaoVisitantes.Post(v));
+                recetor.WaitFor(v.ID + " " + v.Nome + " collects " + filho.Nome + " (" + filho.Processo + ")");
             }
         }
 

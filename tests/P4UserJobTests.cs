@@ -1,21 +1,11 @@
-using System;
-using System.Linq;
 using QuabeLor.Business;
 using QuabeLor.Business.Cartoes;
 using QuabeLor.Business.Config.Operadores;
-using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
 using QuabeLor.Business.Escaloes;
-using QuabeLor.Business.Ferias;
 using QuabeLor.Business.ProfileActions;
 using QuabeLor.Business.Profiles;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.BusinessLayer.Config;
-using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business;
-using QuabeLor.Types.Enums;
-using QuabeLor.Types.Enums2;
 using QuabeLor.Utils;
-using Xunit;
 
 namespace QuabeLor.Tests
 {
@@ -24,53 +14,12 @@ namespace QuabeLor.Tests
     /// on users, cards and operators each test creates.
     /// </summary>
     [Collection("App")]
-    public class P4UserJobTests
+    public class P4UserJobTests : JobTest
     {
-        private static Sige3Database Db { get { return Sige3AppBase.Database; } }
-        private static readonly Random rnd = new Random();
-
-        private static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
-
-        /// <summary>A user saved through Utilizador.Insert, with the canteen, holiday profile and tier it needs.</summary>
-        internal static Utilizador NewUser()
+        /// <summary>A card of the kind for the user, numbered (6 digits) from both.</summary>
+        private static Cartao NewCard(Utilizador ut, int tipo)
         {
-            var rf = new Refeitorio(Db) { Nome = "P4 " + Tag() };
-            var fp = new FeriasPerfil(Db) { Nome = "P4 " + Tag() };
-            var es = new dbEscalao(Db) { Nome = "P4 " + Tag() };
-            Assert.True(rf.Insert() > 0 && fp.Insert() > 0 && es.Insert() > 0);
-            var ut = new Utilizador(Db) { Nome = "P4 " + Tag(), Tipo = UtilizadorTipos.funcionario, refRefeitorio = rf.ID, refFeriasPerfil = fp.ID };
-            ut.UtilizadorAnoLectivo.refEscalao = es.ID;
-            Assert.True(ut.Insert() > 0, ut.ErrorMsg());
-            return ut;
-        }
-
-        /// <summary>The installation's administrator operator, the program's operator until someone logs in.</summary>
-        internal static void AdminSetup()
-        {
-            if (Operador.GetDefault(Db) == null)
-                Assert.True(new Operador(Db) { refUtilizador = NewUser().ID, refLanguage = 1, OperadorAdmin = true }.Insert() > 0);
-        }
-
-        /// <summary>The card kinds (normal, replacement, visitor) and the operator a card's history records.</summary>
-        private static void CardSetup()
-        {
-            var tipos = CartaoTipoList.SelectAll(Db);
-            for (int t = 1; t <= 3; t++)
-                if (tipos.IndexOfTipo(t) < 0)
-                    Assert.True(new CartaoTipo(Db) { Tipo = t, Nome = ((CartaoTipo.eCartaoTipo)t).ToString() }.Insert() > 0);
-            AdminSetup();
-        }
-
-        /// <summary>An installation-wide setting (no application, no workstation).</summary>
-        internal static void Setting(string chave, string valor)
-        {
-            ConfigParam.Save(null, null, chave, valor, false);
-            ConfigParam.Refresh();
-        }
-
-        private static Cartao NewCard(int tipo)
-        {
-            return new Cartao(Db) { CardNumber = 100000 + rnd.Next(899999), TipoAsInt = tipo };
+            return new Cartao(Db) { CardNumber = tipo * 100000 + ut.ID % 100000, TipoAsInt = tipo };
         }
 
         private static Cartao Read(long id)
@@ -83,11 +32,12 @@ namespace QuabeLor.Tests
         [Fact]
         public void Cartao_AtribuirReplacementBlocksTheCard_LibertarGivesItBack()
         {
-            CardSetup();
+            TiposCartao();
+            Operador();                                 // the operator a card's history records
             Setting("PorteiroSubstituicaoValidadeDias", "3");
             Setting("PorteiroSubstituicaoValidadeInactiva", "True");
             var ut = NewUser();
-            Cartao normal = NewCard(1), subst = NewCard(2);
+            Cartao normal = NewCard(ut, 1), subst = NewCard(ut, 2);
             Assert.True(normal.Atribuir(ut), normal.ErrorMsg());
             Assert.True(subst.Atribuir(ut), subst.ErrorMsg());
 
@@ -109,17 +59,18 @@ namespace QuabeLor.Tests
         [Fact]
         public void Cartao_ActiveNumberIsUnique_ExpiredCardIsNotValid()
         {
-            CardSetup();
-            var ut = NewUser();
-            var a = NewCard(1);
+            TiposCartao();
+            Operador();
+            Utilizador ut = NewUser(), outro = NewUser();
+            var a = NewCard(ut, 1);
             Assert.True(a.Atribuir(ut));
             var twin = new Cartao(Db) { CardNumber = a.CardNumber, TipoAsInt = 1 };
             Assert.False(twin.Atribuir(NewUser()));
             Assert.Equal(Cartao.Errors.CardNumberNotUnic, twin.Error);
 
-            var old = NewCard(1);
+            var old = NewCard(outro, 1);
             old.DataValidade = Sige3AppBase.Now.AddDays(-1);
-            Assert.True(old.Atribuir(NewUser()));
+            Assert.True(old.Atribuir(outro));
             Assert.Null(Cartao.GetValidByNumber(old.CardNumber.ToString()));
             Assert.Equal(a.ID, Cartao.GetValidByNumber(a.CardNumber.ToString()).ID);
         }
@@ -138,7 +89,7 @@ namespace QuabeLor.Tests
         [Fact]
         public void Login_MigratesThePlainPin_AndNeedsTheApplicationPermission()
         {
-            AdminSetup();
+            Operador();
             var ut = NewUser();
             var op = new Operador(Db) { refUtilizador = ut.ID, refLanguage = 1 };
             Assert.True(op.Insert() > 0, op.ErrorMsg());
@@ -167,7 +118,7 @@ namespace QuabeLor.Tests
         [Fact]
         public void Securities_AlterarOperadorGivesItsProfilesLevels()
         {
-            AdminSetup();
+            Operador();
             var op = new Operador(Db) { refUtilizador = NewUser().ID, refLanguage = 1 };
             Assert.True(op.Insert() > 0, op.ErrorMsg());
             Grant(op, "ActualizaRefMB", (int)ActionType.Select);
@@ -186,24 +137,17 @@ namespace QuabeLor.Tests
         }
     
 
-        /// <summary>A movement on the plan, as a posted document leaves it.</summary>
-        private static void Movimento(QuabeLor.Business.Planos.Plano plano, decimal valor)
-        {
-            var cc = new QuabeLor.Business.Planos.PlanoCC(Db) { refPlano = plano.ID, Data = Sige3AppBase.Now, Descricao = "P4", Valor = valor };
-            Assert.True(cc.Insert() > 0, cc.ErrorMsg());
-        }
-
         [Fact]
         public void Saldo_AndThePayingAccount_SubsidyFirstWhileItCovers()
         {
             var ut = NewUser();
-            Movimento(ut.Conta.Plano, -10m);   // 10.00 topped up
+            Saldo(ut.Conta.Plano, -10m);       // 10.00 topped up
             var plano = QuabeLor.Business.Planos.Plano.InsertNextPrefix(Db, "P4S", 6, ut.Nome, PlanoTipos.Cliente);
             var sub = new QuabeLor.Business.Utilizadores.Contas.UtilizadorConta(Db) { refUtilizador = ut.ID, Plano = plano, Tipo = QuabeLor.Business.Utilizadores.Contas.ContaTipos.Subsidios };
             Assert.True(sub.Insert() > 0, sub.ErrorMsg());
             var sup = new QuabeLor.Business.Utilizadores.Suplementos.UtilizadorSuplemento(Db) { refUtilizador = ut.ID, refAnoLectivo = Sige3AppBase.AnoLectivoID, Valor = 5m, Periodicidade = SuplementosPeriodicidades.Total, DataI = DateTime.Today.AddDays(-1), DataF = DateTime.Today.AddDays(1) };
             Assert.True(sup.Insert() > 0, sup.ErrorMsg());
-            Movimento(plano, 1.5m);             // 1.50 of it spent
+            Saldo(plano, 1.5m);                 // 1.50 of it spent
 
             var u = Utilizador.GetByID(ut.ID);
             Assert.Equal(-10m, u.Conta.GetSaldo());
@@ -224,7 +168,7 @@ namespace QuabeLor.Tests
             Assert.Equal(op.ID, QuabeLor.Business.Web.WebLogin.Login(login, "Segredo1").ID);
             Assert.Null(QuabeLor.Business.Web.WebLogin.Login(login, "Segredo2"));
 
-            string ip = "10.9." + rnd.Next(255) + "." + rnd.Next(255), card = Tag();
+            string ip = Ip(), card = Tag();
             QuabeLor.Business.Web.AcessoPortalInvalido.Registar(ip, card, "errada", Sige3AppBase.Now.AddMinutes(15));
             QuabeLor.Business.Web.AcessoPortalInvalido.Registar(ip, card, "errada", Sige3AppBase.Now.AddMinutes(15));
             QuabeLor.Business.Web.AcessoPortalInvalido.Registar(ip, card, "errada", Sige3AppBase.Now.AddMinutes(-1));
@@ -248,7 +192,7 @@ namespace QuabeLor.Tests
             Assert.True(Utilizador.GetByID(ut.ID).Ofuscar());
             var u = Utilizador.GetByID(ut.ID);
             Assert.Equal(("999999990", ".", ""), (u.NContribuinte, u.Morada, u.Email));
-            Assert.DoesNotContain("P4", u.Nome);
+            Assert.DoesNotContain("Aluno", u.Nome);
             Assert.Equal("", u.Filiacao.Mae);
             Assert.StartsWith(u.Nome, QuabeLor.Business.Planos.Plano.GetByID(Db, plano).Nome);
         }
@@ -310,14 +254,7 @@ namespace QuabeLor.Tests
         [Fact]
         public void OperadorAlerta_StockBelowMinimumMealsNotEatenAndDatabaseSpace()
         {
-            if (Sige3AppBase.Info.Computer == null)
-            {
-                var pc = QuabeLor.Business.Config.RedeSIGE.Postos.Posto.GetThisPC(Db);
-                if (pc == null)
-                    Assert.True((pc = new QuabeLor.Business.Config.RedeSIGE.Postos.Posto(Db) { Nome = QuabeLor.Business.Config.RedeSIGE.Postos.Posto.GetThisHostName(), Descricao = "teste", IP = "127.0.0.1" }).Insert() > 0);
-                Sige3AppBase.MudarPosto(pc);
-            }
-            var posto = Sige3AppBase.Info.Computer;
+            var posto = Station();
             var antes = posto.refArmazem;
             var armazem = new QuabeLor.Business.Armazems.Armazem(Db) { Nome = "P4 " + Tag() };
             Assert.True(armazem.Insert() > 0);
@@ -326,19 +263,13 @@ namespace QuabeLor.Tests
             var p = new QuabeLor.Business.Produtos.Produto(Db) { Iva = iva, Descricao = "Leite " + Tag(), Codigo = Tag(), refProdutoPlanoProfile = 1, Activo = true, ControlaStock = true, StockMinimo = 5 };
             Assert.True(p.Insert() > 0, p.ErrorMsg());
             var stock = new QuabeLor.Business.Config.Aplicacoes.Operadores.OperadorAlerta(Db) { Tipo = QuabeLor.Business.Config.Aplicacoes.Operadores.OperadorAlertaTipos.StockMinimo };
-            try
+            posto.refArmazem = armazem.ID;
+            Undo(() => posto.refArmazem = antes);
+            Assert.False(stock.IsinAlerta());       // nothing stocked in that warehouse
+            foreach (var q in new[] { 3, 4 })
             {
-                posto.refArmazem = armazem.ID;
-                Assert.False(stock.IsinAlerta());       // nothing stocked in that warehouse
-                foreach (var q in new[] { 3, 4 })
-                {
-                    Assert.True(new QuabeLor.Business.Produtos.IOs.ProdutoIO(Db) { refProduto = p.ID, refArmazem = armazem.ID, Data = Sige3AppBase.Now, Quant = q, Tipo = QuabeLor.BusinessLayer.IOs.ProdutoIOTipo.Entrada }.Insert() > 0);
-                    Assert.Equal(q == 3, stock.IsinAlerta());   // 3 of 5, then 7
-                }
-            }
-            finally
-            {
-                posto.refArmazem = antes;
+                Assert.True(new QuabeLor.Business.Produtos.IOs.ProdutoIO(Db) { refProduto = p.ID, refArmazem = armazem.ID, Data = Sige3AppBase.Now, Quant = q, Tipo = QuabeLor.BusinessLayer.IOs.ProdutoIOTipo.Entrada }.Insert() > 0);
+                Assert.Equal(q == 3, stock.IsinAlerta());   // 3 of 5, then 7
             }
 
             Utilizador a = NewUser(), b = NewUser();

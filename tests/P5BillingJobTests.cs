@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using QuabeLor.Business;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.MultasFaturacao;
@@ -9,11 +7,6 @@ using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Avencas;
 using QuabeLor.Business.Utilizadores.Avencas.Periodicidade;
 using QuabeLor.BusinessLayer.Apps.Facturacao;
-using QuabeLor.Sige3.Business;
-using QuabeLor.Types.Enums;
-using QuabeLor.Types.Enums2;
-using Xunit;
-using static QuabeLor.Tests.P5Setup;
 
 namespace QuabeLor.Tests
 {
@@ -21,7 +14,7 @@ namespace QuabeLor.Tests
     /// P5 billing jobs: the billing run over users' recurring fees, late fees, receipts.
     /// </summary>
     [Collection("App")]
-    public class P5BillingJobTests
+    public class P5BillingJobTests : JobTest
     {
         /// <summary>A monthly fee of the product for the user, billed in the current month.</summary>
         private static UtilizadorAvenca Mensalidade(Utilizador ut, QuabeLor.Business.Produtos.Produto produto)
@@ -73,8 +66,7 @@ namespace QuabeLor.Tests
             var sobreposta = new MultaFaturacao(Db) { DiaIni = dias + 1, DiaFim = dias + 5, Tipo = MultaFaturacaoTipos.Valor, Valor = 1 };
             Assert.Equal(0, sobreposta.Insert());
             Assert.Equal(QuabeLor.Strings.MioResources.Existe_sobreposicao_de_datas, sobreposta.ErrorMsg());
-            if (MioApplication.SIGE.Facturacao.Params.FacturaProdutoMulta == null)
-                Setting("FacturaProdutoMulta", NewProduto(0m).ID.ToString());
+            Setting("FacturaProdutoMulta", NewProduto(0m).ID.ToString());
 
             var produto = NewProduto(50m);
             var fatura = new Documento(Db);

@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using QuabeLor.Business;
 using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Documentos;
@@ -16,9 +14,6 @@ using QuabeLor.Business.Taxes.IVA;
 using QuabeLor.Business.Terceiros;
 using QuabeLor.Business.Terceiros.CondicoesPagamentos;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business;
-using QuabeLor.Types.Enums2;
-using Xunit;
 
 namespace QuabeLor.Tests
 {
@@ -27,14 +22,8 @@ namespace QuabeLor.Tests
     /// client and a product that each test creates (this workstation, the principal entity).
     /// </summary>
     [Collection("App")]
-    public class P5DocumentJobTests
+    public class P5DocumentJobTests : JobTest
     {
-        private static Sige3Database Db { get { return Sige3AppBase.Database; } }
-        private static string Tag() { return P5Setup.Tag(); }
-        private static void Station() { P5Setup.Station(); }
-        private static Plano NewPlano(string nome) { return P5Setup.NewPlano(nome); }
-        private static TipoDocumentoSerie NewSerie(TiposDocumento tipo) { return P5Setup.NewSerie(tipo); }
-
         private Terceiro cliente;
         private Produto produto;
         private Plano contaCliente, contaVendas, contaIva, contaDevolucoes;
@@ -42,10 +31,10 @@ namespace QuabeLor.Tests
         /// <summary>A client, a product of 10.00 at 23 % VAT with its sales accounts.</summary>
         private void Shop()
         {
-            produto = P5Setup.NewProduto();
+            produto = NewProduto();
             var prof = produto.PlanoProfile;
             contaVendas = prof.Venda; contaIva = prof.VendaIva; contaDevolucoes = prof.VendaDev;
-            cliente = P5Setup.NewCliente();
+            cliente = NewCliente();
             contaCliente = cliente.Conta;
         }
 
@@ -131,7 +120,7 @@ namespace QuabeLor.Tests
         public void Restituir_RefundsTheCreditNoteFromTheTill_ASaleIsNotRefunded()
         {
             Shop();
-            P5Setup.Serie(QuabeLor.Types.Enums.TipoConfiguracaoSerie.Restituicao, TiposDocumento.ReciboClienteExtorno);
+            Serie(QuabeLor.Types.Enums.TipoConfiguracaoSerie.Restituicao, TiposDocumento.ReciboClienteExtorno);
             var venda = Sale(NewSerie(TiposDocumento.FacturaSimplificada), 3);
             var rv = venda.InsertAndIntegrate(true);
             Assert.True(rv.IsOk(), rv.GetErrorMessage());
@@ -142,13 +131,13 @@ namespace QuabeLor.Tests
 
             Plano caixa;
             var pagamentos = new QuabeLor.Business.Documentos.Tipos.DocumentoPagamentoList(Db);
-            pagamentos.Add(P5Setup.Pagamento(30m, out caixa));
+            pagamentos.Add(Pagamento(30m, out caixa));
             var r = nc.Restituir(true, out restituicao, Sige3AppBase.Now, 30m, pagamentos);
             Assert.True(r.IsOk(), r.ErrorMsg);
             var stored = Documento.GetByID(Db, restituicao.ID);
             Assert.Equal((nc.ID, DocumentoStatus.Integrado), (stored.refDocumentoExtorno, stored.Status));
             // The client's credit goes back to the client in cash: the till pays 30.00.
-            Assert.Equal((30m, -30m), (P5Setup.Movimento(stored, contaCliente), P5Setup.Movimento(stored, caixa)));
+            Assert.Equal((30m, -30m), (Movimento(stored, contaCliente), Movimento(stored, caixa)));
         }
 
         [Fact]
@@ -178,7 +167,7 @@ namespace QuabeLor.Tests
         public void Terceiro_OutsideLisboaNeedsTheFullAddress_NewFromUtilizadorMeetsTheRefusedLicence()
         {
             Shop();
-            var ut = P5Setup.NewUser();
+            var ut = NewUser();
             // The licence is refused: no region, so not Lisboa, and the address is required.
             Assert.Equal(-1, QuabeLor.Business.Licences.Licenca.Regiao);
             var t = new Terceiro(Db) { Tipo = TerceiroTipos.Cliente, Codigo = Terceiro.GetNewCodigo(), Nome = "Cliente " + Tag(), NIF = "999999990", Morada = "Rua 2", refCondicaoPagamento = cliente.refCondicaoPagamento };
@@ -198,7 +187,7 @@ namespace QuabeLor.Tests
         public void ListagemZ_Create_TakesTheWorkstationsDocumentsNotYetReported_NoneLeftIsRefused()
         {
             Shop();
-            P5Setup.Operador();
+            Operador();
             var serie = NewSerie(TiposDocumento.FacturaRecibo);
             Documento a = Sale(serie, 1), b = Sale(serie, 2);
             Assert.True(a.InsertAndIntegrate(true).IsOk() && b.InsertAndIntegrate(true).IsOk());
@@ -215,16 +204,16 @@ namespace QuabeLor.Tests
         public void GetTotalIRS_CountsThePaidIRSProductsOfThePeriod_MealsNotForTransport()
         {
             Shop();
-            var refeicao = P5Setup.NewProduto(4m, p => { p.IRS = true; p.Tipo = ProdutoTipos.Refeicao; });
-            var livro = P5Setup.NewProduto(6m, p => p.IRS = true);
-            P5Setup.Serie(QuabeLor.Types.Enums.TipoConfiguracaoSerie.Recibo, TiposDocumento.Recibo);
+            var refeicao = NewProduto(4m, p => { p.IRS = true; p.Tipo = ProdutoTipos.Refeicao; });
+            var livro = NewProduto(6m, p => p.IRS = true);
+            Serie(QuabeLor.Types.Enums.TipoConfiguracaoSerie.Recibo, TiposDocumento.Recibo);
             var doc = Sale(NewSerie(TiposDocumento.FacturaRecibo), 1);
             doc.Linhas.AddNormal(refeicao, 2, refeicao.GetPrecoProduto(null, null, 0));
             doc.Linhas.AddNormal(livro, 1, livro.GetPrecoProduto(null, null, 0));
             var rd = doc.InsertAndIntegrate(true);
             Assert.True(rd.IsOk(), rd.GetErrorMessage());
             Plano caixa;
-            var rr = Documento.CreateRecibo(doc, Sige3AppBase.Now, P5Setup.Pagamento(doc.Total, out caixa));
+            var rr = Documento.CreateRecibo(doc, Sige3AppBase.Now, Pagamento(doc.Total, out caixa));
             Assert.True(rr.IsOk(), rr.GetErrorMessage());
             var ano = new QuabeLor.DatePeriod(DateTime.Today.AddDays(-1), DateTime.Today);
             // The pen (no IRS) never counts; the meals count but for transport, the book for any kind.
@@ -251,7 +240,7 @@ namespace QuabeLor.Tests
         public void IntegrarDocumentos_PostsTheListsDocuments_OneWithoutStockStaysUnposted()
         {
             Shop();
-            var semStock = P5Setup.NewProduto(5m, p => p.ControlaStock = true);
+            var semStock = NewProduto(5m, p => p.ControlaStock = true);
             var serie = NewSerie(TiposDocumento.FacturaRecibo);
             Documento a = Sale(serie, 1), b = Sale(serie, 2), c = Sale(serie, 1);
             c.Linhas.AddNormal(semStock, 1, semStock.GetPrecoProduto(null, null, 0));

@@ -1,16 +1,9 @@
-using System;
-using System.Linq;
 using QuabeLor.Business;
 using QuabeLor.Business.Armazems;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Produtos;
 using QuabeLor.BusinessLayer.IOs;
-using QuabeLor.Sige3.Business;
 using QuabeLor.Sige3.Pos;
-using QuabeLor.Types.Enums;
-using QuabeLor.Types.Enums2;
-using Xunit;
-using static QuabeLor.Tests.P5Setup;
 using PosResults = QuabeLor.Business.Pos.PosSessionResult.Results;
 
 namespace QuabeLor.Tests
@@ -20,7 +13,7 @@ namespace QuabeLor.Tests
     /// transfer, the cash sale and the direct sale with its change voucher.
     /// </summary>
     [Collection("App")]
-    public class P5PosJobTests
+    public class P5PosJobTests : JobTest
     {
         private static Documento Doc(QuabeLor.Business.Pos.PosSessionResult r)
         {
@@ -48,15 +41,13 @@ namespace QuabeLor.Tests
             Armazem loja = new Armazem(Db) { Nome = "Loja " + Tag() }, armazem = new Armazem(Db) { Nome = "Armazém " + Tag() };
             Assert.True(loja.Insert() > 0 && armazem.Insert() > 0);
             var posto = MioApplication.PostoPC;
+            long antes = posto.refArmazem;
             posto.refArmazem = loja.ID;
-            try
-            {
-                var transf = new PosSession(PosSession.Modes.POSEntrada) { ArmazemOrigem = armazem };
-                transf.AddProduct(papel);
-                var rt = transf.Close(PosSession.CloseSessionMode.Ok, false);
-                Assert.True(rt.IsOk(), rt.GetErrorMessage());
-            }
-            finally { posto.refArmazem = 0; }
+            Undo(() => posto.refArmazem = antes);
+            var transf = new PosSession(PosSession.Modes.POSEntrada) { ArmazemOrigem = armazem };
+            transf.AddProduct(papel);
+            var rt = transf.Close(PosSession.CloseSessionMode.Ok, false);
+            Assert.True(rt.IsOk(), rt.GetErrorMessage());
             // One unit comes from the other warehouse into the workstation's; the total stays.
             Assert.Equal((-1d, 1d, 2d), (papel.GetStockByArmazem(armazem.ID), papel.GetStockByArmazem(loja.ID), papel.GetStockByArmazem(0)));
         }
@@ -82,16 +73,13 @@ namespace QuabeLor.Tests
             Assert.Equal((doc.ID, 3.30m), (vd.DocumentoDePagamento.Linhas.Single().RecRefDocumento, Movimento(vd.DocumentoDePagamento, caixa)));
 
             // A direct sale paid with 5.00 for 2.50 leaves a change voucher of 2.50 (its line
-            // taking the sale off is negative: negative values allowed while it runs).
-            if (MioApplication.SIGE.Params.Contabilidade.ContaVales == null)
-                Setting("ContaVales", NewPlano("Vales").ID.ToString());
+            // taking the sale off is negative: negative values allowed).
+            Setting("ContaVales", NewPlano("Vales").ID.ToString());
+            Setting("PermiteValorNegativoProduto", "1");
             var direta = new PosSession(PosSession.Modes.POSVD) { TotalCarregamentoPendente = 5m, DocumentoPagamento = Pagamento(5m, out caixa) };
             direta.AddProduct(bolo);
             direta.AddProduct(cafe);
-            Setting("PermiteValorNegativoProduto", "1");
-            QuabeLor.Business.Pos.PosSessionResult r;
-            try { r = direta.Close(PosSession.CloseSessionMode.VendaDirecta, true); }
-            finally { Setting("PermiteValorNegativoProduto", "0"); }
+            var r = direta.Close(PosSession.CloseSessionMode.VendaDirecta, true);
             Assert.Equal(2.50m, Doc(r).Total);
             var vale = Documento.GetByID(Db, ((QuabeLor.Data.IDBEntityBase)r.Doc2).ID);
             Assert.Equal((TiposDocumento.Vale, 2.50m, DocumentoStatus.Integrado), (vale.TipoDocumentoTipo, vale.Total, vale.Status));
@@ -131,6 +119,7 @@ namespace QuabeLor.Tests
             Serie(TipoConfiguracaoSerie.Recibo, TiposDocumento.Recibo);
             ClientePublico();
             Operador();
+            Conta("PlanoCaixa");
             var proc = new QuabeLor.Business.Senhas.SenhaProcessamento(Db) { Nome = "Senhas " + Tag(), Tipo = QuabeLor.Business.Senhas.SenhaTipos.PrevF, DataEmissao = DateTime.Today };
             Assert.True(proc.Insert() > 0);
             var senha = new QuabeLor.Business.Senhas.Senha(Db) { refSenhaProcessamento = proc.ID, DataInicio = DateTime.Today, IsDiaUnico = true, Valor = 3m };

@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using QuabeLor.Business;
 using QuabeLor.Business.Chuveiros;
 using QuabeLor.Business.Documentos;
@@ -21,11 +19,6 @@ using QuabeLor.Business.Utilizadores.Horarios;
 using QuabeLor.Business.VendasSuspensas;
 using QuabeLor.Business.Utilizadores.Contas;
 using QuabeLor.BusinessLayer.Apps.Facturacao;
-using QuabeLor.Sige3.Business;
-using QuabeLor.Types.Enums;
-using QuabeLor.Types.Enums2;
-using Xunit;
-using static QuabeLor.Tests.P5Setup;
 
 namespace QuabeLor.Tests
 {
@@ -34,7 +27,7 @@ namespace QuabeLor.Tests
     /// parked sales, deposits, support articles, the till sale.
     /// </summary>
     [Collection("App")]
-    public class P5SaleJobTests
+    public class P5SaleJobTests : JobTest
     {
         [Fact]
         public void Requisicao_Requerer_RecordsTheRequestAndChargesTheUsersAccount_NoStockUndoesIt()
@@ -96,7 +89,7 @@ namespace QuabeLor.Tests
             Produto cacifo = NewProduto(20m), bata = NewProduto(35m);
             foreach (var p in new[] { cacifo, bata })
                 Assert.True(new ProdutoCaucao(Db) { refProduto = p.ID, DataInicio = DateTime.Today.AddDays(-1), DataFim = DateTime.Today.AddDays(1) }.Insert() > 0);
-            Saldo(ut, -30m);
+            Saldo(ut.Conta.Plano, -30m);
             var venda = new CaucoesForSale(ut, ut.Conta);
             var items = venda.Where(c => c.Produto.ID == cacifo.ID || c.Produto.ID == bata.ID).ToList();
             Assert.Equal(2, items.Count);
@@ -190,7 +183,7 @@ namespace QuabeLor.Tests
             Assert.Equal(QuabeLor.Strings.MioResources.ENecessarioEscolherPeriodo, pos.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false).GetErrorMessage());
             pos.IsTakeaway = false;
 
-            Saldo(ut, -10m);
+            Saldo(ut.Conta.Plano, -10m);
             var r = pos.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false);
             Assert.True(r.IsOk(), r.GetErrorMessage());
             var doc = Documento.GetByID(Db, ((QuabeLor.Data.IDBEntityBase)r.Doc).ID);
@@ -236,10 +229,9 @@ namespace QuabeLor.Tests
         [Fact]
         public void Chuveiro_CanBuyWithTheBalance_BuyChargesTheProgram()
         {
-            if (MioApplication.SIGE.Sistema.Params.EntidadePorDefeito == null)
-                Setting("EntidadePorDefeito", Db.EntidadeActual.ID.ToString());
             var ut = NewUser();
             var controlador = new ChuveiroControlador(Db) { Descricao = "Balneário " + Tag(), Nome = Tag(), refTipoDocumentoSerie = NewSerie(TiposDocumento.FacturaRecibo).ID };
+            Setting("EntidadePorDefeito", Db.EntidadeActual.ID.ToString());
             var chuveiro = new Chuveiro(Db) { Numero = 1 };
             Assert.True(controlador.Insert() > 0, controlador.ErrorMsg());
             chuveiro.refChuveiroControlador = controlador.ID;
@@ -248,7 +240,7 @@ namespace QuabeLor.Tests
             programas.Add(new ChuveiroPrograma(Db) { Nome = "5 min", Tempo = 5, refProduto = NewProduto(1.5m).ID });
             Assert.Equal("SemSaldo", controlador.CanBuy(ut, programas));
 
-            Saldo(ut, -2m);
+            Saldo(ut.Conta.Plano, -2m);
             Assert.Equal("", controlador.CanBuy(ut, programas));
             Assert.Equal("", controlador.Buy(ut, chuveiro, programas));
             var docs = new DocumentoList(Db);
@@ -262,7 +254,7 @@ namespace QuabeLor.Tests
         {
             Produto a = NewProduto(10m), b = NewProduto(4m, p => p.refProdutoPlanoProfile = a.refProdutoPlanoProfile);
             var ut = NewUser();
-            Saldo(ut, -50m);
+            Saldo(ut.Conta.Plano, -50m);
             foreach (var (tipo, p, q, fr) in new[] { (TiposDocumento.Fatura, a, 2, false), (TiposDocumento.FaturaSimplificada, b, 1, true), (TiposDocumento.NotaCredito, a, 1, false) })
             {
                 var d = new Documento(Db) { IsFacturaRecibo = fr };
@@ -282,14 +274,13 @@ namespace QuabeLor.Tests
         [Fact]
         public void Lavandaria_CanBuyInADebitNoteSeries_BuyChargesTheProgramme_AnotherSeriesIsRefused()
         {
-            if (MioApplication.SIGE.Sistema.Params.EntidadePorDefeito == null)
-                Setting("EntidadePorDefeito", Db.EntidadeActual.ID.ToString());
             var ut = NewUser();
             var lav = new QuabeLor.Business.Config.RedeSIGE.Lavandarias.Lavandaria(Db) { Nome = "Lavandaria " + Tag(), IP = "127.0.0.1", refTipoDocumentoSerie = NewSerie(TiposDocumento.FacturaRecibo).ID };
+            Setting("EntidadePorDefeito", Db.EntidadeActual.ID.ToString());
             Assert.True(lav.Insert() > 0, lav.ErrorMsg());
             var maquina = new QuabeLor.Business.Config.RedeSIGE.Lavandarias.LavandariaMaquina(Db) { refLavandaria = lav.ID, Numero = 1 };
             var programa = new QuabeLor.Business.Config.RedeSIGE.Lavandarias.LavandariaPrograma(Db) { Nome = "40º", refProduto = NewProduto(3m).ID, Numero = 1 };
-            Saldo(ut, -5m);
+            Saldo(ut.Conta.Plano, -5m);
             Assert.Equal("Série errada", lav.CanBuy(ut, maquina, false, programa));
 
             lav.Serie = NewSerie(TiposDocumento.NotaDebito);

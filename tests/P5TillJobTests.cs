@@ -1,14 +1,7 @@
-using System;
-using System.Linq;
 using QuabeLor.Business;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.FechosCaixa;
 using QuabeLor.Business.Planos;
-using QuabeLor.Sige3.Business;
-using QuabeLor.Types.Enums;
-using QuabeLor.Types.Enums2;
-using Xunit;
-using static QuabeLor.Tests.P5Setup;
 
 namespace QuabeLor.Tests
 {
@@ -19,16 +12,15 @@ namespace QuabeLor.Tests
     /// with negative values allowed (Documento.ExistemNegativos): on while a test runs.
     /// </summary>
     [Collection("App")]
-    public class P5TillJobTests : IDisposable
+    public class P5TillJobTests : JobTest
     {
         public P5TillJobTests() { Setting("PermiteValorNegativoProduto", "1"); }
-        public void Dispose() { Setting("PermiteValorNegativoProduto", "0"); }
 
         private static Plano Caixa(params decimal[] movimentos)
         {
             var caixa = NewPlano("Caixa " + Tag());
             foreach (var v in movimentos)
-                Assert.True(new PlanoCC(Db) { refPlano = caixa.ID, Data = Sige3AppBase.Now.AddMinutes(-5), Descricao = "venda", Valor = v }.Insert() > 0);
+                Saldo(caixa, v);
             return caixa;
         }
 

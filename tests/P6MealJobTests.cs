@@ -1,17 +1,9 @@
-using System;
-using System.Linq;
-using System.Threading;
 using QuabeLor.Business;
-using QuabeLor.Business.Config.Operadores;
-using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
 using QuabeLor.Business.Agenda;
 using QuabeLor.Business.Documentos;
 using QuabeLor.Business.Documentos.Tipos;
 using QuabeLor.Business.Entidades;
-using QuabeLor.Business.TipoDocumentoSeriePostoAplicacaos;
-using QuabeLor.Types.Enums;
-using QuabeLor.Types.Enums2;
 using QuabeLor.Business.Escaloes;
 using QuabeLor.Business.Refeicoes;
 using QuabeLor.Sige3.Escaloes;
@@ -27,10 +19,7 @@ using QuabeLor.Business.Senhas;
 using QuabeLor.Business.Takeaways;
 using QuabeLor.Business.Taxes.IVA;
 using QuabeLor.Business.Utilizadores;
-using QuabeLor.BusinessLayer.Config;
-using QuabeLor.Sige3.Business;
 using QuabeLor.Strings;
-using Xunit;
 
 namespace QuabeLor.Tests
 {
@@ -38,15 +27,8 @@ namespace QuabeLor.Tests
     /// Part P6 (canteen and meals): its jobs through the started application's own calls.
     /// </summary>
     [Collection("App")]
-    public class P6MealJobTests
+    public class P6MealJobTests : JobTest
     {
-        private static long seq = DateTime.UtcNow.Ticks % 100000000;
-
-        private static string Uniq(string s)
-        {
-            return s + " " + Interlocked.Increment(ref seq);
-        }
-
         /// <summary>
         /// The configuration a canteen needs, made through the code's own inserts: an active school
         /// year and an operator when the database has none, a canteen, a period, an escalão, a
@@ -96,62 +78,8 @@ namespace QuabeLor.Tests
                 Assert.True(Regra.Insert() > 0);
                 Agenda = new RefeicaoAgenda(db) { refRefeitorio = Refeitorio.ID, refPeriodo = Periodo.ID, refProduto = Produto.ID, refRefeicaoRegra = Regra.ID, Inicio = DateTime.Today.AddDays(-7), Fim = DateTime.Today.AddDays(30), Seg = true, Ter = true, Qua = true, Qui = true, Sex = true, Sab = true, Dom = true, Prato1 = "Arroz de pato" };
                 Assert.True(Agenda.Insert() > 0);
-                if (MioApplication.Operador == null)
-                    Assert.True(new Operador(db) { refUtilizador = Ut.ID, refLanguage = 1, OperadorGeral = true, usern = Uniq("p6") }.Insert() > 0);
+                Operador();
             }
-        }
-
-        private static Posto Station()
-        {
-            var db = Sige3AppBase.Database;
-            if (db.EntidadeActual == null)
-            {
-                var e = EntidadeList.GetAll().FirstOrDefault(x => x.Principal) ?? new Entidade(db) { Nome = "Escola", Principal = true };
-                if (e.ID == 0)
-                    e.Insert();
-                Sige3AppBase.MudarEntidade(e);
-            }
-            var posto = Posto.GetThisPC(db);
-            if (posto == null)
-            {
-                posto = new Posto(db) { Nome = Posto.GetThisHostName(), Descricao = "P6", IP = "127.0.2." + (seq % 250 + 1) };
-                Assert.True(posto.Insert() > 0);
-            }
-            Sige3AppBase.MudarPosto(posto);
-            return posto;
-        }
-
-        /// <summary>
-        /// A series of this workstation and application for the configuration type (the principal
-        /// entity and this workstation made current, as a started program has them).
-        /// </summary>
-        private static TipoDocumentoSerie Serie(TipoConfiguracaoSerie config, TiposDocumento tipo)
-        {
-            var db = Sige3AppBase.Database;
-            Station();
-            var td = new TipoDocumento(db) { Nome = tipo.ToString(), Codigo = Uniq("T"), Tipo = tipo, TerceiroTipo = TerceiroTipos.Cliente };
-            Assert.True(td.Insert() > 0, td.ErrorMsg());
-            var serie = new TipoDocumentoSerie(db) { Nome = Uniq("P6 série"), Codigo = Uniq("S"), Sigla = Uniq("S").Replace(" ", ""), CodigoValidacao = "ABCD1234", Activa = true, DataInicio = new DateTime(2000, 1, 1), refTipoDocumento = td.ID, refEntidade = db.EntidadeActual.ID, refEstablecimento = Sige3AppBase.Info.Computer.refEstablecimento };
-            Assert.True(serie.Insert() > 0, serie.ErrorMsg());
-            var link = new TipoDocumentoSeriePostoAplicacao(db) { refTipoDocumentoSerie = serie.ID, refPosto = Sige3AppBase.Info.Computer.ID, refAplicacao = Sige3AppBase.Info.Application == null ? 0 : Sige3AppBase.Info.Application.ID, Tipo = config };
-            Assert.True(link.Insert() > 0, link.ErrorMsg());
-            return serie;
-        }
-
-        /// <summary>
-        /// An account an installation's setting names (the cash desk, the users' advances): the one set,
-        /// else a new one, set for good.
-        /// </summary>
-        private static Plano Instalacao(string chave, Func<Plano> lido)
-        {
-            if (lido() == null)
-            {
-                var p = new Plano(Sige3AppBase.Database) { Codigo = Uniq("P6" + chave), Nome = chave };
-                Assert.True(p.Insert() > 0);
-                ConfigParam.Save(null, null, chave, p.ID.ToString(), false);
-                ConfigParam.Refresh();
-            }
-            return lido();
         }
 
         [Fact]
@@ -182,7 +110,7 @@ namespace QuabeLor.Tests
             Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
             Serie(TipoConfiguracaoSerie.TipoDocRefeicao, TiposDocumento.FaturaCliente);
             Serie(TipoConfiguracaoSerie.Devolucoes, TiposDocumento.CarregamentoExtorno);
-            var caixa = Instalacao("PlanoCaixa", () => QuabeLor.Business.MioApplication.SIGE.Params.Caixa);
+            var caixa = Conta("PlanoCaixa");
             var conta = c.Ut.GetConta();
             var pagamento = new DocumentoPagamentoList(db) { new DocumentoPagamento(db) { refPlano = caixa.ID, ValorEntregue = 10 } };
             Assert.False(QuabeLor.Sige3.Gestor.Gestor.Carregar(true, conta, 0, pagamento).Ok);
@@ -209,16 +137,9 @@ namespace QuabeLor.Tests
             // The conversion moves the value between two accounts, one line negative: a setting allows it.
             Serie(TipoConfiguracaoSerie.Reembolso, TiposDocumento.OperacoesDiversas);
             Assert.Equal(QuabeLor.Sige3.Users.Pontos.ConverterResult.Results.ValorNegativo, QuabeLor.Sige3.Gestor.Gestor.ConverterPontos(true, c.Ut.GetConta(), 0, caixa).Result);
-            ConfigParam.Save(null, null, "PermiteValorNegativoProduto", "1", false);
-            try
-            {
-                var pontos = QuabeLor.Sige3.Gestor.Gestor.ConverterPontos(true, c.Ut.GetConta(), 2, caixa);
-                Assert.True(pontos.IsOk(), pontos.GetErrorMsg());
-            }
-            finally
-            {
-                ConfigParam.Save(null, null, "PermiteValorNegativoProduto", "0", false);
-            }
+            Setting("PermiteValorNegativoProduto", "1");
+            var pontos = QuabeLor.Sige3.Gestor.Gestor.ConverterPontos(true, c.Ut.GetConta(), 2, caixa);
+            Assert.True(pontos.IsOk(), pontos.GetErrorMsg());
             Assert.Equal(-2m, c.Ut.GetConta().Saldo);
         }
 
@@ -229,8 +150,8 @@ namespace QuabeLor.Tests
             var db = Sige3AppBase.Database;
             var plano = new Plano(db) { Codigo = Uniq("P6L"), Nome = "Livros" };
             Assert.True(plano.Insert() > 0);
-            var caixa = Instalacao("PlanoCaixa", () => QuabeLor.Business.MioApplication.SIGE.Params.Caixa);
-            Instalacao("PlanoAdiatamentosUtilizadores", () => QuabeLor.Business.MioApplication.SIGE.Params.AdiatamentosUtilizadores);
+            var caixa = Conta("PlanoCaixa");
+            Conta("PlanoAdiatamentosUtilizadores");
             Serie(TipoConfiguracaoSerie.Carregamento, TiposDocumento.Carregamento);
             Serie(TipoConfiguracaoSerie.Encomendas, TiposDocumento.NotaEncomenda);
             Serie(TipoConfiguracaoSerie.FacturarComAgente, TiposDocumento.FaturaCliente);
@@ -330,13 +251,13 @@ namespace QuabeLor.Tests
             var c = new Cantina();
             var fora = new Cantina();
             var db = Sige3AppBase.Database;
-            var leitor = new QuabeLor.Business.MxReaders.MxReader(db) { Nome = Uniq("P6 leitor"), IP = "10.6." + (seq % 250 + 1) + "." + (c.Refeitorio.ID % 250 + 1), refPosto = Station().ID };
+            var leitor = new QuabeLor.Business.MxReaders.MxReader(db) { Nome = Uniq("P6 leitor"), IP = Ip(), refPosto = Station().ID };
             Assert.True(leitor.Insert() > 0, leitor.ErrorMsg());
             Assert.True(new QuabeLor.Business.ControloAcessos.AcessoTerminal(db) { refMxReader = leitor.ID, refRefeitorio = c.Refeitorio.ID }.Insert() > 0);
             var outro = new Utilizador(db) { Nome = Uniq("P6 aluno"), Tipo = UtilizadorTipos.funcionario, refRefeitorio = c.Refeitorio.ID, refFeriasPerfil = c.Ut.refFeriasPerfil };
             Assert.True(outro.Insert() > 0, outro.ErrorMsg());
             var est = Establecimento.GetByID(Establecimento.GetDefaultEntidade());
-            var dia = DateTime.Today.AddDays(400 + seq % 20000);
+            var dia = Dia();
             foreach (var (ut, cantina, n) in new[] { (c.Ut, c, 2), (outro, c, 1), (fora.Ut, fora, 1) })
                 Assert.NotNull(Refeicao.AddMarcacaoSemDocumento(ut, est, dia, cantina.Refeitorio, cantina.Periodo, cantina.Produto, n, 2.5m, false, 0, RefeicaoOrigem.Self, "", 0, c.Escalao));
 
@@ -381,10 +302,8 @@ namespace QuabeLor.Tests
             Assert.Equal(MioResources.Ja_efectuou_encomendas_para_esta_data, outra.ErrorMsg);
 
             // The web orders' series and the take-away weight limit, as an installation has them.
-            if (QuabeLor.Business.MioApplication.SIGE.Web.Params.WebTipoDocumentoSerie == null)
-                ConfigParam.Save(null, null, "WebTipoDocumentoSerie", Serie(TipoConfiguracaoSerie.TipoDocRefeicao, TiposDocumento.FaturaCliente).ID.ToString(), false);
-            if (QuabeLor.Business.MioApplication.SIGE.Web.Params.WeTakeAwayPesoMax < 5)
-                ConfigParam.Save(null, null, "WeTakeAwayPesoMax", "5", false);
+            Setting("WebTipoDocumentoSerie", Serie(TipoConfiguracaoSerie.TipoDocRefeicao, TiposDocumento.FaturaCliente).ID.ToString());
+            Setting("WeTakeAwayPesoMax", "5");
             var depois = amanha.AddDays(1);
             pratos.Add(new ProdutoQuantidade { Produto = c.Produto, ProdutoID = c.Produto.ID, Quantidade = 1, Peso = 1 });
             var ok = TakeawayEncomendas.Encomendar(pratos, null, null, c.Ut, hora, c.Refeitorio.ID, c.Periodo.ID, false, depois);
@@ -407,16 +326,9 @@ namespace QuabeLor.Tests
             var dia = DateTime.Today.AddDays(3);
             var ma = new MenuAgenda(Sige3AppBase.Database) { refMenu = menu.ID, refPeriodo = c.Periodo.ID, Data = dia };
             var escolha = new RefeitorioMenuList { new RefeitorioMenu { ID = c.Refeitorio.ID, Seleccionado = true }, new RefeitorioMenu { ID = r2.ID, Seleccionado = true } };
-            ConfigParam.Save(null, null, "TipoDeRefeicoes", ((int)TipoRefeicoes.Menus).ToString(), false);
-            try
-            {
-                var res = ma.SaveTudo(c.Regra.ID, dia, new System.Collections.Generic.List<Refeitorio> { c.Refeitorio, r2 }, c.Periodo.ID, c.Produto.ID, true, 50, escolha);
-                Assert.True(res.IsOk, res.Message);
-            }
-            finally
-            {
-                ConfigParam.Save(null, null, "TipoDeRefeicoes", ((int)TipoRefeicoes.Refeicoes).ToString(), false);
-            }
+            Setting("TipoDeRefeicoes", ((int)TipoRefeicoes.Menus).ToString());
+            var res = ma.SaveTudo(c.Regra.ID, dia, new System.Collections.Generic.List<Refeitorio> { c.Refeitorio, r2 }, c.Periodo.ID, c.Produto.ID, true, 50, escolha);
+            Assert.True(res.IsOk, res.Message);
             Assert.True(ma.ID > 0 && ma.refRefeicaoAgenda > 0);
             Assert.Equal(ma.refRefeicaoAgenda, RefeicaoAgenda.GetAgenda(r2, c.Periodo, c.Produto, dia).ID);
             Assert.Equal((c.Refeitorio.ID, 50), (RefeicaoAgenda.GetAgenda(c.Refeitorio, c.Periodo, c.Produto, dia).refRefeitorio, RefeicaoAgenda.GetAgenda(r2, c.Periodo, c.Produto, dia).NumeroMarcacoes));

@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using QuabeLor.Business.Acessos.Acompanhados;
 using QuabeLor.Business.Cartoes;
 using QuabeLor.Business.ChamadaAcompanhantes;
@@ -10,10 +8,6 @@ using QuabeLor.Business.Ferias;
 using QuabeLor.Business.Ocorrencias;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Acessos;
-using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business;
-using QuabeLor.Types.Enums2;
-using Xunit;
 
 namespace QuabeLor.Tests
 {
@@ -22,9 +16,8 @@ namespace QuabeLor.Tests
     /// Every test builds its own door (local, point, timetable, rule) and person.
     /// </summary>
     [Collection("App")]
-    public class P7AccessJobTests
+    public class P7AccessJobTests : JobTest
     {
-        private static Sige3Database Db { get { return Sige3AppBase.Database; } }
 
         private sealed class Door
         {
@@ -254,19 +247,12 @@ namespace QuabeLor.Tests
         public void RelogioPonto_AttendanceClockIsRefusedWithoutTheModuleLicence()
         {
             var d = NewDoor();
-            QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "ControlaAssiduidade", "1", false);
-            try
-            {
-                Assert.False(QuabeLor.Business.Licences.Licenca.CheckModuloAssiduidade());
-                var res = d.Pass(AccessTypes.Entrada, null, true);
-                Assert.Equal(AccessResults.Results.Autorizado_RelogioPonto, res.Result);
-                UtilizadorAcesso.RegisterAcesso(d.Cartao, AccessTypes.Entrada, res.Data, res.Data, d.Local.ID, false, res, "", "", 0, d.Ponto, true);
-                Assert.Equal(AccessValidation.Invalid, UtilizadorAcesso.GetValidacao(d.Ut.ID, d.Ponto.ID, (int)AccessTypes.Entrada, d.Local.ID, res.Data));
-            }
-            finally
-            {
-                QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "ControlaAssiduidade", "0", false);
-            }
+            Setting("ControlaAssiduidade", "1");
+            Assert.False(QuabeLor.Business.Licences.Licenca.CheckModuloAssiduidade());
+            var res = d.Pass(AccessTypes.Entrada, null, true);
+            Assert.Equal(AccessResults.Results.Autorizado_RelogioPonto, res.Result);
+            UtilizadorAcesso.RegisterAcesso(d.Cartao, AccessTypes.Entrada, res.Data, res.Data, d.Local.ID, false, res, "", "", 0, d.Ponto, true);
+            Assert.Equal(AccessValidation.Invalid, UtilizadorAcesso.GetValidacao(d.Ut.ID, d.Ponto.ID, (int)AccessTypes.Entrada, d.Local.ID, res.Data));
             var ua = new UtilizadorAcessoList(Db);
             ua.SelectRowByUtilizadorLast10(d.Ut.ID);
             Assert.Equal(AccessTypes.Entrada, Assert.Single(ua).InOut);
@@ -294,7 +280,7 @@ namespace QuabeLor.Tests
         [Fact]
         public void Ocorrencia_NumberIsTheSchoolYearsHighestPlusOne()
         {
-            long ano = DateTime.UtcNow.Ticks % 1000000000 + 1000000000;
+            long ano = Numero();
             Assert.Equal(1, Ocorrencia.GetNewNumeroByAnoLectivo(ano));
             var d = NewDoor(false);
             foreach (long n in new long[] { 1, 7 })
@@ -341,7 +327,7 @@ namespace QuabeLor.Tests
             }
             Assert.Equal(AccessResults.Results.Negado_lotacao_excedida, d.Pass(AccessTypes.Entrada, null, false, c).Result);
 
-            var leitor = new QuabeLor.Business.MxReaders.MxReader(Db) { Nome = "MX" + Key(), IP = "10." + (d.Local.ID % 250 + 1) + "." + (DateTime.UtcNow.Ticks % 250 + 1) + ".7" };
+            var leitor = new QuabeLor.Business.MxReaders.MxReader(Db) { Nome = "MX" + Key(), IP = Ip() };
             Assert.True(leitor.Insert() > 0, leitor.ErrorMsg());
             Assert.True(new AcessoTerminal(Db) { refMxReader = leitor.ID, refAcessoPonto = d.Ponto.ID }.Insert() > 0);
             Assert.Equal(SemaforoTipos.LigaVermelho, leitor.CheckOcupacao());
@@ -356,7 +342,7 @@ namespace QuabeLor.Tests
         public void MxReaderUPD_OneSyncRowAReader_SendsTheUsersCardsAndRulesChangedSinceTheLastSync()
         {
             var d = NewDoor();
-            var leitor = new QuabeLor.Business.MxReaders.MxReader(Db) { Nome = "MX" + Key(), IP = "10." + (d.Local.ID % 250 + 1) + "." + (DateTime.UtcNow.Ticks % 250 + 1) + ".9" };
+            var leitor = new QuabeLor.Business.MxReaders.MxReader(Db) { Nome = "MX" + Key(), IP = Ip() };
             Assert.True(leitor.Insert() > 0, leitor.ErrorMsg());
             Assert.True(new AcessoTerminal(Db) { refMxReader = leitor.ID, refAcessoPonto = d.Ponto.ID }.Insert() > 0);
             var upd = QuabeLor.Business.MxReaders.MxReaderUPD.GetByReader(leitor);
@@ -421,28 +407,20 @@ namespace QuabeLor.Tests
             var d = NewDoor(false);
             Assert.True(new AcessoRegraUtilizador(Db) { refAcessoRegra = d.Regra.ID, refUtilizador = d.Ut.ID, tipoproduto = QuabeLor.Types.Enums.ParqueProdutoTipos.PosPago }.Insert() > 0);
             var estadias = new AcessoParqueList(Db);
-            QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "UsaParque", "1", false);
-            try
-            {
-                var entra = d.Pass(AccessTypes.Entrada);
-                Assert.True(entra.Permit);
-                UtilizadorAcesso.RegisterAcesso(d.Cartao, AccessTypes.Entrada, entra.Data, entra.Data, d.Local.ID, false, entra, "", "", 0, d.Ponto, false);
-                estadias.SelectRowByUtilizadorNotPagas(d.Ut.ID);
-                Assert.Equal((d.Regra.ID, 0L), (Assert.Single(estadias).refAcessoRegra, estadias[0].refDocumentoLinha));
+            Setting("UsaParque", "1");
+            var entra = d.Pass(AccessTypes.Entrada);
+            Assert.True(entra.Permit);
+            UtilizadorAcesso.RegisterAcesso(d.Cartao, AccessTypes.Entrada, entra.Data, entra.Data, d.Local.ID, false, entra, "", "", 0, d.Ponto, false);
+            estadias.SelectRowByUtilizadorNotPagas(d.Ut.ID);
+            Assert.Equal((d.Regra.ID, 0L), (Assert.Single(estadias).refAcessoRegra, estadias[0].refDocumentoLinha));
 
-                Assert.Equal(AccessResults.Results.NegadoParqueSemPosPagamento, d.Pass(AccessTypes.Saida).Result);
-                // Paid at the till, the stay lets its holder out within the exit tolerance.
-                QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "ToleranciaSaidaParque", "15", false);
-                var linha = new QuabeLor.Business.Documentos.DocumentoLinha(Db) { Descricao = "Parque" };
-                Assert.True(linha.InsertRow() > 0);
-                Assert.True(estadias.InsertPagamento(linha, Sige3AppBase.Now).IsOk());
-                Assert.True(d.Pass(AccessTypes.Saida).Permit);
-            }
-            finally
-            {
-                QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "UsaParque", "0", false);
-                QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, "ToleranciaSaidaParque", "0", false);
-            }
+            Assert.Equal(AccessResults.Results.NegadoParqueSemPosPagamento, d.Pass(AccessTypes.Saida).Result);
+            // Paid at the till, the stay lets its holder out within the exit tolerance.
+            Setting("ToleranciaSaidaParque", "15");
+            var linha = new QuabeLor.Business.Documentos.DocumentoLinha(Db) { Descricao = "Parque" };
+            Assert.True(linha.InsertRow() > 0);
+            Assert.True(estadias.InsertPagamento(linha, Sige3AppBase.Now).IsOk());
+            Assert.True(d.Pass(AccessTypes.Saida).Permit);
             estadias = new AcessoParqueList(Db);
             estadias.SelectRowByUtilizadorNotPagas(d.Ut.ID);
             Assert.Empty(estadias);

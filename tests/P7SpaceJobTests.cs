@@ -1,11 +1,8 @@
-using System;
 using QuabeLor.Business.ControloAcessos;
 using QuabeLor.Business.GestaoEspacos;
 using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business;
-using Xunit;
 
 namespace QuabeLor.Tests
 {

@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using QuabeLor.Business.Acessos;
 using QuabeLor.Business.Biometria;
 using QuabeLor.Business.Biometria.ActivitySync;
@@ -10,9 +8,6 @@ using QuabeLor.Business.ControloAcessos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Data.Sige3;
 using QuabeLor.Hardware;
-using QuabeLor.Sige3.Business;
-using QuabeLor.Types.Enums2;
-using Xunit;
 
 namespace QuabeLor.Tests
 {
@@ -24,7 +19,6 @@ namespace QuabeLor.Tests
     public class P8TerminalJobTests
     {
         private static Sige3Database Db { get { return Sige3AppBase.Database; } }
-        private static readonly Random Rnd = new Random();
         private static string Key() { return Guid.NewGuid().ToString("N").Substring(0, 10); }
 
         /// <summary>A timetable open every day from inicio to fim (hours).</summary>
@@ -45,7 +39,7 @@ namespace QuabeLor.Tests
             Assert.True(local.Insert() > 0);
             var ponto = new AcessoPonto(Db) { Nome = "P" + k, refAcessoLocal = local.ID, refAcessoRegraTimeProfile = Horario(0, 23).ID };
             Assert.True(ponto.Insert() > 0);
-            t = new BTerminal(Db) { Nome = "T" + k, IP = "127.0.0.1", Porto = Rnd.Next(20000, 60000), Tipo = BioTerminalTipos.BIOSTATION_2,
+            t = new BTerminal(Db) { Nome = "T" + k, IP = "127.0.0.1", Porto = StandInProcess.FreePort(), Tipo = BioTerminalTipos.BIOSTATION_2,
                 Modo = modo, TipoSincronizacao = SincronizacaoTipos.Default, refAcessoPonto = ponto.ID };
             Assert.True(t.Insert() > 0);
             var bio = new BioV2(t.IP, t.Porto, t.Tipo);

@@ -1,12 +1,7 @@
-using System;
-using System.Linq;
 using QuabeLor.Business.Autocarros;
 using QuabeLor.Business.Autocarros.BusMobile;
 using QuabeLor.Business.Cartoes;
-using QuabeLor.Business.Config.Operadores;
-using QuabeLor.Business.Config.RedeSIGE.Postos;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
-using QuabeLor.Business.Entidades;
 using QuabeLor.Business.Ferias;
 using QuabeLor.Business.Logs;
 using QuabeLor.Business.Pendentes.Vendas;
@@ -14,19 +9,8 @@ using QuabeLor.Business.Produtos;
 using QuabeLor.Business.Utilizadores;
 using QuabeLor.Business.Utilizadores.Bus;
 using QuabeLor.Data;
-using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business;
 using QuabeLor.Sige3.Pos;
-using QuabeLor.Types.Enums2;
-using QuabeLor.Business.Documentos.Tipos;
-using QuabeLor.Business.TipoDocumentoSeriePostoAplicacaos;
-using QuabeLor.Business.Planos;
-using QuabeLor.Business.Produtos.PlanoProfiles;
-using QuabeLor.Business.Taxes.IVA;
 using QuabeLor.Business.Utilizadores.Contas;
-using QuabeLor.Types.Enums;
-using QuabeLor.Business.Terceiros;
-using Xunit;
 
 namespace QuabeLor.Tests
 {
@@ -35,9 +19,8 @@ namespace QuabeLor.Tests
     /// outside it, a route, a trip, a zone group, a pass for a period) and its own riders.
     /// </summary>
     [Collection("App")]
-    public class P9BusJobTests
+    public class P9BusJobTests : JobTest
     {
-        private static Sige3Database Db { get { return Sige3AppBase.Database; } }
         private static string Key() { return Guid.NewGuid().ToString("N").Substring(0, 10); }
 
         private sealed class Rede
@@ -55,31 +38,6 @@ namespace QuabeLor.Tests
             public FeriasPerfil Ferias;
         }
 
-        private static Posto Station()
-        {
-            if (Db.EntidadeActual == null)
-            {
-                var e = EntidadeList.GetAll().FirstOrDefault(x => x.Principal) ?? new Entidade(Db) { Nome = "Escola", Principal = true };
-                if (e.ID == 0)
-                    e.Insert();
-                Sige3AppBase.MudarEntidade(e);
-            }
-            var posto = Posto.GetThisPC(Db);
-            if (posto == null)
-            {
-                posto = new Posto(Db) { Nome = Posto.GetThisHostName(), Descricao = "P9", IP = "127.0.9.1" };
-                Assert.True(posto.Insert() > 0);
-            }
-            Sige3AppBase.MudarPosto(posto);
-            // The installation's administrator, the program's operator until someone logs in.
-            if (Operador.GetDefault(Db) == null)
-            {
-                var ut = new Utilizador(Db) { Nome = "Administrador " + Key(), Tipo = UtilizadorTipos.funcionario };
-                Assert.True(ut.InsertRow() > 0 && new Operador(Db) { refUtilizador = ut.ID, refLanguage = 1, OperadorAdmin = true }.Insert() > 0);
-            }
-            return posto;
-        }
-
         private static BusParagem Paragem(string k)
         {
             var p = new BusParagem(Db) { Designacao = "Paragem " + k };
@@ -92,6 +50,7 @@ namespace QuabeLor.Tests
             string k = Key();
             var r = new Rede { Refeitorio = new Refeitorio(Db) { Nome = "Cantina " + k }, Ferias = new FeriasPerfil(Db) { Nome = "Férias " + k } };
             Assert.True(r.Refeitorio.Insert() > 0 && r.Ferias.Insert() > 0);
+            Operador();
             r.Bus = new BusAutocarro(Db) { Designacao = "Bus " + k, Matricula = k, Lotacao = 40, refPosto = Station().ID };
             Assert.True(r.Bus.Insert() > 0, r.Bus.ErrorMsg());
             r.P1 = Paragem("1" + k);
@@ -244,33 +203,6 @@ namespace QuabeLor.Tests
             Assert.Equal(Enumerable.Range(5, 5).Select(d => new DateTime(2040, 3, d)), dias);
         }
 
-        /// <summary>A series for documents of the type, and, with config, this workstation's series of that kind.</summary>
-        private static TipoDocumentoSerie Serie(TiposDocumento tipo, TipoConfiguracaoSerie? config = null)
-        {
-            var td = new TipoDocumento(Db) { Nome = tipo.ToString(), Codigo = Key(), Tipo = tipo, TerceiroTipo = TerceiroTipos.Cliente };
-            Assert.True(td.Insert() > 0);
-            var serie = new TipoDocumentoSerie(Db) { Nome = "P9 " + Key(), Codigo = Key(), Sigla = "B" + Key(), CodigoValidacao = "ABCD1234", Activa = true, DataInicio = new DateTime(2000, 1, 1),
-                refTipoDocumento = td.ID, refEntidade = Db.EntidadeActual.ID, refEstablecimento = Sige3AppBase.Info.Computer.refEstablecimento };
-            Assert.True(serie.Insert() > 0);
-            if (config.HasValue)
-                Assert.True(new TipoDocumentoSeriePostoAplicacao(Db) { refTipoDocumentoSerie = serie.ID, refPosto = Sige3AppBase.Info.Computer.ID,
-                    refAplicacao = Sige3AppBase.Info.Application == null ? 0 : Sige3AppBase.Info.Application.ID, Tipo = config.Value }.Insert() > 0);
-            return serie;
-        }
-
-        /// <summary>VAT and the sales accounts a bus product is posted to.</summary>
-        private static void Contas(Produto p)
-        {
-            var iva = new Iva(Db) { Nome = "P9 " + Key(), Taxa100 = 6 };
-            var vendas = new Plano(Db) { Codigo = "P9V" + Key(), Nome = "Vendas" };
-            var ivas = new Plano(Db) { Codigo = "P9I" + Key(), Nome = "IVA" };
-            Assert.True(iva.Insert() > 0 && vendas.Insert() > 0 && ivas.Insert() > 0);
-            var perfil = new PlanoProfile(Db) { Nome = "P9 " + Key(), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID };
-            Assert.True(perfil.Insert() > 0);
-            p.Iva = iva;
-            p.refProdutoPlanoProfile = perfil.ID;
-        }
-
         [Fact]
         public void Sell_ATicketLeavesItsTripsAndAPassForAPeriodOnlyOnce_NoSeriesIsRefused()
         {
@@ -280,7 +212,7 @@ namespace QuabeLor.Tests
             Contas(bilhete);
             Assert.True(bilhete.Insert() > 0, bilhete.ErrorMsg());
             Assert.Equal(BusBuyResult.Results.SerieNull, ut.Bus.VendaPasse(true, null, bilhete, null).Result);
-            var venda = ut.Bus.VendaPasse(true, Serie(TiposDocumento.FacturaRecibo), bilhete, null);
+            var venda = ut.Bus.VendaPasse(true, NewSerie(TiposDocumento.FacturaRecibo), bilhete, null);
             Assert.True(venda.IsOk(), venda.ErrorMsg);
             var viagens = VendaPendenteBUSList.GetByUser(ut);
             Assert.Equal((5d, false), (Assert.Single(viagens).Quant, viagens[0].FimActivo));
@@ -289,7 +221,7 @@ namespace QuabeLor.Tests
             Assert.True(r.Passe.Update());
             var pos = new PosBus();
             Assert.True(pos.CanSell(ut, r.PeriodoPasse).IsOk());
-            Serie(TiposDocumento.FacturaRecibo, TipoConfiguracaoSerie.KioskComDescontoDesktop);
+            Serie(TipoConfiguracaoSerie.KioskComDescontoDesktop, TiposDocumento.FacturaRecibo);
             var sessao = new PosSession(PosSession.Modes.POS, ut.GetConta(ContaTipos.Normal));
             Assert.True(pos.Sell(sessao, ut, r.PeriodoPasse).IsOk());
             var fecho = sessao.Close(PosSession.CloseSessionMode.Ok, false);

@@ -1,15 +1,11 @@
-using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Xml.Linq;
 using QuabeLor.Emails;
 using QuabeLor.Business.ProxyPay;
-using QuabeLor.Sige3.Business;
-using Xunit;
 
 namespace QuabeLor.Tests
 {
@@ -73,7 +69,7 @@ namespace QuabeLor.Tests
 
     /// <summary>Issue P3: the stand-in servers start from the README's command.</summary>
     [Collection("App")]
-    public class StandInStartTests
+    public class StandInStartTests : JobTest
     {
         [Fact]
         public void Smtp_StartedFromTheStart_TakesTheSchoolsMail()
@@ -106,26 +102,17 @@ namespace QuabeLor.Tests
             string url = "http://127.0.0.1:" + StandInProcess.FreePort();
             using (var proxypay = new StandInProcess("proxypay", ("ServidorMB", url), ("MBPassword", "chave-start"), ("MBEntidade", "20456")))
             {
-                var antes = (QuabeLor.Business.MioApplication.SIGE.Params.ServidorMB, QuabeLor.Business.MioApplication.Params.MBPassword);
-                BusinessLayer.Config.ConfigParam.Save(null, null, "ServidorMB", url, false);
-                BusinessLayer.Config.ConfigParam.Save(null, null, "MBPassword", "chave-start", false);
-                try
-                {
-                    var r = ProxyPayAPI.RegistarPagamento("Cliente", "", "", "", "912345678", "a@b.pt", "K2", 7.5m, new DateTime(2030, 6, 30), "FT S/" + Guid.NewGuid().ToString("N"));
-                    Assert.True(r.Ok, r.Message);
-                    string numero = ((ProxyReferenceResponse)r.Dados).reference.number;
-                    proxypay.WaitFor("POST /references");
+                JobSetup.Setting("ServidorMB", url);
+                JobSetup.Setting("MBPassword", "chave-start");
+                var r = ProxyPayAPI.RegistarPagamento("Cliente", "", "", "", "912345678", "a@b.pt", "K2", 7.5m, new DateTime(2030, 6, 30), "FT S/" + Guid.NewGuid().ToString("N"));
+                Assert.True(r.Ok, r.Message);
+                string numero = ((ProxyReferenceResponse)r.Dados).reference.number;
+                proxypay.WaitFor("POST /references");
 
-                    proxypay.Type("pagar 999 1");
-                    proxypay.WaitFor("nothing unpaid of 1 at 999");
-                    proxypay.Type("pagar " + numero + " 7.5");
-                    proxypay.WaitFor("paid " + numero);
-                }
-                finally
-                {
-                    BusinessLayer.Config.ConfigParam.Save(null, null, "ServidorMB", antes.Item1, false);
-                    BusinessLayer.Config.ConfigParam.Save(null, null, "MBPassword", antes.Item2, false);
-                }
+                proxypay.Type("pagar 999 1");
+                proxypay.WaitFor("nothing unpaid of 1 at 999");
+                proxypay.Type("pagar " + numero + " 7.5");
+                proxypay.WaitFor("paid " + numero);
             }
         }
     }
