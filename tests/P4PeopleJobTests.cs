@@ -116,6 +116,7 @@ namespace QuabeLor.Tests
         public void Update_WithNoUpdateAddressInstallsNothingAndSaysSo()
         {
             string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", "Update.log");
+            File.Delete(log);               // what this update writes, alone
             Assert.False(Sige3AppBase.Instance.Update());
             Assert.Contains("Sem endereço de atualizações", File.ReadAllText(log));
         }

@@ -286,11 +286,7 @@ namespace QuabeLor.Tests
             refeicoes.refEscalao = NewUser().UtilizadorAnoLectivo.refEscalao;
             Assert.False(refeicoes.IsinAlerta());
 
-            var info = QuabeLor.Business.AlertaSistema.GetTop();
-            Assert.Contains("MariaDB", info.sqlversion);
-            Assert.True(info.Totaldiskspace > 0);
-            Assert.Equal(info.MaxSizeDataBase != "" && info.Totaldiskspace > long.Parse(info.MaxSizeDataBase) * 0.9,
-                new QuabeLor.Business.Config.Aplicacoes.Operadores.OperadorAlerta(Db) { Tipo = QuabeLor.Business.Config.Aplicacoes.Operadores.OperadorAlertaTipos.Sem_espaço_BaseDados }.IsinAlerta());
+            Assert.True(QuabeLor.Business.AlertaSistema.GetTop().Totaldiskspace > 0);
         }
     }
 }

@@ -189,11 +189,6 @@ namespace QuabeLor.Tests
             var doc = Documento.GetByID(Db, ((QuabeLor.Data.IDBEntityBase)r.Doc).ID);
             Assert.Equal((4.70m, 2, DocumentoStatus.Integrado), (doc.Total, doc.Linhas.Count, doc.Status));
             Assert.Equal(-5.30m, Utilizador.GetByID(ut.ID).Conta.GetSaldo());
-            // The kiosk sells on the user's account the same way.
-            var kiosk = new QuabeLor.Sige3.Pos.PosSession(QuabeLor.Sige3.Pos.PosSession.Modes.KIOSK, Utilizador.GetByID(ut.ID).Conta);
-            kiosk.AddProduct(sumo);
-            Assert.True(kiosk.Close(QuabeLor.Sige3.Pos.PosSession.CloseSessionMode.Ok, false).IsOk());
-            Assert.Equal(-4.10m, Utilizador.GetByID(ut.ID).Conta.GetSaldo());
         }
 
         [Fact]

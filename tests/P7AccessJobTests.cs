@@ -367,18 +367,18 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
-        public void BarcodeAcessos_DropsEveryCode_TheAccessCodeLayoutIsNotKnown()
+        public void BarcodeAcessos_TheReadCodeIsLoggedAndDropped_TheAccessCodeLayoutIsNotKnown()
         {
             var d = NewDoor();
             var leitor = global::BusinessLayer.BarcodeAcessos.Start(r => Assert.Fail("no code lets anyone in"));
             string consumo = null;
             leitor.OnQRCodeRead += s => consumo = s;
-            foreach (var code in new[] { d.Ut.ID.ToString(), d.Cartao.CardNumber + ";" + Sige3AppBase.Now.ToString("yyyyMMddHHmmss") })
-            {
-                Assert.Throws<FormatException>(() => global::BusinessLayer.QRCode.QRCodeAccess.GetValues(code));
+            var codes = new[] { d.Ut.ID + ";" + Key(), d.Cartao.CardNumber + ";" + Sige3AppBase.Now.ToString("yyyyMMddHHmmss") + Key() };
+            foreach (var code in codes)
                 leitor.NewBarcode(code);
-            }
             Assert.Null(consumo);
+            string log = System.IO.File.ReadAllText(System.IO.Path.Combine(QuabeLor.Applications.MioApplicationBase.LogFolder, Sige3AppBase.Instance.Name + "_" + DateTime.Now.ToString("yyyyMMdd") + ".log"));
+            Assert.All(codes, code => Assert.Contains("BarCode_OnBarCodeRead:System.FormatException: QR code not readable: " + code, log));
         }
 
         [Fact]
