@@ -186,38 +186,30 @@ BEGIN
      AND (p_remetente = 0 OR p.`refOperador` = p_remetente) AND u.`Tipo` = p_tipo
    ORDER BY s.`DataCriacao`, s.`ID`;
 END$$
--- ... to the live members of the live class p_turma of the school year p_anoLectivo.
+-- The three below: the messages ... to the live members of a live class of the school year p_anoLectivo
+-- that is p_turma / of the grade p_ano / of the cycle p_ciclo (NULL: that one not asked).
+CREATE PROCEDURE `p11_SMSParaTurmas`(p_inicio DATETIME(3), p_fim DATETIME(3), p_remetente BIGINT, p_turma BIGINT, p_ano BIGINT, p_ciclo BIGINT, p_anoLectivo BIGINT)
+BEGIN
+  SELECT s.* FROM `r_tblSMS` s JOIN `tblSMSProcessamento` p ON p.`ID` = s.`refProcessamento`
+   WHERE s.`deleted` <> 1 AND DATE(s.`DataCriacao`) BETWEEN DATE(p_inicio) AND DATE(p_fim)
+     AND (p_remetente = 0 OR p.`refOperador` = p_remetente)
+     AND EXISTS (SELECT 1 FROM `tblTurmaUtilizador` tu JOIN `tblTurma` t ON t.`ID` = tu.`refTurma`
+      WHERE tu.`refUtilizador` = s.`refUtilizador` AND tu.`deleted` <> 1 AND t.`deleted` <> 1
+        AND (p_turma IS NULL OR t.`ID` = p_turma) AND (p_ano IS NULL OR t.`refAno` = p_ano)
+        AND (p_ciclo IS NULL OR t.`refCiclo` = p_ciclo) AND IFNULL(t.`refAnoLectivo`, 0) = p_anoLectivo)
+   ORDER BY s.`DataCriacao`, s.`ID`;
+END$$
 CREATE PROCEDURE `tblSMS_clist_ByDatasRemetenteTurma`(p_inicio DATETIME(3), p_fim DATETIME(3), p_remetente BIGINT, p_turma BIGINT, p_anoLectivo BIGINT)
 BEGIN
-  SELECT s.* FROM `r_tblSMS` s JOIN `tblSMSProcessamento` p ON p.`ID` = s.`refProcessamento`
-   WHERE s.`deleted` <> 1 AND DATE(s.`DataCriacao`) BETWEEN DATE(p_inicio) AND DATE(p_fim)
-     AND (p_remetente = 0 OR p.`refOperador` = p_remetente)
-     AND EXISTS (SELECT 1 FROM `tblTurmaUtilizador` tu JOIN `tblTurma` t ON t.`ID` = tu.`refTurma`
-      WHERE tu.`refUtilizador` = s.`refUtilizador` AND tu.`deleted` <> 1 AND t.`deleted` <> 1
-        AND t.`ID` = p_turma AND IFNULL(t.`refAnoLectivo`, 0) = p_anoLectivo)
-   ORDER BY s.`DataCriacao`, s.`ID`;
+  CALL `p11_SMSParaTurmas`(p_inicio, p_fim, p_remetente, p_turma, NULL, NULL, p_anoLectivo);
 END$$
--- ... to the live members of a live class of the grade (Ano) p_ano in the school year p_anoLectivo.
 CREATE PROCEDURE `tblSMS_clist_ByDatasRemetenteAno`(p_inicio DATETIME(3), p_fim DATETIME(3), p_remetente BIGINT, p_ano BIGINT, p_anoLectivo BIGINT)
 BEGIN
-  SELECT s.* FROM `r_tblSMS` s JOIN `tblSMSProcessamento` p ON p.`ID` = s.`refProcessamento`
-   WHERE s.`deleted` <> 1 AND DATE(s.`DataCriacao`) BETWEEN DATE(p_inicio) AND DATE(p_fim)
-     AND (p_remetente = 0 OR p.`refOperador` = p_remetente)
-     AND EXISTS (SELECT 1 FROM `tblTurmaUtilizador` tu JOIN `tblTurma` t ON t.`ID` = tu.`refTurma`
-      WHERE tu.`refUtilizador` = s.`refUtilizador` AND tu.`deleted` <> 1 AND t.`deleted` <> 1
-        AND t.`refAno` = p_ano AND IFNULL(t.`refAnoLectivo`, 0) = p_anoLectivo)
-   ORDER BY s.`DataCriacao`, s.`ID`;
+  CALL `p11_SMSParaTurmas`(p_inicio, p_fim, p_remetente, NULL, p_ano, NULL, p_anoLectivo);
 END$$
--- ... to the live members of a live class of the cycle p_ciclo in the school year p_anoLectivo.
 CREATE PROCEDURE `tblSMS_clist_ByDatasRemetenteCiclo`(p_inicio DATETIME(3), p_fim DATETIME(3), p_remetente BIGINT, p_ciclo BIGINT, p_anoLectivo BIGINT)
 BEGIN
-  SELECT s.* FROM `r_tblSMS` s JOIN `tblSMSProcessamento` p ON p.`ID` = s.`refProcessamento`
-   WHERE s.`deleted` <> 1 AND DATE(s.`DataCriacao`) BETWEEN DATE(p_inicio) AND DATE(p_fim)
-     AND (p_remetente = 0 OR p.`refOperador` = p_remetente)
-     AND EXISTS (SELECT 1 FROM `tblTurmaUtilizador` tu JOIN `tblTurma` t ON t.`ID` = tu.`refTurma`
-      WHERE tu.`refUtilizador` = s.`refUtilizador` AND tu.`deleted` <> 1 AND t.`deleted` <> 1
-        AND t.`refCiclo` = p_ciclo AND IFNULL(t.`refAnoLectivo`, 0) = p_anoLectivo)
-   ORDER BY s.`DataCriacao`, s.`ID`;
+  CALL `p11_SMSParaTurmas`(p_inicio, p_fim, p_remetente, NULL, NULL, p_ciclo, p_anoLectivo);
 END$$
 -- OcorenciaUtilizadorSMSList: the live links of a user's occurrence (its ID) to the messages sent about it.
 CREATE PROCEDURE `tblOcorrenciaUtilizadorSMS_clist_SelectByOcorrencia`(p_refOcorrenciaUtilizador BIGINT)
