@@ -4,6 +4,7 @@
 // JsonReaderWriterFactory's mapping ("root", "item", type="object|array|number|boolean"); the
 // nine-digit Multibanco references the payment stand-ins make; and the typed line that pays one.
 using System;
+using System.Collections.Specialized;
 using System.Globalization;
 using System.IO;
 using System.Net;
@@ -50,6 +51,15 @@ namespace Stubs.Http
             _listener.Prefixes.Add(u.GetLeftPart(UriPartial.Authority) + "/");
             _listener.Start();
             new Thread(Ciclo) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// The stand-in start's, for a server that the code reaches at the database setting
+        /// ServidorMB: listens there, accepts MBPassword and makes references of MBEntidade.
+        /// </summary>
+        protected HttpStandIn(TextWriter log, NameValueCollection servidorMB)
+            : this(StandInSettings.Get(servidorMB, "ServidorMB"), log, StandInSettings.Get(servidorMB, "MBPassword"), StandInSettings.Get(servidorMB, "MBEntidade"))
+        {
         }
 
         public string Url { get; private set; }

@@ -60,7 +60,7 @@ namespace Stubs.Multibanco
 
         /// <summary>The stand-in start's: listens at ServidorMB, accepts MBPassword, entity MBEntidade.</summary>
         public MultibancoSoapServer(NameValueCollection settings, TextWriter log)
-            : base(StandInSettings.Get(settings, "ServidorMB"), log, StandInSettings.Get(settings, "MBPassword"), StandInSettings.Get(settings, "MBEntidade"))
+            : base(log, settings)
         {
         }
 

@@ -57,7 +57,7 @@ namespace Stubs.PlataformaMB
 
         /// <summary>The stand-in start's: listens at ServidorMB, accepts MBPassword, entity MBEntidade.</summary>
         public PlataformaServer(NameValueCollection settings, TextWriter log)
-            : base(StandInSettings.Get(settings, "ServidorMB"), log, StandInSettings.Get(settings, "MBPassword"), StandInSettings.Get(settings, "MBEntidade"))
+            : base(log, settings)
         {
         }
 

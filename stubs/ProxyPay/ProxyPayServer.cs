@@ -34,7 +34,7 @@ namespace ProxyPay
         /// setting of that name gives the code), accepts MBPassword and makes references of MBEntidade.
         /// </summary>
         public ProxyPayServer(NameValueCollection settings, TextWriter log)
-            : base(Stubs.StandInSettings.Get(settings, "ServidorMB"), log, Stubs.StandInSettings.Get(settings, "MBPassword"), Stubs.StandInSettings.Get(settings, "MBEntidade"))
+            : base(log, settings)
         {
         }
 
