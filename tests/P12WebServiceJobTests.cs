@@ -130,6 +130,12 @@ namespace QuabeLor.Tests
             Assert.Equal(("Ana Silva", numero, r.Value), (ut.NomeCompleto, ut.Processo, ut.ID));
             Assert.Equal(numero, ut.CardNumber);
 
+            // Another card sent for the user takes the place of the first: the old card is no longer active.
+            var novo = new SIGEWebService.DataClasses.WSUtilizador { ExternalID = ext, Nome = "Ana Silva", Tipo = UtilizadorTipos.aluno, CardNumber = numero + 100, CardSerial = "0E0F0A0B" };
+            Assert.True(SIGE3WebService.ObjectCopy.Copy(novo, e => Utilizador.GetByExternalID(e)).Ok);
+            Assert.True(novo.UpdateCartao(r.Value).Ok);
+            Assert.Equal(new[] { numero + 100 }, Utilizador.GetByID(r.Value).CartoesActivos.Select(x => x.CardNumber));
+
             var again = new SIGEWebService.DataClasses.WSUtilizador { ExternalID = ext, Nome = "Ana Sousa", Tipo = UtilizadorTipos.aluno, Email = "ana@escola.pt" };
             var r2 = SIGE3WebService.ObjectCopy.Copy(again, e => Utilizador.GetByExternalID(e));
             Assert.True(r2.Ok, r2.Message);

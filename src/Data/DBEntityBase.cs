@@ -210,6 +210,14 @@ namespace QuabeLor.Data
         {
             if (!CanDelete())
                 return false;
+            return DeleteRow();
+        }
+
+        /// <summary>
+        /// Marks the row deleted without the business checks. True when the row was found.
+        /// </summary>
+        public virtual bool DeleteRow()
+        {
             CarregarObjetoBD();
             if (!RowsChanged(_database.ScalarSP(DeleteSP, new object[] { ID })))
                 return false;

@@ -886,7 +886,7 @@ namespace QuabeLor.Business.Cartoes
 
         public bool ForceDelete()
         {
-            return base.Delete();
+            return base.DeleteRow();
         }
 
         public override bool Delete()
