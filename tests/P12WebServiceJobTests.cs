@@ -607,13 +607,14 @@ namespace QuabeLor.Tests
         private sealed class Diretorio : IDisposable
         {
             private readonly string pasta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p12-ldap-" + Guid.NewGuid().ToString("N"));
-            public readonly string Url;
+            public readonly string Url, Raiz;
 
             public Diretorio()
             {
                 string raiz = AppDomain.CurrentDomain.BaseDirectory;
                 while (!System.IO.File.Exists(System.IO.Path.Combine(raiz, "stubs/Ldap/slapd.conf")))
                     raiz = System.IO.Path.GetDirectoryName(raiz.TrimEnd('/'));
+                Raiz = raiz;
                 System.IO.Directory.CreateDirectory(pasta);
                 string conf = System.IO.Path.Combine(pasta, "slapd.conf");
                 System.IO.File.WriteAllText(conf, System.IO.File.ReadAllText(System.IO.Path.Combine(raiz, "stubs/Ldap/slapd.conf")).Replace("/tmp/sige3-ldap", pasta));
@@ -648,7 +649,7 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
-        public void LDAP_IsAuthenticated_BindsAndGivesTheAccountsProcessNumber_RefusesAWrongPasswordAndAnAccountWithoutOne_SyncStopsAtTheLicence()
+        public void LDAP_IsAuthenticated_BindsAndGivesTheAccountsProcessNumber_RefusesAWrongPasswordAndAnAccountOfNoLocalUser()
         {
             Station();
             using (var dir = new Diretorio())
@@ -658,11 +659,40 @@ namespace QuabeLor.Tests
                 Assert.True(ana.Ok, ana.Message);
                 Assert.Equal(4711L, ana.Dados);
                 Assert.False(QuabeLor.WebServices.LDAP.IsAuthenticated("cn=Ana Silva,ou=alunos,dc=escola,dc=local", "errada").Ok);
+                // The number read as a local user's external ID: no user has Rui's.
+                Setting("LDAPIsExternalID", "1");
                 Assert.False(QuabeLor.WebServices.LDAP.IsAuthenticated("cn=Rui Costa,ou=professores,dc=escola,dc=local", "rui-2024").Ok);
+            }
+        }
 
-                // The import is only this licence's (SYSID): with the licence as it reads here, no one is imported.
-                QuabeLor.WebServices.LDAP.Sync(new List<string> { dir.Url.Replace("/dc=escola", "/ou=alunos,dc=escola") });
+        [Fact]
+        public void LDAP_Sync_ImportsEachAccountOnceByItsEmailWithTheTypeOfItsUnit_ASecondRunAddsNoOne_NoOneUnderAnotherInstallation()
+        {
+            Station();
+            using (var dir = new Diretorio())
+            {
+                // The units as the import reads them (OU=<unit>), and the installation's file of their user types.
+                var unidades = new List<string> { dir.Url.Replace("/dc=escola", "/OU=alunos,dc=escola"), dir.Url.Replace("/dc=escola", "/OU=professores,dc=escola") };
+                Setting("LDAPFicheiro", dir.Raiz + "/stubs/Ldap/unidades.txt");
+                Setting("LastImportLDAP", new DateTime(1900, 1, 1).ToString("yyyyMMddHHmmss"), false);
+                QuabeLor.WebServices.LDAP.Sync(unidades);
                 Assert.Null(Utilizador.GetByExternalID("ana.silva@escola.local"));
+
+                string sysid = QuabeLor.Business.Licences.Licenca.SYSID;
+                QuabeLor.Business.Licences.Licenca.SYSID = "IPOTOMAR";
+                Assert.True(QuabeLor.Business.Licences.Licenca.Update());
+                Undo(() => { QuabeLor.Business.Licences.Licenca.SYSID = sysid; Assert.True(QuabeLor.Business.Licences.Licenca.Update()); });
+                Func<string, List<Utilizador>> porEmail = e => { var l = new UtilizadorList(Db); l.SelectByExternalID(e); return l.ToList(); };
+                for (int vez = 0; vez < 2; vez++)
+                {
+                    QuabeLor.WebServices.LDAP.Sync(unidades);
+                    var ana = Assert.Single(porEmail("ana.silva@escola.local"));
+                    var rui = Assert.Single(porEmail("rui.costa@escola.local"));
+                    Assert.Equal(("Ana Silva", UtilizadorTipos.aluno, 4711L), (ana.NomeCompleto, ana.Tipo, ana.Processo));
+                    Assert.Equal(("Rui Costa", UtilizadorTipos.professor, 123456789L), (rui.NomeCompleto, rui.Tipo, rui.Processo));
+                    if (vez == 0)
+                        Undo(() => { Assert.True(ana.Delete(), ana.ErrorMsg()); Assert.True(rui.Delete(), rui.ErrorMsg()); });
+                }
             }
         }
 
