@@ -160,15 +160,15 @@ namespace QuabeLor.Tests
             Assert.True(pedido.Insert() > 0, pedido.ErrorMsg());
             var livros = new[] { "P6 manual", "P6 caderno" }.Select(n =>
             {
-                var p = new Produto(db) { Iva = c.Iva, Descricao = Uniq(n), Codigo = Uniq("P6P"), Tipo = ProdutoTipos.Produto, refProdutoPlanoProfile = c.Perfil.ID, PrecoBase = 9m, Activo = true, PodeVender = true, ControlaStock = false, Sub_Active = true, Sub_refProdutoPlanoProfile = c.Perfil.ID };
+                var p = new Produto(db) { Iva = c.Iva, Descricao = Uniq(n), Codigo = Uniq("P6P"), Tipo = ProdutoTipos.Produto, refProdutoPlanoProfile = c.Perfil.ID, PrecoBaseSemAlteracao = 9m, Activo = true, PodeVender = true, ControlaStock = false, Sub_Active = true, Sub_refProdutoPlanoProfile = c.Perfil.ID };
                 Assert.True(p.Insert() > 0, p.ErrorMsg());
                 var sp = new QuabeLor.Sige3.Encomendas.EncomendaScheduleProduto(db) { refEncomendaSchedule = pedido.ID, refProduto = p.ID };
                 Assert.True(sp.Insert() > 0);
                 Assert.True(new QuabeLor.Sige3.Encomendas.EncomendaScheduleEscalao(db) { refEncomendaScheduleProduto = sp.ID, refEscalao = c.Escalao.ID, Preco = 4m }.Insert() > 0);
                 return p;
             }).ToList();
-            var pagamento = new DocumentoPagamentoList(db) { new DocumentoPagamento(db) { refPlano = caixa.ID, ValorEntregue = 10 } };
-            Assert.True(QuabeLor.Sige3.Gestor.Gestor.Carregar(true, c.Ut.GetConta(), 10, pagamento).Ok);
+            var pagamento = new DocumentoPagamentoList(db) { new DocumentoPagamento(db) { refPlano = caixa.ID, ValorEntregue = 15 } };
+            Assert.True(QuabeLor.Sige3.Gestor.Gestor.Carregar(true, c.Ut.GetConta(), 15, pagamento).Ok);
 
             var venda = new QuabeLor.Sige3.Encomendas.PosEncomendasOrderSession(c.Ut, c.Ut.GetConta());
             var meus = venda.Encomendas.FindAll(e => livros.Contains(e.Produto));
@@ -177,13 +177,14 @@ namespace QuabeLor.Tests
             meus.ForEach(e => e.Selected = true);
             var ordem = venda.Order(true);
             Assert.True(ordem.Ok, ordem.GetErrorMsg());
-            Assert.Equal(-2m, c.Ut.GetConta().Saldo);
+            Assert.Equal(-7m, c.Ut.GetConta().Saldo);
             Assert.DoesNotContain(new QuabeLor.Sige3.Encomendas.PosEncomendasOrderSession(c.Ut, c.Ut.GetConta()).Encomendas, e => livros.Contains(e.Produto));
             Assert.Equal(2, QuabeLor.Sige3.Books.EncomendaUtList.GetByUser(c.Ut).Count);
 
             Assert.Empty(new QuabeLor.Sige3.Encomendas.PosEncomendasDeliverSession(c.Ut, c.Ut.GetConta(), false).Encomendas);
-            // What a delivery still costs is drawn from the user's treasury account.
-            Assert.NotNull(c.Ut.EnsureContaBySectorTipo(QuabeLor.Business.Utilizadores.Contas.ContaTipos.Tesouraria));
+            // The delivery asks the user's treasury account to cover what is still owed, and charges the order's account.
+            var tes = c.Ut.EnsureContaBySectorTipo(QuabeLor.Business.Utilizadores.Contas.ContaTipos.Tesouraria);
+            Assert.True(QuabeLor.Sige3.Gestor.Gestor.Carregar(true, tes, 5, new DocumentoPagamentoList(db) { new DocumentoPagamento(db) { refPlano = caixa.ID, ValorEntregue = 5 } }).Ok);
             pedido.Entregar = true;
             Assert.True(pedido.Update());
             var entrega = new QuabeLor.Sige3.Encomendas.PosEncomendasDeliverSession(c.Ut, c.Ut.GetConta(), false);
@@ -191,7 +192,8 @@ namespace QuabeLor.Tests
             entrega.Encomendas.First(e => e.Produto.ID == livros[0].ID).Selected = true;
             var entregue = entrega.DeliverOrder(true);
             Assert.True(entregue.Ok, entregue.GetErrorMsg());
-            decimal saldo = c.Ut.GetConta().Saldo;
+            // The book costs 9.00, of which 4.00 was paid with the order.
+            Assert.Equal(-2m, c.Ut.GetConta().Saldo);
 
             var anula = new QuabeLor.Sige3.Encomendas.PosEncomendasDeliverSession(c.Ut, c.Ut.GetConta(), true);
             Assert.Equal(livros[1].ID, Assert.Single(anula.Encomendas).Produto.ID);
@@ -199,7 +201,7 @@ namespace QuabeLor.Tests
             var anulada = anula.CancelOrder(true);
             Assert.True(anulada.Ok, anulada.GetErrorMsg());
             Assert.Empty(QuabeLor.Sige3.Books.EncomendaUtList.GetByUser(c.Ut));
-            Assert.Equal(saldo - 4m, c.Ut.GetConta().Saldo);
+            Assert.Equal(-6m, c.Ut.GetConta().Saldo);
         }
 
         [Fact]
