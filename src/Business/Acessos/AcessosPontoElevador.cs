@@ -93,6 +93,7 @@ namespace QuabeLor.Business.Acessos
         /// </summary>
         public override bool CanUpdate()
         {
+            Error = Errors.None;
             if (!CheckItemIsValid())
                 Error = Errors.ExistingItemOrName;
             //NOTE: El Name no es pot repetir per al mateix Elevador
@@ -106,7 +107,7 @@ namespace QuabeLor.Business.Acessos
 
         public override IDBEntityListBase GetListInstance()
         {
-            return new AcessoPontoElevadorList(Sige3AppBase.Database);
+            return new AcessoPontoElevadorPisoList(Sige3AppBase.Database);
         }
 
         /// <summary>
