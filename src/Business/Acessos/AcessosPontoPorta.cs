@@ -79,7 +79,7 @@ namespace QuabeLor.Business.Acessos
         #region GetListInstance
         public override IDBEntityListBase GetListInstance()
         {
-            return new AcessoPontoElevadorList(Sige3AppBase.Database);
+            return new AcessoPontoPortaList(Sige3AppBase.Database);
         }
         #endregion
         #region DisplayName
