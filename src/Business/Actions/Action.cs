@@ -137,9 +137,9 @@ namespace QuabeLor.Business.Actions
                 {
                     DialogResult d = MsgBox.Go(MsgTipo.Aviso, MioResources.Esta_Acao_tem_filhos_Deseja_Apagar_Tudo_, MsgBots.Yes | MsgBots.No);
                     if (d != DialogResult.Yes)
-                        return true;
+                        return false;
                     else
-                        DeleteNoConfirmation(this);
+                        return DeleteNoConfirmation(this);
                 }
 
 			return base.Delete();
@@ -159,8 +159,13 @@ namespace QuabeLor.Business.Actions
                     action.DeleteNoConfirmation(action);
                 }
             }
-            a.Delete();
+            a.BaseDelete();
             return true;
+        }
+
+        private bool BaseDelete()
+        {
+            return base.Delete();
         }
 
 		public override IDBEntityListBase GetListInstance()
