@@ -98,8 +98,8 @@ namespace QuabeLor.Business.Actividades
                 }
                 return base.Delete();
             }
-            // Choosing No returns true without deleting anything.
-            return true;
+            // Choosing No returns false without deleting anything.
+            return false;
         }
         #endregion
 
