@@ -294,7 +294,7 @@ namespace QuabeLor.Business.Agenda
 
         public int GetMarcadasSaldo()
         {
-            return Marcadas;
+            return Marcadas - Anuladas;
         }
 
         public List<QuabeLor.Business.Produtos.Categorias.ProdutoPrecoCategoria> Categorias
