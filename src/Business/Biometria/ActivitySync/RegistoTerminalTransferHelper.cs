@@ -280,9 +280,8 @@ namespace QuabeLor.Business.Biometria.ActivitySync
         }
 
         /// <summary>
-        /// Compares the listed properties by their ToString text. If either side is null the
-        /// property is treated as unchanged, so a change from null to a value or back is not
-        /// detected.
+        /// Compares the listed properties by their ToString text. A change from null to a value
+        /// or back is also detected.
         /// </summary>
         private static bool GetChanges<T>(T antes, T depois)
         {
@@ -293,7 +292,8 @@ namespace QuabeLor.Business.Biometria.ActivitySync
                 object valueBefore = ReflectionUtils.GetPropertyValue(antes, prop);
                 object valueAfter = ReflectionUtils.GetPropertyValue(depois, prop);
 
-                if (valueBefore != null && valueAfter != null && valueBefore.ToString() != valueAfter.ToString())
+                if ((valueBefore == null) != (valueAfter == null) ||
+                    (valueBefore != null && valueAfter != null && valueBefore.ToString() != valueAfter.ToString()))
                     return true;
             }
 
