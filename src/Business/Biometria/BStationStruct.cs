@@ -630,11 +630,11 @@ namespace QuabeLor.Business.Biometria
                     _key2 = _key2.PadRight(32, '\0');
                 this.key2 = _key2.ToCharArray();
 
-                // The passphrase text is sized to 32 characters here.
-                if (_pass.Length > 32)
-                    _pass = _pass.Substring(0, 32);
+                // The passphrase text is sized to 64 characters here.
+                if (_pass.Length > 64)
+                    _pass = _pass.Substring(0, 64);
                 else
-                    _pass = _pass.PadRight(32, '\0');
+                    _pass = _pass.PadRight(64, '\0');
                 this.wpaPassphrase = _pass.ToCharArray();
 
             }
