@@ -112,7 +112,7 @@ namespace QuabeLor.Business.Biometria
         // Métodos desta instancia -------------------------------------
         public override Data.IDBEntityListBase GetListInstance()
         {
-            return new BUtilizadorFaceList(Database);
+            return new BTerminalInfo2List(Database);
 		}
 
         // returns a nice string for debug
