@@ -156,7 +156,7 @@ namespace QuabeLor.Business.Biometria
 
         public override IDBEntityListBase GetListInstance()
         {
-            return new BUtilizadorFaceList(Database);
+            return new BUtilizadorTerminalInfoList(Database);
         }
 
         public override String DisplayName
