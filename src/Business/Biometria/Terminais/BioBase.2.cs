@@ -89,16 +89,18 @@ namespace QuabeLor.Business.Biometria.Terminais
 							if (logAcesso.Error == BLogAcesso.Errors.SupremaLogIDDuplicado)
 							{
 								Debug("BioLogAcesso_Insert | VerifyLogV2 | SupremaLogID" + logAcesso.SupremaLogID + " Data Início: " + datai.ToString() + " | Data Fim " + dataf.ToString() + " | TerminalID: " + terminal.ID, EventLogEntryType.Error);
-								// This continue leaves the try without committing or rolling back,
-								// so the transaction this method started stays open for the next
-								// event.
+								// The transaction this method started for the event is rolled
+								// back before moving on to the next event.
+								Sige3AppBase.Database.RollbackIfStartedByMe();
 								continue;
 							}
 							Sige3AppBase.Database.RollbackIfStartedByMe();
 							ret = false;
+							continue;
 						}
-						// A failed insert does not stop the transfer attempt. Commit still runs
-						// after a rollback, so the outcome depends on the IfStartedByMe guards.
+						// A failed insert skips the transfer attempt. A failed transfer is
+						// rolled back and Commit still runs, so the outcome depends on the
+						// IfStartedByMe guards.
 						if (!TransferToUser(logAcesso))
 						{
 							Sige3AppBase.Database.RollbackIfStartedByMe();
@@ -197,10 +199,12 @@ namespace QuabeLor.Business.Biometria.Terminais
 							if (logAcesso.Error == BLogAcesso.Errors.SupremaLogIDDuplicado)
 							{
 								Debug("BioLogAcesso_Insert | VerifyLogV1 | SupremaLogID" + logAcesso.SupremaLogID + " Data Início: " + datai.ToString() + " | Data Fim " + dataf.ToString() + " | TerminalID: " + terminal.ID, EventLogEntryType.Error);
+								Sige3AppBase.Database.RollbackIfStartedByMe();
 								continue;
 							}
 							Sige3AppBase.Database.RollbackIfStartedByMe();
 							ret = false;
+							continue;
 						}
 						if (!TransferToUser(logAcesso))
 						{
@@ -288,10 +292,12 @@ namespace QuabeLor.Business.Biometria.Terminais
 							if (logAcesso.Error == BLogAcesso.Errors.SupremaLogIDDuplicado)
 							{
 								Debug("BioLogAcesso_Insert | VerifyLogV1Ex | SupremaLogID" + logAcesso.SupremaLogID + " Data Início: " + datai.ToString() + " | Data Fim " + dataf.ToString() + " | TerminalID: " + terminal.ID, EventLogEntryType.Error);
+								Sige3AppBase.Database.RollbackIfStartedByMe();
 								continue;
 							}
 							Sige3AppBase.Database.RollbackIfStartedByMe();
 							ret = false;
+							continue;
 						}
 						if (!TransferToUser(logAcesso))
 						{
