@@ -219,10 +219,12 @@ namespace QuabeLor.Business.Biometria.Terminais
                 // re-entrant on the same thread. If the count call fails, Dados is 0.
                 ResultBIO<int> ret = GetLogCount();
                 int logCount = ret.Dados;
+                if (logCount <= 0)
+                    return null;
 
                 // The buffer is sized from GetLogCount for the whole device, not for the date
                 // range. The read loop relies on the device never returning more records than that
-                // count. A count of zero gives a zero-byte allocation.
+                // count, and stops once the buffer is full.
                 IntPtr plogRecords = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(BStationStruct.BSLogRecord)) * logCount);
 
                 int cnt = 0;
@@ -258,7 +260,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                     // The running total drives both the next write offset and the size of the
                     // array built below.
                     cnt = cnt + ret_cn;
-                } while (ret_cn != 0);
+                } while (ret_cn != 0 && cnt < logCount);
 
                 //Converter para a struct
                 BStationStruct.BSLogRecord[] _logs = new BStationStruct.BSLogRecord[cnt];
@@ -298,6 +300,8 @@ namespace QuabeLor.Business.Biometria.Terminais
 
                 ResultBIO<int> ret = GetLogCount();
                 int logCount = ret.Dados;
+                if (logCount <= 0)
+                    return null;
 
                 // The buffer is sized with the extended record layout. Using the plain BSLogRecord
                 // size here would under-allocate.
@@ -331,7 +335,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                         return null;
                     }
                     cnt = cnt + ret_cn;
-                } while (ret_cn != 0);
+                } while (ret_cn != 0 && cnt < logCount);
 
                 //Converter para a struct
                 BStationStruct.BSLogRecordEx[] _logs = new BStationStruct.BSLogRecordEx[cnt];
@@ -455,6 +459,8 @@ namespace QuabeLor.Business.Biometria.Terminais
                 // re-entrant.
                 ResultBIO<int> a = GetLogCount();
                 int conta = a.Dados;
+                if (conta <= 0)
+                    return null;
 
                 IntPtr plogRecords = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(BStationStruct.BSLogRecord)) * conta);
 
@@ -480,7 +486,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                         return null;
                     }
                     cnt = cnt + ret_cn;
-                } while (ret_cn != 0);
+                } while (ret_cn != 0 && cnt < conta);
 
                 //Converter para a struct
                 BStationStruct.BSLogRecord[] _logs = new BStationStruct.BSLogRecord[cnt];
@@ -513,8 +519,7 @@ namespace QuabeLor.Business.Biometria.Terminais
             {
                 ret = BSFunction.BS_GetLogCount(this._handle, ref logCount);
             }//Fim do lock
-            // On failure the count reported is 0. Callers that size buffers from Dados then
-            // allocate zero bytes.
+            // On failure the count reported is 0, and the log readers then read nothing.
             if (ret != BS_RET_CODE.BS_SUCCESS)
             {
                 //ocorreu uma excepção na ligação com leitora
