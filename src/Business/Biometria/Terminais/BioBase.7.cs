@@ -326,11 +326,13 @@ namespace QuabeLor.Business.Biometria.Terminais
                     case BioTerminalTipos.BIOSTATION:
                     case BioTerminalTipos.DSTATION:
                         {
-                            // Only the last door's result is checked, so a failure on an earlier
-                            // door in the list is not reported.
+                            // Every door is commanded; the first door that fails keeps its
+                            // result, so that failure is reported.
                             foreach (var porta in portas)
                             {
-                                ret = BSFunction.BS_DoorControl(this._handle, porta, abertura);
+                                BS_RET_CODE r = BSFunction.BS_DoorControl(this._handle, porta, abertura);
+                                if (ret == null || (BS_RET_CODE)ret >= 0)
+                                    ret = r;
                             }
                             if ((BS_RET_CODE)ret < 0)
                             {
