@@ -118,6 +118,8 @@ namespace QuabeLor.Business.Biometria.Terminais
             BS2ErrorCode result;
             lock (lockdevice)
             {
+                if (!_inicialized)
+                    Inicialize();
                 IntPtr devAddr = Marshal.StringToHGlobalAnsi(_endereco);
                 result = (BS2ErrorCode)SupremaAPI.BS2_ConnectDeviceViaIP(sdkContext, devAddr, _porta, out this._DeviceID);
             }
@@ -170,14 +172,16 @@ namespace QuabeLor.Business.Biometria.Terminais
                 }
 
                 // The context is released after a successful disconnect and zeroed, so a later
-                // disconnect does not release it again.
+                // disconnect does not release it again; the next Connect initializes a new one.
                 if (sdkContext != System.IntPtr.Zero)
                 {
                     Debug("DisConnect limpar contexto " + _endereco, System.Diagnostics.EventLogEntryType.Information);
                     SupremaAPI.BS2_ReleaseContext(sdkContext);
                     Debug("DisConnect limpar contexto ok " + _endereco, System.Diagnostics.EventLogEntryType.Information);
                     sdkContext = System.IntPtr.Zero;
+                    _inicialized = false;
                 }
+                _connected = false;
 
                 Debug("DisConnect ok " + _endereco, System.Diagnostics.EventLogEntryType.Information);
                 dataLocalDevice = GetTime();
