@@ -56,7 +56,7 @@ namespace QuabeLor.Business.Biometria.Terminais
             if (_endereco == "") 
                 return new ResultBIO<bool>(false, BioError.BS_RET_CODE.BS_Wrong_Address);
             if (_connected) 
-                new ResultBIO<bool>(true, BioError.BS_RET_CODE.BS_Allready_connected);
+                return new ResultBIO<bool>(true, BioError.BS_RET_CODE.BS_Allready_connected);
 
             _connected = false;
             // Reset before opening so a failed open leaves the instance disconnected with no stale
@@ -210,7 +210,7 @@ namespace QuabeLor.Business.Biometria.Terminais
            List<object> users = new List<object>();
            
            if (!CanExecuteMethod) 
-                return null;
+                return new ResultBIO<List<object>>(new List<object>(), BioError.BS_RET_CODE.BS_In_Error);
 
             BioError.BS_RET_CODE retCode;
             lock (lockdevice)// needless to say, this is mandatory
@@ -238,7 +238,7 @@ namespace QuabeLor.Business.Biometria.Terminais
 
                     // Each header sits at usersPointer + i * header size; e.g. with a 100-byte
                     // header, user 3 starts 300 bytes in.
-                    pointer = new IntPtr(usersPointer.ToInt32() + (i * Marshal.SizeOf(typeof(BEntryStruct.BEUserHdr))));
+                    pointer = new IntPtr(usersPointer.ToInt64() + (i * Marshal.SizeOf(typeof(BEntryStruct.BEUserHdr))));
 
                     BEntryStruct.BEUserHdr ret = (BEntryStruct.BEUserHdr)Marshal.PtrToStructure(pointer, typeof(BEntryStruct.BEUserHdr));
                     // GetUserBEPlus takes lockdevice again on the same thread; C# locks are
@@ -264,23 +264,27 @@ namespace QuabeLor.Business.Biometria.Terminais
                 Int32 numOfUsers = 0;
                 Int32 maxNumOfUsers = 0;
 
-                BioError.BS_RET_CODE retCode = BSFunction.BS_GetUserDBInfo(_handle, ref numOfUsers, ref maxNumOfUsers);
-                if (retCode != BioError.BS_RET_CODE.BS_SUCCESS)
-                    return new ResultBIO<Int32>(0, retCode);
-
-
-                // Buffer sized from the first count; a zero count gives a zero-byte allocation.
-                IntPtr usersPointer = Marshal.AllocHGlobal(numOfUsers * Marshal.SizeOf(typeof(BEntryStruct.BEUserHdr)));
-
-                retCode = BSFunction.BS_GetAllUserInfoBEPlus(_handle, usersPointer, ref numOfUsers);
-                if (retCode != BioError.BS_RET_CODE.BS_SUCCESS)
+                lock (lockdevice)// needless to say, this is mandatory
                 {
-                    Marshal.FreeHGlobal(usersPointer);
-                    return new ResultBIO<Int32>(0, retCode);
-                }
+                    BioError.BS_RET_CODE retCode = BSFunction.BS_GetUserDBInfo(_handle, ref numOfUsers, ref maxNumOfUsers);
+                    if (retCode != BioError.BS_RET_CODE.BS_SUCCESS)
+                        return new ResultBIO<Int32>(0, retCode);
 
-                Marshal.FreeHGlobal(usersPointer);
-                return new ResultBIO<Int32>(numOfUsers, retCode);
+
+                    // Buffer sized from the terminal's capacity, so users added after the first
+                    // call still fit.
+                    IntPtr usersPointer = Marshal.AllocHGlobal(maxNumOfUsers * Marshal.SizeOf(typeof(BEntryStruct.BEUserHdr)));
+
+                    retCode = BSFunction.BS_GetAllUserInfoBEPlus(_handle, usersPointer, ref numOfUsers);
+                    if (retCode != BioError.BS_RET_CODE.BS_SUCCESS)
+                    {
+                        Marshal.FreeHGlobal(usersPointer);
+                        return new ResultBIO<Int32>(0, retCode);
+                    }
+
+                    Marshal.FreeHGlobal(usersPointer);
+                    return new ResultBIO<Int32>(numOfUsers, retCode);
+                }
             }
             catch (Exception e)
             {
