@@ -86,16 +86,14 @@ namespace QuabeLor.Business.Biometria.Terminais
                 else
                 {
                     List<string> grp = new List<string>();
-                    // Hex text has no leading zeros, so Substring(i, 2) only works when the mask
-                    // has 8 hex digits; shorter masks throw and the catch returns an empty string.
-                    string v = accessGroupMask.ToString("X");
+                    // Hex text is padded to 8 digits, so Substring(i, 2) reads one byte per pair.
+                    string v = accessGroupMask.ToString("X8");
 
                     for (int i = 0; i < 8; i += 2)
                     {
                         long scheduleID;
-                        // Each hex pair is parsed as decimal, so a pair like "0A" fails and is
-                        // skipped, and "10" is taken as 10, not 16.
-                        bool get = long.TryParse(v.Substring(i, 2), out scheduleID);
+                        // Each hex pair is parsed as hexadecimal, so "0A" is 10 and "10" is 16.
+                        bool get = long.TryParse(v.Substring(i, 2), System.Globalization.NumberStyles.HexNumber, null, out scheduleID);
                         if (get)
                         {
                             BScheduleList lst = BScheduleList.GetByTerminalTipo(terminal.ID, (int)terminal.Modo);
