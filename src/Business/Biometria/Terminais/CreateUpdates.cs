@@ -269,7 +269,7 @@ namespace QuabeLor.Business.Biometria.Terminais
             // Profiles not on this terminal are filtered out first, so every group handled below
             // has at least one profile here.
             pal.CheckTerminal(TerminalID);
-            for (int i = pal.Count - 1; i >= 0; i--)
+            for (int i = pal.Count - 1; i >= 0; i = Math.Min(i - 1, pal.Count - 1))
             {
                 BPerfilAcessoList BPAla = new BPerfilAcessoList(Sige3AppBase.Database);
                 BPAla.SelectRowAllByGrupoID(pal[i].refGrupoAcesso);
@@ -523,6 +523,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                     if (scheduleTerminal != null)
                     {
                         scheduleTerminal.RefrehHorarios(profile.Times);
+                        schedulelist.Add(scheduleTerminal);
                     }
                     else
                     {
