@@ -10,10 +10,10 @@ namespace QuabeLor.Business.Biometria.Terminais
 						
 			try
 			{
-				// The lookup is made on Translator<T0, T1>, not on the enclosing type, and needs
+				// The lookup is made on the enclosing type, and needs
 				// exact by-ref parameter types; with no matching Translate_ overload it returns
 				// null and only the primitive copy applies.
-				var m = typeof(Translator<T0, T1>).GetMethod("Translate_",new Type[2] { typeof(T0).MakeByRefType(), typeof(T1).MakeByRefType() });
+				var m = typeof(Translator<TSource, TOutput>).GetMethod("Translate_",new Type[2] { typeof(T0).MakeByRefType(), typeof(T1).MakeByRefType() });
 				if (m != null) output = (T1)m.Invoke(this, new object[2] { src, output });
 			}
 			finally
