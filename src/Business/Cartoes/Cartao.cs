@@ -528,6 +528,11 @@ namespace QuabeLor.Business.Cartoes
             this.refUtilizador = ut.UtilizadorID;
             this.Estado = CartaoEstados.Activo;
 
+            // Validated again with the new state, so a card that cannot be saved blocks no other
+            // card.
+            if(!CanUpdate())
+                return false;
+
             // A replacement card's expiry ends one second before midnight of the configured day
             // count. With SubstituicaoValidadeDias = 3 and today 10 Jan, it expires 12 Jan
             // 23:59:59.
@@ -635,13 +640,13 @@ namespace QuabeLor.Business.Cartoes
             // still has a card. That card is reactivated, so a card auto-blocked by an assignment
             // comes back when this one is freed.
             Cartao cartaoBlocked = null;
-            if (AutoBlock == false)
+            if (AutoBlock == false && ut != null)
             {
                 //try to get a card blocked automatic
                 var historico = new CartaoHistoricoList(this.Database);
-                // This reads Utilizador.ID before refUtilizador is cleared. A card with no user
-                // throws here when AutoBlock is false.
-                historico.SelectRowByUtilizadorTipoNormal(Utilizador.ID, refTipoTecnologia);
+                // This reads the user's ID before refUtilizador is cleared. A card with no user
+                // skips this lookup.
+                historico.SelectRowByUtilizadorTipoNormal(ut.ID, refTipoTecnologia);
                 if (historico.Count > 0)
                 {
                     for (int i = historico.Count - 1; i >= 0; i--)
@@ -871,9 +876,9 @@ namespace QuabeLor.Business.Cartoes
             if (Database.HaveBusinessTrigger & ret)
                 EquitracBusinessTriggers.Default().UpdateCard(this);
 
-            // Unlike Update, this does not check Utilizador or UtilizadorAnoLectivo for null
-            // before reading them.
-            if (refUtilizador != 0 & AlteraUser)
+            // As in Update, the user is skipped when Utilizador or UtilizadorAnoLectivo is null.
+            if (refUtilizador != 0 & AlteraUser && Utilizador != null &&
+                Utilizador.UtilizadorAnoLectivo != null)
             {
                 if (Utilizador.UtilizadorAnoLectivo.refEstabelecimento != this.refEstablecimento)
                 {
