@@ -48,7 +48,9 @@ namespace QuabeLor.Business.Cartoes
 
         public CartaoHistoricoList Clone()
         {
-            return (CartaoHistoricoList)this.MemberwiseClone();
+            CartaoHistoricoList copy = new CartaoHistoricoList(this.Database);
+            for (int i = 0; i < this.Count; i++) copy.Add(this[i]);
+            return copy;
         }
         #endregion Template methods /
 
