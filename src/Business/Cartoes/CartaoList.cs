@@ -44,7 +44,10 @@ namespace QuabeLor.Business.Cartoes
         /// </summary>
         public CartaoList Clone()
         {
-            return (CartaoList)this.MemberwiseClone();
+            CartaoList clone = new CartaoList(this.Database);
+            for (int i = 0; i < this.Count; i++)
+                clone.Add(this[i]);
+            return clone;
         }
         
         public bool Contains(Cartao item)
@@ -341,14 +344,15 @@ namespace QuabeLor.Business.Cartoes
      
         /// <summary>
         /// For each card, keeps only the latest history entry that has a card, scanning from the
-        /// end of that user's history for its technology type. A card without a user fails on
-        /// Utilizador.ID.
+        /// end of that user's history for its technology type. Cards without a user are skipped.
         /// </summary>
         public CartaoHistoricoList GetHistoricoList()
         {
             CartaoHistoricoList list = new CartaoHistoricoList(this.Database);
                for (int i = 0; i < this.Count; i++)
                 {
+                    if (this[i].Utilizador == null)
+                        continue;
                     CartaoHistoricoList lista = new CartaoHistoricoList(this.Database);
                     lista.SelectRowByUtilizadorTipoNormal((Int64)this[i].Utilizador.ID, (Int64)this[i].refTipoTecnologia);
                     
