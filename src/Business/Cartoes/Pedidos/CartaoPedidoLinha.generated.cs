@@ -37,11 +37,14 @@ namespace QuabeLor.Business.Cartoes.Pedidos
 		}
 
 		/// <summary>
-		/// MemberwiseClone is shallow: the copy shares every object its fields refer to.
+		/// The copy is shallow: it shares every line object with this list.
 		/// </summary>
 		public new CartaoPedidoLinhaList Clone()
 		{
-			return (CartaoPedidoLinhaList)this.MemberwiseClone();
+			CartaoPedidoLinhaList copy = new CartaoPedidoLinhaList( this.Database );
+			for( int i = 0; i < this.Count; i++ )
+				copy.Add( this[i] );
+			return copy;
 		}
 
 		public bool Contains( CartaoPedidoLinha item )
