@@ -35,8 +35,8 @@ namespace QuabeLor.Business.CentroCustos
 
         private QuabeLor.Business.Produtos.Produto _Produto = null;
         /// <summary>
-        /// Reading caches the product, but setting only changes refProduto and keeps the cached
-        /// object, so a read after a set can return the old product.
+        /// Reading caches the product, and setting changes refProduto and replaces the cached
+        /// object.
         /// </summary>
         public QuabeLor.Business.Produtos.Produto Produto
         {
@@ -51,6 +51,7 @@ namespace QuabeLor.Business.CentroCustos
             {
                 // A null value stores 0 as the reference.
                 refProduto = value != null ? value.ID : 0;
+                _Produto = value;
                 
             }
         }
@@ -115,7 +116,7 @@ namespace QuabeLor.Business.CentroCustos
             {
                 // Each row resolves its own Produto, which can mean one query per row, and a row
                 // whose product is not found gives a null here.
-                if (ccProd[i].Produto.ID == prod.ID && ID != ccProd[i].ID)
+                if (prod != null && ccProd[i].Produto != null && ccProd[i].Produto.ID == prod.ID && ID != ccProd[i].ID)
                     return false; //existe um registo com este produto
             }
 
