@@ -199,13 +199,16 @@ namespace QuabeLor.Business.CentroCustos
         }
 
         /// <summary>
-        /// Searches by the cost centre's ID against this list's own row IDs, not against
-        /// refCentroCusto.
+        /// Searches by the cost centre's ID against each row's refCentroCusto.
         /// </summary>
         public int IndexOf(CentroCusto item)
         {
             if (item == null) return -1;
-            return this.IndexOfID(item.ID);
+            int result = -1;
+            for (int i = 0; i < this.Count && result == -1; i++)
+                if (this[i].refCentroCusto == item.ID)
+                    result = i;
+            return result;
         }
 
         public static CentroCustoPorLavandariaList SelectAll(Sige3Database db)
