@@ -198,12 +198,16 @@ namespace QuabeLor.Business.CentroCustos
         }
 
         /// <summary>
-        /// Matches the cost centre's ID against this list's row IDs.
+        /// Matches the cost centre's ID against this list's cost centre references.
         /// </summary>
         public int IndexOf(CentroCusto item)
         {
             if (item == null) return -1;
-            return this.IndexOfID(item.ID);
+            int result = -1;
+            for (int i = 0; i < this.Count && result == -1; i++)
+                if (this[i].refCentroCusto == item.ID)
+                    result = i;
+            return result;
         }
 
         public static CentroCustoPorPostoList SelectAll(Sige3Database db)
