@@ -105,8 +105,9 @@ namespace QuabeLor.Business.ChamadaAcompanhantes
             // The companion is checked first, since the validity check below needs its
             // authorisation record.
             if (NoError && !(refAcompanhante > 0)) Error = Errors.AcompanhanteInvalido;
-            // Uses the authorisation record directly, so a companion with no record for this pupil
-            // makes this line throw rather than report an error.
+            // A companion with no authorisation record for this pupil is reported as having no
+            // accompanied pupil.
+            if (NoError && AcessosAcompanhados == null) Error = Errors.SemAcompanhado;
             if (NoError && (AcessosAcompanhados.DataValidade < Sige3AppBase.Now)) Error = Errors.ValidadeExpirada;
             if (NoError && !(refAcompanhado > 0)) Error = Errors.SemAcompanhado;
             // Requires the pupil's school-year setting to allow leaving with a companion.
