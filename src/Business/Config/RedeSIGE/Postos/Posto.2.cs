@@ -551,7 +551,12 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
                     if (configs[i].refPosto == this.ID)
                     {
                         //verifica se pode apagar
-                        object result = Database.PropertiesProvider.PostoMovimentosCount(Int64.Parse(configs[i].Valor));
+                        long planoID;
+                        if (!long.TryParse(configs[i].Valor, out planoID))
+                        {
+                            continue;
+                        }
+                        object result = Database.PropertiesProvider.PostoMovimentosCount(planoID);
                         if (result != null && (int)result > 0)
                         {
                             this.Error = Errors.TemMovimentos;
@@ -566,10 +571,9 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
 
         public static Posto GetByNome(Sige3Database db, string nome)
         {
-            // The first workstation found is cached in a static field and returned on every later
-            // call, whatever name is passed, so after one hit this method ignores the nome
-            // argument.
-            if (_posto != null)
+            // The last workstation found is cached in a static field and returned on later calls
+            // with the same name.
+            if (_posto != null && _posto.Nome == nome)
             {
                 return _posto;
             }
