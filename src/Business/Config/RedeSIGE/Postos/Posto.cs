@@ -344,7 +344,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
             configparamlist.SelectByChave(strchave);
             for (int i = 0; i < configparamlist.Count; i++)
             {
-                if (configparamlist[i].refPosto == this.ID)
+                if (configparamlist[i].refPosto == this.ID && !String.IsNullOrEmpty(configparamlist[i].Valor))
                 {
                     QuabeLor.Business.Planos.Plano plano = new QuabeLor.Business.Planos.Plano(Sige3AppBase.Database);
                     // Each till parameter value is parsed as a plan id; a non-numeric value throws
@@ -483,7 +483,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
                  configparamlist.SelectByChave(strchave);
                  for (int i = 0; i < configparamlist.Count; i++)
                  {
-                     if (configparamlist[i].refPosto == this.ID)
+                     if (configparamlist[i].refPosto == this.ID && !String.IsNullOrEmpty(configparamlist[i].Valor))
                      {
                          // Each till plan linked to this workstation is checked for movements; the
                          // first one found stops the scan.
@@ -505,9 +505,9 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
         #region Static Methods
         public static Posto GetByNome(Sige3Database db, string nome)
         {
-            // Returns the cached workstation whatever name is passed; call SetNULL to force a new
+            // Returns the cached workstation when its name matches; call SetNULL to force a new
             // lookup.
-            if (_posto != null) return _posto;
+            if (_posto != null && _posto.Nome == nome) return _posto;
 
             PostoList pl = new PostoList(db);
             pl.SelectByNome(nome);
