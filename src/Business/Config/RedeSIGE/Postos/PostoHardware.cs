@@ -323,10 +323,11 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
 
         public override long Insert()
         {
-            // The extra row is saved before the device row. On insert ID may still be 0, so the
-            // extra row is linked to the ID the device had before it was saved.
+            // The device row is saved first, so the extra row is linked to the ID it was given.
+            long res = base.Insert();
+            this.PostoHardwareExtra.refPostoHardware = this.ID;
             this.PostoHardwareExtra.UpdateOrInsert();
-            return base.Insert();
+            return res;
         }
         public override bool Update()
         {
