@@ -52,11 +52,11 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
         }
 
         /// <summary>
-        /// Returns a PostoPerifericoList, not a PostoHardwareExtraList.
+        /// Returns a PostoHardwareExtraList.
         /// </summary>
         public override Data.IDBEntityListBase GetListInstance()
         {
-            return new PostoPerifericoList(Database);
+            return new PostoHardwareExtraList(Database);
         }
 
         #region INetworkModel Members
