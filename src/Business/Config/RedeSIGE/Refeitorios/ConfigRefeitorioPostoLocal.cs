@@ -115,6 +115,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Refeitorios
 		private string _postoNome;
 		private string GetPostoNome()
 		{
+			if (Posto == null) return "";
 			_postoNome = Posto.Nome;
 			return _postoNome;
 		}
