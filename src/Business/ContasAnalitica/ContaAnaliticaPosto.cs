@@ -114,7 +114,7 @@ namespace QuabeLor.Business.ContasAnalitica
 
         public override IDBEntityListBase GetListInstance()
 		{
-            return new ContaAnaliticaList(Sige3AppBase.Database);
+            return new ContaAnaliticaPostoList(Sige3AppBase.Database);
 		}
 
 		public override string DisplayName
