@@ -60,7 +60,7 @@ namespace QuabeLor.Business.ContasAnalitica
 		#region Propriedades
 		public override bool NoError
 		{
-			get	{ return Error == Errors.None; }
+			get	{ return Error == Errors.None || (Error == Errors.SemProduto && refProduto != 0); }
 		}
 
 		/// <summary>
