@@ -72,10 +72,11 @@ namespace QuabeLor.Business.ContasAnalitica
         }
 
         /// <summary>
-        /// Saving depends on the last computed Error only; nothing is revalidated here.
+        /// Saving recomputes Error from the current refs before checking it.
         /// </summary>
         public override bool CanUpdate()
         {
+            AtualizarErrors();
             return NoError;
         }
 
@@ -102,15 +103,12 @@ namespace QuabeLor.Business.ContasAnalitica
         public Utilizador Utilizador
         {
             get { return Utilizador.GetByID(Database, refUTilizador); }
-            // Unlike the other setters this one does not call AtualizarErrors, so it flags a null
-            // user whatever Tipo is and clears an earlier missing-cost-centre error without
-            // rechecking it.
+            // Like the other setters this one calls AtualizarErrors after setting the ref.
             set
             {
-                Error = Errors.None;
-                if (value == null) Error = Errors.SemUtilizador;
                 // Zero means no reference throughout this class.
                 refUTilizador = value != null ? value.ID : 0;
+                AtualizarErrors();
             }
         }
 
