@@ -427,13 +427,15 @@ namespace QuabeLor.Business.ControloAcessos
 
 
         /// <summary>
-        /// List.Sort is not stable, so the second sort by time of day throws away the order from
-        /// the first sort by date; the final order follows time and then descending ID.
+        /// Sorts by date, then by time of day, then by descending ID.
         /// </summary>
         public void SortByDataHora()
         {
-            this.Sort(CompareData);
-            this.Sort(CompareHoraInv);
+            this.Sort((utAcesso1, utAcesso2) =>
+            {
+                int result = MioCompare.Dates(utAcesso1.Data, utAcesso2.Data);
+                return result != 0 ? result : CompareHoraInv(utAcesso1, utAcesso2);
+            });
         }
         /// <summary>
         /// Ties on date are broken by ascending ID.
