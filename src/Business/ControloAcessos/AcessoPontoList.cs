@@ -70,7 +70,9 @@ namespace QuabeLor.Business.ControloAcessos
 
         public new AcessoPontoList Clone()
         {
-            return (AcessoPontoList)MemberwiseClone();
+            AcessoPontoList apl = new AcessoPontoList(Database);
+            apl.AddRange(this);
+            return apl;
         }
 
         public void SelectByGrupo(AcessoPontoGrupo grupo)
