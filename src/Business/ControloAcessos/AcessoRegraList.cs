@@ -37,7 +37,9 @@ namespace QuabeLor.Business.ControloAcessos
 
         public AcessoRegraList Clone()
         {
-            return (AcessoRegraList)base.MemberwiseClone();
+            AcessoRegraList list = new AcessoRegraList(this.Database);
+            foreach (AcessoRegra item in this) list.Add(item);
+            return list;
         }
 
         /// <summary>
