@@ -250,17 +250,17 @@ namespace QuabeLor.Business.ControloAcessos
         }
 
         /// <summary>
-        /// Returns false when a matching AcessoDias assignment exists for the same rule and product
-        /// on this start date. Such a match blocks when its DiasTotal is 0, or when the days left
-        /// before its end are not more than its unused days. For example, 3 days to the end with 10
-        /// total and 5 used means 3 &lt;= 5, so it is blocked.
+        /// Returns false when another AcessoDias assignment exists for the same rule and product
+        /// with the same start and end dates. Such a match blocks when its DiasTotal is 0, or when
+        /// the days left before its end are not more than its unused days. For example, 3 days to
+        /// the end with 10 total and 5 used means 3 &lt;= 5, so it is blocked.
         /// </summary>
         private bool VerificaRegra()
         {
             AcessoRegraUtilizadorList l = new AcessoRegraUtilizadorList(this.Utilizador);
             foreach(var item in l)
             {
-                if(item.refAcessoRegra == this.refAcessoRegra && item.refProduto == this.refProduto && item.tipoproduto == ParqueProdutoTipos.AcessoDias && item.ValidadeInicio.Date == this.ValidadeInicio.Date && item.ValidadeFim.Date == this.ValidadeInicio.Date)
+                if(item.ID != this.ID && item.refAcessoRegra == this.refAcessoRegra && item.refProduto == this.refProduto && item.tipoproduto == ParqueProdutoTipos.AcessoDias && item.ValidadeInicio.Date == this.ValidadeInicio.Date && item.ValidadeFim.Date == this.ValidadeFim.Date)
                 {
                     if (item.DiasTotal == 0)
                         return false;
