@@ -8,7 +8,7 @@ using QuabeLor.Sige3.Business;
 
 namespace QuabeLor.Business.ControloAcessos
 {
-    [BioInfo("deleted", "refAcessoRegra", "refUtilizadorGrupo", "ValidadeInicio", "ValidadeFim", "ValiddadeFimActiva", "UtilizaValidade")]
+    [BioInfo("deleted", "refAcessoRegra", "refUtilizadorGrupo", "ValidadeInicio", "ValidadeFim", "ValidadeFimActiva", "UtilizaValidade")]
     public partial class AcessoRegraUtilizadorGrupo : tblAcessoRegraUtilizadorGrupo
     {
         public enum Errors
