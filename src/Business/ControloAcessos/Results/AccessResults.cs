@@ -115,6 +115,7 @@ namespace QuabeLor.Business.ControloAcessos.Results
             _userresult = ar._userresult;
             _result = ar.Result;
             _userresult = ar._userresult;
+            _salaresult = ar._salaresult;
             _Ut = ar.Ut;
             _tipo = ar.AccessTypes;
             _ap = ar.AcessoPonto;
