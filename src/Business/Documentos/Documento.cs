@@ -2100,7 +2100,10 @@ namespace QuabeLor.Business.Documentos
                     if (TipoDocumentoTipo == TiposDocumento.Requisição && Conta != null && Conta.Utilizador != null && Conta.Utilizador.SIGA != null)
                     {
                         if (!Conta.Utilizador.SIGA.TemWallet || string.IsNullOrEmpty(Conta.Utilizador.SIGA.IDSiga))
+                        {
+                            Sige3AppBase.Database.RollbackIfStartedByMe(TransStart);
                             return InsertAndIntegrateResult.ErroIntegracao(IntegracaoResult.UtilizadorSemContaSIGA());
+                        }
                     }
 
                     IntegracaoResult resulIntegrar;
@@ -2264,7 +2267,11 @@ namespace QuabeLor.Business.Documentos
 
                 // Numbering and hashing must come before PrepareUpdate and the automatic
                 // description, because the description includes the number.
-                this.HashAndNumber();
+                if (!this.HashAndNumber())
+                {
+                    Sige3AppBase.Database.RollbackIfStartedByMe(TransActiva);
+                    return 0;
+                }
                 this.PrepareUpdate();
                 if (this.DescricaoAutomatica) this.Descricao = this.GetAutoDescricao();
 
@@ -2525,7 +2532,7 @@ namespace QuabeLor.Business.Documentos
             if (!this.CanUpdate()) return false;
             if (this.Num == 0)
             {
-                this.HashAndNumber();
+                if (!this.HashAndNumber()) return false;
                 // Checked again after HashAndNumber because the series may have been swapped to
                 // another establishment's series.
                 if (this.Serie.refEstablecimento != MioApplication.PostoPC.refEstablecimento)
@@ -3243,7 +3250,8 @@ namespace QuabeLor.Business.Documentos
             {
                 doc.Linhas.AddContabilidade(contaDestino, valordiferenca);
             }
-            doc.UpdateAndIntegrate(TransStart);
+            if (!doc.UpdateAndIntegrate(TransStart).IsOk())
+                return null;
             return doc;
         }
 
@@ -3635,6 +3643,11 @@ namespace QuabeLor.Business.Documentos
                     if (updtPrepa)
                     {
                         Sige3AppBase.Database.CommitIfStartedByMe(true);
+                    }
+                    else
+                    {
+                        Sige3AppBase.Database.RollbackIfStartedByMe(true);
+                        return InsertAndIntegrateResult.ErroInsercao(this.ErrorMsg());
                     }
                 }
                 else
@@ -4137,6 +4150,8 @@ namespace QuabeLor.Business.Documentos
                             {
                                 Documento newd = null;
                                 d.Extornar(false, out newd, false);
+                                if (newd == null)
+                                    return InsertAndIntegrateResult.ErroInsercao();
 
 
                                 if (MioApplication.SIGE.Sistema.Params.UsaAnulacaoEmContaUtilizador)
