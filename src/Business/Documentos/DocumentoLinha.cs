@@ -262,6 +262,7 @@ namespace QuabeLor.Business.Documentos
         }
         private void SetProduto(Produto value)
         {
+            bool mesmoProduto = _produto != null && value != null && _produto.ID == value.ID;
             if (value != null)
             {
                 // Setting refProduto clears the cached product, so _produto must be assigned last.
@@ -272,7 +273,7 @@ namespace QuabeLor.Business.Documentos
                 DescricaoProduto = "";
             // Reloads the price only when the product really changes. Reassigning the same product
             // keeps any prices already edited.
-            if (!(_produto != null && value != null && _produto.ID == value.ID))
+            if (!mesmoProduto)
             {
                 if (value == null)
                     refProduto = 0;
@@ -799,10 +800,10 @@ namespace QuabeLor.Business.Documentos
             }
             set
             {
-                // Works back from a target total with VAT to a unit price without VAT, rounded to
-                // 6 places. Example: 24.60 at 0.23 for 2 units gives 10.000000. A zero Quant
-                // throws. It assumes the price is entered without VAT, whatever IvaIncluido says.
-                PrecoUnitario = MioConv.Arredondamento(value / (decimal)(1 + IvaTaxa) / (decimal)Quant, 6);
+                // Works back from a target total with VAT to a unit price, rounded to 6 places,
+                // taking IvaIncluido and the discount into account. Example: 24.60 at 0.23 for 2
+                // units without VAT included and no discount gives 10.000000. A zero Quant throws.
+                PrecoUnitario = MioConv.Arredondamento(value / (decimal)(IvaIncluido ? 1 : 1 + IvaTaxa) / (decimal)Quant / (decimal)(DescontoTaxa == 1 ? 1 : 1 - DescontoTaxa), 6);
             }
         }
         /// <summary>
