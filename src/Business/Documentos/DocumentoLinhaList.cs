@@ -451,7 +451,7 @@ namespace QuabeLor.Business.Documentos
                 {
                     doclinhaSemExtra = AddNormal(produto, quantCalc, new PrecoProduto(preco.Valor + preco.Valor2, decimal.Zero, preco.Valor + preco.Valor2, decimal.Zero));
                     remove1 = 0;
-                    remove2 = (decimal)quantCalc * preco.Valor;
+                    remove2 = (decimal)quantCalc * (preco.Valor + preco.Valor2);
                     asr.RemoveValues(remove1, remove2);
                 }
             }
