@@ -160,7 +160,7 @@ namespace QuabeLor.Business.Documentos
                 {
                     if (!this.DocumentoLinha.Documento.IsExtorno())
                     {
-                        if ((Utilizador != null && Utilizador.RefeicoesMultiplas == false) || this.DocumentoLinha.Produto == null || this.DocumentoLinha.Produto.Tipo != ProdutoTipos.RefeicaoExtra)
+                        if ((!Utilizador.RefeicoesMultiplas && this.DocumentoLinha.Produto.Tipo == ProdutoTipos.RefeicaoExtra) || this.DocumentoLinha.Produto.Tipo == ProdutoTipos.Bar)
                             value.RemoveDiasComMarcacao(Utilizador, Periodo, this.DocumentoLinha.Produto);
                     }
                     else
