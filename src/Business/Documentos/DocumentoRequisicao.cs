@@ -90,9 +90,8 @@ namespace QuabeLor.Business.Documentos
                      _DocumentoEntrada = Documento.GetByID(Sige3AppBase.Database, refDocumentoEntrada);
                  return _DocumentoEntrada;
              }
-             // Stores DocumentoID, not ID; the cached entry document is not replaced, so the
-             // getter can return the old one.
-             set { refDocumentoEntrada  = value.DocumentoID; }
+             // Stores DocumentoID, not ID, and replaces the cached entry document.
+             set { refDocumentoEntrada  = value.DocumentoID; _DocumentoEntrada = value; }
          }
          Documento _Requisicao;
          public Documento Requisicao
@@ -103,9 +102,8 @@ namespace QuabeLor.Business.Documentos
                      _Requisicao = Documento.GetByID(Sige3AppBase.Database,refDocumentoRequisicao);
                  return _Requisicao;
              }
-             // Like DocumentoEntrada, this updates only the reference and leaves the cached
-             // requisition unchanged.
-             set { refDocumentoRequisicao = value.DocumentoID; }
+             // Like DocumentoEntrada, this updates the reference and the cached requisition.
+             set { refDocumentoRequisicao = value.DocumentoID; _Requisicao = value; }
          }
     }
 }
