@@ -148,8 +148,8 @@ namespace QuabeLor.Business.Documentos
                 plano.AddCC(MioResources.Ticket + " " + ID.ToString(), -this.Total, Sige3AppBase.Now);
                 foreach (DocumentoPagamentoTicket dpt in this.Pagamentos)
                 {
-                    // The amount handed over is posted, not the net of change.
-                    dpt.Plano.AddCC(MioResources.Ticket + " " + ID.ToString(), dpt.ValorEntregue, Sige3AppBase.Now);
+                    // The amount posted is net of change (ValorEntregue - Troco).
+                    dpt.Plano.AddCC(MioResources.Ticket + " " + ID.ToString(), dpt.Total, Sige3AppBase.Now);
                 }
                 this.refOperador = opid;
                 this.Data = Sige3AppBase.Now;
