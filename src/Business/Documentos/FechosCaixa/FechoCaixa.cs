@@ -421,7 +421,8 @@ namespace QuabeLor.Business.Documentos.FechosCaixa
 
             // The transfer document itself is cancelled.
             Documento d = Documento.GetByID(Database, refDocumento);
-            d.Anular();
+            if (d != null)
+                d.Anular();
 
             // On failure the method returns before the closing is marked deleted.
             if (!result)
