@@ -32,7 +32,9 @@ namespace QuabeLor.Business.Documentos.FechosCaixa
         /// </summary>
         public FechoCaixaList Clone()
         {
-            return (FechoCaixaList) MemberwiseClone();
+            FechoCaixaList clone = (FechoCaixaList) MemberwiseClone();
+            clone.Capacity = Capacity + 1;
+            return clone;
         }
 
         public bool Contains(FechoCaixa item)
