@@ -137,9 +137,9 @@ namespace QuabeLor.Business.Documentos.Integracoes
         {
             for (int i = 0; i < this.Count; i++)
             {
-                // base[i].Doc is null for entries added through AddCCDescricao, so calling Equals
-                // on it throws when the list mixes both kinds of entry.
-                if (base[i].Plano.Equals(plano) && base[i].Doc.Equals(doc))
+                // base[i].Doc is null for entries added through AddCCDescricao, so those entries
+                // are skipped when the list mixes both kinds of entry.
+                if (base[i].Plano.Equals(plano) && base[i].Doc != null && base[i].Doc.Equals(doc))
                     return i;
             }
                 
