@@ -26,7 +26,8 @@ namespace QuabeLor.Business.Documentos.Integracoes
                 Documentos.DocumentoLinha line = doc.Linhas[i];
                 if (line.Tipo == DocumentoLinhaTipos.Undefined)
                 {
-                    IntegrarLine(di, doc, line, cont);
+                    IntegracaoResult lineRes = IntegrarLine(di, doc, line, cont);
+                    if (!lineRes.IsOk()) return lineRes;
                     // A stock failure stops posting partway through, and ledger entries already
                     // added remain in di.
                     if (integraStock)
