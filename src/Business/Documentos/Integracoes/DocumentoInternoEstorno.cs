@@ -67,7 +67,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
                         if (doc.Conta!=null)
                             _intEstNor = IntegrarLine(di, doc, line, doc.Conta.Plano);
                         else
-                            _intEstNor = IntegrarLine(di, doc, line, doc.Terceiro.Conta);
+                            _intEstNor = IntegrarLine(di, doc, line, doc.Terceiro != null ? doc.Terceiro.Conta : QuabeLor.Business.MioApplication.SIGE.Params.Caixa);
                         if (integra)
                             IntegrarStock(doc, line, line.Produto, line.Quant);                           
                         // This assignment overwrites the result of IntegrarLine before it is
