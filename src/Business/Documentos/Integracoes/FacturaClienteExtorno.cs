@@ -172,8 +172,9 @@ namespace QuabeLor.Business.Documentos.Integracoes
 					case DocumentoLinhaTipos.Normal:
 						if (doc.Conta != null)
 							nintegr = IntegrarLine(di, doc, line, doc.Conta.Plano);
-						else
+						else if (doc.Terceiro != null)
 							nintegr = IntegrarLine(di, doc, line, doc.Terceiro.Conta);
+						else return IntegracaoResult.TerceiroNull();
 						// Stock, booking and order changes all run before the booking result is
 						// checked, so they happen even when that result is an error.
 						if (integraStockIO) IntegrarStock(doc, line, line.Produto, line.Quant);
@@ -456,7 +457,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
 					Refeicao.AddCancel(line, line.Marcacao.DiasUteis[id], quant, docOrigem, RefeicaoOrigem.Normal);
 				}
 			}
-			else if (line.Produto != null && (line.Produto.Tipo == ProdutoTipos.Acessos || line.Produto.Tipo == ProdutoTipos.RegraAcessos)) {
+			else if (line.Produto != null && (line.Produto.Tipo == ProdutoTipos.Acessos || line.Produto.Tipo == ProdutoTipos.RegraAcessos) && line.Marcacao != null && line.Marcacao.MarcacaoAutomatica) {
 				// Reversing an access line deletes every extension of the booking.
 				for (int id = 0; id < line.Marcacao.Prolongamentos.Count; id++) line.Marcacao.Prolongamentos[id].Delete();
 			}
