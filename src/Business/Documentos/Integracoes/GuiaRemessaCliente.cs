@@ -109,7 +109,8 @@ namespace QuabeLor.Business.Documentos.Integracoes
                 var line = doc.Linhas[i];
 
                 //STOCK
-                line.Produto.AddIO(doc, line, ProdutoIOTipo.Saida);
+                if (line.Produto != null)
+                    line.Produto.AddIO(doc, line, ProdutoIOTipo.Saida);
 
                 //MARCACAO
                 var r = IntegarMarcacao(doc, line);
@@ -123,7 +124,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
         {
             if (line.Marcacao == null) return IntegracaoResult.Ok();
 
-            if (line.Marcacao.MarcacaoAutomatica) return IntegracaoResult.Ok();
+            if (!line.Marcacao.MarcacaoAutomatica) return IntegracaoResult.Ok();
             var range = 0;
             if (line.Unidade == "UnicaDiaria")
             {
