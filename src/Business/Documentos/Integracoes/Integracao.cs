@@ -211,8 +211,8 @@ namespace QuabeLor.Business.Documentos.Integracoes {
                 case TiposDocumento.ReciboFornecedorExtorno:
                     return ReciboClienteExtorno.CanDesintegrar(this.doc);
 
-                // Supplier invoices pass this check with no handler validation, yet
-                // Desintegrarlocal reverses them through the client invoice handler.
+                // Supplier invoices pass this check with no handler validation, and
+                // Desintegrarlocal reverses them through the entry-note handler.
                 case TiposDocumento.FaturaFornecedor:
                     return IntegracaoResult.Ok();
 
@@ -357,7 +357,7 @@ namespace QuabeLor.Business.Documentos.Integracoes {
                     break;
 
                 case TiposDocumento.FaturaFornecedor:
-                    result = FacturaCliente.Desintegracao(this.doc);
+                    result = NotaEntrada.Desintegracao(this.doc);
                     break;
 
                 case TiposDocumento.FaturaSimplificada:
@@ -425,10 +425,12 @@ namespace QuabeLor.Business.Documentos.Integracoes {
                     result = IntegracaoResult.TipoDesconhecido();
                     break;
             }
-            // The UpdateRow return value is not checked here, unlike in the posting paths.
+            // A failed UpdateRow is reported so the caller rolls back, as in the posting paths.
             if (result.IsOk()) {
                 this.doc.Status = DocumentoStatus.Parcial;
-                this.doc.UpdateRow();
+                if (!this.doc.UpdateRow()) {
+                    return IntegracaoResult.Documento_NaoGravado();
+                }
             }
             return result;
         }
@@ -503,8 +505,7 @@ namespace QuabeLor.Business.Documentos.Integracoes {
 
         /// <summary>
         /// Posts only to the accounts. Several types have no accounts-only handler and run their
-        /// full posting here. Unlike Integrarlocal, other-entity accounts are not written and the
-        /// UpdateRow result is ignored.
+        /// full posting here. Unlike Integrarlocal, other-entity accounts are not written.
         /// </summary>
         internal IntegracaoResult IntegrarApenasContaslocal(bool TransStart) {
             // A new Contas is created before validation, so entries from an earlier run on this
@@ -640,7 +641,9 @@ namespace QuabeLor.Business.Documentos.Integracoes {
                     return IntegracaoResult.Documento_NaoGravado(result2.Message);
                 }
                 this.doc.Status = DocumentoStatus.Integrado;
-                this.doc.UpdateRow();
+                if (!this.doc.UpdateRow()) {
+                    return IntegracaoResult.Documento_NotIntegrado();
+                }
             }
             return result;
         }
