@@ -73,6 +73,8 @@ namespace QuabeLor.Business.Documentos.Integracoes
                 switch (line.Tipo)
                 {
                     case DocumentoLinhaTipos.Produto:
+                        if (line.Produto == null)
+                            return IntegracaoResult.Linha_ProdutoNull();
                         IntegracaoResult res = CanIntegrarProduto(line);
                         if (!res.IsOk()) return res;
                         break;
