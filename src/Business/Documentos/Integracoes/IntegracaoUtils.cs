@@ -164,8 +164,9 @@ namespace QuabeLor.Business.Documentos.Integracoes
                     }
                 }
 
-                // The customer account is credited with the total with VAT plus the withholding.
-                // For example, a total of 100 and withholding of 10 posts -110 against 90 paid in.
+                // The customer account is credited with the total with VAT plus the withholding,
+                // whose negative line already lowers the total. For example, a total of 90 after a
+                // withholding of 10 posts -100 against 90 paid in and 10 withheld.
                 if (doc.Terceiro != null)
                     di.AddCC(doc.Terceiro.Conta, doc, (-doc.Totais.TotalComIva - valorRetencao) * signal);
                 else
@@ -194,11 +195,11 @@ namespace QuabeLor.Business.Documentos.Integracoes
             // Retenção na fonte
             var retencoesitens = doc.Linhas.FindAll(p => p.RetencaoFonte != null);
             // The withholding account is posted only when a withholding is passed and some line
-            // carries one. This amount is not multiplied by the reversal sign.
+            // carries one. This amount is multiplied by the reversal sign.
             if (retencao != null && retencoesitens != null && retencoesitens.Count > 0)
             {
                 Planos.Plano retencaoplano = Planos.Plano.GetByID(Sige3AppBase.Database, retencao.refPlano);
-                di.AddCC(retencaoplano, doc, valorRetencao);
+                di.AddCC(retencaoplano, doc, valorRetencao * signal);
             }
             // Receipt lines update the documents they settle, with the amount signed by the
             // reversal sign.
