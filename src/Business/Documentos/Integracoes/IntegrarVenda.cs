@@ -294,7 +294,9 @@ namespace QuabeLor.Business.Documentos.Integracoes
                 {
                     // Account entries come first, then stock, order deliveries, bookings, bus and
                     // parking, in that order for each product line.
-                    IntegrarLine(di, doc, linha, conta);
+                    r = IntegrarLine(di, doc, linha, conta);
+                    if (!r.IsOk())
+                        return r;
                     if (integrarStock)
                     {
                         Result sr = IntegrarStock(doc, linha, linha.Produto, linha.Quant);
@@ -393,7 +395,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
             }
 
             //se for venda a dinheiro é necessário movimentar a conta do cliente para ser possivel os extractos funcionarem
-            if (doc.TipoDocumentoTipo == TiposDocumento.Venda && MioApplication.SIGE.Params.Contabilidade.VendaADinheiroNaContaCorrente)
+            if (doc.TipoDocumentoTipo == TiposDocumento.Venda && MioApplication.SIGE.Params.Contabilidade.VendaADinheiroNaContaCorrente && (doc.Utilizador != null || doc.Terceiro != null))
             {
                 Plano contaclientevendadinheiro;
 
@@ -435,7 +437,9 @@ namespace QuabeLor.Business.Documentos.Integracoes
 
                 if (linha.Tipo == DocumentoLinhaTipos.Produto)
                 {
-                    IntegrarLine(di, doc, linha, conta);
+                    IntegracaoResult r = IntegrarLine(di, doc, linha, conta);
+                    if (!r.IsOk())
+                        return r;
                     //nao e necessario o resto de regras pois isto e só para vendas ao cliente
                 }
                 if (linha.Tipo == DocumentoLinhaTipos.AdiantamentoUtilizadores)
@@ -503,22 +507,23 @@ namespace QuabeLor.Business.Documentos.Integracoes
 
         private static IntegracaoResult IntegrarLine(Integracao di, Documento doc, DocumentoLinha line, Plano conta)
         {
-            if (doc.Conta == null)
-                return IntegrarLineNormal(di, doc, line, conta);
-            // These account types post through their own method and return here, so bonuses are
-            // only inserted for other account types or when the document has no account.
-            switch (doc.Conta.Tipo)
+            if (doc.Conta != null)
             {
-                case ContaTipos.VisitasEstudo:
-                    return IntegrarLineVisitasEstudo(di, doc, line, conta);
-                case ContaTipos.Subsidiada:
-                    return IntegrarLineSubsidiada(di, doc, line, conta);
-                case ContaTipos.Livro:
-                    return IntegrarLineLivro(di, doc, line, conta);
-                case ContaTipos.Artigo:
-                    return IntegrarLineArtigoApoio(di, doc, line, conta);
-                case ContaTipos.AutoConsumo:
-                    return IntegrarLineAutoConsumo(di, doc, line, conta);
+                // These account types post through their own method and return here, so bonuses are
+                // only inserted for other account types or when the document has no account.
+                switch (doc.Conta.Tipo)
+                {
+                    case ContaTipos.VisitasEstudo:
+                        return IntegrarLineVisitasEstudo(di, doc, line, conta);
+                    case ContaTipos.Subsidiada:
+                        return IntegrarLineSubsidiada(di, doc, line, conta);
+                    case ContaTipos.Livro:
+                        return IntegrarLineLivro(di, doc, line, conta);
+                    case ContaTipos.Artigo:
+                        return IntegrarLineArtigoApoio(di, doc, line, conta);
+                    case ContaTipos.AutoConsumo:
+                        return IntegrarLineAutoConsumo(di, doc, line, conta);
+                }
             }
 
             if (line.Bonificar.Count > 0)
