@@ -40,11 +40,13 @@ namespace QuabeLor.Business.Documentos.Integracoes
 
         internal static IntegracaoResult Integrar(Integracao di, Documento doc)
         {
-            // Every line is posted as is, text lines included, so the line amounts must already
-            // balance.
+            // Every plan-account line is posted as is, text lines are skipped, so the line amounts
+            // must already balance.
             for (int i = 0; i < doc.Linhas.Count; i++)
             {
                 DocumentoLinha line = doc.Linhas[i];
+                if (line.Tipo == DocumentoLinhaTipos.Texto)
+                    continue;
                 di.AddCC(line.Plano, doc, line.PrecoUnitario);
             }
 
