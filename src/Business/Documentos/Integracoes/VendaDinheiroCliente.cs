@@ -141,11 +141,11 @@ namespace QuabeLor.Business.Documentos.Integracoes
             if (line.Marcacao.GetSaldoMarcacao() <= 0) return IntegracaoResult.Linha_MarcacaoConsumida();
             if (line.Unidade != "UnicaDiaria")
             {
-                // Outside "UnicaDiaria", the booking's working-day count must equal the line
-                // quantity, so a reversal cancels exactly the days that were sold.
-                if (line.Marcacao.DiasUteis.Count != line.Quant) return IntegracaoResult.Linha_MarcacaoQuantidadeErradaAnulacao();
-                // Runs only after the check above it has passed, so DiasUteis.Count equals Quant
-                // here and this condition is never true.
+                // Outside "UnicaDiaria", the line quantity must cover at least every working day
+                // of the booking, so a reversal cancels all the days that were sold.
+                if (line.Marcacao.DiasUteis.Count > line.Quant) return IntegracaoResult.Linha_MarcacaoQuantidadeErradaAnulacao();
+                // A quantity other than the working-day count is accepted only for users with
+                // multiple meals and only when it is a whole multiple of the days.
                 if (line.Marcacao.DiasUteis.Count != line.Quant && (line.Marcacao.Utilizador != null && (!line.Marcacao.Utilizador.RefeicoesMultiplas) || ((Int32)line.Quant / line.Marcacao.DiasUteis.Count != line.Quant / line.Marcacao.DiasUteis.Count))) return IntegracaoResult.Linha_MarcacaoQuantidadeErradaAnulacao();
             }
             return IntegracaoResult.Ok();
