@@ -93,8 +93,8 @@ namespace QuabeLor.Business.Documentos.ListagensZ
         }
 
         /// <summary>
-        /// True when no report of the same point of sale has a number greater than or equal to
-        /// rec's. For a report already stored, its own row matches that test.
+        /// True when no other report of the same point of sale has a number greater than or equal to
+        /// rec's. For a report already stored, its own row is not counted.
         /// </summary>
         public static bool IsLast(ListagemZ rec)
         {
@@ -108,7 +108,7 @@ namespace QuabeLor.Business.Documentos.ListagensZ
 
             int ind = -1;
             for (int i = 0; i < list.Count && ind == -1; i++)
-                if (list[i].Num >= rec.Num)
+                if (list[i].Num >= rec.Num && list[i].ListagemZID != rec.ListagemZID)
                     ind = i;
 
             return (ind == -1);
