@@ -180,8 +180,9 @@ namespace QuabeLor.Business.Documentos.MultasFaturacao
             {
                 decimal multa = 0;
                 // Only documents whose due date is strictly before the receipt date are charged; a
-                // document due on the receipt date has no penalty.
-                if (item.DataVencimento.Date < recibo.Data.Date)
+                // document due on the receipt date has no penalty. Credit notes and other
+                // reversals are never charged.
+                if (item.DataVencimento.Date < recibo.Data.Date && !item.IsExtorno())
                 {
                     int dias = item.DiasJurosMora;
 
