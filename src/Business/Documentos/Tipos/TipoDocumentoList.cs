@@ -71,14 +71,14 @@ namespace QuabeLor.Business.Documentos.Tipos
         }
 
         /// <summary>
-        /// Walks forwards while removing, so an entry directly after a removed one is skipped; two
-        /// adjacent OperacoesDiversas rows would leave the second in the list.
+        /// Walks backwards while removing, so RemoveAt does not shift the indices still to be
+        /// visited and adjacent OperacoesDiversas rows are all removed.
         /// </summary>
         public void SelectAllSemOperacoesDiversas()
         {
             base.SelectAll();
 
-            for (int i = 0; i < this.Count; i++)
+            for (int i = this.Count - 1; i >= 0; i--)
             {
                 if (this[i].Tipo == TiposDocumento.OperacoesDiversas)
                     this.RemoveAt(i);
