@@ -126,8 +126,8 @@ namespace QuabeLor.Business.Entidades
 
         /// <summary>
         /// Without the multi-location parameter, a server name must be set. With the parameter on,
-        /// it must be empty, or this location must be the first one in the list that has a server
-        /// name.
+        /// it must be empty, or no location may have one yet, or this location must be the first one
+        /// in the list that has a server name.
         /// </summary>
         private bool ValidServerName()
         {
@@ -135,7 +135,7 @@ namespace QuabeLor.Business.Entidades
             elist.RemoveAll(p => string.IsNullOrEmpty(p.ServerName));
             if ((ServerName.Length > 0 && !MioApplication.SIGE.Sistema.Params.MultiEstabelecimentoEmBaseDadosUnica)
                 || (ServerName.Length == 0 && MioApplication.SIGE.Sistema.Params.MultiEstabelecimentoEmBaseDadosUnica)
-                || (ServerName.Length > 0 && MioApplication.SIGE.Sistema.Params.MultiEstabelecimentoEmBaseDadosUnica && elist.Count > 0 && elist[0].ID == this.ID))
+                || (ServerName.Length > 0 && MioApplication.SIGE.Sistema.Params.MultiEstabelecimentoEmBaseDadosUnica && (elist.Count == 0 || elist[0].ID == this.ID)))
                 return true;
             else return false;
         }
