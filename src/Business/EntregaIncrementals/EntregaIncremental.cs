@@ -216,8 +216,8 @@ namespace QuabeLor.Business.EntregaIncrementals
         }
 
         /// <summary>
-        /// Balance is the document total minus the TotalComIva of the lines behind each Entrega
-        /// row. A document total of 100 with deliveries of 30 and 20 gives 50. A header with no
+        /// Balance is the document total minus, for each Entrega row, the delivered share of the
+        /// TotalComIva of its line. A document total of 100 with deliveries of 30 and 20 gives 50. A header with no
         /// document gives 0.
         /// </summary>
         public decimal GetSaldo()
@@ -229,8 +229,10 @@ namespace QuabeLor.Business.EntregaIncrementals
             List<EntregaIncrementalDetalhe> entregues = Detalhes.FindAll(p => p.Tipo == EntregaIncrementalDetalheTipos.Entrega);
             foreach (EntregaIncrementalDetalhe e in entregues)
             {
-                // The same line is counted once for every Entrega row that points to it.
-                valDeEnt += e.DocumentoLinha.TotalComIva;
+                // Each Entrega row counts only its delivered quantity's share of the line total;
+                // the row stores the delivered quantity as a negative number.
+                if ((decimal)e.DocumentoLinha.Quant != 0)
+                    valDeEnt += e.DocumentoLinha.TotalComIva * (decimal)(-e.Quantidade) / (decimal)e.DocumentoLinha.Quant;
             }
 
             return valdeDoc - valDeEnt;
