@@ -36,7 +36,10 @@ namespace QuabeLor.Business.Escaloes
         /// </summary>
         public EscalaoList Clone()
         {
-            return (EscalaoList)this.MemberwiseClone();
+            var l = new EscalaoList(Database);
+            for (int i = 0; i < Count; i++)
+                l.Add(this[i]);
+            return l;
         }
         public bool Contains(dbEscalao item)
         {
