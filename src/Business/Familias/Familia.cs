@@ -75,10 +75,9 @@ namespace QuabeLor.Business.Familias
             // caught here.
             if (this.Nome == "")
                 Error = Errors.NoNome;
-            // Count > 1 assumes this record is already stored among the rows GetAll returns; an
-            // unsaved new family with a duplicate name matches only the stored one (count 1) and
-            // passes. Each call also loads every family.
-            if (FamiliaList.GetAll().FindAll(p => p.Nome == this.Nome).Count > 1)
+            // This record is excluded by ID, so any other family with the same name counts,
+            // whether or not this one is already stored. Each call also loads every family.
+            if (FamiliaList.GetAll().FindAll(p => p.Nome == this.Nome && p.ID != this.ID).Count > 0)
                 Error = Errors.DupNome;
             if (this.refSectorIRS == 0)
                 Error = Errors.SemSetorIrs;
