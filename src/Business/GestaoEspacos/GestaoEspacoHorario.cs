@@ -138,6 +138,7 @@ namespace QuabeLor.Business.GestaoEspacos
             {
                 if (_PagamentosAtraso != null) return _PagamentosAtraso;
                 _PagamentosAtraso = GestaoEspacoPagamentoList.SelectByGestaoHorario(this);
+                if (_PagamentosAtraso != null) _PagamentosAtraso.RemoveAll(p => p.IsPago);
                 return _PagamentosAtraso;
             }
         }
@@ -374,7 +375,7 @@ namespace QuabeLor.Business.GestaoEspacos
 
         public bool IsPago()
         {
-            // Paid means no payment rows are found for this slot.
+            // Paid means no unpaid payment rows are found for this slot.
             if (PagamentosAtraso.Count == 0) return true;
             return false;
         }
