@@ -358,7 +358,7 @@ namespace QuabeLor.Business.GestaoEspacos
 
         public override QuabeLor.Data.IDBEntityListBase GetListInstance()
         {
-            return new GestaoEspacoList(this.Database);
+            return new GestaoEspacoHorarioList(this.Database);
         }
         #endregion
 

@@ -272,8 +272,8 @@ namespace QuabeLor.Business.GestaoEspacos
 
         public override QuabeLor.Data.IDBEntityListBase GetListInstance()
         {
-            // Returns a GestaoEspacoList, not a list of payments.
-            return new GestaoEspacoList(this.Database);
+            // Returns a list of payments.
+            return new GestaoEspacoPagamentoList(this.Database);
         }
 
         public override string DisplayName
