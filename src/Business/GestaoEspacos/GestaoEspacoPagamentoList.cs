@@ -102,14 +102,15 @@ namespace QuabeLor.Business.GestaoEspacos
         
 
         /// <summary>
-        /// Stops at the first paid line, so lines before it stay marked deleted while the method
-        /// still reports failure.
+        /// Returns false without changes when any line is paid; a failed update still leaves
+        /// earlier lines marked deleted.
         /// </summary>
         private bool AnularReserva()
         {
             for (int i = 0; i < this.Count; i++)
-            {
                 if (this[i].IsPago) return false;
+            for (int i = 0; i < this.Count; i++)
+            {
                 this[i].deleted = Deleteds.Deleted;
                 if (!this[i].Update()) return false;
             }
