@@ -225,8 +225,8 @@ namespace QuabeLor.Business.GestaoEspacos
 
         public override QuabeLor.Data.IDBEntityListBase GetListInstance()
         {
-            // Returns a GestaoEspacoList, not a list of records.
-            return new GestaoEspacoList(this.Database);
+            // Returns a list of attendance records.
+            return new GestaoEspacoRegistoList(this.Database);
         }
 
         public override string DisplayName
