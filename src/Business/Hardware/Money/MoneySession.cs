@@ -238,7 +238,7 @@ namespace QuabeLor.Business.Hardware.Money
         {
             decimal total = 0;
             foreach (MoneySessionEvent evento in Eventos)
-                if (evento.Valor > 0 || evento.Moedas < 0)
+                if (evento.Valor != 0)
                     total += evento.Valor;
             return total;
         }
@@ -438,7 +438,7 @@ namespace QuabeLor.Business.Hardware.Money
                         string[] colunas = p[i].Split('|');
                         if (colunas.Length == 5)
                         {
-                            if (ContaID > 0)
+                            if (ContaID > 0 && session != null)
                             {
                                 //processa
                                 doc = EmitirDocumentoOffline(ContaID, dinheiro, total, session);
@@ -525,7 +525,7 @@ namespace QuabeLor.Business.Hardware.Money
                     // with a null document.
                     if (session == null)
                     {
-                        Sige3AppBase.Database.RollbackIfStartedByMe();
+                        Sige3AppBase.Database.CommitIfStartedByMe();
                         return ActionResult.New<Documento>(null, "Erro sem carregamento a  processar", true);
                     }
 
