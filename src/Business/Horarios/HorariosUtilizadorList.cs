@@ -41,7 +41,6 @@ namespace QuabeLor.Business.Horarios
                     // The first row always opens an entry window.
                     res.Add(new HorarioBlocoAcesso(this[i].Inicio.AddMinutes(-Sige3.Business.Sige3AppBase.SIGE.Params.Acessos.ToleranciaEntrada), this[i].Inicio.AddMinutes(15), this[i].diasemana));
                 }
-                else
                 {
                     if (i + 1 < this.Count)
                     {
