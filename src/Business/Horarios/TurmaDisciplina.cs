@@ -304,7 +304,10 @@ namespace QuabeLor.Business.Horarios
 
             tested.SelectByUtilizadorDisciplina(Utilizador, Disciplina);
 
-            if (tested.Count > 0) return true;
+            foreach (UtilizadorDisciplina ud in tested)
+            {
+                if (ud.ID != ID) return true;
+            }
 
             return false;
         }
