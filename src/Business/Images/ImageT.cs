@@ -44,11 +44,14 @@ namespace QuabeLor.Business.Images
                 siz = new Size(120, 140);
             else
                 siz = new Size(100, 100);
-            bmpstart = DrawImage(bmpstart, siz);
+            Bitmap source = bmpstart;
+            bmpstart = DrawImage(source, siz);
+            source.Dispose();
             Imagem img = new Imagem(Sige3AppBase.Database);
             // The image is scaled a second time; since it already fits the target size, the scale
             // factor is 1.
             img.Image = DrawImage(bmpstart, siz);
+            bmpstart.Dispose();
             img.Nome = Path.GetFileNameWithoutExtension(file);
             img.Tipo = Tipo;
             return img.Insert();
