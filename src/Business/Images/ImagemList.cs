@@ -110,7 +110,7 @@ namespace QuabeLor.Business.Images
                 {
                     try
                     {
-                        Bitmap img = new Bitmap(imgs[i]);
+                        using (Bitmap img = new Bitmap(imgs[i]))
 
                         // These types are not stored here. The resized bitmap only reaches
                         // OnImportFolderProgressImagem subscribers, so with no subscriber it is
