@@ -184,7 +184,7 @@ namespace QuabeLor.Business.Menus
         /// </summary>
         public Errors Error;
         /// <summary>
-        /// Cached menu; it is filled on first read and never cleared by the Menu setter.
+        /// Cached menu; it is filled on first read and cleared by the Menu setter.
         /// </summary>
         private Menu _menu;
 
@@ -390,8 +390,9 @@ namespace QuabeLor.Business.Menus
 
         private void SetMenu(Menu value)
         {
-            // A null menu clears the reference to 0. _menu is not reset, so Menu can still return
-            // the previous object.
+            // A null menu clears the reference to 0. _menu is reset, so the next read loads the
+            // menu for the new reference.
+            _menu = null;
             if (value == null)
                 refMenu = 0;
             else
