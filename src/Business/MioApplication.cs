@@ -391,10 +391,10 @@ namespace QuabeLor.Business
             }
 
 
-            if (string.IsNullOrEmpty(ut.Password) && !(ut.Pin==Validacao.CalculateSha256(pin, ut.Salt)) && !(ut.Pin == pin))
+            if (string.IsNullOrEmpty(ut.Password) && !(ut.Pin==Validacao.CalculateSha256(pin, ut.Salt)))
             {
                 return false;
-            } else if(!string.IsNullOrEmpty(ut.Password) && Validacao.CalculateSha256(pin, ut.Salt) != ut.Password && pin != ut.Password)
+            } else if(!string.IsNullOrEmpty(ut.Password) && Validacao.CalculateSha256(pin, ut.Salt) != ut.Password)
             {
                 return false;
             }
