@@ -560,6 +560,8 @@ namespace QuabeLor.Business.Multibanco
                                 MBMovimento mov;
 
                                 mov = this.SetMovimento(line);
+                                if (null == mov)
+                                    return MBProcessamentoResults.Erro("Erro do ficheiro de movimentos : Movimento ");
                                 MBMovimentos.Add(mov);
                             }
                             else if (line[0] == '9')
@@ -756,6 +758,8 @@ namespace QuabeLor.Business.Multibanco
                                 MBErro err;
 
                                 err = this.SetErro(line);
+                                if (null == err)
+                                    return false;
                                 this.MBErros.Add(err);
                             }
                             else if (line[0] == '9')
@@ -921,6 +925,8 @@ namespace QuabeLor.Business.Multibanco
                                 MBRejeicao err;
 
                                 err = this.SetRejeicao(line);
+                                if (null == err)
+                                    return false;
                                 this.MBRejeicaos.Add(err);
                             }
                             else if (line[0] == '9')
