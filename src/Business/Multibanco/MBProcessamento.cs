@@ -504,7 +504,7 @@ namespace QuabeLor.Business.Multibanco
                     else
                         return mbResult;
                 }
-                else if (VerificaFicheiroMovimentos(caminho) && new DateTime(MioConv.ToInt(fileNew.Substring(0, 4)), MioConv.ToInt(fileNew.Substring(4, 2)), MioConv.ToInt(fileNew.Substring(6, 2))) > new DateTime(MioConv.ToInt(fileBD.Substring(0, 4)), MioConv.ToInt(fileBD.Substring(4, 2)), MioConv.ToInt(fileBD.Substring(6, 2))))
+                else if (VerificaFicheiroMovimentos(caminho) && fileNew.Length == 8 && new DateTime(MioConv.ToInt(fileNew.Substring(0, 4)), MioConv.ToInt(fileNew.Substring(4, 2)), MioConv.ToInt(fileNew.Substring(6, 2))) > new DateTime(MioConv.ToInt(fileBD.Substring(0, 4)), MioConv.ToInt(fileBD.Substring(4, 2)), MioConv.ToInt(fileBD.Substring(6, 2))))
                 {
                     if (MBformats.GetSerial(caminho) == 1)
                     {

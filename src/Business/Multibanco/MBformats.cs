@@ -275,7 +275,7 @@ namespace QuabeLor.Business.Multibanco
                 data = GetDate(dados[i]);
                 serie = GetSerial(dados[i]);
 
-                for (int j = 0; j < i; j++)
+                for (int j = 0; j < i && !inserted; j++)
                 {
                     // Files are compared against the partly built result, not the input.
                     data2 = GetDate(result[j]);
@@ -294,7 +294,7 @@ namespace QuabeLor.Business.Multibanco
                             inserted = true;
                         }
                     }
-                    else if (new DateTime(
+                    else if (data.Length == 8 && data2.Length == 8 && new DateTime(
                             MioConv.ToInt(data.Substring(0, 4)),
                             MioConv.ToInt(data.Substring(4, 2)),
                             MioConv.ToInt(data.Substring(6, 2))) < new DateTime(
@@ -311,8 +311,8 @@ namespace QuabeLor.Business.Multibanco
                     }
                 }
 
-                // Shifts keep happening for later j even after an insert, so several inserts in
-                // one pass can duplicate or drop entries.
+                // The scan stops at the first insert; a file that was not placed goes at the
+                // end of the built part.
                 if (!inserted) result[i] = dados[i];
             }
             
