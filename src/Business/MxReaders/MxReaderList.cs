@@ -15,7 +15,10 @@ namespace QuabeLor.Business.MxReaders
 
         public MxReaderList Clone()
         {
-            return (MxReaderList)this.MemberwiseClone();
+            MxReaderList clone = (MxReaderList)this.MemberwiseClone();
+            // Changing the capacity gives the copy its own item storage.
+            clone.Capacity = clone.Capacity + 1;
+            return clone;
         }
 
         protected override MxReader CreateItem(Sige3Database database)
