@@ -195,15 +195,16 @@ namespace QuabeLor.Business.NotasFaltas
                 pubi.Insert();
             }
 
-            // Unlike GetOrCreateByNumero, this matches only by name and never sets
+            // Like GetOrCreateByNumero, this matches by name and period ID and sets
             // reflNotasPeriodo on the new publication.
-            NotasPublicacao pub = publicacoes.Find(p => p.Nome == nome);
+            NotasPublicacao pub = publicacoes.Find(p => p.Nome == nome && p.reflNotasPeriodo == per.ID);
             if (pub == null)
             {
                 pub = new NotasPublicacao(Sige3AppBase.Database);
                 pub.Nome = nome;
                 pub.Activo = false; // publicar: obrigatoriamente falso pois utilizador disse o contrário
                 pub.Data = Sige3AppBase.Now;
+                pub.reflNotasPeriodo = per.ID;
                 pub.refNotasPerfilPublicacao = pubi.ID;
 
                 publicacoes.Add(pub);
