@@ -97,23 +97,23 @@ namespace QuabeLor.Business.OcorenciaUtilizadorSMSs
         /// <summary>
         /// Obtem a data de envio do SMS (Formatada)
         /// </summary>
-        public string DataEnvio { get { return s.DataEnvioAsStr; } }
+        public string DataEnvio { get { return s == null ? "" : s.DataEnvioAsStr; } }
         /// <summary>
         /// Obtem a data de envio do SMS.
         /// </summary>
-        public DateTime Envio { get { return s.DataEnvio; } }
+        public DateTime Envio { get { return s == null ? default(DateTime) : s.DataEnvio; } }
         /// <summary>
         /// Obtem a data de criação do SMS.
         /// </summary>
-        public DateTime Criacao { get { return s.DataCriacao; } }
+        public DateTime Criacao { get { return s == null ? default(DateTime) : s.DataCriacao; } }
         /// <summary>
         /// Obtem o assunto do SMS
         /// </summary>
-        public string Assunto { get { return s.Assunto; } }
+        public string Assunto { get { return s == null ? "" : s.Assunto; } }
         /// <summary>
         /// Obtem o texto do SMS
         /// </summary>
-        public string Texto { get { return s.Text; } }
+        public string Texto { get { return s == null ? "" : s.Text; } }
         /// <summary>
         /// Obtem a ocorrencia atribuida ao SMS
         /// </summary>
