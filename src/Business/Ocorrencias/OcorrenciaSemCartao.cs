@@ -160,7 +160,7 @@ namespace QuabeLor.Business.Ocorrencias
     	public override bool Delete()
     	{
     		bool ret = base.Delete ();
-            this.UtilizadorAcesso.Delete();
+            if (this.UtilizadorAcesso != null) this.UtilizadorAcesso.Delete();
             return ret;
     	}
     	
