@@ -77,7 +77,7 @@ namespace QuabeLor.Business.Ocorrencias
     	public override long refUtilizador
     	{
     		get { return base.refUtilizador; }
-    		set{ base.refUtilizador = value; _Utilizador = null;}
+    		set{ base.refUtilizador = value; _Utilizador = null; utilizador = null;}
     	}
     	
     	OcorrenciaTipoPena _pena;
@@ -217,7 +217,7 @@ namespace QuabeLor.Business.Ocorrencias
     	{
     		get 
     		{
-                // Uses its own cache, Ut, separate from Utilizador. The two are not kept in step
+                // Uses its own cache, Ut, separate from Utilizador. Both are cleared
                 // when refUtilizador changes.
                 return Ut == null ? "" : Ut.Nome;
     		}
@@ -242,8 +242,8 @@ namespace QuabeLor.Business.Ocorrencias
         private Utilizador utilizador;
 
         /// <summary>
-        /// Loaded once from the application-wide database. Unlike the Utilizador property, changing
-        /// refUtilizador does not clear it.
+        /// Loaded once from the application-wide database. Like the Utilizador property, changing
+        /// refUtilizador clears it.
         /// </summary>
         private Utilizador Ut
         {
