@@ -172,7 +172,7 @@ namespace QuabeLor.Business.POS
             if (tempLV != null) lv1.AddRange(tempLV);
 
             // RECIBO DEVOLUÇÃO
-            tempLV = GerarLista(-1, planoprofile, datafim, dataInicio, true, pc);
+            tempLV = GerarLista(-1, planoprofile, datafim, dataInicio, refPosto: pc);
             if (tempLV != null) lv1dev.AddRange(tempLV);
             tempLV = GerarLista(7, planoprofile, datafim, dataInicio, true, pc);
             if (tempLV != null) lv1dev.AddRange(tempLV);
