@@ -407,6 +407,7 @@ namespace QuabeLor.Business.Pendentes.Vendas
         /// </summary>
         private void RedirectEntregas(VendaBUS v, ref double quant)
         {
+            int moved = 0;
             for (int i = 0; i < v.Entregas.Count; i++)
             {
                 if (quant == 0)
@@ -417,12 +418,15 @@ namespace QuabeLor.Business.Pendentes.Vendas
                     v.Entregas[i].refVendaPendenteBUS = this.ID;
                     v.Entregas[i].refVendaBUS = 0;
                     if (v.Entregas[i].Update())
+                    {
                         quant -= v.Entregas[i].Quant;
+                        moved++;
+                    }
                 }
             }
-            // The sale is marked deleted only when this call brings the remaining quantity exactly
-            // to zero. A sale that was only partly drained stays in place.
-            if (quant == 0)
+            // The sale is marked deleted only when this call moves all of its deliveries.
+            // A sale that was only partly drained stays in place.
+            if (moved > 0 && moved == v.Entregas.Count)
             {
                 v.deleted = Deleteds.Deleted;
                 v.Update();
