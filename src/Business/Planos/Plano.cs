@@ -792,7 +792,7 @@ namespace QuabeLor.Business.Planos
             subst.NomeDestino = nomeDestino;
             Codigo = codigoDestino;
             Substituida = false;
-            Update();
+            ret = ret && Update();
             ret = ret && subst.Insert() != 0;
             return ret;
         }
