@@ -29,7 +29,9 @@ namespace QuabeLor.Business.Planos {
         }
 
         public PlanoList Clone() {
-            return (PlanoList)this.MemberwiseClone();
+            PlanoList list = new PlanoList(Database);
+            list.AddRange(this);
+            return list;
         }
 
         public void SelectAll() {
@@ -137,21 +139,21 @@ namespace QuabeLor.Business.Planos {
         /// rolls it back, and both cases return null to the caller.
         /// </summary>
         public Plano GetForcedCodigo(bool TransStart, string codigo, string nome, QuabeLor.Types.Enums2.PlanoTipos tipo) {
-            Sige3AppBase.Database.StartTransactionIfStartedByMe(TransStart);
+            Database.StartTransactionIfStartedByMe(TransStart);
             try {
                 Plano p1 = GetForcedCodigolocal(codigo, nome, tipo);
                 if (p1 == null) {
-                    Sige3AppBase.Database.RollbackIfStartedByMe(TransStart);
+                    Database.RollbackIfStartedByMe(TransStart);
                     return null;
                 }
-                Sige3AppBase.Database.CommitIfStartedByMe(TransStart);
+                Database.CommitIfStartedByMe(TransStart);
                 return p1;
             }
             catch (Exception ex) {
                 // The exception is written to the console and swallowed, so callers only ever see
                 // a null result.
                 Console.Write(ex);
-                Sige3AppBase.Database.RollbackIfStartedByMe(TransStart);
+                Database.RollbackIfStartedByMe(TransStart);
                 return null;
             }
         }
@@ -160,7 +162,7 @@ namespace QuabeLor.Business.Planos {
         internal Plano GetForcedCodigolocal(string codigo, string nome, QuabeLor.Types.Enums2.PlanoTipos tipo) {
 
             // This looks only in the currently loaded list. A codigo that exists in the database
-            // but was not loaded gets inserted again, and the new plano is not added to this list.
+            // but was not loaded gets inserted again. The new plano is added to this list.
             Plano p1 = GetByCodigo(codigo);
             if (p1 != null)
                 return p1;
@@ -170,6 +172,7 @@ namespace QuabeLor.Business.Planos {
             p1.Nome = nome;
             p1.Tipo = tipo;
             p1.Insert();
+            Add(p1);
             return p1;
         }
 
@@ -208,14 +211,12 @@ namespace QuabeLor.Business.Planos {
             PlanoList list = SelectAll(db);
             foreach (Plano p in list)
             {
-                // The Substring call throws when a Codigo has 3 or more characters but is shorter
-                // than codigo. The numeric part always starts at index 2, whatever the length of
-                // codigo.
-                if (p.Codigo.Length > 2 && p.Codigo.Substring(0, codigo.Length) == codigo)
+                // The numeric part starts right after codigo.
+                if (p.Codigo.Length > 2 && p.Codigo.StartsWith(codigo, StringComparison.Ordinal))
                 {
-                    if (maxcod < QuabeLor.MioConv.ToLong(p.Codigo.Substring(2)))
+                    if (maxcod < QuabeLor.MioConv.ToLong(p.Codigo.Substring(codigo.Length)))
                     {
-                        maxcod = QuabeLor.MioConv.ToLong(p.Codigo.Substring(2));
+                        maxcod = QuabeLor.MioConv.ToLong(p.Codigo.Substring(codigo.Length));
                     }
                 }
             }
