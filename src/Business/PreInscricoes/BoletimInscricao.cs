@@ -327,7 +327,7 @@ namespace QuabeLor.Business.PreInscricoes
                 document.PrinterSettings = dialog.PrinterSettings;
                 // Forces landscape again, because applying the chosen printer settings can bring
                 // back that printer's own orientation.
-                document.PrinterSettings.DefaultPageSettings.Landscape = true;
+                document.DefaultPageSettings.Landscape = true;
                 document.Print();
             }
         }
