@@ -418,7 +418,7 @@ namespace QuabeLor.Business.PreInscricoes
 
         public bool ContainsIrmao(PIUtilizador pi)
         {
-            return Irmaos.Exists(p =>  p.refPIUtilizador==pi.ID && GetByID(Sige3AppBase.Database, p.refPIUtilizador).refUtilizadorCriado <= 0);
+            return IrmaosPreIncritos.Exists(p =>  p.refPIUtilizador==pi.ID && GetByID(Sige3AppBase.Database, p.refPIUtilizador).refUtilizadorCriado <= 0);
         }
 
         Utilizador _UtilizadorCriado;
