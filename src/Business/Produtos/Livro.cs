@@ -32,8 +32,8 @@ namespace QuabeLor.Business.Produtos
         }
         public PlanoProfile GetPlanoProfile()
         {
-            // Loaded once and cached; SetPlanoProfile changes only the reference, so call
-            // RefreshPlanoProfile to see the new profile.
+            // Loaded once and cached; SetPlanoProfile updates both the reference and the
+            // cached profile.
             if (_planoProfile == null)
                 _planoProfile = PlanoProfile.GetByID(parent.Database, parent.SubLivro_refProdutoPlanoProfile);
             return _planoProfile;
@@ -45,6 +45,7 @@ namespace QuabeLor.Business.Produtos
                 parent.SubLivro_refProdutoPlanoProfile = 0;
             else
                 parent.SubLivro_refProdutoPlanoProfile = value.ProdutoPlanoProfileID;
+            _planoProfile = value;
         }
 
         public void RefreshPlanoProfile()

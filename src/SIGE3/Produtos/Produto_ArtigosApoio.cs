@@ -12,7 +12,7 @@ namespace QuabeLor.Sige3.Produtos
     public class Produto_ArtigosApoio : IProduto_ArtigosApoioBase
     {
         /// <summary>
-        /// Cached profile, kept until ClearPointers is called.
+        /// Cached profile, dropped when refPlanoProfile is set or ClearPointers is called.
         /// </summary>
         PlanoProfile _profile;
 
@@ -41,8 +41,7 @@ namespace QuabeLor.Sige3.Produtos
         }
 
         /// <summary>
-        /// The setter only changes the product field; the cached profile stays until ClearPointers
-        /// runs.
+        /// The setter changes the product field and drops the cached profile.
         /// </summary>
         public override long refPlanoProfile
         {
@@ -52,6 +51,7 @@ namespace QuabeLor.Sige3.Produtos
             }
             set
             {
+                _profile = null;
                 prod.Apoio_refProdutoPlanoProfile = value;
             }
         }
