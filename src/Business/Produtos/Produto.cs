@@ -2000,6 +2000,7 @@ namespace QuabeLor.Business.Produtos
             newIO.refProduto = ProdutoID;
             newIO.Data = documento.Data;
             newIO.Quant = documentoLinha.Quant;
+            newIO.Tipo = tipo;
             newIO.PrecoUnitario = documentoLinha.PrecoComIva;
             newIO.Descricao = documento.Descricao;
             newIO.refDocumentoLinha = documentoLinha.ID;
