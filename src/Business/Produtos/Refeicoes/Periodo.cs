@@ -165,6 +165,11 @@ namespace QuabeLor.Business.Produtos.Refeicoes
                 {
                     return true;
                 }
+                // Third test: this period contains the other period's start time.
+                if (QuabeLor.MioCompare.TimeHM(HoraInicio, periodo.HoraInicio) >= 0 && QuabeLor.MioCompare.TimeHM(HoraFim, periodo.HoraInicio) == -1)
+                {
+                    return true;
+                }
             }
             return false;
         }
