@@ -363,7 +363,7 @@ namespace QuabeLor.Business.Produtos.Refeicoes
         #region GetListInstance
         public override IDBEntityListBase GetListInstance()
         {
-            return GetListInstance();
+            return new RefeicaoHistoricoList(Sige3AppBase.Database);
         }
         #endregion 
 
