@@ -63,10 +63,10 @@ namespace QuabeLor.Business.Produtos.Refeicoes
         {
             foreach (Refeicao refeicao in this)
             {
-                // Only the first item is ever examined: the loop returns on its first pass, so an
-                // empty list gives null and otherwise the result depends on that one item.
+                // Items are examined in order and the first qualifying one is returned; an empty
+                // list or no qualifying item gives null.
                 if ((refeicao.RefeicoesMarcadas - refeicao.RefeicoesAnuladas) >= 0)
-                    return null;
+                    continue;
                 else
                     return refeicao;
             }
