@@ -49,9 +49,9 @@ namespace QuabeLor.Business.ProfileActions
                 return list;
 
             list.SelectByProfile(profile.ID);
-            // Unlike GetByProfile, keeps nothing unavailable for any operator and assumes Action
-            // is non-null.
-            list.RemoveAll(p => !p.Action.Disponivel);
+            // Unlike GetByProfile, keeps nothing unavailable for any operator; rows with no action
+            // are dropped as well.
+            list.RemoveAll(p => p.Action == null || !p.Action.Disponivel);
 
             return list;
         }
