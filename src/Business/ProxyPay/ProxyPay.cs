@@ -306,7 +306,7 @@ namespace QuabeLor.Business.ProxyPay
                     }
                     catch (Exception e)
                     {
-                        MioApplication.Log(e?.ToString() + " | invoice = " + pr.custom_fields.invoice);
+                        MioApplication.Log(e?.ToString() + " | invoice = " + pr.custom_fields?.invoice);
                     }
                 }
             }
