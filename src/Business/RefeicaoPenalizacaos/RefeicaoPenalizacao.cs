@@ -63,7 +63,7 @@ namespace QuabeLor.Business.RefeicaoPenalizacaos
          public override bool CanUpdate()
          {
              // Throws when Utilizador is null, because its UtilizadorID is read.
-             RefeicaoPenalizacaoList RPL = RefeicaoPenalizacaoList.GetByUtilizadorData(Utilizador, Data);
+             RefeicaoPenalizacaoList RPL = RefeicaoPenalizacaoList.GetByUtilizadorData(Utilizador, Data.Date);
 
              if (RPL.Count > 0 && RPL[0].ID != ID)
                  Error = Errors.JaExistePenalizacao;
