@@ -243,8 +243,10 @@ namespace QuabeLor.Business.Relatorios.Campos
         {
             if (this.FonteLinha != null)
                 return this.FonteLinha.TamanhoLetra / 2;
-            else
+            else if (this.FonteCampo != null)
                 return this.FonteCampo.TamanhoLetra / 2;
+            else
+                return 0;
         }
         public override string Designacao
         {
