@@ -255,7 +255,7 @@ namespace QuabeLor.Business.Relatorios.Campos
             for (int i = 0; i < Count; i++)
             {
                 // Integer division truncates, so TamanhoLetra 13 gives 6. An empty list returns 0.
-                if (this[i].FonteCampo.TamanhoLetra / 2 > x)
+                if (this[i].FonteCampo != null && this[i].FonteCampo.TamanhoLetra / 2 > x)
                     x = this[i].FonteCampo.TamanhoLetra / 2;
             }
             return x;
