@@ -94,6 +94,7 @@ namespace QuabeLor.Business.Relatorios.Filters
                     this.refQuery = 0;
                 else
                     this.refQuery = value.ID;
+                _Query = null;
             }
         }
 
