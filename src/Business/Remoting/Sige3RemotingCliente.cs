@@ -72,7 +72,7 @@ namespace QuabeLor.Business.Remoting
 
         private static void StartConnecting()
         {
-            var connectingThread = new Thread(ConnectingRemotingServer);
+            var connectingThread = new Thread(ConnectingRemotingServer) { IsBackground = true };
             connectingThread.Start();
         }
 
