@@ -92,15 +92,15 @@ namespace QuabeLor.Business.SIGE3.POS.Paginas
             return _posto;
         }
         /// <summary>
-        /// Writes base.refPosto directly, so the overridden setter that clears _posto is bypassed
-        /// and a previously cached station can still be returned.
+        /// Only stores the ID; the refPosto setter clears _posto, so the next read reloads
+        /// the station from the database.
         /// </summary>
         private void SetPosto(Posto value)
         {
             if (value == null)
-                base.refPosto = 0;
+                refPosto = 0;
             else
-                base.refPosto = value.PostoID;
+                refPosto = value.PostoID;
         }
         public override long refPosto
         {
