@@ -74,6 +74,8 @@ namespace QuabeLor.Business.SIGE3.POS.Paginas
         /// </summary>
         private double GetMinimoComponentesDisponiveis(ProdutoComposto Composto)
         {
+            if (Composto.Componente == null)
+                return 0;
             if (Composto.Componente != null && !Composto.Componente.IsComposto)
             {
                 return Composto.ComponenteStock / Composto.Quant;
