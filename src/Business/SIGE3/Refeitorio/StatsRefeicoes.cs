@@ -341,6 +341,7 @@ namespace QuabeLor.Business.SIGE3.Refeitorio
             this.IncMarcadas(rm.RefeicoesMarcadas);
             this.IncServidas(rm.RefeicoesConsumidas);
             if (rm.IsMulta) this.IncMarcadasMulta(1);
+            if (rm.IsMulta && (rm.RefeicoesConsumidas > 0)) this.IncServidasMulta(1);
         }
     }
 }
