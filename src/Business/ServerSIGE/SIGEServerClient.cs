@@ -27,6 +27,7 @@ namespace QuabeLor.Business.ServerSIGE
 		bool active;
 		int canStart;
 		private string buffer = "";
+		private readonly object bufferLock = new object();
 		public enum Errors
 		{
 			none,
@@ -53,7 +54,8 @@ namespace QuabeLor.Business.ServerSIGE
 		{
 			if (active)
 				return;
-			buffer = "";
+			lock (bufferLock)
+				buffer = "";
 			active = tcp.Open();
 			if (active)
 				PingOpen();
@@ -64,7 +66,8 @@ namespace QuabeLor.Business.ServerSIGE
 		{
 			if (active)
 				return true;
-			buffer = "";
+			lock (bufferLock)
+				buffer = "";
 			active = tcp.Open();
 			if (active)
 				PingOpen();
@@ -83,7 +86,7 @@ namespace QuabeLor.Business.ServerSIGE
 
 		void tcp_OnBufferReceived(QuabeLor.Net.TCPClient2 sender, string s)
 		{
-			lock (buffer)
+			lock (bufferLock)
 			{
 				DateTime tuk = MioTime.Now;
 				buffer += s;
