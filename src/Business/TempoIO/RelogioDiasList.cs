@@ -42,12 +42,12 @@ namespace QuabeLor.Business.TempoIO
                     // worked against 8,00 gives 450 - 480 = -30.
                     int totalHoras = item.tempo - ((horasJustifica * 60) + minutosJustifica);
                     int horasSaldo = (totalHoras / 60);
-                    // Minutes are written as a positive number while the sign stays on the hours,
-                    // so -30 minutes prints as 00:30 with no minus sign.
+                    // Minutes are written as a positive number while the sign is written once before
+                    // the hours, so -30 minutes prints as -00:30.
                     int minutosSaldo = Math.Abs(totalHoras) - Math.Abs((horasSaldo * 60));
 
                     return MioResources.Total_Dia + ": " + horasResult.ToString("00") + ":" + minutosResult.ToString("00")
-                        + " " + MioResources.Saldo + ": " + horasSaldo.ToString("00") + ":" + minutosSaldo.ToString("00");
+                        + " " + MioResources.Saldo + ": " + (totalHoras < 0 ? "-" : "") + Math.Abs(horasSaldo).ToString("00") + ":" + minutosSaldo.ToString("00");
                 }
             }
 
