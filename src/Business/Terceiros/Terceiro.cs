@@ -542,6 +542,8 @@ namespace QuabeLor.Business.Terceiros
                     return MioResources.TamanhoNome;
                 case Errors.MovimentosNotNull:
                     return MioResources.Existem_movimentos_ao_cliente;
+                case Errors.ImpossivelAlterarNif:
+                    return MioResources.ImpossivelAlterarNif;
                 default:
                      return "";
             }
