@@ -480,8 +480,8 @@ namespace QuabeLor.Business.Turmas
                 return -1;
             for (int index = 0; index < Count; index++)
             {
-                // Compares the class ID against the year ID, not refAno.
-                if (this[index].ID == p.ID)
+                // Compares the class year reference against the year ID.
+                if (this[index].refAno == p.ID)
                     return index;
             }
             return -1;
