@@ -289,13 +289,14 @@ namespace QuabeLor.Business.Utilizadores.Acessos
                     // ComIntervalos is used because merged classes in this list hide the start of
                     // the actual class.
                     int j = ComIntervalos.IndexOfHora(data);
+                    if (j == -1) return UltimoTempoResult.Out;
                     DateTime limite1 = ComIntervalos[j].Inicio.AddMinutes(MioApplication.SIGE.Params.Acessos.ToleranciaRegistoProfessor);
                     // Too early: the limit is the class start plus the tolerance, applied on the
                     // same date as the given time.
                     if (new DateTime(data.Year, data.Month, data.Day, limite1.Hour, limite1.Minute, 0) > data)
                         return UltimoTempoResult.Out;
 
-                    if (i + 1 < Count && (ComIntervalos[j + 1].Tipo == HorarioRow.Tipos.Aula || ComIntervalos[j + 1].Tipo == HorarioRow.Tipos.Furo))
+                    if (j + 1 < ComIntervalos.Count && (ComIntervalos[j + 1].Tipo == HorarioRow.Tipos.Aula || ComIntervalos[j + 1].Tipo == HorarioRow.Tipos.Furo))
                         return UltimoTempoResult.Out;
 
                     object checkfuro = Sige3AppBase.Database.PropertiesProvider.CheckFuroUltimoTempo(ComIntervalos[j].Horarioid,
