@@ -447,10 +447,11 @@ namespace QuabeLor.Business.Utilizadores.Avencas.Periodicidade
         internal List<string> GetNomeMeses()
         {
             List<string> lsm = new List<string>();
-            // Lists months from IniMes to FimMes in ascending order only. A year-wrapping block
-            // yields an empty list.
-            for (int i = IniMes; i <= FimMes; i++)
+            // Lists months from IniMes to FimMes, continuing from January when the block wraps
+            // the year.
+            for (int k = 0; k < Multiplicador; k++)
             {
+                int i = (IniMes - 1 + k) % 12 + 1;
                 lsm.Add(MioConv.MonthToStr(i));
             }
             return lsm;
