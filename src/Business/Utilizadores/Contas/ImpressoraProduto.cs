@@ -151,11 +151,12 @@ namespace QuabeLor.Business.Utilizadores.Contas {
                 _Produto.Select(this.refProduto);
                 return _Produto;
             }
-            // Assigning a product does not copy its ID into refProduto; only null clears the
+            // Assigning a product copies its ID into refProduto; null clears the
             // reference, to 0.
             set {
                 _Produto = value;
                 if (value == null) this.refProduto = 0;
+                else this.refProduto = value.ID;
             }
         }
         public string NomeProduto {
