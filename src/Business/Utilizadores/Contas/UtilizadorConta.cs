@@ -1109,9 +1109,9 @@ namespace QuabeLor.Business.Utilizadores.Contas
             else
                 caixa = MioApplication.SIGE.Params.CaixaSubsidio;
 
-            doc.Linhas.AddContabilidade(caixa, valor);
+            doc.Linhas.AddContabilidade(caixa, -valor);
 
-            doc.Linhas.AddContabilidade(Plano, -valor);
+            doc.Linhas.AddContabilidade(Plano, valor);
             InsertAndIntegrateResult result = doc.InsertAndIntegrate(false);
 
             if (!result.IsOk())
