@@ -174,15 +174,12 @@ namespace QuabeLor.Business.Utilizadores.Grupos
 
         public UtilizadorList GetUtilizadoresAnoLectivo(QuabeLor.Business.NotasFaltas.AnoLectivo anoLectivo)
         {
-            // Shares the cache with Utilizadores, so whichever is read first decides what both
-            // return, and the academic year passed in later is ignored.
-            if (_utilizadores != null)
-                return _utilizadores;
+            // Builds a fresh list every time and does not touch the Utilizadores cache, so the
+            // academic year passed in is always used.
+            var list = new UtilizadorList(Database);
+            list.SelectByGrupoAnoLectivo(this, anoLectivo);
 
-            _utilizadores = new UtilizadorList(Database);
-            _utilizadores.SelectByGrupoAnoLectivo(this, anoLectivo);
-
-            return _utilizadores;
+            return list;
         }
 
 
@@ -376,13 +373,13 @@ namespace QuabeLor.Business.Utilizadores.Grupos
             var grar = new UtilizadorGrupoList(QuabeLor.Sige3.Business.Sige3AppBase.Database);
             grar.SelectByTipo(tipo);
             UtilizadorGrupo gr;
-            // The new group is always saved with the Default type, not the type that was searched
-            // for; an existing group of that type is returned as is.
+            // The new group is saved with the type that was searched for; an existing group of
+            // that type is returned as is.
             if (grar.Count == 0)
             {
                 gr = new UtilizadorGrupo(QuabeLor.Sige3.Business.Sige3AppBase.Database);
                 gr.Nome = Nome;
-                gr.Tipo = QuabeLor.Types.Enums2.UtilizadorGrupoTipos.Default;
+                gr.Tipo = tipo;
                 gr.Insert();
             }
             else
@@ -498,7 +495,7 @@ namespace QuabeLor.Business.Utilizadores.Grupos
 
         internal IEnumerable<Utilizador> GetUtilizadoresByAnolectivo(QuabeLor.Business.NotasFaltas.AnoLectivo Anolectivoseleccionado)
         {
-            // Unlike GetUtilizadoresAnoLectivo, this builds a fresh list every time and does not
+            // Like GetUtilizadoresAnoLectivo, this builds a fresh list every time and does not
             // touch the cache.
             var utl = new UtilizadorList(QuabeLor.Sige3.Business.Sige3AppBase.Database);
             utl.SelectByGrupoAnoLectivo(this, Anolectivoseleccionado);            
