@@ -8,8 +8,8 @@ namespace QuabeLor.Types.Enums2
     /// None is the not-set type, as Seleccionar (-1000): UtilizadorGrupo starts with
     /// (UtilizadorGrupoTipos)(-1000) and refuses to save it, its other half starts with None and
     /// refuses None.
-    /// Default = -5: both halves' AddDefaultUserGroup save a new group with Default, one spelling
-    /// it (UtilizadorGrupoTipos)(-5). System group types are negative (SelectForGestor lists -5,
+    /// Default = -5: UtilizadorGrupoList.AddNewGroup saves an unset type as -5.
+    /// System group types are negative (SelectForGestor lists -5,
     /// -3, -4, -2, -6, -8); the tree names no other.
     /// aluno to exaluno have the numbers UtilizadorTipos gives the same kinds (SyncLDAP stores a
     /// UtilizadorTipos as a group type); the rest follow.

@@ -93,16 +93,13 @@ namespace QuabeLor.Business.Utilizadores.Grupos
             return this._utilizadores;
         }
 
-        // This shares the _utilizadores cache with Utilizadores. If either has already run, the
-        // cached list is returned and anoLectivo is ignored. Likewise, the year-filtered list
-        // becomes what Utilizadores returns afterwards.
+        // This loads a separate year-filtered list on each call and leaves the _utilizadores
+        // cache used by Utilizadores untouched.
         public QuabeLor.Business.Utilizadores.UtilizadorList GetUtilizadoresAnoLectivo(QuabeLor.Business.NotasFaltas.AnoLectivo anoLectivo)
         {
-            if (this._utilizadores != null)
-                return this._utilizadores;
-            this._utilizadores = new QuabeLor.Business.Utilizadores.UtilizadorList(this.Database);
-            this._utilizadores.SelectByGrupoAnoLectivo(this, anoLectivo);
-            return this._utilizadores;
+            QuabeLor.Business.Utilizadores.UtilizadorList list = new QuabeLor.Business.Utilizadores.UtilizadorList(this.Database);
+            list.SelectByGrupoAnoLectivo(this, anoLectivo);
+            return list;
         }
 
         public QuabeLor.Business.ControloAcessos.AcessoRegraList Regras
@@ -244,9 +241,8 @@ namespace QuabeLor.Business.Utilizadores.Grupos
             return grupo;
         }
 
-        // Returns the first existing group of the requested type. If none exists, it inserts one,
-        // but always with Tipo -5 rather than the requested type, so a later call with a different
-        // type will not find that group.
+        // Returns the first existing group of the requested type. If none exists, it inserts one
+        // with the requested type.
         public static UtilizadorGrupo AddDefaultUserGroup(QuabeLor.Types.Enums2.UtilizadorGrupoTipos tipo, string Nome)
         {
             UtilizadorGrupoList list = new UtilizadorGrupoList(QuabeLor.Sige3.Business.Sige3AppBase.Database);
@@ -256,7 +252,7 @@ namespace QuabeLor.Business.Utilizadores.Grupos
             {
                 grupo = new UtilizadorGrupo(QuabeLor.Sige3.Business.Sige3AppBase.Database);
                 grupo.Nome = Nome;
-                grupo.Tipo = unchecked((QuabeLor.Types.Enums2.UtilizadorGrupoTipos)(-5));
+                grupo.Tipo = tipo;
                 grupo.Insert();
             }
             else

@@ -188,8 +188,7 @@ namespace QuabeLor.Business.Utilizadores.Grupos
                 grupo.Nome = utg.Nome;
                 grupo.Tipo = utg.Tipo;
                 grupo.deleted = 0;
-                // An unselected type (-1000) defaults to -5, the same type AddDefaultUserGroup
-                // uses.
+                // An unselected type (-1000) defaults to -5, the Default type.
                 if ((int)grupo.Tipo == -1000)
                     grupo.Tipo = unchecked((QuabeLor.Types.Enums2.UtilizadorGrupoTipos)(-5));
                 grupo.Update();
