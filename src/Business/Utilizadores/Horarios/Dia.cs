@@ -20,14 +20,22 @@ namespace QuabeLor.Business.Utilizadores.Horarios
 
 		private void AddHorario(Horario horario)
 		{
+			bool junto = false;
 			for (int n = 0; n < Count; n++)
 			{
 				// A slot starting less than 40 minutes after a block's exit stretches that exit,
 				// e.g. exit 10:30, slot 10:50-11:40 gives exit 11:40.
-				if (this[n].DifSai(horario.Inicio) < MaxIntervalo) this[n].SetSai(horario.Fim);
+				if (this[n].DifSai(horario.Inicio) < MaxIntervalo) { this[n].SetSai(horario.Fim); junto = true; }
 				// A slot ending less than 40 minutes before a block's entry pulls the entry
 				// earlier to the slot's start.
-				if (this[n].DifEnt(horario.Fim) < MaxIntervalo) this[n].SetEnt(horario.Inicio);
+				if (this[n].DifEnt(horario.Fim) < MaxIntervalo) { this[n].SetEnt(horario.Inicio); junto = true; }
+			}
+			if (!junto)
+			{
+				Horas horas = new Horas();
+				horas.SetEnt(horario.Inicio);
+				horas.SetSai(horario.Fim);
+				Add(horas);
 			}
 		}
 	}
