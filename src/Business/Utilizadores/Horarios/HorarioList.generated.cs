@@ -259,13 +259,11 @@ namespace QuabeLor.Business.Utilizadores.Horarios
 		public bool Overlaps(DateTime inicio, DateTime fim)
 		{
 			// Ends that only touch do not count as an overlap: 9:00–10:00 against 10:00–11:00 is
-			// false. An entry that exactly matches the range also returns false, because every
-			// comparison is strict.
+			// false. An entry that exactly matches the range returns true, as does any entry
+			// that shares some time with it.
 			foreach (var item in this)
 			{
-				if ((item.Inicio > inicio && item.Inicio < fim)
-				     || (item.Fim > inicio && item.Fim < fim)
-				     || (inicio < item.Inicio) && (fim > item.Fim))
+				if (item.Inicio < fim && item.Fim > inicio)
 					return true;
 			}
 
