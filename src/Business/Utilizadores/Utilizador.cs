@@ -172,7 +172,7 @@ namespace QuabeLor.Business.Utilizadores {
                 ch.SelectRowByUtilizadorData(this.ID, MioApplication.Now);
                 // Sorted by call time so that the last element is the most recent call.
                 ch.Sort("DataChamada");
-                if (ch.Count > 0 && (Sige3AppBase.Now - ch[ch.Count - 1].DataChamada).TotalSeconds <= timeout) {
+                if (ch.Count > 0 && (Sige3AppBase.Now - ch[ch.Count - 1].DataChamada).TotalSeconds <= -timeout) {
                     return ch[ch.Count - 1].refAcompanhante;
                 }
             }
@@ -461,7 +461,7 @@ namespace QuabeLor.Business.Utilizadores {
                 _UtilizadorAnoLectivo = new UtilizadorAnoLectivo(Sige3AppBase.Database);
                 _UtilizadorAnoLectivo.refAnoLectivo = anoLectivo.ID;
             }
-            return _UtilizadorAnoLectivo;
+            return ua ?? _UtilizadorAnoLectivo;
         }
 
         /// <summary>
@@ -1200,8 +1200,8 @@ namespace QuabeLor.Business.Utilizadores {
             get { return GetImagemBmp(); }
         }
         /// <summary>
-        /// Returns a clone so the caller gets its own bitmap; the copy is held in bmp and disposed
-        /// by the finalizer. Any exception yields null.
+        /// Returns a clone so the caller gets its own bitmap, which the caller disposes. Any
+        /// exception yields null.
         /// </summary>
         private System.Drawing.Bitmap GetImagemBmp()
         {
@@ -1209,16 +1209,14 @@ namespace QuabeLor.Business.Utilizadores {
                 if (il == null)
                 {
                     if (this.Imagem == null || Imagem.Image == null) return null;
-                    bmp = Imagem.Image.Clone() as Bitmap; //{MIO-4701}Clone
-                    return bmp;
+                    return Imagem.Image.Clone() as Bitmap; //{MIO-4701}Clone
                 }
                 ImagemFoto i = FindImagem(this.refImagem);
                 if (i == null)
                     return null;
                 _imagem = new Imagem(Sige3AppBase.Database);
                 _imagem.Foto = i;
-                bmp = i.Image.Clone() as Bitmap; //{MIO-4701}Clone
-                return bmp;
+                return i.Image.Clone() as Bitmap; //{MIO-4701}Clone
             } catch { return null; }
         }
         public static void DT1(string s)
@@ -1574,6 +1572,8 @@ namespace QuabeLor.Business.Utilizadores {
         private UtilizadorContaList _contaList;
         private UtilizadorContaList _contaCInativaList;
         private UtilizadorContaList _contaListByTipo;
+        private ContaTipos? _contaListByTipoTipo;
+        private ContaTipos? _contaListByTipoExcludeTipo;
         private UtilizadorContaList _contaListForcedByTipo;
         private UtilizadorConta _conta;
 
@@ -1712,28 +1712,27 @@ namespace QuabeLor.Business.Utilizadores {
         
         public UtilizadorContaList GetContaListIncludingInativas()
         {
-            if (this._contaList != null)
-                return this._contaList;
+            if (this._contaCInativaList != null)
+                return this._contaCInativaList;
             UtilizadorContaList contaList = new UtilizadorContaList(Database);
             contaList.SelectByUtilizador(this);
             for (int i = contaList.Count - 1; i >= 0; i--)
             {
-                if (contaList[i].Plano.Substituida)
+                if (contaList[i].Plano != null && contaList[i].Plano.Substituida)
                 {
                     contaList.RemoveAt(i);                    
                 }
             }
-            this._contaList = contaList;
-            return this._contaList;
+            this._contaCInativaList = contaList;
+            return this._contaCInativaList;
         }
         /// <summary>
-        /// Shares the _contaListByTipo cache with GetContaListByTipoExcludeSubstituidas and does
-        /// not check the type, so the first type asked for is what both return until the field is
-        /// cleared.
+        /// Shares the _contaListByTipo cache with GetContaListByTipoExcludeSubstituidas; each reuses
+        /// the cached list only when it built it itself for the same type.
         /// </summary>
         public UtilizadorContaList GetContaListByTipo(ContaTipos tipo)
         {
-            if (this._contaListByTipo != null)
+            if (this._contaListByTipo != null && this._contaListByTipoTipo == tipo)
                 return this._contaListByTipo;
             UtilizadorContaList contaList = new UtilizadorContaList(Database);
             contaList.SelectByUtilizador(this);
@@ -1745,12 +1744,13 @@ namespace QuabeLor.Business.Utilizadores {
                 }
             }
             this._contaListByTipo = contaList;
+            this._contaListByTipoTipo = tipo;
             return this._contaListByTipo;
         }
 
         public UtilizadorContaList GetContaListByTipoExcludeSubstituidas(ContaTipos tipo)
         {
-            if (this._contaListByTipo != null)
+            if (this._contaListByTipo != null && this._contaListByTipoTipo == null && this._contaListByTipoExcludeTipo == tipo)
                 return this._contaListByTipo;
             UtilizadorContaList contaList = new UtilizadorContaList(Database);
             contaList.SelectByUtilizador(this);
@@ -1762,6 +1762,8 @@ namespace QuabeLor.Business.Utilizadores {
                 }
             }
             this._contaListByTipo = contaList;
+            this._contaListByTipoTipo = null;
+            this._contaListByTipoExcludeTipo = tipo;
             return this._contaListByTipo;
         }
 
@@ -2839,12 +2841,6 @@ namespace QuabeLor.Business.Utilizadores {
             if (!string.IsNullOrEmpty(this.NomeCompleto) && string.IsNullOrEmpty(this.NomeCompleto))
                 this.Nome = this.NomeCompleto;
 
-            if (_SIGA != null && ID != 0 && !string.IsNullOrEmpty(_SIGA.IDSiga))
-            {
-                _SIGA.refUtilizador = ID;
-                _SIGA.UpdateOrInsert();
-            }
-
             // MIO-5945
             // se não estiver preenchido o refeitório no save do utilizador, atribuir o do estabelecimento ou o do parametro da instalação
             this._Establecimento = null;
@@ -2862,6 +2858,11 @@ namespace QuabeLor.Business.Utilizadores {
                 this.Filiacao.Insert();
                 this.Custom.refUtilizador = res;
                 this.Custom.UpdateOrInsert();
+                if (_SIGA != null && !string.IsNullOrEmpty(_SIGA.IDSiga))
+                {
+                    _SIGA.refUtilizador = res;
+                    _SIGA.UpdateOrInsert();
+                }
             }
             if (MioApplication.SIGE.Params.Multibanco.UsaSistemaMultibanco
                     && MioApplication.SIGE.Params.Multibanco.UsaSistemaManual)
@@ -2995,8 +2996,7 @@ namespace QuabeLor.Business.Utilizadores {
         }
 
         /// <summary>
-        /// Fills defaults before saving. It still returns true when UpdateRow fails; only the
-        /// validation failure returns false.
+        /// Fills defaults before saving. Returns false when validation fails or UpdateRow fails.
         /// </summary>
         public override bool Update()
         {
@@ -3085,7 +3085,7 @@ namespace QuabeLor.Business.Utilizadores {
 
             UpdateTriggers();
 
-            return true;
+            return ret;
         }
 
         void UpdateTriggers()
@@ -3795,7 +3795,8 @@ namespace QuabeLor.Business.Utilizadores {
 
             foreach (UtilizadorConta c in ContaList)
             {
-                c.Plano.Delete();
+                if (c.Plano != null)
+                    c.Plano.Delete();
                 c.Delete();
             }
             if (this.SIGAUtilizador != null)
@@ -4201,7 +4202,7 @@ namespace QuabeLor.Business.Utilizadores {
         #endregion IsInTurmaEte
 
         /// <summary>
-        /// Disposes the last bitmap clone made by GetImagemBmp.
+        /// Disposes the bitmap held in bmp, if any.
         /// </summary>
         ~Utilizador()
         {
