@@ -62,7 +62,7 @@ namespace QuabeLor.Business.Entidades
 		}
 		/// <summary>
 		/// The code is stored in the shared code table, keyed by type name and ID. Reads are
-		/// cached. Writes go straight to the table and do not update the cached _Codigo.
+		/// cached. Writes go straight to the table and update the cached _Codigo.
 		/// </summary>
 		public string Codigo
 		{
@@ -88,6 +88,7 @@ namespace QuabeLor.Business.Entidades
 				}
 				_TabelaCodigo.Codigo = value;
 				_TabelaCodigo.UpdateOrInsert();
+				_Codigo = value;
 			}			 
 		}
 		public override IDBEntityListBase GetListInstance() 

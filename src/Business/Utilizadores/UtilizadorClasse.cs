@@ -136,6 +136,7 @@ namespace QuabeLor.Business.Utilizadores
 
                 _TabelaCodigo.Codigo = value;
                 _TabelaCodigo.UpdateOrInsert();
+                _Codigo = value;
             }
         }
         internal static UtilizadorClasse GetByID(Sige3Database db, long id)

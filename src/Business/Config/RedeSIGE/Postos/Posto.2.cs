@@ -149,6 +149,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
                 }
                 _TabelaCodigo.Codigo = value;
                 _TabelaCodigo.UpdateOrInsert();
+                _Codigo = value;
             }
         }
         public Business.Armazems.Armazem Armazem

@@ -123,7 +123,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
         {
             get 
             {
-                // Caches the code on first read; a later set does not refresh this cache.
+                // Caches the code on first read; a later set refreshes this cache.
                 if (this._Codigo != null) return _Codigo;
                 this._Codigo = Business.TabelaCodigos.TabelaCodigoList.GetCodigo(this.GetType().Name,this.ID);
                 return this._Codigo;
@@ -144,6 +144,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
                 }
                 _TabelaCodigo.Codigo = value;
                 _TabelaCodigo.UpdateOrInsert();
+                _Codigo = value;
             }
         }
         QuabeLor.Data.Lazy<Armazem> _Armazem;
