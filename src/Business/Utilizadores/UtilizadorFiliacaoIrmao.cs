@@ -251,11 +251,13 @@ namespace QuabeLor.Business.Utilizadores
                     }
                 }
 
-                // No linked sibling was found, so the first pre-registered sibling is used; that
-                // entry must have a PIUtilizador or this line throws.
+                // No linked sibling was found, so the first pre-registered sibling that has a
+                // PIUtilizador is used.
+                PIUtilizadorIrmaos primeiro = list.Find(i => i.PIUtilizador != null);
+                if (primeiro == null) return;
                 UtilizadorFiliacaoIrmao newitem = new UtilizadorFiliacaoIrmao(Sige3AppBase.Database);
                 newitem.refUtilizadorIrmao = userid;
-                newitem.refUtilizador = list[0].PIUtilizador.refUtilizadorCriado;
+                newitem.refUtilizador = primeiro.PIUtilizador.refUtilizadorCriado;
                 newitem.Insert();
             }
 
