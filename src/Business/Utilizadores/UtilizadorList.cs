@@ -686,8 +686,7 @@ namespace QuabeLor.Business.Utilizadores
             ut.SelectSemCartao(Sige3AppBase.AnoLectivoID);
 
             // A user is removed if they have a card, or if a card request already exists for them;
-            // the plist list is created but never filled by a Select here, so the second test
-            // depends on its state after construction.
+            // IndexOfUtilizadorID loads the open card requests itself, so plist needs no select.
             for (int i = this.Count - 1; i >= 0; i--)
             {
                 if (ut.IndexOfID(this[i].ID) == -1)
