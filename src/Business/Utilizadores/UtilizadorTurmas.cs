@@ -183,9 +183,9 @@ namespace QuabeLor.Business.Utilizadores
         {
             Utilizador ut = Utilizador.GetByID(db, ID);
 
-            // The list is bound to the shared Sige3AppBase.Database, not the db passed in, and
-            // stays empty until a select is called.
-            UtilizadorTurmas turmas = new UtilizadorTurmas(Sige3AppBase.Database,ut);
+            // The list is bound to the db passed in and filled with the user's classes.
+            UtilizadorTurmas turmas = new UtilizadorTurmas(db,ut);
+            turmas.SelectByUtilizador(ut);
 
             return turmas;
         }
