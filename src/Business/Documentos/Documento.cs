@@ -309,9 +309,9 @@ namespace QuabeLor.Business.Documentos
         private CestoCompraProdutosList _ProdutosCesto;
 
         /// <summary>
-        /// Produto do cesto de compras que esta a ser faturado actualmente.
+        /// Produtos do cesto de compras que estao a ser faturados actualmente, um por utilizador.
         /// </summary>
-        public CestoCompraProdutos ProdutoParaFaturcao { get; set; }
+        public List<CestoCompraProdutos> ProdutosParaFaturcao { get; } = new List<CestoCompraProdutos>();
 
 
         /// <summary>
@@ -2307,9 +2307,9 @@ namespace QuabeLor.Business.Documentos
                 // When a school-supplies cart item is being invoiced, its value is debited from
                 // the student's FundoPessoal account. No movement is made if that account is
                 // missing.
-                if (ProdutoParaFaturcao != null)
+                foreach (CestoCompraProdutos ProdutoParaFaturcao in ProdutosParaFaturcao)
                 {
-                    Utilizador ut = QuabeLor.Business.Utilizadores.Utilizador.GetByID(this.ProdutoParaFaturcao.refUtilizador);
+                    Utilizador ut = QuabeLor.Business.Utilizadores.Utilizador.GetByID(ProdutoParaFaturcao.refUtilizador);
                     UtilizadorConta uc = ut.GetConta(ContaTipos.FundoPessoal);
                     if (uc != null)
                     {

@@ -307,13 +307,14 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
             if (ut != null && QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.ForcaSelecaoUtilizador && Linha.refUtilizador == 0)
                 Linha.refUtilizador = ut.UtilizadorID;
 
-            // Replaced on every call. When the document is reused, it records only the last
-            // balance while its lines keep accumulating.
-            doc.ProdutoParaFaturcao = new CestoCompraProdutos(_parent.Database);
-            doc.ProdutoParaFaturcao.Data = DateTime.Now;
-            doc.ProdutoParaFaturcao.refProduto = p.ID;
-            doc.ProdutoParaFaturcao.Valor = (decimal)saldo;
-            doc.ProdutoParaFaturcao.refUtilizador = ut.ID;
+            // One record per call, so a reused document keeps each user's balance beside its
+            // line.
+            CestoCompraProdutos paraFaturar = new CestoCompraProdutos(_parent.Database);
+            paraFaturar.Data = DateTime.Now;
+            paraFaturar.refProduto = p.ID;
+            paraFaturar.Valor = (decimal)saldo;
+            paraFaturar.refUtilizador = ut.ID;
+            doc.ProdutosParaFaturcao.Add(paraFaturar);
 
             QuabeLor.Applications.MioApplicationBase.Log("docs:" + this.list.Count);
         }
