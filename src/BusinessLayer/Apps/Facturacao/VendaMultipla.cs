@@ -139,6 +139,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
         #region Processar
 
         bool _jaProcessado;
+        int _proximoUtilizador;
         /// <summary>
         /// Each failed check raises OnError and returns false before any document is issued. A
         /// series must belong to the chosen document type.
@@ -166,10 +167,12 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
             // Stops at the first user that fails. Documents already issued for earlier users
             // remain. Progress is reported before each user: with 4 users it reports 25, 50, 75,
             // 100.
-            for (int n = 0; n < this.Utilizadores.Count && b; n++)
+            for (int n = this._proximoUtilizador; n < this.Utilizadores.Count && b; n++)
             {
                 this.EventProgress((int)(((double)(100 * (n + 1)))/((double)this.Utilizadores.Count)));
                 b = this.ProcessarUtilizador(TransStart, this.Utilizadores[n]);
+                if (b)
+                    this._proximoUtilizador = n + 1;
             }
 
             // Only a run where every user succeeds marks the batch as processed. After a failure,
