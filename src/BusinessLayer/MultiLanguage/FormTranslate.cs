@@ -124,7 +124,7 @@ namespace QuabeLor.BusinessLayer.MultiLanguage
         /// </summary>
         public string Translate(string chave)
         {
-            int idx = IndexOfKey(chave);
+            int idx = Trans == null ? -1 : IndexOfKey(chave);
             if (idx >= 0)
                 return Trans[idx].Txt;
             else if (AutoAddKey)
