@@ -12,8 +12,8 @@ namespace QuabeLor.BusinessLayer.MultiLanguage
         public static DateTime Today
         {
             // A regional setting only decides the source: without one this is the local machine
-            // date, with one the application's Now, which may carry a time of day.
-            get { if (FormTranslate.LangRegional == null) return DateTime.Today; else return QuabeLor.Sige3.Business.Sige3AppBase.Now; }
+            // date, with one the date part of the application's Now.
+            get { if (FormTranslate.LangRegional == null) return DateTime.Today; else return QuabeLor.Sige3.Business.Sige3AppBase.Now.Date; }
         }
 
         /// <summary>
