@@ -68,12 +68,12 @@ namespace QuabeLor.CGD_GateWay
 
     public string BuildQueryString()
     {
-      // Converts cents to units in place, so each call divides again: 1050 becomes 10.50, and a
-      // second call would give 0.105.
-      if (AmmountInCentimos) ammout /= 100M;
+      // Converts cents to units without changing the stored amount: 1050 becomes 10.50.
+      decimal amountUnits = ammout;
+      if (AmmountInCentimos) amountUnits = ammout / 100M;
       // "F" gives two decimals in the current culture, so a comma separator is swapped for a dot:
       // 10.5 becomes "10.50".
-      string str1 = ammout.ToString("F").Replace(",", ".");
+      string str1 = amountUnits.ToString("F").Replace(",", ".");
       string str2 = "entityId=" + authentication.entityId;
       // User id and password are sent only when no authorization token is set.
       if (string.IsNullOrEmpty(authentication.Authorization)) str2 = str2 + "&userId=" + authentication.userId + "&password=" + authentication.password;
@@ -117,7 +117,8 @@ namespace QuabeLor.CGD_GateWay
       {
         int montanteMinimo = MioApplication.SIGE.Params.Multibanco.MontanteMinimo;
         int montanteMaximo = MioApplication.SIGE.Params.Multibanco.MontanteMaximo;
-        if (ammout < montanteMinimo || ammout > montanteMaximo) return Result.Error("Montante tem que ser entre " + montanteMinimo + " e " + montanteMaximo);
+        decimal montante = AmmountInCentimos ? ammout / 100M : ammout;
+        if (montante < montanteMinimo || montante > montanteMaximo) return Result.Error("Montante tem que ser entre " + montanteMinimo + " e " + montanteMaximo);
       }
       DateTime dateTime1 = Sige3AppBase.Database.GetNow();
       // The reference expires seven days after the database's current time unless an expiry date
