@@ -39,10 +39,11 @@ namespace QuabeLor.Data
             }
             catch (Exception ex)
             {
-                // Errors are logged, not thrown, and the bytes read before the failure are
+                // Errors are logged and then thrown again, so no partial data is
                 // returned.
                 LogWriter.WriteError("GetBytes", ex);
-            } // ignore outside data error
+                throw;
+            } // log outside data error
 
             byte[] retval = new byte[NumberOfBytes];
             System.Array.ConstrainedCopy(buffer, 0, retval, 0, NumberOfBytes);
