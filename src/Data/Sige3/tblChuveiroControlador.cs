@@ -48,10 +48,9 @@ namespace QuabeLor.Data.Sige3
              Parameters.Add(_Endereco);
              Parameters.Add(_Nome);
              Parameters.Add(Database.GetPC());
-             // Only the gateway reference goes through SetReference; the document series reference
-             // is sent as a plain number.
+             // The gateway and document series references both go through SetReference.
              Parameters.Add(SetReference(_refChuveiroGateWay));
-             Parameters.Add(_refTipoDocumentoSerie);
+             Parameters.Add(SetReference(_refTipoDocumentoSerie));
              Parameters.Add(Database.GetUSR());
         }
 
@@ -66,7 +65,7 @@ namespace QuabeLor.Data.Sige3
              Parameters.Add(_Nome);
              Parameters.Add(Database.GetPC());
              Parameters.Add(SetReference(_refChuveiroGateWay));
-             Parameters.Add(_refTipoDocumentoSerie);
+             Parameters.Add(SetReference(_refTipoDocumentoSerie));
              Parameters.Add(Database.GetUSR());
              Parameters.Add(this.ID);
         }
