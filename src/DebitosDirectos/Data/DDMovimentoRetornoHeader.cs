@@ -134,16 +134,16 @@ namespace QuabeLor.DebitosDirectos.Data
     /// <returns>bool</returns>
 		public override bool CanUpdate()
 		{
-			// Refuses to save when any stored header already has this RefOrd, so one return file
+			// Refuses to save when another stored header already has this RefOrd, so one return file
 			// cannot be imported twice.
 			Error = Errors.none;
 			// Looks up through the application-wide database, not this record's Database.
 			DDMovimentoRetornoHeaderList hList = new DDMovimentoRetornoHeaderList(Sige3AppBase.Database);
 			hList.SelectByRefOrd(RefOrd);
-			// A record that is already stored also finds itself here, so saving it again fails the
-			// same way.
-			if (hList.Count > 0)
-				Error = Errors.FicheiroJaProcessado;
+			// A record that is already stored also finds itself here; only other records count.
+			for (int i = 0; i < hList.Count; i++)
+				if (hList[i].ID != this.ID)
+					Error = Errors.FicheiroJaProcessado;
 			return (NoError);
 		}
 
@@ -197,8 +197,7 @@ namespace QuabeLor.DebitosDirectos.Data
 		}
 
 		/// <summary>
-		/// Uses the request-header layout, but the result is passed through a 19-character frame
-		/// instead of 80.
+		/// Uses the request-header layout, and the result is passed through an 80-character frame.
 		/// </summary>
 		public string ToTextLine()
 		{
@@ -211,7 +210,7 @@ namespace QuabeLor.DebitosDirectos.Data
 			strLine += this.Moeda.PadLeft(3, ' ');
 			strLine += this.DatPro.PadLeft(8, ' ');
 			strLine += this.RefOrd.PadLeft(20, '0');
-			strLine = MBformats.FormatarFrame(strLine, 19);
+			strLine = MBformats.FormatarFrame(strLine, 80);
 			return strLine;
 		}
 
