@@ -858,12 +858,10 @@ namespace QuabeLor.Partners
                                 if (unitCode > 0)
                                     unit = unitCode;
                         }
-                        // linha.Produto is dereferenced here even when the unit check above found
-                        // it null, so a product or gift line without a product throws. The catch
-                        // below then aborts the whole run.
+                        // A product or gift line without a product is sent with no product code.
                         MovimentoLinha linhaSIGA = new MovimentoLinha() {
                             IdUnit = unit,
-                            ProductCode = linha.Produto.Codigo,
+                            ProductCode = linha.Produto?.Codigo,
                             Quantity = (decimal)linha.Quant,
                             ProductDescription = linha.Descricao,
                             ProductValue = linha.TotalComIva,
