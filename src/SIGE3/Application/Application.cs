@@ -223,9 +223,9 @@ namespace QuabeLor.SIGE3.Application
             switch (error)
             {
                 case QuabeLor.SIGE3.Application.SIGEServer.SIGEServer.Errors.OpenFail:
-                    // If the retry handler returns true, the application is closed.
+                    // If the retry handler returns false, the application is closed.
                     bool cont = RaiseOnRetry(RetryType.ConnectSIGESERVER);
-                    if (cont)
+                    if (!cont)
                     {
                         RaiseCloseApplication();
                     }
