@@ -50,6 +50,7 @@ namespace QuabeLor.SIGE3.Application.SIGEServer
             tcp.OnAccess += new SIGEServerClient.EventAccess(tcp_OnAccess);
             tcp.OnError += new SIGEServerClient.EventError(tcp_OnError);
             tcp.OnRefeitorio += new SIGEServerClient.EventRefeitorio(tcp_OnRefeitorio);
+            tcp.OnSystem += new SIGEServerClient.EventSystem(tcp_OnSystem);
         }
 
         #endregion
@@ -256,10 +257,10 @@ namespace QuabeLor.SIGE3.Application.SIGEServer
             // Set before sending so a reply that arrives during SendAppConnection is not
             // overwritten.
             wait_appConn = true;
-            appConnSent = new AppConnection(hostName, tipo);
-            tcp.SendAppConnection(appConnSent);
             InitTimerAppConn();
             timerAppConn.Enabled = true;
+            appConnSent = new AppConnection(hostName, tipo);
+            tcp.SendAppConnection(appConnSent);
             while (wait_appConn) MioApplication.DoEvents();
 
             if (appConn == null)
@@ -288,8 +289,8 @@ namespace QuabeLor.SIGE3.Application.SIGEServer
         void timerAppConn_Elapsed(object sender, ElapsedEventArgs e)
         {
             timerAppConn.Enabled = false;
-            // Marks the timeout with an empty host and Results.none so CanStart stops waiting.
-            appConn = new AppConnection("", AplicacaoTipos.none, AppConnection.Results.none);
+            // Marks the timeout with no reply so CanStart stops waiting and returns ServerDead.
+            appConn = null;
             wait_appConn = false;
 
         }
