@@ -368,7 +368,7 @@ namespace QuabeLor.Sige3.ArtigosApoio
             aus.SelectByUtilizador(refUtilizador);
             for (int i = 0; i < aus.Count; i++)
             {
-                if (aus[i].refAnoLectivo == refAnoLectivo
+                if (aus[i].refAnoLectivo == (refAnoLectivo == 0 ? Sige3AppBase.AnoLectivoID : refAnoLectivo)
                     && aus[i].refProduto == refProduto
                     && aus[i].ID!=ID)
                 {
