@@ -89,10 +89,12 @@ namespace QuabeLor.Sige3.Business.Applications
 
         public DBConnectionStringResponse GetDBConnectionString(string name)
         {
-            // The message box only informs; execution continues and the next line throws when
-            // _server is null.
+            // When _server is null a message box is shown and null is returned.
             if (_server == null)
+            {
                 MessageBox.Show(MioResources._ServidorNulo);
+                return null;
+            }
             DBConnectionStringResponse result = _server.GetDBConnectionString(name);
 
             return result;
