@@ -90,6 +90,26 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void VerifyLogAcesso_AnEventWhoseLogIdIsAlreadyStoredLeavesNoTransactionOpen()
+        {
+            BTerminal t;
+            BioV2 bio = Terminal(out t);
+            Utilizador a = Pessoa();
+            Assert.True(new BLogAcesso(Db) { refUtilizadorID = a.ID, refTerminal = t.ID, SupremaLogID = 1, Data = Sige3AppBase.Now.AddDays(-1) }.Insert() > 0);
+            Assert.True(Enrol(bio, t, a).Ok);
+            Assert.True(SupremaAPI.Apresentar(t.IP, (ushort)t.Porto, a.ID.ToString()));
+
+            bio.VerifyLogAcesso(Sige3AppBase.Now.AddMinutes(-10), Sige3AppBase.Now.AddSeconds(5), t);
+            bool aberta = Db.IsInTransaction;
+            if (aberta)
+                Db.Rollback();
+            Assert.False(aberta);
+            var logs = new BLogAcessoList(Db);
+            logs.SelectRowByTerminalLast2000(t.ID);
+            Assert.Equal(new[] { 1L, 2L }, logs.Select(l => l.SupremaLogID).OrderBy(x => x));
+        }
+
+        [Fact]
         public void Terminal_ConnectsSetsTheClockOpensItsDoorAndRecordsItsInfo_AnUnknownDoorOrAddressIsRefused()
         {
             BTerminal t;
@@ -104,6 +124,8 @@ namespace QuabeLor.Tests
             Assert.True(Enrol(bio, t, Pessoa()).Ok);
             Assert.True(bio.RegistarTerminalInfoEnviado(t).Ok);
             Assert.Equal((1, 1), (BTerminalInfo2List.SelectByTerminal(t).NumUtilizadores, BTerminalInfo2List.SelectByTerminal(t).Enviado));
+            Assert.True(bio.DisConnect().Ok);
+            Assert.True(bio.Connect(Sige3AppBase.Now).Ok);
             Assert.True(bio.Reset().Ok);
         }
 
@@ -156,6 +178,11 @@ namespace QuabeLor.Tests
             Assert.Equal(regras.Select(r => r.TerminalID), bio.GetAccessGroup().Dados.OrderBy(x => x));
             var niveis = regras.Select(r => AcessoRegraProfilesTranslationList.GetByAcessoRegraProfiles(r.Profiles[0]).refTerminalID).ToList();
             Assert.NotEqual(niveis[0], niveis[1]);
+            CreateUpdates.RefreshScheduleTerminal(t.ID);
+            CreateUpdates.RefreshScheduleTerminal(t.ID);
+            var horarios = BScheduleList.GetByTerminalTipo(t.ID, 0);
+            Assert.NotEmpty(horarios);
+            Assert.All(horarios, h => Assert.Single(h.Horarios));
 
             var perfil = new BPerfilFeriado(Db) { Nome = "F" + Key() };
             Assert.True(perfil.Insert() > 0);
@@ -214,6 +241,13 @@ namespace QuabeLor.Tests
             Assert.True(RegistoTerminalTransferHelper.LogCreateOrUpdate(link, igual).IsOk);
             fila.SelectAllRowByTerminal(t.ID, 100);
             Assert.Equal(antes, fila.Count);
+
+            Utilizador semDedo = Utilizador.GetByID(ut.ID);
+            Assert.Null(semDedo.FingerPrint);
+            ut.FingerPrint = new byte[] { 1, 2, 3 };
+            Assert.True(RegistoTerminalTransferHelper.LogCreateOrUpdate(semDedo, ut).IsOk);
+            fila.SelectAllRowByTerminal(t.ID, 100);
+            Assert.Equal(antes + 1, fila.Count);
         }
     }
 }
