@@ -193,6 +193,9 @@ namespace QuabeLor.Tests
             Assert.True(mae.InsertRow() > 0);
             var mae2 = new QuabeLor.Business.Parentescos.Parentesco(Db) { Nome = "Mãe" };
             Assert.True(mae2.Insert() > 0);
+            var semAutorizacao = new Chamada(Db) { refAcompanhado = d.Ut.ID, refAcompanhante = mae.ID, refAcessoPonto = d.Ponto.ID };
+            Assert.Equal(0, semAutorizacao.Insert());
+            Assert.Equal(Chamada.Errors.SemAcompanhado, semAutorizacao.Error);
             Assert.True(new AcessosAcompanhados(Db) { refParentesco = mae2.ID, refUtilizadorAcompanhado = d.Ut.ID, refUtilizadorAcompanhante = mae.ID, DataValidade = Sige3AppBase.Now.AddDays(30) }.Insert() > 0);
 
             // The call is made at a porter's workstation (not bound to a local).
@@ -274,6 +277,7 @@ namespace QuabeLor.Tests
             dias.SelectByUtilizadorDatas(d.Ut.ID, dia.AddDays(-1), dia.AddDays(1));
             Assert.Equal((450, dia), (Assert.Single(dias).tempo, dias[0].data));
             Assert.Equal(QuabeLor.Strings.MioResources.Total_Dia + ": 07:30 " + QuabeLor.Strings.MioResources.Saldo + ": 00:30", dias.GetTempoTrabalho(7, dia));
+            Assert.Equal(QuabeLor.Strings.MioResources.Total_Dia + ": 07:30 " + QuabeLor.Strings.MioResources.Saldo + ": -00:30", dias.GetTempoTrabalho(8, dia));
             Assert.Equal(QuabeLor.Strings.MioResources.Total_Dia + ": 00:00 " + QuabeLor.Strings.MioResources.Saldo + ": -08:00", dias.GetTempoTrabalho(8, dia.AddDays(1)));
         }
 
@@ -424,6 +428,27 @@ namespace QuabeLor.Tests
             estadias = new AcessoParqueList(Db);
             estadias.SelectRowByUtilizadorNotPagas(d.Ut.ID);
             Assert.Empty(estadias);
+        }
+
+        [Fact]
+        public void Parque_ADayPassIsGivenOnceForItsDates_TheDayOfEntryIsCounted()
+        {
+            var d = NewDoor(false);
+            var produto = NewProduto(5, p => p.Tipo = QuabeLor.Business.Produtos.ProdutoTipos.Parque);
+            DateTime hoje = Sige3AppBase.Now.Date;
+            Func<AcessoRegraUtilizador> passe = () => new AcessoRegraUtilizador(Db) { refAcessoRegra = d.Regra.ID, refUtilizador = d.Ut.ID, refProduto = produto.ID,
+                tipoproduto = ParqueProdutoTipos.AcessoDias, DiasTotal = 10, UtilizaValidade = true, ValidadeFimActiva = true, ValidadeInicio = hoje, ValidadeFim = hoje.AddDays(9) };
+            var dias = passe();
+            Assert.True(dias.Insert() > 0, dias.ErrorMsg());
+            var outro = passe();
+            Assert.Equal(0, outro.Insert());
+            Assert.Equal(AcessoRegraUtilizador.Errors.RegraExiste, outro.Error);
+
+            Setting("UsaParque", "1");
+            var entra = d.Pass(AccessTypes.Entrada);
+            Assert.True(entra.Permit);
+            UtilizadorAcesso.RegisterAcesso(d.Cartao, AccessTypes.Entrada, entra.Data, entra.Data, d.Local.ID, false, entra, "", "", 0, d.Ponto, false);
+            Assert.Equal(1, AcessoRegraUtilizador.GetByID(Db, dias.ID).DiasUsados);
         }
 
         [Fact]
