@@ -49,6 +49,11 @@ namespace QuabeLor.Tests
             erro = GestaoEspacoBase.CreateHorarioHoje(local, ut, "Jogo", dia, dia.AddHours(10.5), dia.AddHours(12), p, new GestaoEspacoSubLocalList(Db), true);
             Assert.Equal(QuabeLor.Strings.MioResources.Horario_subreposto, erro);
             Assert.Equal("", GestaoEspacoBase.CreateHorarioHoje(local, ut, "Jogo", dia, dia.AddHours(11), dia.AddHours(12), p, new GestaoEspacoSubLocalList(Db), true));
+
+            // Paid at the till, the slot is no longer owed.
+            Assert.False(slot.IsPago());
+            Assert.True(pag.SetDocumentoLinha(Numero()));
+            Assert.True(Slots(local, dia, dia).Find(s => s.ID == slot.ID).IsPago());
         }
 
         [Fact]
