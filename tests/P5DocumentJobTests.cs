@@ -198,6 +198,8 @@ namespace QuabeLor.Tests
             Assert.Equal(new[] { a.ID, b.ID }, r.ListagemZ.Documentos.Select(d => d.ID).Where(id => id == a.ID || id == b.ID));
             Assert.Equal(r.ListagemZ.ID, Documento.GetByID(Db, b.ID).refListagemZ);
             Assert.Equal(QuabeLor.Business.Documentos.ListagensZ.ListagemZResult.Results.DocumentoListNull, QuabeLor.Business.Documentos.ListagensZ.ListagemZ.Create(true).Result);
+            // The latest report of the workstation can be deleted.
+            Assert.True(r.ListagemZ.CanDelete(), r.ListagemZ.ErrorMsg());
         }
 
         [Fact]
