@@ -54,6 +54,11 @@ namespace QuabeLor.Tests
             // A withdrawal record keeps the till's balance then.
             var l = FechoCaixa.ExecutaLevantamento(caixa, Sige3AppBase.Now, op).FechoCaixa;
             Assert.Equal((35m, FechoCaixaTipos.Levantamento), (FechoCaixa.Select(Db, l.ID).Valor, FechoCaixa.Select(Db, l.ID).Tipo));
+
+            // An opening that withdraws nothing has no transfer document; it can still be deleted.
+            var semLevantamento = Caixa(5m);
+            Assert.True(FechoCaixa.ExecutaAbertura(true, semLevantamento, Sige3AppBase.Now, op, 0m).Ok);
+            Assert.True(FechoCaixaList.SelectLastByPlanoTipo(Db, semLevantamento, FechoCaixaTipos.AbrirCaixa).Delete());
         }
 
         [Fact]
