@@ -161,6 +161,8 @@ namespace QuabeLor.Tests
             detalhe.Intregar(1);
             Assert.Equal("", detalhe.ErrorMsg());
             Assert.Equal(4, EntregaIncrementalDetalheList.GetByParentID(entrega.ID).Count);
+            // One soup of three (6.00) out of 7.00: the balance keeps the other two and the bread.
+            Assert.Equal(5m, EntregaIncremental.GetByID(entrega.ID).GetSaldo());
             var again = EntregaIncrementalDetalhe.GetByID(detalhe.ID);
             Assert.Equal(0, again.QuantidadeDisponivel);
             again.Intregar(1);
