@@ -118,6 +118,8 @@ namespace QuabeLor.Tests
             var r = sessao.EmitirDoc(ut.Conta, null, posto, caixa, Sige3AppBase.Now);
             Assert.True(r.IsOk, r.Message);
             Assert.Equal((-12m, 12m), (Saldo(ut), Saldo(caixa)));
+            sessao.RefreshEventos();
+            Assert.Equal(0m, sessao.Diferenca);                           // the document's event takes the money out again
             var lida = MoneySessionList.GetByUser(ut).Single(s => s.ID == sessao.ID);
             Assert.Equal((MoneySession.States.Closed, r.Value.ID), (lida.State, lida.refDocumento));
         }
