@@ -51,6 +51,7 @@ namespace QuabeLor.Tests
             Assert.Equal(3, hist.Count);
 
             Assert.True(subst.Libertar());
+            Assert.True(Read(subst.ID).Libertar());                      // a card with no owner is freed again
             Assert.Equal(0, Read(subst.ID).refUtilizador);
             Assert.Equal((ut.ID, CartaoEstados.Activo), (Read(normal.ID).refUtilizador, Read(normal.ID).Estado));
             Assert.Null(Cartao.GetValidByNumber(subst.CardNumber.ToString()));
@@ -73,6 +74,10 @@ namespace QuabeLor.Tests
             Assert.True(old.Atribuir(outro));
             Assert.Null(Cartao.GetValidByNumber(old.CardNumber.ToString()));
             Assert.Equal(a.ID, Cartao.GetValidByNumber(a.CardNumber.ToString()).ID);
+            var bloqueado = new Cartao(Db) { CardNumber = a.CardNumber, TipoAsInt = 1, Estado = CartaoEstados.Bloqueado };
+            Assert.True(bloqueado.Insert() > 0, bloqueado.ErrorMsg());   // a blocked twin of an active number
+            Assert.False(Read(bloqueado.ID).Atribuir(outro));
+            Assert.Equal(CartaoEstados.Activo, Read(old.ID).Estado);     // refused, it blocked no card of outro
         }
 
         /// <summary>A profile of the operator's own granting the action (kept in the action catalogue, available) at a level.</summary>
