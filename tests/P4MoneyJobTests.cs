@@ -163,5 +163,15 @@ namespace QuabeLor.Tests
             Assert.Equal((12.5m, posto.ID), (fecho.Valor, fecho.refPosto));
             Assert.Equal((0m, 12.5m), (Saldo(caixa), Saldo(cofre)));
         }
+
+        [Fact]
+        public void Posto_AWorkstationWhoseTillSettingIsEmptyCanBeDeleted()
+        {
+            var outro = new Posto(Db) { Nome = Uniq("Posto"), Descricao = "teste", IP = Ip() };
+            Assert.True(outro.Insert() > 0, outro.ErrorMsg());
+            var planoCaixa = QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, outro, "PlanoCaixa", "", false);
+            Undo(() => planoCaixa.Delete());
+            Assert.True(outro.CanDelete(), outro.ErrorMsg());
+        }
     }
 }
