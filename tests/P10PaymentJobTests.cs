@@ -476,6 +476,22 @@ namespace QuabeLor.Tests
             Assert.True(File.Exists(Path.Combine(raiz, "errada", id + ".AEPR")));
         }
 
+        [Fact]
+        public void OrderByDataSerie_TakesTheBanksFilesOldestFirstEachOnce()
+        {
+            string raiz = Path.Combine(Path.GetTempPath(), "p10ord" + Tag());
+            Directory.CreateDirectory(raiz);
+            // Three days' files, listed newest first.
+            string[] ficheiros = new[] { "202403031", "202403021", "202403011" }.Select(id =>
+            {
+                string f = Path.Combine(raiz, id + ".MEPS");
+                File.WriteAllText(f, Linha("0MEPS00000001" + "12345678" + id + id));
+                return f;
+            }).ToArray();
+
+            Assert.Equal(new[] { ficheiros[2], ficheiros[1], ficheiros[0] }, MBformats.OrderByDataSerie(ficheiros));
+        }
+
         /// <summary>The balance of a print account in the sector's Equitrac database (null: no account).</summary>
         private static decimal? SaldoEquitrac(SectorEquitrac sector, string codigo)
         {
