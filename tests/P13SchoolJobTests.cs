@@ -188,6 +188,11 @@ namespace QuabeLor.Tests
             var pubs = new NotasPublicacaoList(Db);
             pubs.SelectAll();
             Assert.False(Assert.Single(pubs, x => x.reflNotasPeriodo == p1.ID).Activo);
+
+            // A period made by name has its unpublished publication too.
+            var p3 = NotasPeriodoList.GetOrCreateByNome(TipoRegimes.Modular, "Exame " + Tag());
+            pubs.SelectAll();
+            Assert.False(Assert.Single(pubs, x => x.reflNotasPeriodo == p3.ID).Activo);
         }
 
         [Fact]
@@ -311,6 +316,10 @@ namespace QuabeLor.Tests
             Assert.False(a.IsFull(al));
             inscrever(turmas[1], uts[1], true, false, 6);
             Assert.True(a.IsFull(al));
+
+            // The operator answers No to removing it with its levels and classes: not deleted, and not reported so.
+            Assert.False(a.Delete());
+            Assert.NotNull(Actividade.GetByID(a.ID));
         }
 
         [Fact]
