@@ -260,13 +260,20 @@ namespace QuabeLor.Tests
             Assert.True(outro.Insert() > 0, outro.ErrorMsg());
             var est = Establecimento.GetByID(Establecimento.GetDefaultEntidade());
             var dia = Dia();
-            foreach (var (ut, cantina, n) in new[] { (c.Ut, c, 2), (outro, c, 1), (fora.Ut, fora, 1) })
+            foreach (var (ut, cantina, n) in new[] { (c.Ut, c, 2), (fora.Ut, fora, 1) })
                 Assert.NotNull(Refeicao.AddMarcacaoSemDocumento(ut, est, dia, cantina.Refeitorio, cantina.Periodo, cantina.Produto, n, 2.5m, false, 0, RefeicaoOrigem.Self, "", 0, c.Escalao));
+            var multa = Refeicao.AddMarcacaoSemDocumento(outro, est, dia, c.Refeitorio, c.Periodo, c.Produto, 1, 2.5m, true, 1m, RefeicaoOrigem.Self, "", 0, c.Escalao);
+            Assert.NotNull(multa);
 
             var row = Assert.Single(QuabeLor.Business.SIGE3.Refeitorio.StatsRefeicoes.ByDates(dia, dia));
             Assert.Equal((c.Produto.ID, 3, 0), (row.Produto.ID, row.Marcadas, row.Servidas));
             var main = QuabeLor.BusinessLayer.Apps.Refeitorio.Refeitorio.GetStatsMain(c.Periodo, dia);
             Assert.Equal((c.Produto.ID, 3), (Assert.Single(main).Produto.ID, main[0].Total));
+
+            // The penalty meal, once eaten, counts as served.
+            Assert.NotNull(Refeicao.AddConsumo(db, Refeicao.GetByID(multa.refRefeicao), outro, dia, c.Refeitorio, c.Periodo, c.Produto, 1));
+            row = Assert.Single(QuabeLor.Business.SIGE3.Refeitorio.StatsRefeicoes.ByDates(dia, dia));
+            Assert.Equal((1, 1, 0), (row.MarcadasMulta, row.ServidasMulta, row.PorServirMulta));
         }
 
         [Fact]
