@@ -75,6 +75,15 @@ namespace QuabeLor.Tests
             Assert.Equal(35, bloco.GetDiasUteis(ut, a, new DateTime(2037, 9, 4)));   // Mondays and Wednesdays, 1 Sep to 31 Dec
             Assert.Null(a.GetToFacturar(new DateTime(2037, 9, 11)));
             Assert.Equal(blocos[1].ID, a.GetToFacturar(new DateTime(2038, 1, 5)).ID);
+
+            // A block across the new year (September to June) bills its ten months.
+            var anual = new AvencaPeriodicidade(Db) { Nome = "Anual " + Tag() };
+            Assert.True(anual.Insert() > 0, anual.ErrorMsg());
+            var ano = new AvencaPeriodicidadeBloco(Db) { refAvencaPeriodicidade = anual.ID, Nome = "Ano", IniDia = 1, IniMes = 9, FimDia = 30, FimMes = 6, FactIniDia = 1, FactIniMes = 9, FactFimDia = 10, FactFimMes = 9 };
+            Assert.True(ano.Insert() > 0, ano.ErrorMsg());
+            var avencaAno = new UtilizadorAvenca(Db) { refUtilizador = NewUser().ID, refAvencaPeriodicidade = anual.ID, refAnoLectivo = Sige3AppBase.AnoLectivoID, Inicio = new DateTime(2037, 1, 1), Seg = true };
+            Assert.True(avencaAno.Insert() > 0, avencaAno.ErrorMsg());
+            Assert.Equal(10, avencaAno.GetMeses(new DateTime(2037, 9, 4)).Count);
         }
 
         [Fact]
