@@ -113,6 +113,18 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void Insert_ANewUsersSIGADataIsSavedWithHim()
+        {
+            var irmao = NewUser();
+            var ut = new Utilizador(Db) { Nome = "Aluno " + Tag(), Tipo = UtilizadorTipos.funcionario, refRefeitorio = irmao.refRefeitorio, refFeriasPerfil = irmao.refFeriasPerfil };
+            ut.UtilizadorAnoLectivo.refEscalao = irmao.UtilizadorAnoLectivo.refEscalao;
+            string idSiga = "SIGA" + Tag();
+            ut.SIGA.IDSiga = idSiga;
+            Assert.True(ut.Insert() > 0, ut.ErrorMsg());
+            Assert.Equal(idSiga, QuabeLor.Business.SIGAUtilizadores.SIGAUtilizador.GetByIDUtilizador(ut.ID)?.IDSiga);
+        }
+
+        [Fact]
         public void Update_WithNoUpdateAddressInstallsNothingAndSaysSo()
         {
             string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", "Update.log");
