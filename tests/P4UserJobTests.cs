@@ -110,6 +110,7 @@ namespace QuabeLor.Tests
 
                 Grant(op, Sige3AppBase.Instance.SecurityName, 0);
                 Assert.False(MioApplication.Login(stored, "1234"));
+                Assert.False(MioApplication.Login(stored, stored.Pin));   // the stored hash is no PIN
                 Assert.True(MioApplication.Login(stored, "4321"));
                 Assert.Equal(op.ID, MioApplication.Operador.ID);
             }
