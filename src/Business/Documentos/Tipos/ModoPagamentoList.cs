@@ -44,8 +44,8 @@ namespace QuabeLor.Business.Documentos.Tipos
       }
 
       /// <summary>
-      /// Returns the sales point's methods (or all methods if none are configured), keeping only
-      /// types 5, 6, 7 and 9 and removing SemPagamento.
+      /// Returns the sales point's methods (or all methods if none are configured), removing
+      /// types 5, 6, 7 and 9 and SemPagamento.
       /// </summary>
       public static ModoPagamentoList GetAllPOS()
       {

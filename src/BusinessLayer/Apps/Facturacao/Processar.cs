@@ -153,7 +153,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
             {
                 if (!p.UsaDatas) return true;
                 // This excludes a dependant whose period starts after the processing date, or ends
-                // before it. MioCompare.Dates is read as positive when its first argument is
+                // before it. MioCompare.Dates is positive when its second argument is
                 // later. Dependants with UsaDatas off are always kept.
                 if (MioCompare.Dates(proc.Data, p.DataInicio) > 0) return false;
                 if (MioCompare.Dates(p.DataFim, proc.Data) > 0) return false;
