@@ -1573,6 +1573,7 @@ namespace QuabeLor.Business.Utilizadores {
         private UtilizadorContaList _contaCInativaList;
         private UtilizadorContaList _contaListByTipo;
         private ContaTipos? _contaListByTipoTipo;
+        private UtilizadorContaList _contaListByTipoExclude;
         private ContaTipos? _contaListByTipoExcludeTipo;
         private UtilizadorContaList _contaListForcedByTipo;
         private UtilizadorConta _conta;
@@ -1727,8 +1728,8 @@ namespace QuabeLor.Business.Utilizadores {
             return this._contaCInativaList;
         }
         /// <summary>
-        /// Shares the _contaListByTipo cache with GetContaListByTipoExcludeSubstituidas; each reuses
-        /// the cached list only when it built it itself for the same type.
+        /// Reuses the cached list only for the type it was built for; GetContaListByTipoExcludeSubstituidas
+        /// keeps its own.
         /// </summary>
         public UtilizadorContaList GetContaListByTipo(ContaTipos tipo)
         {
@@ -1750,8 +1751,8 @@ namespace QuabeLor.Business.Utilizadores {
 
         public UtilizadorContaList GetContaListByTipoExcludeSubstituidas(ContaTipos tipo)
         {
-            if (this._contaListByTipo != null && this._contaListByTipoTipo == null && this._contaListByTipoExcludeTipo == tipo)
-                return this._contaListByTipo;
+            if (this._contaListByTipoExclude != null && this._contaListByTipoExcludeTipo == tipo)
+                return this._contaListByTipoExclude;
             UtilizadorContaList contaList = new UtilizadorContaList(Database);
             contaList.SelectByUtilizador(this);
             for (int i = contaList.Count - 1; i >= 0; i--)
@@ -1761,10 +1762,9 @@ namespace QuabeLor.Business.Utilizadores {
                     contaList.RemoveAt(i);                    
                 }
             }
-            this._contaListByTipo = contaList;
-            this._contaListByTipoTipo = null;
+            this._contaListByTipoExclude = contaList;
             this._contaListByTipoExcludeTipo = tipo;
-            return this._contaListByTipo;
+            return this._contaListByTipoExclude;
         }
 
         #region Conta
