@@ -118,10 +118,6 @@ namespace QuabeLor.Sige3.Business
                     if (CarregarMB(car.Processo, -car.Montante))
                     {
 
-                        // The ID is recorded as soon as the top-up posts, before the movement row
-                        // is inserted.
-                        ids.Add(car.ID);
-
                         if (!MBTransferencia.InsertMovimento(car.ID))
                         {
                             Sige3AppBase.Database.RollbackIfStartedByMe(true);
@@ -129,6 +125,8 @@ namespace QuabeLor.Sige3.Business
                         }
                     
                     Sige3AppBase.Database.CommitIfStartedByMe(true);
+                    // The ID is recorded only once the top-up and its movement row are committed.
+                    ids.Add(car.ID);
                     }
                     else
                     {
@@ -161,7 +159,7 @@ namespace QuabeLor.Sige3.Business
                     QuabeLor.Applications.MioApplicationBase.Log("Carregamentos MB ERRO Erro a processar carregamentos");
                     return false;
                 }
-            } while (ids.Count > 30000);
+            } while (ids2 != ids);
 
             return true;
         }
@@ -192,7 +190,7 @@ namespace QuabeLor.Sige3.Business
                         if (!MBTransferencia.InsertMovimento(car.ID))
                         {
                             Sige3AppBase.Database.RollbackIfStartedByMe(true);
-                            continue;
+                            return false;
                         }
                         else
                         {
@@ -220,7 +218,7 @@ namespace QuabeLor.Sige3.Business
                         Sige3AppBase.Database.RollbackIfStartedByMe(true);
                         return false;
                     }
-                } while (ids.Count > 30000);
+                } while (ids2 != ids);
 
 
                 Sige3AppBase.Database.CommitIfStartedByMe(true);
