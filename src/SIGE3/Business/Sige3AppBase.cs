@@ -736,8 +736,9 @@ namespace QuabeLor.Sige3.Business
 
 
 
-                    // entidade.ID is dereferenced here, so this branch assumes a non-null target.
-                    var entidadeNova = Entidade.GetByID(entidade.ID);
+                    // A null target stays null after the reset, and any other entity is loaded
+                    // again by its ID.
+                    var entidadeNova = entidade == null ? null : Entidade.GetByID(entidade.ID);
 
 
                     Database.EntidadeActual = entidadeNova;
@@ -1039,9 +1040,9 @@ namespace QuabeLor.Sige3.Business
 
         public static SecurityResult CheckSecurityLoginApplicacao(Operador op)
         {
-            // Admin and internal operators pass without profile checks. This uses the logged-in
-            // operator, while the checks below use op.
-            if (Info.Operator.IsAdmin || Info.Operator.IsQuabeLor)
+            // Admin and internal operators pass without profile checks. This uses op, as do the
+            // checks below.
+            if (op.IsAdmin || op.IsQuabeLor)
                 return SecurityResult.NewOk();
             //Aplicação
             ProfileActionList acts = new ProfileActionList(Database);
