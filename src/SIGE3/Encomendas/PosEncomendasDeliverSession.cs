@@ -191,11 +191,11 @@ namespace QuabeLor.Sige3.Encomendas
                 // here.
                 conta_complementar = _ut.GetConta(ContaTipos.Tesouraria);
 
-                if (_conta.GetSaldoComCreditoInv() >= _Encomendas.GetTotal(true).Valor)
+                if (_conta.GetSaldoComCreditoInv() >= _Encomendas.GetFaltaPagar(true).Valor)
                     return AnaliseSaldoResult.Ok();
 
                 if (_conta.GetSaldoComCreditoInv() + conta_complementar.GetSaldoComCreditoInv() < _Encomendas.GetFaltaPagar(true).Valor)
-                    return AnaliseSaldoResult.Insuficiente((_Encomendas.GetTotal(true).Valor - (_conta.GetSaldoComCreditoInv() + conta_complementar.GetSaldoComCreditoInv())));
+                    return AnaliseSaldoResult.Insuficiente((_Encomendas.GetFaltaPagar(true).Valor - (_conta.GetSaldoComCreditoInv() + conta_complementar.GetSaldoComCreditoInv())));
 
                 // Example: own balance 30, still to pay 50, so 30 is drawn from this account and
                 // 20 is transferred.
