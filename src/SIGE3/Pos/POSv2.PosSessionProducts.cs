@@ -42,7 +42,7 @@ namespace QuabeLor.Sige3.Pos {
             int index = IndexOf(produto);
             // A line with a meal parent is never merged with a new add. The same product gets a
             // fresh line, so a parent's component stays apart from loose units.
-            if (index == -1 || this[index].Parent != null) {
+            if (index == -1 || this[index].Parent != null || parent != null) {
                 index = Count;
                 PosSessionProdutc p = NewProducto(produto, parent);
                 this.Add(p);
@@ -266,13 +266,14 @@ namespace QuabeLor.Sige3.Pos {
             PrecoProdutoRefeicoesANegativo r = new PrecoProdutoRefeicoesANegativo() { Numero = N };
             for (int i = 0; i < Count; i++) {
                 PosSessionProdutc sorDC = sorted[i];
+                double oldQuant = sorDC.Quant;
                 if (sorDC.Tipo == QuabeLor.Business.Pos.IPosSessionLineTipos.PRODREFEICAO) {
-                    // When a meal line holds at least N units, N of them are dropped from its
-                    // quantity. Otherwise the whole line is zeroed and only its whole units are
-                    // counted.
-                    if (sorDC.Quant >= N) {
-                        sorDC.SetQuant(sorDC.Quant - N);
-                        r.Numero -= N;
+                    // When a meal line holds at least the meals still to exclude, that many are
+                    // dropped from its quantity. Otherwise the whole line is zeroed and only its
+                    // whole units are counted. The line's quantity is put back once it is totalled.
+                    if (sorDC.Quant >= r.Numero) {
+                        sorDC.SetQuant(sorDC.Quant - r.Numero);
+                        r.Numero -= r.Numero;
                     }
                     else {
                         r.Numero -= (int)sorDC.Quant;
@@ -282,6 +283,7 @@ namespace QuabeLor.Sige3.Pos {
                 // Every line's total is added, including non-meal lines, so rr is the full total
                 // less the excluded meals.
                 rr = rr.SomadoCom(sorted[i].Total);
+                sorDC.SetQuant(oldQuant);
             }
             r.Total = rr;
             return r;
