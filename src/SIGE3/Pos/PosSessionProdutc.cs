@@ -805,8 +805,10 @@ namespace QuabeLor.Sige3.Pos
         {
             // With no document, the displayed price is returned. Otherwise the supplier cost for
             // the document's third party is formatted and stored in custo.
-            if (d == null || this.custo != null)
+            if (d == null)
                 return this.PrecoAsStr;
+            if (this.custo != null)
+                return this.custo;
             this.custo = MioConv.ToStr(this.Produto.GetCustoByFornecedor(d.refTerceiro));
             return this.custo;
         }
