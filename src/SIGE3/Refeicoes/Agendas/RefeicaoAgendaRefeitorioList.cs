@@ -49,7 +49,14 @@ namespace QuabeLor.Sige3.Refeicoes.Agendas
         /// </summary>
         public RefeicaoAgendaRefeitorioList Clone()
         {
-            return (RefeicaoAgendaRefeitorioList) MemberwiseClone();
+            RefeicaoAgendaRefeitorioList list = new RefeicaoAgendaRefeitorioList(Database);
+
+            for (int i = 0; i < Count; i++)
+                list.Add(this[i]);
+
+            list.Pages = Pages;
+
+            return list;
         }
 
         /// <summary>
