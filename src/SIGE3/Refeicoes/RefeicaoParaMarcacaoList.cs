@@ -108,10 +108,10 @@ namespace QuabeLor.Sige3.Refeicoes
             RefeicaoParaMarcacaoList mealList = ral.GetAsRefeicaoParaMarcacao();
 
             // Walks backwards so that RemoveAt does not shift the entries still to be visited.
-            // Only the date parts are compared. Entries whose date is later than dt.Date are
+            // Only the date parts are compared. Entries whose date is earlier than dt.Date are
             // dropped; entries on dt's own day are kept.
             for (int i = mealList.Count - 1; i >= 0; i--)
-                if (DateTime.Compare(dt.Date, mealList[i].Data.Date) < 0)
+                if (DateTime.Compare(dt.Date, mealList[i].Data.Date) > 0)
                     mealList.RemoveAt(i);
             return mealList;
         }
