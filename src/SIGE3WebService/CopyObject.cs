@@ -125,7 +125,7 @@ namespace SIGE3WebService
                 {
                     String ex = exclusion.Find(k => k == pis[i].Name);
                     if (String.IsNullOrEmpty(ex))
-                        pis[i].SetValue(obj, objValues[i], null);
+                        pis[i].SetValue(item, objValues[i], null);
                 }
             }
         }
