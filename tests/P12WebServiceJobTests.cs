@@ -393,7 +393,11 @@ namespace QuabeLor.Tests
             Assert.True(armazem.Insert() > 0, armazem.ErrorMsg());
             var ontem = DateTime.Today.AddDays(-1);
             Assert.True(new QuabeLor.Business.Produtos.IOs.ProdutoIO(Db) { refProduto = p.ID, refArmazem = armazem.ID, Tipo = QuabeLor.BusinessLayer.IOs.ProdutoIOTipo.Entrada, Quant = 10, Data = ontem, Descricao = "entrada" }.Insert() > 0);
-            Assert.False(SIGE3WebService.DataClasses.WSProdutoIO.SetStockDataArmazem(NewProduto(ProdutoTipos.Produto, 1m).ID, armazem.ID, "contagem", 4, DateTime.Today));
+            // A product with no movement there yet gets its first stock, by either correction.
+            long novo = NewProduto(ProdutoTipos.Produto, 1m).ID, outro = NewProduto(ProdutoTipos.Produto, 1m).ID;
+            Assert.True(SIGE3WebService.DataClasses.WSProdutoIO.SetStockDataArmazem(novo, armazem.ID, "contagem", 4, DateTime.Today));
+            Assert.True(SIGE3WebService.DataClasses.WSProdutoIO.SetStock(outro, armazem.ID, "contagem", 5, DateTime.Today));
+            Assert.Equal((4d, 5d), ((double)Db.PropertiesProvider.Produto_StockADataArmazem(novo, DateTime.Today, armazem.ID), (double)Db.PropertiesProvider.Produto_Stock(outro, armazem.ID, DateTime.Today)));
             Assert.True(SIGE3WebService.DataClasses.WSProdutoIO.SetStockDataArmazem(p.ID, armazem.ID, "contagem", 7, DateTime.Today));
             Assert.Equal((10d, 7d, 7d), (SIGE3WebService.DataClasses.WSProdutoIO.GetStock(ws, ontem), SIGE3WebService.DataClasses.WSProdutoIO.GetStock(ws, armazem.ID, DateTime.Today), SIGE3WebService.DataClasses.WSProdutoIO.GetStock(ws, DateTime.Today)));
             var movimentos = SIGE3WebService.DataClasses.WSProdutoIO.GetByProdutoDatas(ws, ontem, DateTime.Today);

@@ -148,9 +148,9 @@ namespace SIGE3WebService.DataClasses
         public static bool SetStock(Int64 produtoID, Int64 armazemid, string descricao, double valor, DateTime data)
         {
             object obj = Sige3AppBase.Database.PropertiesProvider.Produto_Stock(produtoID, armazemid, data);
-            // With no current stock value nothing is written and false is returned, so the first
-            // stock of a product cannot be set this way.
-            if (obj == null || obj == DBNull.Value) return false;
+            // With no current stock value the stock is taken as 0, so the first stock of a
+            // product can be set this way.
+            if (obj == null || obj == DBNull.Value) obj = 0.0;
             double stockOld = (double)obj;
             double stockCorrigir = valor - stockOld;
             // When the stock already equals the target, true is returned and no movement is
@@ -174,7 +174,7 @@ namespace SIGE3WebService.DataClasses
         public static bool SetStockDataArmazem(Int64 produtoID, Int64 armazemid, string descricao, double valor, DateTime data)
         {
             object obj = Sige3AppBase.Database.PropertiesProvider.Produto_StockADataArmazem(produtoID, data, armazemid);
-            if (obj == null || obj == DBNull.Value) return false;
+            if (obj == null || obj == DBNull.Value) obj = 0.0;
             double stockOld = (double)obj;
             double stockCorrigir = valor - stockOld;
             if (stockCorrigir == 0) return true;
