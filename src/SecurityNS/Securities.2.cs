@@ -273,6 +273,7 @@ namespace SecurityNS
                     SenhasListar = Securities.GetValue("SenhasListar");
                     SenhasCriar = Securities.GetValue("SenhasCriar");
                     SenhasRefeicao = Securities.GetValue("SenhasRefeicao");
+                    ConsumirOntem = Securities.GetValue("ConsumirOntem");
                 }
 
                 [DefaultValue(false)]
