@@ -511,12 +511,13 @@ namespace SecurityNS
                     }
 
                     /// <summary>
-                    /// Only three keys are read here, while four properties are declared below.
+                    /// Four keys are read here, one for each property declared below.
                     /// Each property keeps whatever this method last assigned to it.
                     /// </summary>
                     internal static void Refresh()
                     {
                         HorariosTHOR = Securities.GetValue("HorariosTHOR");
+                        E360 = Securities.GetValue("E360");
                         HorariosGPUntis = Securities.GetValue("HorariosGPUntis");
                         HorariosDCS = Securities.GetValue("HorariosDCS");
                     }
