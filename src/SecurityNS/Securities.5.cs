@@ -232,6 +232,7 @@ namespace SecurityNS {
           LocaisGruposPA = Securities.GetValue("LocaisGruposPA");
           LocaisPontosAcessoConf = Securities.GetValue("LocaisPontosAcessoConf");
           LocaisPontosAcesso = Securities.GetValue("LocaisPontosAcesso");
+          LocaisPontoAcessoElevador = Securities.GetValue("LocaisPontoAcessoElevador");
           // LimparOcupacao sits among the location flags but has its own key. It can be granted
           // without LocaisRede, and the reverse also holds.
           LimparOcupacao = Securities.GetValue("LimparOcupacao");
