@@ -105,7 +105,8 @@ namespace SecurityNS
                     _ActionList = null;
                 }
 
-                _ActionProfileList.SelectByOperador(OperadorActual.ID);
+                if (OperadorActual != null)
+                    _ActionProfileList.SelectByOperador(OperadorActual.ID);
             }
 
             ActualizaRefMB = GetValue("ActualizaRefMB");
