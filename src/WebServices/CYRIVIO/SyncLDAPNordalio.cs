@@ -43,19 +43,24 @@ namespace QuabeLor.WebServices.CYRIVIO
                 lastImport = cItem.Valor;
             QuabeLor.Applications.MioApplicationBase.Log("A importar utilizadores LDAP");
             UtilizadorList result = new UtilizadorList(Sige3AppBase.Database);
-            // A URL whose search fails gives null and is skipped, and the watermark still moves
-            // forward past it.
+            // A URL whose search fails gives null and is skipped, and the watermark is then left
+            // where it was.
+            bool todosOk = true;
             foreach (string u in urls)
             {
                 UtilizadorList Lista = ProcessaLDapUtilizadores(u, lastImport, startDate);
                 if (Lista != null)
                     result.AddRange(Lista);
+                else
+                    todosOk = false;
             }
+            if (!todosOk)
+                return result;
             if (cItem == null)
                 cItem = new ConfigParam(Sige3AppBase.Database);
             cItem.Chave = "LastImportLDAP";
-            // The watermark is written even when some URLs failed, so entries changed before
-            // startDate on a failed URL are not asked for again by this filter.
+            // The watermark is written only when every URL succeeded, so entries on a failed URL
+            // are asked for again on the next run.
             cItem.Valor = startDate.ToString("yyyyMMddHHmmss");
             cItem.UpdateOrInsert();
 
@@ -142,8 +147,8 @@ namespace QuabeLor.WebServices.CYRIVIO
         /// <summary>
         /// Looks up the user by mail in ExternalID, creating it when absent; processoprofessor and
         /// processoalunos receive the fax and pager attributes. The process number is set only on
-        /// creation and throws FormatException on a non-numeric value, which ends the whole URL's
-        /// import.
+        /// creation; an empty student value leaves it 0, and another non-numeric value throws
+        /// FormatException, which ends the whole URL's import.
         /// </summary>
         private Utilizador ImportarUtilizador(string nome, string email, string classe, string externalid, string processoprofessor, string processoalunos)
         {
@@ -162,7 +167,7 @@ namespace QuabeLor.WebServices.CYRIVIO
                 u.Processo = 0;
                 u.Nome = nome;
                 u.ExternalID = email;
-                if (tipo == UtilizadorTipos.aluno)
+                if (tipo == UtilizadorTipos.aluno && !string.IsNullOrEmpty(processoalunos))
                     u.Processo = long.Parse(processoalunos);
                 else
                     if (tipo == UtilizadorTipos.professor)
