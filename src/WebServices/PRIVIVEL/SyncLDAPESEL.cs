@@ -18,7 +18,7 @@ namespace QuabeLor.WebServices.PRIVIVEL
 
         /// <summary>
         /// Same watermark logic as the other directory import: the cutoff starts at 1900 when unset
-        /// and moves to startDate after all URLs, even failed ones.
+        /// and moves to startDate only when every URL was imported without failure.
         /// </summary>
         internal override UtilizadorList syncUtilizadores(DateTime startDate, List<string> urls)
         {
@@ -33,12 +33,17 @@ namespace QuabeLor.WebServices.PRIVIVEL
                 lastImport = cItem.Valor;
             MioApplicationBase.Log("A importar utilizadores LDAP");
             UtilizadorList result = new UtilizadorList(Sige3AppBase.Database);
+            bool todosOk = true;
             foreach (string u in urls)
             {
                 UtilizadorList Lista = ProcessaLDapUtilizadores(u, lastImport, startDate);
                 if (Lista != null)
                     result.AddRange(Lista);
+                else
+                    todosOk = false;
             }
+            if (!todosOk)
+                return result;
             if (cItem == null)
                 cItem = new ConfigParam(Sige3AppBase.Database);
             cItem.Chave = "LastImportLDAP";
