@@ -633,6 +633,7 @@ namespace SecurityNS
                     AppPOS = Securities.GetValue("AppPOS");
                     AppGestor = Securities.GetValue("AppGestor");
                     AppMonitorizacao = Securities.GetValue("AppMonitorizacao");
+                    AppChamada_Acompanhates = Securities.GetValue("AppChamada_Acompanhates");
                     AppWeb = Securities.GetValue("AppWeb");
                 }
             }

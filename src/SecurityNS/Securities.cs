@@ -608,6 +608,7 @@ namespace SecurityNS
                     FacturacaoDocAbrir = GetValue("FacturacaoDocAbrir");
                     FacturacaoDocMBProcessados = GetValue("FacturacaoDocMBProcessados");
                     VerDocumentos = GetValue("VerDocumentos");
+                    MultasFaturacao = GetValue("MultasFaturacao");
                     ListagemZ = GetValue("ListagemZ");
                     RetornarSaldos = GetValue("RetornarSaldos");
                     RetornarSaldo = GetValue("RetornarSaldo");
