@@ -697,6 +697,13 @@ namespace QuabeLor.Tests
                     if (vez == 0)
                         Undo(() => { Assert.True(ana.Delete(), ana.ErrorMsg()); Assert.True(rui.Delete(), rui.ErrorMsg()); });
                 }
+                // A unit whose search fails (an OU the directory lacks) leaves the watermark where it
+                // was, so what that unit changed is asked for again on the next run.
+                Setting("LastImportLDAP", "20240101000000", false);
+                QuabeLor.WebServices.LDAP.Sync(new List<string>(unidades) { dir.Url.Replace("/dc=escola", "/OU=inexistente,dc=escola") });
+                var marca = new QuabeLor.BusinessLayer.Config.ConfigParamList(Db);
+                marca.SelectByChave("LastImportLDAP");
+                Assert.Equal("20240101000000", marca.First().Valor);
             }
         }
 
