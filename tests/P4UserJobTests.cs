@@ -113,6 +113,19 @@ namespace QuabeLor.Tests
                 Assert.False(MioApplication.Login(stored, stored.Pin));   // the stored hash is no PIN
                 Assert.True(MioApplication.Login(stored, "4321"));
                 Assert.Equal(op.ID, MioApplication.Operador.ID);
+
+                var padrao = new OperadorList(Db);               // no operator signed in, nor an admin or general one to default to
+                padrao.SelectDefault();
+                foreach (var d in padrao)
+                {
+                    bool admin = d.OperadorAdmin, geral = d.OperadorGeral;
+                    d.OperadorAdmin = d.OperadorGeral = false;
+                    Assert.True(d.UpdateRow());
+                    Undo(() => { d.OperadorAdmin = admin; d.OperadorGeral = geral; Assert.True(d.UpdateRow()); });
+                }
+                MioApplication.Operador = null;
+                Assert.True(MioApplication.Login(stored, "4321"));   // its own profile lets it in
+                Assert.Equal(op.ID, MioApplication.Operador.ID);
             }
             finally
             {
