@@ -135,6 +135,27 @@ namespace QuabeLor.Tests
     
 
         [Fact]
+        public void MudarEntidade_AmongSeveralEntities_ToNoneAndBack()
+        {
+            Station();
+            var principal = Db.EntidadeActual;
+            var outra = new QuabeLor.Business.Entidades.Entidade(Db) { Nome = Uniq("P4") };
+            Assert.True(outra.Insert() > 0, outra.ErrorMsg());
+            Undo(() => Assert.True(outra.DeleteRow()));
+            try
+            {
+                Assert.True(Sige3AppBase.MudarEntidade(null));   // the connection reset, and no entity after it
+                Assert.Null(Db.EntidadeActual);
+            }
+            finally
+            {
+                Sige3AppBase.MudarEntidade(principal);
+                Station();
+            }
+            Assert.Equal(principal.ID, Db.EntidadeActual.ID);
+        }
+
+        [Fact]
         public void Securities_AlterarOperadorGivesItsProfilesLevels()
         {
             Operador();
