@@ -162,6 +162,8 @@ namespace QuabeLor.Tests
             var op = new Operador(Db) { refUtilizador = NewUser().ID, refLanguage = 1 };
             Assert.True(op.Insert() > 0, op.ErrorMsg());
             Grant(op, "ActualizaRefMB", (int)ActionType.Select);
+            foreach (var accao in new[] { "ConsumirOntem", "E360", "LocaisPontoAcessoElevador" })
+                Grant(op, accao, (int)ActionType.OnlyRead);
             try
             {
                 SecurityNS.Securities.AlterarOperador(op);
@@ -169,6 +171,9 @@ namespace QuabeLor.Tests
                 Assert.True(SecurityNS.Securities.CheckSecurity(ActionType.Select, "ActualizaRefMB").Ok);
                 Assert.False(SecurityNS.Securities.CheckSecurity(ActionType.OnlyRead, "ActualizaRefMB").Ok);
                 Assert.False(SecurityNS.Securities.CheckSecurity(ActionType.Acesso, "tabAgenda").Ok);
+                // the cached permissions of those three groups reflect the profile too
+                Assert.Equal(new int?[] { 2, 2, 2 }, new[] { SecurityNS.Securities.ComprasVendasCarregamentos.Senhas.ConsumirOntem?.CanRun,
+                    SecurityNS.Securities.ImportacoesExportacoes.Importacoes.Horários.E360?.CanRun, SecurityNS.Securities.Sistema.Rede.LocaisPontoAcessoElevador?.CanRun });
             }
             finally
             {
