@@ -191,6 +191,21 @@ namespace QuabeLor.Tests
             var doc = Documento.GetByID(Db, ((QuabeLor.Data.IDBEntityBase)r.Doc).ID);
             Assert.Equal((4.70m, 2, DocumentoStatus.Integrado), (doc.Total, doc.Linhas.Count, doc.Status));
             Assert.Equal(-5.30m, Utilizador.GetByID(ut.ID).Conta.GetSaldo());
+
+            // With the SIGA integration on, the meals still allowed on a negative balance (a limit
+            // of 1, none taken) are left out of the balance check: of two meals and a juice
+            // (6.20), 3.70 is checked. Checking leaves the session's lines and total as they are.
+            Setting("IntegracaoSIGAActiva", "1");
+            Setting("SIGANumeroRefeicoesANegativo", "1");
+            var almoco = new QuabeLor.Sige3.Refeicoes.ProdutoRefeicao(DateTime.Today, null, null, NewProduto(2.5m, p => p.Tipo = ProdutoTipos.Refeicoes), null, null);
+            var refeicoes = new QuabeLor.Sige3.Pos.PosSession(QuabeLor.Sige3.Pos.PosSession.Modes.POS, Utilizador.GetByID(ut.ID).Conta);
+            refeicoes.AddProduct(almoco, false);
+            refeicoes.AddProduct(almoco, false);
+            refeicoes.AddProduct(sumo);
+            var semRefeicao = refeicoes.TotalExcluindoNRefeicoesANegativoSIGA;
+            Assert.Equal((3.70m, 0), (semRefeicao.Total.Valor, semRefeicao.Numero));
+            Assert.True(refeicoes.TemSaldoSuficiente());
+            Assert.Equal((2d, 6.20m), (refeicoes.Lines.Single(l => l.PosRefeicao != null).Quant, refeicoes.Total.Valor));
         }
 
         [Fact]
