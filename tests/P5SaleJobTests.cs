@@ -111,6 +111,47 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void EncomendasDeliver_ABooksAccountPaysWhatIsStillOwedOnTheOrderFromItsOwnBalance()
+        {
+            Operador();
+            Conta("PlanoAdiatamentosUtilizadores");
+            Serie(TipoConfiguracaoSerie.Encomendas, TiposDocumento.NotaEncomenda);
+            Serie(TipoConfiguracaoSerie.FacturarComAgente, TiposDocumento.FaturaCliente);
+            var ut = NewUser();
+            var livros = ut.EnsureContaBySectorTipo(ContaTipos.Livros);
+            ut.EnsureContaBySectorTipo(ContaTipos.Tesouraria);
+            var pedido = new EncomendaSchedule(Db) { Nome = Uniq("Manuais"), Activo = true, Inicio = DateTime.Today.AddDays(-1), Fim = DateTime.Today.AddDays(10) };
+            Assert.True(pedido.Insert() > 0, pedido.ErrorMsg());
+            var manual = NewProduto(9m, p => { p.SubLivro_Active = true; p.SubLivro_refProdutoPlanoProfile = p.refProdutoPlanoProfile; });
+            var sp = new EncomendaScheduleProduto(Db) { refEncomendaSchedule = pedido.ID, refProduto = manual.ID };
+            Assert.True(sp.Insert() > 0);
+            Assert.True(new EncomendaScheduleEscalao(Db) { refEncomendaScheduleProduto = sp.ID, refEscalao = ut.UtilizadorAnoLectivo.refEscalao, Preco = 4m }.Insert() > 0);
+            // The book (9.00) is ordered paying 4.00 of the account's 6.00.
+            Saldo(livros.Plano, -6m);
+            var venda = new PosEncomendasOrderSession(ut, livros);
+            venda.Encomendas.Single(e => e.Produto.ID == manual.ID).Selected = true;
+            var ordem = venda.Order(true);
+            Assert.True(ordem.Ok, ordem.GetErrorMsg());
+            pedido.Entregar = true;
+            Assert.True(pedido.Update());
+
+            // 5.00 is still owed: the 2.00 left is 3.00 short.
+            var curta = new PosEncomendasDeliverSession(ut, livros, false);
+            curta.Encomendas.Single().Selected = true;
+            var falta = curta.TestSaldoToSell();
+            Assert.Equal((QuabeLor.Business.Pos.AnaliseSaldoResult.Results.Insuficiente, 3m), (falta.Result, falta.Value2));
+            // With 6.00 its own balance covers what is owed: no transfer from the treasury account
+            // is asked and the book is delivered.
+            Saldo(livros.Plano, -4m);
+            var entrega = new PosEncomendasDeliverSession(ut, livros, false);
+            entrega.Encomendas.Single().Selected = true;
+            Assert.Equal(QuabeLor.Business.Pos.AnaliseSaldoResult.Results.Ok, entrega.TestSaldoToSell().Result);
+            var entregue = entrega.DeliverOrder(true);
+            Assert.True(entregue.Ok, entregue.GetErrorMsg());
+            Assert.Empty(new PosEncomendasDeliverSession(ut, livros, false).Encomendas);
+        }
+
+        [Fact]
         public void ArtigosApoio_CanBuyWithinTheAllowance_TheSaleOnItsAccountMovesIt()
         {
             var serie = NewSerie(TiposDocumento.FacturaRecibo);
