@@ -5,7 +5,7 @@ namespace QuabeLor.Business.Biometria.enums
     /// </summary>
     /// <remarks>
     /// Stored as an int.
-    /// TNA_F1 to TNA_F4 are the function keys 1 to 4: BioBase.4 reads keys 1 and 3 as entry and 2
+    /// TNA_F1 to TNA_F4 are the function keys 1 to 4: BioBase.TransferToUser.cs reads keys 1 and 3 as entry and 2
     /// and 4 as exit, on the older terminals (GetTnaV1) as on the newer ones (GetTnaV2).
     /// </remarks>
     public enum TnaEvento

@@ -5,7 +5,7 @@ namespace QuabeLor.Business.Biometria.Terminais
     public partial class BioBase
     {
         /// <summary>
-        /// Handlers behind the onAccess and onAccessRefeitorio events (BioBase.3); RaiseAccess and
+        /// Handlers behind the onAccess and onAccessRefeitorio events (BioBase.CheckLogAcesso.cs); RaiseAccess and
         /// RaiseAccessRefeitorio call them.
         /// </summary>
         private EventAccess _onAccess;
