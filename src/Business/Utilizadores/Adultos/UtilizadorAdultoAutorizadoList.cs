@@ -1,100 +1,79 @@
-using QuabeLor;
-using QuabeLor.Data;
-using QuabeLor.Controls;
+using System;
 using QuabeLor.Data.Sige3;
-using QuabeLor.Sige3.Business.Controls;
-using QuabeLor.Applications;
-using QuabeLor.Sige3.Business;
-using System.Windows.Forms;
-using QuabeLor.Strings;
-using QuabeLor.Business.Sistema;
 
 namespace QuabeLor.Business.Utilizadores.Adultos
 {
-    //----------------------------------------
-    //--  Classe UtilizadorAdultoAutorizadoList
-    //----------------------------------------
+    /// <summary>
+    /// Typed list of authorized adult rows; items are built through CreateItem so each one shares
+    /// the list's database.
+    /// </summary>
     public class UtilizadorAdultoAutorizadoList : tblUtilizadorAdultoAutorizadoList<UtilizadorAdultoAutorizado>
     {
 
-		//-------------------------------------------------\
-		//--  Construtor
-		//-------------------------------------------------/
-		public UtilizadorAdultoAutorizadoList(Sige3Database db)
-            : base(db)
-        { }
-
-
-		#region "Métodos"
-
-		//-------------------------------------------------\
-		//--  Clone
-		//-------------------------------------------------/
-        public UtilizadorAdultoAutorizadoList Clone()
+        public UtilizadorAdultoAutorizadoList(Sige3Database db) : base(db)
         {
-            // Shallow copy that shares the same items.
-            return (UtilizadorAdultoAutorizadoList)MemberwiseClone();
         }
 
-		//-------------------------------------------------\
-		//--  Contains
-		//--  Diz se a instância está ou não na lista.
-		//-------------------------------------------------/
-        public bool Contains(UtilizadorAdultoAutorizado item)
-        {
-            return IndexOf(item) != -1;
-        }
-
-
-		//-------------------------------------------------\
-		//--  IndexOfID
-		//-------------------------------------------------/
-        public int IndexOfID(long ID)
-        {
-            int i = -1;
-            // Stops at the first match and returns -1 when the ID is absent.
-            for (int j = 0; j < Count && i == -1; j++) if (this[j].UtilizadorAdultoAutorizadoID == ID) i = j;
-            return i;
-        }
-		
-
-		//-------------------------------------------------\
-		//--  IndexOf
-		//-------------------------------------------------/
-        public int IndexOf(UtilizadorAdultoAutorizado item)
-        {
-            // Matching is by ID, so an unsaved item with ID 0 matches any other unsaved item.
-            if (item == null) return -1;
-            return IndexOfID(item.UtilizadorAdultoAutorizadoID);
-        }
-
-		#endregion
-
-        #region Protected
-        /// <summary>
-        /// Neste método deve apenas ser instanciado um novo objecto
-        /// a partir da classe criada. Ele é utilizado sempre que uma
-        /// nova instância vai ser adicionada à lista.
-        /// </summary>
         protected override UtilizadorAdultoAutorizado CreateItem(Sige3Database database)
         {
             return new UtilizadorAdultoAutorizado(database);
         }
-        #endregion
 
-        #region Static
 
-        //---------------------------------------------
-        //--  Select By Adulto
-        //---------------------------------------------
-        public static UtilizadorAdultoAutorizadoList GetByAdulto(Utilizador utilizador)
+        /// <summary>
+        /// Shallow copy: the clone shares the same underlying row storage, so changes to items show
+        /// in both lists.
+        /// </summary>
+        public UtilizadorAdultoAutorizadoList Clone()
         {
-            // Uses the application-wide database. A null user throws here.
-            UtilizadorAdultoAutorizadoList aal = new UtilizadorAdultoAutorizadoList(Sige3AppBase.Database);
-            aal.SelectRowByUtilizador(utilizador.UtilizadorID);
-            return aal;
+            return (UtilizadorAdultoAutorizadoList)this.MemberwiseClone();
         }
-        #endregion
 
+        public bool Contains(UtilizadorAdultoAutorizado item)
+        {
+            return (IndexOf(item) != -1);
+        }
+
+        /// <summary>
+        /// The list is cleared first, so a null user leaves it empty rather than holding the
+        /// previous selection.
+        /// </summary>
+        public void SelectByUtilizador(Utilizador utilizador)
+        {
+            tblList.Clear();
+            if (utilizador == null)
+                return;
+            SelectRowByUtilizador(utilizador.UtilizadorID);
+        }
+
+        public void SelectByDoc(string doc)
+        {
+            tblList.Clear();
+            SelectRowByDoc(doc);
+        }
+
+        /// <summary>
+        /// Linear scan that stops at the first match; returns -1 when the ID is absent or the list
+        /// is empty.
+        /// </summary>
+        public int IndexOfID(long ID)
+        {
+            int result = -1;
+            for (int i = 0; (i < tblList.Count) && (result == -1); i++)
+                if (tblList[i].UtilizadorAdultoAutorizadoID == ID)
+                    result = i;
+            return result;
+        }
+
+        /// <summary>
+        /// Matching is by ID, not by reference, so a separately loaded copy of the same row is
+        /// found.
+        /// </summary>
+        public int IndexOf(UtilizadorAdultoAutorizado item)
+        {
+            if (item == null)
+                return -1;
+            return IndexOfID(item.UtilizadorAdultoAutorizadoID);
+        }
     }
 }
