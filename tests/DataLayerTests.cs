@@ -7,7 +7,7 @@ using QuabeLor.Data.Sige3;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// Issue P2: the data layer against db/ in MariaDB, through the started application's database.
+    /// The data layer against db/ in MariaDB, through the started application's database.
     /// Rows belong to a user number of their own, so tests don't see each other's rows.
     /// </summary>
     [Collection("App")]

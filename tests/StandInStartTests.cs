@@ -67,7 +67,7 @@ namespace QuabeLor.Tests
         }
     }
 
-    /// <summary>Issue P3: the stand-in servers start from the README's command.</summary>
+    /// <summary>The stand-in servers start from the README's command.</summary>
     [Collection("App")]
     public class StandInStartTests : JobTest
     {

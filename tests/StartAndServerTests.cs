@@ -102,7 +102,7 @@ namespace QuabeLor.Tests
     }
 
     /// <summary>
-    /// Issue P3: the start (host.exe as it ships) and the server.
+    /// The start (host.exe as it ships) and the server.
     /// </summary>
     public class StartTests
     {

@@ -26,12 +26,12 @@ using QuabeLor.Relatorios.FilterForm;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// Part P13, reports: the report runtime's field list, the fixed reports, a screen's report menu
+    /// Reports: the report runtime's field list, the fixed reports, a screen's report menu
     /// and the stock dashboard. Each test dates its rows on a day of its own, so the reports of that
     /// day hold its rows alone.
     /// </summary>
     [Collection("App")]
-    public class P13ReportJobTests
+    public class ReportJobTests
     {
         [Fact]
         public void Query_GetListaCampos_FillsItsMarkersAndListsTheFields()

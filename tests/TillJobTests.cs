@@ -6,15 +6,15 @@ using QuabeLor.Business.Planos;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// P5 till jobs: opening with a withdrawal to the fund account, the close with its count and
+    /// Till jobs: opening with a withdrawal to the fund account, the close with its count and
     /// transfer, deleting the last close; the till is a plan with movements of its own. The
     /// transfers take money out of an account with a negative line, which a document holds only
     /// with negative values allowed (Documento.ExistemNegativos): on while a test runs.
     /// </summary>
     [Collection("App")]
-    public class P5TillJobTests : JobTest
+    public class TillJobTests : JobTest
     {
-        public P5TillJobTests() { Setting("PermiteValorNegativoProduto", "1"); }
+        public TillJobTests() { Setting("PermiteValorNegativoProduto", "1"); }
 
         private static Plano Caixa(params decimal[] movimentos)
         {

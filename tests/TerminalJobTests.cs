@@ -12,11 +12,11 @@ using QuabeLor.Hardware;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// Part P8: biometric terminals (BioStar 2) driven through BioV2 against the device stand-in
+    /// Biometric terminals (BioStar 2) driven through BioV2 against the device stand-in
     /// (stubs/Suprema): each test puts a terminal of its own at a fresh address on a door of its own.
     /// </summary>
     [Collection("App")]
-    public class P8TerminalJobTests
+    public class TerminalJobTests
     {
         private static Sige3Database Db { get { return Sige3AppBase.Database; } }
         private static string Key() { return Guid.NewGuid().ToString("N").Substring(0, 10); }

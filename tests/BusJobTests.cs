@@ -15,11 +15,11 @@ using QuabeLor.Business.Utilizadores.Contas;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// Part P9: buses. Every test builds a network of its own (a bus, two stops of a zone and one
+    /// Buses. Every test builds a network of its own (a bus, two stops of a zone and one
     /// outside it, a route, a trip, a zone group, a pass for a period) and its own riders.
     /// </summary>
     [Collection("App")]
-    public class P9BusJobTests : JobTest
+    public class BusJobTests : JobTest
     {
         private static string Key() { return Guid.NewGuid().ToString("N").Substring(0, 10); }
 

@@ -18,11 +18,11 @@ using QuabeLor.Data.Sige3;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// P5 jobs: documents issued and posted through Documento's own calls, in a series, for a
+    /// Document jobs: documents issued and posted through Documento's own calls, in a series, for a
     /// client and a product that each test creates (this workstation, the principal entity).
     /// </summary>
     [Collection("App")]
-    public class P5DocumentJobTests : JobTest
+    public class DocumentJobTests : JobTest
     {
         private Terceiro cliente;
         private Produto produto;

@@ -23,11 +23,11 @@ using QuabeLor.BusinessLayer.Apps.Facturacao;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// P5 jobs that sell to a user (the user's account is charged): requisitions, batch sales,
+    /// Jobs that sell to a user (the user's account is charged): requisitions, batch sales,
     /// parked sales, deposits, support articles, the till sale.
     /// </summary>
     [Collection("App")]
-    public class P5SaleJobTests : JobTest
+    public class SaleJobTests : JobTest
     {
         [Fact]
         public void Requisicao_Requerer_RecordsTheRequestAndChargesTheUsersAccount_NoStockUndoesIt()

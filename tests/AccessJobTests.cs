@@ -12,11 +12,11 @@ using QuabeLor.Business.Utilizadores.Acessos;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// Part P7: access control at a door, passages, card-less entries, escort calls, holidays.
+    /// Access control at a door, passages, card-less entries, escort calls, holidays.
     /// Every test builds its own door (local, point, timetable, rule) and person.
     /// </summary>
     [Collection("App")]
-    public class P7AccessJobTests : JobTest
+    public class AccessJobTests : JobTest
     {
 
         private sealed class Door

@@ -24,10 +24,10 @@ using QuabeLor.Strings;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// Part P6 (canteen and meals): its jobs through the started application's own calls.
+    /// Canteen and meals: its jobs through the started application's own calls.
     /// </summary>
     [Collection("App")]
-    public class P6MealJobTests : JobTest
+    public class MealJobTests : JobTest
     {
         /// <summary>
         /// The configuration a canteen needs, made through the code's own inserts: an active school

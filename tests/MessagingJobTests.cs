@@ -20,10 +20,10 @@ using Stubs.Smtp;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// Part P11 (messaging): scheduled notifications, message permissions, e-mail and e-mail alerts.
+    /// Messaging: scheduled notifications, message permissions, e-mail and e-mail alerts.
     /// </summary>
     [Collection("App")]
-    public class P11MessagingJobTests
+    public class MessagingJobTests
     {
         private static Sige3Database Db
         {

@@ -10,11 +10,11 @@ using QuabeLor.Utils;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// Part P4 (users, cards, accounts, operators): its jobs through the started application's own calls,
+    /// Users, cards, accounts, operators: its jobs through the started application's own calls,
     /// on users, cards and operators each test creates.
     /// </summary>
     [Collection("App")]
-    public class P4UserJobTests : JobTest
+    public class UserJobTests : JobTest
     {
         /// <summary>A card of the kind for the user, numbered (6 digits) from both.</summary>
         private static Cartao NewCard(Utilizador ut, int tipo)

@@ -12,17 +12,17 @@ using QuabeLor.Data.Sige3;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// P4 jobs that move money on a user's account: top-ups (at the desk, by MB, at the cash kiosk, replayed
+    /// Jobs that move money on a user's account: top-ups (at the desk, by MB, at the cash kiosk, replayed
     /// offline), refunds, regularisations, points conversion and the automatic cash close. Each runs at this
     /// workstation with its till (PlanoCaixa) and the other settings it needs set for the workstation only.
     /// </summary>
     [Collection("App")]
-    public class P4MoneyJobTests : JobTest
+    public class MoneyJobTests : JobTest
     {
         private readonly Posto posto = Station();
         private readonly Plano caixa = NewPlano("Caixa");
 
-        public P4MoneyJobTests()
+        public MoneyJobTests()
         {
             Operador();
             // Journal entries (regularisation, points, till transfers) carry negative account lines.

@@ -12,12 +12,12 @@ using QuabeLor.Data.Sige3;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// Part P2: the scalar procedures with rules of their own that no job reaches yet, called through
+    /// The scalar procedures with rules of their own that no job reaches yet, called through
     /// PropertiesProvider as the program would: the weighted average cost, the supplements' balance
     /// and the anonymisation of old documents.
     /// </summary>
     [Collection("App")]
-    public class P2ProcedureTests
+    public class ProcedureTests
     {
         private static Sige3Database Db
         {

@@ -7,10 +7,10 @@ using QuabeLor.Data.Sige3;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// Part P7: booking a space (GestaoEspacoBase.CreateHorario*): slots, overlaps, payments.
+    /// Booking a space (GestaoEspacoBase.CreateHorario*): slots, overlaps, payments.
     /// </summary>
     [Collection("App")]
-    public class P7SpaceJobTests
+    public class SpaceJobTests
     {
         private static Sige3Database Db { get { return Sige3AppBase.Database; } }
 

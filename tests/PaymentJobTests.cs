@@ -20,11 +20,11 @@ using QuabeLor.Data.Sige3;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// P10 payments and banking: Multibanco references, the bank's movement files and ProxyPay,
+    /// Payments and banking: Multibanco references, the bank's movement files and ProxyPay,
     /// through the started application (settings saved with ConfigParam.Save, as an operator does).
     /// </summary>
     [Collection("App")]
-    public class P10PaymentJobTests : JobTest
+    public class PaymentJobTests : JobTest
     {
 
         private static Utilizador NovoUtilizador(string codigo = "")

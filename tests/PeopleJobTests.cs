@@ -11,10 +11,10 @@ using QuabeLor.Business.Utilizadores.Visitantes;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// P4 jobs on people: groups, imported photos, visitors and the escorts' notification.
+    /// Jobs on people: groups, imported photos, visitors and the escorts' notification.
     /// </summary>
     [Collection("App")]
-    public class P4PeopleJobTests : JobTest
+    public class PeopleJobTests : JobTest
     {
         private static UtilizadorGrupo NewGrupo(UtilizadorGrupoTipos tipo)
         {

@@ -21,11 +21,11 @@ using QuabeLor.WebServices.DataClasses;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// Part P12: the web-method bodies (WS* classes), the directory and the partner platform, each
+    /// The web-method bodies (WS* classes), the directory and the partner platform, each
     /// through the started application on rows of its own.
     /// </summary>
     [Collection("App")]
-    public class P12WebServiceJobTests : JobTest
+    public class WebServiceJobTests : JobTest
     {
         /// <summary>A canteen, a period, an escalão, a meal product and a pupil who eats there.</summary>
         private sealed class Cantina

@@ -26,11 +26,11 @@ using QuabeLor.SIGE3.Gestor.PreInscricoes2;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// Part P13 (school, reports and enrolment): school years, classes and timetables, activities,
+    /// School, reports and enrolment: school years, classes and timetables, activities,
     /// pre-enrolment, the payroll-deduction line and the report runtime.
     /// </summary>
     [Collection("App")]
-    public class P13SchoolJobTests : JobTest
+    public class SchoolJobTests : JobTest
     {
         /// <summary>A new database registers its default (active, current) year at the first read, which still gives 0.</summary>
         private static long AnoActivo()

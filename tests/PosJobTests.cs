@@ -9,11 +9,11 @@ using PosResults = QuabeLor.Business.Pos.PosSessionResult.Results;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// P5 till-session close modes other than the sale on an account: stock entry and warehouse
+    /// Till-session close modes other than the sale on an account: stock entry and warehouse
     /// transfer, the cash sale and the direct sale with its change voucher.
     /// </summary>
     [Collection("App")]
-    public class P5PosJobTests : JobTest
+    public class PosJobTests : JobTest
     {
         private static Documento Doc(QuabeLor.Business.Pos.PosSessionResult r)
         {

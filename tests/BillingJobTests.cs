@@ -11,10 +11,10 @@ using QuabeLor.BusinessLayer.Apps.Facturacao;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// P5 billing jobs: the billing run over users' recurring fees, late fees, receipts.
+    /// Billing jobs: the billing run over users' recurring fees, late fees, receipts.
     /// </summary>
     [Collection("App")]
-    public class P5BillingJobTests : JobTest
+    public class BillingJobTests : JobTest
     {
         /// <summary>A monthly fee of the product for the user, billed in the current month.</summary>
         private static UtilizadorAvenca Mensalidade(Utilizador ut, QuabeLor.Business.Produtos.Produto produto)

@@ -7,10 +7,10 @@ using QuabeLor.Business.Utilizadores.Avencas.Periodicidade;
 namespace QuabeLor.Tests
 {
     /// <summary>
-    /// P4 jobs on accounts and money: photocopy billing, recurring-fee periods, the automatic cash close.
+    /// Jobs on accounts and money: photocopy billing, recurring-fee periods, the automatic cash close.
     /// </summary>
     [Collection("App")]
-    public class P4AccountJobTests : JobTest
+    public class AccountJobTests : JobTest
     {
         [Fact]
         public void Copier_TheSessionIsBilledAsOneDocument()
