@@ -379,6 +379,7 @@ namespace QuabeLor.Tests
             finally
             {
                 Licenca.SYSID = sysid;
+                AppFixture.PutBackSettings();
             }
         }
 

@@ -578,6 +578,7 @@ namespace QuabeLor.Tests
                 Assert.True(r.Ok, r.Message);
             Assert.Throws<Exception>(() => SIGE3WebService.ObjectCopy.Copy(new SIGEWebService.DataClasses.WSAno { Nome = k }, e => null));
             var semTurma = new Cantina().Ut;
+            Assert.True(new QuabeLor.Business.Cartoes.Cartao(Db) { refUtilizador = semTurma.ID, CardNumber = semTurma.ID + 600000 }.InsertRow() > 0);
 
             Assert.Contains(SIGEWebService.DataClasses.WSAno.GetAll(), x => x.ID == ano.ID && x.Nome == k);
             Assert.Contains(SIGEWebService.DataClasses.WSCiclo.GetAll(), x => x.ID == ciclo.ID);
