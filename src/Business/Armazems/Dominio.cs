@@ -36,7 +36,7 @@ namespace QuabeLor.Business.Armazems
 
         public string ErrorMsg(Errors error)
         {
-            switch ((Errors)error)
+            switch (error)
             {
                 case Business.Armazems.Dominio.Errors.NomeError:
                     return MioResources.É_necessário_introduzir_um_nome;

@@ -105,7 +105,7 @@ namespace QuabeLor.Business.Biometria
         /// <summary>
         /// 0xffff selects every table at once.
         /// </summary>
-        public const int BS_ALL_TABLE = (int)0xffff;
+        public const int BS_ALL_TABLE = 0xffff;
 
         public struct BSLogRecordTotal
         {
@@ -405,7 +405,7 @@ namespace QuabeLor.Business.Biometria
                 this.bottomInfo = (int)_bottomInfo;
                 // reserved1 and reserved2 are sent as zeros to keep the native layout.
                 this.reserved1 = 0;
-                this.timeout = (int)_timeout;
+                this.timeout = _timeout;
                 // Volume is clamped to 0..100. For example, 150 is stored as 100 and -5 as 0.
                 if (_volume > 100)
                     this.volume = 100;

@@ -354,11 +354,11 @@ namespace QuabeLor.Business.Cartoes
                     if (this[i].Utilizador == null)
                         continue;
                     CartaoHistoricoList lista = new CartaoHistoricoList(this.Database);
-                    lista.SelectRowByUtilizadorTipoNormal((Int64)this[i].Utilizador.ID, (Int64)this[i].refTipoTecnologia);
+                    lista.SelectRowByUtilizadorTipoNormal(this[i].Utilizador.ID, this[i].refTipoTecnologia);
                     
                     if (lista.Count > 0)
                     {
-                        for (int j = (int)lista.Count -1; j >= 0; j--)
+                        for (int j = lista.Count -1; j >= 0; j--)
                         {
                             if (lista[j].Cartao != null)
                             {

@@ -76,7 +76,7 @@ namespace QuabeLor.Business.Config
 
         public string ErrorMsg(Errors error)
         {
-            switch ((Errors)error)
+            switch (error)
             {
                 case Business.Config.CicloEstablecimento.Errors.CAEError:
                     return MioResources.É_necessário_introduzir_um_cae;

@@ -158,7 +158,7 @@ namespace QuabeLor.Business.Config
 
         public string ErrorMsg(Errors error)
         {
-            switch ((Errors)error)
+            switch (error)
             {
                 case Errors.none:
                     break;

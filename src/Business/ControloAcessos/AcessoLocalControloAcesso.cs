@@ -144,7 +144,7 @@ namespace QuabeLor.Business.ControloAcessos
             // A refAcessoZona of 0 is still passed to GetByID, so a location without a zone yields
             // whatever GetByID returns for 0, normally null.
             if ((_Zona == null))
-                _Zona = AcessoZona.GetByID((Sige3Database)Database, this.refAcessoZona);
+                _Zona = AcessoZona.GetByID(Database, this.refAcessoZona);
             return _Zona;
         }
         void SetZona(AcessoZona value)
@@ -191,7 +191,7 @@ namespace QuabeLor.Business.ControloAcessos
         AcessoLocal GetLocalPai()
         {
             if ((_LocalPai == null))
-                _LocalPai = AcessoLocal.GetByID((Sige3Database)Database, this.refParentLocalID);
+                _LocalPai = AcessoLocal.GetByID(Database, this.refParentLocalID);
             return _LocalPai;
         }
         /// <summary>
@@ -238,7 +238,7 @@ namespace QuabeLor.Business.ControloAcessos
             // The list is fetched once but re-sorted by name on every access. Callers always see
             // name order, even after items are added.
             if (_AcessoPontos == null)
-                _AcessoPontos = AcessoPontoList.SelectPontosByLocal((Sige3Database)Database, this);
+                _AcessoPontos = AcessoPontoList.SelectPontosByLocal(Database, this);
             
             _AcessoPontos.Sort(p => p.DisplayName);
             return _AcessoPontos;
@@ -287,7 +287,7 @@ namespace QuabeLor.Business.ControloAcessos
             // Children are fetched by this ID once. An unsaved location (ID 0) would load the
             // locations whose parent reference is 0.
             if (_Filhos == null)
-                _Filhos = AcessoLocalList.SelectFilhosByID((Sige3Database)Database, this.ID);
+                _Filhos = AcessoLocalList.SelectFilhosByID(Database, this.ID);
             return _Filhos;
         }
 
@@ -307,7 +307,7 @@ namespace QuabeLor.Business.ControloAcessos
         AcessoRegraList GetAcessoRegras()
         {
             if (_AcessoRegras == null)
-                _AcessoRegras = AcessoRegraList.SelectByLocal((Sige3Database)Database, this.ID);
+                _AcessoRegras = AcessoRegraList.SelectByLocal(Database, this.ID);
             return _AcessoRegras;
         }
         #endregion
@@ -733,7 +733,7 @@ namespace QuabeLor.Business.ControloAcessos
         AcessoLocal GetLocal()
         {
             if (_Local == null)
-                _Local = AcessoLocal.GetByID((Sige3Database)Database, this.refAcessoLocal);
+                _Local = AcessoLocal.GetByID(Database, this.refAcessoLocal);
             return _Local;
         }
         /// <summary>
@@ -795,7 +795,7 @@ namespace QuabeLor.Business.ControloAcessos
         AcessoLotacaoGrupoUtilizador GetAcessoLotacao()
         {
             if (_AcessoLotacao == null)
-                _AcessoLotacao = AcessoLotacaoGrupoUtilizador.GetByID((Sige3Database)Database, this.refAcessoLotacao);
+                _AcessoLotacao = AcessoLotacaoGrupoUtilizador.GetByID(Database, this.refAcessoLotacao);
             return _AcessoLotacao;
         }
         /// <summary>
@@ -1289,7 +1289,7 @@ namespace QuabeLor.Business.ControloAcessos
         {
             // A refGrupoUtilizador of 0 is still passed to Select.
             if (_GrupoUtilizador == null)
-                _GrupoUtilizador = UtilizadorGrupo.Select((Sige3Database)Database, this.refGrupoUtilizador);
+                _GrupoUtilizador = UtilizadorGrupo.Select(Database, this.refGrupoUtilizador);
             return _GrupoUtilizador;
         }
         void SetGrupoUtilizador(UtilizadorGrupo value)

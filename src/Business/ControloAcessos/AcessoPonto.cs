@@ -56,7 +56,7 @@ namespace QuabeLor.Business.ControloAcessos
         public int TipoAsInt
         {
             get { return base.Tipo; }
-            set { base.Tipo = (int)value; }
+            set { base.Tipo = value; }
         }
 
         public BTerminal BioTerminal

@@ -259,12 +259,12 @@ namespace QuabeLor.Business.ControloAcessos
         /// <summary>
         /// Reads acessoPonto.Database before any null check, so a null argument throws here.
         /// </summary>
-        public AcessoPontoGruposList(AcessoPonto acessoPonto) : this((Sige3Database) acessoPonto.Database)
+        public AcessoPontoGruposList(AcessoPonto acessoPonto) : this(acessoPonto.Database)
         {
             SelectByAcessoPonto(acessoPonto);
         }
 
-        public AcessoPontoGruposList(AcessoPontoGrupo acessoPontoGrupo) : this((Sige3Database) acessoPontoGrupo.Database)
+        public AcessoPontoGruposList(AcessoPontoGrupo acessoPontoGrupo) : this(acessoPontoGrupo.Database)
         {
             SelectByAcessoPontoGrupo(acessoPontoGrupo);
         }

@@ -669,7 +669,7 @@ namespace QuabeLor.Business.Documentos
         {
             get
             {
-                return (int)base.Status;
+                return base.Status;
             }
             set
             {

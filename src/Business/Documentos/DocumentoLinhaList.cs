@@ -847,21 +847,21 @@ namespace QuabeLor.Business.Documentos
                     docLinha.Marcacao.Refeitorio = Refeitorio.GetByID(((Utilizador)ut1).refRefeitorio);
                     for (int i = 0; i < refeicao.Refeitorios.Count; i++)
                     {
-                        if (((Refeitorio)refeicao.Refeitorios[i]).ID != ((Utilizador)ut1).refRefeitorio)
-                            docLinha.Refeitorios.AddRefeitorio(docLinha, (Refeitorio)refeicao.Refeitorios[i]);
+                        if (refeicao.Refeitorios[i].ID != ((Utilizador)ut1).refRefeitorio)
+                            docLinha.Refeitorios.AddRefeitorio(docLinha, refeicao.Refeitorios[i]);
                     }
                 }
                 else
                 {
-                    docLinha.Marcacao.Refeitorio = (Refeitorio)refeicao.Refeitorios[0];
+                    docLinha.Marcacao.Refeitorio = refeicao.Refeitorios[0];
                     for (int i = 1; i < refeicao.Refeitorios.Count; i++)
                     {
-                        docLinha.Refeitorios.AddRefeitorio(docLinha, (Refeitorio)refeicao.Refeitorios[i]);
+                        docLinha.Refeitorios.AddRefeitorio(docLinha, refeicao.Refeitorios[i]);
                     }
                 }
             }
             else
-                docLinha.Marcacao.Refeitorio = (Refeitorio)refeicao.Refeitorios[0];
+                docLinha.Marcacao.Refeitorio = refeicao.Refeitorios[0];
             Utilizador ut = (Utilizador)ut1;
             docLinha.Marcacao.Utilizador = ut;
             docLinha.Marcacao.MarcacaoAutomatica = true;
@@ -900,12 +900,12 @@ namespace QuabeLor.Business.Documentos
             docLinha.Marcacao.Fim = refeicao.Data;
             docLinha.Marcacao.Periodo = (Periodo)refeicao.Periodo;
             if (refeicao.Refeitorios.Count > 0)
-                docLinha.Marcacao.Refeitorio = (Refeitorio)refeicao.Refeitorios[0];
+                docLinha.Marcacao.Refeitorio = refeicao.Refeitorios[0];
             if (refeicao.Refeitorios.Count > 1)
             {
                 for (int i = 1; i < refeicao.Refeitorios.Count; i++)
                 {
-                    docLinha.Refeitorios.AddRefeitorio(docLinha, (Refeitorio)refeicao.Refeitorios[i]);
+                    docLinha.Refeitorios.AddRefeitorio(docLinha, refeicao.Refeitorios[i]);
                 }
             }
             Utilizador ut = (Utilizador)ut1;

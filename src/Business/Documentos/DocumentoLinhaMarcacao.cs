@@ -339,7 +339,7 @@ namespace QuabeLor.Business.Documentos
         }
         public DocumentoLinha parent
         {
-            get { return (DocumentoLinha)_parent; }
+            get { return _parent; }
         }
         public override Autocarros.Data.ItblBusPasse NewBusPasse()
         {
@@ -377,7 +377,7 @@ namespace QuabeLor.Business.Documentos
 
         public new DocumentoLinha DocumentoLinha
         {
-            get { return (DocumentoLinha)_parent; }
+            get { return _parent; }
         }
 
         public Sige3Database Database

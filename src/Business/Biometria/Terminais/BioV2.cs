@@ -788,9 +788,9 @@ namespace QuabeLor.Business.Biometria.Terminais
                 door.instantLock = 0;
                 door.lockFlags = 0;
                 door.unlockFlags = 0;
-                for (int i = 0; i < (int)5; i++)
+                for (int i = 0; i < 5; i++)
                     door.forcedOpenAlarm[i].type = (byte)0; //ALARM_TYPE_NONE;
-                for (int i = 0; i < (int)5; i++)
+                for (int i = 0; i < 5; i++)
                     door.heldOpenAlarm[i].type = (byte)0; //ALARM_TYPE_NONE;
                 door.unconditionalLock = 0;
                 door.dualAuthDevice = 0;
@@ -1090,7 +1090,7 @@ namespace QuabeLor.Business.Biometria.Terminais
                         return new ResultBIO<bool>(false, "No door is configured in the terminal.", false);
                     }
 
-                    level.doorSchedules[0].doorID = (UInt32)doorid;
+                    level.doorSchedules[0].doorID = doorid;
                     level.doorSchedules[0].scheduleID = (uint)ar.TimeProfile.TerminalID;
 
                     accessLevels.Add(level);

@@ -231,7 +231,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
 
                 for (int i = 0; i < _doc.Linhas.Count; i++)
                 {
-                    doc.Linhas.Add((DocumentoLinha)_doc.Linhas[i].Clone());
+                    doc.Linhas.Add(_doc.Linhas[i].Clone());
                     // Refeicao is copied by hand after Clone, so the cloned line is given the
                     // original line's value explicitly.
                     doc.Linhas[doc.Linhas.Count - 1].Refeicao = _doc.Linhas[i].Refeicao;
@@ -352,7 +352,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
 
                     for (int i = 0; i < _doc.Linhas.Count; i++)
                     {
-                        doc.Linhas.Add((DocumentoLinha)_doc.Linhas[i].Clone());
+                        doc.Linhas.Add(_doc.Linhas[i].Clone());
                         doc.Linhas[doc.Linhas.Count - 1].Refeicao = _doc.Linhas[i].Refeicao;
 
                         // POS deve corrigir motivo iva
@@ -484,7 +484,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
 
                     for (int i = 0; i < _doc.Linhas.Count; i++)
                     {
-                        doc.Linhas.Add((DocumentoLinha)_doc.Linhas[i].Clone());
+                        doc.Linhas.Add(_doc.Linhas[i].Clone());
                         doc.Linhas[doc.Linhas.Count - 1].Refeicao = _doc.Linhas[i].Refeicao;
 
                         // POS deve corrigir motivo iva
@@ -627,7 +627,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
 
                     for (int i = 0; i < _doc.Linhas.Count; i++)
                     {
-                        doc.Linhas.Add((DocumentoLinha)_doc.Linhas[i].Clone());
+                        doc.Linhas.Add(_doc.Linhas[i].Clone());
                         doc.Linhas[doc.Linhas.Count - 1].Refeicao = _doc.Linhas[i].Refeicao;
 
                         // POS deve corrigir motivo iva
@@ -853,7 +853,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
 
             for (int i = 0; i < _doc.Linhas.Count; i++)
             {
-                doc.Linhas.Add((DocumentoLinha)_doc.Linhas[i].Clone());
+                doc.Linhas.Add(_doc.Linhas[i].Clone());
                 doc.Linhas[doc.Linhas.Count - 1].Refeicao = _doc.Linhas[i].Refeicao;
 
                 // POS deve corrigir motivo iva
@@ -1239,7 +1239,7 @@ namespace QuabeLor.Business.Documentos.Extornos{
                             // series, for the caller's valor rather than the document total. The
                             // inner call passes false, so only this method's transaction bracket
                             // decides commit or rollback.
-                            result = extorno.Recibo(false, out doc, data, true, (decimal)valor, dp);
+                            result = extorno.Recibo(false, out doc, data, true, valor, dp);
                             if (result.IsOk())
                                 MioApplication.SIGE.Database.CommitIfStartedByMe(TransStart);
                             else

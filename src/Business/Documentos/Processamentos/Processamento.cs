@@ -225,7 +225,7 @@ namespace QuabeLor.Business.Documentos.Processamentos
                 // user is counted, so 4 users give 0, 25, 50 and 75.
                 if (OnDeleteProgress != null)
                     if (docList.Count > 0)
-                        OnDeleteProgress((int)(i * 100 / lista.Count), MioResources.Verificacao, sErro);
+                        OnDeleteProgress(i * 100 / lista.Count, MioResources.Verificacao, sErro);
             }
 
             return true;

@@ -179,7 +179,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Lavandarias
                 case Errors.SerieNull:
                     return MioResources.Tem_de_escolher_a_série_de_documento;
                 default:
-                    return (string)"";
+                    return "";
             }
         }
 

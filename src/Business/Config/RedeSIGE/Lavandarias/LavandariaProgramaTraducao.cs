@@ -146,7 +146,7 @@ namespace QuabeLor.Business.Config.RedeSIGE.Lavandarias
             switch (error)
             {
                 default:
-                    return (string)"";
+                    return "";
 
             }
         }
