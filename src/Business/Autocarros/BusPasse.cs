@@ -182,8 +182,7 @@ namespace QuabeLor.Business.Autocarros
 
         private PrecoProduto GetPreco(Utilizador ut, BusPeriodo periodo, WeekBool week)
         {
-            PrecoProduto pp = GetPrecoProduto(ut.GetEscalaoProduto());
-            return pp;
+            return GetPrecoProduto(ut.GetEscalaoProduto());
         }
 
         public bool Activo

@@ -806,9 +806,7 @@ namespace QuabeLor.Business.Cartoes
             // then fails.
             if (!AutoBlock)
                 CartaoHistorico.Insert(this.refUtilizador, this.CardNumber, Tipo, (int)this.Estado);
-            long ret = base.Insert();
-
-            return ret;
+            return base.Insert();
         }
 
         public override bool Update()
@@ -836,9 +834,7 @@ namespace QuabeLor.Business.Cartoes
             SetHistorico();
 
 
-            bool ret = base.UpdateRow();
-
-            return ret;
+            return base.UpdateRow();
         }
 
         void SetHistorico()

@@ -86,8 +86,7 @@ namespace QuabeLor.Business.Config
             // source stream for as long as the bitmap lives.
             if (Logo== null) return null;
             MemoryStream ms = new MemoryStream(Logo);
-            System.Drawing.Bitmap bmpReturn = new System.Drawing.Bitmap(ms);
-            return bmpReturn;
+            return new System.Drawing.Bitmap(ms);
         }
         public void SetImagem(System.Drawing.Bitmap value)
         {

@@ -97,8 +97,7 @@ namespace QuabeLor.Business.ControloAcessos
 
         public static AcessoRegraUtilizadorGrupoList GetByGrupo(UtilizadorGrupo g)
         {
-            AcessoRegraUtilizadorGrupoList all = new AcessoRegraUtilizadorGrupoList(g);
-            return all;
+            return new AcessoRegraUtilizadorGrupoList(g);
         }
 
         /// <summary>

@@ -43,8 +43,7 @@ namespace QuabeLor.Business.Documentos
         {
             // Unlike GetBancoByNome, this is case-sensitive and searches only the rows already
             // loaded into this list.
-            Banco i = this.Find(delegate(Banco p) { return p.Nome == nome; });
-            return i;
+            return this.Find(delegate(Banco p) { return p.Nome == nome; });
         }
     }
 }

@@ -18,8 +18,7 @@ namespace QuabeLor.Business.Documentos
         }       
         protected override Documento CreateItem(Sige3Database database)
         {
-            Documento d = new Documento(database);
-            return d;
+            return new Documento(database);
         }
         public List<object> AsGeneric
         {

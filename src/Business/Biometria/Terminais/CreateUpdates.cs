@@ -132,8 +132,7 @@ namespace QuabeLor.Business.Biometria.Terminais
             DateTime d = new DateTime(1970, 1, 1);
             if (dataupd != null)
                 d = dataupd.CodificacaoHorariaUPD;
-            BScheduleList schedulelist = BScheduleList.SelectByDateTerminal(Sige3AppBase.Database, d, TerminalID, datalimite);
-			return schedulelist;
+            return BScheduleList.SelectByDateTerminal(Sige3AppBase.Database, d, TerminalID, datalimite);
         }
 
         /// <summary>

@@ -79,8 +79,7 @@ namespace QuabeLor.Business.Cartoes.Hardware
             c.SetCardNumber(CardNumber);
 
             HardCardReader card = new HardCardReader(null,c);
-            Cartao ccc =  Cartao.GetCartao(card);
-            return ccc;
+            return Cartao.GetCartao(card);
         }
 
         /// <summary>

@@ -919,8 +919,7 @@ namespace QuabeLor.Business.ControloAcessos.Results
         /// </summary>
         public AccessResults Clone()
         {
-            AccessResults ar = (AccessResults)this.MemberwiseClone();
-            return ar;
+            return (AccessResults)this.MemberwiseClone();
         }
 
         public UtilizadorAcessoInfo Info { get; set; }

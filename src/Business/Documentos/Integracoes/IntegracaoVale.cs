@@ -77,8 +77,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
                 return IntegracaoResult.ParamClientePublicoContaNull();
             else
             {
-                IntegracaoResult res = EntregaIncrementals.EntregaIncrementalList.CanExtornar(doc, docorigem);
-                return res;
+                return EntregaIncrementals.EntregaIncrementalList.CanExtornar(doc, docorigem);
             }
         }
 

@@ -123,8 +123,7 @@ namespace QuabeLor.Business.Documentos.Integracoes
                 }
             }
             // The incremental-delivery rules run only after every line has passed.
-            IntegracaoResult r = EntregaIncrementalList.CanExtornar(doc, docorigem);
-            return r;
+            return EntregaIncrementalList.CanExtornar(doc, docorigem);
         }
 
         private static IntegracaoResult CanIntegarMarcacao(Documento doc, DocumentoLinha line)
