@@ -135,10 +135,10 @@ namespace QuabeLor.Business.Armazems
             // Loads every posto to look for one that references this warehouse.
             PostoList posto = PostoList.GetAll();
             if (posto.Find(px) != null) Error = Errors.Postoref;
-            object obj = Sige3AppBase.Database.PropertiesProvider.ExisteMovimentosArmazem(ID);
+            object movimentos = Sige3AppBase.Database.PropertiesProvider.ExisteMovimentosArmazem(ID);
             // The provider's result is only read as a count when not null; a value above zero
             // blocks deletion.
-            if (obj != null && (long)obj > 0) Error = Errors.MovimentosError;
+            if (movimentos != null && (long)movimentos > 0) Error = Errors.MovimentosError;
             return NoError;
         }
 

@@ -26,12 +26,12 @@ namespace QuabeLor.Business.Autocarros
         public long GetTotal()
         {
             // An empty list totals zero.
-            long num = 0L;
+            long total = 0L;
             for (int i = 0; i < base.Count; i++)
             {
-                num += base[i].Qtd;
+                total += base[i].Qtd;
             }
-            return num;
+            return total;
         }
 
         public long GetByTipo(BusLotacaoTipos t)

@@ -63,17 +63,17 @@ namespace QuabeLor.Business.Cartoes
 
         public int IndexOfID(long ID)
         {
-            int num = -1;
+            int index = -1;
             // Stops at the first match, so with duplicate IDs the lowest index wins; -1 when
             // absent.
-            for (int i = 0; (i < base.Count) && (num == -1); i++)
+            for (int i = 0; (i < base.Count) && (index == -1); i++)
             {
                 if (base[i].CartaoTipoID == ID)
                 {
-                    num = i;
+                    index = i;
                 }
             }
-            return num;
+            return index;
         }
 
         public int IndexOf(QuabeLor.Business.Cartoes.CartaoTipo item)
@@ -91,15 +91,15 @@ namespace QuabeLor.Business.Cartoes
         /// </summary>
         public int IndexOfTipo(int tipo)
         {
-            int num = -1;
-            for (int i = 0; (i < base.Count) && (num == -1); i++)
+            int index = -1;
+            for (int i = 0; (i < base.Count) && (index == -1); i++)
             {
                 if (base[i].Tipo == tipo)
                 {
-                    num = i;
+                    index = i;
                 }
             }
-            return num;
+            return index;
         }
 
         /// <summary>

@@ -411,12 +411,12 @@ namespace QuabeLor.Business.Documentos.FechosCaixa
                 EventProgresso("", QuabeLor.Strings.MioResources.AApagarFechoReturnIntegracaoResult, Convert.ToInt32((double)(i * 100) / (double)list.Count));
             }
 
-            QuabeLor.Business.Planos.PlanoCCList list1 = new QuabeLor.Business.Planos.PlanoCCList(Database);
+            QuabeLor.Business.Planos.PlanoCCList docCCList = new QuabeLor.Business.Planos.PlanoCCList(Database);
             // These are the entries created by the closing's transfer document. They are detached
             // from the document and deleted.
-            list1.SelectRowByDocumento(refDocumento);
-            list1.ClearDoc();
-            list1.DeleteAll();
+            docCCList.SelectRowByDocumento(refDocumento);
+            docCCList.ClearDoc();
+            docCCList.DeleteAll();
 
 
             // The transfer document itself is cancelled.
@@ -658,11 +658,11 @@ namespace QuabeLor.Business.Documentos.FechosCaixa
                     Applications.MioApplicationBase.Log("Executa fecho de caixa 2.2");
 
                     //adiciona a CC do acerto à lista de CCs a fechar
-                    QuabeLor.Business.Planos.PlanoCCList list1 = new PlanoCCList(MioApplication.Database);
-                    list1.SelectByDocumento(doc);
-                    cclist.AddRange(list1);
+                    QuabeLor.Business.Planos.PlanoCCList docCCList = new PlanoCCList(MioApplication.Database);
+                    docCCList.SelectByDocumento(doc);
+                    cclist.AddRange(docCCList);
                     //Ignora no Fecho
-                    list1.ForEach(delegate(QuabeLor.Business.Planos.PlanoCC j) { j.Igonar = true; });
+                    docCCList.ForEach(delegate(QuabeLor.Business.Planos.PlanoCC j) { j.Igonar = true; });
 
                     Applications.MioApplicationBase.Log("Executa fecho de caixa 2.3");
 
@@ -781,11 +781,11 @@ namespace QuabeLor.Business.Documentos.FechosCaixa
                         Applications.MioApplicationBase.Log("Executa fecho de caixa 5.2.4");
 
                         //ignora as contas correntes resultantes
-                        QuabeLor.Business.Planos.PlanoCCList list1 = new QuabeLor.Business.Planos.PlanoCCList(MioApplication.Database);
-                        list1.SelectByDocumento(result.Documento);
+                        QuabeLor.Business.Planos.PlanoCCList docCCList = new QuabeLor.Business.Planos.PlanoCCList(MioApplication.Database);
+                        docCCList.SelectByDocumento(result.Documento);
                         // The transfer's own entries are flagged Igonar and saved, so later
                         // closings and analyses skip them.
-                        list1.ForEach(delegate(QuabeLor.Business.Planos.PlanoCC j) { j.Igonar = true; j.UpdateRow(); });
+                        docCCList.ForEach(delegate(QuabeLor.Business.Planos.PlanoCC j) { j.Igonar = true; j.UpdateRow(); });
 
                         Applications.MioApplicationBase.Log("Executa fecho de caixa 5.2.5");
                     }

@@ -150,9 +150,9 @@ namespace QuabeLor.Business.Documentos.Integracoes
 			// With no original document, stock is always returned. Otherwise the stored flag
 			// decides, and a DB null means stock is not returned.
 			if (docorigem == null || docorigem == null) integraStockIO = true; else {
-				object obj = Sige3AppBase.Database.PropertiesProvider.IntegraStockDevolucao(docorigem == null ? 0 : docorigem.ID);
-				if (obj == DBNull.Value) integraStockIO = false;
-				else if ((long)obj > 0) integraStockIO = true;
+				object integraStock = Sige3AppBase.Database.PropertiesProvider.IntegraStockDevolucao(docorigem == null ? 0 : docorigem.ID);
+				if (integraStock == DBNull.Value) integraStockIO = false;
+				else if ((long)integraStock > 0) integraStockIO = true;
 				else integraStockIO = false;
 			}
 

@@ -932,7 +932,7 @@ namespace QuabeLor.Business.Documentos.Integracoes {
         /// against an origin of 100 fails, while 100 against 100 passes.
         /// </summary>
         private bool ValidaComDocOrigem(Documento doc) {
-            int num = -1;
+            int indexOrigem = -1;
             if (this.docorigem == null) {
                 return true;
             }
@@ -954,8 +954,8 @@ namespace QuabeLor.Business.Documentos.Integracoes {
                 if (doc.Linhas[i].Tipo != DocumentoLinhaTipos.Cabecalho) {
                     if (doc.Linhas[i].Tipo == DocumentoLinhaTipos.Produto) {
                         // IndexOfProduto returns -1 when the origin has no line for the product.
-                        num = this.docorigem.Linhas.IndexOfProduto(doc.Linhas[i].refProduto);
-                        if (num == -1) {
+                        indexOrigem = this.docorigem.Linhas.IndexOfProduto(doc.Linhas[i].refProduto);
+                        if (indexOrigem == -1) {
                             return false;
                         }
                         if (doc.Linhas.GetQuantProduto(doc.Linhas[i].refProduto) > this.docorigem.Linhas.GetQuantProduto(doc.Linhas[i].refProduto)) {

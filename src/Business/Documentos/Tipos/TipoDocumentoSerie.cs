@@ -251,33 +251,33 @@ namespace QuabeLor.Business.Documentos.Tipos
         /// </summary>
         public int GetNextNum()
         {
-            object obj = Database.PropertiesProvider.DocumentoMaxNumByTipoDocumentoSerie(TipoDocumentoSerieID);
-            if ((obj == null) || (obj.GetType() == typeof(DBNull)))
+            object maxNum = Database.PropertiesProvider.DocumentoMaxNumByTipoDocumentoSerie(TipoDocumentoSerieID);
+            if ((maxNum == null) || (maxNum.GetType() == typeof(DBNull)))
                 return 1;
             else
-                return ((int)obj) + 1;
+                return ((int)maxNum) + 1;
         }
 
 
         public int GetCount()
         {
-            object obj = Database.PropertiesProvider.DocumentoCountByTipoDocumentoSerie(TipoDocumentoSerieID);
+            object count = Database.PropertiesProvider.DocumentoCountByTipoDocumentoSerie(TipoDocumentoSerieID);
             // Both branches return the cast value, so null or DBNull throws here rather than
             // yielding 0.
-            if ((obj != null) && (obj.GetType() != typeof(DBNull)) && ((int)obj != 0))
-                return ((int)obj);
+            if ((count != null) && (count.GetType() != typeof(DBNull)) && ((int)count != 0))
+                return ((int)count);
             else            
-                return (int)obj;
+                return (int)count;
         }
 
         public DateTime GetLastData()
         {
-            object obj = Database.PropertiesProvider.DocumentoMaxDataByTipoDocumentoSerie(TipoDocumentoSerieID);
+            object maxData = Database.PropertiesProvider.DocumentoMaxDataByTipoDocumentoSerie(TipoDocumentoSerieID);
             // DBNull means the series has no documents; returned as DateTime.MinValue.
-            if ((obj.GetType() == typeof(DBNull)))
+            if ((maxData.GetType() == typeof(DBNull)))
                 return DateTime.MinValue;
             else
-                return (DateTime)obj;
+                return (DateTime)maxData;
         }
 
         public bool NumeroExists(int numero)
@@ -294,13 +294,13 @@ namespace QuabeLor.Business.Documentos.Tipos
         /// esta serie ou 0 caso não exista nenhum</returns>
         public int FechoCaixaLastNum()
         {
-            object obj = Database.PropertiesProvider.Documento_LastNumFechadoBySeriePosto(TipoDocumentoSerieID, MioApplication.PostoPC.PostoID);
+            object lastNum = Database.PropertiesProvider.Documento_LastNumFechadoBySeriePosto(TipoDocumentoSerieID, MioApplication.PostoPC.PostoID);
             int returns;
             // Any value that is not a boxed int, including null or DBNull, is treated as no cash
             // closing yet and gives 0.
             try
             {
-                returns = (int)obj;
+                returns = (int)lastNum;
             }
             catch
             {

@@ -232,18 +232,18 @@ namespace QuabeLor.Business.Config.Aplicacoes.Operadores
         {
             // A null or DBNull result means no alert; otherwise the value is cast to long, so a
             // different numeric type would throw.
-            object obj = Sige3AppBase.Database.PropertiesProvider.ExisteRequesicoes(1);
-            if (obj == null || obj == DBNull.Value) return false;
-            return (long)obj > 0;
+            object count = Sige3AppBase.Database.PropertiesProvider.ExisteRequesicoes(1);
+            if (count == null || count == DBNull.Value) return false;
+            return (long)count > 0;
         }
 
         private bool IsInAlertaRefeicoesNaoConsumidas()
         {
             // Scoped to the current school year and this alert's escalao; the same null and DBNull
             // handling as for pending documents.
-            object obj = Sige3AppBase.Database.PropertiesProvider.OperadorAlertaRefeicoesNaoConsumidas(Sige3AppBase.AnoLectivoID, this.refEscalao, 3);
-            if (obj == null || obj == DBNull.Value) return false;
-            return (long)obj > 0;
+            object count = Sige3AppBase.Database.PropertiesProvider.OperadorAlertaRefeicoesNaoConsumidas(Sige3AppBase.AnoLectivoID, this.refEscalao, 3);
+            if (count == null || count == DBNull.Value) return false;
+            return (long)count > 0;
         }
     }
 

@@ -53,11 +53,11 @@ namespace QuabeLor.Business.Config.RedeSIGE.Lavandarias
         {
             // The provider result may be null or DBNull; both count as not occupied, and only an
             // integer 1 counts as occupied.
-            object obj = Database.PropertiesProvider.LavandariaOcupacao(this.ID);
-            if (obj == null) return false;
-            if (obj.GetType() == typeof(DBNull)) return false;
+            object ocupacao = Database.PropertiesProvider.LavandariaOcupacao(this.ID);
+            if (ocupacao == null) return false;
+            if (ocupacao.GetType() == typeof(DBNull)) return false;
             
-            return (int)obj == 1;
+            return (int)ocupacao == 1;
         }
 
 		//Funções

@@ -488,8 +488,8 @@ namespace QuabeLor.Business.Config.RedeSIGE.Postos
                      {
                          // Each till plan linked to this workstation is checked for movements; the
                          // first one found stops the scan.
-                         object obj = this.Database.PropertiesProvider.PostoMovimentosCount(long.Parse(configparamlist[i].Valor));
-                         if (obj != null && (int)obj > 0)
+                         object movimentos = this.Database.PropertiesProvider.PostoMovimentosCount(long.Parse(configparamlist[i].Valor));
+                         if (movimentos != null && (int)movimentos > 0)
                          {
                              this.Error = Errors.TemMovimentos;
                              break;
