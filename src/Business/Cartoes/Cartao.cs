@@ -536,7 +536,7 @@ namespace QuabeLor.Business.Cartoes
             // A replacement card's expiry ends one second before midnight of the configured day
             // count. With SubstituicaoValidadeDias = 3 and today 10 Jan, it expires 12 Jan
             // 23:59:59.
-            if (this.TipoAsInt == 2)
+            if (this.TipoAsInt == (int)CartaoTipo.eCartaoTipo.Substituicao)
             {
                 this.ValidadeActiva = MioApplication.SIGE.Porteiro.Params.SubstituicaoValidadeInactiva;
                 DateTime dat = Sige3AppBase.Now.Date.AddDays(MioApplication.SIGE.Porteiro.Params.SubstituicaoValidadeDias);
@@ -615,7 +615,7 @@ namespace QuabeLor.Business.Cartoes
             // or Insert.
             var temp = "";
             //substituição ou visitante
-            if (this.TipoAsInt == 2 || this.TipoAsInt == 3)
+            if (this.TipoAsInt == (int)CartaoTipo.eCartaoTipo.Substituicao || this.TipoAsInt == (int)CartaoTipo.eCartaoTipo.Visitante)
                 temp = ChaveSegura;
 
 
@@ -629,7 +629,7 @@ namespace QuabeLor.Business.Cartoes
             bool retorno;
             var temp = "";
             //substituição ou visitante
-            if (this.TipoAsInt == 2 || this.TipoAsInt == 3)
+            if (this.TipoAsInt == (int)CartaoTipo.eCartaoTipo.Substituicao || this.TipoAsInt == (int)CartaoTipo.eCartaoTipo.Visitante)
                 temp = ChaveSegura;
 
             Utilizador ut = this.Utilizador;
@@ -683,7 +683,7 @@ namespace QuabeLor.Business.Cartoes
 
         public bool IsNormal
         {
-            get { return this.TipoAsInt == 1; }
+            get { return this.TipoAsInt == (int)CartaoTipo.eCartaoTipo.Normal; }
         }
 
         public bool IsBloqueado
@@ -698,12 +698,12 @@ namespace QuabeLor.Business.Cartoes
 
         public bool IsSubstituicao
         {
-            get { return this.TipoAsInt == 2; }
+            get { return this.TipoAsInt == (int)CartaoTipo.eCartaoTipo.Substituicao; }
         }
 
         public bool IsVisitante
         {
-            get { return this.TipoAsInt == 3; }
+            get { return this.TipoAsInt == (int)CartaoTipo.eCartaoTipo.Visitante; }
         }
 
         public void SetAutoBlock(bool block)
@@ -1348,12 +1348,12 @@ namespace QuabeLor.Business.Cartoes
                 list.SelectByUtilizadorTipoTecnologia(this.refTipoTecnologia, this.refUtilizador);
                 for (int i = 0; i < list.Count; i++)
                 {
-                    if (list[i].TipoAsInt == 1 && list[i].AutoBlock == false)
+                    if (list[i].TipoAsInt == (int)CartaoTipo.eCartaoTipo.Normal && list[i].AutoBlock == false)
                     {
                         list[i].Estado = CartaoEstados.Eliminado;
                         list[i].Update();
                     }
-                    else if (list[i].TipoAsInt != 1 && list[i].AutoBlock == false)
+                    else if (list[i].TipoAsInt != (int)CartaoTipo.eCartaoTipo.Normal && list[i].AutoBlock == false)
                     {
                         list[i].refUtilizador = 0;
                         list[i].Estado = CartaoEstados.Activo;
@@ -1374,7 +1374,7 @@ namespace QuabeLor.Business.Cartoes
 
                             // Other normal cards are blocked only in MultiCartao None mode.
                             // Replacement and visitor cards are always freed.
-                            if (cards[i].TipoAsInt == 1) // normal
+                            if (cards[i].TipoAsInt == (int)CartaoTipo.eCartaoTipo.Normal) // normal
                             {
                                 if (MioApplication.SIGE.Params.MultiCartao == MultiCartaoTipos.None)
                                 {
