@@ -20,9 +20,7 @@ namespace QuabeLor.Business.Acessos
         public string ErrorMsg(Errors error)
         {
 
-            Errors field = error;
-
-            switch (field)
+            switch (error)
             {
                 default:
                     break;

@@ -60,8 +60,7 @@ namespace QuabeLor.Business.Autocarros
         /// </summary>
         public string ErrorMsg(Errors error)
         {
-            BusAutocarroMotorista.Errors TempErrors = error;
-            switch (TempErrors)
+            switch (error)
             {
                 default:
                     break;

@@ -55,9 +55,8 @@ namespace QuabeLor.Business.Cartoes
         public override string ErrorMsg() { return ErrorMsg(this.Error); }
         public string ErrorMsg(Errors error)
         {
-            Errors tmpError = error;
             string s = "";
-            switch (tmpError)
+            switch (error)
             {
                 default:
                     break;
