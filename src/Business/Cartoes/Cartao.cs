@@ -75,11 +75,11 @@ namespace QuabeLor.Business.Cartoes
 
         internal static long GetLastNumber()
         {
-            var obj = Sige3AppBase.Database.PropertiesProvider.CartaoMaxNumber();
+            var maxNumber = Sige3AppBase.Database.PropertiesProvider.CartaoMaxNumber();
             // An empty table returns DBNull, which is treated as 0.
-            if (obj == null || obj.GetType() == typeof(DBNull))
+            if (maxNumber == null || maxNumber.GetType() == typeof(DBNull))
                 return 0;
-            return (long)obj;
+            return (long)maxNumber;
         }
 
 

@@ -352,9 +352,9 @@ namespace QuabeLor.Business.Biometria.Terminais
 
                 for (int j = 0; j < list.Count; j++)
                 {
-                    var obj = list[j];
-                    if (phl.IndexOf(obj) == -1)
-                        phl.Add(obj);
+                    var perfil = list[j];
+                    if (phl.IndexOf(perfil) == -1)
+                        phl.Add(perfil);
                 }
             }
             return phl;

@@ -133,10 +133,10 @@ namespace QuabeLor.Business.Config.RedeSIGE.Refeitorios
         {
             // A null result from the provider counts as "no users". Any other value must be an
             // int, or the cast throws.
-            object o = Database.PropertiesProvider.ExisteUtilizadoresRefeitorio(ID);
-            if (o == null)
+            object utilizadores = Database.PropertiesProvider.ExisteUtilizadoresRefeitorio(ID);
+            if (utilizadores == null)
                 return false;
-            return ((int)o) > 0;
+            return ((int)utilizadores) > 0;
         }
 
         /// <summary>
