@@ -40,20 +40,20 @@ namespace QuabeLor.SIGE.POS
         {
             get
             {
-                int num = ConfigParam.POSBotoesPorPaginaX.AsInt;
-                if (num == 0)
+                int colunas = ConfigParam.POSBotoesPorPaginaX.AsInt;
+                if (colunas == 0)
                 {
-                    num = 7;
+                    colunas = 7;
                 }
-                if (num < 2)
+                if (colunas < 2)
                 {
-                    num = 2;
+                    colunas = 2;
                 }
-                if (num > 10)
+                if (colunas > 10)
                 {
-                    num = 10;
+                    colunas = 10;
                 }
-                return num;
+                return colunas;
             }
         }
 
@@ -65,20 +65,20 @@ namespace QuabeLor.SIGE.POS
         {
             get
             {
-                int num = ConfigParam.POSBotoesPorPaginaY.AsInt;
-                if (num == 0)
+                int linhas = ConfigParam.POSBotoesPorPaginaY.AsInt;
+                if (linhas == 0)
                 {
-                    num = 6;
+                    linhas = 6;
                 }
-                if (num < 2)
+                if (linhas < 2)
                 {
-                    num = 2;
+                    linhas = 2;
                 }
-                if (num > 10)
+                if (linhas > 10)
                 {
-                    num = 10;
+                    linhas = 10;
                 }
-                return num;
+                return linhas;
             }
         }
 

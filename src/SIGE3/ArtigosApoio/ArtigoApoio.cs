@@ -211,14 +211,14 @@ namespace QuabeLor.Sige3.ArtigosApoio
         {
             if (!IsActive(dt))
                 return 0;
-            object obj = Sige3AppBase.Database.PropertiesProvider.GetSaldoArtigoApoio(refUtilizador, (int)Periodicidade, ID, refProduto, Sige3AppBase.AnoLectivoID,refFamilia);
-            if (obj.GetType() == typeof(DBNull))
+            object total = Sige3AppBase.Database.PropertiesProvider.GetSaldoArtigoApoio(refUtilizador, (int)Periodicidade, ID, refProduto, Sige3AppBase.AnoLectivoID,refFamilia);
+            if (total.GetType() == typeof(DBNull))
                 return Quant;
-            if ((double)obj>0)
+            if ((double)total>0)
                 return 0;
 
-            if (Quant + ((double)obj) >= 0)
-                return Quant + ((double)obj);
+            if (Quant + ((double)total) >= 0)
+                return Quant + ((double)total);
             return 0;
         }
         public DatePeriod GetActivePeriod()

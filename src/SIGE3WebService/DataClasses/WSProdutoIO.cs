@@ -126,18 +126,18 @@ namespace SIGE3WebService.DataClasses
         /// </summary>
         public static double GetStock(WSProduto produto, Int64 refArmazem, DateTime data)
         {
-            object obj = Sige3AppBase.Database.PropertiesProvider.Produto_StockADataArmazem(produto.ID, data, refArmazem);
-            if (obj == null || obj == DBNull.Value) return 0;
+            object stock = Sige3AppBase.Database.PropertiesProvider.Produto_StockADataArmazem(produto.ID, data, refArmazem);
+            if (stock == null || stock == DBNull.Value) return 0;
             // This cast assumes the provider returns a boxed double; any other numeric type throws
             // InvalidCastException.
-            return (double)obj;
+            return (double)stock;
         }
 
         public static double GetStock(WSProduto produto, DateTime data)
         {
-            object obj = Sige3AppBase.Database.PropertiesProvider.Produto_StockAData(produto.ID, data);
-            if (obj == null || obj == DBNull.Value) return 0;
-            return (double)obj;
+            object stock = Sige3AppBase.Database.PropertiesProvider.Produto_StockAData(produto.ID, data);
+            if (stock == null || stock == DBNull.Value) return 0;
+            return (double)stock;
         }
 
 
@@ -147,11 +147,11 @@ namespace SIGE3WebService.DataClasses
         /// </summary>
         public static bool SetStock(Int64 produtoID, Int64 armazemid, string descricao, double valor, DateTime data)
         {
-            object obj = Sige3AppBase.Database.PropertiesProvider.Produto_Stock(produtoID, armazemid, data);
+            object stock = Sige3AppBase.Database.PropertiesProvider.Produto_Stock(produtoID, armazemid, data);
             // With no current stock value the stock is taken as 0, so the first stock of a
             // product can be set this way.
-            if (obj == null || obj == DBNull.Value) obj = 0.0;
-            double stockOld = (double)obj;
+            if (stock == null || stock == DBNull.Value) stock = 0.0;
+            double stockOld = (double)stock;
             double stockCorrigir = valor - stockOld;
             // When the stock already equals the target, true is returned and no movement is
             // inserted; the comparison is exact on doubles.
@@ -173,9 +173,9 @@ namespace SIGE3WebService.DataClasses
         /// </summary>
         public static bool SetStockDataArmazem(Int64 produtoID, Int64 armazemid, string descricao, double valor, DateTime data)
         {
-            object obj = Sige3AppBase.Database.PropertiesProvider.Produto_StockADataArmazem(produtoID, data, armazemid);
-            if (obj == null || obj == DBNull.Value) obj = 0.0;
-            double stockOld = (double)obj;
+            object stock = Sige3AppBase.Database.PropertiesProvider.Produto_StockADataArmazem(produtoID, data, armazemid);
+            if (stock == null || stock == DBNull.Value) stock = 0.0;
+            double stockOld = (double)stock;
             double stockCorrigir = valor - stockOld;
             if (stockCorrigir == 0) return true;
             ProdutoIO io = new ProdutoIO(Sige3AppBase.Database);
