@@ -88,7 +88,7 @@ namespace QuabeLor.Sige3.Gestor
                     if (rec.RefeicoesMarcadas > quant)
                         quantrefeicao = quant;
                     else
-                        quantrefeicao = (int)rec.RefeicoesMarcadas;
+                        quantrefeicao = rec.RefeicoesMarcadas;
 
                     var pr = new ProdutoRefeicao(rec.Data, rec.Refeitorio.GetAsList(), rec.Periodo, rec.Produto, null, null, 0);
 

@@ -25,16 +25,16 @@ namespace QuabeLor.Sige3.Pos
 {
     public class PosSessionProdutc : IPosSessionLine<PosSession, PosSessionProducts, PosSessionProdutc>
     {
-        private ProdutoRefeicao _posRefeicao = (ProdutoRefeicao)null;
-        private ProdutoBus _posBus = (ProdutoBus)null;
-        private ProdutoParquePos _posParquePos = (ProdutoParquePos)null;
-        private ProdParquePre _posParquePre = (ProdParquePre)null;
-        private QuabeLor.Business.Produtos.Categorias.ProdutoPrecoCategoria _ProdutoPrecoCategoria = (QuabeLor.Business.Produtos.Categorias.ProdutoPrecoCategoria)null;
+        private ProdutoRefeicao _posRefeicao = null;
+        private ProdutoBus _posBus = null;
+        private ProdutoParquePos _posParquePos = null;
+        private ProdParquePre _posParquePre = null;
+        private QuabeLor.Business.Produtos.Categorias.ProdutoPrecoCategoria _ProdutoPrecoCategoria = null;
         public QuabeLor.Business.Produtos.Refeicoes.ProdutoInfoRefeicao Parent { get; set; }
 
-        private QuabeLor.Business.Produtos.Categorias.ProdutoPrecoCategoria _ppc = (QuabeLor.Business.Produtos.Categorias.ProdutoPrecoCategoria)null;
-        private QuabeLor.Business.Produtos.Categorias.ProdutoPrecoCategoria _tp = (QuabeLor.Business.Produtos.Categorias.ProdutoPrecoCategoria)null;
-        private string custo = (string)null;
+        private QuabeLor.Business.Produtos.Categorias.ProdutoPrecoCategoria _ppc = null;
+        private QuabeLor.Business.Produtos.Categorias.ProdutoPrecoCategoria _tp = null;
+        private string custo = null;
 
         public PosSessionProdutc()
         {
@@ -77,7 +77,7 @@ namespace QuabeLor.Sige3.Pos
                 if (descontoPreVenda.TipoDesconto == 1)
                     precoRefeicao = new QuabeLor.Business.Produtos.PrecoRefeicao(((IPreco)precoRefeicao).Total - (Decimal)descontoPreVenda.Valor, precoRefeicao.IsMulta, precoRefeicao.Multa);
                 else if (descontoPreVenda.TipoDesconto == 2)
-                    precoRefeicao = precoRefeicao.MultiplicadoPor((double)(Decimal)((new Decimal(100) - (Decimal)descontoPreVenda.Valor) / new Decimal(100)));
+                    precoRefeicao = precoRefeicao.MultiplicadoPor((double)((new Decimal(100) - (Decimal)descontoPreVenda.Valor) / new Decimal(100)));
             }
             return precoRefeicao;
         }
@@ -323,7 +323,7 @@ namespace QuabeLor.Sige3.Pos
                     case IPosSessionLineTipos.ParquePR:
                         return (IPreco)this.GetTotalParquePre();
                     default:
-                        return (IPreco)null;
+                        return null;
                 }
             }
         }
@@ -591,7 +591,7 @@ namespace QuabeLor.Sige3.Pos
                     // line is added.
                     if (this.Refeicao.Regra.GetBusiness().IsForaDePrazo(this.Refeicao.Data, doc.Data))
                         return ProdutoVendaResult.ForaDePrazo();
-                    PrecoRefeicao precoRefeicao = (PrecoRefeicao)null;
+                    PrecoRefeicao precoRefeicao = null;
                     precoRefeicao = this.GetPrecoRefeicao((ItblProdutoPrecoTipos)this.PPC, (ItblProdutoPrecoTipos)this.TP, this._session != null && this._session.UtilizadorClasse != null ? this._session.UtilizadorClasse.ID : 0L);
                     doc.Linhas.AddRefeicao((IProdutoRefeicao)this._posRefeicao, this._quant, precoRefeicao, (ItblUtilizador)this.Utilizador, (IRefeicaoTag)null, this.GetEscalaoRefeicao());
                     // AddRefeicao does not return the row, so the new row is read as the last one.
@@ -754,7 +754,7 @@ namespace QuabeLor.Sige3.Pos
         public EscalaoProduto GetEscalaoProduto()
         {
             if (this._session.Utilizador == null)
-                return (EscalaoProduto)null;
+                return null;
             return (EscalaoProduto)this._session.Utilizador.GetEscalaoProduto();
         }
 
