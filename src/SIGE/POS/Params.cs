@@ -115,7 +115,7 @@ namespace QuabeLor.SIGE.POS
                 int asInt = ConfigParam.POSTimeOut.AsInt;
                 if (asInt < 5)
                 {
-                    return (asInt = 10);
+                    return 10;
                 }
                 return asInt;
             }

@@ -95,8 +95,7 @@ namespace QuabeLor.Sige3.ArtigosApoio
         /// </summary>
         public override ItblUtilizadorArtigosApoioList GetUtilizadorArtigosApoioListByUtilizador()
         {
-            ArtigoApoioList l = ArtigoApoioList.SelectByUtilizador(Sige3AppBase.Database, this.ut);
-            return l;
+            return ArtigoApoioList.SelectByUtilizador(Sige3AppBase.Database, this.ut);
         }
     }
 }

@@ -138,9 +138,7 @@ namespace QuabeLor.Sige3.Pos {
         {
             if (passe == null) return BusVendaResult.BilheteNull();
 
-            BusVendaResult r = passe.GetBusiness().CanBuyBilhete(ut, Sige3AppBase.Now, 1);
-
-            return r;
+            return passe.GetBusiness().CanBuyBilhete(ut, Sige3AppBase.Now, 1);
         }
 
 

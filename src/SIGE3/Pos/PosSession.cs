@@ -836,8 +836,7 @@ namespace QuabeLor.Sige3.Pos
             if (TakeawayPostos == null)
                 return PosSessionResult.Doc_Error(MioResources.ENecessarioEscolherPosto);
 
-            PosSessionResult retorno = TakeawayEncomendas.Encomendar(plistA, plistBag, plistAcomp, Utilizador, HoraEncomenda, TakeawayPostos.ID, TakeawayPeriodo.ID, verificasaldo);
-            return retorno;
+            return TakeawayEncomendas.Encomendar(plistA, plistBag, plistAcomp, Utilizador, HoraEncomenda, TakeawayPostos.ID, TakeawayPeriodo.ID, verificasaldo);
         }
 
         private PosSessionResult ConfirmRestaurante()

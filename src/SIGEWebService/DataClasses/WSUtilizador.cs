@@ -154,8 +154,7 @@ namespace SIGEWebService.DataClasses {
 		public static WSUtilizador GetByEstablecimentoID(string ExternalID, long establecimentoid) {
 			var u = Utilizador.GetByEstablecimentoExternalID(ExternalID, establecimentoid);
 			if (u == null) return null;
-			WSUtilizador wsu = new WSUtilizador(u);
-			return wsu;
+			return new WSUtilizador(u);
 		}
 
 		public static List<WSUtilizador> GetAll() {
@@ -579,8 +578,7 @@ namespace SIGEWebService.DataClasses {
 		#endregion
 
 		public override Result<long> InsertOrUpdate(bool novo) {
-			var res = base.InsertOrUpdate(novo);
-			return res;
+			return base.InsertOrUpdate(novo);
 		}
 
 		/// <summary>

@@ -95,9 +95,7 @@ namespace QuabeLor.Sige3.Business.Applications
                 MessageBox.Show(MioResources._ServidorNulo);
                 return null;
             }
-            DBConnectionStringResponse result = _server.GetDBConnectionString(name);
-
-            return result;
+            return _server.GetDBConnectionString(name);
         }
 
         public ConnectConnectionResponse GetConnectPermission(string MaquinaNome, int aplicacaotipo, long operador, long EntidadeID)

@@ -10,8 +10,7 @@ namespace QuabeLor.Sige3.Users.Escaloes.Requerimentos
 		/// </summary>
 		public static UtilizadorEscalaoRequerimentoList ListByUtilizador(QuabeLor.Business.Utilizadores.Utilizador ut)
 		{
-            UtilizadorEscalaoRequerimentoList list = UtilizadorEscalaoRequerimentoList.SelectByUtilizador(QuabeLor.Sige3.Business.Sige3AppBase.Database, ut);
-			return list;
+			return UtilizadorEscalaoRequerimentoList.SelectByUtilizador(QuabeLor.Sige3.Business.Sige3AppBase.Database, ut);
 		}
 	}
 }
