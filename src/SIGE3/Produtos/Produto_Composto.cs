@@ -78,7 +78,7 @@ namespace QuabeLor.Sige3.Produtos
                 return _compostos;
 
             _compostos = new ProdutoCompostoList(_parent.Database);
-            _compostos.SelectByComponente(((Produto)_parent));
+            _compostos.SelectByComponente(_parent);
 
             return _compostos;
         }

@@ -59,7 +59,7 @@ namespace SIGEWebService.DataClasses
         {
             WSEscalao escalao = new WSEscalao();
             escalao.Select(ID);
-            return (WSEscalao)escalao; 
+            return escalao; 
         }
         public string ExternalID
         {

@@ -36,7 +36,7 @@ namespace SIGEWebService.DataClasses
         {
             WSHorario ws= new WSHorario();
             ws.Select(ID);
-            return (WSHorario)ws;
+            return ws;
         }
         public static List<WSHorario> GetAll()
         {
