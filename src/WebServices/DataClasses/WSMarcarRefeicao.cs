@@ -135,9 +135,9 @@ namespace QuabeLor.WebServices.DataClasses
                     doc.GetBusiness().FillUtilizador(serie, ut.Now, ut.GetBusiness().GetContaNormal());
                     
                     // Cria documento
-                    var list2 = new RefeitorioList(Sige3AppBase.Database);
-                    list2.Add(freitorio);
-                    var PR = new ProdutoRefeicao(refeicoes[i].Dia, list2, periodo, produto, null, null);
+                    var refeitorios = new RefeitorioList(Sige3AppBase.Database);
+                    refeitorios.Add(freitorio);
+                    var PR = new ProdutoRefeicao(refeicoes[i].Dia, refeitorios, periodo, produto, null, null);
 
                     doc.GetBusiness().GetLinhas().AddRefeicaoOferta(PR, 1, preco, ut, ut.GetBusiness().GetEscalaoRefeicao(refeicoes[i].Dia));
                     var res = doc.InsertAndIntegrate(false, null, null);
@@ -153,8 +153,8 @@ namespace QuabeLor.WebServices.DataClasses
 
                     // Export records are written for the meals the new document created, inside
                     // the same transaction, so a rollback undoes them too.
-                    var refeicoes2 = RefeicaoList.GetByDocumento(doc);
-                    foreach (var r in refeicoes2)
+                    var refeicoesCriadas = RefeicaoList.GetByDocumento(doc);
+                    foreach (var r in refeicoesCriadas)
                     {
                         RefeicaoMarcacaoExport.InsertMarcacao(r);
                     }
