@@ -34,15 +34,14 @@ namespace QuabeLor.Business.Logs
         }
 
         /// <summary>
-        /// Raw integer form of Tipo, for binding. The setter's cast is redundant because base.Tipo
-        /// is already an int.
+        /// Raw integer form of Tipo, for binding.
         /// </summary>
         public int TipoAsInt
         {
             get
-            { return (int)base.Tipo; }
+            { return base.Tipo; }
             set
-            { base.Tipo = (int)value; }
+            { base.Tipo = value; }
         }
 
         public string TipoAsStr

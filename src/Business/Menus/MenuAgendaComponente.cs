@@ -53,7 +53,7 @@ namespace QuabeLor.Business.Menus
         
         public int TipoAsInt
         {
-            get { return (int)base.Tipo; }
+            get { return base.Tipo; }
             set { base.Tipo =value; }
         }
 

@@ -34,7 +34,7 @@ namespace QuabeLor.Business.NotasFaltas
             : base(db)
         {
             deleted = QuabeLor.Data.Deleteds.NotDeleted;
-            UPD = (System.DateTime)QuabeLor.Types.MioTime.Now;
+            UPD = QuabeLor.Types.MioTime.Now;
             USR = (long)0;
             PC = (long)0;
 

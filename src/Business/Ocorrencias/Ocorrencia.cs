@@ -361,10 +361,10 @@ namespace QuabeLor.Business.Ocorrencias
 
         public bool Equals(Ocorrencia item)
         {
-            if (((Ocorrencia)item) == null)
+            if (item == null)
                 return false;
 
-            return ((Ocorrencia)item).ID == this.ID;
+            return item.ID == this.ID;
         }
 
         /// <summary>

@@ -130,10 +130,10 @@ namespace QuabeLor.Business.Ocorrencias
 
         public bool Equals(OcorrenciaAlerta item)
         {
-            if (((OcorrenciaAlerta)item) == null)
+            if (item == null)
                 return false;
 
-            return ((OcorrenciaAlerta)item).ID == this.ID;
+            return item.ID == this.ID;
         }
 
         /// <summary>

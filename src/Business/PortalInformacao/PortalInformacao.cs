@@ -42,7 +42,7 @@ namespace QuabeLor.Business.PortalInformacao
         }
         public int TipoImagemAsInt
         {
-            get { return (int)base.TipoImagem; }
+            get { return base.TipoImagem; }
             set { base.TipoImagem = value; }
         }
         /// <summary>

@@ -95,7 +95,7 @@ namespace QuabeLor.Business.Pos
             if (_bus == null) return new PrecoBus(null);
             Produto passe = _bus.Passe as Produto;
             if (passe == null && _bus.PeriodoPasse != null)
-                passe = ((BusPeriodoPasse)_bus.PeriodoPasse).Produto as Produto;
+                passe = ((BusPeriodoPasse)_bus.PeriodoPasse).Produto;
             if (passe == null) return new PrecoBus(null);
             return new PrecoBus(passe.GetPrecoProduto(UtilizadorDaConta == null ? null : UtilizadorDaConta.GetEscalaoProduto()));
         }

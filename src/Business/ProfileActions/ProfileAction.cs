@@ -106,7 +106,7 @@ namespace QuabeLor.Business.ProfileActions
                 {
                     // A name with no matching action still yields a non-null Action, so
                     // Description never sees null from this branch.
-                    _Action = Action.GetByName(ActionName) ?? (Action)new Action(Sige3AppBase.Database);
+                    _Action = Action.GetByName(ActionName) ?? new Action(Sige3AppBase.Database);
                     return _Action;
                 }
                 else

@@ -61,7 +61,7 @@ namespace QuabeLor.Business.SMSAgendas
 		{
 			get
 			{
-				return (int)base.NotificacaoTipo;
+				return base.NotificacaoTipo;
 			}
 			set
 			{

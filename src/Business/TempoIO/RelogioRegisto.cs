@@ -61,7 +61,7 @@ namespace QuabeLor.Business.TempoIO
 
         public int InOutAsInt
         {
-            get { return (int)base.InOut; }
+            get { return base.InOut; }
             set { base.InOut = value; }
         }
 
@@ -96,7 +96,7 @@ namespace QuabeLor.Business.TempoIO
 
         public int TipoAsInt
         {
-            get { return (int)base.Tipo; }
+            get { return base.Tipo; }
             set { base.Tipo = value; }
         }
 

@@ -54,7 +54,7 @@ namespace QuabeLor.Business.TempoIO
 
         public int TipoAsInt
         {
-            get { return (int)base.Tipo; }
+            get { return base.Tipo; }
             set { base.Tipo = value; }
         }
 

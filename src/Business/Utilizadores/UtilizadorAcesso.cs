@@ -163,7 +163,7 @@ namespace QuabeLor.Business.Utilizadores
             }
             set
             {
-                base.InOut = (int)value;
+                base.InOut = value;
             }
         }
 
@@ -195,7 +195,7 @@ namespace QuabeLor.Business.Utilizadores
             }
             set
             {
-                base.TipoAcesso = (int)value;
+                base.TipoAcesso = value;
             }
         }
 

@@ -61,7 +61,7 @@ namespace QuabeLor.Business.Produtos.Refeicoes
         {
             get
             {
-                return (int)base.Tipo;
+                return base.Tipo;
             }
             set
             {

@@ -35,8 +35,8 @@ namespace QuabeLor.Business.Produtos.Refeicoes
             this.Nome = "";
             // Start and end both default to now, so a new shift covers a single instant until it
             // is edited.
-            this.Inicio = (DateTime)MioTime.Now;
-            this.Fim = (DateTime)MioTime.Now;
+            this.Inicio = MioTime.Now;
+            this.Fim = MioTime.Now;
         }
 
         #region Propriedades.

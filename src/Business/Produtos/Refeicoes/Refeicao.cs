@@ -164,7 +164,7 @@ namespace QuabeLor.Business.Produtos.Refeicoes
             get
             {
                 if (this.Utilizador != null)
-                    return (RefeicaoAgenda)this.Utilizador.Refeicoes.GetAgenda(this.Refeitorio, this.Periodo, this.Produto, this.DataRefeicao);
+                    return this.Utilizador.Refeicoes.GetAgenda(this.Refeitorio, this.Periodo, this.Produto, this.DataRefeicao);
                 else
                     return null;
             }

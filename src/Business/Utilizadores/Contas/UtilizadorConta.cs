@@ -394,7 +394,7 @@ namespace QuabeLor.Business.Utilizadores.Contas
             doc.Linhas.AddContabilidade(contautilizador, -total);
             doc.Linhas.AddContabilidade(contacaixa, total);
             doc.Descricao = MioResources.ConversaoPontos;
-            return doc.InsertAndIntegrate(TransStart).Documento as Documento;
+            return doc.InsertAndIntegrate(TransStart).Documento;
         }
 
         public ActionResult<Documento> Carregamento(bool TransStart, decimal total, DocumentoPagamentoList pagamentos)
@@ -515,7 +515,7 @@ namespace QuabeLor.Business.Utilizadores.Contas
                 MioApplicationBase.Log("Carregamento 7");
                 var result = doc.InsertAndIntegrate(TransStart, null, caixa);
                 MioApplicationBase.Log("Carregamento 8");
-                ActionResult<Documento> dr = ActionResult.New<Documento>(result.Documento as Documento, result.GetErrorMessage(), result.IsOk());
+                ActionResult<Documento> dr = ActionResult.New<Documento>(result.Documento, result.GetErrorMessage(), result.IsOk());
                 MioApplicationBase.Log("Carregamento 9");
                 return dr;
             }
@@ -548,7 +548,7 @@ namespace QuabeLor.Business.Utilizadores.Contas
                 doc.DescricaoAutomatica = true;
                 doc.Pagamentos = pagamentos;
                 var result = doc.InsertAndIntegrate(TransStart);
-                dr = ActionResult.New<Documento>(result.Documento as Documento, result.GetErrorMessage(), result.IsOk());
+                dr = ActionResult.New<Documento>(result.Documento, result.GetErrorMessage(), result.IsOk());
             }
             catch (Exception e)
             {
@@ -577,7 +577,7 @@ namespace QuabeLor.Business.Utilizadores.Contas
             doc.DescricaoAutomatica = true;
             doc.Pagamentos = pagamentos;
             var result = doc.InsertAndIntegrate(TransStart);
-            ActionResult<Documento> dr = ActionResult.New<Documento>(result.Documento as Documento, result.GetErrorMessage(), result.IsOk());
+            ActionResult<Documento> dr = ActionResult.New<Documento>(result.Documento, result.GetErrorMessage(), result.IsOk());
             return dr;
         }
 
@@ -611,7 +611,7 @@ namespace QuabeLor.Business.Utilizadores.Contas
                 // false because the transaction was already started just above.
                 var result = doc.InsertAndIntegrate(false);
 
-                ActionResult<Documento> dr = ActionResult.New<Documento>(result.Documento as Documento, result.GetErrorMessage(), result.IsOk());
+                ActionResult<Documento> dr = ActionResult.New<Documento>(result.Documento, result.GetErrorMessage(), result.IsOk());
 
                 //Se o registo do documento for efectuado com sucesso
                 if (result.IsOk())
@@ -673,7 +673,7 @@ namespace QuabeLor.Business.Utilizadores.Contas
             if (!result.IsOk())
                 MioApplicationBase.Log("CarregamentoMB -> " + result.GetErrorMessage(), EventLogEntryType.Error);
 
-            return result.Documento as Documento;
+            return result.Documento;
         }
 
         /// <summary>
