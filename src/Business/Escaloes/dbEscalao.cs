@@ -213,8 +213,7 @@ namespace QuabeLor.Business.Escaloes
                 _pel = new ProdutoEscalaoList(Sige3AppBase.Database);
                 _pel.SelectByEscalao(this);
             }
-            var f = _pel.Find(p => p.refProduto == produto.ID);
-            return f;
+            return _pel.Find(p => p.refProduto == produto.ID);
         }
 
         public static dbEscalao GetByExternalID(string ExternalID)

@@ -229,9 +229,7 @@ namespace QuabeLor.Business.Ocorrencias
             // The entry takes its date from the access record, not from the current time.
             s.Data = ua.Data;
             // Success means Insert returned a positive value.
-            bool b = s.Insert() > 0;
-            
-            return b;
+            return s.Insert() > 0;
         }
         #region Enums
 

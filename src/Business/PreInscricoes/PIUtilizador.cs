@@ -343,8 +343,7 @@ namespace QuabeLor.Business.PreInscricoes
         }
         public static int GetNumero(long anoLectivo,int numeroOrdem,long piUtilizadorID)
         {
-            var num = Sige3AppBase.Database.PropertiesProvider.GetPINumeroByAnoLectivo(anoLectivo, numeroOrdem,piUtilizadorID);
-            return (int)num;
+            return (int)Sige3AppBase.Database.PropertiesProvider.GetPINumeroByAnoLectivo(anoLectivo, numeroOrdem,piUtilizadorID);
         }
         public string NumeroOrdemAsStr
         {

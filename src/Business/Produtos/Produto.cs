@@ -1544,8 +1544,7 @@ namespace QuabeLor.Business.Produtos
 
         public PrecoProduto GetPrecoProduto(QuabeLor.Business.Utilizadores.Contas.UtilizadorConta conta, QuabeLor.Business.Utilizadores.Utilizador ut, long classeid)
         {
-            PrecoProduto pp = GetBusiness().GetPrecoProduto(conta, ut, classeid);
-            return pp;
+            return GetBusiness().GetPrecoProduto(conta, ut, classeid);
         }        
 
         public double GetDescontoByUtilizador(ItblUtilizador u)
@@ -1866,8 +1865,7 @@ namespace QuabeLor.Business.Produtos
 
         private bool ExisteVendas(string codigo, string descricao)
         {
-            object obj = Sige3AppBase.Database.PropertiesProvider.ExisteVendasProdutos(codigo, descricao);
-            return (bool)obj;
+            return (bool)Sige3AppBase.Database.PropertiesProvider.ExisteVendasProdutos(codigo, descricao);
         }
 
         private bool VerificaNomeProduto(string nome, ProdutoTipos produtoTipos)
@@ -2354,8 +2352,7 @@ namespace QuabeLor.Business.Produtos
 
         public ProdutoPrecoEstabelecimentoList GetProdutoPrecoEstabelecimento()
         {
-            ProdutoPrecoEstabelecimentoList pl = new ProdutoPrecoEstabelecimentoList(Sige3AppBase.Database);
-            return pl;
+            return new ProdutoPrecoEstabelecimentoList(Sige3AppBase.Database);
         }
 
         public double GetCachedStockBilhetes(long IntervaloID, long localid)

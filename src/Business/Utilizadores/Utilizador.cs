@@ -3967,8 +3967,7 @@ namespace QuabeLor.Business.Utilizadores {
         #region Refeitorios
         public RefeitorioList GetRefeitorios()
         {
-            RefeitorioList l = RefeitorioList.GetByUtilizador(base.Database, this);
-            return l;
+            return RefeitorioList.GetByUtilizador(base.Database, this);
         }
         #endregion Refeitorios
         #region SetEscalao

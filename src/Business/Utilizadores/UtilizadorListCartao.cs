@@ -32,8 +32,7 @@ namespace QuabeLor.Business.Utilizadores
         }
         public object NewItem(Sige3Database db)
         {
-            UtilizadorListCartaoItem item = new UtilizadorListCartaoItem(db);
-            return item;
+            return new UtilizadorListCartaoItem(db);
         }
         public void AddItem(object o)
         {

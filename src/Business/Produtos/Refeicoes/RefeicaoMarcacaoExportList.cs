@@ -17,8 +17,7 @@ namespace QuabeLor.Business.Produtos.Refeicoes
 
 		protected override RefeicaoMarcacaoExport CreateItem(Sige3Database database)
 		{
-			RefeicaoMarcacaoExport obj = new RefeicaoMarcacaoExport(database);
-			return obj;
+			return new RefeicaoMarcacaoExport(database);
 		}
         public List<object> AsGeneric
         {

@@ -35,8 +35,7 @@ namespace QuabeLor.Business.Produtos.Refeicoes
 
         protected override Refeicao CreateItem(Sige3Database database)
 		{
-			Refeicao obj = new Refeicao(database);
-			return obj;
+			return new Refeicao(database);
 		}
         public RefeicaoList Clone()
         {

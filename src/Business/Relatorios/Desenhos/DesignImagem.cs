@@ -85,8 +85,7 @@ namespace QuabeLor.Business.Relatorios.Desenhos
             System.IO.MemoryStream ms = new System.IO.MemoryStream(Foto);
             if (ms.Length == 0)
                 return null;
-            Bitmap bm = new Bitmap(ms);
-            return bm;
+            return new Bitmap(ms);
         }
 
         public void SetImagem(Bitmap value)

@@ -171,8 +171,7 @@ namespace QuabeLor.Business.SIGE3.Refeitorio
 
         public static StatsRefeicoes ByPeriodoData(QuabeLor.Business.Produtos.Refeicoes.Periodo periodo, DateTime data)
         {
-            StatsRefeicoes rm = new StatsRefeicoes();
-            return rm;
+            return new StatsRefeicoes();
         }
     }
 

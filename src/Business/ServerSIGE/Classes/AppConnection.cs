@@ -99,8 +99,7 @@ namespace QuabeLor.Business.ServerSIGE.Classes
 		{
 			try
 			{
-				AppConnection ac = new AppConnection(frame);
-				return ac;
+				return new AppConnection(frame);
 			}
 			catch
 			{
