@@ -170,10 +170,10 @@ namespace QuabeLor.Business.GestaoEspacos
 
         private bool ExistePagamentos()
         {
-            object obj = QuabeLor.Sige3.Business.Sige3AppBase.Database.PropertiesProvider.ExistePagamentoHorario(ID);
+            object pagamentos = QuabeLor.Sige3.Business.Sige3AppBase.Database.PropertiesProvider.ExistePagamentoHorario(ID);
             // The provider may return null or DBNull when nothing matches; both mean no payments.
-            if (obj == null || obj == DBNull.Value) return false;
-            return (int)obj > 0;
+            if (pagamentos == null || pagamentos == DBNull.Value) return false;
+            return (int)pagamentos > 0;
         }
         #endregion
 

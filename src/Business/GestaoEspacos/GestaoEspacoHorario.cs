@@ -467,11 +467,11 @@ namespace QuabeLor.Business.GestaoEspacos
 
         public QuabeLor.Result CanCancelar()
         {
-            object obj = Database.PropertiesProvider.GestaoEspacoCanCancelar(this.refHorarioBase, this.DataInicio);
+            object pagos = Database.PropertiesProvider.GestaoEspacoCanCancelar(this.refHorarioBase, this.DataInicio);
             // No value from the provider counts as cancellable.
-            if (obj == null) return Result.NewOk();
+            if (pagos == null) return Result.NewOk();
             // Any paid slot from this start onwards blocks cancellation.
-            if ((int)obj > 0)
+            if ((int)pagos > 0)
             {
                 return Result.Error(Strings.MioResources.JaExistemHorariosPagos); ;
             }

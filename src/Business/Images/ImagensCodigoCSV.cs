@@ -32,18 +32,18 @@ namespace QuabeLor.Business.Images
             if (File.Exists(filesync))
             {
                 var lines = File.ReadAllLines(filesync);
-                long num = 0; ;
+                long numero = 0; ;
                 for (int i = 0; i < lines.Length; i++)
                 {
-                    num = 0;
+                    numero = 0;
                     var st = lines[i].Split(',');
                     // Only rows with exactly two fields and a numeric first field are kept. For
                     // example, "42,abc" is kept, while "x,abc" and "1,a,b" are skipped.
-                    if (st.Length == 2 && long.TryParse(st[0], out num))
+                    if (st.Length == 2 && long.TryParse(st[0], out numero))
                     {
                         ImagemCodigoCSV cod = new ImagemCodigoCSV();
                         cod.FotoID = st[1];
-                        cod.Numero = num;
+                        cod.Numero = numero;
                         this.Add(cod);
                     }
                 }

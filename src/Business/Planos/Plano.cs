@@ -482,69 +482,69 @@ namespace QuabeLor.Business.Planos
 
         public decimal GetSaldoAnterior(DateTime data)
         {
-            object obj = Database.PropertiesProvider.Plano_SaldoAnterior(PlanoID,data);
+            object saldo = Database.PropertiesProvider.Plano_SaldoAnterior(PlanoID,data);
             // DBNull, meaning no movements, is returned as zero.
-            if (obj == DBNull.Value)
+            if (saldo == DBNull.Value)
                 return 0;
-            return (decimal)obj;
+            return (decimal)saldo;
         }
 
         public decimal GetSaldoAnteriorConta(UtilizadorConta conta, DateTime data)
         {
-            object obj = Database.PropertiesProvider.Plano_SaldoAnteriorConta(conta.ID, PlanoID, data);
-            if (obj == DBNull.Value)
+            object saldo = Database.PropertiesProvider.Plano_SaldoAnteriorConta(conta.ID, PlanoID, data);
+            if (saldo == DBNull.Value)
                 return 0;
-            return (decimal)obj;
+            return (decimal)saldo;
         }
 
         public decimal GetDebitosMes(int ano,int mes)
         {
-            object obj = Database.PropertiesProvider.Plano_DebitosByAnoMes(PlanoID, ano, mes);
-            if (obj == DBNull.Value)
+            object debitos = Database.PropertiesProvider.Plano_DebitosByAnoMes(PlanoID, ano, mes);
+            if (debitos == DBNull.Value)
                 return 0;
-            return (decimal)obj;
+            return (decimal)debitos;
         }
 
         public decimal GetCreditosMes(int ano, int mes)
         {
-            object obj = Database.PropertiesProvider.Plano_CreditosByAnoMes(PlanoID, ano, mes);
-            if (obj == DBNull.Value)
+            object creditos = Database.PropertiesProvider.Plano_CreditosByAnoMes(PlanoID, ano, mes);
+            if (creditos == DBNull.Value)
                 return 0;
-            return (decimal)obj;
+            return (decimal)creditos;
         }
 
         public decimal GetDebitosAcumulados(int ano, int mes)
         {
-            object obj = Database.PropertiesProvider.Plano_DebitosAnterioresByAnoMes(PlanoID, ano, mes);
-            if (obj == DBNull.Value)
+            object debitos = Database.PropertiesProvider.Plano_DebitosAnterioresByAnoMes(PlanoID, ano, mes);
+            if (debitos == DBNull.Value)
                 return 0;
-            return (decimal)obj;
+            return (decimal)debitos;
         }
 
         public decimal GetCreditosAcumulados(int ano, int mes)
         {
-            object obj = Database.PropertiesProvider.Plano_CreditosAnterioresByAnoMes(PlanoID, ano, mes);
-            if (obj == DBNull.Value)
+            object creditos = Database.PropertiesProvider.Plano_CreditosAnterioresByAnoMes(PlanoID, ano, mes);
+            if (creditos == DBNull.Value)
                 return 0;
-            return (decimal)obj;
+            return (decimal)creditos;
         }
 
         public decimal GetConsumoDia(DateTime data)
         {
-            object obj = Database.PropertiesProvider.Plano_ConsumoDia(PlanoID,data);
-            if (obj == DBNull.Value)
+            object consumo = Database.PropertiesProvider.Plano_ConsumoDia(PlanoID,data);
+            if (consumo == DBNull.Value)
                 return 0;
-            return (decimal)obj;
+            return (decimal)consumo;
         }
 
         public bool IsInCaixaAberta()
         {
-            object obj = Sige3AppBase.Database.PropertiesProvider.FechoCaixaLastAbertoFechado(ID);
-            if (obj == null || obj == DBNull.Value)
+            object estado = Sige3AppBase.Database.PropertiesProvider.FechoCaixaLastAbertoFechado(ID);
+            if (estado == null || estado == DBNull.Value)
                 return false;
             // The provider returns a status code, and 2 marks an open cash box. Null or DBNull is
             // treated as not open.
-            return ((int)obj == 2); //Esta na caixa aberta
+            return ((int)estado == 2); //Esta na caixa aberta
         }
 
         #endregion Metodos

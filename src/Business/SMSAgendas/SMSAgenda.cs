@@ -227,7 +227,7 @@ namespace QuabeLor.Business.SMSAgendas
 			long refsmsproc = 0;
 			SMSProcessamento proc = null;
 			UtilizadorList uts = conjunto.GetAllUsers();
-			string text = "";
+			string texto = "";
 			string assunto = "";
 			SMSList smsl = new SMSList(Sige3AppBase.Database);
 			smsl.SelectByAgenda(ID, DateTime.Now);
@@ -237,14 +237,14 @@ namespace QuabeLor.Business.SMSAgendas
 			{
 				if(IsForProcessing(ut, NotificacaoTipo, smsl, rl))
 				{
-					text = SMSMensagemTipo.Texto;
+					texto = SMSMensagemTipo.Texto;
 					assunto = SMSMensagemTipo.Assunto;
 					
 					// Placeholders are filled per user only for non-Custom templates. Custom text
 					// goes out as stored.
 					if((this.refSMSMensagemTipo != 0) && (this.SMSMensagemTipo.Tipo != TipoSMS.Custom))
 					{
-						text = QuabeLor.Business.SMSs.MessageFlags.GetMessage(text, ut, Sige3AppBase.Info.Operator);
+						texto = QuabeLor.Business.SMSs.MessageFlags.GetMessage(texto, ut, Sige3AppBase.Info.Operator);
 						assunto = QuabeLor.Business.SMSs.MessageFlags.GetMessage(assunto, ut, Sige3AppBase.Info.Operator);
 					}
 					
@@ -259,15 +259,15 @@ namespace QuabeLor.Business.SMSAgendas
 						if(this.SMSMensagemTipo != null)
 						{
 							proc.Assunto = assunto;
-							proc.Texto = text;
+							proc.Texto = texto;
 						}
 					}
 					
 					//sms com todos os campos de processamento iguais
-					QuabeLor.Business.SMSs.SMS.Send(proc, ut, assunto, text, NotificacaoTipo);
+					QuabeLor.Business.SMSs.SMS.Send(proc, ut, assunto, texto, NotificacaoTipo);
 					
 					// The log names the user as "Processo - Nome", or "0" when the user is null.
-					ScheduleLog.Log(ScheduleLogTipo.Mensagem, ScheduleTasks.GetByChave(Sige3AppBase.Database, "ProcessSMSAgenda"), (ut == null ? "0" : ut.Processo + " - " + ut.Nome), text);
+					ScheduleLog.Log(ScheduleLogTipo.Mensagem, ScheduleTasks.GetByChave(Sige3AppBase.Database, "ProcessSMSAgenda"), (ut == null ? "0" : ut.Processo + " - " + ut.Nome), texto);
 				}
 			}
 		}

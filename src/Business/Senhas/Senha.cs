@@ -250,9 +250,9 @@ namespace QuabeLor.Business.Senhas
 
         private string GetCodigoBarras()
         {
-            object obj = Sige3AppBase.Database.PropertiesProvider.GetSenhaCodigoBarras();
-            if (obj == DBNull.Value) return "";
-            return (string)obj;
+            object codigo = Sige3AppBase.Database.PropertiesProvider.GetSenhaCodigoBarras();
+            if (codigo == DBNull.Value) return "";
+            return (string)codigo;
         }
 
         public override bool Update()

@@ -257,13 +257,13 @@ namespace QuabeLor.Business.Terceiros
         /// <returns></returns>
         public static int GetValorReferencias()
         {
-            object num = Sige3AppBase.Database.PropertiesProvider.Terceiro_SaldoReferencias();
+            object saldo = Sige3AppBase.Database.PropertiesProvider.Terceiro_SaldoReferencias();
             // DBNull from the provider means no references and gives 0; any other value is cast
             // straight to int.
-            if (num.GetType() == typeof(System.DBNull))
+            if (saldo.GetType() == typeof(System.DBNull))
                 return 0;
             else
-                return (int)num;
+                return (int)saldo;
         }
 
         /// <summary>

@@ -878,10 +878,10 @@ namespace QuabeLor.Business.Utilizadores {
         /// </summary>
         public long GetBusUtilizadoresDentro(long BusID)
         {
-            object obj = Database.PropertiesProvider.LotacaoBusByUtilizadorBus(this.ID, BusID);
-            if (obj == null || obj.GetType() == typeof(DBNull))
+            object lotacao = Database.PropertiesProvider.LotacaoBusByUtilizadorBus(this.ID, BusID);
+            if (lotacao == null || lotacao.GetType() == typeof(DBNull))
                 return 0;
-            return (long)obj;
+            return (long)lotacao;
         }
 
         public long LastParagem
@@ -890,10 +890,10 @@ namespace QuabeLor.Business.Utilizadores {
         }
         private long GetLastParagem(long BusID)
         {
-            object obj = Database.PropertiesProvider.GetLastParagemByUtilizadorBus(this.ID, BusID);
-            if (obj == null || obj.GetType() == typeof(DBNull))
+            object paragem = Database.PropertiesProvider.GetLastParagemByUtilizadorBus(this.ID, BusID);
+            if (paragem == null || paragem.GetType() == typeof(DBNull))
                 return 0;
-            return (long)obj;
+            return (long)paragem;
         }
 
         #region Business
@@ -2350,17 +2350,17 @@ namespace QuabeLor.Business.Utilizadores {
             if (weekday == 0) //agora é sunday
                 monday = monday.AddDays(-7); //vamos fazer a lista desde a semana de que passou, MIO-3234 item 27
 
-            List<DateTime> list1 = new List<DateTime>();
+            List<DateTime> dias = new List<DateTime>();
 
             // Seven days, Monday to Sunday.
             for (DateTime r = monday; r <= monday.AddDays(6); r = r.AddDays(1))
             {
-                list1.Add(r);
+                dias.Add(r);
             }
 
             RefeicaoList pp = new RefeicaoList(Sige3AppBase.Database);
             string discilplina = "";
-            foreach (DateTime s in list1)
+            foreach (DateTime s in dias)
             {
                 // bh starts at midnight of today and becomes the end of the latest lesson found on
                 // that weekday.

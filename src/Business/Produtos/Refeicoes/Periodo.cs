@@ -136,10 +136,10 @@ namespace QuabeLor.Business.Produtos.Refeicoes
         /// </summary>
         private bool ExisteMarcacoes()
         {
-            object obj = Sige3AppBase.Database.PropertiesProvider.ExistemMarcacoesPeriodo(ID);
-            if (obj == null || obj == DBNull.Value)
+            object marcacoes = Sige3AppBase.Database.PropertiesProvider.ExistemMarcacoesPeriodo(ID);
+            if (marcacoes == null || marcacoes == DBNull.Value)
                 return false;
-            return (long)obj > 0;
+            return (long)marcacoes > 0;
         }
 
         /// <summary>

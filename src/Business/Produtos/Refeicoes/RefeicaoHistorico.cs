@@ -351,10 +351,10 @@ namespace QuabeLor.Business.Produtos.Refeicoes
         /// </summary>
         public static Refeicao GetByCodigo(string codigo)
         {
-            long num = 0;
-            long.TryParse(codigo, out num);
+            long id = 0;
+            long.TryParse(codigo, out id);
             Refeicao refeicao = new Refeicao(Sige3AppBase.Database);
-            if (refeicao.Select(num))
+            if (refeicao.Select(id))
                 return refeicao;
             return null;
         }
