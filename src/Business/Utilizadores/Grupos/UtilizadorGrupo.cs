@@ -8,7 +8,7 @@ namespace QuabeLor.Business.Utilizadores.Grupos
     [QuabeLor.Business.Biometria.ActivitySync.BioInfo(new string[] { "deleted" })]
     public partial class UtilizadorGrupo : QuabeLor.Data.Sige3.tblUtilizadorGrupo, QuabeLor.Business.Mensagens2.IMessageReceiver, QuabeLor.Business.Utilizadores.Data.ItblUtilizadorGrupo, QuabeLor.IExternalEntity
     {
-        // A new group starts unnamed and with Tipo -1000, which CanUpdate rejects until a real
+        // A new group starts unnamed and with Tipo Seleccionar, which CanUpdate rejects until a real
         // name and type are set.
         public UtilizadorGrupo(QuabeLor.Data.Sige3.Sige3Database db) : base(db)
         {
@@ -17,8 +17,8 @@ namespace QuabeLor.Business.Utilizadores.Grupos
             this.USR = 0L;
             this.PC = 0L;
             this.Nome = "";
-            this.Tipo = unchecked((QuabeLor.Types.Enums2.UtilizadorGrupoTipos)(-1000));
-            this.Icon = (QuabeLor.Types.Enums2.UtilizadorGrupoIcons)0;
+            this.Tipo = QuabeLor.Types.Enums2.UtilizadorGrupoTipos.Seleccionar;
+            this.Icon = QuabeLor.Types.Enums2.UtilizadorGrupoIcons.Blue1;
         }
 
         public QuabeLor.Business.Escaloes.dbEscalao Escalao
@@ -215,8 +215,8 @@ namespace QuabeLor.Business.Utilizadores.Grupos
                 this.Error = Errors.PerfilEscalaoNull;
             if (this.NoError && this.Nome == "")
                 this.Error = Errors.NomeNull;
-            // -1000 is the unselected type set by the constructor.
-            if (this.NoError && (int)this.Tipo == -1000)
+            // Seleccionar is the unselected type set by the constructor.
+            if (this.NoError && (int)this.Tipo == (int)QuabeLor.Types.Enums2.UtilizadorGrupoTipos.Seleccionar)
                 this.Error = Errors.TipoSeleccionar;
             if (this.NoError && !(this.refEscalao > 0L))
                 this.Error = Errors.SubsidioNull;

@@ -188,9 +188,9 @@ namespace QuabeLor.Business.Utilizadores.Grupos
                 grupo.Nome = utg.Nome;
                 grupo.Tipo = utg.Tipo;
                 grupo.deleted = 0;
-                // An unselected type (-1000) defaults to -5, the Default type.
-                if ((int)grupo.Tipo == -1000)
-                    grupo.Tipo = unchecked((QuabeLor.Types.Enums2.UtilizadorGrupoTipos)(-5));
+                // An unselected type (Seleccionar) defaults to the Default type.
+                if ((int)grupo.Tipo == (int)QuabeLor.Types.Enums2.UtilizadorGrupoTipos.Seleccionar)
+                    grupo.Tipo = QuabeLor.Types.Enums2.UtilizadorGrupoTipos.Default;
                 grupo.Update();
                 return grupo;
             }
