@@ -10,7 +10,7 @@ namespace QuabeLor.Business.ServerSIGE.Classes
 		public static string FrameID = "AppConnection";
 		static string version = "2";
 		string _hostName;
-		AplicacaoTipos _appTipo = (AplicacaoTipos)(-1000);
+		AplicacaoTipos _appTipo = AplicacaoTipos.Seleccionar;
 		Results _result = Results.none;
 		DBConnection _dBconnection;
 		UpdateServerConnection _updateServerConnection;
