@@ -1209,14 +1209,14 @@ namespace QuabeLor.Business.Utilizadores {
                 if (il == null)
                 {
                     if (this.Imagem == null || Imagem.Image == null) return null;
-                    return Imagem.Image.Clone() as Bitmap; //{MIO-4701}Clone
+                    return Imagem.Image.Clone() as Bitmap;
                 }
                 ImagemFoto i = FindImagem(this.refImagem);
                 if (i == null)
                     return null;
                 _imagem = new Imagem(Sige3AppBase.Database);
                 _imagem.Foto = i;
-                return i.Image.Clone() as Bitmap; //{MIO-4701}Clone
+                return i.Image.Clone() as Bitmap;
             } catch { return null; }
         }
         public static void DT1(string s)
@@ -2348,7 +2348,7 @@ namespace QuabeLor.Business.Utilizadores {
             // On a Sunday that Monday would be tomorrow, so it is moved back 7 days to the Monday
             // of the week that is ending.
             if (weekday == 0) //agora é sunday
-                monday = monday.AddDays(-7); //vamos fazer a lista desde a semana de que passou, MIO-3234 item 27
+                monday = monday.AddDays(-7); //vamos fazer a lista desde a semana de que passou
 
             List<DateTime> dias = new List<DateTime>();
 
@@ -2841,7 +2841,6 @@ namespace QuabeLor.Business.Utilizadores {
             if (!string.IsNullOrEmpty(this.NomeCompleto) && string.IsNullOrEmpty(this.NomeCompleto))
                 this.Nome = this.NomeCompleto;
 
-            // MIO-5945
             // se não estiver preenchido o refeitório no save do utilizador, atribuir o do estabelecimento ou o do parametro da instalação
             this._Establecimento = null;
             if (Establecimento != null && Establecimento.refRefeitorioDefault != 0 && this.refRefeitorio == 0)
@@ -2898,7 +2897,6 @@ namespace QuabeLor.Business.Utilizadores {
         }
         #endregion Insert
         #region CanUpdate
-        //{ref: MIO-430}
         private bool PodeAlterarNif()
         {
             // The check applies only to licence region 3.
@@ -2988,7 +2986,6 @@ namespace QuabeLor.Business.Utilizadores {
                 MioApplicationBase.Log("utilizador conta to insert: " + u.ErrorMsg());
             }
         }
-        //{ref: MIO-430}
         public void SetCartoes(List<Cartao> list)
         {
             this._cartoes = new CartaoList(Sige3AppBase.Database);
@@ -3158,7 +3155,6 @@ namespace QuabeLor.Business.Utilizadores {
                 if (this.Database.HaveBusinessTrigger)
                 {
                     QuabeLor.EquitracBusinessTriggers.Default().UpdateUser(this);
-                    //MIO-5484
                     if (string.IsNullOrEmpty(this.WindowsUserName))
                     {
                         this.WindowsUserName = Processo.ToString();
@@ -3208,7 +3204,6 @@ namespace QuabeLor.Business.Utilizadores {
                 case Errors.RefeitorioNull: return MioResources.Tem_de_indicar_um_refeitorio;
                 case Errors.TamanhoNome: return MioResources.TamanhoNome;
                 case Errors.TipoNull: return MioResources.Tem_de_escolher_um_tipo;
-                // MIO-00430
                 case Errors.ImpossivelAlterarNif: return MioResources.ImpossivelAlterarNif;
                 case Errors.OperadoresInovarSIGE: return "Não é possível apagar um operador InovarSIGE.";
 
@@ -3356,7 +3351,6 @@ namespace QuabeLor.Business.Utilizadores {
                     }
             }
 
-            // MIO-3305
             if (NoError)
             {
                 object res = Database.PropertiesProvider.UtilizadorMovimentosCount(ID);
@@ -3884,7 +3878,6 @@ namespace QuabeLor.Business.Utilizadores {
         }
         #endregion GetDiasUteis
         #region EnviaMensagens
-        //MIO-402
         public bool Enviar(MensagemOrigem msg)
         {
             return msg.Enviar(this);
@@ -3994,7 +3987,7 @@ namespace QuabeLor.Business.Utilizadores {
         }
         #endregion Business
         #region Nome 2
-        /// <summary>MIO-4550. Devolver no texto do participante dos emails, o Nome, desde que o NomeCompleto esteja preenchido</summary>
+        /// <summary>Devolver no texto do participante dos emails, o Nome, desde que o NomeCompleto esteja preenchido</summary>
         public override string DisplayName { get { return Nome; } }
         #endregion NomeTratado
         #region SaidaAutomatica
@@ -4021,7 +4014,6 @@ namespace QuabeLor.Business.Utilizadores {
         #region CanSellPosParque
 
         /// <summary>
-        /// //MIO-4072
         /// Verifica se o utilizador pode pagar este produto caso ele seja do posparque
         /// </summary>
         /// <param name="produto"></param>
