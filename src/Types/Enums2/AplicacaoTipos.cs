@@ -7,7 +7,7 @@ namespace QuabeLor.Types.Enums2
     /// Stored as an int.
     /// Seleccionar to NONE follow EnumT's switch order.
     /// Empty is the not-set type too: Aplicacao starts with it where AppConnection starts with
-    /// (AplicacaoTipos)(-1000).
+    /// Seleccionar.
     /// Seleccionar is -1000, the "not set" value the tree uses (EnumList puts -1000 first;
     /// PIEstados and RefeitorioTerminalList declare it so).
     /// Gestor is UtilizadorConsole (1), Facturacao is Facturador and Autocarro is AA: EnumT labels

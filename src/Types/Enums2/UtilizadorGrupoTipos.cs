@@ -6,9 +6,9 @@ namespace QuabeLor.Types.Enums2
     /// <remarks>
     /// Stored as an int.
     /// None is the not-set type, as Seleccionar (-1000): UtilizadorGrupo starts with
-    /// (UtilizadorGrupoTipos)(-1000) and refuses to save it, its other half starts with None and
+    /// Seleccionar and refuses to save it, its other version (UtilizadorGrupo.OtherVersion.cs) starts with None and
     /// refuses None.
-    /// Default = -5: UtilizadorGrupoList.AddNewGroup saves an unset type as -5.
+    /// Default = -5: UtilizadorGrupoList.AddNewGroup saves an unset type as Default.
     /// System group types are negative (SelectForGestor lists -5,
     /// -3, -4, -2, -6, -8); the tree names no other.
     /// aluno to exaluno have the numbers UtilizadorTipos gives the same kinds (SyncLDAP stores a
