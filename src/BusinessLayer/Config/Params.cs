@@ -46,40 +46,35 @@ namespace QuabeLor.BusinessLayer.Config
 		{
 			get
 			{
-				bool res = ConfigParam.LogSQL.AsBool;
-				return res;
+				return ConfigParam.LogSQL.AsBool;
 			}
 		}
 		public bool LogToDBVending
 		{
 			get
 			{
-				bool res = ConfigParam.LogToDBVending.AsBool;
-				return res;
+				return ConfigParam.LogToDBVending.AsBool;
 			}
 		}
 		public bool LogVendingMaquina
 		{
 			get
 			{
-				bool res = ConfigParam.LogVendingMaquina.AsBool;
-				return res;
+				return ConfigParam.LogVendingMaquina.AsBool;
 			}
 		}
 		public string SMSServer
 		{
 			get
 			{
-				string res = ConfigParam.SMSServer.AsString;
-				return res;
+				return ConfigParam.SMSServer.AsString;
 			}
 		}
 		public bool ImprimirFicha
 		{
 			get
 			{
-				bool res = ConfigParam.ImprimirFicha.AsBool;
-				return res;
+				return ConfigParam.ImprimirFicha.AsBool;
 			}
 		}
 		public string RemotingConnection
