@@ -303,7 +303,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
 
             Produto p = QuabeLor.Business.Produtos.Produto.GetByID(20952);
             // The whole balance goes on one line with quantity 1 and price saldo.
-            DocumentoLinha Linha = doc.Linhas.AddNormal(p, 1, new PrecoProduto((decimal)saldo, decimal.Zero));
+            DocumentoLinha Linha = doc.Linhas.AddNormal(p, 1, new PrecoProduto(saldo, decimal.Zero));
             if (ut != null && QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.ForcaSelecaoUtilizador && Linha.refUtilizador == 0)
                 Linha.refUtilizador = ut.UtilizadorID;
 
@@ -312,7 +312,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
             CestoCompraProdutos paraFaturar = new CestoCompraProdutos(_parent.Database);
             paraFaturar.Data = DateTime.Now;
             paraFaturar.refProduto = p.ID;
-            paraFaturar.Valor = (decimal)saldo;
+            paraFaturar.Valor = saldo;
             paraFaturar.refUtilizador = ut.ID;
             doc.ProdutosParaFaturcao.Add(paraFaturar);
 
@@ -416,13 +416,13 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
             // difference can be zero or negative, and both lines are added regardless.
             decimal diferenca13 = totalDocsIva13 - totalAdiantIva13;
             Produto p13 = QuabeLor.Business.Produtos.Produto.GetByID(21669);
-            DocumentoLinha linha13 = doc.Linhas.AddNormal(p13, 1, new PrecoProduto((decimal)diferenca13, decimal.Zero));
+            DocumentoLinha linha13 = doc.Linhas.AddNormal(p13, 1, new PrecoProduto(diferenca13, decimal.Zero));
             if (ut != null && QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.ForcaSelecaoUtilizador && linha13.refUtilizador == 0)
                 linha13.refUtilizador = ut.UtilizadorID;
 
             decimal diferenca23 = totalDocsIva23 - totalAdiantIva23;
             Produto p23 = QuabeLor.Business.Produtos.Produto.GetByID(21668);
-            DocumentoLinha linha23 = doc.Linhas.AddNormal(p23, 1, new PrecoProduto((decimal)diferenca23, decimal.Zero));
+            DocumentoLinha linha23 = doc.Linhas.AddNormal(p23, 1, new PrecoProduto(diferenca23, decimal.Zero));
             if (ut != null && QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.ForcaSelecaoUtilizador && linha23.refUtilizador == 0)
                 linha23.refUtilizador = ut.UtilizadorID;
 
