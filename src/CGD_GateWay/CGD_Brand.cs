@@ -73,20 +73,20 @@ namespace QuabeLor.CGD_GateWay
       if (AmmountInCentimos) amountUnits = ammout / 100M;
       // "F" gives two decimals in the current culture, so a comma separator is swapped for a dot:
       // 10.5 becomes "10.50".
-      string str1 = amountUnits.ToString("F").Replace(",", ".");
-      string str2 = "entityId=" + authentication.entityId;
+      string amountText = amountUnits.ToString("F").Replace(",", ".");
+      string accessQuery = "entityId=" + authentication.entityId;
       // User id and password are sent only when no authorization token is set.
-      if (string.IsNullOrEmpty(authentication.Authorization)) str2 = str2 + "&userId=" + authentication.userId + "&password=" + authentication.password;
-      string str3 = "&amount=" + str1 + "&currency=" + currency + "&paymentType=" + paymentType + "&paymentBrand=" + paymentBrand + "&shopperResultUrl=" + shopperResultUrl;
+      if (string.IsNullOrEmpty(authentication.Authorization)) accessQuery = accessQuery + "&userId=" + authentication.userId + "&password=" + authentication.password;
+      string paymentQuery = "&amount=" + amountText + "&currency=" + currency + "&paymentType=" + paymentType + "&paymentBrand=" + paymentBrand + "&shopperResultUrl=" + shopperResultUrl;
       // The prefix is prepended as is; only the number is escaped.
-      if (!string.IsNullOrEmpty(AccountId)) str3 = str3 + "&virtualAccount.accountId=" + PrefixoAccountId + EncodeValue(AccountId);
-      if (!string.IsNullOrEmpty(merchantTransactionId)) str3 = str3 + "&merchantTransactionId=" + merchantTransactionId;
-      if (!string.IsNullOrEmpty(country)) str3 = str3 + "&billing.country=" + country;
-      if (!string.IsNullOrEmpty(IP)) str3 = str3 + "&customer.ip=" + EncodeValue(IP);
-      if (!string.IsNullOrEmpty(IP)) str3 = str3 + "&customer.surname=" + EncodeValue(surName);
-      if (!string.IsNullOrEmpty(IP)) str3 = str3 + "&customer.givenName=" + EncodeValue(givenName);
-      if (!string.IsNullOrEmpty(testMode)) str3 = str3 + "&testMode=" + testMode;
-      if (!string.IsNullOrEmpty(descriptor)) str3 = str3 + "&descriptor=" + descriptor;
+      if (!string.IsNullOrEmpty(AccountId)) paymentQuery = paymentQuery + "&virtualAccount.accountId=" + PrefixoAccountId + EncodeValue(AccountId);
+      if (!string.IsNullOrEmpty(merchantTransactionId)) paymentQuery = paymentQuery + "&merchantTransactionId=" + merchantTransactionId;
+      if (!string.IsNullOrEmpty(country)) paymentQuery = paymentQuery + "&billing.country=" + country;
+      if (!string.IsNullOrEmpty(IP)) paymentQuery = paymentQuery + "&customer.ip=" + EncodeValue(IP);
+      if (!string.IsNullOrEmpty(IP)) paymentQuery = paymentQuery + "&customer.surname=" + EncodeValue(surName);
+      if (!string.IsNullOrEmpty(IP)) paymentQuery = paymentQuery + "&customer.givenName=" + EncodeValue(givenName);
+      if (!string.IsNullOrEmpty(testMode)) paymentQuery = paymentQuery + "&testMode=" + testMode;
+      if (!string.IsNullOrEmpty(descriptor)) paymentQuery = paymentQuery + "&descriptor=" + descriptor;
       StringBuilder pBuilder = new StringBuilder();
       foreach (KeyValuePair<string, string> customParameter in customParameters)
       {
@@ -99,11 +99,7 @@ namespace QuabeLor.CGD_GateWay
         // added.
         pBuilder.Append(customParameter.Value);
       }
-      string str4 = str2;
-      string str5 = str3;
-      StringBuilder stringBuilder = pBuilder;
-      string str6 = stringBuilder != null ? stringBuilder.ToString() : null;
-      return str4 + str5 + str6;
+      return accessQuery + paymentQuery + pBuilder.ToString();
     }
 
     private static string EncodeValue(string value)
@@ -120,12 +116,12 @@ namespace QuabeLor.CGD_GateWay
         decimal montante = AmmountInCentimos ? ammout / 100M : ammout;
         if (montante < montanteMinimo || montante > montanteMaximo) return Result.Error("Montante tem que ser entre " + montanteMinimo + " e " + montanteMaximo);
       }
-      DateTime dateTime1 = Sige3AppBase.Database.GetNow();
+      DateTime dataInicio = Sige3AppBase.Database.GetNow();
       // The reference expires seven days after the database's current time unless an expiry date
       // is given.
-      DateTime dateTime2 = dateTime1.AddDays(7.0);
+      DateTime dataLimite = dataInicio.AddDays(7.0);
       if (expirationDate.HasValue)
-        dateTime2 = expirationDate.GetValueOrDefault();
+        dataLimite = expirationDate.GetValueOrDefault();
       paymentBrand = "SIBS_MULTIBANCO";
       descriptor = "USAGE";
       // A fresh 32-hex-digit id without hyphens for every request.
@@ -145,11 +141,11 @@ namespace QuabeLor.CGD_GateWay
         },
         {
           "SIBSMULTIBANCO_RefIntlDtTm",
-          dateTime1.ToString("yyyy-MM-ddTHH:mm:ss.fffzzz").Replace("+", "%2b")
+          dataInicio.ToString("yyyy-MM-ddTHH:mm:ss.fffzzz").Replace("+", "%2b")
         },
         {
           "SIBSMULTIBANCO_RefLmtDtTm",
-          dateTime2.ToString("yyyy-MM-ddTHH:mm:ss.fffzzz").Replace("+", "%2b")
+          dataLimite.ToString("yyyy-MM-ddTHH:mm:ss.fffzzz").Replace("+", "%2b")
         }
       };
       if (!MioApplication.SIGE.Sistema.Params.SIBSTeste)
@@ -164,10 +160,10 @@ namespace QuabeLor.CGD_GateWay
     {
       // Limits are configured in whole units, so they are scaled to cents when the amount is in
       // cents: a minimum of 1 becomes 100.
-      int num1 = MioApplication.SIGE.Params.Multibanco.MontanteMinimo * (AmmountInCentimos ? 100 : 1);
-      int num2 = MioApplication.SIGE.Params.Multibanco.MontanteMaximo * (AmmountInCentimos ? 100 : 1);
-      if (ammout < num1 || ammout > num2)
-        return Result.Error("Montante tem que ser entre " + num1 + " e " + num2);
+      int montanteMinimo = MioApplication.SIGE.Params.Multibanco.MontanteMinimo * (AmmountInCentimos ? 100 : 1);
+      int montanteMaximo = MioApplication.SIGE.Params.Multibanco.MontanteMaximo * (AmmountInCentimos ? 100 : 1);
+      if (ammout < montanteMinimo || ammout > montanteMaximo)
+        return Result.Error("Montante tem que ser entre " + montanteMinimo + " e " + montanteMaximo);
       if (string.IsNullOrEmpty(AccountId))
         return Result.Error("Número não pode estar vazio!");
       paymentBrand = "MBWAY";
