@@ -43,7 +43,7 @@ namespace QuabeLor.Emails {
         }
 
         public override IDBEntityListBase GetListInstance() {
-            return new ConfigEmailList((Sige3Database)base.Database);
+            return new ConfigEmailList(base.Database);
         }
 
         public override string DisplayName {

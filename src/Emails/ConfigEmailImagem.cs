@@ -93,7 +93,7 @@ namespace QuabeLor.Emails {
         }
         
         public override IDBEntityListBase GetListInstance() {
-            return new ConfigEmailImagemList((Sige3Database)base.Database);
+            return new ConfigEmailImagemList(base.Database);
         }
         public override string DisplayName {
             get {

@@ -92,7 +92,7 @@ namespace QuabeLor.Emails {
         /// The list shares this entity's database instead of the application default.
         /// </summary>
         public override IDBEntityListBase GetListInstance() {
-            return new ConfigEmailServerList((Sige3Database)base.Database);
+            return new ConfigEmailServerList(base.Database);
         }
         public override string DisplayName {
             get {

@@ -104,7 +104,7 @@ namespace QuabeLor.Emails {
         }
         
         public override IDBEntityListBase GetListInstance() {
-            return new EmailAlertaList((Sige3Database)base.Database);
+            return new EmailAlertaList(base.Database);
         }
         public override string DisplayName {
             get {
