@@ -90,7 +90,7 @@ namespace QuabeLor.BusinessLayer
             {
                 // With no periodo, the first period from GetAll is used. This throws if no period
                 // exists, and utilizador must not be null.
-                RefeicaoList refeicoes = RefeicaoList.GetForMarcarAnular(utilizador.UtilizadorID, periodo == null ? ((ProdPeriodoList)ProdPeriodoList.GetAll())[0].ProdPeriodoID : periodo.ProdPeriodoID, this[i]);
+                RefeicaoList refeicoes = RefeicaoList.GetForMarcarAnular(utilizador.UtilizadorID, periodo == null ? ProdPeriodoList.GetAll()[0].ProdPeriodoID : periodo.ProdPeriodoID, this[i]);
                 // Only bookings with at least one meal count, and when produto is given, only
                 // those of the same product type. Any remaining booking removes the day.
                 refeicoes.RemoveAll(p => p.RefeicoesMarcadas <= 0 || (produto != null && p.Produto.Tipo != produto.Tipo));

@@ -218,7 +218,7 @@ namespace QuabeLor.BusinessLayer
             SubstituicaoPlano s = new SubstituicaoPlano(db);
             if (!s.Select(ID)) 
                 return null;
-            return (SubstituicaoPlano)s;
+            return s;
         }
 
         /// <summary>
