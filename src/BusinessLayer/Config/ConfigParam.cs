@@ -607,10 +607,10 @@ namespace QuabeLor.BusinessLayer.Config
         {
             // A Posto stored in this thread's data slot replaces the PC's workstation for this
             // lookup. Any other object, or null, leaves the PC's workstation in place.
-            object obj = Thread.GetData(DataStoreSlot);
+            object slotData = Thread.GetData(DataStoreSlot);
 
             QuabeLor.Business.Config.RedeSIGE.Postos.Posto posto = MioApplication.PostoPC;
-            QuabeLor.Business.Config.RedeSIGE.Postos.Posto pd = obj as QuabeLor.Business.Config.RedeSIGE.Postos.Posto;
+            QuabeLor.Business.Config.RedeSIGE.Postos.Posto pd = slotData as QuabeLor.Business.Config.RedeSIGE.Postos.Posto;
             if (pd != null)
                 posto = pd;
             QuabeLor.Business.Config.Aplicacoes.Aplicacao app = MioApplication.Aplicacao;

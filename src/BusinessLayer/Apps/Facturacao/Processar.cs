@@ -469,7 +469,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
 
         public void InsertLinhaAnoTurma(Documento doc, Utilizador ut, Processamento processamento)
         {
-            String str = "";
+            String identificacao = "";
             if (String.IsNullOrEmpty(ut.TurmaNome)) return;
             DocumentoLinha linha = new DocumentoLinha(this.Database);
             linha.Ordem = doc.Linhas.Count;
@@ -478,10 +478,10 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
             // For example, this could produce "NIF: 123 NProcesso: 45 / Turma: 3A". The process
             // number takes precedence over Codigo, and a missing class name skips the line
             // entirely.
-            if (!String.IsNullOrEmpty(ut.NContribuinte)) str = MioResources.NIF + ": " + ut.NContribuinte + " ";
-            if (ut.Processo != 0) str = str + MioResources.NProcesso + ": " + ut.Processo;
-            else if (!String.IsNullOrEmpty(ut.Codigo)) str = str + MioResources.Codigo + ": " + ut.Codigo;
-            linha.Descricao = str + " / " + MioResources.Turma + ": " + ut.TurmaNome;
+            if (!String.IsNullOrEmpty(ut.NContribuinte)) identificacao = MioResources.NIF + ": " + ut.NContribuinte + " ";
+            if (ut.Processo != 0) identificacao = identificacao + MioResources.NProcesso + ": " + ut.Processo;
+            else if (!String.IsNullOrEmpty(ut.Codigo)) identificacao = identificacao + MioResources.Codigo + ": " + ut.Codigo;
+            linha.Descricao = identificacao + " / " + MioResources.Turma + ": " + ut.TurmaNome;
             bool ok = (linha.Marcacao != null);
             doc.Linhas.Add(linha);
         }

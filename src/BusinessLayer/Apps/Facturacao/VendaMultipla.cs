@@ -162,23 +162,23 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
             if (this._serie.TipoDocumento.TipoDocumentoID != this._tipoDocumento.TipoDocumentoID)
                 return this.Error(ErrorsVendaMultipla.Série_não_é_deste_tipo_Documento);
 
-            bool b = true;
+            bool ok = true;
 
             // Stops at the first user that fails. Documents already issued for earlier users
             // remain. Progress is reported before each user: with 4 users it reports 25, 50, 75,
             // 100.
-            for (int n = this._proximoUtilizador; n < this.Utilizadores.Count && b; n++)
+            for (int n = this._proximoUtilizador; n < this.Utilizadores.Count && ok; n++)
             {
                 this.EventProgress((int)(((double)(100 * (n + 1)))/((double)this.Utilizadores.Count)));
-                b = this.ProcessarUtilizador(TransStart, this.Utilizadores[n]);
-                if (b)
+                ok = this.ProcessarUtilizador(TransStart, this.Utilizadores[n]);
+                if (ok)
                     this._proximoUtilizador = n + 1;
             }
 
             // Only a run where every user succeeds marks the batch as processed. After a failure,
             // Processar may be called again.
-            this._jaProcessado = b;
-            return b;
+            this._jaProcessado = ok;
+            return ok;
 
         }
 
@@ -198,13 +198,13 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
             foreach (VendaMultiplaProduto p in this.Produtos)
                 doc.Linhas.AddNormal(p.Produto, p.Quantidade, p.Produto.GetPrecoProduto(doc.Conta, utilizador, utilizador.refUtilizadorClasse));
 
-            bool b = true;
+            bool ok = true;
 
-            if (b)
+            if (ok)
             {
-                b = doc.InsertAndIntegrate(TransStart, null, null).IsOk();
+                ok = doc.InsertAndIntegrate(TransStart, null, null).IsOk();
             }
-            return b;
+            return ok;
         }
 
         #endregion
