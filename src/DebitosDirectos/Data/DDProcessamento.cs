@@ -273,13 +273,13 @@ namespace QuabeLor.DebitosDirectos.Data
 
                 // The footer total is given in cents; for example, 1234.56 becomes 123456, written
                 // as "0000000123456". Casting to int limits the total to int range.
-                decimal tmp = MioConv.Arredondamento(pedidoList.GetTotal(), 2) * 100;
+                decimal totalCentimos = MioConv.Arredondamento(pedidoList.GetTotal(), 2) * 100;
 
                 DDMovimentoPedidoFooter footerFile = new DDMovimentoPedidoFooter(Sige3AppBase.Database);
                 footerFile.TipoOpe = config.TipoOperacao.ToString("00");
                 footerFile.SitReg = "0";
                 footerFile.TotReg = pedidoList.Count.ToString();
-                footerFile.Montan = ((int)tmp).ToString().PadLeft(13, '0');
+                footerFile.Montan = ((int)totalCentimos).ToString().PadLeft(13, '0');
                 footerFile.refDebitoDirectoProcessamento = processamento.ID;
                 if (footerFile.Insert() <= 0)
                 {
