@@ -205,7 +205,7 @@ namespace QuabeLor.PlataformaMB
 
                 dataStream.Flush();
                 dataStream.Close();
-                PedidoReferenciaResponse resp2 = null;
+                PedidoReferenciaResponse resposta = null;
                 WebResponse resp = req.GetResponse();
                 if (resp == null)
                     return Result.Error("Sem Resposta");
@@ -214,11 +214,11 @@ namespace QuabeLor.PlataformaMB
                     return Result.Error("Erro a obter Resposta a pedido de pagamento");
                 using (TextReader reader = new StreamReader(hresp.GetResponseStream(), true))
                 {
-                    resp2 = JsonConvert.DeserializeObject<PedidoReferenciaResponse>(reader.ReadToEnd());
+                    resposta = JsonConvert.DeserializeObject<PedidoReferenciaResponse>(reader.ReadToEnd());
                 }
-                if (resp2 == null) return Result.Error("Sem Resposta");
+                if (resposta == null) return Result.Error("Sem Resposta");
 
-                return Result.NewOk(resp2);
+                return Result.NewOk(resposta);
             }
             catch (Exception ex)
             {
@@ -250,7 +250,7 @@ namespace QuabeLor.PlataformaMB
 
                 dataStream.Flush();
                 dataStream.Close();
-                CarregamentoPagamentoResponse old = null;
+                CarregamentoPagamentoResponse resposta = null;
                 WebResponse resp = req.GetResponse();
                 if (resp == null)
                     return Result.Error("Sem Resposta");
@@ -259,11 +259,11 @@ namespace QuabeLor.PlataformaMB
                     return Result.Error("Erro a obter Resposta a carregamento");
                 using (TextReader reader = new StreamReader(hresp.GetResponseStream(), true))
                 {
-                    old = JsonConvert.DeserializeObject<CarregamentoPagamentoResponse>(reader.ReadToEnd());
+                    resposta = JsonConvert.DeserializeObject<CarregamentoPagamentoResponse>(reader.ReadToEnd());
                 }
-                if (old == null) return Result.Error("Sem Resposta");
+                if (resposta == null) return Result.Error("Sem Resposta");
 
-                return Result.NewOk(old);
+                return Result.NewOk(resposta);
             }
             catch (Exception ex)
             {
@@ -296,7 +296,7 @@ namespace QuabeLor.PlataformaMB
                 
                 dataStream.Flush();
                 dataStream.Close();
-                bool resp2 = false;
+                bool alterado = false;
 
                 WebResponse resp = req.GetResponse();
                 if (resp == null)
@@ -306,9 +306,9 @@ namespace QuabeLor.PlataformaMB
                     return Result.Error("Erro a obter Resposta a pedido referencia");
                 using (TextReader reader = new StreamReader(hresp.GetResponseStream(), true))
                 {
-                    resp2 = JsonConvert.DeserializeObject<bool>(reader.ReadToEnd());
+                    alterado = JsonConvert.DeserializeObject<bool>(reader.ReadToEnd());
                 }
-                if (resp2) return Result.NewOk();
+                if (alterado) return Result.NewOk();
                 return Result.Error("Não foi possivel alterar dados de utilizador");
             }
             catch (Exception ex)
@@ -573,7 +573,7 @@ namespace QuabeLor.PlataformaMB
                 dataStream.Write(postByteArray, 0, postByteArray.Length);
                 dataStream.Flush();
                 dataStream.Close();
-                CallBackResponse old = null;
+                CallBackResponse resposta = null;
                 WebResponse resp = req.GetResponse();
                 if (resp == null)
                     return Result.Error("Sem Resposta");
@@ -582,11 +582,11 @@ namespace QuabeLor.PlataformaMB
                     return Result.Error("Erro a obter Resposta a pedido de pagamento");
                 using (TextReader reader = new StreamReader(hresp.GetResponseStream(), true))
                 {
-                    old = JsonConvert.DeserializeObject<CallBackResponse>(reader.ReadToEnd());
+                    resposta = JsonConvert.DeserializeObject<CallBackResponse>(reader.ReadToEnd());
                 }
-                if (old == null) return Result.Error("Sem Resposta");
+                if (resposta == null) return Result.Error("Sem Resposta");
 
-                return Result.NewOk(old);
+                return Result.NewOk(resposta);
             }
             catch (Exception ex)
             {
@@ -694,7 +694,7 @@ namespace QuabeLor.PlataformaMB
                 req.ContentType = "application/json; charset=UTF-8";
 
                 req.Headers.Add("Authorization", MioApplication.Params.MBPassword);
-                List<string> old = null;
+                List<string> resposta = null;
                 WebResponse resp = req.GetResponse();
                 if (resp == null)
                     return null;
@@ -703,10 +703,10 @@ namespace QuabeLor.PlataformaMB
                     return null;
                 using (TextReader reader = new StreamReader(hresp.GetResponseStream(), true))
                 {
-                    old = JsonConvert.DeserializeObject<List<string>>(reader.ReadToEnd());
+                    resposta = JsonConvert.DeserializeObject<List<string>>(reader.ReadToEnd());
                 }
-                if (old == null) return null;
-                return old;
+                if (resposta == null) return null;
+                return resposta;
             }
             catch (Exception ex)
             {
