@@ -1061,15 +1061,15 @@ namespace QuabeLor.BusinessLayer.Enums
     /// </summary>
     public static List<object> GetList(Type enumtype)
     {
-      var a = Enum.GetValues(enumtype);
+      var enumValues = Enum.GetValues(enumtype);
 
-      var t = new List<object>();
-      for (int i = 0; i < a.Length; i++)
+      var newList = new List<object>();
+      for (int i = 0; i < enumValues.Length; i++)
       {
-        var value = a.GetValue(i);
+        var value = enumValues.GetValue(i);
         // Two names for one value (an enum's aliases, adjacent in GetValues' order) are one entry,
         // named by the first declared (the aliases follow the name they stand for).
-        if (i > 0 && a.GetValue(i - 1).Equals(value)) continue;
+        if (i > 0 && enumValues.GetValue(i - 1).Equals(value)) continue;
         var ei = new EnumItem(FormatEnumItem(PrimeiroNome(value)), (int)value);
         // Every enum value whose integer is -1000 is inserted at index 0, so the "not set" entry
         // always heads the list whatever its declared position. If an enum has several members at
@@ -1077,12 +1077,12 @@ namespace QuabeLor.BusinessLayer.Enums
         // Any other value keeps the order that Enum.GetValues returns, which is ascending by
         // underlying value, not declaration order.
         if ((int)value == -1000)
-          t.Insert(0, ei);
+          newList.Insert(0, ei);
         else
-          t.Add(ei);
+          newList.Add(ei);
       }
 
-      return t;
+      return newList;
     }
 
     /// <summary>
@@ -1091,22 +1091,22 @@ namespace QuabeLor.BusinessLayer.Enums
     /// </summary>
     public static List<IEnumItem> GetEnumList<T>()
     {
-      var a = Enum.GetValues(typeof(T));
+      var enumValues = Enum.GetValues(typeof(T));
 
-      var t = new List<IEnumItem>();
-      for (int i = 0; i < a.Length; i++)
+      var newList = new List<IEnumItem>();
+      for (int i = 0; i < enumValues.Length; i++)
       {
-        var value = a.GetValue(i);
+        var value = enumValues.GetValue(i);
         // Two names for one value (an enum's aliases, adjacent in GetValues' order) are one entry,
         // named by the first declared (the aliases follow the name they stand for).
-        if (i > 0 && a.GetValue(i - 1).Equals(value)) continue;
+        if (i > 0 && enumValues.GetValue(i - 1).Equals(value)) continue;
         var ei = new EnumItem(FormatEnumItem(PrimeiroNome(value)), (int)value);
         if ((int)value == -1000)
-          t.Insert(0, ei);
+          newList.Insert(0, ei);
         else
-          t.Add(ei);
+          newList.Add(ei);
       }
-      return t;
+      return newList;
     }
 
     /// <summary>
