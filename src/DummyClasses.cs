@@ -45,11 +45,11 @@ namespace QuabeLor
                 // it can be retried later; the error result is still returned to the caller.
                 if (r.NotOk)
                 {
-                    EquitracCarregamentoPendente l = new EquitracCarregamentoPendente(Sige3AppBase.Database);
-                    l.refDocumento = documento.ID;
-                    l.refSector = Equi.ID;
-                    l.Processado = false;
-                    l.Insert();
+                    EquitracCarregamentoPendente pendente = new EquitracCarregamentoPendente(Sige3AppBase.Database);
+                    pendente.refDocumento = documento.ID;
+                    pendente.refSector = Equi.ID;
+                    pendente.Processado = false;
+                    pendente.Insert();
                 }
             }
             return r;
@@ -128,8 +128,8 @@ namespace QuabeLor
                 {
                     // Must run before EntidadeActual is read below.
                     Sige3AppBase.SetEntidadeIfNull();
-                    EscolaList l = EscolaList.SelectAll(Sige3AppBase.Database);
-                    if (l.Count == 0)
+                    EscolaList escolas = EscolaList.SelectAll(Sige3AppBase.Database);
+                    if (escolas.Count == 0)
                     {
                         _Escola = new Escola(Sige3AppBase.Database);
                         _Escola.refEntidade = Sige3AppBase.Database.EntidadeActual.ID;
