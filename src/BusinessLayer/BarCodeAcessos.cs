@@ -14,7 +14,7 @@ namespace BusinessLayer
     public class BarcodeAcessos : IMessageFilter
     {
         DateTime? last = null;
-        private string text = "";
+        private string barcodeBuffer = "";
         /// <summary>
         /// Lercartao is static, so the latest Start call's callback serves all instances.
         /// </summary>
@@ -75,19 +75,19 @@ namespace BusinessLayer
                 if (last.HasValue && (DateTime.Now - last.Value).TotalMilliseconds > 100)
                 {
                     last = null;
-                    text = "";
+                    barcodeBuffer = "";
                 }
                 // Enter completes a code only after more than four characters; returning true
                 // swallows that Enter.
-                if (c == 13 && text.Length > 4)
+                if (c == 13 && barcodeBuffer.Length > 4)
                 {
-                    NewBarcode(text);
+                    NewBarcode(barcodeBuffer);
                     last = null;
-                    text = "";
+                    barcodeBuffer = "";
                     return true;
                 }
                 last = DateTime.Now;
-                text += char.ConvertFromUtf32(c);
+                barcodeBuffer += char.ConvertFromUtf32(c);
             }
             return false;
         }
