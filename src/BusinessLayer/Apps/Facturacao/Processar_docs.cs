@@ -54,7 +54,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
                 doc.FillTerceiro(QuabeLor.Business.MioApplication.SIGE.Params.Serie.GetSerie(_parent.Data, TipoConfiguracaoSerie.Fact_FinEstado, null), _parent.Data, terceiro);
                 doc.Status = DocumentoStatus.Processado;
 
-                // #19879 -> Emitir um documento por todos os dependentes
+                // Emitir um documento por todos os dependentes
                 if (terceiro != null)
                     Logger.Debug("Processar_docs | NewDoc |UmDocumentoPorDependente: " + QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + terceiro.Codigo + ", " + terceiro.Nome + " | Dependentes: " + terceiro.Dependentes.Count);
                 else
@@ -91,7 +91,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
                 doc = new Documento(_parent.Database);
                 doc.FillTerceiro(QuabeLor.Business.MioApplication.SIGE.Params.Serie.GetSerie(_parent.Data, TipoConfiguracaoSerie.NCre_FinEstado, null), _parent.Data, terceiro);
 
-                // #19879 -> Emitir um documento por todos os dependentes
+                // Emitir um documento por todos os dependentes
                 if (terceiro != null)
                     Logger.Debug("Processar_docs | NewNotaCredito |UmDocumentoPorDependente: " + QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + terceiro.Codigo + ", " + terceiro.Nome + " | Dependentes: " + terceiro.Dependentes.Count);
                 else
@@ -204,7 +204,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
                 doc.FillTerceiro(QuabeLor.Business.MioApplication.SIGE.Params.Serie.GetSerie(_parent.Data, TipoConfiguracaoSerie.Fact_FinEstado, null), _parent.Data, terceiro);
                 doc.Status = DocumentoStatus.Processado;
 
-                // #19879 -> Emitir um documento por todos os dependentes
+                // Emitir um documento por todos os dependentes
                 if (terceiro != null)
                     Logger.Debug("Processar_docs | AddCestroCompra |UmDocumentoPorDependente: " + QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + terceiro.Codigo + ", " + terceiro.Nome + " | Dependentes: " + terceiro.Dependentes.Count);
                 else
@@ -278,7 +278,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
                 doc.FillTerceiro(QuabeLor.Business.MioApplication.SIGE.Params.Serie.GetSerie(_parent.Data, TipoConfiguracaoSerie.Fact_FinEstado, null), _parent.Data, terceiro);
                 doc.Status = DocumentoStatus.Processado;
 
-                // #19879 -> Emitir um documento por todos os dependentes
+                // Emitir um documento por todos os dependentes
                 if (terceiro != null)
                     Logger.Debug("Processar_docs | AddCestroCompra |UmDocumentoPorDependente: " + QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + terceiro.Codigo + ", " + terceiro.Nome + " | Dependentes: " + terceiro.Dependentes.Count);
                 else
@@ -342,7 +342,7 @@ namespace QuabeLor.BusinessLayer.Apps.Facturacao
                 doc.FillTerceiro(QuabeLor.Business.MioApplication.SIGE.Params.Serie.GetSerie(_parent.Data, TipoConfiguracaoSerie.Fact_FinEstado, null), _parent.Data, terceiro);
                 doc.Status = DocumentoStatus.Processado;
 
-                // #19879 -> Emitir um documento por todos os dependentes
+                // Emitir um documento por todos os dependentes
                 if (terceiro != null)
                     Logger.Debug("Processar_docs | AddCestroCompra |UmDocumentoPorDependente: " + QuabeLor.Business.MioApplication.SIGE.Facturacao.Params.UmDocumentoPorDependente + " | Cliente: " + terceiro.Codigo + ", " + terceiro.Nome + " | Dependentes: " + terceiro.Dependentes.Count);
                 else
