@@ -91,7 +91,7 @@ namespace QuabeLor.Tests
         {
             var plano = NewPlano("Extrato");
             foreach (var (dias, valor) in new[] { (-5, -10m), (-2, 4m), (0, -2m) })
-                Assert.True(new PlanoCC(Db) { refPlano = plano.ID, Data = Sige3AppBase.Now.AddDays(dias), Descricao = "P4", Valor = valor }.Insert() > 0);
+                Assert.True(new PlanoCC(Db) { refPlano = plano.ID, Data = Sige3AppBase.Now.AddDays(dias), Descricao = "Teste", Valor = valor }.Insert() > 0);
             var extrato = new PlanoCCList(Db);
             extrato.SelectByPlanoPeriodo(plano, Sige3AppBase.Now.AddDays(-3), Sige3AppBase.Now);
             Assert.Equal(new[] { -6m, -8m }, extrato.Select(c => c.Saldo).ToArray());

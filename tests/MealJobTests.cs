@@ -50,31 +50,31 @@ namespace QuabeLor.Tests
             {
                 var db = Sige3AppBase.Database;
                 if (AnoLectivo.GetActivo() == null)
-                    Assert.True(new AnoLectivo(db) { Nome = "P6 ano", Activo = true, Inicio = new DateTime(2000, 1, 1), Fim = new DateTime(2099, 12, 31) }.Insert() > 0);
-                Refeitorio = new Refeitorio(db) { Nome = Uniq("P6 cantina") };
+                    Assert.True(new AnoLectivo(db) { Nome = "Teste ano", Activo = true, Inicio = new DateTime(2000, 1, 1), Fim = new DateTime(2099, 12, 31) }.Insert() > 0);
+                Refeitorio = new Refeitorio(db) { Nome = Uniq("Teste cantina") };
                 Assert.True(Refeitorio.Insert() > 0);
-                Periodo = new Periodo(db) { Nome = Uniq("P6 almoço"), HoraInicio = new DateTime(2000, 1, 1, 0, 0, 0), HoraFim = new DateTime(2000, 1, 1, 23, 59, 0) };
+                Periodo = new Periodo(db) { Nome = Uniq("Teste almoço"), HoraInicio = new DateTime(2000, 1, 1, 0, 0, 0), HoraFim = new DateTime(2000, 1, 1, 23, 59, 0) };
                 Assert.True(Periodo.Insert() > 0);
-                var escalao = new dbEscalao(db) { Nome = Uniq("P6 escalão") };
+                var escalao = new dbEscalao(db) { Nome = Uniq("Teste escalão") };
                 Assert.True(escalao.Insert() > 0);
                 Escalao = EscalaoRefeicao.GetByID(db, escalao.ID);
-                var ferias = new FeriasPerfil(db) { Nome = Uniq("P6 férias") };
+                var ferias = new FeriasPerfil(db) { Nome = Uniq("Teste férias") };
                 Assert.True(ferias.Insert() > 0);
-                var iva = Iva = new Iva(db) { Nome = Uniq("P6 IVA"), Taxa100 = 13 };
+                var iva = Iva = new Iva(db) { Nome = Uniq("Teste IVA"), Taxa100 = 13 };
                 Assert.True(iva.Insert() > 0);
                 var vendas = new Plano(db) { Codigo = Uniq("P6V"), Nome = "Vendas" };
                 var ivas = new Plano(db) { Codigo = Uniq("P6I"), Nome = "IVA" };
                 Assert.True(vendas.Insert() > 0 && ivas.Insert() > 0);
-                var perfil = Perfil = new PlanoProfile(db) { Nome = Uniq("P6 perfil"), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID };
+                var perfil = Perfil = new PlanoProfile(db) { Nome = Uniq("Teste perfil"), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID };
                 Assert.True(perfil.Insert() > 0);
-                Produto = new Produto(db) { Iva = iva, Descricao = Uniq("P6 almoço"), Codigo = Uniq("P6A"), Tipo = ProdutoTipos.RefeicaoClassica, refProdutoPlanoProfile = perfil.ID, PrecoBase = 2.5m, Activo = true, PodeVender = true };
+                Produto = new Produto(db) { Iva = iva, Descricao = Uniq("Teste almoço"), Codigo = Uniq("RA"), Tipo = ProdutoTipos.RefeicaoClassica, refProdutoPlanoProfile = perfil.ID, PrecoBase = 2.5m, Activo = true, PodeVender = true };
                 Assert.True(Produto.Insert() > 0, Produto.ErrorMsg());
-                Ut = new Utilizador(db) { Nome = Uniq("P6 aluno"), Tipo = UtilizadorTipos.funcionario, refRefeitorio = Refeitorio.ID, refFeriasPerfil = ferias.ID };
+                Ut = new Utilizador(db) { Nome = Uniq("Teste aluno"), Tipo = UtilizadorTipos.funcionario, refRefeitorio = Refeitorio.ID, refFeriasPerfil = ferias.ID };
                 Ut.UtilizadorAnoLectivo.refEscalao = Escalao.ID;
                 Assert.True(Ut.Insert() > 0, Ut.ErrorMsg());
                 // Booking and cancelling open until 23:59 of the meal's own day.
                 var fimDia = new DateTime(2000, 1, 1, 23, 59, 0);
-                Regra = new RefeicaoRegra(db) { Nome = Uniq("P6 regra"), Activa = true, SemMultaDias = 0, SemMultaHora = fimDia, CancelarActivo = true, CancelarDias = 0, CancelarHora = fimDia };
+                Regra = new RefeicaoRegra(db) { Nome = Uniq("Teste regra"), Activa = true, SemMultaDias = 0, SemMultaHora = fimDia, CancelarActivo = true, CancelarDias = 0, CancelarHora = fimDia };
                 Assert.True(Regra.Insert() > 0);
                 Agenda = new RefeicaoAgenda(db) { refRefeitorio = Refeitorio.ID, refPeriodo = Periodo.ID, refProduto = Produto.ID, refRefeicaoRegra = Regra.ID, Inicio = DateTime.Today.AddDays(-7), Fim = DateTime.Today.AddDays(30), Seg = true, Ter = true, Qua = true, Qui = true, Sex = true, Sab = true, Dom = true, Prato1 = "Arroz de pato" };
                 Assert.True(Agenda.Insert() > 0);
@@ -156,9 +156,9 @@ namespace QuabeLor.Tests
             Serie(TipoConfiguracaoSerie.Encomendas, TiposDocumento.NotaEncomenda);
             Serie(TipoConfiguracaoSerie.FacturarComAgente, TiposDocumento.FaturaCliente);
             Serie(TipoConfiguracaoSerie.FacturarComAgente_Cancel, TiposDocumento.NotaEncomendaExtorno);
-            var pedido = new QuabeLor.Sige3.Encomendas.EncomendaSchedule(db) { Nome = Uniq("P6 livros"), Activo = true, Inicio = DateTime.Today.AddDays(-1), Fim = DateTime.Today.AddDays(10) };
+            var pedido = new QuabeLor.Sige3.Encomendas.EncomendaSchedule(db) { Nome = Uniq("Teste livros"), Activo = true, Inicio = DateTime.Today.AddDays(-1), Fim = DateTime.Today.AddDays(10) };
             Assert.True(pedido.Insert() > 0, pedido.ErrorMsg());
-            var livros = new[] { "P6 manual", "P6 caderno" }.Select(n =>
+            var livros = new[] { "Teste manual", "Teste caderno" }.Select(n =>
             {
                 var p = new Produto(db) { Iva = c.Iva, Descricao = Uniq(n), Codigo = Uniq("P6P"), Tipo = ProdutoTipos.Produto, refProdutoPlanoProfile = c.Perfil.ID, PrecoBaseSemAlteracao = 9m, Activo = true, PodeVender = true, ControlaStock = false, Sub_Active = true, Sub_refProdutoPlanoProfile = c.Perfil.ID };
                 Assert.True(p.Insert() > 0, p.ErrorMsg());
@@ -253,10 +253,10 @@ namespace QuabeLor.Tests
             var c = new Cantina();
             var fora = new Cantina();
             var db = Sige3AppBase.Database;
-            var leitor = new QuabeLor.Business.MxReaders.MxReader(db) { Nome = Uniq("P6 leitor"), IP = Ip(), refPosto = Station().ID };
+            var leitor = new QuabeLor.Business.MxReaders.MxReader(db) { Nome = Uniq("Teste leitor"), IP = Ip(), refPosto = Station().ID };
             Assert.True(leitor.Insert() > 0, leitor.ErrorMsg());
             Assert.True(new QuabeLor.Business.ControloAcessos.AcessoTerminal(db) { refMxReader = leitor.ID, refRefeitorio = c.Refeitorio.ID }.Insert() > 0);
-            var outro = new Utilizador(db) { Nome = Uniq("P6 aluno"), Tipo = UtilizadorTipos.funcionario, refRefeitorio = c.Refeitorio.ID, refFeriasPerfil = c.Ut.refFeriasPerfil };
+            var outro = new Utilizador(db) { Nome = Uniq("Teste aluno"), Tipo = UtilizadorTipos.funcionario, refRefeitorio = c.Refeitorio.ID, refFeriasPerfil = c.Ut.refFeriasPerfil };
             Assert.True(outro.Insert() > 0, outro.ErrorMsg());
             var est = Establecimento.GetByID(Establecimento.GetDefaultEntidade());
             var dia = Dia();
@@ -300,7 +300,7 @@ namespace QuabeLor.Tests
             var ontem = TakeawayEncomendas.Encomendar(pratos, null, null, c.Ut, hora, c.Refeitorio.ID, c.Periodo.ID, false, DateTime.Today.AddDays(-1));
             Assert.Equal(MioResources.Nao_pode_efectuar_encomendas_para_esta_data, ontem.ErrorMsg);
 
-            var fechado = new Periodo(Sige3AppBase.Database) { Nome = Uniq("P6 pequeno-almoço"), HoraInicio = new DateTime(2000, 1, 1, 0, 0, 0), HoraFim = new DateTime(2000, 1, 1, 0, 0, 0) };
+            var fechado = new Periodo(Sige3AppBase.Database) { Nome = Uniq("Teste pequeno-almoço"), HoraInicio = new DateTime(2000, 1, 1, 0, 0, 0), HoraFim = new DateTime(2000, 1, 1, 0, 0, 0) };
             Assert.True(fechado.Insert() > 0);
             var hoje = TakeawayEncomendas.Encomendar(pratos, null, null, c.Ut, hora, c.Refeitorio.ID, fechado.ID, false, Sige3AppBase.Now);
             Assert.Equal(MioResources.Nao_pode_efectuar_encomendas_para_este_periodo, hoje.ErrorMsg);
@@ -328,7 +328,7 @@ namespace QuabeLor.Tests
         public void MenuAgenda_SaveTudo_InMenuModeSchedulesTheDayInEveryCanteen_PreSaleByRestriction()
         {
             var c = new Cantina();
-            var r2 = new Refeitorio(Sige3AppBase.Database) { Nome = Uniq("P6 cantina 2") };
+            var r2 = new Refeitorio(Sige3AppBase.Database) { Nome = Uniq("Teste cantina 2") };
             Assert.True(r2.Insert() > 0);
             var menu = new Menu(Sige3AppBase.Database) { refProduto = c.Produto.ID, RetricoesAtivas = true };
             Assert.True(menu.Insert() > 0);
@@ -386,7 +386,7 @@ namespace QuabeLor.Tests
         public void Senha_InsertNumbersPerTypeWithSeriesAndBarcode_ReprintIsANewTicket()
         {
             new Cantina(); // the operator who issues them
-            var p = new SenhaProcessamento(Sige3AppBase.Database) { Nome = "P6 senhas", Tipo = SenhaTipos.PAE, DataEmissao = DateTime.Today };
+            var p = new SenhaProcessamento(Sige3AppBase.Database) { Nome = "Teste senhas", Tipo = SenhaTipos.PAE, DataEmissao = DateTime.Today };
             Assert.True(p.Insert() > 0);
             var a = new Senha(Sige3AppBase.Database) { refSenhaProcessamento = p.ID, DataInicio = new DateTime(2024, 5, 1), IsDiaUnico = true, Valor = 1.5m };
             var b = new Senha(Sige3AppBase.Database) { refSenhaProcessamento = p.ID, DataInicio = new DateTime(2024, 5, 1), DataFim = new DateTime(2024, 5, 5), IsDiaUnico = false };

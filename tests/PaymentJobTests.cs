@@ -204,17 +204,17 @@ namespace QuabeLor.Tests
         {
             Serie(TipoConfiguracaoSerie.Recibo, TiposDocumento.Recibo);
             Documento fatura = Fatura(NewCliente(), 12.5m);
-            using (var servidor = new global::ProxyPay.ProxyPayServer("chave-p10", 10123))
+            using (var servidor = new global::ProxyPay.ProxyPayServer("chave-teste", 10123))
             {
                 Setting("ServidorMB", servidor.Url);
-                Setting("MBPassword", "chave-p10");
+                Setting("MBPassword", "chave-teste");
                 Setting("PlataformaPagamentos", ((int)PlataformaPagamentosTipos.ProxyPay).ToString());
 
                 Assert.True(DocumentoMultibanco.RegistarFactura(fatura, 12.5m, Sige3AppBase.Now.AddDays(10)).Ok);
                 DocumentoMultibanco mb = Referencia(fatura);
                 Assert.Equal(("10123", 9, MultibancoEstados.Emitido), (mb.Entidade, mb.Referencia.Length, mb.Estado));
                 // A reference for an invoice number no document has: its payment stays at the gateway.
-                Result outra = ProxyPayAPI.RegistarPagamento("Cliente", "", "", "", "912345678", "a@b.pt", "K1", 5m, new DateTime(2030, 1, 31), "FT P10/" + Tag());
+                Result outra = ProxyPayAPI.RegistarPagamento("Cliente", "", "", "", "912345678", "a@b.pt", "K1", 5m, new DateTime(2030, 1, 31), "FT T/" + Tag());
                 Assert.True(outra.Ok, outra.Message);
                 Assert.NotNull(servidor.Pagar(((ProxyReferenceResponse)outra.Dados).reference.number, 5m));
                 Assert.NotNull(servidor.Pagar(mb.Referencia, 12.5m));
@@ -232,7 +232,7 @@ namespace QuabeLor.Tests
         /// <summary>A document row to issue a payment reference for (RegistarFactura reads its id and name).</summary>
         private static Documento NovoDocumento()
         {
-            var d = new Documento(Db) { Nome = "Cliente P10" };
+            var d = new Documento(Db) { Nome = "Cliente Teste" };
             Assert.True(d.InsertRow() > 0);
             return d;
         }
@@ -278,12 +278,12 @@ namespace QuabeLor.Tests
         [Fact]
         public void SIBS_GatewayGivesTheDocumentsReferenceOrRefusesTheSignIn()
         {
-            var conta = new NameValueCollection(ConfigurationManager.AppSettings) { { "SIBSGatewayEntityId", "8ac7a4" }, { "SIBSGatewayAuthorizationToken", "token-p10" } };
+            var conta = new NameValueCollection(ConfigurationManager.AppSettings) { { "SIBSGatewayEntityId", "8ac7a4" }, { "SIBSGatewayAuthorizationToken", "token-teste" } };
             using (var gateway = new Stubs.SIBS.SibsGateway(conta, TextWriter.Null))
             {
                 Setting("PlataformaPagamentos", ((int)PlataformaPagamentosTipos.SIBS).ToString());
                 Setting("SIBSGatewayEntityId", "8ac7a4");
-                Setting("SIBSGatewayAuthorizationToken", "token-p10");
+                Setting("SIBSGatewayAuthorizationToken", "token-teste");
                 Setting("SIBSEntidade", "21800");
                 Documento doc = NovoDocumento(), recusado = NovoDocumento();
 
@@ -393,7 +393,7 @@ namespace QuabeLor.Tests
             t.DDUtilizador.ADC = t.Codigo;
             t.DDUtilizador.ADCData = new DateTime(2024, 1, 15);
             if (t.Update() && divida != 0)
-                Assert.True(new QuabeLor.Business.Planos.PlanoCC(Db) { refPlano = t.refPlano, Data = Sige3AppBase.Now, Descricao = "P10", Valor = divida }.Insert() > 0);
+                Assert.True(new QuabeLor.Business.Planos.PlanoCC(Db) { refPlano = t.refPlano, Data = Sige3AppBase.Now, Descricao = "Teste", Valor = divida }.Insert() > 0);
             return t;
         }
 

@@ -18,7 +18,7 @@ namespace QuabeLor.Tests
     {
         private static UtilizadorGrupo NewGrupo(UtilizadorGrupoTipos tipo)
         {
-            var g = new UtilizadorGrupo(Db) { Nome = "P4 " + Tag(), Tipo = tipo, Ativo = true };
+            var g = new UtilizadorGrupo(Db) { Nome = "Teste " + Tag(), Tipo = tipo, Ativo = true };
             Assert.True(g.Insert() > 0, g.ErrorMsg());
             return g;
         }
@@ -85,7 +85,7 @@ namespace QuabeLor.Tests
         {
             if (UtilizadorGrupoList.GetByTipo(Db, UtilizadorGrupoTipos.Visitantes).Count == 0)
                 NewGrupo(UtilizadorGrupoTipos.Visitantes);
-            var regra = new AcessoRegra(Db) { Nome = "P4 " + Tag() };
+            var regra = new AcessoRegra(Db) { Nome = "Teste " + Tag() };
             Assert.True(regra.Insert() > 0);
             Setting("RegraAcessosDefault", regra.ID.ToString());
             string bi = "BI" + Tag();

@@ -32,7 +32,7 @@ namespace QuabeLor.Tests
         [Fact]
         public void RecalculaPrecoMedio_WeighsEachPurchaseInAndCarriesItThroughSales()
         {
-            var armazem = new Armazem(Db) { Nome = "P2 " + Tag() };
+            var armazem = new Armazem(Db) { Nome = "Teste " + Tag() };
             Assert.True(armazem.Insert() > 0, armazem.ErrorMsg());
             var p = new Produto(Db) { Descricao = "Caneta " + Tag(), ControlaStock = true, PrecoCusto = 1m };
             Assert.True(p.InsertRow() > 0);
@@ -71,7 +71,7 @@ namespace QuabeLor.Tests
             Action<SuplementosPeriodicidades, decimal> sup = (per, valor) => Assert.True(new UtilizadorSuplemento(Db) { refUtilizador = ut.ID, refAnoLectivo = Sige3AppBase.AnoLectivoID, Valor = valor, Periodicidade = per, DataI = DateTime.Today.AddDays(-40), DataF = DateTime.Today.AddDays(40) }.Insert() > 0);
             sup(SuplementosPeriodicidades.Diária, 3m);
             sup(SuplementosPeriodicidades.Total, 50m);
-            Action<DateTime, decimal> gasto = (data, valor) => Assert.True(new PlanoCC(Db) { refPlano = plano.ID, Data = data, Valor = valor, Descricao = "P2" }.Insert() > 0);
+            Action<DateTime, decimal> gasto = (data, valor) => Assert.True(new PlanoCC(Db) { refPlano = plano.ID, Data = data, Valor = valor, Descricao = "Teste" }.Insert() > 0);
             gasto(Sige3AppBase.Now, 1.2m);
             gasto(DateTime.Today.AddDays(-1), 2m);
 

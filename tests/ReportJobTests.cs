@@ -178,7 +178,7 @@ namespace QuabeLor.Tests
             Operador();
             var op = new Operador(Db) { refUtilizador = pessoa().ID, refLanguage = 1 };
             Assert.True(op.Insert() > 0, op.ErrorMsg());
-            var perfil = new Profile(Db) { Nome = "P13 " + Tag(), CustomProfile = true };
+            var perfil = new Profile(Db) { Nome = "Teste " + Tag(), CustomProfile = true };
             Assert.True(perfil.Insert() > 0 && new OperadorProfile(Db) { refOperador = op.ID, refSecurityProfile = perfil.ID }.Insert() > 0);
 
             string local = "frmTurmas" + Tag();

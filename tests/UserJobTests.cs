@@ -85,7 +85,7 @@ namespace QuabeLor.Tests
         {
             if (QuabeLor.Business.Actions.Action.GetByName(accao) == null)
                 Assert.True(new QuabeLor.Business.Actions.Action(Db) { Name = accao, Disponivel = true }.Insert() > 0);
-            var perfil = new Profile(Db) { Nome = "P4 " + Tag(), CustomProfile = true };
+            var perfil = new Profile(Db) { Nome = "Teste " + Tag(), CustomProfile = true };
             Assert.True(perfil.Insert() > 0);
             Assert.True(new OperadorProfile(Db) { refOperador = op.ID, refSecurityProfile = perfil.ID }.Insert() > 0);
             Assert.True(new ProfileAction(Db, accao, true) { refProfile = perfil.ID, CanRun = nivel }.Insert() > 0);
@@ -139,7 +139,7 @@ namespace QuabeLor.Tests
         {
             Station();
             var principal = Db.EntidadeActual;
-            var outra = new QuabeLor.Business.Entidades.Entidade(Db) { Nome = Uniq("P4") };
+            var outra = new QuabeLor.Business.Entidades.Entidade(Db) { Nome = Uniq("Teste") };
             Assert.True(outra.Insert() > 0, outra.ErrorMsg());
             Undo(() => Assert.True(outra.DeleteRow()));
             try
@@ -187,7 +187,7 @@ namespace QuabeLor.Tests
         {
             var ut = NewUser();
             Saldo(ut.Conta.Plano, -10m);       // 10.00 topped up
-            var plano = QuabeLor.Business.Planos.Plano.InsertNextPrefix(Db, "P4S", 6, ut.Nome, PlanoTipos.Cliente);
+            var plano = QuabeLor.Business.Planos.Plano.InsertNextPrefix(Db, "TS", 6, ut.Nome, PlanoTipos.Cliente);
             var sub = new QuabeLor.Business.Utilizadores.Contas.UtilizadorConta(Db) { refUtilizador = ut.ID, Plano = plano, Tipo = QuabeLor.Business.Utilizadores.Contas.ContaTipos.Subsidios };
             Assert.True(sub.Insert() > 0, sub.ErrorMsg());
             var sup = new QuabeLor.Business.Utilizadores.Suplementos.UtilizadorSuplemento(Db) { refUtilizador = ut.ID, refAnoLectivo = Sige3AppBase.AnoLectivoID, Valor = 5m, Periodicidade = SuplementosPeriodicidades.Total, DataI = DateTime.Today.AddDays(-1), DataF = DateTime.Today.AddDays(1) };
@@ -246,8 +246,8 @@ namespace QuabeLor.Tests
         [Fact]
         public void Plano_AjustaSaldoPostsTheDifferenceToTheBalanceBeforeTheDate()
         {
-            var plano = QuabeLor.Business.Planos.Plano.InsertNextPrefix(Db, "P4A", 6, "P4 " + Tag(), PlanoTipos.Cliente);
-            var cc = new QuabeLor.Business.Planos.PlanoCC(Db) { refPlano = plano.ID, Data = Sige3AppBase.Now.AddDays(-2), Descricao = "P4", Valor = -100m };
+            var plano = QuabeLor.Business.Planos.Plano.InsertNextPrefix(Db, "TA", 6, "Teste " + Tag(), PlanoTipos.Cliente);
+            var cc = new QuabeLor.Business.Planos.PlanoCC(Db) { refPlano = plano.ID, Data = Sige3AppBase.Now.AddDays(-2), Descricao = "Teste", Valor = -100m };
             Assert.True(cc.Insert() > 0, cc.ErrorMsg());
             var ontem = Sige3AppBase.Now.AddDays(-1);
 
@@ -265,7 +265,7 @@ namespace QuabeLor.Tests
         [Fact]
         public void Pontos_AdicionarCreditsTheProductsRule()
         {
-            var iva = new QuabeLor.Business.Taxes.IVA.Iva(Db) { Nome = "P4 " + Tag(), Taxa100 = 13 };
+            var iva = new QuabeLor.Business.Taxes.IVA.Iva(Db) { Nome = "Teste " + Tag(), Taxa100 = 13 };
             Assert.True(iva.Insert() > 0);
             QuabeLor.Business.Produtos.Produto comPontos = null, semPontos = null;
             foreach (var nome in new[] { "Sopa", "Pão" })
@@ -301,9 +301,9 @@ namespace QuabeLor.Tests
         {
             var posto = Station();
             var antes = posto.refArmazem;
-            var armazem = new QuabeLor.Business.Armazems.Armazem(Db) { Nome = "P4 " + Tag() };
+            var armazem = new QuabeLor.Business.Armazems.Armazem(Db) { Nome = "Teste " + Tag() };
             Assert.True(armazem.Insert() > 0);
-            var iva = new QuabeLor.Business.Taxes.IVA.Iva(Db) { Nome = "P4 " + Tag(), Taxa100 = 23 };
+            var iva = new QuabeLor.Business.Taxes.IVA.Iva(Db) { Nome = "Teste " + Tag(), Taxa100 = 23 };
             Assert.True(iva.Insert() > 0);
             var p = new QuabeLor.Business.Produtos.Produto(Db) { Iva = iva, Descricao = "Leite " + Tag(), Codigo = Tag(), refProdutoPlanoProfile = 1, Activo = true, ControlaStock = true, StockMinimo = 5 };
             Assert.True(p.Insert() > 0, p.ErrorMsg());

@@ -39,14 +39,14 @@ namespace QuabeLor.Tests
             public Cantina()
             {
                 Station();
-                Refeitorio = new Refeitorio(Db) { Nome = Uniq("P12 cantina") };
-                Periodo = new Periodo(Db) { Nome = Uniq("P12 almoço"), HoraInicio = new DateTime(2000, 1, 1, 0, 0, 0), HoraFim = new DateTime(2000, 1, 1, 23, 59, 0) };
-                var escalao = new dbEscalao(Db) { Nome = Uniq("P12 escalão") };
-                var ferias = new FeriasPerfil(Db) { Nome = Uniq("P12 férias") };
+                Refeitorio = new Refeitorio(Db) { Nome = Uniq("Teste cantina") };
+                Periodo = new Periodo(Db) { Nome = Uniq("Teste almoço"), HoraInicio = new DateTime(2000, 1, 1, 0, 0, 0), HoraFim = new DateTime(2000, 1, 1, 23, 59, 0) };
+                var escalao = new dbEscalao(Db) { Nome = Uniq("Teste escalão") };
+                var ferias = new FeriasPerfil(Db) { Nome = Uniq("Teste férias") };
                 Assert.True(Refeitorio.Insert() > 0 && Periodo.Insert() > 0 && escalao.Insert() > 0 && ferias.Insert() > 0);
                 Escalao = EscalaoRefeicao.GetByID(Db, escalao.ID);
                 Produto = NewProduto(ProdutoTipos.RefeicaoClassica, 2.5m);
-                Ut = new Utilizador(Db) { Nome = Uniq("P12 aluno"), Tipo = UtilizadorTipos.aluno, refRefeitorio = Refeitorio.ID, refFeriasPerfil = ferias.ID, ExternalID = Uniq("EXT") };
+                Ut = new Utilizador(Db) { Nome = Uniq("Teste aluno"), Tipo = UtilizadorTipos.aluno, refRefeitorio = Refeitorio.ID, refFeriasPerfil = ferias.ID, ExternalID = Uniq("EXT") };
                 Ut.UtilizadorAnoLectivo.refEscalao = Escalao.ID;
                 Assert.True(Ut.Insert() > 0, Ut.ErrorMsg());
             }
@@ -55,17 +55,17 @@ namespace QuabeLor.Tests
         /// <summary>A product of its own VAT rate and sales plans.</summary>
         private static Produto NewProduto(ProdutoTipos tipo, decimal preco)
         {
-            var iva = new Iva(Db) { Nome = Uniq("P12 IVA"), Taxa100 = 13 };
+            var iva = new Iva(Db) { Nome = Uniq("Teste IVA"), Taxa100 = 13 };
             var vendas = new Plano(Db) { Codigo = Uniq("P12V"), Nome = "Vendas" };
             var ivas = new Plano(Db) { Codigo = Uniq("P12I"), Nome = "IVA" };
             Assert.True(iva.Insert() > 0 && vendas.Insert() > 0 && ivas.Insert() > 0);
-            var perfil = new PlanoProfile(Db) { Nome = Uniq("P12 perfil"), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID, refPlanoVendaDev = vendas.ID };
+            var perfil = new PlanoProfile(Db) { Nome = Uniq("Teste perfil"), refPlanoVenda = vendas.ID, refPlanoVendaIva = ivas.ID, refPlanoVendaDev = vendas.ID };
             Assert.True(perfil.Insert() > 0);
-            var sector = new QuabeLor.Business.Produtos.IRS.SectorIRS(Db) { Nome = Uniq("P12 setor") };
+            var sector = new QuabeLor.Business.Produtos.IRS.SectorIRS(Db) { Nome = Uniq("Teste setor") };
             Assert.True(sector.Insert() > 0, sector.ErrorMsg());
-            var familia = new QuabeLor.Business.Familias.Familia(Db) { Nome = Uniq("P12 família"), refSectorIRS = sector.ID };
+            var familia = new QuabeLor.Business.Familias.Familia(Db) { Nome = Uniq("Teste família"), refSectorIRS = sector.ID };
             Assert.True(familia.Insert() > 0, familia.ErrorMsg());
-            var p = new Produto(Db) { Iva = iva, Descricao = Uniq("P12 produto"), Codigo = Uniq("P12P"), Tipo = tipo, refProdutoPlanoProfile = perfil.ID, refFamilia = familia.ID, PrecoBaseSemAlteracao = preco, Activo = true, PodeVender = true };
+            var p = new Produto(Db) { Iva = iva, Descricao = Uniq("Teste produto"), Codigo = Uniq("WSP"), Tipo = tipo, refProdutoPlanoProfile = perfil.ID, refFamilia = familia.ID, PrecoBaseSemAlteracao = preco, Activo = true, PodeVender = true };
             Assert.True(p.Insert() > 0, p.ErrorMsg());
             return p;
         }
@@ -79,7 +79,7 @@ namespace QuabeLor.Tests
             var posto = JobSetup.Station();
             if (MioApplication.SIGE.Params.RefeitorioDefault == null)
             {
-                var r = new Refeitorio(Db) { Nome = Uniq("P12 cantina geral") };
+                var r = new Refeitorio(Db) { Nome = Uniq("Teste cantina geral") };
                 Assert.True(r.Insert() > 0);
                 Setting("RefeitorioDefault", r.ID.ToString());
             }
@@ -162,7 +162,7 @@ namespace QuabeLor.Tests
         public void WSAcessoPonto_OpenDoorSendsTheFrameThroughTheRouterAndLogsThePassage_NotWithoutATerminal()
         {
             Station();
-            string k = Uniq("P12");
+            string k = Uniq("Teste");
             // The workstation's establishment (one of its own) has its SIGE server (its router) on this machine.
             var est = new Establecimento(Db) { Nome = k, ServerName = "127.0.0.1" };
             Assert.True(est.Insert() > 0, est.ErrorMsg());
@@ -189,8 +189,8 @@ namespace QuabeLor.Tests
                 try
                 {
                     Assert.True(porta.Connect());
-                    Assert.True(new SIGE3WebService.DataClasses.WSAcessoPonto(ponto).OpenDoor("P12"));
-                    Assert.False(new SIGE3WebService.DataClasses.WSAcessoPonto(semTerminal).OpenDoor("P12"));
+                    Assert.True(new SIGE3WebService.DataClasses.WSAcessoPonto(ponto).OpenDoor("Teste"));
+                    Assert.False(new SIGE3WebService.DataClasses.WSAcessoPonto(semTerminal).OpenDoor("Teste"));
                     MioTcp.ConnectionFrame frame;
                     Assert.True(recebidas.TryTake(out frame, 10000));
                     Assert.Equal("X" + ponto.ID + "|1", frame.Frame);
@@ -389,7 +389,7 @@ namespace QuabeLor.Tests
             Assert.ThrowsAny<Exception>(() => new SIGE3WebService.DataClasses.WSProduto { IvaTaxa = 0.987 });
 
             // Stock: movements in and a correction to a count, read back at dates.
-            var armazem = new QuabeLor.Business.Armazems.Armazem(Db) { Nome = Uniq("P12 armazém") };
+            var armazem = new QuabeLor.Business.Armazems.Armazem(Db) { Nome = Uniq("Teste armazém") };
             Assert.True(armazem.Insert() > 0, armazem.ErrorMsg());
             var ontem = DateTime.Today.AddDays(-1);
             Assert.True(new QuabeLor.Business.Produtos.IOs.ProdutoIO(Db) { refProduto = p.ID, refArmazem = armazem.ID, Tipo = QuabeLor.BusinessLayer.IOs.ProdutoIOTipo.Entrada, Quant = 10, Data = ontem, Descricao = "entrada" }.Insert() > 0);
@@ -446,7 +446,7 @@ namespace QuabeLor.Tests
             var dia = DateTime.Today.AddDays(3);
             var prato = new QuabeLor.Sige3.Refeicoes.RefeicaoEmenta(Db) { Titulo = Uniq("Arroz de pato") };
             var sopa = new QuabeLor.Sige3.Refeicoes.RefeicaoEmenta(Db) { Titulo = Uniq("Sopa") };
-            var regra = new RefeicaoRegra(Db) { Nome = Uniq("P12 regra"), Activa = true };
+            var regra = new RefeicaoRegra(Db) { Nome = Uniq("Teste regra"), Activa = true };
             Assert.True(prato.Insert() > 0 && sopa.Insert() > 0 && regra.Insert() > 0);
             var agenda = new QuabeLor.Sige3.Refeicoes.RefeicaoAgenda(Db) { refRefeitorio = c.Refeitorio.ID, refPeriodo = c.Periodo.ID, refProduto = c.Produto.ID, refRefeicaoRegra = regra.ID, Inicio = dia, Fim = dia, Seg = true, Ter = true, Qua = true, Qui = true, Sex = true, Sab = true, Dom = true, refEmentaPrato1 = prato.ID, refEmentaSopa = sopa.ID };
             Assert.True(agenda.Insert() > 0);
@@ -473,7 +473,7 @@ namespace QuabeLor.Tests
             Station();
             var a = new Cantina().Ut;
             var b = new Cantina().Ut;
-            var zona = new WSZona { Nome = Uniq("P12 zona"), ExternalID = Uniq("Z") };
+            var zona = new WSZona { Nome = Uniq("Teste zona"), ExternalID = Uniq("Z") };
             Assert.True(zona.Insert().Ok);
             var res = WSUtilizadorZona.SalvarLista(new List<WSUtilizadorZona>
             {
@@ -512,7 +512,7 @@ namespace QuabeLor.Tests
             Assert.True(new QuabeLor.Business.Turmas.Turma(Db) { Nome = Uniq("P12T"), refAnoLectivo = ano, Ano = setimo }.Insert() > 0);
             Assert.Equal((antes.Item1 + 1, antes.Item2 + 1), par(WSTotaisExternalID.GetTotaisTurma()));
 
-            var grupo = new QuabeLor.Business.Utilizadores.Grupos.UtilizadorGrupo(Db) { Nome = Uniq("P12 grupo"), Tipo = UtilizadorGrupoTipos.aluno };
+            var grupo = new QuabeLor.Business.Utilizadores.Grupos.UtilizadorGrupo(Db) { Nome = Uniq("Teste grupo"), Tipo = UtilizadorGrupoTipos.aluno };
             Assert.True(grupo.Insert() > 0, grupo.ErrorMsg());
             var a = new Cantina().Ut;
             var b = new Cantina().Ut;
@@ -529,7 +529,7 @@ namespace QuabeLor.Tests
         public void WSActividade_ActivityLevelGroupTimetableAndEnrolment_ListedWithTheirNames_ThenTheTimetableRemoved()
         {
             Station();
-            string k = Uniq("P12 natação");
+            string k = Uniq("Teste natação");
             var act = new WSActividade { Nome = k };
             Gravou(act.Insert());
             var nivel = new WSActividadeNivel { Nome = "Iniciados", refActividade = act.ID };
@@ -714,25 +714,25 @@ namespace QuabeLor.Tests
             var posto = Station();
             var c = new Cantina();
             // The workstation's establishment: one of its own, known to the platform by its MISI code.
-            var est = new Establecimento(Db) { Nome = Uniq("P12 escola"), ServerName = "127.0.0.1", IDMISI = (int)(Numero() % 1000000000), refRefeitorioDefault = c.Refeitorio.ID };
+            var est = new Establecimento(Db) { Nome = Uniq("Teste escola"), ServerName = "127.0.0.1", IDMISI = (int)(Numero() % 1000000000), refRefeitorioDefault = c.Refeitorio.ID };
             Assert.True(est.Insert() > 0, est.ErrorMsg());
             Undo(() => est.Delete());
             long postoEst = posto.refEstablecimento;
             posto.refEstablecimento = est.ID;
             Assert.True(posto.Update(), posto.ErrorMsg());
             Undo(() => { posto.refEstablecimento = postoEst; Assert.True(posto.UpdateRow()); });   // as it was, even none
-            using (var siga = new Stubs.Siga.SigaStandIn("cliente-p12", "segredo-p12"))
+            using (var siga = new Stubs.Siga.SigaStandIn("cliente-teste", "segredo-teste"))
             using (var logs = new Stubs.Siga.LogsStandIn())
             {
                 siga.Escola(est.IDMISI, new KeyValuePair<int, string>(2, "Refeitório"), new KeyValuePair<int, string>(248, "Bar"));
                 Setting("UrlServicoEdubox", siga.Url + "/");
-                Setting("ClientKey", "cliente-p12");
-                Setting("ClientSecret", "segredo-p12");
+                Setting("ClientKey", "cliente-teste");
+                Setting("ClientSecret", "segredo-teste");
                 Setting("ServidorLogs", logs.Url, false);   // read as the installation's (ConfigParamList.GetByChave)
                 Setting("SIGAUmRefeitorioPorAgendamento", "1");
                 Setting("ProdutoMarcacao", NewProduto(ProdutoTipos.Refeicao, 0m).ID.ToString());
                 if (RefeicaoRegraList.SelectAll(Db).Count == 0)
-                    Assert.True(new RefeicaoRegra(Db) { Nome = Uniq("P12 regra"), Activa = true }.Insert() > 0);
+                    Assert.True(new RefeicaoRegra(Db) { Nome = Uniq("Teste regra"), Activa = true }.Insert() > 0);
                 c.Ut.Nome = "Ana Sousa " + Numero();
                 c.Ut.UtilizadorAnoLectivo.refEstabelecimento = est.ID;
                 Assert.True(c.Ut.Update(), c.Ut.ErrorMsg());
@@ -783,9 +783,9 @@ namespace QuabeLor.Tests
             Assert.True(refeicoes.UpdateOrInsert() > 0, refeicoes.ErrorMsg());
             Assert.True(integracao.GetFamilias().Ok);
             Assert.Equal("2", QuabeLor.Business.Familias.Familia.GetByID(refeicoes.ID).Codigo);
-            integracao.SendPing("P12");
+            integracao.SendPing("Teste");
             integracao.EnviaTotais();
-            Assert.Contains(logs.Relatorios, l => l.Key["tipo"] == "P12" && l.Key["Status"] == ((int)QuabeLor.Partners.Status.Ping).ToString());
+            Assert.Contains(logs.Relatorios, l => l.Key["tipo"] == "Teste" && l.Key["Status"] == ((int)QuabeLor.Partners.Status.Ping).ToString());
             Assert.Contains(logs.Relatorios, l => l.Key["tipo"] == "Totais" && l.Value.Contains("\"UtilizadorErros\":0"));
         }
     }
