@@ -1,6 +1,7 @@
 using QuabeLor.Business;
 using QuabeLor.Business.Cartoes;
 using QuabeLor.Business.Config.Operadores;
+using QuabeLor.Business.Config.RedeSIGE.RedesCan;
 using QuabeLor.Business.Escaloes;
 using QuabeLor.Business.ProfileActions;
 using QuabeLor.Business.Profiles;
@@ -104,6 +105,13 @@ namespace QuabeLor.Tests
             var before = MioApplication.Operador;
             try
             {
+                Setting("MIOSA", "Admin2026", false);
+                Assert.False(MioApplication.AdmLogin("ADMIN2026"));   // the administrator's password keeps its letter case
+                Assert.True(MioApplication.AdmLogin("Admin2026"));
+                Setting("MIOSA", Validacao.CalculateSha256("Admin2026", ""), false);
+                Assert.False(MioApplication.AdmLogin(Validacao.CalculateSha256("Admin2026", "")));   // nor is its stored hash one
+                Assert.True(MioApplication.AdmLogin("Admin2026"));
+
                 Assert.False(MioApplication.Login(ut, "4321"));   // no profile lets it into this application
                 var stored = Utilizador.GetByID(ut.ID);
                 Assert.Equal(Validacao.CalculateSha256("4321", stored.Salt), stored.Pin);
@@ -133,6 +141,18 @@ namespace QuabeLor.Tests
             }
         }
     
+
+        [Fact]
+        public void RedeCanCards_ACloneIsAListOfItsOwn()
+        {
+            var cards = new RedeCanCardList(Db) { new RedeCanCard(Db), new RedeCanCard(Db) };
+            var first = cards[0];
+            var clone = cards.Clone();
+            clone.RemoveAt(0);
+            Assert.Equal(2, cards.Count);
+            Assert.Same(first, cards[0]);
+            Assert.Single(clone);
+        }
 
         [Fact]
         public void MudarEntidade_AmongSeveralEntities_ToNoneAndBack()

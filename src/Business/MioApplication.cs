@@ -297,7 +297,9 @@ namespace QuabeLor.Business
      
         public static bool AdmLogin(string pin)
         {
-            if (pin.ToLower() == Params.QUABELORADMIN.ToLower())
+            // The configured value is typed as it is stored, letter case and all; a stored SHA-256
+            // (lowercase hex, as CalculateSha256 writes it) is matched only through the hash below.
+            if (pin == Params.QUABELORADMIN && !System.Text.RegularExpressions.Regex.IsMatch(pin, "^[0-9a-f]{64}$"))
             {
                 Operador = Operador.GetDefault(Sige3AppBase.Database);
 

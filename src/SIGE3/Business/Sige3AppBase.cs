@@ -486,7 +486,7 @@ namespace QuabeLor.Sige3.Business
 
         public static bool AdmLogin(string pin)
         {
-            if (pin.ToLower() == MioApplication.Params.QUABELORADMIN.ToLower())
+            if (pin == MioApplication.Params.QUABELORADMIN)
             {
                 Info.Operator = Operador.GetDefault(Database);
                 return true;

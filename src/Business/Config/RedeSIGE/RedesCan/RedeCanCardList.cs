@@ -33,11 +33,14 @@ namespace QuabeLor.Business.Config.RedeSIGE.RedesCan
 		}
 		
 		/// <summary>
-		/// This is a shallow copy, so items are shared with the original list.
+		/// A new list holding the same cards: adding to or removing from the copy leaves this list
+		/// unchanged.
 		/// </summary>
 		public RedeCanCardList Clone()
 		{
-			return (RedeCanCardList)MemberwiseClone();
+			RedeCanCardList clone = new RedeCanCardList(Database);
+			clone.AddRange(this);
+			return clone;
 		}
 		
 		public bool Contains(RedeCanCard item)
