@@ -314,5 +314,16 @@ namespace QuabeLor.Tests
             var f = FechoCaixaList.SelectLastByPlanoTipo(Db, caixa, FechoCaixaTipos.ConsultaSaldo);
             Assert.Equal((r.FechoCaixa.ID, 11.50m, false, MioApplication.PostoPC.ID), (f.ID, f.Valor, f.SemContagem, f.refPosto));
         }
+
+        [Fact]
+        public void Banco_Update_SavesTheBankUnderItsOwnName_AnotherBanksNameIsRefused()
+        {
+            Banco a = new Banco(Db) { Nome = "Banco " + Tag() }, b = new Banco(Db) { Nome = "Banco " + Tag() };
+            Assert.True(a.Insert() > 0 && b.Insert() > 0);
+            Assert.True(a.Update(), a.ErrorMsg());
+            b.Nome = a.Nome.ToUpper();
+            Assert.False(b.Update());
+            Assert.Equal(QuabeLor.Strings.MioResources.EsteNomeJaExiste, b.ErrorMsg());
+        }
     }
 }

@@ -73,10 +73,10 @@ namespace QuabeLor.Business.Documentos
 			Error = Errors.none;
 
             if (string.IsNullOrEmpty(Nome)) Error = Errors.NomeVazio;
-            // The duplicate check runs even for an existing bank, so saving a bank under its
-            // unchanged name finds itself and fails as a duplicate. When both checks fail, the
-            // duplicate error wins.
-            if (BancoList.GetBancoByNome(Nome)!=null) Error = Errors.BancoDuplicado;
+            // The duplicate check leaves the bank itself out, so a bank is saved under its
+            // unchanged name. When both checks fail, the duplicate error wins.
+            Banco existente = BancoList.GetBancoByNome(Nome);
+            if (existente != null && existente.ID != ID) Error = Errors.BancoDuplicado;
 
 			return NoError;
 		}
