@@ -475,6 +475,24 @@ namespace QuabeLor.Tests
             rejeicao.SelectRowByIDFicheiro(id);
             Assert.Single(rejeicao);
             Assert.True(File.Exists(Path.Combine(raiz, "errada", id + ".AEPR")));
+
+            // Files of the next day whose count does not match their records are not recorded and
+            // stay; the bank's corrected files of the same id are then read.
+            id = DateTime.ParseExact(id.Substring(0, 8), "yyyyMMdd", null).AddDays(1).ToString("yyyyMMdd") + "1";
+            Action<string> ficheiros = fim =>
+            {
+                File.WriteAllText(Path.Combine(raiz, "rej", id + ".AEPR"), cabecalho("AEPR", "AEPS") + registo("123456789", "105") + Linha(fim));
+                File.WriteAllText(Path.Combine(raiz, "err", id + ".AEPE"), cabecalho("AEPE", "MEPS") + registo("555555555", "201") + Linha(fim));
+                Assert.True(AgendaProcessamentoMB.Processar().IsOK);
+                rejeicao = new MBRejeicaoHeaderList(Db);
+                rejeicao.SelectRowByIDFicheiro(id);
+                erro = new MBErroHeaderList(Db);
+                erro.SelectRowByIDFicheiro(id);
+            };
+            ficheiros("900000002");
+            Assert.Equal((0, 0, true), (rejeicao.Count, erro.Count, File.Exists(Path.Combine(raiz, "err", id + ".AEPE"))));
+            ficheiros("900000001");
+            Assert.Equal((1, 1, false), (rejeicao.Count, erro.Count, File.Exists(Path.Combine(raiz, "err", id + ".AEPE"))));
         }
 
         [Fact]

@@ -773,8 +773,13 @@ namespace QuabeLor.Business.Multibanco
                     } while (!string.IsNullOrEmpty(line));
                 }
 
+                // A count that does not match leaves no header behind, so the file's identifier is
+                // not taken as imported and the corrected file is read on a later run.
                 if (this.MBErroTrailer.NumeroRegistos != this.MBErros.Count)
+                {
+                    this.MBErroHeader.DeleteRow();
                     return false;
+                }
 
                 for (int i = 0; i < this.MBErros.Count; i++)
                 {
@@ -940,8 +945,13 @@ namespace QuabeLor.Business.Multibanco
                     } while (!string.IsNullOrEmpty(line));
                 }
 
+                // A count that does not match leaves no header behind, so the file's identifier is
+                // not taken as imported and the corrected file is read on a later run.
                 if (this.MBRejeicaoTrailer.NumeroRegistos != this.MBRejeicaos.Count)
+                {
+                    this.MBRejeicaoHeader.DeleteRow();
                     return false;
+                }
 
                 for (int i = 0; i < this.MBRejeicaos.Count; i++)
                 {
