@@ -152,8 +152,8 @@ namespace QuabeLor.Business.Documentos.Integracoes
 
         internal static IntegracaoResult Integrar(Integracao di, Documento doc, Documento docOrigem, Boolean integraStock)
         {
-            // integraStock is not forwarded to the posting call.
-            return IntegrarVendaDevolucao.Integrar(di, doc, MioApplication.SIGE.Params.Caixa, docOrigem);
+            // integraStock is forwarded, so stock is put back only when the caller asks for it.
+            return IntegrarVendaDevolucao.Integrar(di, doc, MioApplication.SIGE.Params.Caixa, docOrigem, integraStock);
         }
 
         private static IntegracaoResult IntegarMarcacao(Documento doc, DocumentoLinha line, Documento docOrigem)
