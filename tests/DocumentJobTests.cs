@@ -325,5 +325,15 @@ namespace QuabeLor.Tests
             Assert.False(b.Update());
             Assert.Equal(QuabeLor.Strings.MioResources.EsteNomeJaExiste, b.ErrorMsg());
         }
+
+        [Fact]
+        public void IvaPT_GetListInstance_LoadsTheVatTableRows()
+        {
+            var linha = new IvaPT(Db) { Codigo = Tag(), Descricao = "Isento " + Tag() };
+            Assert.True(linha.Insert() > 0);
+            var lista = new IvaPT(Db).GetListInstance();
+            lista.SelectAll();
+            Assert.Contains(lista.AsGeneric, o => o is IvaPT x && x.ID == linha.ID && x.Descricao == linha.Descricao);
+        }
     }
 }

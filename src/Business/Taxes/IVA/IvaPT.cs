@@ -76,7 +76,7 @@ namespace QuabeLor.Business.Taxes.IVA
 
         public override IDBEntityListBase GetListInstance()
         {
-            return new IvaList(this.Database);
+            return new QuabeLor.Business.Taxes.Iva.IvaPTList(this.Database);
         }
 
         public enum Errors : int
