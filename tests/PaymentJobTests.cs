@@ -496,6 +496,18 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void MBProcessamentoList_Clone_KeepsItsItemsWhenTheOriginalChanges()
+        {
+            MBProcessamento a = new MBProcessamento(Db), b = new MBProcessamento(Db);
+            var lista = new MBProcessamentoList(Db) { a, b };
+            var copia = lista.Clone();
+            lista.Remove(a);
+            copia.Add(new MBProcessamento(Db));
+            Assert.Equal(new[] { b }, lista);
+            Assert.Equal(new[] { a, b }, copia.Take(2));
+        }
+
+        [Fact]
         public void OrderByDataSerie_TakesTheBanksFilesOldestFirstEachOnce()
         {
             string raiz = Path.Combine(Path.GetTempPath(), "p10ord" + Tag());

@@ -64,9 +64,11 @@ namespace QuabeLor.Business.Multibanco
 		/// <returns>Retorna a cópia (clone) deste objecto.</returns>
 		public MBProcessamentoList Clone()
 		{
-			// MemberwiseClone copies only the fields, so the clone and the original share the same
-			// item references.
-			return (MBProcessamentoList)this.MemberwiseClone();
+			// A new list holding the same items: adding to or removing from one list leaves the
+			// other unchanged.
+			MBProcessamentoList clone = new MBProcessamentoList(this.Database);
+			clone.AddRange(this);
+			return clone;
 		}
 
 		/// <summary>
