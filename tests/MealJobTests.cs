@@ -248,6 +248,19 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void RefeicaoList_GetUpdates_TheMealsWrittenSince()
+        {
+            var c = new Cantina();
+            var desde = Sige3AppBase.Now.AddMinutes(-1);
+            var h = Refeicao.AddMarcacaoSemDocumento(c.Ut, Establecimento.GetByID(Establecimento.GetDefaultEntidade()), DateTime.Today, c.Refeitorio, c.Periodo, c.Produto, 1, 2.5m, false, 0, RefeicaoOrigem.Self, "", 0, c.Escalao);
+            var l = new RefeicaoList(Sige3AppBase.Database);
+            l.GetUpdates(desde);
+            Assert.Contains(l, r => r.ID == h.refRefeicao);
+            l.GetUpdates(Sige3AppBase.Now.AddMinutes(1));
+            Assert.DoesNotContain(l, r => r.ID == h.refRefeicao);
+        }
+
+        [Fact]
         public void StatsRefeicoes_OneRowAProductOfTheWorkstationsCanteens_GetStatsMainByPeriod()
         {
             var c = new Cantina();

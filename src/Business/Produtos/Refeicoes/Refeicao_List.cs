@@ -395,8 +395,7 @@ namespace QuabeLor.Business.Produtos.Refeicoes
 
         public void GetUpdates(DateTime LastLoad)
         {
-            // Calls itself with the same argument, so every call recurses without end.
-            this.GetUpdates(LastLoad);
+            base.GetUpdates(LastLoad);
         }
 
 
