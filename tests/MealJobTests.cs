@@ -261,6 +261,16 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void RefeicaoInfoList_GetByDatas_TheDaysMealsOfTheCanteen_EachCopiedByClone()
+        {
+            var c = new Cantina();
+            var r = Assert.Single(RefeicaoInfoList.GetByDatas(DateTime.Today, DateTime.Today), i => i.refRefeitorio == c.Refeitorio.ID);
+            var copia = r.Clone();
+            Assert.NotSame(r, copia);
+            Assert.Equal((DateTime.Today, c.Refeitorio.ID), (copia.Dia, copia.refRefeitorio));
+        }
+
+        [Fact]
         public void StatsRefeicoes_OneRowAProductOfTheWorkstationsCanteens_GetStatsMainByPeriod()
         {
             var c = new Cantina();

@@ -82,11 +82,11 @@ namespace QuabeLor.Business.Agenda
         #region OTJ2
 
         /// <summary>
-        /// The cast target is AgendaRefeicao, not RefeicaoInfo.
+        /// Shallow copy; the copy shares the Ementas list.
         /// </summary>
-        public AgendaRefeicao Clone()
+        public RefeicaoInfo Clone()
     	{
-    		return (AgendaRefeicao)MemberwiseClone();
+    		return (RefeicaoInfo)MemberwiseClone();
     	}
 
     	private void ClearPointers()
