@@ -248,6 +248,20 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void Refeicao_AddMarcacao_FromADocumentLine_KeepsTheDocumentsClass()
+        {
+            var c = new Cantina();
+            var db = Sige3AppBase.Database;
+            var classe = new UtilizadorClasse(db) { Nome = Uniq("Teste classe") };
+            Assert.True(classe.Insert() > 0);
+            var amanha = DateTime.Today.AddDays(1);
+            var linha = new DocumentoLinhaList(db).AddRefeicao(c.Produto, 1, new PrecoRefeicao(2.5m, false), c.Refeitorio, c.Periodo, amanha, c.Ut, null);
+            linha.Documento = new Documento(db) { refUtilizadorClasse = classe.ID };
+            var r = Refeicao.AddMarcacao(linha, amanha, 1, RefeicaoOrigem.Venda);
+            Assert.Equal((c.Ut.ID, classe.ID), (Refeicao.GetByID(r.ID).refUtilizador, Refeicao.GetByID(r.ID).refUtilizadorClasse));
+        }
+
+        [Fact]
         public void RefeicaoList_GetUpdates_TheMealsWrittenSince()
         {
             var c = new Cantina();

@@ -280,16 +280,13 @@ namespace QuabeLor.Business.Produtos.Refeicoes
 
             r.RefeicoesMarcadas = quant;
 
+            if (line.Documento != null)
+                r.refUtilizadorClasse = line.Documento.refUtilizadorClasse;
 
             //cria registo para ser inserido
             long ID = r.Insert();
 
             //hsitorico
-
-
-            if (line.Documento != null)
-                r.refUtilizadorClasse = line.Documento.refUtilizadorClasse;
-
 
 
             RefeicaoHistorico h = new RefeicaoHistorico(line.Database);
