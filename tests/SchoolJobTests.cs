@@ -179,15 +179,17 @@ namespace QuabeLor.Tests
         }
     
         [Fact]
-        public void NotasPeriodo_GetOrCreateByNumero_ModularHasOnePeriodWithAnUnpublishedPublication()
+        public void NotasPeriodo_GetOrCreateByNumero_ModularHasOnePeriodAModuleWithAnUnpublishedPublication()
         {
             var p1 = NotasPeriodoList.GetOrCreateByNumero(TipoRegimes.Modular, "1");
             var p2 = NotasPeriodoList.GetOrCreateByNumero(TipoRegimes.Modular, "2");
-            Assert.True(p1.ID > 0);
-            Assert.Equal(p1.ID, p2.ID);
+            Assert.True(p1.ID > 0 && p2.ID > 0);
+            Assert.NotEqual(p1.ID, p2.ID);
+            Assert.Equal(p1.ID, NotasPeriodoList.GetOrCreateByNumero(TipoRegimes.Modular, "1").ID);
             var pubs = new NotasPublicacaoList(Db);
             pubs.SelectAll();
             Assert.False(Assert.Single(pubs, x => x.reflNotasPeriodo == p1.ID).Activo);
+            Assert.False(Assert.Single(pubs, x => x.reflNotasPeriodo == p2.ID).Activo);
 
             // A period made by name has its unpublished publication too.
             var p3 = NotasPeriodoList.GetOrCreateByNome(TipoRegimes.Modular, "Exame " + Tag());

@@ -101,9 +101,9 @@ namespace QuabeLor.Business.NotasFaltas
         static NotasPublicacaoList publicacoes;
         public static NotasPeriodo GetOrCreateByNumero(TipoRegimes tipo, string numeroDoModulo)
         {
-            // Every Modular request maps to the same single period name. Other regimes get one
-            // period per number, built as number, suffix and period word.
-            string nome = tipo == TipoRegimes.Modular ? Strings.MioResources.Modulos + " " : numeroDoModulo + Strings.MioResources.Sufixo_numero + " " + Strings.MioResources.Periodo;
+            // One period per number: "Modulos <number>" for Modular, otherwise number, suffix and
+            // period word.
+            string nome = tipo == TipoRegimes.Modular ? Strings.MioResources.Modulos + " " + numeroDoModulo : numeroDoModulo + Strings.MioResources.Sufixo_numero + " " + Strings.MioResources.Periodo;
 
             if (lista == null)
             {
