@@ -14,6 +14,7 @@ using QuabeLor.Business.RelatorioContextos;
 using QuabeLor.Business.RelatorioLocals;
 using QuabeLor.Business.Relatorios;
 using QuabeLor.Business.Relatorios.Enums;
+using QuabeLor.Business.Relatorios.Filters;
 using QuabeLor.Business.Relatorios.Querys;
 using QuabeLor.Business.Config.RedeSIGE.Refeitorios;
 using QuabeLor.BusinessLayer.IOs;
@@ -210,6 +211,21 @@ namespace QuabeLor.Tests
             {
                 SecurityNS.Securities.VoltarAOperadorPorDefeito();
             }
+        }
+
+        [Fact]
+        public void RelatorioFiltroGrupos_AReportsFilterGroups_FoundByTheGroup()
+        {
+            var r = new Relatorio(Db) { Nome = "Pauta " + Tag(), NumeroRelatorio = (int)(Numero() % 200000000) * 10 + 5 };
+            Assert.True(r.Insert() > 0);
+            var g1 = new FiltroGrupo(Db) { Nome = "Turma " + Tag() };
+            var g2 = new FiltroGrupo(Db) { Nome = "Ano " + Tag() };
+            Assert.True(g1.Insert() > 0 && g2.Insert() > 0);
+            foreach (var g in new[] { g2, g1 })
+                Assert.True(new RelatorioFiltroGrupos(Db) { refRelatorio = r.ID, refFiltroGrupo = g.ID }.Insert() > 0);
+            var l = new RelatorioFiltroGruposList(Db);
+            l.SelectByRelatorio(r);
+            Assert.Equal(new[] { g1.ID, g2.ID }, new[] { g1.ID, g2.ID }.Select(id => l.IndexOfFiltroID(id) < 0 ? 0 : l[l.IndexOfFiltroID(id)].refFiltroGrupo));
         }
 
         [Fact]
