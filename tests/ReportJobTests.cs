@@ -229,6 +229,19 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void FiltroGrupos_AGroupsFilters_FoundByTheFilter()
+        {
+            var g = new FiltroGrupo(Db) { Nome = "Turma " + Tag() };
+            Filtro f1 = new Filtro(Db) { Titulo = "Turma" }, f2 = new Filtro(Db) { Titulo = "Ano" };
+            Assert.True(g.Insert() > 0 && f1.Insert() > 0 && f2.Insert() > 0);
+            foreach (var f in new[] { f2, f1 })
+                Assert.True(new FiltroGrupos(Db) { refFiltroGrupo = g.ID, refFiltro = f.ID }.Insert() > 0);
+            var l = new FiltroGruposList(Db);
+            l.SelectByGrupo(g);
+            Assert.Equal(new[] { f1.ID, f2.ID }, new[] { f1.ID, f2.ID }.Select(id => l.IndexOfFiltroID(id) < 0 ? 0 : l[l.IndexOfFiltroID(id)].refFiltro));
+        }
+
+        [Fact]
         public void DashboardStock_MostAndLeastStockAndMostSold()
         {
             var armazem = new Armazem(Db) { Nome = "Bar " + Tag() };

@@ -50,13 +50,13 @@ namespace QuabeLor.Business.Relatorios.Filters
         }
 
         /// <summary>
-        /// Linear scan by item ID; returns the first match or -1.
+        /// Linear scan by the linked filter (refFiltro); returns the first match or -1.
         /// </summary>
         public int IndexOfFiltroID(long valorID)
         {
             int indice = -1;
             for (int x = 0; x < Count && indice == -1; x++)
-                if (this[x].ID == valorID)
+                if (this[x].refFiltro == valorID)
                     indice = x;
             return indice;
         }
