@@ -282,6 +282,20 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void UtilizadorGrupoAcessos_AStoredPointSavesAgain_ASecondRowForTheSamePointIsRefused()
+        {
+            var d = NewDoor(false);
+            var horario = new QuabeLor.Business.TempoIO.HorarioUtilizadoresGrupo(Db);
+            Assert.True(horario.Insert() > 0);
+            var ponto = new QuabeLor.Business.TempoIO.UtilizadorGrupoAcessos(Db) { refHorarioUtilizadoresGrupo = horario.ID, refPontoAcesso = d.Ponto.ID };
+            Assert.True(ponto.Insert() > 0);
+            Assert.True(ponto.Update(), ponto.ErrorMsg());
+            var outro = new QuabeLor.Business.TempoIO.UtilizadorGrupoAcessos(Db) { refHorarioUtilizadoresGrupo = horario.ID, refPontoAcesso = d.Ponto.ID };
+            Assert.Equal(0, outro.Insert());
+            Assert.Equal(QuabeLor.Business.TempoIO.UtilizadorGrupoAcessos.Errors.PontoAcessoExiste, outro.Error);
+        }
+
+        [Fact]
         public void Ocorrencia_NumberIsTheSchoolYearsHighestPlusOne()
         {
             long ano = Numero();

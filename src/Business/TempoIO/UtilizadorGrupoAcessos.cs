@@ -78,8 +78,7 @@ namespace QuabeLor.Business.TempoIO
 
         /// <summary>
         /// Blocks the save when another row for the same group schedule already uses this access
-        /// point. The existing row itself is not left out of the check, so saving an unchanged
-        /// record that is already stored also finds a match.
+        /// point; the record's own stored row is left out of the check.
         /// </summary>
         public override bool CanUpdate()
         {
@@ -87,7 +86,7 @@ namespace QuabeLor.Business.TempoIO
 
             UtilizadorGrupoAcessosList items = new UtilizadorGrupoAcessosList(QuabeLor.Sige3.Business.Sige3AppBase.Database);
             items.SelectByrefHorarioUtilizadoresGrupo(refHorarioUtilizadoresGrupo);
-            if (items.Find(p => (p.refPontoAcesso == refPontoAcesso)) != null) Error = Errors.PontoAcessoExiste;
+            if (items.Find(p => (p.refPontoAcesso == refPontoAcesso && p.ID != ID)) != null) Error = Errors.PontoAcessoExiste;
 
             return NoError;
         }
