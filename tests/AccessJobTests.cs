@@ -296,6 +296,16 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void AcessosUtilizadorList_RemovingFromACloneLeavesTheOriginal()
+        {
+            var a = new QuabeLor.Business.TempoIO.AcessosUtilizador(Db);
+            var b = new QuabeLor.Business.TempoIO.AcessosUtilizador(Db);
+            var lista = new QuabeLor.Business.TempoIO.AcessosUtilizadorList(Db) { a, b };
+            lista.Clone().RemoveAt(0);
+            Assert.Equal(new[] { a, b }, lista);
+        }
+
+        [Fact]
         public void Ocorrencia_NumberIsTheSchoolYearsHighestPlusOne()
         {
             long ano = Numero();

@@ -42,8 +42,10 @@ namespace QuabeLor.Business.TempoIO
         // ******************************** Clone *********************************
         public AcessosUtilizadorList Clone()
         {
-            // Shallow copy: the clone shares the same item objects.
-            return (AcessosUtilizadorList) base.MemberwiseClone();
+            // A new list of its own; the clone shares the same item objects.
+            AcessosUtilizadorList l = new AcessosUtilizadorList(Database);
+            l.AddRange(this);
+            return l;
         } // public AcessosUtilizadorList Clone()
         // ******************************** Contains *********************************
         public bool Contains(AcessosUtilizador item)
