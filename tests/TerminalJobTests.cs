@@ -130,6 +130,16 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void GetByTerminalTipo_GivesTheTerminalsPendingJobsOfThatType()
+        {
+            BTerminal t;
+            Terminal(out t);
+            Assert.True(BTerminalTransfer.AddReset(t.ID));
+            Assert.True(BTerminalTransfer.AddComunications(t.ID));
+            Assert.Equal(TransferTipos.CheckLigacao, Assert.Single(BTerminalTransferList.GetByTerminalTipo(t, TransferTipos.CheckLigacao)).Tipo);
+        }
+
+        [Fact]
         public void Users_EnrolOnceEachSyncQueuesTheMissingAndTheStaleAndRemoveDropsThem()
         {
             BTerminal t;

@@ -97,9 +97,8 @@ namespace QuabeLor.Business.Biometria
             BTerminalTransferList response = new BTerminalTransferList(Sige3AppBase.Database);
             if (terminal == null) return response;
 
-            // The transfer type's integer value is passed in the same argument position that
-            // GetByTerminalLast2000 uses for its row limit.
-            response.SelectAllRowByTerminal(terminal.ID, (int)tipo);
+            // The terminal's pending jobs of this type.
+            response.SelectRowByNotTerminalTipo(terminal.ID, (int)tipo);
             return response;
         }
 
