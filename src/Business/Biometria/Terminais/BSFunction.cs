@@ -393,7 +393,7 @@ namespace QuabeLor.Business.Biometria.Terminais
         public static extern BioError.BS_RET_CODE BS_ReadImage(
             int handle,
             int imageType,
-            ref string bitmapImage,
+            byte[] bitmapImage,
             ref int imageLen);
 
         /// <summary>
