@@ -282,7 +282,7 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
-        public void UtilizadorGrupoAcessos_AStoredPointSavesAgain_ASecondRowForTheSamePointIsRefused()
+        public void UtilizadorGrupoAcessos_AStoredPointSavesAgainAndIsFoundByItsScheduleAndPoint_ASecondRowForTheSamePointIsRefused()
         {
             var d = NewDoor(false);
             var horario = new QuabeLor.Business.TempoIO.HorarioUtilizadoresGrupo(Db);
@@ -290,6 +290,8 @@ namespace QuabeLor.Tests
             var ponto = new QuabeLor.Business.TempoIO.UtilizadorGrupoAcessos(Db) { refHorarioUtilizadoresGrupo = horario.ID, refPontoAcesso = d.Ponto.ID };
             Assert.True(ponto.Insert() > 0);
             Assert.True(ponto.Update(), ponto.ErrorMsg());
+            Assert.Equal(ponto.ID, QuabeLor.Business.TempoIO.UtilizadorGrupoAcessos.GetByrefPontoAcesso(d.Ponto.ID)?.ID);
+            Assert.Equal(ponto.ID, QuabeLor.Business.TempoIO.UtilizadorGrupoAcessos.GetByrefHorarioUtilizadoresGrupo(horario.ID)?.ID);
             var outro = new QuabeLor.Business.TempoIO.UtilizadorGrupoAcessos(Db) { refHorarioUtilizadoresGrupo = horario.ID, refPontoAcesso = d.Ponto.ID };
             Assert.Equal(0, outro.Insert());
             Assert.Equal(QuabeLor.Business.TempoIO.UtilizadorGrupoAcessos.Errors.PontoAcessoExiste, outro.Error);

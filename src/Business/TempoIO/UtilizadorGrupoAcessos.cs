@@ -104,24 +104,24 @@ namespace QuabeLor.Business.TempoIO
         }
 
         /// <summary>
-        /// Select is given the group schedule reference as if it were a primary key, so this looks
-        /// up by row ID.
+        /// The first live row of the group schedule, or null when it has none.
         /// </summary>
         public static UtilizadorGrupoAcessos GetByrefHorarioUtilizadoresGrupo(long refHorarioUtilizadoresGrupo)
         {
-            UtilizadorGrupoAcessos item = new UtilizadorGrupoAcessos(QuabeLor.Sige3.Business.Sige3AppBase.Database);
-            if (item.Select(refHorarioUtilizadoresGrupo)) return item;
+            UtilizadorGrupoAcessosList items = new UtilizadorGrupoAcessosList(QuabeLor.Sige3.Business.Sige3AppBase.Database);
+            items.SelectByrefHorarioUtilizadoresGrupo(refHorarioUtilizadoresGrupo);
+            if (items.Count > 0) return items[0];
             return null;
         }
 
         /// <summary>
-        /// Select is given the access point reference as if it were a primary key, so this looks up
-        /// by row ID.
+        /// The first live row of the access point, or null when it has none.
         /// </summary>
         public static UtilizadorGrupoAcessos GetByrefPontoAcesso(long refPontoAcesso)
         {
-            UtilizadorGrupoAcessos item = new UtilizadorGrupoAcessos(QuabeLor.Sige3.Business.Sige3AppBase.Database);
-            if (item.Select(refPontoAcesso)) return item;
+            UtilizadorGrupoAcessosList items = new UtilizadorGrupoAcessosList(QuabeLor.Sige3.Business.Sige3AppBase.Database);
+            items.SelectByrefAcessoPonto(refPontoAcesso);
+            if (items.Count > 0) return items[0];
             return null;
         }
 
