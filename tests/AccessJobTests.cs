@@ -297,14 +297,22 @@ namespace QuabeLor.Tests
             Assert.Equal(QuabeLor.Business.TempoIO.UtilizadorGrupoAcessos.Errors.PontoAcessoExiste, outro.Error);
         }
 
-        [Fact]
-        public void AcessosUtilizadorList_RemovingFromACloneLeavesTheOriginal()
+        private static void CloneLeavesTheOriginal<T>(System.Collections.Generic.List<T> lista, Func<System.Collections.Generic.List<T>> clone)
         {
-            var a = new QuabeLor.Business.TempoIO.AcessosUtilizador(Db);
-            var b = new QuabeLor.Business.TempoIO.AcessosUtilizador(Db);
-            var lista = new QuabeLor.Business.TempoIO.AcessosUtilizadorList(Db) { a, b };
-            lista.Clone().RemoveAt(0);
-            Assert.Equal(new[] { a, b }, lista);
+            var antes = lista.ToArray();
+            clone().RemoveAt(0);
+            Assert.Equal(antes, lista);
+        }
+
+        [Fact]
+        public void ListClone_RemovingFromACloneLeavesTheOriginal()
+        {
+            var acessos = new QuabeLor.Business.TempoIO.AcessosUtilizadorList(Db) { new QuabeLor.Business.TempoIO.AcessosUtilizador(Db), new QuabeLor.Business.TempoIO.AcessosUtilizador(Db) };
+            CloneLeavesTheOriginal(acessos, acessos.Clone);
+            var estadias = new AcessoParqueList(Db) { new AcessoParque(Db), new AcessoParque(Db) };
+            CloneLeavesTheOriginal(estadias, estadias.Clone);
+            var terminais = new TerminalRegistoList(Db) { new TerminalRegisto(Db), new TerminalRegisto(Db) };
+            CloneLeavesTheOriginal(terminais, terminais.Clone);
         }
 
         [Fact]

@@ -29,7 +29,9 @@ namespace QuabeLor.Business.ControloAcessos
 
         public new AcessoParqueList Clone()
         {
-            return (AcessoParqueList)MemberwiseClone();
+            AcessoParqueList l = new AcessoParqueList(Database);
+            l.AddRange(this);
+            return l;
         }
 
         protected override AcessoParque CreateItem(Sige3Database database)

@@ -166,7 +166,9 @@ namespace QuabeLor.Business.ControloAcessos
         /// <returns></returns>
         public new TerminalRegistoList Clone()
         {
-            return (TerminalRegistoList)MemberwiseClone();
+            TerminalRegistoList l = new TerminalRegistoList(Database);
+            l.AddRange(this);
+            return l;
         }
 
         /// <summary>
