@@ -140,6 +140,15 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void BTerminalTransferList_RemovingFromACloneLeavesTheOriginal()
+        {
+            var fila = new BTerminalTransferList(Db) { new BTerminalTransfer(Db), new BTerminalTransfer(Db) };
+            var antes = fila.ToArray();
+            fila.Clone().RemoveAt(0);
+            Assert.Equal(antes, fila);
+        }
+
+        [Fact]
         public void Users_EnrolOnceEachSyncQueuesTheMissingAndTheStaleAndRemoveDropsThem()
         {
             BTerminal t;

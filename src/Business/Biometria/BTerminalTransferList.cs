@@ -19,9 +19,10 @@ namespace QuabeLor.Business.Biometria
         #region Clone
         public BTerminalTransferList Clone()
         {
-            // Shallow copy: the clone shares the underlying item storage and database handle with
-            // this list.
-            return (BTerminalTransferList)MemberwiseClone();
+            // A new list of its own; the items and the database handle are shared with this list.
+            BTerminalTransferList clone = new BTerminalTransferList(this.Database);
+            clone.AddRange(this);
+            return clone;
         }
         #endregion //Clone
 
