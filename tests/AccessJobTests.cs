@@ -297,13 +297,6 @@ namespace QuabeLor.Tests
             Assert.Equal(QuabeLor.Business.TempoIO.UtilizadorGrupoAcessos.Errors.PontoAcessoExiste, outro.Error);
         }
 
-        private static void CloneLeavesTheOriginal<T>(System.Collections.Generic.List<T> lista, Func<System.Collections.Generic.List<T>> clone)
-        {
-            var antes = lista.ToArray();
-            clone().RemoveAt(0);
-            Assert.Equal(antes, lista);
-        }
-
         [Fact]
         public void ListClone_RemovingFromACloneLeavesTheOriginal()
         {

@@ -108,6 +108,14 @@ namespace QuabeLor.Tests
             Undo(() => { if (valorAntes == null) row.Delete(); else ConfigParam.Save(null, p, chave, valorAntes, false); });
         }
 
+        /// <summary>Removing the first item from the list's clone leaves the list as it was.</summary>
+        public static void CloneLeavesTheOriginal<T>(List<T> lista, Func<List<T>> clone)
+        {
+            var antes = lista.ToArray();
+            clone().RemoveAt(0);
+            Assert.Equal(antes, lista);
+        }
+
         public static Plano NewPlano(string nome)
         {
             var p = new Plano(Db) { Codigo = Tag(), Nome = nome };

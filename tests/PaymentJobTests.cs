@@ -496,15 +496,10 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
-        public void MBProcessamentoList_Clone_KeepsItsItemsWhenTheOriginalChanges()
+        public void MBProcessamentoList_RemovingFromACloneLeavesTheOriginal()
         {
-            MBProcessamento a = new MBProcessamento(Db), b = new MBProcessamento(Db);
-            var lista = new MBProcessamentoList(Db) { a, b };
-            var copia = lista.Clone();
-            lista.Remove(a);
-            copia.Add(new MBProcessamento(Db));
-            Assert.Equal(new[] { b }, lista);
-            Assert.Equal(new[] { a, b }, copia.Take(2));
+            var lista = new MBProcessamentoList(Db) { new MBProcessamento(Db), new MBProcessamento(Db) };
+            CloneLeavesTheOriginal(lista, lista.Clone);
         }
 
         [Fact]

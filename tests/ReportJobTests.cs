@@ -214,31 +214,22 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
-        public void RelatorioFiltroGrupos_AReportsFilterGroups_FoundByTheGroup()
+        public void FiltroGrupos_AReportsGroupsFoundByTheGroup_AGroupsFiltersByTheFilter()
         {
             var r = new Relatorio(Db) { Nome = "Pauta " + Tag(), NumeroRelatorio = (int)(Numero() % 200000000) * 10 + 5 };
-            Assert.True(r.Insert() > 0);
-            var g1 = new FiltroGrupo(Db) { Nome = "Turma " + Tag() };
-            var g2 = new FiltroGrupo(Db) { Nome = "Ano " + Tag() };
-            Assert.True(g1.Insert() > 0 && g2.Insert() > 0);
-            foreach (var g in new[] { g2, g1 })
-                Assert.True(new RelatorioFiltroGrupos(Db) { refRelatorio = r.ID, refFiltroGrupo = g.ID }.Insert() > 0);
-            var l = new RelatorioFiltroGruposList(Db);
-            l.SelectByRelatorio(r);
-            Assert.Equal(new[] { g1.ID, g2.ID }, new[] { g1.ID, g2.ID }.Select(id => l.IndexOfFiltroID(id) < 0 ? 0 : l[l.IndexOfFiltroID(id)].refFiltroGrupo));
-        }
-
-        [Fact]
-        public void FiltroGrupos_AGroupsFilters_FoundByTheFilter()
-        {
-            var g = new FiltroGrupo(Db) { Nome = "Turma " + Tag() };
+            FiltroGrupo g1 = new FiltroGrupo(Db) { Nome = "Turma " + Tag() }, g2 = new FiltroGrupo(Db) { Nome = "Ano " + Tag() };
             Filtro f1 = new Filtro(Db) { Titulo = "Turma" }, f2 = new Filtro(Db) { Titulo = "Ano" };
-            Assert.True(g.Insert() > 0 && f1.Insert() > 0 && f2.Insert() > 0);
-            foreach (var f in new[] { f2, f1 })
-                Assert.True(new FiltroGrupos(Db) { refFiltroGrupo = g.ID, refFiltro = f.ID }.Insert() > 0);
-            var l = new FiltroGruposList(Db);
-            l.SelectByGrupo(g);
-            Assert.Equal(new[] { f1.ID, f2.ID }, new[] { f1.ID, f2.ID }.Select(id => l.IndexOfFiltroID(id) < 0 ? 0 : l[l.IndexOfFiltroID(id)].refFiltro));
+            Assert.True(r.Insert() > 0 && g1.Insert() > 0 && g2.Insert() > 0 && f1.Insert() > 0 && f2.Insert() > 0);
+            foreach (var (g, f) in new[] { (g2, f2), (g1, f1) })
+                Assert.True(new RelatorioFiltroGrupos(Db) { refRelatorio = r.ID, refFiltroGrupo = g.ID }.Insert() > 0
+                    && new FiltroGrupos(Db) { refFiltroGrupo = g1.ID, refFiltro = f.ID }.Insert() > 0);
+            var grupos = new RelatorioFiltroGruposList(Db);
+            grupos.SelectByRelatorio(r);
+            var filtros = new FiltroGruposList(Db);
+            filtros.SelectByGrupo(g1);
+            Assert.Equal(new[] { g1.ID, g2.ID, f1.ID, f2.ID },
+                new[] { g1.ID, g2.ID }.Select(id => grupos.IndexOfFiltroID(id) < 0 ? 0 : grupos[grupos.IndexOfFiltroID(id)].refFiltroGrupo)
+                .Concat(new[] { f1.ID, f2.ID }.Select(id => filtros.IndexOfFiltroID(id) < 0 ? 0 : filtros[filtros.IndexOfFiltroID(id)].refFiltro)));
         }
 
         [Fact]

@@ -143,9 +143,7 @@ namespace QuabeLor.Tests
         public void BTerminalTransferList_RemovingFromACloneLeavesTheOriginal()
         {
             var fila = new BTerminalTransferList(Db) { new BTerminalTransfer(Db), new BTerminalTransfer(Db) };
-            var antes = fila.ToArray();
-            fila.Clone().RemoveAt(0);
-            Assert.Equal(antes, fila);
+            CloneLeavesTheOriginal(fila, fila.Clone);
         }
 
         [Fact]

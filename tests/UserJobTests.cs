@@ -143,15 +143,10 @@ namespace QuabeLor.Tests
     
 
         [Fact]
-        public void RedeCanCards_ACloneIsAListOfItsOwn()
+        public void RedeCanCardList_RemovingFromACloneLeavesTheOriginal()
         {
             var cards = new RedeCanCardList(Db) { new RedeCanCard(Db), new RedeCanCard(Db) };
-            var first = cards[0];
-            var clone = cards.Clone();
-            clone.RemoveAt(0);
-            Assert.Equal(2, cards.Count);
-            Assert.Same(first, cards[0]);
-            Assert.Single(clone);
+            CloneLeavesTheOriginal(cards, cards.Clone);
         }
 
         [Fact]
