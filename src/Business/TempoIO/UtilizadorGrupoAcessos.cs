@@ -3,6 +3,7 @@ using QuabeLor.Data.Sige3;
 using QuabeLor.Strings;
 using QuabeLor.Types;
 using System;
+using System.Linq;
 using QuabeLor.Business.ControloAcessos;
 using QuabeLor.Business.Biometria.ActivitySync;
 
@@ -108,10 +109,7 @@ namespace QuabeLor.Business.TempoIO
         /// </summary>
         public static UtilizadorGrupoAcessos GetByrefHorarioUtilizadoresGrupo(long refHorarioUtilizadoresGrupo)
         {
-            UtilizadorGrupoAcessosList items = new UtilizadorGrupoAcessosList(QuabeLor.Sige3.Business.Sige3AppBase.Database);
-            items.SelectByrefHorarioUtilizadoresGrupo(refHorarioUtilizadoresGrupo);
-            if (items.Count > 0) return items[0];
-            return null;
+            return UtilizadorGrupoAcessosList.GetByrefHorarioUtilizadoresGrupo(refHorarioUtilizadoresGrupo).FirstOrDefault();
         }
 
         /// <summary>
@@ -119,10 +117,7 @@ namespace QuabeLor.Business.TempoIO
         /// </summary>
         public static UtilizadorGrupoAcessos GetByrefPontoAcesso(long refPontoAcesso)
         {
-            UtilizadorGrupoAcessosList items = new UtilizadorGrupoAcessosList(QuabeLor.Sige3.Business.Sige3AppBase.Database);
-            items.SelectByrefAcessoPonto(refPontoAcesso);
-            if (items.Count > 0) return items[0];
-            return null;
+            return UtilizadorGrupoAcessosList.GetAllByrefAcessoPonto(refPontoAcesso).FirstOrDefault();
         }
 
         public override IDBEntityListBase GetListInstance()
