@@ -190,7 +190,7 @@ namespace QuabeLor.Business.Biometria.Terminais
         [DllImport("BS_SDK.dll", EntryPoint = "BS_GetClientIPAddress")]
         public static extern BioError.BS_RET_CODE BS_GetClientIPAddress(
             int handle,
-            ref string ipAddr,
+            System.Text.StringBuilder ipAddr,
             ref int ID,
             ref int porta,
             int timeout);
