@@ -605,6 +605,17 @@ namespace QuabeLor.Tests
             Ler(SIGE3WebService.DataClasses.WSProduto.GetWithExternalID());
         }
 
+        [Fact]
+        public void WebMenuItemAndWebMenuTree_Clone_GiveACopyOfTheirOwnKind()
+        {
+            var item = new QuabeLor.Business.Web.Menu.WebMenuItem(Db) { Nome = "Início", Url = "/" };
+            var no = new QuabeLor.Business.Web.Menu.WebMenuTree(Db) { refWebMenuItem = 7, ParentID = 3 };
+
+            var copiaItem = Assert.IsType<QuabeLor.Business.Web.Menu.WebMenuItem>(item.Clone());
+            var copiaNo = Assert.IsType<QuabeLor.Business.Web.Menu.WebMenuTree>(no.Clone());
+            Assert.Equal(("Início", "/", 7L, 3L), (copiaItem.Nome, copiaItem.Url, copiaNo.refWebMenuItem, copiaNo.ParentID));
+        }
+
         /// <summary>
         /// The school's directory as the README starts it (stubs/Ldap: slapadd, then slapd), in a
         /// folder of its own at a free port; stopped when disposed.

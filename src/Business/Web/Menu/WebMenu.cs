@@ -369,9 +369,9 @@ namespace QuabeLor.Business.Web.Menu
             PC = 0;
         }
 
-        public WebMenu Clone()
+        public WebMenuItem Clone()
         {
-            return (WebMenu)MemberwiseClone();
+            return (WebMenuItem)MemberwiseClone();
         }
         public bool Equals(WebMenuItem webMenu)
         {
@@ -580,9 +580,9 @@ namespace QuabeLor.Business.Web.Menu
             PC = 0;
         }
 
-        public WebMenuItem Clone()
+        public WebMenuTree Clone()
         {
-            return (WebMenuItem)MemberwiseClone();
+            return (WebMenuTree)MemberwiseClone();
         }
         /// <summary>
         /// Identity is WebMenuTreeID alone.
