@@ -335,5 +335,14 @@ namespace QuabeLor.Tests
             lista.SelectAll();
             Assert.Contains(lista.AsGeneric, o => o is IvaPT x && x.ID == linha.ID && x.Descricao == linha.Descricao);
         }
+
+        [Fact]
+        public void Imprimir_ADebitNoteFollowsItsOwnSetting_NotTheInvoices()
+        {
+            Setting("DocumentsPrintFactura", "1");
+            Setting("DocumentsPrintNotaDebito", "0");
+            var imprimir = new QuabeLor.Business.SIGE3.Params.Documento.Imprimir();
+            Assert.Equal((false, true), (imprimir.ByTipo(TiposDocumento.VendaFactura), imprimir.ByTipo(TiposDocumento.NotaDebito)));
+        }
     }
 }

@@ -6790,7 +6790,7 @@ namespace QuabeLor.BusinessLayer.Config
         {
             get
             {
-                return GetAll1(Key.DocumentsPrintFactura);
+                return GetAll1(Key.DocumentsPrintNotaDebito);
             }
         }
 
