@@ -251,6 +251,26 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void Setting_ByChavePosto_TheWorkstationsOwnRowOverTheInstallations()
+        {
+            string chave = "Teste" + Tag();
+            Posto posto = new Posto(Db) { Nome = "T" + Tag(), IP = Ip() }, outro = new Posto(Db) { Nome = "T" + Tag(), IP = Ip() };
+            Assert.True(posto.Insert() > 0 && outro.Insert() > 0);
+            var geral = QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, null, chave, "geral", false);
+            var doPosto = QuabeLor.BusinessLayer.Config.ConfigParam.Save(null, posto, chave, "posto", false);
+            try
+            {
+                Assert.Equal(("posto", "geral"), (QuabeLor.BusinessLayer.Config.ConfigParamList.GetByChavePosto(chave, posto.ID).Valor, QuabeLor.BusinessLayer.Config.ConfigParamList.GetByChavePosto(chave, outro.ID).Valor));
+            }
+            finally
+            {
+                doPosto.Delete();
+                geral.Delete();
+                QuabeLor.BusinessLayer.Config.ConfigParam.Refresh();
+            }
+        }
+
+        [Fact]
         public void DatabaseTrace_ClosedAfterTheProcessEndClosedItsFile_DoesNotThrow()
         {
             // At the process's end the trace's file may be finalized before the application, whose

@@ -338,7 +338,8 @@ namespace QuabeLor.BusinessLayer.Config
             // apagar as que não são do posto
             items.RemoveAll(p => p.refPosto != postoID && p.refPosto != 0);
             items.RemoveAll(p => p.refApp != MioApplication.Aplicacao.ID && p.refApp != 0);
-            return items.FirstOrDefault();
+            // The most specific row wins, as in IndexOfChave2: posto and app, posto, app, global.
+            return items.OrderByDescending(p => p.refPosto != 0).ThenByDescending(p => p.refApp != 0).FirstOrDefault();
         }
 
     }
