@@ -360,15 +360,18 @@ namespace QuabeLor.Tests
                 Assert.Equal(1, ws.Pendentes);
 
                 // A client pays the invoice that bears its printed reference: a receipt settles it.
+                // Another client's invoice, printed before, is left to that client.
                 Serie(TipoConfiguracaoSerie.MoloniRecibo, TiposDocumento.Recibo);
-                Terceiro cliente = NewCliente();
+                Terceiro cliente = NewCliente(), outro = NewCliente();
                 cliente.ReferenciaMB = new Random().Next(100000000, 999999999).ToString();
-                Assert.True(cliente.Update());
-                Documento fatura = Fatura(cliente, 7m);
-                Assert.True(DocumentoMultibancoList.InsertOrUpdateReferenciaMB(fatura));
+                outro.ReferenciaMB = new Random().Next(100000000, 999999999).ToString();
+                Assert.True(cliente.Update() && outro.Update());
+                Documento outra = Fatura(outro, 5m), fatura = Fatura(cliente, 7m);
+                Assert.True(DocumentoMultibancoList.InsertOrUpdateReferenciaMB(outra) && DocumentoMultibancoList.InsertOrUpdateReferenciaMB(fatura));
                 Assert.True(ws.PagarTerceiro(cliente.ID, 7m));
                 Assert.True(servico.Pagamentos());
                 Assert.Equal((0m, MultibancoEstados.Recebido), (Documento.GetByID(Db, fatura.ID).GetPorPagar(), Referencia(fatura).Estado));
+                Assert.Equal((5m, MultibancoEstados.Impresso), (Documento.GetByID(Db, outra.ID).GetPorPagar(), Referencia(outra).Estado));
                 Assert.Equal(1, ws.Pendentes);
 
                 ws.Desactivar(referencias[1].Referencia);

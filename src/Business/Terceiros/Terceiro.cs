@@ -880,10 +880,10 @@ namespace QuabeLor.Business.Terceiros
             return PorPagar;
         }
 
-        // Uses one amount received by ATM reference to pay open documents and issues a single
-        // receipt for them. Returns null and rolls back if nothing fits the amount, if money is
-        // left over, or if any step fails. Only opens, commits or rolls back the transaction when
-        // TransStart says this call owns it.
+        // Uses one amount received by ATM reference to pay this third party's open documents and
+        // issues a single receipt for them. Returns null and rolls back if nothing fits the
+        // amount, if money is left over, or if any step fails. Only opens, commits or rolls back
+        // the transaction when TransStart says this call owns it.
         internal QuabeLor.Business.Documentos.Documento PagarByMultibanco(bool TransStart ,decimal total)
         {
             DateTime _Now = Sige3AppBase.Now;
@@ -912,11 +912,14 @@ namespace QuabeLor.Business.Terceiros
                 DocumentoMultibancoList mbList = new DocumentoMultibancoList(Sige3AppBase.Database);
                 mbList.SelectRowByEstado(1);
 
-                // Each row is a separate invoice paid from the one amount, in list order. Example:
-                // total 100 against rows of 60 and 70 adds 60 to the first and 40 to the second,
-                // leaving total at -30.
+                // Each row of this third party's documents is a separate invoice paid from the one
+                // amount, in list order; other third parties' rows are skipped. Example: total 100
+                // against rows of 60 and 70 adds 60 to the first and 40 to the second, leaving
+                // total at -30.
                 for (int i = 0; i < mbList.Count; i++)
                 {
+                    if (mbList[i].Documento.refTerceiro != this.TerceiroID)
+                        continue;
                     porPagar = mbList[i].Documento.GetPorPagar();
                     if (porPagar > decimal.Zero && total > decimal.Zero)
                     {
@@ -932,8 +935,9 @@ namespace QuabeLor.Business.Terceiros
                         // whole receipt is rolled back.
                         total = total - porPagar;
                     }
-                    // Every selected row is set to received, including rows with nothing open or
-                    // reached after total ran out. It is only kept if the transaction commits.
+                    // Every row of this third party is set to received, including rows with
+                    // nothing open or reached after total ran out. It is only kept if the
+                    // transaction commits.
                     mbList[i].Estado = QuabeLor.Business.Documentos.MultibancoEstados.Recebido;
                     mbList[i].Update();
                 }
