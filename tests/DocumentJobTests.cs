@@ -344,5 +344,18 @@ namespace QuabeLor.Tests
             var imprimir = new QuabeLor.Business.SIGE3.Params.Documento.Imprimir();
             Assert.Equal((false, true), (imprimir.ByTipo(TiposDocumento.VendaFactura), imprimir.ByTipo(TiposDocumento.NotaDebito)));
         }
+
+        [Fact]
+        public void ListClone_RemovingFromACloneLeavesTheOriginal()
+        {
+            var clientes = new TerceiroList(Db) { new Terceiro(Db), new Terceiro(Db) };
+            CloneLeavesTheOriginal(clientes, clientes.Clone);
+            var fornecedores = new TerceiroFornecedorList(Db) { new TerceiroFornecedor(Db), new TerceiroFornecedor(Db) };
+            CloneLeavesTheOriginal(fornecedores, fornecedores.Clone);
+            var processamentos = new QuabeLor.DebitosDirectos.Data.DDMovimentoProcessamentoList(Db) { new QuabeLor.DebitosDirectos.Data.DDProcessamento(Db), new QuabeLor.DebitosDirectos.Data.DDProcessamento(Db) };
+            CloneLeavesTheOriginal(processamentos, processamentos.Clone);
+            var contagem = new FechoCaixaNumerarioList(Db) { new FechoCaixaNumerario(Db), new FechoCaixaNumerario(Db) };
+            CloneLeavesTheOriginal(contagem, contagem.Clone);
+        }
     }
 }

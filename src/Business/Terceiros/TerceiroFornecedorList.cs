@@ -49,7 +49,10 @@ namespace QuabeLor.Business.Terceiros
         /// <returns></returns>
         public TerceiroFornecedorList Clone()
         {
-            return (TerceiroFornecedorList)this.MemberwiseClone();
+            // A new list of its own; the items and the database handle are shared with this list.
+            TerceiroFornecedorList clone = new TerceiroFornecedorList(this.Database);
+            clone.AddRange(this);
+            return clone;
         }
 
         #endregion

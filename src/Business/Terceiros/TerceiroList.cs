@@ -44,7 +44,10 @@ namespace QuabeLor.Business.Terceiros
         #region CLONE
         public TerceiroList Clone()
         {
-            return (TerceiroList)this.MemberwiseClone();
+            // A new list of its own; the items and the database handle are shared with this list.
+            TerceiroList clone = new TerceiroList(this.Database);
+            clone.AddRange(this);
+            return clone;
         }
         #endregion
 

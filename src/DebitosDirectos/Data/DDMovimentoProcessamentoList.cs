@@ -39,9 +39,12 @@ namespace QuabeLor.DebitosDirectos.Data
             return new DDProcessamento(database);
         }
 
-        public DDMovimentoPedidoFooterList Clone()
+        public DDMovimentoProcessamentoList Clone()
         {
-            return (DDMovimentoPedidoFooterList)this.MemberwiseClone();
+            // A new list of its own; the items and the database handle are shared with this list.
+            DDMovimentoProcessamentoList clone = new DDMovimentoProcessamentoList(this.Database);
+            clone.AddRange(this);
+            return clone;
         }
 
         #region igual

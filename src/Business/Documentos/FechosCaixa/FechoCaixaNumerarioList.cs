@@ -21,7 +21,10 @@ namespace QuabeLor.Business.Documentos.FechosCaixa
 
         public FechoCaixaNumerarioList Clone()
         {
-            return (FechoCaixaNumerarioList)MemberwiseClone();
+            // A new list of its own; the items and the database handle are shared with this list.
+            FechoCaixaNumerarioList clone = new FechoCaixaNumerarioList(this.Database);
+            clone.AddRange(this);
+            return clone;
         }
 
         public bool Contains(FechoCaixaNumerario item)
