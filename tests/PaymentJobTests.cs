@@ -506,6 +506,16 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void DDProcessamento_GetListInstance_LoadsTheProcessingRuns()
+        {
+            var run = new DDProcessamento(Db) { Nome = "Teste " + Tag(), Data = Sige3AppBase.Now };
+            Assert.True(run.Insert() > 0);
+            var lista = new DDProcessamento(Db).GetListInstance();
+            lista.SelectAll();
+            Assert.Contains(lista.AsGeneric, o => o is DDProcessamento x && x.ID == run.ID && x.Nome == run.Nome);
+        }
+
+        [Fact]
         public void OrderByDataSerie_TakesTheBanksFilesOldestFirstEachOnce()
         {
             string raiz = Path.Combine(Path.GetTempPath(), "p10ord" + Tag());

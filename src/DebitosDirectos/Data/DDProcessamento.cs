@@ -464,7 +464,7 @@ namespace QuabeLor.DebitosDirectos.Data
 
         public override QuabeLor.Data.IDBEntityListBase GetListInstance()
         {
-            return new DDMovimentoPedidoList(Database);
+            return new DDMovimentoProcessamentoList(Database);
         }
 
         public override string DisplayName
