@@ -117,6 +117,25 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void Extornar_AVoucherWithNoVoucherSeriesIsRefusedAndLeavesNoTransactionOpen()
+        {
+            Shop();
+            Conta("ContaVales");
+            ClientePublico();
+            var vale = Sale(NewSerie(TiposDocumento.Vale), 1);
+            var rv = vale.InsertAndIntegrate(true);
+            Assert.True(rv.IsOk(), rv.GetErrorMessage());
+            Assert.Null(MioApplication.SIGE.Params.Serie.GetSerie(Sige3AppBase.Now, QuabeLor.Types.Enums.TipoConfiguracaoSerie.Vale));
+            Documento extorno;
+            var r = vale.Extornar(true, out extorno, false);
+            bool aberta = Db.IsInTransaction;
+            if (aberta)
+                Db.Rollback();
+            Assert.False(aberta);
+            Assert.Equal(QuabeLor.Business.Documentos.Extornos.ExtornoResult.Results.FaltaConfigurarSerie, r.Result);
+        }
+
+        [Fact]
         public void Restituir_RefundsTheCreditNoteFromTheTill_ASaleIsNotRefunded()
         {
             Shop();

@@ -121,7 +121,10 @@ namespace QuabeLor.Business.Documentos.Extornos{
                     TipoDocumentoSerie serie = MioApplication.SIGE.Params.Serie.GetSerie(data, TipoConfiguracaoSerie.Vale);
 
                     if (serie == null)
+                    {
+                        MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
                         return ExtornoResult.FaltaConfigurarSerie();
+                    }
 
                     doc = new Documento(_doc.Database);
 
