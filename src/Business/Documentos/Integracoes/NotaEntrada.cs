@@ -69,7 +69,8 @@ namespace QuabeLor.Business.Documentos.Integracoes
 
                     // Stock is added before the average price is read back, so the new average
                     // includes this entry.
-                    IntegrarStock(doc, line, line.Produto, line.ProdutoIOTipo, line.Quant);
+                    QuabeLor.Result res = IntegrarStock(doc, line, line.Produto, line.ProdutoIOTipo, line.Quant);
+                    if (res.NotOk) return IntegracaoResult.ErrorMessage(res.Message);
 
                     line.Produto.refIvaUltimaEntrada = GetIDIva(line.IvaTaxa);
                     decimal precoMedio = (decimal)MioApplication.SIGE.Database.PropertiesProvider.Produto_GetPrecoMedio(line.Produto.ID);
