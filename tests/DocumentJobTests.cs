@@ -375,6 +375,8 @@ namespace QuabeLor.Tests
             CloneLeavesTheOriginal(processamentos, processamentos.Clone);
             var contagem = new FechoCaixaNumerarioList(Db) { new FechoCaixaNumerario(Db), new FechoCaixaNumerario(Db) };
             CloneLeavesTheOriginal(contagem, contagem.Clone);
+            var parametros = new QuabeLor.BusinessLayer.Config.ConfigParamList(Db) { new QuabeLor.BusinessLayer.Config.ConfigParam(Db), new QuabeLor.BusinessLayer.Config.ConfigParam(Db) };
+            CloneLeavesTheOriginal(parametros, parametros.Clone);
         }
     }
 }

@@ -19,12 +19,13 @@ namespace QuabeLor.BusinessLayer.Config
 
         #region IClonable
         /// <summary>
-        /// MemberwiseClone is a shallow copy. The clone keeps the same database reference and the
-        /// same field references as the original.
+        /// A new list of its own; the items and the database handle are shared with this list.
         /// </summary>
         public ConfigParamList Clone()
         {
-            return (ConfigParamList)this.MemberwiseClone();
+            ConfigParamList clone = new ConfigParamList(this.Database);
+            clone.AddRange(this);
+            return clone;
         }
         #endregion
 
