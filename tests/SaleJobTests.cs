@@ -152,6 +152,38 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void EncomendasDeliver_ThroughAMultiBancoAccount_TheOrderKeepsItsPrice()
+        {
+            Operador();
+            Conta("PlanoAdiatamentosUtilizadores");
+            Serie(TipoConfiguracaoSerie.Encomendas, TiposDocumento.NotaEncomenda);
+            Serie(TipoConfiguracaoSerie.FacturarComAgente, TiposDocumento.FaturaCliente);
+            var ut = NewUser();
+            var mb = ut.EnsureContaBySectorTipo(ContaTipos.MultiBanco);
+            var pedido = new EncomendaSchedule(Db) { Nome = Uniq("Manuais"), Activo = true, Inicio = DateTime.Today.AddDays(-1), Fim = DateTime.Today.AddDays(10) };
+            Assert.True(pedido.Insert() > 0, pedido.ErrorMsg());
+            var manual = NewProduto(9m);
+            var sp = new EncomendaScheduleProduto(Db) { refEncomendaSchedule = pedido.ID, refProduto = manual.ID };
+            Assert.True(sp.Insert() > 0);
+            Assert.True(new EncomendaScheduleEscalao(Db) { refEncomendaScheduleProduto = sp.ID, refEscalao = ut.UtilizadorAnoLectivo.refEscalao, Preco = 4m }.Insert() > 0);
+            Saldo(mb.Plano, -20m);
+            var venda = new PosEncomendasOrderSession(ut, mb);
+            venda.Encomendas.Single(e => e.Produto.ID == manual.ID).Selected = true;
+            Assert.True(venda.Order(true).Ok);
+            pedido.Entregar = true;
+            Assert.True(pedido.Update());
+
+            // The MultiBanco lines swap the two price values for the document only: the order
+            // still shows 9.00 with 5.00 owed.
+            var entrega = new PosEncomendasDeliverSession(ut, mb, false);
+            var livro = entrega.Encomendas.Single();
+            livro.Selected = true;
+            var entregue = entrega.DeliverOrder(true);
+            Assert.True(entregue.Ok, entregue.GetErrorMsg());
+            Assert.Equal((9m, 0m, 5m, 0m), (livro.Preco.Valor, livro.Preco.Valor2, livro.FaltaPagar.Valor, livro.FaltaPagar.Valor2));
+        }
+
+        [Fact]
         public void ArtigosApoio_CanBuyWithinTheAllowance_TheSaleOnItsAccountMovesIt()
         {
             var serie = NewSerie(TiposDocumento.FacturaRecibo);

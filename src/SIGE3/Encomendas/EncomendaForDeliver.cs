@@ -105,16 +105,17 @@ namespace QuabeLor.Sige3.Encomendas
             if (!Selected) return;
 
             QuabeLor.Business.Documentos.DocumentoLinha l;
+            QuabeLor.Business.Produtos.PrecoProduto preco = _preco;
             if (doc.Conta.Tipo == QuabeLor.Business.Utilizadores.Contas.ContaTipos.MultiBanco)
             {
-                // Unlike the overload above, this swap overwrites _preco, so a second call on the
-                // same object swaps the values back.
-                _preco = new QuabeLor.Business.Produtos.PrecoProduto(_preco.Valor2, _preco.Valor);
-                l = dlist.PreencheNormal(_Encomenda.Produto, _quant, _preco);
+                // As in the overload above, the two price values are swapped for these lines only;
+                // _preco itself is left as it was.
+                preco = new QuabeLor.Business.Produtos.PrecoProduto(_preco.Valor2, _preco.Valor);
+                l = dlist.PreencheNormal(_Encomenda.Produto, _quant, preco);
             }
             else
             {
-                l = dlist.PreencheNormal(_Encomenda.Produto, _quant, _preco);
+                l = dlist.PreencheNormal(_Encomenda.Produto, _quant, preco);
             }
 
             // The balance covers only part of the discounted total, so the order is split into
@@ -126,22 +127,22 @@ namespace QuabeLor.Sige3.Encomendas
 
                 // Number of whole units the balance pays for. Example: balance 25 and Valor2 10
                 // give 2 units.
-                nqt = Math.Floor(descvalue / _preco.Valor2);
+                nqt = Math.Floor(descvalue / preco.Valor2);
                 if (nqt > 0)
                 {
 
-                    l = doc.Linhas.AddNormalEntrega(_Encomenda, (int)nqt, _preco);
+                    l = doc.Linhas.AddNormalEntrega(_Encomenda, (int)nqt, preco);
 
                     // The part of the balance left after the whole units; with the numbers above,
                     // (2.5 - 2) * 10 = 5.
-                    minvlr = (descvalue / _preco.Valor2 - nqt) * _preco.Valor2;
+                    minvlr = (descvalue / preco.Valor2 - nqt) * preco.Valor2;
                     if (minvlr != 0)
                     {
                         // One unit is paid partly from the leftover balance and partly at the
                         // normal price, so it gets its own mixed unit price.
                         nunitario = new QuabeLor.Business.Produtos.PrecoProduto(
                             dlist.GetPrecoUnitario(
-                                 _Encomenda.Produto, MioConv.Arredondamento(_preco.Valor2 - minvlr), 1F, ref totalcomdesconto
+                                 _Encomenda.Produto, MioConv.Arredondamento(preco.Valor2 - minvlr), 1F, ref totalcomdesconto
                                 ),
                             dlist.GetPrecoUnitario( _Encomenda.Produto,
                                 minvlr, 1F,
@@ -156,7 +157,7 @@ namespace QuabeLor.Sige3.Encomendas
                         nqt = _quant - nqt;
 
                     // The remaining units are billed at Valor alone, with a zero second value.
-                    l = doc.Linhas.AddNormalEntrega(_Encomenda, (int)nqt, new QuabeLor.Business.Produtos.PrecoProduto(_preco.Valor, 0));
+                    l = doc.Linhas.AddNormalEntrega(_Encomenda, (int)nqt, new QuabeLor.Business.Produtos.PrecoProduto(preco.Valor, 0));
                 }
                 else
                 {
@@ -179,7 +180,7 @@ namespace QuabeLor.Sige3.Encomendas
                 // used.
                 descvalue = l.Total2ComIva;
                 totalsemdesconto = l.Total1ComIva;
-                l = doc.Linhas.AddNormalEntrega(_Encomenda, _quant, _preco);
+                l = doc.Linhas.AddNormalEntrega(_Encomenda, _quant, preco);
             }
             saldores.RemoveValues(descvalue, totalsemdesconto);
 
