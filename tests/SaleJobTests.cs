@@ -122,6 +122,11 @@ namespace QuabeLor.Tests
             ut.EnsureContaBySectorTipo(ContaTipos.Tesouraria);
             var pedido = new EncomendaSchedule(Db) { Nome = Uniq("Manuais"), Activo = true, Inicio = DateTime.Today.AddDays(-1), Fim = DateTime.Today.AddDays(10) };
             Assert.True(pedido.Insert() > 0, pedido.ErrorMsg());
+            // A schedule of a single day saves; one that ends before it starts is refused.
+            var dia = new EncomendaSchedule(Db) { Nome = Uniq("Dia"), Inicio = DateTime.Today, Fim = DateTime.Today };
+            Assert.True(dia.Insert() > 0, dia.ErrorMsg());
+            dia.Fim = DateTime.Today.AddDays(-1);
+            Assert.Equal((false, EncomendaSchedule.Errors.DataInicioMaiorDataFim), (dia.Update(), dia.Error));
             var manual = NewProduto(9m, p => { p.SubLivro_Active = true; p.SubLivro_refProdutoPlanoProfile = p.refProdutoPlanoProfile; });
             var sp = new EncomendaScheduleProduto(Db) { refEncomendaSchedule = pedido.ID, refProduto = manual.ID };
             Assert.True(sp.Insert() > 0);

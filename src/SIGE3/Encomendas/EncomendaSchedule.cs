@@ -75,9 +75,8 @@ namespace QuabeLor.Sige3.Encomendas
         {
             Error = Errors.none;
             if (NoError && String.IsNullOrEmpty(Nome)) Error = Errors.NomeNull;
-            // The update is allowed only when Fim compares as -1 against Inicio under
-            // MioCompare.Dates; anything else is reported as DataInicioMaiorDataFim.
-            if (NoError && MioCompare.Dates(Fim, Inicio) != -1) Error = Errors.DataInicioMaiorDataFim;
+            // Refused only when Inicio is after Fim; a schedule of a single day is allowed.
+            if (NoError && MioCompare.Dates(Fim, Inicio) == 1) Error = Errors.DataInicioMaiorDataFim;
             return NoError;
         }
 
