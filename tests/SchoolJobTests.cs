@@ -313,6 +313,14 @@ namespace QuabeLor.Tests
             var pendentes = InscricaoPendenteList.GetByActividade(a);
             Assert.Equal(new[] { ("Ana" + k, "Ana", 72L), ("Eva" + k, "Eva", 71L) }, pendentes.Select(x => (x.Nome, x.Codigo, x.Processo)));
             Assert.Equal(primeira.ID, pendentes[0].UtilizadorInscricaoActividade.ID);
+            // Both classes meet at 17:00, so Ana and Eva, waiting for T2, are no candidates for T1;
+            // the activity still lists them as pending.
+            var sala = new QuabeLor.Business.Salas.Sala(Db) { Nome = "Sala " + k, Sala = "S1" };
+            Assert.True(sala.InsertRow() > 0);
+            foreach (var t in turmas)
+                Assert.True(new QuabeLor.Business.ActividadeTurmaHorarios.ActividadeTurmaHorario(Db) { refActividadeTurma = t.ID, refSala = sala.ID, DiaSemana = 1, HoraInicio = new DateTime(2000, 1, 1, 17, 0, 0), HoraFim = new DateTime(2000, 1, 1, 18, 0, 0) }.Insert() > 0);
+            Assert.Empty(turmas[0].GetPretendentesOrdenados());
+            Assert.Equal(new[] { uts[2].ID, uts[1].ID }, turmas[0].Actividade.Pendentes.Select(i => i.refUtilizador));
 
             var al = AnoLectivo.GetByID(Db, ano);
             Assert.False(a.IsFull(al));

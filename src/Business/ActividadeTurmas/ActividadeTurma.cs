@@ -269,13 +269,14 @@ namespace QuabeLor.Business.ActividadeTurmas
             return true;
         }
         /// <summary>
-        /// Filters the activity's cached pending list in place, so later reads of
-        /// Actividade.Pendentes also lack the removed candidates.
+        /// The activity's pending candidates whose schedule is free for this class, in the same
+        /// order, in a new list; the activity's cached pending list is left whole.
         /// </summary>
         public UtilizadorInscricaoActividadeList GetPretendentesOrdenados()
         {
-            Actividade.Pendentes.RemoveAll(p => !CheckHorarioIsFree(p.Utilizador));
-            return Actividade.Pendentes;
+            var list = new UtilizadorInscricaoActividadeList(Database);
+            list.AddRange(Actividade.Pendentes.FindAll(p => CheckHorarioIsFree(p.Utilizador)));
+            return list;
         }
         public UtilizadorInscricaoActividadeList GetInscritosByAnoLectivo(QuabeLor.Business.NotasFaltas.AnoLectivo anoLectivo)
         {
