@@ -241,6 +241,8 @@ namespace QuabeLor.Tests
             Assert.Equal(4, EntregaIncrementalDetalheList.GetByParentID(entrega.ID).Count);
             // One soup of three (6.00) out of 7.00: the balance keeps the other two and the bread.
             Assert.Equal(5m, EntregaIncremental.GetByID(entrega.ID).GetSaldo());
+            // Grouped, the soups still show the two not delivered.
+            Assert.Equal(2, EntregaIncremental.GetByID(entrega.ID).Detalhes.GetAgrupado().Where(d => d.refProduto == sopa.ID).Sum(d => d.Quantidade));
             var again = EntregaIncrementalDetalhe.GetByID(detalhe.ID);
             Assert.Equal(0, again.QuantidadeDisponivel);
             again.Intregar(1);

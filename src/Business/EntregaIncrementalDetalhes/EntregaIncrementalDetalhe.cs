@@ -336,8 +336,9 @@ namespace QuabeLor.Business.EntregaIncrementalDetalhes
         }
 
         /// <summary>
-        /// Subtracts each non-order row from the order row of the same product, then puts any rows
-        /// without a matching order after the orders.
+        /// Adds each non-order row (deliveries and cancellations, stored with their sign) to the
+        /// order row of the same product, which leaves what is still outstanding, then puts any
+        /// rows without a matching order after the orders.
         /// </summary>
         public List<EntregaIncrementalDetalhe> GetAgrupado()
         {
@@ -352,10 +353,10 @@ namespace QuabeLor.Business.EntregaIncrementalDetalhes
                 {
                     for (int i = 0; i < corresponds.Count; i++)
                     {
-                        item.Quantidade -= corresponds[i].Quantidade;
+                        item.Quantidade += corresponds[i].Quantidade;
                     }
                 }
-                // Removed so that a second order row for the same product does not subtract the
+                // Removed so that a second order row for the same product does not count the
                 // same rows again.
                 EntregaIncrementalDetalhes.RemoveAll(p => p.refProduto == item.refProduto);
             }
