@@ -239,6 +239,8 @@ namespace QuabeLor.Tests
             Assert.NotNull(h);
             var r = Refeicao.GetByID(h.refRefeicao);
             Assert.Equal((3, c.Ut.ID, c.Escalao.ID), (r.RefeicoesMarcadas, r.refUtilizador, r.refEscalao));
+            // With no document line the booking is priced from its meal.
+            Assert.Equal(2.5m, h.GetPrecoRefeicao().PrecoSemMulta);
             Assert.NotNull(Refeicao.AddCancelSemDocumento(r, 1));
             Assert.Null(Refeicao.AddCancelSemDocumento(r, 5));
             Assert.NotNull(Refeicao.AddConsumo(Sige3AppBase.Database, r, c.Ut, DateTime.Today, c.Refeitorio, c.Periodo, c.Produto, 1));

@@ -444,9 +444,9 @@ namespace QuabeLor.Business.Produtos.Refeicoes
         #region GetPrecoRefeicao
         public PrecoRefeicao GetPrecoRefeicao()
         {
-            // DocumentoLinha is used without a null check here, unlike GetDocumento; with no
-            // linked line the call fails.
-            return DocumentoLinha.GetPrecoRefeicao();
+            // A row with no linked document line (a booking without document, a consumption) is
+            // priced from its meal's own cost and fine.
+            return DocumentoLinha == null ? Refeicao.GetPrecoRefeicao() : DocumentoLinha.GetPrecoRefeicao();
         }
         #endregion
 
