@@ -110,35 +110,45 @@ namespace QuabeLor.Tests
             Assert.DoesNotContain(new CaucoesForSale(ut, ut.Conta), c => c.Produto.ID == cacifo.ID);
         }
 
-        [Fact]
-        public void EncomendasDeliver_ABooksAccountPaysWhatIsStillOwedOnTheOrderFromItsOwnBalance()
+        /// <summary>
+        /// A new user orders a book (9.00, 4.00 at the user's class) on an account of the given kind
+        /// that holds the given balance, from a schedule then opened for delivery.
+        /// </summary>
+        private static (Utilizador ut, UtilizadorConta conta) EncomendaLivro(ContaTipos tipo, decimal saldo, Action<Produto> set = null)
         {
             Operador();
             Conta("PlanoAdiatamentosUtilizadores");
             Serie(TipoConfiguracaoSerie.Encomendas, TiposDocumento.NotaEncomenda);
             Serie(TipoConfiguracaoSerie.FacturarComAgente, TiposDocumento.FaturaCliente);
             var ut = NewUser();
-            var livros = ut.EnsureContaBySectorTipo(ContaTipos.Livros);
-            ut.EnsureContaBySectorTipo(ContaTipos.Tesouraria);
+            var conta = ut.EnsureContaBySectorTipo(tipo);
             var pedido = new EncomendaSchedule(Db) { Nome = Uniq("Manuais"), Activo = true, Inicio = DateTime.Today.AddDays(-1), Fim = DateTime.Today.AddDays(10) };
             Assert.True(pedido.Insert() > 0, pedido.ErrorMsg());
-            // A schedule of a single day saves; one that ends before it starts is refused.
-            var dia = new EncomendaSchedule(Db) { Nome = Uniq("Dia"), Inicio = DateTime.Today, Fim = DateTime.Today };
-            Assert.True(dia.Insert() > 0, dia.ErrorMsg());
-            dia.Fim = DateTime.Today.AddDays(-1);
-            Assert.Equal((false, EncomendaSchedule.Errors.DataInicioMaiorDataFim), (dia.Update(), dia.Error));
-            var manual = NewProduto(9m, p => { p.SubLivro_Active = true; p.SubLivro_refProdutoPlanoProfile = p.refProdutoPlanoProfile; });
+            var manual = NewProduto(9m, set);
             var sp = new EncomendaScheduleProduto(Db) { refEncomendaSchedule = pedido.ID, refProduto = manual.ID };
             Assert.True(sp.Insert() > 0);
             Assert.True(new EncomendaScheduleEscalao(Db) { refEncomendaScheduleProduto = sp.ID, refEscalao = ut.UtilizadorAnoLectivo.refEscalao, Preco = 4m }.Insert() > 0);
-            // The book (9.00) is ordered paying 4.00 of the account's 6.00.
-            Saldo(livros.Plano, -6m);
-            var venda = new PosEncomendasOrderSession(ut, livros);
+            Saldo(conta.Plano, saldo);
+            var venda = new PosEncomendasOrderSession(ut, conta);
             venda.Encomendas.Single(e => e.Produto.ID == manual.ID).Selected = true;
             var ordem = venda.Order(true);
             Assert.True(ordem.Ok, ordem.GetErrorMsg());
             pedido.Entregar = true;
             Assert.True(pedido.Update());
+            return (ut, conta);
+        }
+
+        [Fact]
+        public void EncomendasDeliver_ABooksAccountPaysWhatIsStillOwedOnTheOrderFromItsOwnBalance()
+        {
+            // The book (9.00) is ordered paying 4.00 of the account's 6.00.
+            var (ut, livros) = EncomendaLivro(ContaTipos.Livros, -6m, p => { p.SubLivro_Active = true; p.SubLivro_refProdutoPlanoProfile = p.refProdutoPlanoProfile; });
+            ut.EnsureContaBySectorTipo(ContaTipos.Tesouraria);
+            // A schedule of a single day saves; one that ends before it starts is refused.
+            var dia = new EncomendaSchedule(Db) { Nome = Uniq("Dia"), Inicio = DateTime.Today, Fim = DateTime.Today };
+            Assert.True(dia.Insert() > 0, dia.ErrorMsg());
+            dia.Fim = DateTime.Today.AddDays(-1);
+            Assert.Equal((false, EncomendaSchedule.Errors.DataInicioMaiorDataFim), (dia.Update(), dia.Error));
 
             // 5.00 is still owed: the 2.00 left is 3.00 short.
             var curta = new PosEncomendasDeliverSession(ut, livros, false);
@@ -159,24 +169,7 @@ namespace QuabeLor.Tests
         [Fact]
         public void EncomendasDeliver_ThroughAMultiBancoAccount_TheOrderKeepsItsPrice()
         {
-            Operador();
-            Conta("PlanoAdiatamentosUtilizadores");
-            Serie(TipoConfiguracaoSerie.Encomendas, TiposDocumento.NotaEncomenda);
-            Serie(TipoConfiguracaoSerie.FacturarComAgente, TiposDocumento.FaturaCliente);
-            var ut = NewUser();
-            var mb = ut.EnsureContaBySectorTipo(ContaTipos.MultiBanco);
-            var pedido = new EncomendaSchedule(Db) { Nome = Uniq("Manuais"), Activo = true, Inicio = DateTime.Today.AddDays(-1), Fim = DateTime.Today.AddDays(10) };
-            Assert.True(pedido.Insert() > 0, pedido.ErrorMsg());
-            var manual = NewProduto(9m);
-            var sp = new EncomendaScheduleProduto(Db) { refEncomendaSchedule = pedido.ID, refProduto = manual.ID };
-            Assert.True(sp.Insert() > 0);
-            Assert.True(new EncomendaScheduleEscalao(Db) { refEncomendaScheduleProduto = sp.ID, refEscalao = ut.UtilizadorAnoLectivo.refEscalao, Preco = 4m }.Insert() > 0);
-            Saldo(mb.Plano, -20m);
-            var venda = new PosEncomendasOrderSession(ut, mb);
-            venda.Encomendas.Single(e => e.Produto.ID == manual.ID).Selected = true;
-            Assert.True(venda.Order(true).Ok);
-            pedido.Entregar = true;
-            Assert.True(pedido.Update());
+            var (ut, mb) = EncomendaLivro(ContaTipos.MultiBanco, -20m);
 
             // The MultiBanco lines swap the two price values for the document only: the order
             // still shows 9.00 with 5.00 owed.
