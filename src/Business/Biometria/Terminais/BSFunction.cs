@@ -653,13 +653,13 @@ namespace QuabeLor.Business.Biometria.Terminais
         /// This import returns void, so a failure in it cannot be seen from managed code.
         /// </summary>
         [DllImport("BS_SDK.dll", EntryPoint = "BS_SetKey")]
-        public static extern void BS_SetKey(ref string key);
+        public static extern void BS_SetKey(byte[] key);
 
         [DllImport("BS_SDK.dll", EntryPoint = "BS_EncryptTemplate")]
-        public static extern BioError.BS_RET_CODE BS_EncryptTemplate(ref string xinput, ref string xoutput, int length);
+        public static extern BioError.BS_RET_CODE BS_EncryptTemplate(byte[] xinput, byte[] xoutput, int length);
 
         [DllImport("BS_SDK.dll", EntryPoint = "BS_DecryptTemplate")]
-        public static extern void BS_DecryptTemplate(ref string xinput, ref string xoutput, int length);
+        public static extern void BS_DecryptTemplate(byte[] xinput, byte[] xoutput, int length);
 
         [DllImport("BS_SDK.dll", EntryPoint = "BS_SetDefaultTimeout")]
         public static extern BioError.BS_RET_CODE BS_SetDefaultTimeout(int handle, int timeout);
