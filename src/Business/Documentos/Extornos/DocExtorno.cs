@@ -376,7 +376,10 @@ namespace QuabeLor.Business.Documentos.Extornos{
 								{
 
 									if (!BonificacaoUtilizadorCC.Insert(_doc.Linhas[i].ID, doc.Data, doc.refUtilizador, b.ID, b.refPeriodo, b.Pontos * (-1), _doc.Linhas[i].refProduto, b.Validade))
+									{
+										MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
 										return ExtornoResult.ErrorMessage(MioResources.Nao_foi_possivel_adicionar_pontos);
+									}
 									else
 										pontos -= b.Pontos;
 								}
@@ -508,7 +511,10 @@ namespace QuabeLor.Business.Documentos.Extornos{
                                 {
 
                                     if (!BonificacaoUtilizadorCC.Insert(_doc.Linhas[i].ID, doc.Data, doc.refUtilizador, b.ID, b.refPeriodo, b.Pontos * (-1), _doc.Linhas[i].refProduto, b.Validade))
+                                    {
+                                        MioApplication.SIGE.Database.RollbackIfStartedByMe(true);
                                         return ExtornoResult.ErrorMessage(MioResources.Nao_foi_possivel_adicionar_pontos);
+                                    }
                                     else
                                         pontos -= b.Pontos;
                                 }
@@ -649,7 +655,10 @@ namespace QuabeLor.Business.Documentos.Extornos{
                                 foreach (BonificacaoPontos b in bPontos)
                                 {
                                     if (!BonificacaoUtilizadorCC.Insert(_doc.Linhas[i].ID, doc.Data, doc.refUtilizador, b.ID, b.refPeriodo, b.Pontos * (-1), _doc.Linhas[i].refProduto, b.Validade))
+                                    {
+                                        MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
                                         return ExtornoResult.ErrorMessage(MioResources.Nao_foi_possivel_adicionar_pontos);
+                                    }
                                     else
                                         pontos -= b.Pontos;
                                 }
