@@ -136,6 +136,21 @@ namespace QuabeLor.Tests
             var doc = Doc(pos.Close(PosSession.CloseSessionMode.Ok, false));
             var usada = QuabeLor.Business.Senhas.Senha.GetByCodigo(senha.CodigoBarras);
             Assert.Equal((3.00m, doc.ID, QuabeLor.Business.Documentos.SenhaEstados.Utilizada), (doc.Total, usada.refDocumento, usada.Estado));
+
+            // A PAE ticket with no public client set is refused and leaves no transaction open.
+            Serie(TipoConfiguracaoSerie.POSEntregaFatura, TiposDocumento.FacturaRecibo);
+            Setting("ClientePublico", "0");
+            proc = new QuabeLor.Business.Senhas.SenhaProcessamento(Db) { Nome = "PAE " + Tag(), Tipo = QuabeLor.Business.Senhas.SenhaTipos.PAE, DataEmissao = DateTime.Today };
+            Assert.True(proc.Insert() > 0);
+            var pae = new QuabeLor.Business.Senhas.Senha(Db) { refSenhaProcessamento = proc.ID, DataInicio = DateTime.Today, IsDiaUnico = true, Valor = 3m };
+            Assert.True(pae.Insert() > 0, pae.ErrorMsg());
+            var semCliente = new PosSession(PosSession.Modes.SENHA) { Senha = pae };
+            semCliente.AddProduct(sopa);
+            var r = semCliente.Close(PosSession.CloseSessionMode.Ok, false).Result;
+            bool aberta = Db.IsInTransaction;
+            if (aberta)
+                Db.Rollback();
+            Assert.Equal((PosResults.TerceiroNull, false), (r, aberta));
         }
     }
 }

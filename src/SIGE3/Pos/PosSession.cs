@@ -717,7 +717,10 @@ namespace QuabeLor.Sige3.Pos
                 {
                     doc.ForceDocumentoInterno = false; //Tem de sair Fatura ou Fatura Recibo
                     if (c == null)
+                    {
+                        Sige3AppBase.Database.RollbackIfStartedByMe(true);
                         return PosSessionResult.TerceiroNull();
+                    }
                     c.Nome = Senha.Processamento.ClienteNome;
                     c.NIF = Senha.Processamento.ClienteNIF;
                     c.Morada = Senha.Processamento.ClienteMorada;
