@@ -200,6 +200,14 @@ namespace QuabeLor.Tests
             // A user's data carries no postcode or town: the client is refused, nothing is left.
             Assert.Null(Terceiro.NewFromUtilizador(true, ut));
             Assert.Empty(TerceiroList.GetAll().Where(x => x.Nome == ut.Nome));
+            // A client saved with no establishment is stored with this workstation's.
+            var posto = Sige3AppBase.Info.Computer;
+            long est = posto.refEstablecimento;
+            var escola = new Establecimento(Db) { Nome = "Escola " + Tag() };
+            escola.InsertRow();
+            Undo(() => { escola.Delete(); posto.refEstablecimento = est; });
+            posto.refEstablecimento = escola.ID;
+            Assert.Equal(posto.refEstablecimento, Terceiro.GetByID(NewCliente().ID).refEstablecimento);
         }
 
         [Fact]

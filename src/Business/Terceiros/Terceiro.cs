@@ -643,20 +643,20 @@ namespace QuabeLor.Business.Terceiros
             return (bool)Sige3AppBase.Database.PropertiesProvider.Terceiro_TemMovimentos(this.ID);
         }
 
-        // DDUtilizador is written only after the base update succeeds. refEstablecimento is filled
-        // after the row is saved, so this call does not store it; a later save does.
+        // DDUtilizador is written only after the base update succeeds. A missing refEstablecimento
+        // is filled from this workstation before the row is saved.
         public override bool Update()
         {
+            if (refEstablecimento == 0)
+            {
+                refEstablecimento = Sige3AppBase.Info.Computer.refEstablecimento;
+            }
+
             bool ret = base.Update();
 
             if (ret)
                 if (DebitoDirectoActivo)
                     DDUtilizador.UpdateOrInsert();
-
-            if (refEstablecimento == 0)
-            {
-                refEstablecimento = Sige3AppBase.Info.Computer.refEstablecimento;
-            }
 
             return ret;
         }
@@ -664,16 +664,16 @@ namespace QuabeLor.Business.Terceiros
         // Same order as Update: the direct debit record needs a saved terceiro.
         public override long Insert()
         {
+            if (refEstablecimento == 0)
+            {
+                refEstablecimento = Sige3AppBase.Info.Computer.refEstablecimento;
+            }
+
             long newId = base.Insert();
 
             if (newId > 0)
                 if (DebitoDirectoActivo)
                     DDUtilizador.UpdateOrInsert();
-
-            if (refEstablecimento == 0)
-            {
-                refEstablecimento = Sige3AppBase.Info.Computer.refEstablecimento;
-            }
 
             return newId;
         }
