@@ -106,6 +106,12 @@ namespace QuabeLor.Tests
             Assert.Equal((2.00m, MioApplication.SIGE.Params.ClientePublico.ID, ModoPagamentoTipos.SENHA), (doc.Total, doc.refTerceiro, doc.Pagamentos.Single().Modo.TipoEnum));
             entrega = QuabeLor.Business.EntregaIncrementals.EntregaIncremental.GetByID(entrega.ID);
             Assert.Equal(2.00m, entrega.GetSaldo());
+            // A product the order lacks is delivered from its balance too.
+            var outro = new PosSession(PosSession.Modes.POSEntrega) { EntregaIncremental = entrega };
+            outro.AddProduct(NewProduto(1m, p => p.Tipo = ProdutoTipos.Normal));
+            Doc(outro.Close(PosSession.CloseSessionMode.Ok, false));
+            entrega = QuabeLor.Business.EntregaIncrementals.EntregaIncremental.GetByID(entrega.ID);
+            Assert.Equal(1.00m, entrega.GetSaldo());
             var mais = new PosSession(PosSession.Modes.POSEntrega) { EntregaIncremental = entrega };
             mais.AddProduct(sopa);
             mais.AddProduct(sopa);

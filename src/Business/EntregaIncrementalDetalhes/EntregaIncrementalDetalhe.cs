@@ -288,6 +288,9 @@ namespace QuabeLor.Business.EntregaIncrementalDetalhes
             eid.refDocumentoLinha = linha.ID;
             eid.Produto = produto;
             eid.Tipo = EntregaIncrementalDetalheTipos.Encomenda;
+            eid.Quantidade = (int)qtd;
+            eid.Data = Sige3AppBase.Now;
+            eid.Insert();
             eid.Intregar(false, (int)qtd, produto, linha);
         }
     }
