@@ -135,6 +135,9 @@ namespace QuabeLor.Tests
             Assert.True(SIGE3WebService.ObjectCopy.Copy(novo, e => Utilizador.GetByExternalID(e)).Ok);
             Assert.True(novo.UpdateCartao(r.Value).Ok);
             Assert.Equal(new[] { numero + 100 }, Utilizador.GetByID(r.Value).CartoesActivos.Select(x => x.CardNumber));
+            // The user read back, with no card number given, keeps its card.
+            Assert.True(SIGEWebService.DataClasses.WSUtilizador.GetByID(r.Value).UpdateCartao(r.Value).Ok);
+            Assert.Equal(new[] { numero + 100 }, Utilizador.GetByID(r.Value).CartoesActivos.Select(x => x.CardNumber));
 
             var again = new SIGEWebService.DataClasses.WSUtilizador { ExternalID = ext, Nome = "Ana Sousa", Tipo = UtilizadorTipos.aluno, Email = "ana@escola.pt" };
             var r2 = SIGE3WebService.ObjectCopy.Copy(again, e => Utilizador.GetByExternalID(e));

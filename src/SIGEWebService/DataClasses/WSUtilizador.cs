@@ -582,13 +582,13 @@ namespace SIGEWebService.DataClasses {
 		}
 
 		/// <summary>
-		/// A card number of 0 means no card and returns Ok(0) with no change. If the card found by
-		/// number differs in number, serial or owner, all of the user's existing cards are
-		/// force-deleted first. The card is then rewritten as an active default card without
-		/// validity, owned by userid.
+		/// A card number of 0, or -1 (none set on this wrapper), means no card and returns Ok(0)
+		/// with no change. If the card found by number differs in number, serial or owner, all of
+		/// the user's existing cards are force-deleted first. The card is then rewritten as an
+		/// active default card without validity, owned by userid.
 		/// </summary>
 		public Result<long> UpdateCartao(long userid) {
-			if (_CardNumber == 0) return Result<long>.NewOk(0);
+			if (_CardNumber == 0 || _CardNumber == -1) return Result<long>.NewOk(0);
 			cartao = new Cartao(Sige3AppBase.Database);
 			cartao.SelectByCardNumber(_CardNumber);
 			if (cartao != null) {
