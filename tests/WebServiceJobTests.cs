@@ -723,6 +723,25 @@ namespace QuabeLor.Tests
         }
 
         [Fact]
+        public void LDAP_SyncByDescription_WithTheAttributeAsExternalID_UpdatesTheUserWithThatExternalID()
+        {
+            Station();
+            using (var dir = new Diretorio())
+            {
+                var ana = NewUser();
+                ana.ExternalID = "4711";
+                ana.Processo = Numero();
+                Assert.True(ana.Update(), ana.ErrorMsg());
+                Undo(() => Assert.True(ana.Delete(), ana.ErrorMsg()));
+                Setting("LDAPIsExternalID", "1");
+                Setting("LastImportLDAP", new DateTime(1900, 1, 1).ToString("yyyyMMddHHmmss"), false);
+                new QuabeLor.WebServices.PRIVIVEL.SyncLDAPESEL().Sync(new List<string> { dir.Url.Replace("/dc=escola", "/OU=alunos,dc=escola") });
+                ana = Utilizador.GetByID(ana.ID);
+                Assert.Equal(("Ana Silva", "234567890"), (ana.NomeCompleto, ana.NContribuinte));
+            }
+        }
+
+        [Fact]
         public void IntegracaoSIGA_LinksAUserReadsTheWalletImportsTheDaysMealsAndSendsConsumptionsAndDocuments_ReportsToTheLogReceiver()
         {
             var posto = Station();

@@ -81,8 +81,9 @@ namespace QuabeLor.WebServices.PRIVIVEL
                 {
                     if (s != null)
                     {
-                        // When the attribute is used as an external ID, processo stays 0 and the
-                        // entry is never imported below.
+                        // When the attribute is used as an external ID, the process number is that
+                        // of the user with that external ID; without one processo stays 0 and the
+                        // entry is not imported below.
                         long processo = 0;
                         string processoExternalId = "";
                         if (MioApplication.SIGE.Params.Integracoes.LDAPIsExternalID)
@@ -90,6 +91,9 @@ namespace QuabeLor.WebServices.PRIVIVEL
                             if (s.Properties[MioApplication.SIGE.Params.Integracoes.LDAPProcesso].Count > 0)
                             {
                                 processoExternalId = s.Properties[MioApplication.SIGE.Params.Integracoes.LDAPProcesso][0].ToString();
+                                Utilizador item = Utilizador.GetByExternalID(processoExternalId);
+                                if (item != null)
+                                    processo = item.Processo;
                             }
                         }
                         else
