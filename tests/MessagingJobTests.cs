@@ -151,6 +151,9 @@ namespace QuabeLor.Tests
                     Assert.Equal(("escola@example.pt", "pai@example.pt,mae@example.pt"), (m.From, string.Join(",", m.To)));
                     Assert.Contains("Subject: Faltas", m.Data);
                     Assert.Equal(smtp.Port, EmailSend.PORT);
+                    // A list ending with a separator, or with two together, still reaches each address.
+                    Assert.True(EmailSend.EmSendNoThread("pai@example.pt;;mae@example.pt;", "Faltas", "", null).Ok);
+                    Assert.Equal("pai@example.pt,mae@example.pt", string.Join(",", smtp.Messages.Last().To));
                 }
                 finally
                 {

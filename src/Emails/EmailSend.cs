@@ -106,13 +106,14 @@ namespace QuabeLor.Emails {
                 return Result.Error(MioResources.Erro + ": " + MioResources.Destinatario);
             string[] liMailTo;
             // Semicolons take priority over commas. With neither, the whole string is one
-            // recipient.
+            // recipient. Blank entries (a separator at the end, or two together) are dropped.
             if (_to.Contains(";"))
                 liMailTo = _to.Split(';');
             else if (_to.Contains(","))
                 liMailTo = _to.Split(',');
             else
                 liMailTo = new string[] { _to };
+            liMailTo = liMailTo.Where(a => a.Trim().Length > 0).ToArray();
             // The row is read on every send. Its values stay in the statics afterwards, so
             // later sends use them too. Read before the message is built, so its sender is the row's.
             var server = ConfigEmailServerList.GetDefault();
