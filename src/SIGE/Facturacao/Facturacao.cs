@@ -128,6 +128,6 @@ namespace QuabeLor.SIGE.Facturacao
         /// Qunado o paràmetro esta a 0 os emails não são enviados
         /// Se não estiver definido o valor por padrão é 3.
         /// </summary>
-        public int EnvioEmailIntervalo { get { return ConfigParam.EnvioEmailIntervalo.AsInt > 0 ? ConfigParam.EnvioEmailIntervalo.AsInt : 3; } }
+        public int EnvioEmailIntervalo { get { return ConfigParam.EnvioEmailIntervalo.Exists ? ConfigParam.EnvioEmailIntervalo.AsInt : 3; } }
     }
 }
