@@ -317,10 +317,14 @@ namespace QuabeLor.Tests
             // the activity still lists them as pending.
             var sala = new QuabeLor.Business.Salas.Sala(Db) { Nome = "Sala " + k, Sala = "S1" };
             Assert.True(sala.InsertRow() > 0);
-            foreach (var t in turmas)
-                Assert.True(new QuabeLor.Business.ActividadeTurmaHorarios.ActividadeTurmaHorario(Db) { refActividadeTurma = t.ID, refSala = sala.ID, DiaSemana = 1, HoraInicio = new DateTime(2000, 1, 1, 17, 0, 0), HoraFim = new DateTime(2000, 1, 1, 18, 0, 0) }.Insert() > 0);
+            var horarios = turmas.Select(t => new QuabeLor.Business.ActividadeTurmaHorarios.ActividadeTurmaHorario(Db) { refActividadeTurma = t.ID, refSala = sala.ID, DiaSemana = 1, HoraInicio = new DateTime(2000, 1, 1, 17, 0, 0), HoraFim = new DateTime(2000, 1, 1, 18, 0, 0) }).ToArray();
+            Assert.All(horarios, h => Assert.True(h.Insert() > 0));
             Assert.Empty(turmas[0].GetPretendentesOrdenados());
             Assert.Equal(new[] { uts[2].ID, uts[1].ID }, turmas[0].Actividade.Pendentes.Select(i => i.refUtilizador));
+            // T1 moved to another day at the same hours: no clash, both are its candidates.
+            horarios[0].DiaSemana = 2;
+            Assert.True(horarios[0].Update());
+            Assert.Equal(new[] { uts[2].ID, uts[1].ID }, ActividadeTurma.GetByID(turmas[0].ID).GetPretendentesOrdenados().Select(i => i.refUtilizador));
 
             var al = AnoLectivo.GetByID(Db, ano);
             Assert.False(a.IsFull(al));

@@ -254,15 +254,17 @@ namespace QuabeLor.Business.ActividadeTurmas
             }
         }
         /// <summary>
-        /// Only start and end times are passed to the overlap test, so the day of the week is not
-        /// taken into account.
+        /// Each of the class's slots is tested against the user's slots on the same day of the
+        /// week only.
         /// </summary>
         public bool CheckHorarioIsFree(Utilizadores.Utilizador utilizador)
         {
             Utilizadores.Horarios.HorarioList utilizadorhorario = utilizador.Horario;
             foreach (var hor in Horario)
             {
-                var ok = utilizadorhorario.Overlaps(hor.HoraInicio, hor.HoraFim);
+                var dia = new Utilizadores.Horarios.HorarioList(this.Database);
+                dia.AddRange(utilizadorhorario.FindAll(h => h.DiaDaSemanaAsInt == hor.DiaSemana));
+                var ok = dia.Overlaps(hor.HoraInicio, hor.HoraFim);
                 // Any single clash makes the class unavailable for that user.
                 if (ok) return false;
             }
