@@ -306,6 +306,10 @@ namespace QuabeLor.Tests
             CloneLeavesTheOriginal(estadias, estadias.Clone);
             var terminais = new TerminalRegistoList(Db) { new TerminalRegisto(Db), new TerminalRegisto(Db) };
             CloneLeavesTheOriginal(terminais, terminais.Clone);
+            var salas = new QuabeLor.Business.Utilizadores.Horarios.HorarioSalaList(Db) { new QuabeLor.Business.Utilizadores.Horarios.HorarioSala(Db), new QuabeLor.Business.Utilizadores.Horarios.HorarioSala(Db) };
+            CloneLeavesTheOriginal(salas, salas.Clone);
+            var turmas = new QuabeLor.Business.Turmas.TurmaList(Db) { new QuabeLor.Business.Turmas.Turma(Db), new QuabeLor.Business.Turmas.Turma(Db) };
+            CloneLeavesTheOriginal(turmas, turmas.Clone);
         }
 
         [Fact]

@@ -56,7 +56,9 @@ namespace QuabeLor.Business.Turmas
         /// <returns>TurmaList</returns>
         public TurmaList Clone()
         {
-            var value = (TurmaList)this.MemberwiseClone();
+            // A new list of its own; the items and the database handle are shared with this list.
+            var value = new TurmaList(this.Database);
+            value.AddRange(this);
             return value;
         }
 

@@ -52,12 +52,13 @@ namespace QuabeLor.Business.Turmas
 
         #region Clone, Indexers and Contains
         /// <summary>
-        /// MemberwiseClone is shallow: the clone shares its internal storage and cached fields with
-        /// this list, so changes through one can show up in the other.
+        /// A new list of its own; the items and the database handle are shared with this list.
         /// </summary>
         public TurmaList Clone()
         {
-            return (TurmaList)this.MemberwiseClone();
+            TurmaList clone = new TurmaList(this.Database);
+            clone.AddRange(this);
+            return clone;
         }
 
         public bool Contains(Turma turma)

@@ -29,7 +29,10 @@ namespace QuabeLor.Business.Utilizadores.Horarios
 
         public new HorarioSalaList Clone()
         {
-            return (HorarioSalaList)MemberwiseClone();
+            // A new list of its own; the items and the database handle are shared with this list.
+            HorarioSalaList clone = new HorarioSalaList(this.Database);
+            clone.AddRange(this);
+            return clone;
         }
 
         public bool Contains(HorarioSala item)
