@@ -143,6 +143,18 @@ namespace QuabeLor.Tests
     
 
         [Fact]
+        public void SelectAlunosLivros_KeepsOnlyTheUsersWithATicketBookAccount()
+        {
+            var sem = Enumerable.Range(0, 101).Select(i => { var u = new Utilizador(Db) { Nome = Uniq("Sem livros") }; Assert.True(u.InsertRow() > 0); return u.ID; }).ToList();
+            var com = NewUser();
+            com.EnsureContaBySectorTipo(QuabeLor.Business.Utilizadores.Contas.ContaTipos.TicketBook);
+            var l = new UtilizadorList(Db);
+            l.SelectAlunosLivros();
+            Assert.Contains(com.ID, l.Select(u => u.ID));
+            Assert.Empty(l.Where(u => sem.Contains(u.ID)));
+        }
+
+        [Fact]
         public void RedeCanCardList_RemovingFromACloneLeavesTheOriginal()
         {
             var cards = new RedeCanCardList(Db) { new RedeCanCard(Db), new RedeCanCard(Db) };

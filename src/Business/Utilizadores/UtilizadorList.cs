@@ -538,12 +538,8 @@ namespace QuabeLor.Business.Utilizadores
         public void SelectAlunosLivros()
         {
             base.SelectAll();
-            // Only the first 100 entries (indexes 0 to 99) are checked; entries after that stay in
-            // the list whether or not they have a TicketBook account.
-            int maxremove = 100;
-            // Counts down from Math.Min(100, Count) - 1, so removals do not move entries still to
-            // be checked; with 250 users, indexes 99 down to 0 are examined.
-            for (int i = Math.Min(maxremove, Count) - 1; i >= 0; i--)
+            // Counts down from Count - 1, so removals do not move entries still to be checked.
+            for (int i = Count - 1; i >= 0; i--)
                 if (this[i].GetConta(ContaTipos.TicketBook) == null)
                     this.RemoveAt(i);
         }
