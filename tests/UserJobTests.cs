@@ -79,6 +79,10 @@ namespace QuabeLor.Tests
             Assert.True(bloqueado.Insert() > 0, bloqueado.ErrorMsg());   // a blocked twin of an active number
             Assert.False(Read(bloqueado.ID).Atribuir(outro));
             Assert.Equal(CartaoEstados.Activo, Read(old.ID).Estado);     // refused, it blocked no card of outro
+            // A card request's line finds its card by the whole number, past the int range too.
+            var grande = new Cartao(Db) { CardNumber = 4294967296L + ut.ID, TipoAsInt = 1 };
+            Assert.True(grande.InsertRow() > 0);
+            Assert.Equal(grande.ID, new QuabeLor.Business.Cartoes.Pedidos.CartaoPedidoLinha(Db) { CardNumber = grande.CardNumber }.Cartao.ID);
         }
 
         /// <summary>A profile of the operator's own granting the action (kept in the action catalogue, available) at a level.</summary>

@@ -752,7 +752,7 @@ namespace QuabeLor.Business.Cartoes
             }
         }
 
-        public bool SelectByCardNumberForced(int cardNumber)
+        public bool SelectByCardNumberForced(long cardNumber)
         {
             ClearPointers();
             var list = new CartaoList(this.Database);

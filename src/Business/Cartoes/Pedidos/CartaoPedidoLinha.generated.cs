@@ -451,16 +451,14 @@ namespace QuabeLor.Business.Cartoes.Pedidos
         }
 
         /// <summary>
-        /// The card is looked up once and cached, found or not. CardNumber is narrowed to int:
-        /// unless overflow checking is enabled, values above 2147483647 wrap, e.g. 4294967297
-        /// becomes 1.
+        /// The card is looked up once and cached, found or not, by its whole number.
         /// </summary>
         private Cartao GetCartao()
         {
             if (this._Cartao == null)
             {
                 this._Cartao = new Cartao(this.Database);
-                this._Cartao.SelectByCardNumberForced((int)this.CardNumber);
+                this._Cartao.SelectByCardNumberForced(this.CardNumber);
             }
             return this._Cartao;
         }
