@@ -103,8 +103,8 @@ namespace QuabeLor.Business.PreInscricoes
             //actualiza-as, se necessário
             for (int i = 0; i < lst.Count; i++)
             {
-                // Skips this rule itself by ID. Only one clashing rule is moved, by one step, e.g.
-                // 3 becomes 4, even if that rule now clashes with another rule at 4.
+                // Skips this rule itself by ID. The clashing rule moves one step, e.g. 3 becomes 4;
+                // its own Update runs this check again, so a rule already at 4 moves on to 5.
                 if (lst[i].Ordem == ordem && lst[i].ID != this.ID)
                 {
                     ordem++;
