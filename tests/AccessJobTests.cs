@@ -178,6 +178,14 @@ namespace QuabeLor.Tests
                 OcorrenciaSemCartao.Registar(interpoladas, Passagem(interpoladas, dia.AddDays(2 * i + 1)));
                 Assert.Equal(i < 4, OcorrenciaSemCartao.CheckValid(interpoladas).IsOk);
             }
+
+            // A sighting, an access with the card, then three sightings in a row: the third blocks.
+            var depois = NewDoor().Ut;
+            OcorrenciaSemCartao.Registar(depois, Passagem(depois, dia));
+            Passagem(depois, dia.AddHours(8));
+            for (int i = 1; i <= 3; i++)
+                OcorrenciaSemCartao.Registar(depois, Passagem(depois, dia.AddDays(i)));
+            Assert.False(OcorrenciaSemCartao.CheckValid(depois).IsOk);
         }
 
         [Fact]

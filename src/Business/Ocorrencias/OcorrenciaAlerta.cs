@@ -252,15 +252,15 @@ namespace QuabeLor.Business.Ocorrencias
                 else
                 {
                     // If the previous access was itself a card-less sighting, the consecutive
-                    // counter goes up. Otherwise the run is broken and the interleaved counter
-                    // goes up.
+                    // counter goes up. Otherwise the run is broken, this sighting starts a new one,
+                    // and the interleaved counter goes up.
                     if (lastUA.ID == osctemp.refUtilizadorAcesso)
                     {
                         oa.OcorrenciasSeguidas += 1;
                     }
                     else
                     {
-                        oa.OcorrenciasSeguidas = 0;
+                        oa.OcorrenciasSeguidas = 1;
                         oa.OcorrenciasInterpoladas += 1;
                     }
                 }
