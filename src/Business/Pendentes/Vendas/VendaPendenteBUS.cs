@@ -292,7 +292,8 @@ namespace QuabeLor.Business.Pendentes.Vendas
         }
 
         /// <summary>
-        /// Reads BusZona directly, so it throws when the zone reference finds no record.
+        /// BusZona.GetByID always gives a zone, an empty one when the reference finds no record, so
+        /// an unknown zone reads as "".
         /// </summary>
         private string getZonaCompra()
         {
