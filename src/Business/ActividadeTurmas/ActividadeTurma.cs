@@ -262,9 +262,7 @@ namespace QuabeLor.Business.ActividadeTurmas
             Utilizadores.Horarios.HorarioList utilizadorhorario = utilizador.Horario;
             foreach (var hor in Horario)
             {
-                var dia = new Utilizadores.Horarios.HorarioList(this.Database);
-                dia.AddRange(utilizadorhorario.FindAll(h => h.DiaDaSemanaAsInt == hor.DiaSemana));
-                var ok = dia.Overlaps(hor.HoraInicio, hor.HoraFim);
+                var ok = Utilizadores.Horarios.HorarioList.FilterByDay(utilizadorhorario, (QuabeLor.Types.Enums2.DiasSemana)hor.DiaSemana).Overlaps(hor.HoraInicio, hor.HoraFim);
                 // Any single clash makes the class unavailable for that user.
                 if (ok) return false;
             }
