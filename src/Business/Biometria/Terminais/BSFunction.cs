@@ -127,16 +127,16 @@ namespace QuabeLor.Business.Biometria.Terminais
         public static extern BioError.BS_RET_CODE BS_DeleteVirtualTerminal(int handle, int terminalID);
 
         /// <summary>
-        /// These packet-level calls take object parameters. The interop marshaller converts an
-        /// object by its runtime type, so the value passed decides the native shape.
+        /// These packet-level calls take their parameters as plain ints and the payload as the
+        /// caller's byte buffer.
         /// </summary>
         [DllImport("BS_SDK.dll", EntryPoint = "BS_SendSinglePacket")]
         public static extern BioError.BS_RET_CODE BS_SendSinglePacket(
             int handle,
             int command,
             int flag,
-            object param1,
-            object param2,
+            int param1,
+            int param2,
             int timeout);
 
         [DllImport("BS_SDK.dll", EntryPoint = "BS_SendBroadcastSinglePacket")]
@@ -144,8 +144,8 @@ namespace QuabeLor.Business.Biometria.Terminais
             int handle,
             int command,
             int flag,
-            object param1,
-            object param2,
+            int param1,
+            int param2,
             int timeout);
 
         [DllImport("BS_SDK.dll", EntryPoint = "BS_ReceiveSinglePacket")]
@@ -153,28 +153,28 @@ namespace QuabeLor.Business.Biometria.Terminais
             int handle,
             int timeout,
             ref int returnCode,
-            ref object param1,
-            ref object param2);
+            ref int param1,
+            ref int param2);
 
         [DllImport("BS_SDK.dll", EntryPoint = "BS_SendPacket")]
         public static extern BioError.BS_RET_CODE BS_SendPacket(
             int handle,
             int command,
             int flag,
-            object param1,
-            object param2,
-            ref string payload,
+            int param1,
+            int param2,
+            byte[] payload,
             int payloadSize);
 
         [DllImport("BS_SDK.dll", EntryPoint = "BS_ReceivePacket")]
         public static extern BioError.BS_RET_CODE BS_ReceivePacket(
             int handle,
             int timeout,
-            ref string payload,
-            ref object payloadSize,
-            ref object returnCode,
-            ref object param1,
-            ref object param2);
+            byte[] payload,
+            ref int payloadSize,
+            ref int returnCode,
+            ref int param1,
+            ref int param2);
 
         /// <summary>
         /// IDs receives more than one value through a plain ref int. Pass the first element of a
@@ -578,22 +578,22 @@ namespace QuabeLor.Business.Biometria.Terminais
             ref int totalSpace);
 
         /// <summary>
-        /// data is an object passed by ref. size is in bytes and must agree with what data actually
-        /// marshals to. On read, size comes back updated.
+        /// data is the caller's byte buffer. size is in bytes and must not exceed its length. On read,
+        /// size comes back updated.
         /// </summary>
         [DllImport("BS_SDK.dll", EntryPoint = "BS_WriteConfig")]
         public static extern BioError.BS_RET_CODE BS_WriteConfig(
             int handle,
             int configType,
             int size,
-            ref object data);
+            byte[] data);
 
         [DllImport("BS_SDK.dll", EntryPoint = "BS_ReadConfig")]
         public static extern BioError.BS_RET_CODE BS_ReadConfig(
             int handle,
             int configType,
             ref int size,
-            ref object data);
+            byte[] data);
 
         [DllImport("BS_SDK.dll", CharSet = CharSet.Ansi, ExactSpelling = false, EntryPoint = "BS_AddTimeScheduleEx")]
         public static extern BioError.BS_RET_CODE BS_AddTimeScheduleEx(
@@ -668,7 +668,7 @@ namespace QuabeLor.Business.Biometria.Terminais
         public static extern BioError.BS_RET_CODE BS_SetInputTimeout(int handle, int timeout);
 
         [DllImport("BS_SDK.dll", EntryPoint = "BS_ConvertToUTF8")]
-        public static extern BioError.BS_RET_CODE BS_ConvertToUTF8(object msg, string utf8Msg, int limitLen);
+        public static extern BioError.BS_RET_CODE BS_ConvertToUTF8(string msg, byte[] utf8Msg, int limitLen);
 
         [DllImport("BS_SDK.dll", EntryPoint = "BS_ConvertToLocalTime")]
         public static extern BioError.BS_RET_CODE BS_ConvertToLocalTime(ref int utcTime);
