@@ -46,6 +46,13 @@ namespace QuabeLor.Tests
             return doc;
         }
 
+        private void VatReason(string motivo)
+        {
+            produto.Iva.CodigoTipo = IvaTipoCodigoTipos.Intermédia;
+            produto.Iva.MotivoCodigo = motivo;
+            Assert.True(produto.Iva.Update(), produto.Iva.ErrorMsg());
+        }
+
         private static string Key(Documento d, string previous)
         {
             return string.Join(";", d.Data.ToString("yyyy-MM-dd"), d.DataCriacao.ToString("yyyy-MM-ddTHH:mm:ss"), d.InvoiceNoWithID, d.Total.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), previous);
@@ -102,13 +109,18 @@ namespace QuabeLor.Tests
         public void Extornar_ReversesTheSaleWithACreditNote()
         {
             Shop();
+            VatReason("");
             var venda = Sale(NewSerie(TiposDocumento.FacturaSimplificada), 2);
             var rv = venda.InsertAndIntegrate(true);
             Assert.True(rv.IsOk(), rv.GetErrorMessage());
+            // The sale's line has no VAT reason; the product's VAT, of type 0, now has one.
+            VatReason("M99");
             Documento nc, again;
-            var r = venda.Extornar(true, out nc, Sige3AppBase.Now, false, null, true, NewSerie(TiposDocumento.NotaCredito));
+            var r = Documento.GetByID(Db, venda.ID).Extornar(true, out nc, Sige3AppBase.Now, false, null, true, NewSerie(TiposDocumento.NotaCredito));
             Assert.True(r.IsOk(), r.ErrorMsg);
             Assert.Equal((venda.ID, 20.00m), (nc.refDocumentoExtorno, nc.Total));
+            // The heading comes first; the copied line, not the heading, takes the reason.
+            Assert.Equal((DocumentoLinhaTipos.Texto, "M99"), (nc.Linhas[0].Tipo, nc.Linhas[1].MotivoCodigoIva));
             // The credit note undoes the sale: the client is credited, VAT and returns take it back.
             Assert.Equal(new[] { -20.00m, 0, 3.74m, 16.26m }, Ledger(nc));
             // Reversed once: a second reversal is refused.

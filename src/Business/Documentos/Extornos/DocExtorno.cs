@@ -240,9 +240,9 @@ namespace QuabeLor.Business.Documentos.Extornos{
                     doc.Linhas[doc.Linhas.Count - 1].Refeicao = _doc.Linhas[i].Refeicao;
 
                     // POS deve corrigir motivo iva
-                    if (String.IsNullOrEmpty(doc.Linhas[i].MotivoCodigoIva) && doc.Linhas[i].IvaTipoCodigo == (long)QuabeLor.Types.Enums2.TipoIvaCodigo.Outros && doc.Linhas[i].Produto != null)
+                    if (String.IsNullOrEmpty(doc.Linhas[doc.Linhas.Count - 1].MotivoCodigoIva) && doc.Linhas[doc.Linhas.Count - 1].IvaTipoCodigo == (long)QuabeLor.Types.Enums2.TipoIvaCodigo.Outros && doc.Linhas[doc.Linhas.Count - 1].Produto != null)
                     {
-                        doc.Linhas[i].MotivoCodigoIva = doc.Linhas[i].Produto.IvaMotivoCodigo;
+                        doc.Linhas[doc.Linhas.Count - 1].MotivoCodigoIva = doc.Linhas[doc.Linhas.Count - 1].Produto.IvaMotivoCodigo;
                     }
 
                     // Points are only touched when the bonus system is on and the new document is
@@ -359,9 +359,9 @@ namespace QuabeLor.Business.Documentos.Extornos{
                         doc.Linhas[doc.Linhas.Count - 1].Refeicao = _doc.Linhas[i].Refeicao;
 
                         // POS deve corrigir motivo iva
-                        if (String.IsNullOrEmpty(doc.Linhas[i].MotivoCodigoIva) && doc.Linhas[i].IvaTipoCodigo == (long)QuabeLor.Types.Enums2.TipoIvaCodigo.Outros && doc.Linhas[i].Produto != null)
+                        if (String.IsNullOrEmpty(doc.Linhas[doc.Linhas.Count - 1].MotivoCodigoIva) && doc.Linhas[doc.Linhas.Count - 1].IvaTipoCodigo == (long)QuabeLor.Types.Enums2.TipoIvaCodigo.Outros && doc.Linhas[doc.Linhas.Count - 1].Produto != null)
                         {
-                            doc.Linhas[i].MotivoCodigoIva = doc.Linhas[i].Produto.IvaMotivoCodigo;
+                            doc.Linhas[doc.Linhas.Count - 1].MotivoCodigoIva = doc.Linhas[doc.Linhas.Count - 1].Produto.IvaMotivoCodigo;
                         }
 
                         if (MioApplication.SIGE.POS.Params.UsaSistemaBonificacaoes && doc.refUtilizadorConta > 0)
@@ -494,9 +494,9 @@ namespace QuabeLor.Business.Documentos.Extornos{
                         doc.Linhas[doc.Linhas.Count - 1].Refeicao = _doc.Linhas[i].Refeicao;
 
                         // POS deve corrigir motivo iva
-                        if (String.IsNullOrEmpty(doc.Linhas[i].MotivoCodigoIva) && doc.Linhas[i].IvaTipoCodigo == (long)QuabeLor.Types.Enums2.TipoIvaCodigo.Outros && doc.Linhas[i].Produto != null)
+                        if (String.IsNullOrEmpty(doc.Linhas[doc.Linhas.Count - 1].MotivoCodigoIva) && doc.Linhas[doc.Linhas.Count - 1].IvaTipoCodigo == (long)QuabeLor.Types.Enums2.TipoIvaCodigo.Outros && doc.Linhas[doc.Linhas.Count - 1].Produto != null)
                         {
-                            doc.Linhas[i].MotivoCodigoIva = doc.Linhas[i].Produto.IvaMotivoCodigo;
+                            doc.Linhas[doc.Linhas.Count - 1].MotivoCodigoIva = doc.Linhas[doc.Linhas.Count - 1].Produto.IvaMotivoCodigo;
                         }
 
                         if (MioApplication.SIGE.POS.Params.UsaSistemaBonificacaoes && doc.refUtilizadorConta > 0)
@@ -640,9 +640,9 @@ namespace QuabeLor.Business.Documentos.Extornos{
                         doc.Linhas[doc.Linhas.Count - 1].Refeicao = _doc.Linhas[i].Refeicao;
 
                         // POS deve corrigir motivo iva
-                        if (String.IsNullOrEmpty(doc.Linhas[i].MotivoCodigoIva) && doc.Linhas[i].IvaTipoCodigo == (long)QuabeLor.Types.Enums2.TipoIvaCodigo.Outros && doc.Linhas[i].Produto != null)
+                        if (String.IsNullOrEmpty(doc.Linhas[doc.Linhas.Count - 1].MotivoCodigoIva) && doc.Linhas[doc.Linhas.Count - 1].IvaTipoCodigo == (long)QuabeLor.Types.Enums2.TipoIvaCodigo.Outros && doc.Linhas[doc.Linhas.Count - 1].Produto != null)
                         {
-                            doc.Linhas[i].MotivoCodigoIva = doc.Linhas[i].Produto.IvaMotivoCodigo;
+                            doc.Linhas[doc.Linhas.Count - 1].MotivoCodigoIva = doc.Linhas[doc.Linhas.Count - 1].Produto.IvaMotivoCodigo;
                         }
 
                         if (MioApplication.SIGE.POS.Params.UsaSistemaBonificacaoes && doc.refUtilizadorConta > 0)
