@@ -232,6 +232,10 @@ namespace QuabeLor.Business.Documentos.Extornos{
                 else
                     doc.Linhas.AddTexto(MioResources.Referente_a + " " + _doc.Descricao);
 
+                // The point reversals below and the new document are one unit.
+                MioApplication.SIGE.Database.StartTransactionIfStartedByMe(TransStart);
+                try
+                {
                 for (int i = 0; i < _doc.Linhas.Count; i++)
                 {
                     doc.Linhas.Add(_doc.Linhas[i].Clone());
@@ -263,7 +267,10 @@ namespace QuabeLor.Business.Documentos.Extornos{
                                 // inserting the same points with the opposite sign, for the same
                                 // period, product and expiry.
                                 if (!BonificacaoUtilizadorCC.Insert(_doc.Linhas[i].ID, doc.Data, doc.refUtilizador, b.ID, b.refPeriodo, b.Pontos * (-1), _doc.Linhas[i].refProduto, b.Validade))
+                                {
+                                    MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
                                     return ExtornoResult.ErrorMessage(MioResources.Nao_foi_possivel_adicionar_pontos);
+                                }
                                 else
                                     pontos -= b.Pontos;
 								
@@ -277,7 +284,18 @@ namespace QuabeLor.Business.Documentos.Extornos{
 					}
 				}
 
-                return InsertAndIntegrate(TransStart, doc, true);
+                ExtornoResult result = InsertAndIntegrate(false, doc, true);
+                if (result.IsOk())
+                    MioApplication.SIGE.Database.CommitIfStartedByMe(TransStart);
+                else
+                    MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
+                return result;
+                }
+                catch
+                {
+                    MioApplication.SIGE.Database.RollbackIfStartedByMe(TransStart);
+                    throw;
+                }
             }
 
         #endregion
