@@ -83,6 +83,14 @@ namespace QuabeLor.Tests
             Assert.Equal(2.50m, Doc(r).Total);
             var vale = Documento.GetByID(Db, ((QuabeLor.Data.IDBEntityBase)r.Doc2).ID);
             Assert.Equal((TiposDocumento.Vale, 2.50m, DocumentoStatus.Integrado), (vale.TipoDocumentoTipo, vale.Total, vale.Status));
+
+            // A cash voucher closed at the till, where no receipt is made, while the cash machine's
+            // session is open: the session takes the voucher.
+            var sessao = new QuabeLor.Business.Hardware.Money.MoneySession(Db);
+            Assert.True(sessao.Insert() > 0);
+            var comprovativo = Doc(new PosSession(PosSession.Modes.POS) { TotalCarregamentoPendente = 4m, MoneySession = sessao }.Close(PosSession.CloseSessionMode.VendaDirectaVale, true));
+            Assert.True(sessao.Select(sessao.ID));
+            Assert.Equal((4.00m, comprovativo.ID), (comprovativo.Total, sessao.refDocumento));
         }
 
         [Fact]

@@ -318,7 +318,7 @@ namespace QuabeLor.Sige3.Pos
 
                 if (MoneySession != null)
                 {
-                    MoneySession.Documento = res3.Documento as Documento;
+                    MoneySession.Documento = (res3 != null ? res3.Documento : doc1) as Documento;
                     MoneySession.Update();
                 }
 
@@ -459,7 +459,7 @@ namespace QuabeLor.Sige3.Pos
 
                 if (MoneySession != null)
                 {
-                    MoneySession.Documento = res3.Documento as Documento;
+                    MoneySession.Documento = (res3 != null ? res3.Documento : doc1) as Documento;
                     MoneySession.Update();
                 }
                 
