@@ -1822,7 +1822,8 @@ namespace QuabeLor.Sige3.Pos
             doc.Linhas.AddContabilidade(this.GetContaNormal().Plano, Total);
             doc.Linhas.AddContabilidade(this.Conta.Plano, -Total);
 
-            doc.InsertAndIntegrate(TransStart);
+            if (!doc.InsertAndIntegrate(TransStart).IsOk())
+                return null;
 
             return doc;
 
